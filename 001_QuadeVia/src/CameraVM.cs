@@ -1,0 +1,9 @@
+namespace QuadeVia
+{
+    internal class CameraVM
+    {
+        public string Serial { get; set; }
+        public long ID { get; set; }
+        public int Status { get; set; }
+    }
+}

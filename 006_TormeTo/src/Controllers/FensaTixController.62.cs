@@ -1,0 +1,246 @@
+using TormeTo.App_Code;
+using TormeTo.App_Code.DTO;
+using TormeTo.App_Code.DTO.zktime106;
+using TormeTo.App_Code.FootfallCounterSupportTicketing.App_Code;
+using TormeTo.Filters;
+using TormeTo.Helper;
+using TormeTo.Helper.ConstantFile;
+using TormeTo.Helper.ConstantFile.Process;
+using TormeTo.Helper.ConstantFile.Process.Folder;
+using TormeTo.Helper.ConstantFile.Process.Progress;
+using TormeTo.Helper.ConstantFile.Process.Windows.DistroSecurityGroup;
+using TormeTo.Models;
+using TormeTo.Models.CountingData.FootfallGlobals.DataModel;
+using TormeTo.Models.CountingData.FootfallGlobals.Repository;
+using TormeTo.Repositories;
+using TormeTo.Repositories.CountingData;
+using TormeTo.Repositories.SiteConfigurator;
+using TormeTo.Services;
+using TormeTo.Services.AppServices;
+using TormeTo.Services.CompositeService;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.ThirdParty.FTPService;
+using TormeTo.Services.ThirdParty.FTPService.FileZillaAPI;
+using TormeTo.Services.ThirdParty.FTPService.FluentFTPAPI;
+using TormeTo.Services.DataQueryService;
+using TormeTo.ViewModel;
+using TormeTo.ViewModel.CounterLog.Install;
+using TormeTo.ViewModel.Devices;
+using TormeTo.ViewModel.DistroClient;
+using TormeTo.ViewModel.FootfallMicroserviceDataUploader;
+using TormeTo.ViewModel.CounterList;
+using TormeTo.ViewModel.ServerCompanySiteCounterSelector;
+using TormeTo.ViewModel.SiteMap;
+using TormeTo.ViewModel.StoreFrontConversion;
+using TormeTo.ViewModel.VerificationDuration;
+using TormeTo.ViewModel.VerificationTracker;
+using TormeTo.ViewModel.VerificationTunerVideo;
+using TormeTo.ViewModel.VisitorReport;
+using TormeTo.ViewModel.WindowsService;
+using TormeTo.ViewModel.WorkforceReport;
+using TormeTo.ViewModel.Context;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Optimization;
+using System.Web.Mvc;
+using Telerik.Reporting.Processing;
+using Telerik.Reporting;
+using System.Data;
+using System.DirectoryServices;
+using System.IO;
+using System.Linq.Expressions;
+using System.Security.Principal;
+using System.ServiceProcess;
+
+using System.Data.Entity;
+using NReco.VideoInfo;
+using TormeTo.BackgroundService;
+using LinqKit;
+using CrystalQuartz.Core;
+using Quartz.Impl;
+using Quartz;
+
+using Newtonsoft.Json;
+using WinSCP;
+using TormeTo.AegisImplicitMail;
+using Quartz.Impl.Triggers;
+
+using System.Drawing.Imaging;
+
+using System.Windows.Forms;
+using QRCoder;
+
+using System.IO.Compression;
+using System.Web.Routing;
+using System.Net.Mail;
+using TormeTo.ContactService;
+using TormeTo.MiscService.Getfeedback;
+using Microsoft.Web.Administration;
+
+
+using RabbitMQ.Client;
+using RabbitMQ.Client.Events;
+using MongoDB.Bson;
+
+using Kanvas.SmartSearch;
+using Kanvas.SmartSearch.Gods;
+using TormeTo.Services.SiteConfigurator;
+
+using System.Web.Caching;
+using KaiSupport.Ticketing.Models.Entities;
+using KaiSupport.Ticketing.Services.Contracts;
+using KaiSupport.Ticketing.Utils.Resolvers;
+using Nest;
+using Elasticsearch.Net;
+using PredictiveAnalysisMerged.Services;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using TormeTo.App_Code.NTP;
+
+using TormeTo.Translation;
+
+using MongoDB.Driver;
+using TormeTo.Repository;
+using System.Security.Cryptography;
+using TormeTo.Models.ActivityLogs.Generic;
+using TormeTo.Models.ActivityLogs.Repository;
+using TormeTo.Models.ActivityLogs.Feature;
+using Wnv.FootfallCounter.CaptureEvents;
+using TormeTo.Repositories.CaptureEventFiles;
+using PredictiveAnalysisMerged.APIHandlers.Requests;
+
+namespace TormeTo.Controllers
+{
+    public partial class FensaTixController : Controller
+    {
+        #region XBusinessReportController
+        #region AjaxCall
+        #region VerificationTracker
+
+        [ActionName("VerificationTracker")]
+        public ActionResult VerificationTracker(bool pdf = false)
+        {
+            if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta") { return View("/Account/Login"); }
+
+            List<String> dataIssueCategoryList = new List<String>();
+            List<String> FFCdataIssueCategoryList = new List<String>();
+
+            try
+            {
+                dataIssueCategoryList = updateControlService.GetUpdateControls(w => w.Control == "CustomerDataIssueCategory").Select(s => s.Value).Distinct().ToList<string>();
+                FFCdataIssueCategoryList = updateControlService.GetUpdateControls(w => w.Control == "FFCDataIssueCategory" && w.Value != "INVESTIGATED").Select(s => s.Value).Distinct().ToList<string>();
+            }
+            catch (Exception)
+            {
+
+            }
+
+            ViewBag.DataIssueCategoryList = dataIssueCategoryList;
+            ViewBag.FFCDataIssueCategoryList = FFCdataIssueCategoryList;
+
+            ServerCompanySiteCounterSelector SiteCounterSelector = new ServerCompanySiteCounterSelector();
+
+            SiteCounterSelector = ffCompositeService.GetServerCompanySiteCounterList(MyHelper.CompanyCode, MyHelper.UserName, MyHelper.Role);
+
+            ViewBag.ServerList = SiteCounterSelector.ServerList;
+            ViewBag.CompanyList = SiteCounterSelector.CompanyList;
+            ViewBag.SiteList = SiteCounterSelector.SiteList;
+
+            ViewBag.CounterFirmwareList = FFCameraVersionService.GetCounterFirmwareVersion319BelowAndAbove();
+
+            ViewBag.TunerList = (MyHelper.Role == "superadmin" && MyHelper.UserName == "meta") ? verificationTunerService.GetOdooVerificationTuners() : null;
+
+            return View();
+        }
+        #endregion
+
+        public ActionResult HourlyCountingDataIntegrity()
+        {
+            return View();
+        }
+
+        [AllowAnonymous]
+        public ActionResult AjaxCall(string r = "")
+        {
+            ViewBag.ServerAddress = (tormeToURL ?? "").ToLower().Contains("localhost") || (tormeToURL ?? "").ToLower().Contains("counter-vendor.example") ||
+                (tormeToURL ?? "").ToLower().Contains("portal.vendor.example") ? Utility.GetProjectURL() : tormeToURL;
+
+            tormeToURL = (string)ViewBag.ServerAddress;
+
+
+            if (r == "CounterHealthCheck")
+            {
+                ContentResult result = GetCounterHealthCheckAnalytic(null, null, null, null, "", "", "", 0, tormeToURL, "", "", "", "", true, false, 0, false, null);
+            }
+
+
+            return View();
+        }
+        #endregion
+
+        #region AJAX_CALL
+
+        [HttpGet]
+        [AllowAnonymous]
+        public ActionResult EffectivenessReport(int branchId = -1, string startDate = null, string endDate = null, string cStartDate = null, string cEndDate = null, bool pdf = false)
+        {
+            if (!pdf)
+            {
+                var userCPI = new UserCPI();
+                userCPI.PageName = "EffectivenessReport";
+                userCPIService.Create(userCPI);
+            }
+            else
+            {
+                ViewBag.IsPrintPDF = true;
+            }
+            ViewBag.selectedBranch = branchId;
+            ViewBag.selectedStart = startDate;
+            ViewBag.selectedEnd = endDate;
+            ViewBag.cStartDate = cStartDate;
+            ViewBag.cEndDate = cEndDate;
+
+            Company company = companyService.GetCompany(MyHelper.CompanyCode);
+            ViewBag.Setting = company.Setting;
+
+            List<FFCamera> listi = null;
+
+            if (branchId != -1)
+                listi = ffCameraService.GetCameras(c => c.BranchId == branchId).ToList();
+            else if (MyHelper.Role == "superadmin")
+                listi = ffCompositeService.GetAllCameras().ToList();
+            else
+            {
+                listi = ffCompositeService.GetAllCameras(MyHelper.CompanyCode).ToList<FFCamera>();
+            }
+
+            var branchs = new List<object>();
+
+            var checkName = "";
+
+            for (var i = 0; i < listi.Count; i++)
+            {
+                var Name = "";
+                Name = listi[i].BranchName;
+                if (checkName != Name)
+                {
+                    checkName = listi[i].BranchName;
+
+                    branchs.Add(new StoreFrontConversionStoreViewModel() { id = listi[i].BranchId.ToString(), Name = checkName });
+                }
+            }
+
+            ViewBag.Stores = branchs;
+
+            ViewBag.DatePicker = true;
+            ViewBag.SelectedBranch = -1;
+
+            return View();
+        }
+        #endregion
+        #endregion
+    }
+
+}

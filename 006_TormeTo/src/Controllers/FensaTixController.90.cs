@@ -1,0 +1,688 @@
+using AutoMapper;
+using Miracle.FileZilla.Api;
+using Newtonsoft.Json;
+using TormeTo.Auth;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.ViewModel;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using TormeTo.Enums;
+using System.Web.Mvc;
+using System.Web;
+using TormeTo.Auth.RolePrivilegeMgmt;
+using System.Net.Http;
+using System.Web.Http;
+using MongoDB.Bson;
+using TormeTo.Auth.RolePrivilegeMgmt.Constants;
+using TormeTo.Core.Entities;
+using IO.Swagger.Models;
+
+namespace TormeTo.Controllers {
+    public partial class FensaTixController : Controller {
+        [System.Web.Mvc.HttpGet]
+        [Obsolete("GetStoreSalesConversionReport is deprecated, please use GetStoreSalesConversionReport2 instead.", true)]
+        public JsonResult GetStoreSalesConversionReport(string start, string end, string selectedRegionID = "", long branchId = 0) {
+            List<ChartViewModel> list = new List<ChartViewModel>();
+            List<TormeTo.Models.FFBranch> branches;
+            // A superadmin gets every branch, while other roles only get the branches of their own
+            // company. The branch code is looked up only from this list.
+            if (MyHelper.Role == "superadmin")
+                branches = ffCompositeService.GetAllBranches().ToList<FFBranch>();
+            else
+                branches = ffCompositeService.GetAllBranches(MyHelper.CompanyCode).ToList<FFBranch>();
+            var company = companyService.GetCompany(MyHelper.CompanyCode);
+            CompanySetting companySetting = companySettingService.GetCompanySetting((w => w.CompanyId == company.ID));
+            DayOfWeek firstDayOfWeek = DayOfWeek.Sunday;
+            int minDwellTimeStatus = 15;
+            int maxDwellTimeStatus = 30;
+            string[] numArray = new string[2] { "1", "1" };
+            // The defaults above stand when the company has no settings row, except the first day
+            // of the week, which falls back to Monday below.
+            if (companySetting != null) {
+                // A stored zero counts as not set, so the 15 and 30 minute defaults are kept.
+                minDwellTimeStatus = companySetting.DwellTimeCategoriesMin != 0 ? companySetting.DwellTimeCategoriesMin : 15;
+                maxDwellTimeStatus = companySetting.DwellTimeCategoriesMax != 0 ? companySetting.DwellTimeCategoriesMax : 30;
+                if (companySetting.FinancialWeekDate != null)
+                    numArray = new string[1] { companySetting.FinancialWeekDate };
+                // Only "Sunday" and "Saturday" are recognised; any other value, including null,
+                // gives Monday.
+                firstDayOfWeek = companySetting.FirstDayOfWeek == "Sunday" ? DayOfWeek.Sunday : (companySetting.FirstDayOfWeek == "Saturday" ? DayOfWeek.Saturday : DayOfWeek.Monday);
+            } else {
+                firstDayOfWeek = DayOfWeek.Monday;
+            }
+            string siteCodeFilter = "";
+            // If branchId matches no listed branch, siteCodeFilter stays empty.
+            for (int index = 0; index < branches.Count; ++index) {
+                if (branches[index].ID == branchId)
+                    siteCodeFilter = branches[index].BranchCode;
+            }
+            RegionalSiteViewModel regionalTagSiteIdList = new RegionalSiteViewModel();
+            List<long> siteIdsInRegion = new List<long>();
+            bool isFilterByRegion = false;
+            // An empty region id means no region filter; any other value switches filtering on and
+            // loads that region's site ids.
+            if (selectedRegionID != "") {
+                isFilterByRegion = true;
+                regionalTagSiteIdList = ffCompositeService.GetRegionalTagSiteIDList(company.ID, selectedRegionID);
+                siteIdsInRegion = regionalTagSiteIdList.SiteIDList;
+            }
+            // Both dates must be exactly dd/MM/yyyy (for example "05/03/2024"); any other shape
+            // throws FormatException.
+            DateTime startd = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+            DateTime endDate = DateTime.ParseExact(end, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+            DateTime dateTime1 = new DateTime(startd.Year, 1, 1);
+            DateTime dateTime2 = new DateTime(startd.Year, 12, 31);
+            DateTime dateTime3 = new DateTime(startd.Year - 1, 1, 1);
+            DateTime dateTime4 = new DateTime(startd.Year - 1, 12, 31);
+            DateTime dateTime5 = dateTime3;
+            DateTime dateTime6 = dateTime2;
+            DateTime endDate2 = endDate;
+            int year = startd.Year;
+            // The financial week list gives last year's start and this year's end, so the daily
+            // and EPOS queries below span both years for the monthly and weekly comparisons.
+            FinancialYearVM financialWeekList = GetFinancialWeekList(startd, companySetting);
+            DateTime startDate = financialWeekList.LastYear.FinancialStartDate;
+            DateTime endDate3 = financialWeekList.ThisYear.FinancialEndDate;
+            DateTime today = DateTime.Today;
+            List<SummaryDailyVM> dailySummary = ffReportSummaryDailyService.GetStoreSummaryDaily(branchId, startDate, endDate2);
+            List<FFEPosTransactionDataViewModel> epos = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startDate, endDate2);
+            // The end date gets one extra day so that the hours of the final day fall inside the
+            // query range.
+            List<SummaryHourlyVM> hourlyDataSummary = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate.AddDays(1.0), company, isFilterByRegion, siteIdsInRegion);
+            List<FFEPosTransactionDataViewModel> eposListOne = ffEPosTransactionDataService.GetEPOSTransactionByBranchId(branchId, startd, endDate.AddDays(1.0));
+            MonthlyDataViewModel monthlyDataViewModel1 = ffEPosTransactionDataService.CalculateMonthlyTrend(epos, startd, firstDayOfWeek, financialWeekList);
+            WeeklyDataViewModel weeklyDataViewModel1 = ffEPosTransactionDataService.CalculateWeeklyTrend(epos, startd, firstDayOfWeek, financialWeekList);
+            DailyDataViewModel dailyDataViewModel1 = ffEPosTransactionDataService.newCalculateDailyTrend(epos, endDate);
+            DailyDataViewModel dailyDataViewModel2 = ffEPosTransactionDataService.CalculateMTDTrend(epos);
+            DailyDataViewModel dailyDataViewModel3 = ffEPosTransactionDataService.CalculateYTDTrend(epos);
+            HourlyDataViewModel hourlyDataViewModel1 = ffEPosTransactionDataService.GroupHourlyData(eposListOne);
+            MonthlyDataViewModel monthlyDataViewModel2 = ffReportSummaryDailyService.CalculateMonthlyTrend(dailySummary, startd, firstDayOfWeek, financialWeekList);
+            WeeklyDataViewModel weeklyDataViewModel2 = ffReportSummaryDailyService.CalculateWeeklyTrend(dailySummary, startd, firstDayOfWeek, financialWeekList);
+            DailyDataViewModel dailyDataViewModel4 = ffReportSummaryDailyService.newCalculateDailyTrend(dailySummary, endDate);
+            DailyDataViewModel dailyDataViewModel5 = ffReportSummaryDailyService.CalculateMTDTrend(dailySummary);
+            DailyDataViewModel dailyDataViewModel6 = ffReportSummaryDailyService.CalculateYTDTrend(dailySummary);
+            HourlyDataViewModel hourlyDataViewModel2 = ffCameraHourlyValueService.GroupThisWeekHourlyData(hourlyDataSummary);
+            // The boolean argument splits the same date range into weekday rows (true) and weekend
+            // rows (false) for the separate hourly averages.
+            List<FFEPosTransactionDataViewModel> data3 = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startd, endDate.AddDays(1.0), true);
+            List<FFEPosTransactionDataViewModel> data4 = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startd, endDate.AddDays(1.0), false);
+            HourlyDataViewModel hourlyDataViewModel3 = ffEPosTransactionDataService.GroupHourlyDatabyWeekdays(data3);
+            HourlyDataViewModel hourlyDataViewModel4 = ffEPosTransactionDataService.GroupHourlyDatabyWeekends(data4);
+            List<SummaryHourlyVM> data5 = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate, true);
+            List<SummaryHourlyVM> data6 = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate, false);
+            HourlyDataViewModel hourlyDataViewModel5 = ffCameraHourlyValueService.GroupWeekdaysHourlyData(data5);
+            HourlyDataViewModel hourlyDataViewModel6 = ffCameraHourlyValueService.GroupWeekEndHourlyData(data6);
+            List<FFBranchOperatingHourViewModel> storeOperatingHour = ffBranchOperatingHourService.GetStoreOperatingHour(branchId);
+            // With no operating hours stored, seven all-day rows are made for days 0 to 6. Start
+            // equals end (midnight to midnight), which the code below reads as "no hour limit",
+            // and no day is marked off.
+            if (storeOperatingHour.Count<FFBranchOperatingHourViewModel>() == 0) {
+                for (int index = 0; index < 7; ++index) {
+                    FFBranchOperatingHourViewModel branchOperatingHourViewModel = new FFBranchOperatingHourViewModel();
+                    branchOperatingHourViewModel.StartTime = new DateTime(2005, 1, 1, 0, 0, 0);
+                    branchOperatingHourViewModel.EndTime = new DateTime(2005, 1, 1, 0, 0, 0);
+                    branchOperatingHourViewModel.Day = index;
+                    branchOperatingHourViewModel.BranchId = branchId;
+                    branchOperatingHourViewModel.isDayOff = false;
+                    storeOperatingHour.Add(branchOperatingHourViewModel);
+                }
+            }
+            List<int> source1 = new List<int>();
+            List<int> source2 = new List<int>();
+            List<int> source3 = new List<int>();
+            List<int> source4 = new List<int>();
+            // flag1 is true when at least one weekday (Monday to Friday, 1 to 5) is open; flag2
+            // does the same for Saturday and Sunday (6 and 0).
+            bool flag1 = storeOperatingHour.Where(w => w.Day >= 1 && w.Day <= 5).Any(a => !a.isDayOff);
+            bool flag2 = storeOperatingHour.Where(w => w.Day == 0 || w.Day == 6).Any(a => !a.isDayOff);
+            for (int index = 0; index < storeOperatingHour.Count<FFBranchOperatingHourViewModel>(); ++index) {
+                int hour1 = storeOperatingHour[index].StartTime.Hour;
+                int hour2 = storeOperatingHour[index].EndTime.Hour;
+                if (storeOperatingHour[index].Day == 0 || storeOperatingHour[index].Day == 6) {
+                    source3.Add(hour1);
+                    source4.Add(hour2);
+                } else {
+                    source1.Add(hour1);
+                    source2.Add(hour2);
+                }
+            }
+            // Min and Max need at least one weekday row and one weekend row in the operating
+            // hours. The defaults above always give both.
+            int num3 = source1.Min<int>();
+            int num4 = source2.Max<int>();
+            int num5 = source3.Min<int>();
+            int num6 = source4.Max<int>();
+            int num7;
+            // flag3 is true, meaning show all 24 weekday hours, when the earliest opening hour
+            // equals the latest closing hour or every weekday is off. Otherwise only hours num3 to
+            // num4 are kept. flag4 follows the same rule for weekends.
+            if (num3 != num4 && flag1) {
+                num7 = 0;
+            } else {
+                num7 = 1;
+            }
+            bool flag3 = num7 != 0;
+            int num8;
+            if (num5 != num6 && flag2) {
+                num8 = 0;
+            } else {
+                num8 = 1;
+            }
+            bool flag4 = num8 != 0;
+            List<string> labelTimeFormatHr24 = new List<string>();
+            List<string> hour24List = new List<string>();
+            List<string> labelTimeFormatHr24Weekday = new List<string>();
+            List<string> hour24ListWeekday = new List<string>();
+            List<string> hour24ListWeekEnd = new List<string>();
+            int num9 = 0;
+            // labelTimeFormatHr24 gets one label per hour across the whole range, for example 7
+            // days give 168 labels. The weekday and weekend label lists take only the first 24
+            // hours (num9 < 24), so they always describe a single day's clock.
+            for (DateTime dateTime7 = startd; dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddHours(1.0)) {
+                labelTimeFormatHr24.Add(dateTime7.ToString("H:00 (ddd)"));
+                hour24List.Add(dateTime7.ToString("H:00"));
+                if (num9 < 24) {
+                    if (flag3)
+                        labelTimeFormatHr24Weekday.Add(dateTime7.ToString("H:00"));
+                    else if (dateTime7.Hour >= num3 && dateTime7.Hour <= num4)
+                        labelTimeFormatHr24Weekday.Add(dateTime7.ToString("H:00"));
+                    if (flag4)
+                        hour24ListWeekEnd.Add(dateTime7.ToString("H:00"));
+                    else if (dateTime7.Hour >= num5 && dateTime7.Hour <= num6)
+                        hour24ListWeekEnd.Add(dateTime7.ToString("H:00"));
+                    ++num9;
+                }
+            }
+            // This week runs from the start date for seven days, and last week is the seven days
+            // before it. Both windows depend only on start, not on end.
+            DateTime formatedDate = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(-7.0);
+            DateTime to = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend1 = ffEPosTransactionDataService.CompareLastWeekAndThisWeekTrend(epos, formatedDate, to);
+            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend2 = ffReportSummaryDailyService.CompareLastWeekAndThisWeekTrend(dailySummary, formatedDate, to);
+            List<string> stringList1 = new List<string>();
+            DateTime startDate1 = new DateTime(startd.Year, 1, 1);
+            DateTime endDate4 = new DateTime(startDate1.Year, 12, 31);
+            // This yields the twelve month names of startd's year. They are matched against
+            // DisplayName below, so both must use the same culture's month abbreviations.
+            for (DateTime dateTime7 = startDate1; dateTime7 < endDate4; dateTime7 = dateTime7.AddMonths(1))
+                stringList1.Add(dateTime7.ToString("MMM"));
+            List<string> stringList2 = new List<string>();
+            List<string> stringList3 = new List<string>();
+            List<string> stringList4 = new List<string>();
+            List<string> stringList5 = new List<string>();
+            DateTime endDate5 = new DateTime(startd.Year - 1, 12, 31);
+            int num10 = 0;
+            int num11 = 0 + TormeTo.Helper.Utility.GetWeekCount(dateTime4, dateTime1.Month, dateTime1.Day, firstDayOfWeek);
+            int num12 = 0;
+            // Each step lands on the last day of a financial week (start + 6 days, then every 7
+            // days). Each label is that day's year plus its week number within last year's
+            // financial year.
+            for (DateTime dateTime7 = financialWeekList.LastYear.FinancialStartDate.AddDays(6.0); dateTime7 <= financialWeekList.LastYear.FinancialEndDate; dateTime7 = dateTime7.AddDays(7.0)) {
+                int weekCount = TormeTo.Helper.Utility.GetWeekCount(dateTime7, financialWeekList.LastYear.FinancialStartDate.Month, financialWeekList.LastYear.FinancialStartDate.Day, firstDayOfWeek);
+                int year1 = dateTime7.Year;
+                stringList2.Add(year1.ToString() + " " + weekCount);
+                stringList4.Add(weekCount.ToString());
+                ++num12;
+            }
+            DateTime endDate6 = new DateTime(startd.Year, 12, 31);
+            int num13 = 0;
+            int num14 = num13 + TormeTo.Helper.Utility.GetWeekCount(dateTime2, dateTime1.Month, dateTime1.Day, firstDayOfWeek);
+            int num15 = 0;
+            // This is the same labelling for this financial year. Its count also sets how many
+            // weekly points are taken below.
+            for (DateTime dateTime7 = financialWeekList.ThisYear.FinancialStartDate.AddDays(6.0); dateTime7 <= financialWeekList.ThisYear.FinancialEndDate; dateTime7 = dateTime7.AddDays(7.0)) {
+                int weekCount = TormeTo.Helper.Utility.GetWeekCount(dateTime7, financialWeekList.ThisYear.FinancialStartDate.Month, financialWeekList.ThisYear.FinancialStartDate.Day, firstDayOfWeek);
+                int year1 = dateTime7.Year;
+                stringList3.Add(year1.ToString() + " " + weekCount);
+                stringList5.Add(weekCount.ToString());
+                ++num15;
+            }
+            List<string> stringList6 = new List<string>();
+            // This gives 31 daily labels, from 30 days before the end date up to and including it.
+            // The daily loop below must use the same bounds to stay aligned.
+            for (DateTime dateTime7 = endDate.AddDays(-30.0); dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddDays(1.0))
+                stringList6.Add(dateTime7.ToString("ddd dd/MM"));
+            SeriesVM<int> seriesVm1 = new SeriesVM<int>();
+            seriesVm1.name = "Last Year Monthly Footfall";
+            seriesVm1.type = ChartType.LINE;
+            seriesVm1.data = new List<int>();
+            SeriesVM<int> seriesVm2 = new SeriesVM<int>();
+            seriesVm2.name = "This Year Monthly Sales Volume";
+            seriesVm2.type = ChartType.COLUMN;
+            seriesVm2.data = new List<int>();
+            SeriesVM<int> seriesVm3 = new SeriesVM<int>();
+            seriesVm3.name = "This Year Weekly Footfall";
+            seriesVm3.type = ChartType.LINE;
+            seriesVm3.data = new List<int>();
+            SeriesVM<int> seriesVm4 = new SeriesVM<int>();
+            seriesVm4.name = "This Year Weekly Sales Volume";
+            seriesVm4.type = ChartType.COLUMN;
+            seriesVm4.data = new List<int>();
+            SeriesVM<int> seriesVm5 = new SeriesVM<int>();
+            seriesVm5.name = "Last Year Daily Footfall";
+            seriesVm5.type = ChartType.LINE;
+            seriesVm5.data = new List<int>();
+            SeriesVM<int> seriesVm6 = new SeriesVM<int>();
+            seriesVm6.name = "This Year Daily Sales Volume";
+            seriesVm6.type = ChartType.COLUMN;
+            seriesVm6.data = new List<int>();
+            SeriesVM<double> seriesVm7 = new SeriesVM<double>();
+            seriesVm7.name = "This Week Daily Footfall";
+            seriesVm7.type = ChartType.LINE;
+            seriesVm7.data = new List<double>();
+            seriesVm7.total = 0.0;
+            SeriesVM<double> seriesVm8 = new SeriesVM<double>();
+            seriesVm8.name = "This Week Daily Sales Volume";
+            seriesVm8.type = ChartType.COLUMN;
+            seriesVm8.data = new List<double>();
+            seriesVm8.total = 0.0;
+            SeriesVM<double> seriesVm9 = new SeriesVM<double>();
+            seriesVm9.name = "Two Week Daily Sales Conversion";
+            seriesVm9.total = 0.0;
+            SeriesVM<double> seriesVm10 = new SeriesVM<double>();
+            seriesVm10.name = "This Week Daily Footfall";
+            seriesVm10.type = ChartType.LINE;
+            seriesVm10.data = new List<double>();
+            SeriesVM<double> seriesVm11 = new SeriesVM<double>();
+            seriesVm11.name = "This Week Daily Sales Volume";
+            seriesVm11.type = ChartType.COLUMN;
+            seriesVm11.data = new List<double>();
+            SeriesVM<double> seriesVm12 = new SeriesVM<double>();
+            seriesVm12.name = "This Week Daily Footfall";
+            seriesVm12.type = ChartType.LINE;
+            seriesVm12.data = new List<double>();
+            SeriesVM<double> seriesVm13 = new SeriesVM<double>();
+            seriesVm13.name = "This Week Daily Sales Volume";
+            seriesVm13.type = ChartType.COLUMN;
+            seriesVm13.data = new List<double>();
+            SeriesVM<double> seriesVm14 = new SeriesVM<double>();
+            seriesVm14.name = "This Week Daily Sales Conversion";
+            seriesVm14.type = ChartType.LINE;
+            seriesVm14.data = new List<double>();
+            seriesVm14.total = 0.0;
+            seriesVm14.count = 0;
+            SeriesVM<double> seriesVm15 = new SeriesVM<double>();
+            seriesVm15.name = "This Week Daily Sales Conversion";
+            seriesVm15.type = ChartType.COLUMN;
+            seriesVm15.data = new List<double>();
+            seriesVm15.total = 0.0;
+            seriesVm15.count = 0;
+            SeriesVM<double> seriesVm16 = new SeriesVM<double>();
+            seriesVm16.name = "Sales Convesion Changes In two Week";
+            seriesVm16.total = 0.0;
+            SeriesVM<int> seriesVm17 = new SeriesVM<int>();
+            seriesVm17.name = "Best Perform Day for mini graph";
+            seriesVm17.total = 0.0;
+            SeriesVM<double> seriesVm18 = new SeriesVM<double>();
+            seriesVm18.name = "This Week Hourly Footfall";
+            seriesVm18.type = ChartType.LINE;
+            seriesVm18.data = new List<double>();
+            SeriesVM<double> seriesVm19 = new SeriesVM<double>();
+            seriesVm19.name = "This Week Hourly Sales Volume";
+            seriesVm19.type = ChartType.COLUMN;
+            seriesVm19.data = new List<double>();
+            SeriesVM<double> seriesVm20 = new SeriesVM<double>();
+            seriesVm20.name = "Weekday Hourly FootFall";
+            seriesVm20.type = ChartType.LINE;
+            seriesVm20.data = new List<double>();
+            seriesVm20.isDayOff = !flag1;
+            SeriesVM<double> seriesVm21 = new SeriesVM<double>();
+            seriesVm21.name = "Weekend Hourly FootFall";
+            seriesVm21.type = ChartType.LINE;
+            seriesVm21.data = new List<double>();
+            seriesVm21.isDayOff = !flag2;
+            SeriesVM<double> seriesVm22 = new SeriesVM<double>();
+            seriesVm22.name = "Weekday HourlySales Volume";
+            seriesVm22.type = ChartType.LINE;
+            seriesVm22.data = new List<double>();
+            SeriesVM<double> seriesVm23 = new SeriesVM<double>();
+            seriesVm23.name = "Weekend Hourly Sales Volume";
+            seriesVm23.type = ChartType.LINE;
+            seriesVm23.data = new List<double>();
+            foreach (string str1 in stringList1) {
+                string month = str1;
+                MonthlyData monthlyData1 = monthlyDataViewModel1.ThisYear.Find(w => w.DisplayName == month);
+                MonthlyData monthlyData2 = monthlyDataViewModel2.ThisYear.Find(w => w.DisplayName == month);
+                int num16 = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
+                int num17 = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
+                seriesVm1.data.Add(num16);
+                seriesVm2.data.Add(num17);
+            }
+            // Week numbers start at 1. A week with no data adds 0, so both series always have one
+            // point per label of this year.
+            for (int week = 1; week <= stringList3.Count; ++week) {
+                WeeklyData weeklyData1 = weeklyDataViewModel1.ThisYear.Find(w => w.WeekNo == week);
+                WeeklyData weeklyData2 = weeklyDataViewModel2.ThisYear.Find(w => w.WeekNo == week);
+                int num16 = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
+                int num17 = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
+                seriesVm3.data.Add(num16);
+                seriesVm4.data.Add(num17);
+            }
+            for (DateTime d = endDate.AddDays(-30.0); d < endDate.AddDays(1.0); d = d.AddDays(1.0)) {
+                // Every weekday must have an operating-hour row, otherwise FirstOrDefault returns
+                // null here. A closed day still adds a 0, so each series keeps one slot per
+                // calendar day.
+                FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
+                if (!operatingHourViewModel.isDayOff) {
+                    string str2 = d.ToShortDateString();
+                    // Matching is by short date string, which ignores the time of day. It does
+                    // depend on the current culture formatting both sides the same way.
+                    DailyData dailyData1 = dailyDataViewModel1.ThisYear.Find(w => w.Timestamp.ToShortDateString() == str2);
+                    DailyData dailyData2 = dailyDataViewModel4.ThisYear.Find(w => w.Timestamp.ToShortDateString() == str2);
+                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm5.data.Add(num16);
+                    seriesVm6.data.Add(num17);
+                } else {
+                    seriesVm5.data.Add(0);
+                    seriesVm6.data.Add(0);
+                }
+            }
+            seriesVm7.total = 0.0;
+            seriesVm8.total = 0.0;
+            DateTime dateTime8 = to.AddDays(7.0);
+            for (DateTime d = to; d < dateTime8; d = d.AddDays(1.0)) {
+                FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
+                if (!operatingHourViewModel.isDayOff) {
+                    string str = d.ToShortDateString();
+                    DailyData dailyData1 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => w.Timestamp.ToShortDateString() == str);
+                    DailyData dailyData2 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => w.Timestamp.ToShortDateString() == str);
+                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm7.data.Add((double) num16);
+                    seriesVm8.data.Add((double) num17);
+                    seriesVm7.total += (double) num16;
+                    seriesVm8.total += (double) num17;
+                } else {
+                    seriesVm7.data.Add(0.0);
+                    seriesVm8.data.Add(0.0);
+                }
+            }
+            // This is the week's conversion: transactions as a percentage of footfall, capped at
+            // 100. Zero footfall gives 0. For example, 45 sales over 300 visitors gives 15.
+            seriesVm15.total = seriesVm7.data.Sum() == 0.0 ? 0.0 : (seriesVm8.data.Sum() > seriesVm7.data.Sum() ? 100.0 : Math.Round(seriesVm8.data.Sum() / seriesVm7.data.Sum() * 100.0, 2));
+            double num18 = 0.0;
+            double num19 = 0.0;
+            // This loop builds one conversion point per day for last week's matching weekday
+            // (seriesVm14) and for this week (seriesVm15). A day counts toward count only when
+            // both footfall and sales are non-zero. Closed days and days with missing data add 0,
+            // so both lists stay at seven entries.
+            for (DateTime d = to; d < dateTime8; d = d.AddDays(1.0)) {
+                FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
+                if (!operatingHourViewModel.isDayOff) {
+                    DateTime lastWeekSameDay = d.AddDays(-7.0);
+                    // The lookups here compare full Timestamp values, so stored timestamps must
+                    // sit exactly at midnight to match.
+                    DailyData dailyData1 = lastWeekAndThisWeekTrend2.LastWeek.Find(w => w.Timestamp == lastWeekSameDay);
+                    DailyData dailyData2 = lastWeekAndThisWeekTrend1.LastWeek.Find(w => w.Timestamp == lastWeekSameDay);
+                    int num16 = dailyData2 == null ? 0 : dailyData2.TransactionCount;
+                    int num17 = dailyData1 == null ? 0 : dailyData1.ValueIn;
+                    num18 += (double) num16;
+                    num19 += (double) num17;
+                    // A day's conversion is capped at 100 when sales reach or exceed footfall. For
+                    // example, 30 sales over 200 visitors gives 15.
+                    if (num17 != 0 && num16 != 0) {
+                        if (num16 >= num17)
+                            seriesVm14.data.Add(100.0);
+                        else
+                            seriesVm14.data.Add(Math.Round((double) num16 * 100.0 / (double) num17, 2));
+                        ++seriesVm14.count;
+                    } else
+                        seriesVm14.data.Add(0.0);
+                    DailyData dailyData3 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => w.Timestamp == d);
+                    DailyData dailyData4 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => w.Timestamp == d);
+                    int num20 = dailyData4 == null ? 0 : dailyData4.ValueIn;
+                    int num21 = dailyData3 == null ? 0 : dailyData3.TransactionCount;
+                    if (num20 != 0 && num21 != 0) {
+                        if (num21 >= num20)
+                            seriesVm15.data.Add(100.0);
+                        else
+                            seriesVm15.data.Add(Math.Round((double) num21 * 100.0 / (double) num20, 2));
+                        ++seriesVm15.count;
+                    } else
+                        seriesVm15.data.Add(0.0);
+                } else {
+                    seriesVm14.data.Add(0.0);
+                    seriesVm15.data.Add(0.0);
+                }
+            }
+            // Last week's total uses summed sales over summed footfall, with the same cap at 100
+            // and zero rule as this week's total.
+            seriesVm14.total = num18 == 0.0 ? 0.0 : (num18 > num19 ? 100.0 : Math.Round(num18 / num19 * 100.0, 2));
+            DateTime monthStartDate = new DateTime(startd.Year, startd.Month, 1);
+            // Month-to-date covers the start date's month up to yesterday; today is excluded. If
+            // startd lies after today, the loop adds nothing.
+            for (DateTime d = monthStartDate; d < today; d = d.AddDays(1.0)) {
+                FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
+                if (!operatingHourViewModel.isDayOff) {
+                    DailyData dailyData1 = dailyDataViewModel2.ThisYear.Find(w => w.Timestamp == d);
+                    DailyData dailyData2 = dailyDataViewModel5.ThisYear.Find(w => w.Timestamp == d);
+                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm10.data.Add((double) num16);
+                    seriesVm11.data.Add((double) num17);
+                } else {
+                    seriesVm10.data.Add(0.0);
+                    seriesVm11.data.Add(0.0);
+                }
+            }
+            DateTime ytdStartDate = new DateTime(startd.Year, 1, 1);
+            // Year-to-date runs from 1 January of startd's year up to yesterday, one point per
+            // day, with closed days as 0.
+            for (DateTime d = ytdStartDate; d < today; d = d.AddDays(1.0)) {
+                FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
+                if (!operatingHourViewModel.isDayOff) {
+                    DailyData dailyData1 = dailyDataViewModel3.ThisYear.Find(w => w.Timestamp == d);
+                    DailyData dailyData2 = dailyDataViewModel6.ThisYear.Find(w => w.Timestamp == d);
+                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm12.data.Add((double) num16);
+                    seriesVm13.data.Add((double) num17);
+                } else {
+                    seriesVm12.data.Add(0.0);
+                    seriesVm13.data.Add(0.0);
+                }
+            }
+            // These are hourly averages over the days in the range. Integer division drops the
+            // fraction, so 17 transactions across 4 days gives 4. Points follow the group order of
+            // Hour as it first appears in the data.
+            foreach (var data in hourlyDataViewModel3.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            {
+                ttransCount = group.ToList().Sum(s => s.TransactionCount),
+                hasCount = group.ToList().Count()
+            })) {
+                int num16 = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
+                seriesVm22.data.Add((double) num16);
+            }
+            foreach (var data in hourlyDataViewModel4.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            {
+                ttransCount = group.ToList().Sum(s => s.TransactionCount),
+                hasCount = group.ToList().Count()
+            })) {
+                int num16 = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
+                seriesVm23.data.Add((double) num16);
+            }
+            foreach (var data in hourlyDataViewModel5.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            {
+                valueIn = group.ToList().Sum(s => s.ValueIn),
+                hasCount = group.ToList().Count()
+            })) {
+                int num16 = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
+                seriesVm20.data.Add((double) num16);
+            }
+            foreach (var data in hourlyDataViewModel6.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            {
+                valueIn = group.ToList().Sum(s => s.ValueIn),
+                hasCount = group.ToList().Count()
+            })) {
+                int num16 = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
+                seriesVm21.data.Add((double) num16);
+            }
+            // The trimming below assumes each hourly list has exactly 24 points in hour order 0 to
+            // 23. Hours outside num3 to num4 are set to -1 first and then all removed in one pass,
+            // so the indexes stay valid while marking. This leaves the list aligned with
+            // labelTimeFormatHr24Weekday.
+            if (!flag3) {
+                for (int index = 0; index < 24; ++index) {
+                    if (index < num3 || index > num4) {
+                        seriesVm20.data[index] = -1.0;
+                        seriesVm22.data[index] = -1.0;
+                    }
+                }
+                seriesVm20.data.RemoveAll(t => t == -1.0);
+                seriesVm22.data.RemoveAll(a => a == -1.0);
+            }
+            if (!flag4) {
+                for (int index = 0; index < 24; ++index) {
+                    if (index < num5 || index > num6) {
+                        seriesVm21.data[index] = -1.0;
+                        seriesVm23.data[index] = -1.0;
+                    }
+                }
+                seriesVm21.data.RemoveAll(t => t == -1.0);
+                seriesVm23.data.RemoveAll(w => w == -1.0);
+            }
+            // Each day adds 24 hourly points, so this series lines up with labelTimeFormatHr24.
+            // Closed days add zeros. On open days, hours outside the day's own start to end
+            // (inclusive) are zero, unless start equals end, which keeps all hours.
+            for (DateTime dateTime7 = startd; dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddDays(1.0)) {
+                FFBranchOperatingHourViewModel hourlyDataViewModel7 = storeOperatingHour.Where(w => w.Day == (int) dateTime7.DayOfWeek).FirstOrDefault();
+                if (!hourlyDataViewModel7.isDayOff) {
+                    for (DateTime dateTime9 = dateTime7; dateTime9 < dateTime7.AddHours(24.0); dateTime9 = dateTime9.AddHours(1.0)) {
+                        // The match is by short date string only, so every hour of a day picks up
+                        // the same first matching record.
+                        HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.DisplayName == dateTime9.ToShortDateString());
+                        int num16 = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
+                        HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.DisplayName == dateTime9.ToShortDateString());
+                        int num17 = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
+                        if (hourlyDataViewModel7.StartTime != hourlyDataViewModel7.EndTime) {
+                            if (dateTime9.Hour >= hourlyDataViewModel7.StartTime.Hour && dateTime9.Hour <= hourlyDataViewModel7.EndTime.Hour) {
+                                seriesVm19.data.Add((double) num16);
+                                seriesVm18.data.Add((double) num17);
+                            } else {
+                                seriesVm19.data.Add(0.0);
+                                seriesVm18.data.Add(0.0);
+                            }
+                        } else {
+                            seriesVm19.data.Add((double) num16);
+                            seriesVm18.data.Add((double) num17);
+                        }
+                    }
+                } else {
+                    for (DateTime dateTime9 = dateTime7; dateTime9 < dateTime7.AddHours(24.0); dateTime9 = dateTime9.AddHours(1.0)) {
+                        seriesVm19.data.Add(0.0);
+                        seriesVm18.data.Add(0.0);
+                    }
+                }
+            }
+            // The change is measured relative to last week. For example, 12.5 this week against 10
+            // last week gives 25. The total stays 0 unless both weeks have a non-zero conversion.
+            if (seriesVm15.count > 0 && seriesVm14.total > 0.0 && seriesVm15.total != 0.0 && seriesVm14.total != 0.0)
+                seriesVm16.total = Math.Round((seriesVm15.total - seriesVm14.total) / seriesVm14.total * 100.0, 2);
+            double num23 = 0.0;
+            int num24 = 0;
+            // The best day is the index, 0 to 6 from the start date, of the highest daily
+            // conversion. Because the comparison uses <=, a tie goes to the later day, and an
+            // all-zero week gives index 6.
+            for (int index = 0; index < seriesVm15.data.Count; ++index) {
+                double num16 = seriesVm15.data[index];
+                if (num23 <= num16) {
+                    num23 = num16;
+                    num24 = index;
+                }
+            }
+            seriesVm17.total = (double) num24;
+            ChartViewModel chartViewModel1 = new ChartViewModel() {
+                categories = stringList1,
+                series = new List<SeriesVM>() {
+          seriesVm1,
+          seriesVm2
+        }
+            };
+            // The weekly axis uses this year's week numbers only when this year has more weeks.
+            // Otherwise, including when the counts are equal, it uses last year's.
+            int num25 = stringList2.Count > stringList3.Count ? 0 : (stringList3.Count > stringList2.Count ? 1 : 0);
+            ChartViewModel chartViewModel2 = new ChartViewModel() {
+                categories = num25 == 0 ? stringList4 : stringList5,
+                series = new List<SeriesVM>() {
+          seriesVm3,
+          seriesVm4
+        }
+            };
+            ChartViewModel chartViewModel3 = new ChartViewModel() {
+                categories = stringList6,
+                series = new List<SeriesVM>() {
+          seriesVm5,
+          seriesVm6
+        }
+            };
+            ChartViewModel chartViewModel4 = new ChartViewModel() {
+                series = new List<SeriesVM>() {
+          seriesVm7,
+          seriesVm8,
+          seriesVm15
+        }
+            };
+            ChartViewModel chartViewModel5 = new ChartViewModel() {
+                series = new List<SeriesVM>() {
+          seriesVm10,
+          seriesVm11
+        }
+            };
+            ChartViewModel chartViewModel6 = new ChartViewModel() {
+                series = new List<SeriesVM>() {
+          seriesVm12,
+          seriesVm13
+        }
+            };
+            ChartViewModel chartViewModel7 = new ChartViewModel() {
+                series = new List<SeriesVM>() {
+          seriesVm14,
+          seriesVm15,
+          seriesVm16
+        }
+            };
+            ChartViewModel chartViewModel8 = new ChartViewModel() {
+                categories = labelTimeFormatHr24,
+                series = new List<SeriesVM>() {
+          seriesVm18,
+          seriesVm19,
+          seriesVm15,
+          seriesVm17
+        }
+            };
+            ChartViewModel chartViewModel9 = new ChartViewModel() {
+                categories = labelTimeFormatHr24Weekday,
+                series = new List<SeriesVM>() {
+          seriesVm20,
+          seriesVm22
+        }
+            };
+            ChartViewModel chartViewModel10 = new ChartViewModel() {
+                categories = hour24ListWeekEnd,
+                series = new List<SeriesVM>() {
+          seriesVm21,
+          seriesVm23
+        }
+            };
+            // The order of adding fixes each chart's position in the returned array.
+            list.Add(chartViewModel1);
+            list.Add(chartViewModel2);
+            list.Add(chartViewModel3);
+            list.Add(chartViewModel4);
+            list.Add(chartViewModel5);
+            list.Add(chartViewModel6);
+            list.Add(chartViewModel7);
+            list.Add(chartViewModel8);
+            list.Add(chartViewModel9);
+            list.Add(chartViewModel10);
+            return new JsonResult() {
+                Data = list,
+                JsonRequestBehavior = JsonRequestBehavior.DenyGet
+            };
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TormeTo.Services.SingularService
+{
+    public partial class FFReportSummaryDailyService : IFFReportSummaryDailyService
+    {
+    }
+}

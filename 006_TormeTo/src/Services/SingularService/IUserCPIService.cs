@@ -1,0 +1,22 @@
+using System.Web;
+using System.Data.Entity;
+using System.Linq.Expressions;
+using TormeTo.ViewModel;
+using TormeTo.Models;
+using TormeTo.ResourceAccess;
+using System.Net.Http;
+using TormeTo.Services.WebServices;
+using System.Net.Http.Headers;
+
+
+namespace TormeTo.Services.SingularService
+{
+    /// <summary>
+    /// UserCPI records. A call to Create is persisted through Save.
+    /// </summary>
+    public interface IUserCPIService
+    {
+        void Create(UserCPI cPI);
+        void Save();
+    }
+}

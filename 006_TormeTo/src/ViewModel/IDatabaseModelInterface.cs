@@ -1,0 +1,10 @@
+namespace TormeTo.ViewModel
+{
+    /// <summary>
+    /// Lets model types report the table name they map to.
+    /// </summary>
+    public interface IDatabaseModelInterface
+    {
+        string TableName { get;}
+    }
+}
