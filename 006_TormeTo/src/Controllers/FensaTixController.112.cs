@@ -8,7 +8,7 @@ using TormeTo.ViewModel;
 using TormeTo.ServiceImp.Repository;
 using TormeTo.Services.Repository;
 using TormeTo.Helper;
-using TormeTo.Language.Resources;
+using Language.Resources;
 using TormeTo.Enums;
 using System.Web.UI.WebControls;
 using System.Web.Security;

@@ -1,4 +1,4 @@
-using TormeTo.Language.Resources;
+using Language.Resources;
 
 namespace TormeTo.Helper
 {

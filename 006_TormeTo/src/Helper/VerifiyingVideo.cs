@@ -1,6 +1,6 @@
 namespace TormeTo.Helper
 {
-    using TormeTo.Language.Resources;
+    using Language.Resources;
 
     /// <summary>Helper Verifying Video.</summary>
     public static class VerifiyingVideo

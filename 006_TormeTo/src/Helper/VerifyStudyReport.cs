@@ -1,6 +1,6 @@
 namespace TormeTo.Helper
 {
-    using TormeTo.Language.Resources;
+    using Language.Resources;
 
     /// <summary>Helper verification report.</summary>
     public static class VerifyStudyReport
