@@ -1,0 +1,59 @@
+using System;
+using System.Data.Entity;
+using System.Linq;
+using Xunit;
+
+namespace SqlServer.Tests
+{
+    public class Visit
+    {
+        public int Id { get; set; }
+        public string Branch { get; set; }
+        public bool Counted { get; set; }
+        public DateTime At { get; set; }
+        public decimal Amount { get; set; }
+        public int? Zone { get; set; }
+    }
+
+    public class VisitContext : DbContext
+    {
+        public VisitContext(string cs) : base(cs) { }
+        public DbSet<Visit> Visits { get; set; }
+    }
+
+    /// <summary>EF6 code-first through System.Data.SqlClient: the schema is made by EF, then saved and queried.</summary>
+    public class EntityFrameworkTests : IClassFixture<ServerFixture>
+    {
+        readonly ServerFixture f;
+        public EntityFrameworkTests(ServerFixture f) { this.f = f; }
+
+        [Fact]
+        public void CodeFirstSaveAndQuery()
+        {
+            using (var db = new VisitContext(f.ConnectionString("Ef")))
+            {
+                for (int i = 0; i < 5; i++)
+                    db.Visits.Add(new Visit { Branch = "B" + i, Counted = i % 2 == 0, At = new DateTime(2024, 1, 1, 10, i, 0), Amount = 1.25m * i, Zone = i > 2 ? (int?)i : null });
+                db.SaveChanges();
+                Assert.True(db.Visits.First().Id > 0);
+            }
+            using (var db = new VisitContext(f.ConnectionString("Ef")))
+            {
+                var since = new DateTime(2024, 1, 1, 10, 1, 0);
+                var page = db.Visits.Where(v => v.Counted && v.At >= since).OrderBy(v => v.Id).Skip(0).Take(1).ToList();
+                Assert.Equal("B2", page.Single().Branch);
+                Assert.Equal(2.5m, page[0].Amount);
+                Assert.Equal(new DateTime(2024, 1, 1, 10, 2, 0), page[0].At);
+                string name = "B4"; int? zone = null;
+                Assert.Equal(4, db.Visits.Single(v => v.Branch == name).Zone);
+                Assert.Equal(3, db.Visits.Count(v => v.Zone == zone));
+                var v4 = db.Visits.Single(v => v.Branch == name);
+                v4.Counted = false;
+                db.SaveChanges();
+                Assert.Equal(2, db.Visits.Count(v => v.Counted));
+                Assert.Equal(12.5m, db.Visits.Sum(v => v.Amount));
+                Assert.Equal(5, db.Database.SqlQuery<int>("SELECT COUNT(*) FROM dbo.Visits").Single());
+            }
+        }
+    }
+}
