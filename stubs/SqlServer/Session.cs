@@ -258,6 +258,8 @@ namespace SqlServerStandIn
             return c;
         }
 
+        static readonly HashSet<string> Statements = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "MERGE", "VALUES", "TABLE", "EXPLAIN", "ANALYZE", "VACUUM" };
+
         static string Words(List<Tok> t, int from) => string.Join(" ", t.Skip(from).Select(x => x.Text));
 
         void RunOne(List<Tok> t)
@@ -330,6 +332,10 @@ namespace SqlServerStandIn
                 case "SELECT":
                     if (t.Count > 2 && t[1].Kind == TK.Var && t[2].IsSym("=")) { SelectInto(t); return; }
                     break;
+            }
+            if (t[0].Kind == TK.Word && !Translator.Keywords.Contains(first) && !Statements.Contains(first))
+            {   // a batch may call a procedure by its name alone
+                RunExec(new[] { new Tok(TK.Word, "EXEC") }.Concat(t).ToList()); return;
             }
             RunSql(Translate(t));
             if (first == "CREATE" || first == "ALTER" || first == "DROP") backend.Names(Database, pg, true);
@@ -464,7 +470,7 @@ namespace SqlServerStandIn
             {
                 var p = p0; string pname = null;
                 if (p.Count > 2 && p[0].Kind == TK.Var && p[1].IsSym("=")) { pname = p[0].Text.Substring(1); p = p.Skip(2).ToList(); }
-                if (p.Count > 1 && (p[p.Count - 1].Is("OUTPUT") || p[p.Count - 1].Is("OUT"))) { p = p.Take(p.Count - 1).ToList(); if (pname != null && p[0].Kind == TK.Var) outMap[pname] = p[0].Text.Substring(1); }
+                if (p.Count > 1 && (p[p.Count - 1].Is("OUTPUT") || p[p.Count - 1].Is("OUT"))) { p = p.Take(p.Count - 1).ToList(); if (p[0].Kind == TK.Var) outMap[pname ?? "#" + positional.Count] = p[0].Text.Substring(1); }
                 if (p.Count == 1 && p[0].Is("DEFAULT")) continue;
                 object v = p.Count == 1 && p[0].Kind == TK.Word && !p[0].Is("NULL") ? p[0].Text : Evaluate(p, null);
                 if (pname != null) named[pname] = v; else positional.Add(v);
@@ -478,7 +484,11 @@ namespace SqlServerStandIn
                 return;
             }
             var outs = CallProcedure(proc, named, positional);
-            foreach (var m in outMap) if (outs.TryGetValue(m.Key, out var v)) vars[m.Value] = v;
+            foreach (var m in outMap)
+            {
+                string key = m.Key.StartsWith("#") ? (int.Parse(m.Key.Substring(1)) < paramOrder.Count ? paramOrder[int.Parse(m.Key.Substring(1))] : "") : m.Key;
+                if (outs.TryGetValue(key, out var v)) vars[m.Value] = v;
+            }
             if (retVar != null) vars[retVar] = returnStatus;
         }
 
@@ -488,6 +498,8 @@ namespace SqlServerStandIn
             while (next + 1 < t.Count && t[next].IsSym(".")) { n = t[next + 1].Kind == TK.Sym ? n : t[next + 1].Text; next += t[next + 1].IsSym(".") ? 1 : 2; }
             return n.ToLowerInvariant();
         }
+
+        List<string> paramOrder = new List<string>();
 
         void SaveProcedure(List<Tok> t)
         {
@@ -536,10 +548,10 @@ namespace SqlServerStandIn
             int i = 2; ProcName(toks, i, out i);
             bool paren = i < toks.Count && toks[i].IsSym("("); if (paren) i++;
             var scope = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-            var outputs = new List<string>(); int pos = 0;
+            var outputs = new List<string>(); int pos = 0; paramOrder = new List<string>();
             while (i < toks.Count && toks[i].Kind == TK.Var)
             {
-                string pn = toks[i].Text.Substring(1); int start = i + 1, d = 0;
+                string pn = toks[i].Text.Substring(1); int start = i + 1, d = 0; paramOrder.Add(pn);
                 while (i < toks.Count && !(d == 0 && (toks[i].IsSym(",") || toks[i].Is("AS") || toks[i].Is("WITH") || (paren && toks[i].IsSym(")"))))) { if (toks[i].IsSym("(")) d++; if (toks[i].IsSym(")")) d--; i++; }
                 var decl = toks.GetRange(start, i - start);
                 if (decl.Count > 0 && (decl.Last().Is("OUTPUT") || decl.Last().Is("OUT"))) { outputs.Add(pn); decl.RemoveAt(decl.Count - 1); }

@@ -201,6 +201,7 @@ namespace SqlServerStandIn
                 if (k.IsSym("(") == false && up == "NOLOCK") continue;
                 if (prev != null && prev.IsSym("(") && next != null && next.IsSym(")") && (up == "NOLOCK" || up == "READUNCOMMITTED" || up == "ROWLOCK" || up == "UPDLOCK")) continue;
                 if (up == "CLUSTERED" || up == "NONCLUSTERED") continue;
+                if (up == "COLLATE" && next != null) { i++; continue; }
                 if ((up == "ON" || up == "TEXTIMAGE_ON") && next != null && next.Kind == TK.Quoted && next.Text.Equals("PRIMARY", StringComparison.OrdinalIgnoreCase)) { i++; continue; }
                 if (up == "IDENTITY" && !(next != null && next.IsSym("(") && i + 2 < t.Count && t[i + 2].Kind == TK.Sym))
                 {
@@ -241,7 +242,8 @@ namespace SqlServerStandIn
                 if (k.IsName && !(prev != null && prev.Is("AS")))
                 {
                     var real = name(k.Text);
-                    o.Append(' ').Append(real != null ? Quote(real) : k.Text); continue;
+                    bool ddl = (t[0].Is("CREATE") || t[0].Is("ALTER")) && t.Count > 1 && t[1].Is("TABLE");
+                    o.Append(' ').Append(real != null ? Quote(real) : ddl ? Quote(k.Text) : k.Text); continue;
                 }
                 if (k.IsName) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text)); continue; }
                 o.Append(' ').Append(k.Text);
