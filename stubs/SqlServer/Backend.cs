@@ -154,6 +154,9 @@ CREATE VIEW sys.procedures AS SELECT name::varchar(128) AS name, 1000000000 + id
 CREATE VIEW sys.objects AS SELECT name, object_id, schema_id, type FROM sys.tables UNION ALL SELECT name, object_id, schema_id, type FROM sys.procedures;
 CREATE VIEW sys.columns AS SELECT a.attname::varchar(128) AS name, a.attrelid::integer AS object_id, a.attnum::integer AS column_id
   FROM pg_attribute a WHERE a.attnum > 0 AND NOT a.attisdropped;
+CREATE VIEW sys.dm_db_partition_stats AS SELECT c.oid::integer AS object_id, (pg_total_relation_size(c.oid) / 8192)::bigint AS reserved_page_count,
+  (pg_relation_size(c.oid) / 8192)::bigint AS used_page_count, greatest(c.reltuples, 0)::bigint AS row_count
+  FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
 CREATE VIEW sys.schemas AS SELECT nspname::varchar(128) AS name, oid::integer AS schema_id FROM pg_namespace;
 ";
     }

@@ -135,6 +135,11 @@ namespace SqlServerStandIn
         /// <summary>Rewrites one statement into PostgreSQL. name maps a name to the case it has in the database.</summary>
         public static string Translate(List<Tok> t, Func<string, string> name, Func<string, string> globalVar)
         {
+            // column aliases made in this statement (AS x) keep their case where they are used too
+            var aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int a = 0; a + 1 < t.Count; a++)
+                if (t[a].Is("AS") && t[a + 1].IsName && !(t[a + 1].Kind == TK.Word && Types.ContainsKey(t[a + 1].Text)) && !aliases.ContainsKey(t[a + 1].Text)) aliases[t[a + 1].Text] = t[a + 1].Text;
+            if (aliases.Count > 0) { var catalog = name; name = n => catalog(n) ?? (aliases.TryGetValue(n, out var al) ? al : null); }
             var o = new StringBuilder(); var limits = new Stack<KeyValuePair<int, string>>(); int depth = 0;
             var pendingOnTrue = new List<int>(); var suffix = new Dictionary<int, string>();
             for (int i = 0; i < t.Count; i++)

@@ -9,7 +9,7 @@ namespace SqlServer.Tests
     public class ServerFixture : IDisposable
     {
         public Server Server { get; }
-        public string Prefix { get; } = "t" + DateTime.UtcNow.ToString("HHmmssfff");
+        public string Prefix { get; } = "t" + Guid.NewGuid().ToString("N").Substring(0, 12);
 
         public ServerFixture()
         {
@@ -24,6 +24,14 @@ namespace SqlServer.Tests
         public void Dispose()
         {
             Server.Stop();
+            using (var c = new Npgsql.NpgsqlConnection(Server.Backend.ConnectionString("postgres")))
+            {
+                c.Open();
+                var names = new System.Collections.Generic.List<string>();
+                using (var r = new Npgsql.NpgsqlCommand("SELECT datname FROM pg_database WHERE datname LIKE '" + Prefix + "%'", c).ExecuteReader())
+                    while (r.Read()) names.Add(r.GetString(0));
+                foreach (var n in names) Server.Backend.Drop(n);
+            }
         }
     }
 }

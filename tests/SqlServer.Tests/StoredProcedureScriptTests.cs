@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.Data.SqlClient;
+using System.Linq;
+using Xunit;
+
+namespace SqlServer.Tests
+{
+    /// <summary>The project's stored procedures (006_TormeTo/src/App_Data/StoredProcedures), called the way their callers call them.</summary>
+    public class StoredProcedureScriptTests : IClassFixture<ServerFixture>
+    {
+        readonly ServerFixture f;
+        public StoredProcedureScriptTests(ServerFixture f) { this.f = f; }
+
+        const string Schema = @"
+CREATE TABLE [dbo].[FFBranches] ([ID] [bigint] NOT NULL IDENTITY, [CompanyId] [bigint] NOT NULL, CONSTRAINT [PK_dbo.FFBranches] PRIMARY KEY ([ID]));
+CREATE TABLE [dbo].[FFCameras] ([ID] [bigint] NOT NULL IDENTITY, [BranchId] [bigint] NOT NULL, [Serial] [nvarchar](max), CONSTRAINT [PK_dbo.FFCameras] PRIMARY KEY ([ID]));
+CREATE TABLE [dbo].[FFCameraHourlyValues] ([CameraId] [bigint] NOT NULL, [ValueDateTime] [datetime] NOT NULL, [ValueIn] [int] NOT NULL, [ValueOut] [int] NOT NULL, [OutsideTraffic] [int] NOT NULL);
+CREATE TABLE [dbo].[FFBranchSummaryDailyReports] ([ID] [bigint] NOT NULL IDENTITY, [Date] [bigint] NOT NULL, [BranchId] [bigint] NOT NULL, [ValueIn] [int] NOT NULL, [ValueOut] [int] NOT NULL, [OutsideTraffic] [int] NOT NULL);
+CREATE TABLE [dbo].[FFBranchSummaryHourlyReports] ([ID] [bigint] NOT NULL IDENTITY, [ValueDateTime] [datetime] NOT NULL, [BranchId] [bigint] NOT NULL, [ValueIn] [int] NOT NULL, [ValueOut] [int] NOT NULL, [OutsideTraffic] [int] NOT NULL);
+CREATE TABLE [dbo].[FFCameraValues] ([CameraId] [bigint] NOT NULL, [ValueDateTime] [datetime] NOT NULL);
+CREATE TABLE [dbo].[FFCameraWifiValues] ([CameraId] [bigint] NOT NULL, [ValueDateTime] [datetime] NOT NULL, [Counter] [int] NOT NULL, [Value] [int] NOT NULL);
+INSERT INTO FFBranches (CompanyId) VALUES (1), (2);
+INSERT INTO FFCameras (BranchId, Serial) VALUES (1, 'S1'), (2, 'S2');
+INSERT INTO FFCameraHourlyValues VALUES (1, '2024-01-01 10:00', 5, 4, 50), (1, '2024-01-01 11:00', 6, 6, 60), (1, '2024-01-02 10:00', 7, 7, 70), (2, '2024-01-01 10:00', 9, 9, 90);
+INSERT INTO FFBranchSummaryDailyReports ([Date], BranchId, ValueIn, ValueOut, OutsideTraffic) VALUES (1704067200, 1, 0, 0, 0), (1704153600, 1, 0, 0, 0), (1704067200, 2, 0, 0, 0);";
+
+        [Fact]
+        public void PredictionAggregationAndDeletionProcedures()
+        {
+            using (var c = new SqlConnection(f.ConnectionString("Procs")))
+            {
+                c.Open();
+                new SqlCommand(Schema, c).ExecuteNonQuery();
+                // 006 DataManipulationService: literal arguments
+                new SqlCommand("exec CountingHourlyAggregation 1, '2024-01-01 00:00:00', '2024-01-02 00:00:00'", c).ExecuteNonQuery();
+                // 002: named arguments from parameters
+                var cmd = new SqlCommand("exec GetBranchDailyPrediction @c=@c, @d=@d", c);
+                cmd.Parameters.AddWithValue("@c", 90); cmd.Parameters.AddWithValue("@d", 1704240000L);
+                var rows = new List<string>();
+                using (var r = cmd.ExecuteReader())
+                    while (r.Read()) rows.Add(r["BranchID"] + "/" + r["Date"] + "/" + r["AverageValue"]);
+                Assert.Equal(new[] { "1/1704067200/11", "1/1704153600/7", "2/1704067200/0" }, rows);
+                cmd = new SqlCommand("exec GetCounterHourlyPrediction @c=@c, @d=@d", c);
+                cmd.Parameters.AddWithValue("@c", 24); cmd.Parameters.AddWithValue("@d", 1704153600L);
+                using (var r = cmd.ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal(new DateTime(2024, 1, 1, 10, 0, 0), r.GetDateTime(2));
+                    Assert.Equal(5, Convert.ToInt32(r["AverageValue"]));
+                }
+            }
+            // 006 DataAggregationController: through EF's ExecuteSqlCommand
+            using (var db = new DbContext(f.ConnectionString("Procs")))
+            {
+                int deleted = db.Database.ExecuteSqlCommand("DataDeletion @pStartdate,@pEndDate, @pCompanyId,@pBranchId",
+                    new SqlParameter("@pStartdate", new DateTime(2024, 1, 1)), new SqlParameter("@pEndDate", new DateTime(2024, 1, 1)),
+                    new SqlParameter("@pCompanyId", 0L), new SqlParameter("@pBranchId", 1L));
+                Assert.Equal(3, deleted);
+                Assert.Equal(2, db.Database.SqlQuery<int>("SELECT COUNT(*) FROM FFCameraHourlyValues").Single());
+            }
+        }
+
+        [Fact]
+        public void BackupScriptingProcedures()
+        {
+            using (var c = new SqlConnection(f.ConnectionString("Scripts")))
+            {
+                c.Open();
+                new SqlCommand(Schema, c).ExecuteNonQuery();
+                var tables = new List<string>();
+                using (var r = new SqlCommand("exec AllTableOrdinanceGetter", c).ExecuteReader()) while (r.Read()) tables.Add((string)r["TableName"]);
+                Assert.Equal(new[] { "FFBranchSummaryDailyReports", "FFBranchSummaryHourlyReports", "FFBranches", "FFCameraHourlyValues", "FFCameraValues", "FFCameraWifiValues", "FFCameras" }, tables.OrderBy(t => t, StringComparer.Ordinal));
+                var scripts = new List<string>();
+                using (var r = new SqlCommand("exec GetAllTablesScriptor", c).ExecuteReader()) while (r.Read()) scripts.Add((string)r["tableList"]);
+                Assert.Equal(7, scripts.Count);
+                Assert.All(scripts, s => Assert.StartsWith("CREATE TABLE [dbo].[", (string)new SqlCommand(s, c).ExecuteScalar()));
+                using (var r = new SqlCommand("EXEC CheckDBUsage", c).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Contains("FFCameras:", r.GetString(1));
+                    Assert.True(r.GetDouble(2) > 0);
+                }
+            }
+        }
+    }
+}
