@@ -69,8 +69,11 @@ namespace SqlServerStandIn
         // ---------------------------------------------------------------- entry points
 
         /// <summary>Runs a SQL batch message; false (and LastError) when it stopped on an error.</summary>
+        string batchText;   // the text of the batch being run: CREATE PROCEDURE keeps it as written
+
         public bool RunBatch(string sql)
         {
+            batchText = sql;
             bool ok = Guard(() => RunStatements(Translator.Split(Translator.Tokenize(sql))));
             w.Done(ok ? (ushort)0 : TdsWriter.Error, 0, 0xFD, 0);
             return ok;
@@ -127,6 +130,7 @@ namespace SqlServerStandIn
                 {
                     if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
                     {
+                        batchText = (string)ps[0].value;
                         var args = ps.Skip(2).ToDictionary(p => p.name.TrimStart('@'), p => p.value, StringComparer.OrdinalIgnoreCase);
                         outputs = WithVars(args, () => RunStatements(Translator.Split(Translator.Tokenize((string)ps[0].value))));
                     }
@@ -505,7 +509,8 @@ namespace SqlServerStandIn
         {
             int at = t.FindIndex(x => x.Up.StartsWith("PROC"));
             string name = ProcName(t, at + 1, out _);
-            string text = "CREATE PROCEDURE " + string.Join(" ", t.Skip(at + 1).Select(Render));
+            var m = batchText == null ? null : System.Text.RegularExpressions.Regex.Match(batchText, @"\b(CREATE|ALTER)\s+(OR\s+ALTER\s+)?PROC(EDURE)?\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            string text = m != null && m.Success ? "CREATE PROCEDURE" + batchText.Substring(m.Index + m.Length) : "CREATE PROCEDURE " + string.Join(" ", t.Skip(at + 1).Select(Render));
             using (var c = new NpgsqlCommand("INSERT INTO dbo.__procedures (name, definition) VALUES (@n, @d) ON CONFLICT (name) DO UPDATE SET definition = @d", pg))
             {
                 c.Parameters.AddWithValue("n", name); c.Parameters.AddWithValue("d", text);
