@@ -174,12 +174,23 @@ namespace MongoDbStandIn
             return new BsonDocument { { "index", index }, { "code", 11000 }, { "errmsg", message } };
         }
 
+        /// <summary>_id values equal as the server counts them (1 and 1L are one key).</summary>
+        class IdComparer : IEqualityComparer<BsonValue>
+        {
+            public bool Equals(BsonValue x, BsonValue y) { return Values.SameKind(x, y) && Values.Compare(x, y) == 0; }
+            public int GetHashCode(BsonValue v) { return v.IsNumeric ? v.ToDouble().GetHashCode() : v.GetHashCode(); }
+        }
+
+        static HashSet<BsonValue> Ids(List<BsonDocument> docs)
+        {
+            return new HashSet<BsonValue>(docs.Select(d => d["_id"]), new IdComparer());
+        }
+
         /// <summary>Adds the document (an ObjectId _id first when it has none) unless its _id is taken.</summary>
-        static bool TryAdd(List<BsonDocument> docs, BsonDocument doc)
+        static bool TryAdd(List<BsonDocument> docs, HashSet<BsonValue> ids, BsonDocument doc)
         {
             if (!doc.Contains("_id")) doc.InsertAt(0, new BsonElement("_id", ObjectId.GenerateNewId()));
-            var id = doc["_id"];
-            if (docs.Any(d => Values.Compare(d["_id"], id) == 0)) return false;
+            if (!ids.Add(doc["_id"])) return false;
             docs.Add(doc);
             return true;
         }
@@ -187,11 +198,12 @@ namespace MongoDbStandIn
         BsonDocument Insert(string db, BsonDocument command)
         {
             var docs = store.Get(Ns(db, command));
+            var ids = Ids(docs);
             var errors = new BsonArray();
             int n = 0, index = 0;
             foreach (BsonDocument doc in command["documents"].AsBsonArray)
             {
-                if (TryAdd(docs, doc)) n++;
+                if (TryAdd(docs, ids, doc)) n++;
                 else
                 {
                     errors.Add(WriteError(index, "E11000 duplicate key error collection: " + Ns(db, command) + " index: _id_ dup key: { _id: " + doc["_id"] + " }"));
@@ -236,7 +248,7 @@ namespace MongoDbStandIn
                     var seed = Updates.Seed(filter);
                     var doc = Updates.Apply(seed, update, true);
                     if (!doc.Contains("_id") && seed.Contains("_id")) doc.InsertAt(0, new BsonElement("_id", seed["_id"]));
-                    if (TryAdd(docs, doc))
+                    if (TryAdd(docs, Ids(docs), doc))
                     {
                         n++;
                         upserted.Add(new BsonDocument { { "index", index }, { "_id", doc["_id"] } });
@@ -262,10 +274,11 @@ namespace MongoDbStandIn
             foreach (BsonDocument statement in command["deletes"].AsBsonArray)
             {
                 var filter = statement["q"].AsBsonDocument;
-                var gone = docs.Where(d => Query.Matches(d, filter)).ToList();
-                if (statement.GetValue("limit", 0).ToInt32() == 1) gone = gone.Take(1).ToList();
-                foreach (var d in gone) docs.Remove(d);
-                n += gone.Count;
+                if (statement.GetValue("limit", 0).ToInt32() != 1) { n += docs.RemoveAll(d => Query.Matches(d, filter)); continue; }
+                int first = docs.FindIndex(d => Query.Matches(d, filter));
+                if (first < 0) continue;
+                docs.RemoveAt(first);
+                n++;
             }
             store.Save();
             return Written(n, new BsonArray());

@@ -9,6 +9,7 @@ namespace MongoDb.Tests
     public sealed class StandIn : IDisposable
     {
         readonly WireServer server;
+        readonly MongoClient client;
         public readonly IMongoDatabase Database;
 
         public StandIn(Action<MongoClientSettings> configure = null)
@@ -17,9 +18,14 @@ namespace MongoDb.Tests
             server.Start();
             var settings = MongoClientSettings.FromConnectionString("mongodb://127.0.0.1:" + server.Port);
             configure?.Invoke(settings);
-            Database = new MongoClient(settings).GetDatabase("footfallcounter");
+            client = new MongoClient(settings);
+            Database = client.GetDatabase("footfallcounter");
         }
 
-        public void Dispose() { server.Stop(); }
+        public void Dispose()
+        {
+            client.Dispose();
+            server.Stop();
+        }
     }
 }
