@@ -28,21 +28,21 @@ public static class DbContextExtensions
     public static void BulkInsert<T>(this DbContext context, IEnumerable<T> entities) where T : class
     {
         var map = TableMap.For<T>(context);
-        Run(context, entities, (sql, entity) => map.Insert(context, sql, entity));
+        Run(context, entities, entity => map.Insert(context, entity));
     }
 
     /// <summary>Updates each entity's row, found by its key.</summary>
     public static void BulkUpdate<T>(this DbContext context, IEnumerable<T> entities) where T : class
     {
         var map = TableMap.For<T>(context);
-        Run(context, entities, (sql, entity) => map.Update(context, sql, entity, map.Keys));
+        Run(context, entities, entity => map.Update(context, entity, map.Keys));
     }
 
     /// <summary>Deletes each entity's row, found by its key.</summary>
     public static void BulkDelete<T>(this DbContext context, IEnumerable<T> entities) where T : class
     {
         var map = TableMap.For<T>(context);
-        Run(context, entities, (sql, entity) => map.Delete(context, sql, entity));
+        Run(context, entities, entity => map.Delete(context, entity));
     }
 
     public static void BulkMerge<T>(this DbContext context, IEnumerable<T> entities) where T : class
@@ -58,14 +58,14 @@ public static class DbContextExtensions
         options?.Invoke(operation);
         var map = TableMap.For<T>(context);
         var match = operation.ColumnPrimaryKeyExpression == null ? map.Keys : map.ColumnsOf(operation.ColumnPrimaryKeyExpression);
-        Run(context, entities, (sql, entity) =>
+        Run(context, entities, entity =>
         {
-            if (map.Update(context, sql, entity, match) == 0)
-                map.Insert(context, sql, entity);
+            if (map.Update(context, entity, match) == 0)
+                map.Insert(context, entity);
         });
     }
 
-    private static void Run<T>(DbContext context, IEnumerable<T> entities, Action<StringBuilder, T> write)
+    private static void Run<T>(DbContext context, IEnumerable<T> entities, Action<T> write)
     {
         var list = entities.ToList();
         if (list.Count == 0)
@@ -74,7 +74,7 @@ public static class DbContextExtensions
         try
         {
             foreach (var entity in list)
-                write(new StringBuilder(), entity);
+                write(entity);
             own?.Commit();
         }
         finally
@@ -132,8 +132,9 @@ public static class DbContextExtensions
             return members.Select(m => columns.Single(c => c.Property.Name == m)).ToList();
         }
 
-        public void Insert(DbContext context, StringBuilder sql, object entity)
+        public void Insert(DbContext context, object entity)
         {
+            var sql = new StringBuilder();
             var parameters = new List<DbParameter>();
             var written = columns.Where(c => !c.Generated).ToList();
             sql.Append("INSERT ").Append(table).Append("(")
@@ -156,8 +157,9 @@ public static class DbContextExtensions
         }
 
         /// <summary>Sets every written column but those matched on; returns the rows changed.</summary>
-        public int Update(DbContext context, StringBuilder sql, object entity, List<Column> match)
+        public int Update(DbContext context, object entity, List<Column> match)
         {
+            var sql = new StringBuilder();
             var parameters = new List<DbParameter>();
             var set = columns.Where(c => !c.Generated && !match.Contains(c) && !Keys.Contains(c)).ToList();
             if (set.Count == 0)
@@ -168,8 +170,9 @@ public static class DbContextExtensions
             return context.Database.ExecuteSqlCommand(TransactionalBehavior.DoNotEnsureTransaction, sql.ToString(), parameters.ToArray());
         }
 
-        public void Delete(DbContext context, StringBuilder sql, object entity)
+        public void Delete(DbContext context, object entity)
         {
+            var sql = new StringBuilder();
             var parameters = new List<DbParameter>();
             sql.Append("DELETE FROM ").Append(table);
             Where(context, sql, parameters, entity, Keys);
