@@ -388,9 +388,9 @@ namespace PredictiveAnalytics
 
                 #region print counter hourly anomaly data
                 Console.WriteLine($"{Environment.NewLine}__________ Hourly counter level prediction results __________{Environment.NewLine}");
-                foreach (CounterHourlyAverageViewModel data in localHourlyCounterPredictedList)
+                foreach (CounterHourlyAverageViewModel prediction in localHourlyCounterPredictedList)
                 {
-                    Console.WriteLine(" --> Date time = " + data.ValueDateTime + " --> Value = " + data.AverageValue);
+                    Console.WriteLine(" --> Date time = " + prediction.ValueDateTime + " --> Value = " + prediction.AverageValue);
                 }
                 Console.WriteLine(" --> Anomaly score = {0}", anomalyScoreCounter);
                 Console.WriteLine(" --> Execution time = {0} ms", stopwatch.ElapsedMilliseconds);

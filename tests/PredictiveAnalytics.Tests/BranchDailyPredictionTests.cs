@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PredictiveAnalytics;
+using PredictiveAnalytics.Features;
+using Xunit;
+
+namespace PredictiveAnalytics.Tests
+{
+    public class BranchDailyPredictionTests
+    {
+        static readonly DateTime Start = new DateTime(2026, 3, 2); // a Monday
+
+        // 180 days of history before Start: Saturdays 300, other days 100 plus a small wobble;
+        // Sundays are a day off in the operating hours.
+        static List<BranchDailyAverageViewModel> History(long branchId)
+        {
+            var rows = new List<BranchDailyAverageViewModel>();
+            for (int d = 1; d <= 180; d++)
+            {
+                DateTime day = Start.AddDays(-d);
+                uint value = day.DayOfWeek == DayOfWeek.Saturday ? 300u : (uint)(100 + d % 5);
+                rows.Add(new BranchDailyAverageViewModel { BranchID = branchId, Date = (ulong)(day - new DateTime(1970, 1, 1)).TotalSeconds, AverageValue = value });
+            }
+            return rows;
+        }
+
+        static List<FFBranchOperatingHour> Hours(long branchId) =>
+            Enumerable.Range(0, 7).Select(day => new FFBranchOperatingHour
+            {
+                BranchID = branchId, Day = day, isDayOff = day == (int)DayOfWeek.Sunday,
+                StartTime = new DateTime(1900, 1, 1, 10, 0, 0), EndTime = new DateTime(1900, 1, 1, 22, 0, 0)
+            }).ToList();
+
+        [Fact]
+        public void BranchDailyForecastLearnsTheWeekAndKeepsDaysOffAtZero()
+        {
+            var analyzer = new PredictiveAnalyzer(1);
+            double rmse = 0, smape = 0;
+            var predictions = analyzer.PredictDailyBranch(History(7), Hours(7), Start, 7, 3, 7, ref rmse, ref smape);
+
+            Assert.Equal(7, predictions.Count);
+            Assert.All(predictions, p => Assert.Equal(7, p.BranchID));
+            var days = predictions.Select(p => new DateTime(1970, 1, 1).AddSeconds(p.Date)).ToList();
+            Assert.Equal(Enumerable.Range(0, 7).Select(i => Start.AddDays(i)), days);
+            for (int i = 0; i < 7; i++)
+            {
+                uint value = predictions[i].AverageValue;
+                if (days[i].DayOfWeek == DayOfWeek.Sunday) Assert.Equal(0u, value);
+                else if (days[i].DayOfWeek == DayOfWeek.Saturday) Assert.InRange(value, 250u, 350u);
+                else Assert.InRange(value, 80u, 130u);
+            }
+            Assert.True(rmse > 0 && rmse < 100, "RMSE threshold " + rmse);
+            Assert.True(smape > 0, "SMAPE threshold " + smape);
+        }
+
+        [Fact]
+        public void BranchDailyForecastIsEmptyWithoutOperatingHours()
+        {
+            double rmse = 0, smape = 0;
+            var predictions = new PredictiveAnalyzer(1).PredictDailyBranch(History(7), new List<FFBranchOperatingHour>(), Start, 7, 3, 7, ref rmse, ref smape);
+            Assert.Empty(predictions);
+            Assert.Equal(0, rmse);
+        }
+
+        [Fact]
+        public void AnomalyScoreIsTheShareOfWindowsOverEitherThreshold()
+        {
+            var actual = new List<uint> { 100, 100, 100, 100, 100, 100, 100, 100, 100, 100 };
+            var predicted = new List<uint> { 100, 100, 100, 100, 100, 100, 100, 100, 400, 100 };
+            // Window starts run 0..6 (10 - 3 = 7 windows); only the one starting at 6 holds the
+            // outlier at 8, since start 7 is never scored.
+            double score = new AbnormalFootfallDetector().DetectFootfallAnomaly(actual, predicted, 3, 50, 1000);
+            Assert.Equal(100.0 / 7, score, 6);
+            Assert.Equal(0, new AbnormalFootfallDetector().DetectFootfallAnomaly(actual, predicted.Take(9).ToList(), 3, 50, 1000));
+        }
+    }
+}
