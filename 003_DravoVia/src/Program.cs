@@ -19,6 +19,7 @@ using System.Windows.Forms;
 using System.Data.Entity;
 using Rework;
 using Newtonsoft.Json;
+using FootfallCounter_ServerDatabaseBackup;
 
 namespace DravoVia
 {
@@ -478,7 +479,7 @@ namespace DravoVia
                             // The script's placeholder is replaced with the quoted package path,
                             // without a trailing backslash, so the script can find files next to
                             // it.
-                            dbScript = dbScript.Replace("[Replace with extracted path here]", "\"" + replacementStr + "\"").Replace("GO", "");
+                            dbScript = dbScript.Replace("[ReplaceThisWithExtractionLocationIncludingSquareBracket]", "\"" + replacementStr + "\"").Replace("GO", "");
                             // CREATE DATABASE runs on its own first because the script expects the
                             // database to exist already. If the database is already there, this
                             // throws and aborts.
