@@ -1,5 +1,4 @@
 using Language.Resources;
-using TormeTo.Models.General;
 using System.Web;
 
 namespace TormeTo.Helper

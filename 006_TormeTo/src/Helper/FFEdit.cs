@@ -1,5 +1,4 @@
 using Language.Resources;
-using TormeTo.AuthorizeFilter;
 using TormeTo.Models;
 using System.Web;
 using System.Web.UI;

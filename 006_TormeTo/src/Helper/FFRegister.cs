@@ -1,4 +1,3 @@
-using TormeTo.AuthorizeFilter;
 using TormeTo.Models;
 using System.Web;
 using System.Web.UI;

@@ -11,7 +11,7 @@ namespace TormeTo.Helper
         {
             // Full day names use Day_Friday and similar keys. Abbreviations such as Day_Fri are
             // separate entries further down, so each form needs its own translation.
-            get { return Language.Resources.Language.Day_Friday; }
+            get { return Language.Day_Friday; }
         }
 
         /// <summary>Gets the verifiying video demo account.</summary>
@@ -19,7 +19,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_DemoAccount
         {
             // Message_DemoAccount is also returned by VerifyStudyReport_DemoAccount.
-            get { return Language.Resources.Language.Message_DemoAccount; }
+            get { return Language.Message_DemoAccount; }
         }
 
         /// <summary>Gets the verifiying video ok.</summary>
@@ -28,7 +28,7 @@ namespace TormeTo.Helper
         {
             // Others_OK and Others_Okay, read by VerifiyingVideo_Okay, are two distinct resource
             // entries.
-            get { return Language.Resources.Language.Others_OK; }
+            get { return Language.Others_OK; }
         }
 
         /// <summary>Gets the verifiying video pleasefilluptheverifyby.</summary>
@@ -37,7 +37,7 @@ namespace TormeTo.Helper
         {
             // Message_Pleasefilluptheverifyby is a separate entry from the Message_Verifyby label
             // below.
-            get { return Language.Resources.Language.Message_Pleasefilluptheverifyby; }
+            get { return Language.Message_Pleasefilluptheverifyby; }
         }
 
         /// <summary>Gets the verifiying video confirm.</summary>
@@ -45,7 +45,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Confirm
         {
             // Others_Confirm is a different key from Others_Confirmation in the report helper.
-            get { return Language.Resources.Language.Others_Confirm; }
+            get { return Language.Others_Confirm; }
         }
 
         /// <summary>Gets the verifiying video bottom.</summary>
@@ -53,7 +53,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Bottom
         {
             // Others_Bottom is shared with VerifyStudyReport_Bottom.
-            get { return Language.Resources.Language.Others_Bottom; }
+            get { return Language.Others_Bottom; }
         }
 
         /// <summary>Gets the out line.</summary>
@@ -61,7 +61,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_OutLine
         {
             // Message_OutLine is shared with VerifyStudyReport_OutLine.
-            get => Language.Resources.Language.Message_OutLine;
+            get => Language.Message_OutLine;
         }
 
         /// <summary>Gets the verifiying video yes.</summary>
@@ -69,7 +69,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Yes
         {
             // Others_Yes is shared with VerifyStudyReport_Yes.
-            get { return Language.Resources.Language.Others_Yes; }
+            get { return Language.Others_Yes; }
         }
 
         /// <summary>Gets the verifiying video videos.</summary>
@@ -77,7 +77,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Videos
         {
             // Others_Videos is the plural label. No single-video form is exposed here.
-            get { return Language.Resources.Language.Others_Videos; }
+            get { return Language.Others_Videos; }
         }
 
         /// <summary>Gets the verifiying video duration.</summary>
@@ -85,14 +85,14 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Duration
         {
             // Others_Duration is a word only. The unit labels are the separate Time_ keys.
-            get { return Language.Resources.Language.Others_Duration; }
+            get { return Language.Others_Duration; }
         }
 
         /// <summary>Gets the verifiying video wednesday.</summary>
         /// <value>The verifiying video wednesday.</value>
         public static string VerifiyingVideo_Wednesday
         {
-            get { return Language.Resources.Language.Day_Wednesday; }
+            get { return Language.Day_Wednesday; }
         }
 
         /// <summary>Gets the verifiying video insertingvideorecordingschedulemsg.</summary>
@@ -101,7 +101,7 @@ namespace TormeTo.Helper
         {
             // This Msg variant and InsertingVideoRecordingSchedule below read two different keys,
             // so they are not interchangeable.
-            get { return Language.Resources.Language.Message_InsertingVideoRecordingScheduleMsg; }
+            get { return Language.Message_InsertingVideoRecordingScheduleMsg; }
         }
 
         /// <summary>Gets the verifyingvideo DeleteErrorMsg.</summary>
@@ -110,7 +110,7 @@ namespace TormeTo.Helper
         {
             // Comes from the ErrorMessage_ group. Message_DeleteError, read by
             // VerifiyingVideo_DeleteError, is a different entry.
-            get { return Language.Resources.Language.ErrorMessage_DeleteErrorMsg; }
+            get { return Language.ErrorMessage_DeleteErrorMsg; }
         }
 
         /// <summary>Gets the verifiying video includedinreport.</summary>
@@ -119,7 +119,7 @@ namespace TormeTo.Helper
         {
             // Message_Includedinreport is a label only. Whether a video is included is decided
             // elsewhere.
-            get { return Language.Resources.Language.Message_Includedinreport; }
+            get { return Language.Message_Includedinreport; }
         }
 
         /// <summary>Gets the verifiying video right.</summary>
@@ -127,14 +127,14 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Right
         {
             // Others_Right is shared with VerifyStudyReport_Right.
-            get { return Language.Resources.Language.Others_Right; }
+            get { return Language.Others_Right; }
         }
 
         /// <summary>Gets the verifiying video view.</summary>
         /// <value>The verifiying video view.</value>
         public static string VerifiyingVideo_View
         {
-            get { return Language.Resources.Language.Others_View; }
+            get { return Language.Others_View; }
         }
 
         /// <summary>Gets the verifiying video datacriteria.</summary>
@@ -142,7 +142,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_DataCriteria
         {
             // Message_DataCriteria is a separate entry from the single-word Others_Criteria below.
-            get { return Language.Resources.Language.Message_DataCriteria; }
+            get { return Language.Message_DataCriteria; }
         }
 
         /// <summary>Gets the verifiying video generate report error.</summary>
@@ -152,7 +152,7 @@ namespace TormeTo.Helper
             // Message_GenerateReportErrorMsg is distinct from
             // ErrorMessage_Theresanerrorofcreatingthereport_Pleaseretry. The two come from
             // different resource groups.
-            get { return Language.Resources.Language.Message_GenerateReportErrorMsg; }
+            get { return Language.Message_GenerateReportErrorMsg; }
         }
 
         /// <summary>Gets the verifiying video local.</summary>
@@ -160,7 +160,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Local
         {
             // Others_Local is a word lookup, separate from Others_CounterLocalDateTime.
-            get { return Language.Resources.Language.Others_Local; }
+            get { return Language.Others_Local; }
         }
 
         /// <summary>Gets the verifiying video orbeingverified.</summary>
@@ -169,7 +169,7 @@ namespace TormeTo.Helper
         {
             // Message_OrBeingVerified is a separate entry from Others_Verified and
             // Others_Reverified.
-            get { return Language.Resources.Language.Message_OrBeingVerified; }
+            get { return Language.Message_OrBeingVerified; }
         }
 
         /// <summary>Gets the verifiying video pleaseselectatleastavideotobeincludedinthereport.</summary>
@@ -178,14 +178,14 @@ namespace TormeTo.Helper
         {
             // This returns text only. The check that at least one video is selected is not made
             // here.
-            get { return Language.Resources.Language.Message_Pleaseselectatleastavideotobeincludedinthereport; }
+            get { return Language.Message_Pleaseselectatleastavideotobeincludedinthereport; }
         }
 
         /// <summary>Gets the verifiying video create.</summary>
         /// <value>The verifiying video create.</value>
         public static string VerifiyingVideo_Create
         {
-            get { return Language.Resources.Language.Others_Create; }
+            get { return Language.Others_Create; }
         }
 
         /// <summary>Gets the verifiying video accuracy.</summary>
@@ -193,7 +193,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Accuracy
         {
             // Others_Accuracy is shared with VerifyStudyReport_Accuracy.
-            get { return Language.Resources.Language.Others_Accuracy; }
+            get { return Language.Others_Accuracy; }
         }
 
         /// <summary>Gets the verifiying video deletevideoschedulemsg1.</summary>
@@ -202,7 +202,7 @@ namespace TormeTo.Helper
         {
             // Msg1 and Msg2 are separate keys. Each must exist in every language, or that part of
             // the text will be missing.
-            get { return Language.Resources.Language.Message_DeleteVideoScheduleMsg1; }
+            get { return Language.Message_DeleteVideoScheduleMsg1; }
         }
 
         /// <summary>Gets the in line.</summary>
@@ -210,7 +210,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_InLine
         {
             // Message_InLine is shared with VerifyStudyReport_InLine.
-            get => Language.Resources.Language.Message_InLine;
+            get => Language.Message_InLine;
         }
 
         /// <summary>Gets the verifiying video cancel.</summary>
@@ -218,7 +218,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Cancel
         {
             // Others_Cancel is shared with VerifyStudyReport_Cancel.
-            get { return Language.Resources.Language.Others_Cancel; }
+            get { return Language.Others_Cancel; }
         }
 
         /// <summary>Gets the verifiying video minutes.</summary>
@@ -226,7 +226,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_minutes
         {
             // Time_minutes and Time_min below are different entries, long and short forms.
-            get { return Language.Resources.Language.Time_minutes; }
+            get { return Language.Time_minutes; }
         }
 
         /// <summary>Gets the verifiying video notinuse.</summary>
@@ -235,7 +235,7 @@ namespace TormeTo.Helper
         {
             // Message_NotInUse keeps its resource-key casing even though this property is spelled
             // NotinUse.
-            get { return Language.Resources.Language.Message_NotInUse; }
+            get { return Language.Message_NotInUse; }
         }
 
         /// <summary>Gets the verify video schedule hours.</summary>
@@ -243,7 +243,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_hours
         {
             // Time_hours is the plural form. Time_hour1 below is a separate entry.
-            get { return Language.Resources.Language.Time_hours; }
+            get { return Language.Time_hours; }
         }
 
         /// <summary>Gets the verifiying video sample size.</summary>
@@ -251,7 +251,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_SampleSize
         {
             // Message_SampleSize is a label only. No count is computed here.
-            get { return Language.Resources.Language.Message_SampleSize; }
+            get { return Language.Message_SampleSize; }
         }
 
         /// <summary>Gets the verify video schedule hour1.</summary>
@@ -260,7 +260,7 @@ namespace TormeTo.Helper
         {
             // Time_hour1 is a separate entry from Time_hours, so singular and plural are
             // translated independently.
-            get { return Language.Resources.Language.Time_hour1; }
+            get { return Language.Time_hour1; }
         }
 
         /// <summary>Gets the verifiying video date and time.</summary>
@@ -268,7 +268,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_DateTime
         {
             // Message_DateTime is a different key from Date_DateandTime used in the report helper.
-            get { return Language.Resources.Language.Message_DateTime; }
+            get { return Language.Message_DateTime; }
         }
 
         /// <summary>Gets the verifiying video createrecordingfailedmsg.</summary>
@@ -276,7 +276,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_CreateRecordingFailedMsg
         {
             // This Msg variant and CreateRecordingFailed further down read two different keys.
-            get { return Language.Resources.Language.Message_CreateRecordingFailedMsg; }
+            get { return Language.Message_CreateRecordingFailedMsg; }
         }
 
         /// <summary>Gets the confirm delete video.</summary>
@@ -285,7 +285,7 @@ namespace TormeTo.Helper
         {
             // Message_Areyousure…recordedvideo is separate from Message_DeleteVideo, the shorter
             // action text.
-            get { return Language.Resources.Language.Message_Areyousureyouwanttodeletethisrecordedvideo; }
+            get { return Language.Message_Areyousureyouwanttodeletethisrecordedvideo; }
         }
 
         /// <summary>Gets the verifiying video deletevideoschedulemsg2.</summary>
@@ -294,7 +294,7 @@ namespace TormeTo.Helper
         {
             // This is the second half of the delete-schedule message. See DeleteVideoScheduleMsg1
             // above.
-            get { return Language.Resources.Language.Message_DeleteVideoScheduleMsg2; }
+            get { return Language.Message_DeleteVideoScheduleMsg2; }
         }
 
         /// <summary>Gets the verifiying video masking line.</summary>
@@ -302,7 +302,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_MaskingLine
         {
             // Message_MaskingLine is distinct from Others_Masking in the report helper.
-            get { return Language.Resources.Language.Message_MaskingLine; }
+            get { return Language.Message_MaskingLine; }
         }
 
         /// <summary>Gets the verifiying video verified.</summary>
@@ -310,7 +310,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Verified
         {
             // Others_Verified is a status word. Pending and Reverified are sibling entries.
-            get { return Language.Resources.Language.Others_Verified; }
+            get { return Language.Others_Verified; }
         }
 
         /// <summary>Gets the verifiying video in and out.</summary>
@@ -319,14 +319,14 @@ namespace TormeTo.Helper
         {
             // InandOut, InOnly, OutOnly and InvertIn are four separate keys, one for each option
             // label.
-            get { return Language.Resources.Language.Message_InandOut; }
+            get { return Language.Message_InandOut; }
         }
 
         /// <summary>Gets the verifiying video invertin.</summary>
         /// <value>The verifiying video invertin.</value>
         public static string VerifiyingVideo_InvertIn
         {
-            get { return Language.Resources.Language.Message_InvertIn; }
+            get { return Language.Message_InvertIn; }
         }
 
         /// <summary>Gets the verifiying video date.</summary>
@@ -334,14 +334,14 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Date
         {
             // Date_Date comes from the Date_ group, not the Message_ group.
-            get { return Language.Resources.Language.Date_Date; }
+            get { return Language.Date_Date; }
         }
 
         /// <summary>Gets the verifiying video schedule recording.</summary>
         /// <value>The verifiying video schedule recording.</value>
         public static string VerifiyingVideo_ScheduleRecording
         {
-            get { return Language.Resources.Language.Message_ScheduleRecording; }
+            get { return Language.Message_ScheduleRecording; }
         }
 
         /// <summary>Gets the error.</summary>
@@ -350,7 +350,7 @@ namespace TormeTo.Helper
         {
             // This expression-bodied getter still looks the text up on every read, like the
             // block-bodied ones.
-            get => Language.Resources.Language.Others_Error;
+            get => Language.Others_Error;
         }
 
         /// <summary>Gets the verifiying video not found.</summary>
@@ -358,14 +358,14 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_NotFound
         {
             // Video_Not_Found uses an underscore-separated key outside the usual group prefixes.
-            get { return Language.Resources.Language.Video_Not_Found; }
+            get { return Language.Video_Not_Found; }
         }
 
         /// <summary>Gets the label set schedule.</summary>
         /// <value>The label set schedule.</value>
         public static string VerifiyingVideo_SetSchedule
         {
-            get { return Language.Resources.Language.Message_SetSchedule; }
+            get { return Language.Message_SetSchedule; }
         }
 
         /// <summary>Gets the error message delete error.</summary>
@@ -373,7 +373,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_DeleteError
         {
             // Message_DeleteError is a different entry from ErrorMessage_DeleteErrorMsg above.
-            get { return Language.Resources.Language.Message_DeleteError; }
+            get { return Language.Message_DeleteError; }
         }
 
         /// <summary>Gets the verifiying video maximum recurring day for offline simulator is one day.</summary>
@@ -381,7 +381,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_MaximumRecurringDayForOfflineSimulatorIsOneDay
         {
             // This returns message text only. No limit on recurring days is enforced here.
-            get { return Language.Resources.Language.Message_MaximumRecurringDayForOfflineSimulatorIsOneDay; }
+            get { return Language.Message_MaximumRecurringDayForOfflineSimulatorIsOneDay; }
         }
 
         /// <summary>Gets the status.</summary>
@@ -389,7 +389,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Status
         {
             // Others_Status is a separate entry from Message_VideoStatus.
-            get => Language.Resources.Language.Others_Status;
+            get => Language.Others_Status;
         }
 
         /// <summary>Gets the verifiying video in only.</summary>
@@ -397,7 +397,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_InOnly
         {
             // See InandOut for the related direction options.
-            get { return Language.Resources.Language.Message_InOnly; }
+            get { return Language.Message_InOnly; }
         }
 
         /// <summary>Gets the notice.</summary>
@@ -405,7 +405,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Notice
         {
             // Others_Notice, Others_Alert and Others_Information are three distinct heading words.
-            get => Language.Resources.Language.Others_Notice;
+            get => Language.Others_Notice;
         }
 
         /// <summary>Gets the verifiying video time slot ignore message1.</summary>
@@ -414,14 +414,14 @@ namespace TormeTo.Helper
         {
             // TimeSlotIgnoreMessage1 to 3 come from the Message_ group, while message 4 comes from
             // ErrorMessage_.
-            get { return Language.Resources.Language.Message_TimeSlotIgnoreMessage1; }
+            get { return Language.Message_TimeSlotIgnoreMessage1; }
         }
 
         /// <summary>Gets the verifiying video thursday.</summary>
         /// <value>The verifiying video thursday.</value>
         public static string VerifiyingVideo_Thursday
         {
-            get { return Language.Resources.Language.Day_Thursday; }
+            get { return Language.Day_Thursday; }
         }
 
         /// <summary>Gets the verifiying video verifyby.</summary>
@@ -429,7 +429,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Verifyby
         {
             // Message_Verifyby is distinct from Message_Verifiedby in the report helper.
-            get { return Language.Resources.Language.Message_Verifyby; }
+            get { return Language.Message_Verifyby; }
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace TormeTo.Helper
         {
             // Others_Counter, Others_CounterSerial and Message_CounterName are three separate
             // entries.
-            get { return Language.Resources.Language.Others_Counter; }
+            get { return Language.Others_Counter; }
         }
 
         /// <summary>
@@ -449,7 +449,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video counter serial.</value>
         public static string VerifiyingVideo_CounterSerial
         {
-            get { return Language.Resources.Language.Others_CounterSerial; }
+            get { return Language.Others_CounterSerial; }
         }
 
         /// <summary>
@@ -458,7 +458,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video firmware version.</value>
         public static string VerifiyingVideo_FirmwareVersion
         {
-            get { return Language.Resources.Language.Others_FirmwareVersion; }
+            get { return Language.Others_FirmwareVersion; }
         }
 
         /// <summary>
@@ -468,7 +468,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Server
         {
             // This reads Others_Server.
-            get { return Language.Resources.Language.Others_Server; }
+            get { return Language.Others_Server; }
         }
 
         /// <summary>
@@ -478,7 +478,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Company
         {
             // Others_Company is a different key from Message_CompanyName in the report helper.
-            get { return Language.Resources.Language.Others_Company; }
+            get { return Language.Others_Company; }
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace TormeTo.Helper
         {
             // Message_CompanySerial sits in the Message_ group, while Others_CounterSerial sits in
             // Others_.
-            get { return Language.Resources.Language.Message_CompanySerial; }
+            get { return Language.Message_CompanySerial; }
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_CeilingHeight
         {
             // Others_CeilingHeight is a label only. No height value is held here.
-            get { return Language.Resources.Language.Others_CeilingHeight; }
+            get { return Language.Others_CeilingHeight; }
         }
 
         /// <summary>
@@ -510,7 +510,7 @@ namespace TormeTo.Helper
         {
             // This is the non-Msg variant, a different key from
             // InsertingVideoRecordingScheduleMsg.
-            get { return Language.Resources.Language.Message_InsertingVideoRecordingSchedule; }
+            get { return Language.Message_InsertingVideoRecordingSchedule; }
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video recording time.</value>
         public static string VerifiyingVideo_RecordingTime
         {
-            get { return Language.Resources.Language.Message_RecordingTime; }
+            get { return Language.Message_RecordingTime; }
         }
 
         /// <summary>
@@ -528,7 +528,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video pleaseselectyourreport.</value>
         public static string VerifiyingVideo_Pleaseselectyourreport
         {
-            get { return Language.Resources.Language.Message_Pleaseselectyourreport; }
+            get { return Language.Message_Pleaseselectyourreport; }
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video saturday.</value>
         public static string VerifiyingVideo_Saturday
         {
-            get { return Language.Resources.Language.Day_Saturday; }
+            get { return Language.Day_Saturday; }
         }
 
         /// <summary>
@@ -547,7 +547,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_TimeSlotIgnoreMessage4
         {
             // This is the only TimeSlotIgnoreMessage read from the ErrorMessage_ group.
-            get { return Language.Resources.Language.ErrorMessage_TimeSlotIgnoreMessage4; }
+            get { return Language.ErrorMessage_TimeSlotIgnoreMessage4; }
         }
 
         /// <summary>
@@ -558,7 +558,7 @@ namespace TormeTo.Helper
         {
             // Comes from the ErrorMessage_ group. It is distinct from
             // Message_GenerateReportErrorMsg.
-            get { return Language.Resources.Language.ErrorMessage_Theresanerrorofcreatingthereport_Pleaseretry; }
+            get { return Language.ErrorMessage_Theresanerrorofcreatingthereport_Pleaseretry; }
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video out only.</value>
         public static string VerifiyingVideo_OutOnly
         {
-            get { return Language.Resources.Language.Message_OutOnly; }
+            get { return Language.Message_OutOnly; }
         }
 
         /// <summary>
@@ -577,7 +577,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Selectmultiplevideotocreateaccuracyreport
         {
             // This returns text only. No check on the number of selected videos is made here.
-            get { return Language.Resources.Language.Message_Selectmultiplevideotocreateaccuracyreport; }
+            get { return Language.Message_Selectmultiplevideotocreateaccuracyreport; }
         }
 
         /// <summary>
@@ -587,7 +587,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Branch
         {
             // Others_Branch is shared with VerifyStudyReport_Branch.
-            get { return Language.Resources.Language.Others_Branch; }
+            get { return Language.Others_Branch; }
         }
 
         /// <summary>
@@ -597,7 +597,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_TimeSlotIgnoreMessage2
         {
             // Message group, the same as messages 1 and 3.
-            get { return Language.Resources.Language.Message_TimeSlotIgnoreMessage2; }
+            get { return Language.Message_TimeSlotIgnoreMessage2; }
         }
 
         /// <summary>
@@ -606,7 +606,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video criteria.</value>
         public static string VerifiyingVideo_Criteria
         {
-            get { return Language.Resources.Language.Others_Criteria; }
+            get { return Language.Others_Criteria; }
         }
 
         /// <summary>
@@ -616,7 +616,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_DepthMapAnalysis
         {
             // Message_DepthMapAnalysis is a separate entry from Message_DepthMap.
-            get { return Language.Resources.Language.Message_DepthMapAnalysis; }
+            get { return Language.Message_DepthMapAnalysis; }
         }
 
         /// <summary>
@@ -625,7 +625,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video videostatus.</value>
         public static string VerifiyingVideo_VideoStatus
         {
-            get { return Language.Resources.Language.Message_VideoStatus; }
+            get { return Language.Message_VideoStatus; }
         }
 
         /// <summary>
@@ -634,7 +634,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video recording type.</value>
         public static string VerifiyingVideo_RecordingType
         {
-            get { return Language.Resources.Language.Message_RecordingType; }
+            get { return Language.Message_RecordingType; }
         }
 
         /// <summary>
@@ -643,7 +643,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video verifyingvideo.</value>
         public static string VerifiyingVideo_VerifyingVideo
         {
-            get { return Language.Resources.Language.Message_VerifyingVideo; }
+            get { return Language.Message_VerifyingVideo; }
         }
 
         /// <summary>
@@ -652,7 +652,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video newly installed.</value>
         public static string VerifiyingVideo_NewlyInstalled
         {
-            get { return Language.Resources.Language.Message_NewlyInstalled; }
+            get { return Language.Message_NewlyInstalled; }
         }
 
         /// <summary>
@@ -662,7 +662,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_PDF
         {
             // Others_PDF is shared with VerifyStudyReport_PDF.
-            get { return Language.Resources.Language.Others_PDF; }
+            get { return Language.Others_PDF; }
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Sunday
         {
             // Sunday uses the full-name key. The abbreviation is Day_Sun further down.
-            get { return Language.Resources.Language.Day_Sunday; }
+            get { return Language.Day_Sunday; }
         }
 
         /// <summary>
@@ -681,7 +681,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video confirm adding video schedule.</value>
         public static string VerifiyingVideo_ConfirmAddingVideoSchedule
         {
-            get { return Language.Resources.Language.Message_ConfirmAddingVideoSchedule; }
+            get { return Language.Message_ConfirmAddingVideoSchedule; }
         }
 
         /// <summary>
@@ -691,7 +691,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_OfflineSimulator
         {
             // Message_OfflineSimulator is distinct from Others_OfflineSim, the short form.
-            get { return Language.Resources.Language.Message_OfflineSimulator; }
+            get { return Language.Message_OfflineSimulator; }
         }
 
         /// <summary>
@@ -700,7 +700,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video normal.</value>
         public static string VerifiyingVideo_Normal
         {
-            get { return Language.Resources.Language.Others_Normal; }
+            get { return Language.Others_Normal; }
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_No
         {
             // Others_No is shared with VerifyStudyReport_No.
-            get { return Language.Resources.Language.Others_No; }
+            get { return Language.Others_No; }
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video close.</value>
         public static string VerifiyingVideo_Close
         {
-            get { return Language.Resources.Language.Others_Close; }
+            get { return Language.Others_Close; }
         }
 
         /// <summary>
@@ -728,7 +728,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video stereo.</value>
         public static string VerifiyingVideo_Stereo
         {
-            get { return Language.Resources.Language.Others_Stereo; }
+            get { return Language.Others_Stereo; }
         }
 
         /// <summary>
@@ -738,7 +738,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Pending
         {
             // Others_Pending is distinct from Message_ShowPending in the report helper.
-            get { return Language.Resources.Language.Others_Pending; }
+            get { return Language.Others_Pending; }
         }
 
         /// <summary>
@@ -748,7 +748,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_ReportSummary
         {
             // Message_ReportSummary is a separate key from Others_Summary.
-            get { return Language.Resources.Language.Message_ReportSummary; }
+            get { return Language.Message_ReportSummary; }
         }
 
         /// <summary>
@@ -757,7 +757,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video additional comment.</value>
         public static string VerifiyingVideo_AdditionalComment
         {
-            get { return Language.Resources.Language.Message_AdditionalComment; }
+            get { return Language.Message_AdditionalComment; }
         }
 
         /// <summary>
@@ -766,7 +766,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video generate.</value>
         public static string VerifiyingVideo_Generate
         {
-            get { return Language.Resources.Language.Others_Generate; }
+            get { return Language.Others_Generate; }
         }
 
         /// <summary>
@@ -775,7 +775,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video recurring until.</value>
         public static string VerifiyingVideo_RecurringUntil
         {
-            get { return Language.Resources.Language.Message_RecurringUntil; }
+            get { return Language.Message_RecurringUntil; }
         }
 
         /// <summary>
@@ -785,7 +785,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Left
         {
             // Others_Left is shared with VerifyStudyReport_Left.
-            get { return Language.Resources.Language.Others_Left; }
+            get { return Language.Others_Left; }
         }
 
         /// <summary>
@@ -795,7 +795,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_CreateRecordingFailed
         {
             // This is the non-Msg variant. See CreateRecordingFailedMsg.
-            get { return Language.Resources.Language.Message_CreateRecordingFailed; }
+            get { return Language.Message_CreateRecordingFailed; }
         }
 
         /// <summary>
@@ -804,7 +804,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video videowouldbe.</value>
         public static string VerifiyingVideo_Videowouldbe
         {
-            get { return Language.Resources.Language.Message_Videowouldbe; }
+            get { return Language.Message_Videowouldbe; }
         }
 
         /// <summary>
@@ -813,7 +813,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video monday.</value>
         public static string VerifiyingVideo_Monday
         {
-            get { return Language.Resources.Language.Day_Monday; }
+            get { return Language.Day_Monday; }
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_TimeSlotIgnoreMessage3
         {
             // TimeSlotIgnoreMessage3, Message_ group.
-            get { return Language.Resources.Language.Message_TimeSlotIgnoreMessage3; }
+            get { return Language.Message_TimeSlotIgnoreMessage3; }
         }
 
         /// <summary>
@@ -832,7 +832,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video edit.</value>
         public static string VerifiyingVideo_Edit
         {
-            get { return Language.Resources.Language.Others_Edit; }
+            get { return Language.Others_Edit; }
         }
 
         /// <summary>
@@ -843,7 +843,7 @@ namespace TormeTo.Helper
         {
             // The property keeps the lowercase spelling recordedon of its key. Views must
             // reference it with the same casing.
-            get { return Language.Resources.Language.Message_recordedon; }
+            get { return Language.Message_recordedon; }
         }
 
         /// <summary>
@@ -852,7 +852,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video helperverifyingvideo.</value>
         public static string VerifiyingVideo_HelperVerifyingVideo
         {
-            get { return Language.Resources.Language.Message_HelperVerifyingVideo; }
+            get { return Language.Message_HelperVerifyingVideo; }
         }
 
         /// <summary>
@@ -862,7 +862,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Reverified
         {
             // Others_Reverified is separate from Others_Verified.
-            get { return Language.Resources.Language.Others_Reverified; }
+            get { return Language.Others_Reverified; }
         }
 
         /// <summary>
@@ -871,7 +871,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video createnewrecording.</value>
         public static string VerifiyingVideo_CreateNewRecording
         {
-            get { return Language.Resources.Language.Message_CreateNewRecording; }
+            get { return Language.Message_CreateNewRecording; }
         }
 
         /// <summary>
@@ -880,7 +880,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video setting.</value>
         public static string VerifiyingVideo_Setting
         {
-            get { return Language.Resources.Language.Others_Setting; }
+            get { return Language.Others_Setting; }
         }
 
         /// <summary>
@@ -889,7 +889,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video siteoperatinghour.</value>
         public static string VerifiyingVideo_SiteOperatingHour
         {
-            get { return Language.Resources.Language.Message_SiteOperatingHour; }
+            get { return Language.Message_SiteOperatingHour; }
         }
 
         /// <summary>
@@ -898,7 +898,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video alert.</value>
         public static string VerifiyingVideo_Alert
         {
-            get { return Language.Resources.Language.Others_Alert; }
+            get { return Language.Others_Alert; }
         }
 
         /// <summary>
@@ -908,7 +908,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Time
         {
             // Time_Time is the generic word, separate from Message_RecordingTime.
-            get { return Language.Resources.Language.Time_Time; }
+            get { return Language.Time_Time; }
         }
 
         /// <summary>
@@ -917,7 +917,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video tuesday.</value>
         public static string VerifiyingVideo_Tuesday
         {
-            get { return Language.Resources.Language.Day_Tuesday; }
+            get { return Language.Day_Tuesday; }
         }
 
         /// <summary>
@@ -927,7 +927,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Top
         {
             // Others_Top is shared with VerifyStudyReport_Top.
-            get => Language.Resources.Language.Others_Top;
+            get => Language.Others_Top;
         }
 
         /// <summary>
@@ -936,7 +936,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video upload.</value>
         public static string VerifiyingVideo_Upload
         {
-            get { return Language.Resources.Language.Others_Upload; }
+            get { return Language.Others_Upload; }
         }
 
         /// <summary>
@@ -946,7 +946,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Out
         {
             // Metrics_Out is shared with VerifyStudyReport_Out.
-            get { return Language.Resources.Language.Metrics_Out; }
+            get { return Language.Metrics_Out; }
         }
 
         /// <summary>
@@ -955,7 +955,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video deletevideo.</value>
         public static string VerifiyingVideo_DeleteVideo
         {
-            get { return Language.Resources.Language.Message_DeleteVideo; }
+            get { return Language.Message_DeleteVideo; }
         }
 
         /// <summary>
@@ -965,7 +965,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_In
         {
             // Metrics_In is shared with VerifyStudyReport_In.
-            get { return Language.Resources.Language.Metrics_In; }
+            get { return Language.Metrics_In; }
         }
 
         /// <summary>
@@ -975,7 +975,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_min
         {
             // Time_min is the short form. Time_minutes is the long one.
-            get { return Language.Resources.Language.Time_min; }
+            get { return Language.Time_min; }
         }
 
         /// <summary>
@@ -986,7 +986,7 @@ namespace TormeTo.Helper
         {
             // Message_GenerateReport is the action text. Others_Generate and
             // Message_GeneratingReport are separate entries.
-            get { return Language.Resources.Language.Message_GenerateReport; }
+            get { return Language.Message_GenerateReport; }
         }
 
         /// <summary>
@@ -995,14 +995,14 @@ namespace TormeTo.Helper
         /// <value>The verifiying video depth map report.</value>
         public static string VerifiyingVideo_DepthMap
         {
-            get { return Language.Resources.Language.Message_DepthMap; }
+            get { return Language.Message_DepthMap; }
         }
 
         /// <summary>Gets the verify.</summary>
         /// <value>The verify.</value>
         public static string VerifiyingVideo_Verify
         {
-            get => Language.Resources.Language.Others_Verify;
+            get => Language.Others_Verify;
         }
 
         /// <summary>Gets the okay.</summary>
@@ -1010,7 +1010,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_Okay
         {
             // Others_Okay is separate from Others_OK.
-            get => Language.Resources.Language.Others_Okay;
+            get => Language.Others_Okay;
         }
 
         /// <summary>
@@ -1021,7 +1021,7 @@ namespace TormeTo.Helper
         {
             // This is the progress text. The matching failure text is
             // Message_ErrorWhileRetrievingFileList below.
-            get { return Language.Resources.Language.Message_GettingCounterVerificationFileList; }
+            get { return Language.Message_GettingCounterVerificationFileList; }
         }
 
         /// <summary>
@@ -1030,7 +1030,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video errorwhileretrievingfilelist.</value>
         public static string VerifiyingVideo_ErrorWhileRetrievingFileList
         {
-            get { return Language.Resources.Language.Message_ErrorWhileRetrievingFileList; }
+            get { return Language.Message_ErrorWhileRetrievingFileList; }
         }
 
         /// <summary>
@@ -1039,14 +1039,14 @@ namespace TormeTo.Helper
         /// <value>The verifiying video information.</value>
         public static string VerifiyingVideo_Information
         {
-            get { return Language.Resources.Language.Others_Information; }
+            get { return Language.Others_Information; }
         }
 
         /// <summary>Gets the verifiying video video schedule.</summary>
         /// <value>The verifiying video video schedule.</value>
         public static string VerifiyingVideo_VideoSchedule
         {
-            get { return Language.Resources.Language.Others_VideoSchedule; }
+            get { return Language.Others_VideoSchedule; }
         }
 
         /// <summary>
@@ -1055,7 +1055,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video loading.</value>
         public static string VerifiyingVideo_Loading
         {
-            get { return Language.Resources.Language.Others_Loading; }
+            get { return Language.Others_Loading; }
         }
 
         /// <summary>
@@ -1066,7 +1066,7 @@ namespace TormeTo.Helper
         {
             // Message_GeneratingReport is the progress text, distinct from the GenerateReport
             // action.
-            get { return Language.Resources.Language.Message_GeneratingReport; }
+            get { return Language.Message_GeneratingReport; }
         }
 
         /// <summary>
@@ -1076,7 +1076,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_SystemCount
         {
             // Message_SystemCount is shared with VerifyStudyReport_SystemCount.
-            get { return Language.Resources.Language.Message_SystemCount; }
+            get { return Language.Message_SystemCount; }
         }
 
         /// <summary>
@@ -1087,7 +1087,7 @@ namespace TormeTo.Helper
         {
             // Others_OfflineSim and Others_OnlineSim are separate keys, and Others_SystemRecord is
             // a third.
-            get { return Language.Resources.Language.Others_OfflineSim; }
+            get { return Language.Others_OfflineSim; }
         }
 
         /// <summary>
@@ -1096,7 +1096,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video onlinesim.</value>
         public static string VerifiyingVideo_OnlineSim
         {
-            get { return Language.Resources.Language.Others_OnlineSim; }
+            get { return Language.Others_OnlineSim; }
         }
 
         /// <summary>
@@ -1105,7 +1105,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video systemrecord.</value>
         public static string VerifiyingVideo_SystemRecord
         {
-            get { return Language.Resources.Language.Others_SystemRecord; }
+            get { return Language.Others_SystemRecord; }
         }
 
         /// <summary>
@@ -1116,7 +1116,7 @@ namespace TormeTo.Helper
         {
             // This is a different key from Message_YouHaveScheduledVideoOutOfOperatingHours. The
             // two texts can be shown independently.
-            get { return Language.Resources.Language.Message_YourScheduledVideoSIsOutOfOperatingHours; }
+            get { return Language.Message_YourScheduledVideoSIsOutOfOperatingHours; }
         }
 
         /// <summary>
@@ -1125,7 +1125,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video operatinghours.</value>
         public static string VerifiyingVideo_OperatingHours
         {
-            get { return Language.Resources.Language.Message_OperatingHours; }
+            get { return Language.Message_OperatingHours; }
         }
 
         /// <summary>
@@ -1134,7 +1134,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video youhavescheduledvideooutofoperatinghours.</value>
         public static string VerifiyingVideo_YouHaveScheduledVideoOutOfOperatingHours
         {
-            get { return Language.Resources.Language.Message_YouHaveScheduledVideoOutOfOperatingHours; }
+            get { return Language.Message_YouHaveScheduledVideoOutOfOperatingHours; }
         }
 
         /// <summary>
@@ -1143,7 +1143,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video perhapsyoumayhavecollectedvideowithoutanyfootfall.</value>
         public static string VerifiyingVideo_PerhapsYouMayHaveCollectedVideoWithoutAnyFootfall
         {
-            get { return Language.Resources.Language.Message_PerhapsYouMayHaveCollectedVideoWithoutAnyFootfall; }
+            get { return Language.Message_PerhapsYouMayHaveCollectedVideoWithoutAnyFootfall; }
         }
 
         /// <summary>
@@ -1154,7 +1154,7 @@ namespace TormeTo.Helper
         {
             // This is the message text only. No recording time is compared with the counter clock
             // here.
-            get { return Language.Resources.Language.Message_OneOfRecordingTimeNotValidDueToEarlierThanCounterLocalDateTime; }
+            get { return Language.Message_OneOfRecordingTimeNotValidDueToEarlierThanCounterLocalDateTime; }
         }
 
         /// <summary>
@@ -1163,7 +1163,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video counterlocaldatetime.</value>
         public static string VerifiyingVideo_CounterLocalDateTime
         {
-            get { return Language.Resources.Language.Others_CounterLocalDateTime; }
+            get { return Language.Others_CounterLocalDateTime; }
         }
 
         /// <summary>
@@ -1173,7 +1173,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_ThisIsLocalDateTimeOfCountAnyVideoSchedulePassedThisTimeWillNotBeRecorded
         {
             // This is the only accessor read from the Tooltips_ group.
-            get { return Language.Resources.Language.Tooltips_ThisIsLocalDateTimeOfCountAnyVideoSchedulePassedThisTimeWillNotBeRecorded; }
+            get { return Language.Tooltips_ThisIsLocalDateTimeOfCountAnyVideoSchedulePassedThisTimeWillNotBeRecorded; }
         }
 
         /// <summary>
@@ -1184,7 +1184,7 @@ namespace TormeTo.Helper
         {
             // The abbreviations Day_Sun to Day_Sat are separate entries from the full day names
             // above.
-            get { return Language.Resources.Language.Day_Sun; }
+            get { return Language.Day_Sun; }
         }
 
         /// <summary>
@@ -1193,7 +1193,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video mon.</value>
         public static string VerifiyingVideo_Mon
         {
-            get { return Language.Resources.Language.Day_Mon; }
+            get { return Language.Day_Mon; }
         }
 
         /// <summary>
@@ -1202,7 +1202,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video tue.</value>
         public static string VerifiyingVideo_Tue
         {
-            get { return Language.Resources.Language.Day_Tue; }
+            get { return Language.Day_Tue; }
         }
 
         /// <summary>
@@ -1211,7 +1211,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video wed.</value>
         public static string VerifiyingVideo_Wed
         {
-            get { return Language.Resources.Language.Day_Wed; }
+            get { return Language.Day_Wed; }
         }
 
         /// <summary>
@@ -1220,7 +1220,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video thu.</value>
         public static string VerifiyingVideo_Thu
         {
-            get { return Language.Resources.Language.Day_Thu; }
+            get { return Language.Day_Thu; }
         }
 
         /// <summary>
@@ -1229,7 +1229,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video fri.</value>
         public static string VerifiyingVideo_Fri
         {
-            get { return Language.Resources.Language.Day_Fri; }
+            get { return Language.Day_Fri; }
         }
 
         /// <summary>
@@ -1238,7 +1238,7 @@ namespace TormeTo.Helper
         /// <value>The verifiying video sat.</value>
         public static string VerifiyingVideo_Sat
         {
-            get { return Language.Resources.Language.Day_Sat; }
+            get { return Language.Day_Sat; }
         }
 
         /// <summary>Gets the verification file list.</summary>
@@ -1246,7 +1246,7 @@ namespace TormeTo.Helper
         public static string VerifiyingVideo_VerificationFileList
         {
             // This is the only accessor read from the Title_ group.
-            get { return Language.Resources.Language.Title_VerificationFileList; }
+            get { return Language.Title_VerificationFileList; }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace TormeTo.Helper
             // and follows the display language of the request that reads it. Copying the value
             // into a static readonly field would fix every later caller to the language of the
             // first one.
-            get { return Language.Resources.Language.Message_ShowPending; }
+            get { return Language.Message_ShowPending; }
         }
 
         /// <summary>Gets the verifies the study report options.</summary>
@@ -22,7 +22,7 @@ namespace TormeTo.Helper
         {
             // Others_ keys are generic words shared across pages. Editing the Others_Options text
             // changes every screen that uses it, not only this report.
-            get { return Language.Resources.Language.Others_Options; }
+            get { return Language.Others_Options; }
         }
 
         /// <summary>Gets the verifies the study report accuracy.</summary>
@@ -31,7 +31,7 @@ namespace TormeTo.Helper
         {
             // The same Others_Accuracy key also backs VerifiiyingVideo_Accuracy, so both pages
             // always show one identical word.
-            get { return Language.Resources.Language.Others_Accuracy; }
+            get { return Language.Others_Accuracy; }
         }
 
         /// <summary>Gets the verifies the study report accuracy certificate.</summary>
@@ -40,7 +40,7 @@ namespace TormeTo.Helper
         {
             // Certificate and report titles come from different resource groups, Message_ here and
             // ReportName_ below. They are separate entries and must be translated separately.
-            get { return Language.Resources.Language.Message_AccuracyCertificate; }
+            get { return Language.Message_AccuracyCertificate; }
         }
 
         /// <summary>Gets the verifies the study report accuracy report.</summary>
@@ -49,7 +49,7 @@ namespace TormeTo.Helper
         {
             // This is read from the ReportName_ group rather than Others_ or Message_. Moving the
             // entry to another group means changing this accessor as well.
-            get { return Language.Resources.Language.ReportName_AccuracyReport; }
+            get { return Language.ReportName_AccuracyReport; }
         }
 
         /// <summary>Gets the verify study report areyousureyouwanttodeletetheverificationreport.</summary>
@@ -59,7 +59,7 @@ namespace TormeTo.Helper
             // The resource key repeats the whole sentence, so rewording the text in the resource
             // file does not require renaming the key. Only a change to the key name breaks this
             // line.
-            get { return Language.Resources.Language.Message_Areyousureyouwanttodeletetheverificationreport; }
+            get { return Language.Message_Areyousureyouwanttodeletetheverificationreport; }
         }
 
         /// <summary>Gets the verifies the study report body.</summary>
@@ -68,7 +68,7 @@ namespace TormeTo.Helper
         {
             // Body, Bottom, Left, Right and Top are plain word lookups with no layout logic.
             // Placement is decided wherever they are displayed.
-            get { return Language.Resources.Language.Others_Body; }
+            get { return Language.Others_Body; }
         }
 
         /// <summary>Gets the verifies the study report bottom.</summary>
@@ -77,7 +77,7 @@ namespace TormeTo.Helper
         {
             // Others_Bottom is also returned by VerifiyingVideo_Bottom, so one translation serves
             // both classes.
-            get { return Language.Resources.Language.Others_Bottom; }
+            get { return Language.Others_Bottom; }
         }
 
         /// <summary>Gets the verifies the study report branch.</summary>
@@ -85,7 +85,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Branch
         {
             // Shared with VerifiyingVideo_Branch through the same Others_Branch key.
-            get { return Language.Resources.Language.Others_Branch; }
+            get { return Language.Others_Branch; }
         }
 
         /// <summary>Gets the verifies the study report cancel.</summary>
@@ -93,7 +93,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Cancel
         {
             // Shared with VerifiyingVideo_Cancel, so both dialogs always show the same label.
-            get { return Language.Resources.Language.Others_Cancel; }
+            get { return Language.Others_Cancel; }
         }
 
         /// <summary>Gets the name of the verifies the study report company.</summary>
@@ -102,7 +102,7 @@ namespace TormeTo.Helper
         {
             // Message_CompanyName is a different key from Others_Company, which
             // VerifiyingVideo_Company uses. The two can be translated differently.
-            get { return Language.Resources.Language.Message_CompanyName; }
+            get { return Language.Message_CompanyName; }
         }
 
         /// <summary>Gets the verifies the study report confirmation.</summary>
@@ -111,7 +111,7 @@ namespace TormeTo.Helper
         {
             // Reads Others_Confirmation, which is a separate entry from Others_Confirm used by
             // VerifiyingVideo_Confirm.
-            get { return Language.Resources.Language.Others_Confirmation; }
+            get { return Language.Others_Confirmation; }
         }
 
         /// <summary>Gets the name of the verifies the study report counter.</summary>
@@ -120,7 +120,7 @@ namespace TormeTo.Helper
         {
             // Message_CounterName is its own key, distinct from Others_Counter and
             // Others_CounterSerial in the video helper.
-            get { return Language.Resources.Language.Message_CounterName; }
+            get { return Language.Message_CounterName; }
         }
 
         /// <summary>Gets the verify study report counter setting.</summary>
@@ -128,7 +128,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_CounterSetting
         {
             // This is a label string only. No counter settings are read or changed here.
-            get { return Language.Resources.Language.Message_CounterSetting; }
+            get { return Language.Message_CounterSetting; }
         }
 
         /// <summary>Gets the verify study report dateand time.</summary>
@@ -137,7 +137,7 @@ namespace TormeTo.Helper
         {
             // Comes from the Date_ group. VerifiyingVideo_DateTime reads Message_DateTime instead,
             // so the two labels can differ.
-            get { return Language.Resources.Language.Date_DateandTime; }
+            get { return Language.Date_DateandTime; }
         }
 
         /// <summary>Gets the verifies the study report delete.</summary>
@@ -146,7 +146,7 @@ namespace TormeTo.Helper
         {
             // Others_Delete is a single word. The full confirmation sentence is the separate
             // Areyousure… key above.
-            get { return Language.Resources.Language.Others_Delete; }
+            get { return Language.Others_Delete; }
         }
 
         /// <summary>Gets the verify study report demo account.</summary>
@@ -155,7 +155,7 @@ namespace TormeTo.Helper
         {
             // Message_DemoAccount is also returned by VerifiyingVideo_DemoAccount, so editing it
             // changes both pages.
-            get { return Language.Resources.Language.Message_DemoAccount; }
+            get { return Language.Message_DemoAccount; }
         }
 
         /// <summary>Gets the different.</summary>
@@ -164,7 +164,7 @@ namespace TormeTo.Helper
         {
             // The expression-bodied getter behaves the same as the block-bodied ones around it. It
             // still does a fresh lookup on each read.
-            get => Language.Resources.Language.Others_Different;
+            get => Language.Others_Different;
         }
 
         /// <summary>Gets the verifies the study report email.</summary>
@@ -172,7 +172,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Email
         {
             // This returns the word used as a label, not an address.
-            get { return Language.Resources.Language.Others_Email; }
+            get { return Language.Others_Email; }
         }
 
         /// <summary>Gets the verify study report emptytherecyclebin.</summary>
@@ -181,7 +181,7 @@ namespace TormeTo.Helper
         {
             // Recycle-bin text lives in this report helper. Views that need it must reference
             // VerifyStudyReport, because the video helper has no accessor for it.
-            get { return Language.Resources.Language.Message_Emptytherecyclebin; }
+            get { return Language.Message_Emptytherecyclebin; }
         }
 
         /// <summary>Gets the verifies the study report in.</summary>
@@ -190,7 +190,7 @@ namespace TormeTo.Helper
         {
             // Metrics_In is shared with VerifiyingVideo_In. It is a different entry from
             // Message_InLine and Message_InOnly.
-            get { return Language.Resources.Language.Metrics_In; }
+            get { return Language.Metrics_In; }
         }
 
         /// <summary>Gets the in line.</summary>
@@ -199,7 +199,7 @@ namespace TormeTo.Helper
         {
             // Message_InLine is also returned by VerifiyingVideo_InLine, so both pages use one
             // translation.
-            get => Language.Resources.Language.Message_InLine;
+            get => Language.Message_InLine;
         }
 
         /// <summary>Gets the verifies the study report left.</summary>
@@ -207,7 +207,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Left
         {
             // Shared with VerifiyingVideo_Left through Others_Left.
-            get { return Language.Resources.Language.Others_Left; }
+            get { return Language.Others_Left; }
         }
 
         /// <summary>Gets the verify study report manual observation.</summary>
@@ -216,7 +216,7 @@ namespace TormeTo.Helper
         {
             // Message_ManualObservation is a separate key from Message_SystemCount. These are two
             // distinct labels on the report.
-            get { return Language.Resources.Language.Message_ManualObservation; }
+            get { return Language.Message_ManualObservation; }
         }
 
         /// <summary>Gets the verifies the study report masking.</summary>
@@ -224,7 +224,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Masking
         {
             // Others_Masking is a separate entry from Message_MaskingLine in the video helper.
-            get { return Language.Resources.Language.Others_Masking; }
+            get { return Language.Others_Masking; }
         }
 
         /// <summary>Gets the verifies the study report minsize.</summary>
@@ -232,7 +232,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Minsize
         {
             // This is the label text only. No size value is held or checked here.
-            get { return Language.Resources.Language.Message_Minsize; }
+            get { return Language.Message_Minsize; }
         }
 
         /// <summary>Gets the verifies the study report no.</summary>
@@ -240,7 +240,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_No
         {
             // Shared with VerifiyingVideo_No, so both classes show the same negative answer.
-            get { return Language.Resources.Language.Others_No; }
+            get { return Language.Others_No; }
         }
 
         /// <summary>Gets the verifies the study report out.</summary>
@@ -248,7 +248,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Out
         {
             // Metrics_Out is shared with VerifiyingVideo_Out.
-            get { return Language.Resources.Language.Metrics_Out; }
+            get { return Language.Metrics_Out; }
         }
 
         /// <summary>Gets the out line.</summary>
@@ -256,7 +256,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_OutLine
         {
             // Message_OutLine is also returned by VerifiyingVideo_OutLine.
-            get => Language.Resources.Language.Message_OutLine;
+            get => Language.Message_OutLine;
         }
 
         /// <summary>Gets the verifies the study report pdf.</summary>
@@ -265,7 +265,7 @@ namespace TormeTo.Helper
         {
             // Others_PDF is shared with VerifiyingVideo_PDF. Message_SaveasPDF below is a
             // separate, longer entry.
-            get { return Language.Resources.Language.Others_PDF; }
+            get { return Language.Others_PDF; }
         }
 
         /// <summary>Gets the verifies the study report radius.</summary>
@@ -273,7 +273,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Radius
         {
             // Others_Radius is a plain word lookup with no numeric value attached.
-            get { return Language.Resources.Language.Others_Radius; }
+            get { return Language.Others_Radius; }
         }
 
         /// <summary>Gets the verifies the study report right.</summary>
@@ -281,7 +281,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Right
         {
             // Shared with VerifiyingVideo_Right through Others_Right.
-            get { return Language.Resources.Language.Others_Right; }
+            get { return Language.Others_Right; }
         }
 
         /// <summary>Gets the verifies the study report saveasPDF.</summary>
@@ -290,7 +290,7 @@ namespace TormeTo.Helper
         {
             // This is a separate key from Others_PDF, so the action text and the format name are
             // translated independently.
-            get { return Language.Resources.Language.Message_SaveasPDF; }
+            get { return Language.Message_SaveasPDF; }
         }
 
         /// <summary>Gets the verifies the study report send.</summary>
@@ -298,7 +298,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Send
         {
             // Others_Send is the button label only. Nothing is sent by this accessor.
-            get { return Language.Resources.Language.Others_Send; }
+            get { return Language.Others_Send; }
         }
 
         /// <summary>Gets the verify study report shoulderwidth.</summary>
@@ -306,7 +306,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Shoulderwidth
         {
             // Message_Shoulderwidth is label text only. No width value is held or checked here.
-            get { return Language.Resources.Language.Message_Shoulderwidth; }
+            get { return Language.Message_Shoulderwidth; }
         }
 
         /// <summary>Gets the verifies the study report subject.</summary>
@@ -315,7 +315,7 @@ namespace TormeTo.Helper
         {
             // Others_Subject, together with Email and To, supplies the labels for sending a
             // report.
-            get { return Language.Resources.Language.Others_Subject; }
+            get { return Language.Others_Subject; }
         }
 
         /// <summary>Gets the verifies the study report summary.</summary>
@@ -324,7 +324,7 @@ namespace TormeTo.Helper
         {
             // Others_Summary is a different key from Message_ReportSummary used by
             // VerifiyingVideo_ReportSummary.
-            get { return Language.Resources.Language.Others_Summary; }
+            get { return Language.Others_Summary; }
         }
 
         /// <summary>Gets the name of the verify study report system count.</summary>
@@ -333,7 +333,7 @@ namespace TormeTo.Helper
         {
             // Message_SystemCount is also returned by VerifiyingVideo_SystemCount, so changing it
             // affects both helpers.
-            get { return Language.Resources.Language.Message_SystemCount; }
+            get { return Language.Message_SystemCount; }
         }
 
         /// <summary>Gets the verifies the study report to.</summary>
@@ -341,7 +341,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_To
         {
             // Others_To is a single word. Its meaning depends on where a view places it.
-            get { return Language.Resources.Language.Others_To; }
+            get { return Language.Others_To; }
         }
 
         /// <summary>Gets the verifies the study report top.</summary>
@@ -349,7 +349,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Top
         {
             // Shared with VerifiyingVideo_Top through Others_Top.
-            get { return Language.Resources.Language.Others_Top; }
+            get { return Language.Others_Top; }
         }
 
         /// <summary>Gets the verify study report verifiedby.</summary>
@@ -358,7 +358,7 @@ namespace TormeTo.Helper
         {
             // Message_Verifiedby is a different key from Message_Verifyby used in the video
             // helper.
-            get { return Language.Resources.Language.Message_Verifiedby; }
+            get { return Language.Message_Verifiedby; }
         }
 
         /// <summary>Gets the verify study report verified date.</summary>
@@ -366,7 +366,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_VerifiedDate
         {
             // Reads from the Message_ group, not the Date_ group used by DateandTime above.
-            get { return Language.Resources.Language.Message_VerifiedDate; }
+            get { return Language.Message_VerifiedDate; }
         }
 
         /// <summary>Gets the verify study report video logs.</summary>
@@ -374,7 +374,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_VideoLogs
         {
             // Message_VideoLogs has no counterpart accessor in VerifiyingVideo.
-            get { return Language.Resources.Language.Message_VideoLogs; }
+            get { return Language.Message_VideoLogs; }
         }
 
         /// <summary>Gets the verifies the study report yes.</summary>
@@ -382,7 +382,7 @@ namespace TormeTo.Helper
         public static string VerifyStudyReport_Yes
         {
             // Shared with VerifiyingVideo_Yes through Others_Yes.
-            get { return Language.Resources.Language.Others_Yes; }
+            get { return Language.Others_Yes; }
         }
     }
 }
