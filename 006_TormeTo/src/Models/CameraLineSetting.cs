@@ -1,4 +1,3 @@
-using TormeTo.AppHelpers;
 using TormeTo.Enums;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -3,8 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
 using TormeTo.Interface;
-using TormeTo.Definations;
-using TormeTo.Utility;
 
 namespace TormeTo.Models
 {

@@ -1,4 +1,3 @@
-using TormeTo.Definations;
 using TormeTo.Interface;
 using System;
 using System.ComponentModel.DataAnnotations;

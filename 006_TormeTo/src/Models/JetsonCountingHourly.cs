@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Configuration;
-using WinSCP;
 using System.Security.Cryptography.X509Certificates;
 
 namespace TormeTo.Models

@@ -1,5 +1,4 @@
 using TormeTo.Models;
-using TormeTo.Models.AnalyticsModel;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -2,7 +2,6 @@ using TormeTo.Enums;
 using System;
 using System.Collections.Generic;
 using System.Web;
-using Telerik.Reporting.Processing;
 
 namespace TormeTo.ViewModel
 {

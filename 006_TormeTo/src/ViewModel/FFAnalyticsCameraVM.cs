@@ -1,5 +1,4 @@
 using TormeTo.Enums;
-using TormeTo.Models.Heatmap;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -1,6 +1,4 @@
-using TormeTo.DBEntity;
 using TormeTo.Helper;
-using TormeTo.ViewModel.Report;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

@@ -1,5 +1,4 @@
 using System;
-using TormeTo.Entities;
 
 namespace TormeTo.ViewModel
 {

@@ -1,4 +1,3 @@
-using TormeTo.Entities;
 using TormeTo.Repositories;
 
 namespace TormeTo.ViewModel

@@ -1,4 +1,3 @@
-using TormeTo.DataEntry;
 using System.Web;
 
 namespace TormeTo.ViewModel

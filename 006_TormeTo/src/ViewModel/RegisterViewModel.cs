@@ -5,11 +5,11 @@ using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web.Security;
-using TormeTo.Datastore;
 using System.Net.Http;
 using System.Web.Http;
 using TormeTo.Models;
 using TormeTo.Enums;
+using Pages = TormeTo.Models.Pages;
 
 namespace TormeTo.ViewModel
 {

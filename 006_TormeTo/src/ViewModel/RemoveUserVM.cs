@@ -1,5 +1,3 @@
-using TormeTo.Entities;
-using TormeTo.Exceptions;
 using System.Web;
 
 namespace TormeTo.ViewModel

@@ -1,4 +1,3 @@
-using TormeTo.Libraries;
 using TormeTo.Models;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using TormeTo.Entities;
 
 namespace TormeTo.ViewModel
 {

@@ -1,4 +1,3 @@
-using TormeTo.Entities;
 using TormeTo.Repositories;
 using System;
 using System.Web;

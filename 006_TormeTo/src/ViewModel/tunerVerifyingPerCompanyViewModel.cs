@@ -1,4 +1,3 @@
-using TormeTo.Entities;
 using System.Collections.Generic;
 
 namespace TormeTo.ViewModel

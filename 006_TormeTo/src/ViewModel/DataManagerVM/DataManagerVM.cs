@@ -1,6 +1,5 @@
 using MongoDB.Bson;
 using Newtonsoft.Json;
-using TormeTo.Entities;
 using TormeTo.Enums;
 using System;
 using System.Collections.Generic;
