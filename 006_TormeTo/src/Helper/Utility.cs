@@ -20,6 +20,10 @@ using System.Text.RegularExpressions;
 using System.Web;
 using TormeTo.Code52.i18n;
 using TormeTo.Enums;
+using TormeTo.Interface;
+using TormeTo.Models;
+using TormeTo.ViewModel;
+using Pages = TormeTo.Models.Pages;
 
 namespace TormeTo.Helper
 {
@@ -275,7 +279,7 @@ namespace TormeTo.Helper
 
         public static string TimeFormat()
         {
-            return "{0:hh\\:mm}";
+            return "{0:HH:mm}";
         }
 
         public static int GetWeekOfYear(DateTime date)
@@ -303,10 +307,10 @@ namespace TormeTo.Helper
             return GetFirstDayOfWeekDate(date, (DayOfWeek)(firstDayOfWeek % 7));
         }
 
-        /// <summary>Timestamp of the first ("start") or last ("end") day of the date's week.</summary>
-        public static long StartOrEndOfWeekTimestamp(DateTime date, int firstDayOfWeek, string startOrEnd)
+        /// <summary>Timestamp of the first ("start") or last ("end") day of the date's week; the week's first day by name.</summary>
+        public static long StartOrEndOfWeekTimestamp(DateTime date, string firstDayOfWeek, string startOrEnd)
         {
-            var start = GetFirstDayOfWeekDate(date, firstDayOfWeek);
+            var start = GetFirstDayOfWeekDate(date, (DayOfWeek)Enum.Parse(typeof(DayOfWeek), firstDayOfWeek, true));
             return ConvertToTimestamp(startOrEnd == "end" ? start.AddDays(6) : start);
         }
 
@@ -498,9 +502,9 @@ namespace TormeTo.Helper
             return guid.Substring(0, Math.Min(length, guid.Length)).ToUpper();
         }
 
-        public static string CreateSessionKey()
+        public static Guid CreateSessionKey()
         {
-            return Guid.NewGuid().ToString("N");
+            return Guid.NewGuid();
         }
 
         public static string ConvertModelToString(object Object, bool HideNull = false)
@@ -1155,6 +1159,196 @@ namespace TormeTo.Helper
         public static void WriteTestExceptionLog(string message, params object[] values)
         {
             writeLogs(DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") + " " + message + " " + ConvertModelToString(values, true), "TestExceptionLog.txt");
+        }
+        #endregion
+
+        #region Exceptions
+        /// <summary>The exception's message and stack trace (with inner messages) as JSON text.</summary>
+        public static string ProcessExceptionDetails(Exception ex)
+        {
+            var details = new ExceptionVM
+            {
+                Message = ex.Message,
+                StackTrace = ex.StackTrace ?? "",
+                ExtraInformation = ex.InnerException != null ? ex.InnerException.Message : ""
+            };
+            return ConvertModelToString(details, false);
+        }
+        #endregion
+
+        #region Data readers
+        public static bool ColumnExists(IDataReader reader, string columnName)
+        {
+            for (int i = 0; i < reader.FieldCount; i++)
+                if (reader.GetName(i).Equals(columnName, StringComparison.InvariantCultureIgnoreCase))
+                    return true;
+            return false;
+        }
+
+        /// <summary>Fills objects of T from the rows of a reader, column to property by name.</summary>
+        public class DataObjectMapper<T> where T : new()
+        {
+            public List<T> MapResultsToObjectList(IDataReader reader)
+            {
+                var result = new List<T>();
+                while (reader.Read())
+                    result.Add(MapRow(reader));
+                reader.Close();
+                return result;
+            }
+
+            public T MapResultsToObject(IDataReader reader)
+            {
+                T result = new T();
+                while (reader.Read())
+                    result = MapRow(reader);
+                reader.Close();
+                return result;
+            }
+
+            private T MapRow(IDataReader reader)
+            {
+                T result = new T();
+                foreach (PropertyInfo property in typeof(T).GetProperties().Where(p => p.CanWrite))
+                {
+                    if (!ColumnExists(reader, property.Name))
+                        continue;
+                    int column = reader.GetOrdinal(property.Name);
+                    if (reader.IsDBNull(column))
+                        continue;
+                    Type target = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    object value = reader[column];
+                    property.SetValue(result, target.IsEnum ? Enum.ToObject(target, value) : target.IsInstanceOfType(value) ? value : Convert.ChangeType(value, target), null);
+                }
+                return result;
+            }
+        }
+        #endregion
+
+        #region Companies, pages and fields
+        /// <summary>Now in the company's time zone, taken from the first of its sites that names one.</summary>
+        public static DateTime GetCompanyLocalTime(List<ModelWithTimeZone> branches)
+        {
+            var zone = (branches ?? new List<ModelWithTimeZone>()).Select(b => b.Timezone).FirstOrDefault(z => !string.IsNullOrEmpty(z));
+            return ConvertUtcToTimeZone(DateTime.UtcNow, OlsonTimeZoneToTimeZoneInfo(zone));
+        }
+
+        /// <summary>The value a sales-conversion graph plots for a day: the conversion, or with showData the transactions.</summary>
+        public static double GetGraphValue(BranchSummaryDailyReportViewModel day, bool showData)
+        {
+            if (showData)
+                return day.TransactionCount;
+            return day.ValueIn == 0 ? 0 : Math.Round(day.TransactionCount * 100.0 / day.ValueIn, 2);
+        }
+
+        public static void GetLanguagePageNameBulk(ref List<Pages> pages, string language)
+        {
+            foreach (var page in pages ?? new List<Pages>())
+            {
+                page.Description = getLanguagePageName(page.Description, language);
+                page.Group = getLanguagePageName(page.Group, language);
+            }
+        }
+
+        /// <summary>Group names with spaces as dashes, as the page-sorting screen names them.</summary>
+        public static List<Pages> removeSpacesFromGroup(List<Pages> pages)
+        {
+            pages.ForEach(p => p.Group = (p.Group ?? "").Replace(" ", "-"));
+            return pages;
+        }
+
+        public static List<Pages> addSpacesFromGroup(List<Pages> pages)
+        {
+            if (pages == null)
+                return null;
+            pages.ForEach(p => p.Group = (p.Group ?? "").Replace("-", " "));
+            return pages;
+        }
+
+        /// <summary>The fields that name a property of the model, with the property's type and, for an enum, its names as options.</summary>
+        public static List<PropertyViewModel> GetFilterableFieldList(object model, List<FilterableField> fields)
+        {
+            var result = new List<PropertyViewModel>();
+            foreach (var field in fields)
+            {
+                var property = model.GetType().GetProperty(field.strField);
+                if (property == null)
+                    continue;
+                Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                result.Add(new PropertyViewModel
+                {
+                    strPropertyType = type.Name,
+                    strField = field.strField,
+                    strDisplayField = field.strDisplayField,
+                    OptionList = !string.IsNullOrEmpty(field.SelectorOptions) ? field.SelectorOptions : type.IsEnum ? string.Join(",", Enum.GetNames(type)) : null,
+                    Priority = field.Priority
+                });
+            }
+            return result;
+        }
+
+        /// <summary>The requested fields that name a property of the model (all of them when every one is valid).</summary>
+        public static List<FieldandIndexViewModel> ValidateFields(object model, List<FieldandIndexViewModel> fields)
+        {
+            return fields.Where(f => !string.IsNullOrEmpty(f.strField) && model.GetType().GetProperty(f.strField) != null).ToList();
+        }
+
+        private static bool TryParseTimeOfDay(string text, out DateTime time)
+        {
+            return DateTime.TryParseExact((text ?? "").Trim(), new[] { "HH:mm", "H:mm", "HH:mm:ss", "h:mm tt", "hh:mm tt" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out time);
+        }
+
+        /// <summary>A day's opening and closing times as "HH:mm": valid when both read and opening comes first.</summary>
+        public static BulkBranchOperatingHour IsOperatingHourValid(string start, string end, BulkBranchOperatingHour hour)
+        {
+            DateTime startTime, endTime;
+            hour.StartTimeString = start;
+            hour.EndTimeString = end;
+            bool read = TryParseTimeOfDay(start, out startTime) & TryParseTimeOfDay(end, out endTime);
+            hour.IsValid = read && startTime < endTime;
+            if (hour.IsValid)
+            {
+                hour.StartTime = DefaultDateTime().Add(startTime.TimeOfDay);
+                hour.EndTime = DefaultDateTime().Add(endTime.TimeOfDay);
+            }
+            return hour;
+        }
+
+        public static BulkBranchSpecialOperatingHour IsSpecialOperatingHourValid(BulkBranchSpecialOperatingHour hour)
+        {
+            DateTime startTime, endTime;
+            if (hour.IsDayOff)
+            {
+                hour.StartTime = hour.Date.Date;
+                hour.EndTime = hour.Date.Date.AddHours(23).AddMinutes(55);
+                hour.IsValid = true;
+            }
+            else if (!TryParseTimeOfDay(hour.StartTimeString, out startTime) || !TryParseTimeOfDay(hour.EndTimeString, out endTime))
+            {
+                hour.IsValid = false;
+                hour.ErrorDetails = "Time must be given as HH:mm";
+            }
+            else if (startTime >= endTime)
+            {
+                hour.IsValid = false;
+                hour.ErrorDetails = "Opening time must be before closing time";
+            }
+            else
+            {
+                hour.StartTime = hour.Date.Date.Add(startTime.TimeOfDay);
+                hour.EndTime = hour.Date.Date.Add(endTime.TimeOfDay);
+                hour.IsValid = true;
+            }
+            return hour;
+        }
+
+        /// <summary>A host name or address, a port from 1 to 65535, and a password only with a user name.</summary>
+        public static bool IsProxyInformationValid(ProxyVM proxy)
+        {
+            return proxy != null
+                && Uri.CheckHostName(proxy.ProxyAddress ?? "") != UriHostNameType.Unknown
+                && proxy.ProxyPort > 0 && proxy.ProxyPort <= 65535
+                && (string.IsNullOrEmpty(proxy.ProxyPassword) || !string.IsNullOrEmpty(proxy.ProxyUserName));
         }
         #endregion
 
