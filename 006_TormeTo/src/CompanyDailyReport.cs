@@ -2,15 +2,6 @@ using System.Configuration;
 using System.Net.Http;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
-using Repository = RetailCam.Infrastructure.Data.Repository;
-using RetailCam.Shared.Enums;
-using TormeTo.Report;
-using RetailCam.Shared.Enums.Culture;
-using RetailCam.Infrastructure.Data.Core;
-using RetailCam.BusinessLogic.DbSettings.UnitOfWork;
-using RetailCam.Infrastructure.Data.DbSettings.UnitOfWork;
-using RetailCam.BusinessLogic.Helpers;
-using TormeTo.Reports;
 
 namespace TormeTo
 {

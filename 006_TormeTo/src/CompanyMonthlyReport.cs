@@ -1,10 +1,7 @@
-using TormeTo.General;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.DataLayer.Repositories;
 using TormeTo.Services.SingularService;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.Tables;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -13,8 +10,6 @@ using System.Threading;
 using System.Linq.Expressions;
 using System.Configuration;
 using Telerik.Reporting.Drawing;
-using TormeTo.Helper.Constants;
-using TormeTo.Assets.ApplicationLogger;
 using System.Globalization;
 using Telerik.Reporting.Processing;
 

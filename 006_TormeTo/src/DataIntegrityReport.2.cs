@@ -1,6 +1,5 @@
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting;
-using Telerik.Reporting.Barcodes;
 using System.Drawing;
 using System.Collections.Generic;
 

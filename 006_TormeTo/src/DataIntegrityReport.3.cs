@@ -9,7 +9,6 @@ namespace TormeTo
     using Telerik.Reporting;
     using Telerik.Reporting.Drawing;
     using System.Linq;
-    using TormeTo.Repository;
     using System.Web.Mvc;
     using TormeTo.Models;
     using TormeTo.ViewModel;

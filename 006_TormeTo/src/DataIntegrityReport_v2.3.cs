@@ -7,7 +7,6 @@ using TormeTo.Helper;
 using TormeTo.ViewModel;
 using System.Web;
 using System.Web.UI;
-using TormeTo.DTO;
 
 namespace TormeTo
 {

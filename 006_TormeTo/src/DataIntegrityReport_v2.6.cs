@@ -1,11 +1,7 @@
-using RCC.Helpers;
-using TormeTo.Helpers;
 using System.Web;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.Processing;
-using GraphLibrary;
-using MongoDB.Driver.Builders;
 using Newtonsoft.Json;
 
 namespace TormeTo

@@ -5,7 +5,6 @@ using System.Linq;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
 using System.Data;
-using Telerik.Reporting.Styling;
 using TormeTo.ViewModel;
 namespace TormeTo
 {

@@ -4,8 +4,6 @@ namespace TormeTo
     using System.Drawing;
     using Telerik.Reporting;
     using Telerik.Reporting.Drawing;
-    using TormeTo.MAO.Entity.Procedures;
-    using TormeTo.MAO.Entity.Views;
     using TormeTo.ViewModel;
     using TormeTo.Helper;
 

@@ -3,18 +3,6 @@ namespace TormeTo
     public partial class MallWeeklyReport : Telerik.Reporting.Report
     {
         /// <summary>
-        /// Designer support needs InitializeComponent to run before anything else touches the
-        /// report items.
-        /// </summary>
-        public MallWeeklyReport()
-        {
-            //
-            // Required for telerik Reporting designer support
-            //
-            InitializeComponent();
-        }
-
-        /// <summary>
         /// Designer-generated layout; diff cells turn brown below zero and green above.
         /// </summary>
         private void InitializeComponent()

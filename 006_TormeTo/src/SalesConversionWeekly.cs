@@ -2,14 +2,10 @@ using System.Collections.Generic;
 using Telerik.Reporting;
 using System.Web;
 using System.Web.UI;
-using TormeTo.Utility;
-using TormeTo.Model.Entities;
-using TormeTo.Model.Repo;
 using System.Configuration;
 using TormeTo.ViewModel;
 using System.Net.Mail;
 using ICSharpCode.SharpZipLib.Zip;
-using TormeTo.Model.Context;
 using System.Data.SqlClient;
 using System.DirectoryServices;
 

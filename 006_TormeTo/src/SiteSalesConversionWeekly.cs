@@ -1,7 +1,6 @@
 namespace TormeTo {
     #region using
 
-    using GlobalVariables;
     using System;
     using System.Windows.Forms;
     using Telerik.Reporting;
@@ -9,12 +8,6 @@ namespace TormeTo {
     using System.Configuration;
 
     using TormeTo.ViewModel;
-    using TormeTo.Entities;
-    using TormeTo.Service;
-    using TormeTo.Utilities;
-    using TormeTo.Localization;
-    using TormeTo.Reporting;
-    using static TormeTo.Reporting.ReportingUtilities;
 
     using Telerik.Reporting.Processing;
 

@@ -1,4 +1,3 @@
-using Itenso.TimePeriod;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
