@@ -17,7 +17,10 @@ namespace MongoDbStandIn
             this.file = file;
             if (file == null || !File.Exists(file)) return;
             foreach (var ns in BsonDocument.Parse(File.ReadAllText(file)))
-                collections[ns.Name] = ns.Value.AsBsonArray.Select(d => d.AsBsonDocument).ToList();
+            {
+                var docs = collections[ns.Name] = ns.Value.AsBsonArray.Select(d => d.AsBsonDocument).ToList();
+                foreach (var doc in docs.Where(d => !d.Contains("_id"))) doc.InsertAt(0, new BsonElement("_id", ObjectId.GenerateNewId()));
+            }
         }
 
         /// <summary>The documents of "database.collection"; a collection comes to be on first use.</summary>
