@@ -19,7 +19,6 @@ using TormeTo.Services.SingularService;
 using System.Globalization;
 using SimpleInjector;
 using log4net;
-using CrystalQuartz.Core.SchedulerProviders;
 using System.Web.Http;
 using Telerik.Reporting.Drawing;
 using TormeTo.Attributes;

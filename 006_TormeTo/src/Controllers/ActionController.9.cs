@@ -2,7 +2,6 @@ using BTPService;
 using HtmlAgilityPack;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
-using PushSharp.Apple;
 using PushSharp.Core;
 using Quartz;
 using TormeTo.BusinessLayers;

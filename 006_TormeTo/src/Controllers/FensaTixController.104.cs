@@ -28,7 +28,6 @@ using TormeTo.Models;
 using TormeTo.Models.Nosql;
 using System.Linq.Expressions;
 using TormeTo.Services;
-using CrystalQuartz.Core;
 using System.Web;
 using MongoDB.Bson;
 using Microsoft.Web.Administration;

@@ -1,6 +1,5 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Miracle.FileZilla.Api;
 using MongoDB.Bson;
 using MongoDB.Driver;
 using Newtonsoft.Json.Linq;

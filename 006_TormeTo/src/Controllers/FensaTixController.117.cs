@@ -1,5 +1,4 @@
 using TormeTo.Helper;
-using TormeTo.Ninject;
 using TormeTo.Services;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

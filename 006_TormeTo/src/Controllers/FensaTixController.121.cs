@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using System.Web.Configuration;
-using CrystalQuartz.Core;
 using FluentFTP;
 using Ionic.Zip;
 using Microsoft.Web.Administration;
-using Miracle.FileZilla.Api;
 using MongoDB.Driver;
 using Quartz;
 using Quartz.Impl;
@@ -31,7 +29,6 @@ using Telegram.Bot.Types.InputFiles;
 using Telegram.Bot.Types.ReplyMarkups;
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.Styles;
-using MiniProfiler = StackExchange.Profiling.MiniProfiler;
 
 namespace TormeTo.Controllers
 {

@@ -10,7 +10,6 @@ namespace TormeTo.Controllers
     using System.Web.Mvc;
     using Helper;
     using ServerClient;
-    using Miracle.FileZilla.Api;
 
     public partial class FensaTixController : Controller
     {

@@ -5,7 +5,6 @@ using iTextSharp.text.pdf;
 using PredictiveAnalysisMerged;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.PagedList;
 using TormeTo.RetailCamServiceHttpClient;
 using TormeTo.ViewModel;
 using TormeTo.WebApiControllers;

@@ -1,4 +1,3 @@
-using CrystalQuartz.Core.Domain;
 using FR3.Data;
 using Newtonsoft.Json;
 using TormeTo.Helper;

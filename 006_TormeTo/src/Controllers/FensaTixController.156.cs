@@ -14,7 +14,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Drawing;
 using MongoDB.Driver;
 using MongoDB.Bson;
-using Ninject.Infrastructure.Language;
 using System.Data.Entity.Core.Objects.DataClasses;
 using LinqKit;
 using Newtonsoft.Json;

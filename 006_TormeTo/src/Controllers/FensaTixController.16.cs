@@ -13,7 +13,6 @@ using Telerik.Reporting.Services;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
 using Newtonsoft.Json;
-using CrystalQuartz.Application.Core.Mvc;
 
 using System.IO;
 using System.Security.Cryptography;

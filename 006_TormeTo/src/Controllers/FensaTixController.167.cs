@@ -14,7 +14,6 @@ using Newtonsoft.Json;
 using System.Dynamic;
 using Quartz;
 using Quartz.Impl;
-using CrystalQuartz.Core;
 using Quartz.Core;
 using Quartz.Impl.AdoJobStore;
 using Quartz.Job;

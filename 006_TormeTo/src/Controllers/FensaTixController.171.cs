@@ -32,7 +32,6 @@ using EmailTemplate.Entities.Helper;
 using TormeTo.Models.Helper;
 using TormeTo.Entities.Widget.insights;
 using TormeTo.Entities.Widget.Predictive;
-using Z.EntityFramework.Plus;
 using TormeTo.Entities.User.Concrete;
 using TormeTo.Model;
 using System.Xml.Serialization;

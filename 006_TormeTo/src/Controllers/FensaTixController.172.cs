@@ -7,7 +7,6 @@ using TormeTo.Models.Waitaid;
 using TormeTo.Services.SingularService;
 using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;
-using Miracle.FileZilla.Api;
 using Newtonsoft.Json;
 using NReco.VideoInfo;
 using System;

@@ -1,6 +1,5 @@
 using CsvHelper;
 using iTextSharp.text;
-using iTextSharp.text.html.simpleparser;
 using iTextSharp.text.pdf;
 using LinqKit;
 using OfficeOpenXml;
@@ -26,7 +25,6 @@ using System.Web;
 using System.Web.Mvc;
 using ExcelColor = System.Drawing.Color;
 using Font = iTextSharp.text.Font;
-using LicenseContext = OfficeOpenXml.LicenseContext;
 
 
 namespace TormeTo.Controllers

@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Web.Mvc;
 using System.Net.Http.Headers;
-using CrystalQuartz.Core.SchedulerProviders;
 using Newtonsoft.Json.Linq;
 using NReco.VideoInfo;
 using TormeTo.Helper;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using CrystalQuartz.Core.Domain;
 using DocumentFormat.OpenXml.Spreadsheet;
 using MongoDB.Driver.Linq;
 using Newtonsoft.Json;

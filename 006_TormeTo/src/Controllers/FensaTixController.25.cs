@@ -22,7 +22,6 @@ using System.Security.Cryptography;
 using System.ServiceProcess;
 using System.Security.Principal;
 using CsvHelper;
-using CrystalQuartz.Core.Timeline;
 using TormeTo.ReportModels;
 using System.Transactions;
 using System.Security.Policy;
@@ -33,7 +32,6 @@ using RestSharp;
 
 using System.Net.Http;
 using TormeTo.Services;
-using CrystalQuartz.Core.Context;
 using Microsoft.Web.Administration;
 
 namespace TormeTo.Controllers

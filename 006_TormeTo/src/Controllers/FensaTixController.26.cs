@@ -21,7 +21,6 @@ using TormeTo.Processing;
 using TormeTo.ViewModel.FootfallViewModel;
 using ExportViewModel = TormeTo.ViewModel.ExportViewModel;
 using TormeTo.Helper.Constants;
-using TormeTo.CrystalQuartz.Services;
 using TormeTo.Services;
 using TormeTo.Services.Dashboard;
 using TormeTo.Services.MessageQueue;

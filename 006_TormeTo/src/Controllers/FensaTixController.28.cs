@@ -33,7 +33,6 @@ using Newtonsoft.Json;
 using System.Net.Http;
 using System.Data.Entity;
 using TormeTo.Repository;
-using CrystalQuartz.Core.Domain;
 using System.Web.Hosting;
 using MongoDB.Bson;
 using TormeTo.MongoConnector;

@@ -8,13 +8,11 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Repository.SingularRepo;
 using Telerik.Reporting;
-using CrystalQuartz.Core;
 
 using Quartz;
 using TormeTo.ViewModel;
 
 using TormeTo.Services.SingularService;
-using Ninject;
 using System.Data.Entity.Infrastructure;
 
 using TormeTo.Reports;

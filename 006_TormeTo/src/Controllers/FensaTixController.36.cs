@@ -1,4 +1,3 @@
-using Miracle.FileZilla.Api;
 using Newtonsoft.Json;
 using PredictiveAnalysisMerged;
 using TormeTo.Data;

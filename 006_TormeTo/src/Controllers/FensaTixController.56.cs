@@ -24,7 +24,6 @@ using QRCoder;
 using Newtonsoft.Json;
 using RabbitMQ.Client;
 using RestSharp;
-using Miracle.FileZilla.Api;
 using TormeTo.FilterFilesInterface;
 using TormeTo.Helper.OBJ;
 

@@ -58,13 +58,11 @@ using System.Data.Entity;
 using NReco.VideoInfo;
 using TormeTo.BackgroundService;
 using LinqKit;
-using CrystalQuartz.Core;
 using Quartz.Impl;
 using Quartz;
 
 using Newtonsoft.Json;
 using WinSCP;
-using TormeTo.AegisImplicitMail;
 using Quartz.Impl.Triggers;
 
 using System.Drawing.Imaging;

@@ -2,7 +2,6 @@ using AegisImplicitMail;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Microsoft.Web.Administration;
-using Miracle.FileZilla.Api;
 using NReco.VideoInfo;
 using OfficeOpenXml;
 using QRCoder;

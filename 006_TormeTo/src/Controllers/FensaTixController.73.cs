@@ -1,5 +1,3 @@
-using Miracle.FileZilla.Api;
-using Miracle.FileZilla.Model;
 using Newtonsoft.Json.Linq;
 using RestSharp;
 using TormeTo.Logic;

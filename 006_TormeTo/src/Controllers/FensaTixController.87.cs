@@ -15,7 +15,6 @@ using TormeTo.Enums;
 using System.Globalization;
 using TormeTo.ViewModel.Settings;
 using TormeTo.ViewModel.Chart;
-using CrystalQuartz.Core.Domain;
 
 namespace TormeTo.Controllers
 {

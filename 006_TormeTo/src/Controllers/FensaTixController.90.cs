@@ -1,5 +1,4 @@
 using AutoMapper;
-using Miracle.FileZilla.Api;
 using Newtonsoft.Json;
 using TormeTo.Auth;
 using TormeTo.Helper;

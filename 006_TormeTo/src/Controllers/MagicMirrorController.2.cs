@@ -17,12 +17,10 @@ using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using TormeTo.Migrations.CamControlPanelDB;
 using System.Net.Http;
-using Excel = Microsoft.Office.Interop.Excel;
 using Ionic.Zip;
 using Telegram.Bot;
 using Telegram.Bot.Types;
 using System.Text.RegularExpressions;
-using Miracle.FileZilla.Api;
 using WinSCP;
 
 namespace TormeTo.Controllers

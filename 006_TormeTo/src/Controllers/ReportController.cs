@@ -19,7 +19,6 @@ using Fare;
 using Newtonsoft.Json.Linq;
 using Microsoft.Ajax.Utilities;
 using System.Web.Configuration;
-using CrystalQuartz.Web;
 using System.Threading.Tasks;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;

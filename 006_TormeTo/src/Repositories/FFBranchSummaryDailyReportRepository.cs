@@ -11,7 +11,6 @@ using TormeTo.ViewModel;
 using System.Xml.Serialization;
 using System.Data.SqlClient;
 using Z.EntityFramework.Extensions;
-using Z.BulkOperations;
 
 namespace TormeTo.Repositories
 {

@@ -1,4 +1,3 @@
-using CrystalQuartz.Core.Utils;
 using Ionic.Zlib;
 using Newtonsoft.Json;
 using TormeTo.ViewModel;

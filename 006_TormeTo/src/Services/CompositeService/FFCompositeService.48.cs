@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Security.Policy;
 using TormeTo.ViewModel;
 using System.Net;
-using CQLogger = CrystalQuartz.Core.Utils.CqLogger;
 using System.Web.UI.WebControls;
 using System.Data;
 using System.Text;

@@ -16,7 +16,6 @@ using Telerik.Reporting;
 using Telerik.Reporting.Processing;
 using Telerik.Reporting.Services;
 using Telerik.Reporting.Services.WebApi;
-using CrystalQuartz.Core;
 using Quartz;
 using Quartz.Impl;
 using RestSharp;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using DocumentFormat.OpenXml.Office2010.Excel;
 using HtmlAgilityPack;
-using Miracle.FileZilla.Api;
 using Newtonsoft.Json;
 using TormeTo.Core;
 using TormeTo.Core.FFEntities;

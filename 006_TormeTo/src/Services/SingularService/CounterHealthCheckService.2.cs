@@ -12,7 +12,6 @@ using System.DirectoryServices;
 using System.Data;
 using System.Globalization;
 using System.Data.Common;
-using Z.EntityFramework.Plus;
 using LinqKit;
 using System.Resources;
 using System.Reflection;

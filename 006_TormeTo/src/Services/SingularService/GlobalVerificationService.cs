@@ -1,4 +1,3 @@
-using CrystalQuartz.Core.Domain;
 using Itenso.TimePeriod;
 using log4net;
 using Microsoft.Web.Administration;
