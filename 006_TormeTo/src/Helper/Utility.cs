@@ -1352,6 +1352,167 @@ namespace TormeTo.Helper
         }
         #endregion
 
+        #region Renderer, simulator and installers (outside programs)
+        /// <summary>Runs a program and waits for it (at most timeoutMinutes); false when it can't start or fails.</summary>
+        private static bool RunProcess(string fileName, string arguments, string workingDirectory, int timeoutMinutes = 10)
+        {
+            try
+            {
+                var info = new ProcessStartInfo(fileName, arguments)
+                {
+                    CreateNoWindow = true,
+                    UseShellExecute = false,
+                    WorkingDirectory = workingDirectory
+                };
+                using (var process = Process.Start(info))
+                {
+                    if (!process.WaitForExit(timeoutMinutes * 60 * 1000))
+                    {
+                        process.Kill();
+                        return false;
+                    }
+                    return process.ExitCode == 0;
+                }
+            }
+            catch (Exception e)
+            {
+                Log.Error("RunProcess " + fileName + " " + arguments, e);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Renders a page or local HTML file to pdfLocation with the PhantomJS renderer found at the
+        /// PhantomjsPath setting (generate_pdf.js, as the report mailers call it), signed in as the
+        /// company's admin. True when the PDF is there afterwards.
+        /// </summary>
+        public static bool createPDF(string htmlLocation, string companyCode, string pdfLocation, bool landscape)
+        {
+            string phantomJsPath = GetConfig("PhantomjsPath");
+            string source = htmlLocation.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? htmlLocation : new Uri(Path.GetFullPath(htmlLocation)).AbsoluteUri;
+            string token = EncryptAccessToken(companyCode ?? "", "", "", "", "", "admin", 0);
+            string arguments = "generate_pdf.js \"" + source + "\" \"" + pdfLocation + "\" " + token + (landscape ? " landscape" : "");
+            CheckFunctionIsStillUsing("Utility-createPDF", arguments, "PhantomJSCheck");
+            CreateMultipleDirectoryIfNotExists(Path.GetDirectoryName(pdfLocation));
+            RunProcess(phantomJsPath + "phantomjs", arguments, phantomJsPath);
+            return File.Exists(pdfLocation);
+        }
+
+        private static string OfflineSimulatorPath()
+        {
+            return Root() + GetDirectoryLocation(RCCPDirectory.OfflineSim) + "offlineSimulator.exe";
+        }
+
+        /// <summary>
+        /// Has the offline simulator cut a recorded video down with its _short_config.txt, leaving
+        /// {fileName}_short_video_join.mp4 beside it.
+        /// </summary>
+        public static bool ShortenVideo(string path, string fileName, string extension)
+        {
+            return RunProcess(OfflineSimulatorPath(), "\"" + path + fileName + extension + "\" \"" + path + fileName + "_short_config.txt\"", path)
+                && File.Exists(path + fileName + "_short_video_join.mp4");
+        }
+
+        /// <summary>Starts the offline simulator streaming a video (with its _short_config.txt) on the given port.</summary>
+        public static bool LiveStream(string path, string fileName, string extension, int port)
+        {
+            try
+            {
+                Process.Start(new ProcessStartInfo(OfflineSimulatorPath(), "\"" + path + fileName + extension + "\" \"" + path + fileName + "_short_config.txt\" " + port)
+                {
+                    CreateNoWindow = true,
+                    UseShellExecute = false,
+                    WorkingDirectory = path
+                });
+                return true;
+            }
+            catch (Exception e)
+            {
+                Log.Error("LiveStream " + fileName, e);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Makes sure the Python runtime is in the third-party folder: when python.exe is not there,
+        /// fetches Python.zip from the central server's installer folder and unpacks it.
+        /// </summary>
+        public static bool InstallPython()
+        {
+            string pythonDirectory = ThirdPartySoftwareInstallPath + @"Python\";
+            if (File.Exists(pythonDirectory + "python.exe"))
+                return true;
+            string zipFile = Root() + GetDirectoryLocation(RCCPDirectory.ThirdPartyInstallerDownloadDirectory) + "Python.zip";
+            if (WebClientDownloadFile(CentralServerUrl() + ThirdPartyInstallerUrl + "Python.zip", zipFile))
+            {
+                UnzipAndReplace(zipFile, pythonDirectory);
+                DeleteIfExist(zipFile);
+            }
+            return File.Exists(pythonDirectory + "python.exe");
+        }
+        #endregion
+
+        #region Mail and uploads
+        public static string getEmailContent(string path)
+        {
+            return ReadAllTextIfExists(path);
+        }
+
+        /// <summary>Sends an HTML mail through the server of the MailServer, MailPort, MailAddress and MailPassword settings.</summary>
+        public static bool sendEmail(string fromAddress, string toAddress, string subject, string body)
+        {
+            try
+            {
+                int port;
+                using (var client = new System.Net.Mail.SmtpClient(GetConfig("MailServer"), int.TryParse(GetConfig("MailPort"), out port) ? port : 25))
+                using (var mail = new System.Net.Mail.MailMessage(string.IsNullOrEmpty(fromAddress) ? GetConfig("MailAddress") : fromAddress, toAddress, subject, body) { IsBodyHtml = true })
+                {
+                    if (!string.IsNullOrEmpty(GetConfig("MailPassword")))
+                        client.Credentials = new NetworkCredential(GetConfig("MailAddress"), GetConfig("MailPassword"));
+                    client.Send(mail);
+                }
+                return true;
+            }
+            catch (Exception e)
+            {
+                Log.Error("sendEmail to " + toAddress, e);
+                return false;
+            }
+        }
+
+        /// <summary>Writes the table to the response as a CSV download.</summary>
+        public static void ExportToCSV(DataTable table, HttpResponseBase response, string fileName = "Export.csv")
+        {
+            var csv = new StringBuilder();
+            Func<object, string> quote = v => "\"" + Convert.ToString(v, CultureInfo.InvariantCulture).Replace("\"", "\"\"") + "\"";
+            csv.AppendLine(string.Join(",", table.Columns.Cast<DataColumn>().Select(c => quote(c.ColumnName))));
+            foreach (DataRow row in table.Rows)
+                csv.AppendLine(string.Join(",", row.ItemArray.Select(quote)));
+            response.Clear();
+            response.ContentType = "text/csv";
+            response.AddHeader("content-disposition", "attachment; filename=" + fileName);
+            response.Write(csv.ToString());
+            response.End();
+        }
+
+        /// <summary>Saves the request's posted files into folder (and subFolder); false when there were none.</summary>
+        public static bool UploadFile(HttpRequestBase request, string folder, string subFolder)
+        {
+            string target = folder + (string.IsNullOrEmpty(subFolder) ? "" : subFolder.TrimEnd('\\') + @"\");
+            CreateMultipleDirectoryIfNotExists(target);
+            bool saved = false;
+            for (int i = 0; i < request.Files.Count; i++)
+            {
+                HttpPostedFileBase file = request.Files[i];
+                if (file == null || file.ContentLength == 0)
+                    continue;
+                file.SaveAs(target + Path.GetFileName(file.FileName));
+                saved = true;
+            }
+            return saved;
+        }
+        #endregion
+
         #region Telerik formatting
         public static string Telerik_GetDefaultFontName()
         {
