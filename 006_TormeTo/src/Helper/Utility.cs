@@ -334,15 +334,16 @@ namespace TormeTo.Helper
         }
 
         /// <summary>
-        /// The last day of a 52-week financial year that starts on yearStart, extended by one week
-        /// when the year's remaining days would otherwise leave a full week behind (53-week year).
+        /// The last day of a 52- or 53-week financial year that starts on yearStart: the next year
+        /// starts on the firstDayOfWeek nearest to yearStart's anniversary (at most three days away).
         /// </summary>
         public static DateTime GetFinancialYearEndDate(DateTime yearStart, int firstDayOfWeek)
         {
-            DateTime end = yearStart.Date.AddDays(52 * 7 - 1);
-            if ((yearStart.Date.AddYears(1) - end.AddDays(1)).TotalDays >= 7)
-                end = end.AddDays(7);
-            return end;
+            DateTime anniversary = yearStart.Date.AddYears(1);
+            int shift = ((firstDayOfWeek % 7) - (int)anniversary.DayOfWeek + 7) % 7;
+            if (shift > 3)
+                shift -= 7;
+            return anniversary.AddDays(shift - 1);
         }
 
         public static DateTime GetFinancialYearEndDate(DateTime yearStart, DayOfWeek firstDayOfWeek)
@@ -1060,6 +1061,13 @@ namespace TormeTo.Helper
                 Log.Error("GetModelFromAPICall " + url, e);
                 return default(T);
             }
+        }
+
+        /// <summary>The resellers of a country (all when countryCode is null) from the reseller portal; none when it can't be reached.</summary>
+        public static List<ResellerViewModel> GetResellerList(string countryCode)
+        {
+            string url = GetProjectURL((int)ProjectURL.ResellerPortal) + "/Reseller/GetResellerList" + (countryCode == null ? "" : "?countryCode=" + HttpUtility.UrlEncode(countryCode));
+            return GetModelFromAPICall<List<ResellerViewModel>>(url) ?? new List<ResellerViewModel>();
         }
 
         public static T PostUsingAPICall<T>(string url, object body, bool throwOnError = false)
