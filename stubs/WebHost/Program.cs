@@ -1,0 +1,76 @@
+// Stands in for IIS (not a web server of its own): creates the ASP.NET application for a web root
+// with ApplicationHost.CreateApplicationHost and, inside that application's domain, answers an
+// HttpListener on 127.0.0.1 through a SimpleWorkerRequest subclass.
+//
+//   mono WebHost.exe <web root> <port>
+using System;
+using System.IO;
+using System.Net;
+using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+
+namespace WebHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length != 2 || !int.TryParse(args[1], out var port))
+            {
+                Console.Error.WriteLine("usage: mono WebHost.exe <web root> <port>");
+                return 2;
+            }
+            var root = Path.GetFullPath(args[0]);
+            // The application's domain loads the host type from the web root's bin folder.
+            var bin = Path.Combine(root, "bin");
+            Directory.CreateDirectory(bin);
+            var self = typeof(Host).Assembly.Location;
+            var copy = Path.Combine(bin, Path.GetFileName(self));
+            if (!string.Equals(Path.GetFullPath(self), Path.GetFullPath(copy), StringComparison.Ordinal))
+                File.Copy(self, copy, true);
+
+            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
+            host.Start(port, root);
+            Console.WriteLine("Serving " + root + " on http://127.0.0.1:" + port + "/");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+
+    /// <summary>Lives in the ASP.NET application's domain and hands each request to HttpRuntime.</summary>
+    public class Host : MarshalByRefObject
+    {
+        private HttpListener listener;
+
+        public override object InitializeLifetimeService() => null;
+
+        public void Start(int port, string root)
+        {
+            listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    var context = listener.GetContext();
+                    ThreadPool.QueueUserWorkItem(_ => Serve(context, root));
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        private static void Serve(HttpListenerContext context, string root)
+        {
+            try
+            {
+                HttpRuntime.ProcessRequest(new ListenerWorkerRequest(context, root));
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e);
+                try { context.Response.StatusCode = 500; context.Response.Close(); } catch { }
+            }
+        }
+    }
+}
