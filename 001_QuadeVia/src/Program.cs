@@ -21,9 +21,6 @@ using System.IO;
 using Microsoft.Win32;
 using System.Net;
 using System.Security.Principal;
-using Telegram.Bot;
-using Telegram.Bot.Types.Enums;
-using Microsoft.Web.Administration;
 
 namespace QuadeVia
 {
@@ -56,7 +53,7 @@ namespace QuadeVia
                     int deductedFileCount = filesOrdered.Count() - filteredNotInUseFile.Count();
                     int numFileToBeRemoved;
                     if (hasMinimumNumFile && deductedFileCount < minFileKept)
-                        numFileToBeRemoved = minFileKept - deductedFileCount;
+                        numFileToBeRemoved = filteredNotInUseFile.Count() - (minFileKept - deductedFileCount);
                     else
                         numFileToBeRemoved = filteredNotInUseFile.Count();
 
@@ -133,7 +130,7 @@ namespace QuadeVia
                         else
                             insertQuery = "insert into updatecontrols (Control, Value) values (@c, @v);";
 
-                        SQLService.ExecuteRCCPNonQuery(insertQuery, sqlParameterPair: new Dictionary<string, dynamic>
+                        SQLService.ExecuteRCCPNonQuery(insertQuery, sqlParameters: new Dictionary<string, dynamic>
                         {
                             { "@c", hostname },
                             { "@v", (object)(ip?.ToString()) ?? DBNull.Value }
@@ -200,7 +197,7 @@ namespace QuadeVia
 
                     foreach (var serverReturn in clientServerReturnVM)
                     {
-                        SQLService.ExecuteRCCPNonQuery(sqlVerificationStartDateTime, sqlParameterPair: new Dictionary<string, dynamic>
+                        SQLService.ExecuteRCCPNonQuery(sqlVerificationStartDateTime, sqlParameters: new Dictionary<string, dynamic>
                     {
                         { "@d", serverReturn.Verification_StartDateTime},
                         { "@rs",  serverReturn.RMAStage},
@@ -242,7 +239,7 @@ namespace QuadeVia
                             {
                                 if (clientServerCounter.CounterWarrantyExpiryDateTime < centralServerCounter.CounterWarrantyExpiryDateTime)
                                 {
-                                    SQLService.ExecuteRCCPNonQuery(sqlUpdateClientServerCounter, sqlParameterPair: new Dictionary<string, dynamic>
+                                    SQLService.ExecuteRCCPNonQuery(sqlUpdateClientServerCounter, sqlParameters: new Dictionary<string, dynamic>
                                 {
                                     { "@w", centralServerCounter.CounterWarrantyExpiryDateTime},
                                     { "@s", centralServerCounter.Serial}
@@ -260,7 +257,7 @@ namespace QuadeVia
                         var disabledCountingCounterSerial = AddSqlInParameters(enabledCountingCounterSerialList, enableParameters);
                         var sqlEnableSerial = "update FFCameras set IsDisabled=" + 0 + " where serial in (" + disabledCountingCounterSerial + ");";
 
-                        SQLService.ExecuteRCCPNonQuery(sqlEnableSerial, sqlParameterPair: enableParameters);
+                        SQLService.ExecuteRCCPNonQuery(sqlEnableSerial, sqlParameters: enableParameters);
 
                         foreach (var disableSerial in enabledCountingCounterSerialList)
                             remoteEnabledAndDisabledCountingCounterSerialList.CounterList.Add(new RemoteToggleCounting() { Serial = disableSerial, ToggleCounting = (int)RemoteControlStatus.Active });
@@ -272,7 +269,7 @@ namespace QuadeVia
                         var disabledCountingCounterSerial = AddSqlInParameters(disabledCountingCounterSerialList, disableParameters);
                         var sqlDisableSerial = "update FFCameras set IsDisabled=" + 1 + " where serial in (" + disabledCountingCounterSerial + ");";
 
-                        SQLService.ExecuteRCCPNonQuery(sqlDisableSerial, sqlParameterPair: disableParameters);
+                        SQLService.ExecuteRCCPNonQuery(sqlDisableSerial, sqlParameters: disableParameters);
                         foreach (var disableSerial in disabledCountingCounterSerialList)
                             remoteEnabledAndDisabledCountingCounterSerialList.CounterList.Add(new RemoteToggleCounting() { Serial = disableSerial, ToggleCounting = (int)RemoteControlStatus.Disable });
                     }

@@ -13,18 +13,12 @@ using System.IO.Compression;
 using System.Net.NetworkInformation;
 using Ionic.Zip;
 using System.ServiceProcess;
-using Microsoft.Web.Administration;
 using QuadeVia.ViewModel;
-using SharedAPIModule;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.AccessControl;
-using Telegram.Bot.Types;
-using Telegram.Bot.Args;
-using Telegram.Bot;
 using System.Web.Script.Serialization;
-using QuadeVia.ShareClass;
 
 namespace QuadeVia
 {

@@ -12,7 +12,6 @@ using System.Timers;
 using System.Linq;
 using Ionic.Zip;
 using QuadeVia.VariableExtension;
-using TORTELIO_SuperBug.ViewModel.Traffic;
 
 using QuadeVia.Service;
 using QuadeVia.ViewModel;
@@ -20,132 +19,17 @@ using QuadeVia.ViewModel;
 using Newtonsoft.Json.Linq;
 using System.Xml;
 using System.Web.Script.Serialization;
-using Microsoft.Web.Administration;
-using FensaTix.SuperBug.ViewModel;
 
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
-using Telegram.Bot;
-using Telegram.Bot.Types;
-using QuadeVia.ViewModel.DataIssue;
 using Newtonsoft.Json;
-using QuadeVia.ViewModel.Module.Scheduler;
-using QuadeVia.Service.Module.Scheduler;
-using QuadeVia.Service.Module;
-using QuadeVia.ViewModel.Module;
 using RestSharp;
-using QuadeVia.ViewModel.Module.Request;
-using QuadeVia.ViewModel.Module.Response;
-using QuadeVia.ViewModel.Module.Error;
-using QuadeVia.ViewModel.Module.Configuration;
-using QuadeVia.Service.Module.Logger;
 using System.IO.Compression;
 
 namespace QuadeVia
 {
     public partial class Service1 : ServiceBase
     {  
-        #region Config Variable
-        public static string centralServerUrl;
-        public static string localUrl;
-        public static string RCCPPATH;
-
-        private static ModuleConfig PageAccessSync;
-        private static ModuleConfig DBBackupLeftoverCleanUp;
-        private static ModuleConfig IsFFCCPAvailableModule;
-        private static ModuleConfig ResolveHostNameModule;
-        private static ModuleConfig GetCentralServerReturnDataSetModule;
-        private static ModuleConfig FileUploaderModule;
-        private static ModuleConfig PushClientServerCompanyListModule;
-        private static ModuleConfig SyncLanguageDLLModule;
-        private static ModuleConfig RemoteReportGenerationModule;
-        private static ModuleConfig SchedulerModule;
-        private static ModuleConfig SyncBranchCounterIssueTrackerDetailsModule;
-        private static ModuleConfig SyncFAQHTMLFilesModule;
-        private static ModuleConfig PushClientServerUserListModule;
-        private static ModuleConfig PushCounterAllocationHistoryModule;
-        private static ModuleConfig CompanyCreationRequestModule;
-        private static ModuleConfig InstallServicesModule;
-        private static ModuleConfig ResendVerificationEmailModule;
-        private static ModuleConfig TestModule;
-        private static ModuleConfig FensaTixSecondaryServerUpdateModule;
-        private static ModuleConfig TriggerModuleUpdaterToRunModule;
-
-        public static int ITSettingInterval;
-        public static int ServerBranchSyncInterval;
-        public static int ServerBackupInterval;
-        public static int ServerUsageInterval;
-        public static int DailyCounterHealthCheckAggregationInterval;
-        public static int recentCounterHealthCheckInterval;
-        public static int offlineSimInterval;
-        public static int verificationInterval;
-        public static int videoConversionInterval;
-        public static int verificationVideoInterval;
-        public static int verificationVideoResponseInterval;
-        public static int ffccpUpdateZIPDownloadInterval;
-        public static int HeartBeatCountToRestartService;
-        public static int cleanRecordingInterval;
-        public static int PredictiveAnalyticInterval;
-        public static int DataIssueCategoryListSyncInterval;
-        public static int UploadCounterLiveViewInterval;
-        public static int DataIssueFeedbackSyncInterval;
-        public static long ServerSoftwareBackupInterval;
-
-        public static System.Timers.Timer dailyCounterHealthCheckAggregationTimer = new System.Timers.Timer();
-        public static System.Timers.Timer crTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ITSettingTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ServerBranchSyncTimer = new System.Timers.Timer();
-        public static System.Timers.Timer PredictiveAnalyticTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ServerBackupTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ServerUsageTimer = new System.Timers.Timer();
-        public static System.Timers.Timer rchTimer = new System.Timers.Timer();
-        public static System.Timers.Timer offlineSimTimer = new System.Timers.Timer();
-        public static System.Timers.Timer vTimer = new System.Timers.Timer();
-        public static System.Timers.Timer vVTimer = new System.Timers.Timer();
-        public static System.Timers.Timer vVRTimer = new System.Timers.Timer();
-        public static System.Timers.Timer vCTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ffccpUpdateZIPDownloadTimer = new System.Timers.Timer();
-        public static System.Timers.Timer DataIssueSupportCategoryListSyncTimer = new System.Timers.Timer();
-        public static System.Timers.Timer UploadCounterLiveViewTimer = new System.Timers.Timer();
-        public static System.Timers.Timer DataIssueFeedbackSyncTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ServerSoftwareBackupTimer = new System.Timers.Timer();
-
-        public static System.Timers.Timer PageAccessSyncTimer = new System.Timers.Timer();
-        public static System.Timers.Timer DBBackupLeftoverCleanUpTimer = new System.Timers.Timer();
-        public static System.Timers.Timer IsFFCCPAvailableModuleTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ResolveHostNameModuleTimer = new System.Timers.Timer();
-        public static System.Timers.Timer GetCentralServerReturnDataSetModuleTimer = new System.Timers.Timer();
-        public static System.Timers.Timer FileUploaderModuleTimer = new System.Timers.Timer();
-        public static System.Timers.Timer PushClientServerCompanyListTimer = new System.Timers.Timer();
-        public static System.Timers.Timer SyncLanguageDLLTimer = new System.Timers.Timer();
-        public static System.Timers.Timer RemoteReportGenerationModuleTimer = new System.Timers.Timer();
-        public static System.Timers.Timer SchedulerTimer = new System.Timers.Timer();
-        public static System.Timers.Timer SyncBranchCounterIssueTrackerDetailsTimer = new System.Timers.Timer();
-        public static System.Timers.Timer SyncFAQHTMLFilesTimer = new System.Timers.Timer();
-        public static System.Timers.Timer PushClientServerUserListTimer = new System.Timers.Timer();
-        public static System.Timers.Timer PushCounterAllocationHistoryTimer = new System.Timers.Timer();
-        public static System.Timers.Timer CompanyCreationRequestTimer = new System.Timers.Timer();
-        public static System.Timers.Timer TriggerModuleUpdaterToRunTimer = new System.Timers.Timer();
-        public static System.Timers.Timer InstallServicesTimer = new System.Timers.Timer();
-        public static System.Timers.Timer ResendVerificationEmailTimer = new System.Timers.Timer();
-        public static System.Timers.Timer FensaTixSecondaryServerUpdateTimer = new System.Timers.Timer();
-        public static System.Timers.Timer TestModuleTimer = new System.Timers.Timer();
-
-        public static bool hasProxy;
-        public static bool ByPassOnLocal;
-        public static bool UseDefaultCredentials;
-        private static string ProxyAddress;
-        private static string ProxyUsername;
-        private static string ProxyPassword;
-
-        public static TimeSpan timeout;
-
-        #endregion
-        public static string ClientCompanyCode;
-
-        public static ServerIdentification identification = new ServerIdentification();
-
-        private int ServerHeartBeatRunnedCount = 0;
 
 
         #region server usage
@@ -897,7 +781,7 @@ namespace QuadeVia
 
                         DBServerUsage dbServerUsage = SQLService.GetItemFromRCCPQueryByFunction<DBServerUsage>(query, (rdr) => new DBServerUsage {
                             TotalTableUsage = rdr.GetString(1),
-                            TotalUsageMB = rdr.GetDouble(2)
+                            TotalUsageMB = rdr.GetDouble(2).ToString()
                         });
 
 

@@ -12,11 +12,6 @@ using System.Threading;
 using QuadeVia.VariableExtension;
 using System.Data.SqlClient;
 using System.Net;
-using QuadeVia.Models;
-using QuadeVia.Models.APIModels;
-using Microsoft.Web.Administration;
-using Telegram.Bot;
-using Telegram.Bot.Types.Enums;
 using System.Net.Http;
 using System.Security.Policy;
 using System.Web;
@@ -205,15 +200,6 @@ namespace QuadeVia
             #endregion
         }
 
-        private static bool IsPathInsideFolder(string folder, string path)
-        {
-            var folderFull = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
-            if (!folderFull.EndsWith(Path.DirectorySeparatorChar.ToString()))
-            {
-                folderFull += Path.DirectorySeparatorChar;
-            }
-            return Path.GetFullPath(path).StartsWith(folderFull, StringComparison.OrdinalIgnoreCase);
-        }
 
         protected void GetVerificationSchedules()
         {
@@ -295,7 +281,7 @@ namespace QuadeVia
                                 x => x.pp.DefaultIfEmpty(),
                                 (x, secondItem) => new { x.firstItem, secondItem })
                             .Where(x => x.secondItem == null)
-                            .Select(x => x.firstItem.firstItem).ToList();
+                            .Select(x => x.firstItem).ToList();
 
                         e.Message += "\n\n";
                         e.Message += "cameraList: \n" + Utility.ConvertModelToString(cameraVerificationFile);

@@ -4,7 +4,6 @@ namespace QuadeVia
     using QuadeVia.ViewModel;
     using Ionic.Zip;
     using Microsoft.CSharp.RuntimeBinder;
-    using Microsoft.Web.Administration;
     using Newtonsoft.Json;
     using System;
     using System.Collections.Generic;
@@ -21,12 +20,8 @@ namespace QuadeVia
     using System.Threading;
     using System.Data.SqlClient;
     using QuadeVia.VariableExtension;
-    using Telegram.Bot.Types;
-    using Telegram.Bot;
-    using Telegram.Bot.Types.Enums;
     using System.Net.Mail;
     using System.CodeDom.Compiler;
-    using Peer = QuadeVia.Superbug.Peer;
     using Microsoft.Win32;
 
     public partial class Service1 : ServiceBase
@@ -670,7 +665,7 @@ namespace QuadeVia
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-                    List<QuadeVia.ViewModel.ITSetting> data = SQLService.GetModelsFromRCCP<QuadeVia.ViewModel.ITSetting>(commandText: null, parameters: null);
+                    List<QuadeVia.ViewModel.ITSetting> data = SQLService.GetModelsFromRCCP<QuadeVia.ViewModel.ITSetting>();
 
                     if (data != null && data.Count > 0)
                     {

@@ -15,7 +15,6 @@ using System.Net.Http.Headers;
 using QuadeVia.ViewModel;
 using QuadeVia.Service;
 using System.Security.Cryptography;
-using Microsoft.Web.Administration;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using System.Diagnostics;

@@ -18,9 +18,6 @@ using System.Net.Http.Headers;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
-using Telegram.Bot;
-using Telegram.Bot.Exceptions;
-using Telegram.Bot.Types.Enums;
 
 namespace QuadeVia
 {

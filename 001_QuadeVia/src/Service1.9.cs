@@ -1,4 +1,3 @@
-using QuadeVia.Helper;
 using QuadeVia.ViewModel;
 using Ionic.Zip;
 using Newtonsoft.Json;
@@ -19,13 +18,7 @@ using System.ServiceProcess;
 using System.Text;
 using System.Threading;
 using System.Timers;
-using Telegram.Bot;
-using Telegram.Bot.Args;
-using Telegram.Bot.Types;
-using Telegram.Bot.Types.Enums;
-using Telegram.Bot.Types.ReplyMarkups;
 using File = System.IO.File;
-using Microsoft.Web.Administration;
 using System.Web.Script.Serialization;
 
 
@@ -107,7 +100,7 @@ namespace QuadeVia
                     sw.Stop();
                     decimal speed = (decimal)((mb * 1024) / Math.Max(sw.Elapsed.TotalSeconds, 0.001));
                     string txtToWrite = $"Uploading {mb.ToString()} MB File Speed Test\nDate & Time: {(DateTime.Now).ToString()}\nDuration: {(sw.Elapsed.Seconds).ToString()} Seconds\nSpeed: {speed} Kbps\nFile Location: {chunkDirectory}{chunkText}\n\n";
-                    Utility.ContinueWriteToFile("SpeedTest-Push-Verification-Video", txtToWrite);
+                    Utility.ContinueWriteToFile("SpeedTest-Push-Verification-Video", txtToWrite, "txt");
 
                     exLog.ExtraInformation += txtToWrite;
 

@@ -18,8 +18,6 @@ using QuadeVia.ViewModel;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Web.Script.Serialization;
-using Microsoft.Web.Administration;
-using Telegram.Bot;
 using QuadeVia.Service;
 using DataTable = System.Data.DataTable;
 

@@ -527,7 +527,7 @@ namespace QuadeVia
 
         public static string RCCPPATH()
         {
-            return Assembly.GetEntryAssembly().Location.Replace(@"Fensatix\Superbug\QuadeVia.exe", string.Empty);
+            return typeof(Utility).Assembly.Location.Replace(Path.Combine("Fensatix", "Superbug", "QuadeVia.exe"), string.Empty);
         }
 
         public static string SBLogDir()

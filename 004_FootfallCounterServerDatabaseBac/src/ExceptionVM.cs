@@ -18,5 +18,18 @@ namespace FootfallCounter_ServerDatabaseBackup
         /// Store extraInfo like Parameter or ErrorName
         /// </summary>
         public string ExtraInformation { get; set; }
+
+        /// <summary>
+        /// Empty strings for no exception, else its message, stack trace and inner exception.
+        /// </summary>
+        public static ExceptionVM Create(System.Exception ex = null)
+        {
+            return new ExceptionVM
+            {
+                Message = ex?.Message ?? "",
+                StackTrace = ex?.StackTrace ?? "",
+                ExtraInformation = ex?.InnerException?.ToString() ?? ""
+            };
+        }
     }
 }

@@ -4,7 +4,7 @@ namespace FootfallCounter_ServerDatabaseBackup
     /// Scheduling settings for one module; intervals are plain longs with no unit or range enforced
     /// here.
     /// </summary>
-    class ModuleConfig
+    public class ModuleConfig
     {
         public string ModuleName { get; set; }
         public bool IsEnabled { get; set; }

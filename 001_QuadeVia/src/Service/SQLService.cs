@@ -3,10 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using static QuadeVia.Utility;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
-using Utility;
 
 namespace QuadeVia.Service
 {
@@ -14,7 +14,7 @@ namespace QuadeVia.Service
     {
         #region Properties
 
-        private static string connectionString = Utility.Utility.GetConfigConnectionString("DefaultConnection");
+        private static string connectionString = Utility.GetConfigConnectionString("DefaultConnection");
 
         public static string GetSQLDateFromUTCDate(int days)
         {
@@ -151,7 +151,7 @@ namespace QuadeVia.Service
             return results;
         }
 
-        public static List<T> GetModelsFromRCCP<T>(string whereClause = null, string orderClause = null) where T : Utility.IDatabaseModelInterface, new()
+        public static List<T> GetModelsFromRCCP<T>(string whereClause = null, string orderClause = null) where T : IDatabaseModelInterface, new()
         {
             var results = new List<T>();
             using (SqlConnection conn = new SqlConnection(connectionString))
@@ -170,9 +170,9 @@ namespace QuadeVia.Service
             return results;
         }
 
-        public static T GetModelFromRCCP<T>(string whereClause = null) where T : Utility.IDatabaseModelInterface, new()
+        public static T GetModelFromRCCP<T>(string whereClause = null) where T : IDatabaseModelInterface, new()
         {
-            return GetModelsFromRCCP<T>(whereClause).FirstOrDefault();
+            return GetModelsFromRCCP<T>(whereClause: whereClause).FirstOrDefault();
         }
 
         public static string GetServerGUID()

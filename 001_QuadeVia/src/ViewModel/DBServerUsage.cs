@@ -1,5 +1,4 @@
 using System.Net.NetworkInformation;
-using SharedAPIModule;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 

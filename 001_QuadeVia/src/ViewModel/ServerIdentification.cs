@@ -1,4 +1,3 @@
-using SharedAPIModule;
 
 namespace QuadeVia.ViewModel
 {
