@@ -333,6 +333,17 @@ namespace SqlServerStandIn
                     break;
                 case "BACKUP": Backup(t); return;
                 case "RECONFIGURE": case "GRANT": case "DENY": case "CHECKPOINT": case "DBCC": Done(0, -1); return;
+                case "DELETE":
+                    if (second == "TOP")
+                    {   // DELETE TOP (n) FROM t WHERE c: PostgreSQL takes the limit in a subquery on ctid
+                        int close = t[2].IsSym("(") ? Translator.Match(t, 2) : 2, from = close + 1 + (t[close + 1].Is("FROM") ? 1 : 0);
+                        int where = t.FindIndex(x => x.Is("WHERE")); if (where < 0) where = t.Count;
+                        string table = Translate(t.GetRange(from, where - from)), cond = where < t.Count ? Translate(t.Skip(where).ToList()) : "";
+                        string n = Translate(t.GetRange(t[2].IsSym("(") ? 3 : 2, t[2].IsSym("(") ? close - 3 : 1));
+                        RunSql("DELETE FROM " + table + " WHERE ctid IN (SELECT ctid FROM " + table + " " + cond + " LIMIT " + n + ")");
+                        return;
+                    }
+                    break;
                 case "SELECT":
                     if (t.Count > 2 && t[1].Kind == TK.Var && t[2].IsSym("=")) { SelectInto(t); return; }
                     break;

@@ -199,7 +199,7 @@ namespace SqlServerStandIn
                     if (next.IsSym("(")) { int close = Match(t, i + 1); n = Translate(t.GetRange(i + 2, close - i - 2), name, globalVar); i = close; }
                     else { n = next.Text; i++; }
                     if (i + 1 < t.Count && t[i + 1].Is("PERCENT")) i++;
-                    if (t[0].Is("SELECT") || t[0].Is("INSERT") || t[0].Is("WITH") || t[0].Is("IF")) limits.Push(new KeyValuePair<int, string>(depth, n));
+                    if (prev != null && (prev.Is("SELECT") || prev.Is("DISTINCT") || prev.Is("ALL"))) limits.Push(new KeyValuePair<int, string>(depth, n));
                     continue;
                 }
                 if (up == "WITH" && next != null && next.IsSym("(")) { i = Match(t, i + 1); continue; }
