@@ -96,6 +96,7 @@ CREATE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql AS 'SELECT (n
 CREATE FUNCTION public.sysutcdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT now() AT TIME ZONE ''utc''';
 CREATE FUNCTION public.sysdatetimeoffset() RETURNS timestamptz LANGUAGE sql AS 'SELECT now()';
 CREATE FUNCTION public.newid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
+CREATE FUNCTION public.newsequentialid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
 CREATE FUNCTION public.len(text) RETURNS integer LANGUAGE sql AS 'SELECT length(rtrim($1))';
 CREATE FUNCTION public.datalength(text) RETURNS integer LANGUAGE sql AS 'SELECT octet_length($1)';
 CREATE FUNCTION public.charindex(text, text) RETURNS integer LANGUAGE sql AS 'SELECT strpos($2, $1)';

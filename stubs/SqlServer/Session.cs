@@ -266,8 +266,28 @@ namespace SqlServerStandIn
 
         static string Words(List<Tok> t, int from) => string.Join(" ", t.Skip(from).Select(x => x.Text));
 
+        readonly HashSet<string> tableVars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         void RunOne(List<Tok> t)
         {
+            // table variables are temporary tables
+            if (tableVars.Count > 0) t = t.Select(x => x.Kind == TK.Var && tableVars.Contains(x.Text) ? new Tok(TK.Quoted, "tv_" + x.Text.Substring(1)) : x).ToList();
+            if (t[0].Is("DECLARE") && t.Count > 2 && t[1].Kind == TK.Var && t[2].Is("TABLE"))
+            {
+                Exec("DROP TABLE IF EXISTS pg_temp." + Translator.Quote("tv_" + t[1].Text.Substring(1)));
+                RunSql("CREATE TEMP TABLE " + Translate(new[] { new Tok(TK.Quoted, "tv_" + t[1].Text.Substring(1)) }.Concat(t.Skip(3)).ToList()));
+                tableVars.Add(t[1].Text); return;
+            }
+            int output = t[0].Is("INSERT") ? t.FindIndex(x => x.Is("OUTPUT")) : -1;
+            if (output > 0)
+            {   // INSERT ... OUTPUT inserted.x [INTO target] VALUES/SELECT ...: RETURNING, through a CTE when INTO
+                int into = t.FindIndex(output, x => x.Is("INTO")), body = t.FindIndex(output, x => x.Is("VALUES") || x.Is("SELECT"));
+                var cols = t.GetRange(output + 1, (into > 0 && into < body ? into : body) - output - 1).Where((x, k) => true).ToList();
+                cols = cols.Where((x, k) => !(x.Is("inserted") && k + 1 < cols.Count && cols[k + 1].IsSym(".")) && !(x.IsSym(".") && k > 0 && cols[k - 1].Is("inserted"))).ToList();
+                string insert = Translate(t.Take(output).Concat(t.Skip(body)).ToList()) + " RETURNING " + Translate(cols);
+                RunSql(into > 0 && into < body ? "WITH _inserted AS (" + insert + ") INSERT INTO " + Translate(t.GetRange(into + 1, body - into - 1)) + " SELECT * FROM _inserted" : insert);
+                return;
+            }
             string first = t[0].Up, second = t.Count > 1 ? t[1].Up : "";
             switch (first)
             {
@@ -448,7 +468,7 @@ namespace SqlServerStandIn
                     else
                     {
                         rowCount = Math.Max(0, r.RecordsAffected);
-                        string verb = sql.TrimStart().Split(' ')[0].ToUpperInvariant();
+                        string verb = sql.StartsWith("WITH _inserted") ? "INSERT" : sql.TrimStart().Split(' ')[0].ToUpperInvariant();
                         Done(r.RecordsAffected, verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : verb == "UPDATE" ? 0xC5 : 0);
                     }
                 } while (r.NextResult());

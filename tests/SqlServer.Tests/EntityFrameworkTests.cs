@@ -15,10 +15,18 @@ namespace SqlServer.Tests
         public int? Zone { get; set; }
     }
 
+    public class Tag
+    {
+        [System.ComponentModel.DataAnnotations.Schema.DatabaseGenerated(System.ComponentModel.DataAnnotations.Schema.DatabaseGeneratedOption.Identity)]
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+    }
+
     public class VisitContext : DbContext
     {
         public VisitContext(string cs) : base(cs) { }
         public DbSet<Visit> Visits { get; set; }
+        public DbSet<Tag> Tags { get; set; }
     }
 
     /// <summary>EF6 code-first through System.Data.SqlClient: the schema is made by EF, then saved and queried.</summary>
@@ -34,8 +42,11 @@ namespace SqlServer.Tests
             {
                 for (int i = 0; i < 5; i++)
                     db.Visits.Add(new Visit { Branch = "B" + i, Counted = i % 2 == 0, At = new DateTime(2024, 1, 1, 10, i, 0), Amount = 1.25m * i, Zone = i > 2 ? (int?)i : null });
+                var tag = db.Tags.Add(new Tag { Name = "entrance" });
                 db.SaveChanges();
                 Assert.True(db.Visits.First().Id > 0);
+                Assert.NotEqual(Guid.Empty, tag.Id);
+                Assert.Equal("entrance", db.Tags.Single(t => t.Id == tag.Id).Name);
             }
             using (var db = new VisitContext(f.ConnectionString("Ef")))
             {
