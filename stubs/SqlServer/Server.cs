@@ -72,6 +72,7 @@ namespace SqlServerStandIn
                     {
                         var msg = ReadMessage(s, out byte type, out byte status);
                         if (msg == null) return;
+                        if ((status & 0x08) != 0 && session != null) session.Reset();   // a pooled connection taken again
                         switch (type)
                         {
                             case Tds.PreLogin:

@@ -37,8 +37,19 @@ namespace SqlServerStandIn
 
         public void Dispose() { pg?.Dispose(); }
 
+        string loginDatabase;
+
+        /// <summary>What sp_reset_connection does: back to the login's database, no open transaction or variables.</summary>
+        public void Reset()
+        {
+            if (tranCount > 0) { Exec("ROLLBACK"); tranCount = 0; }
+            vars.Clear(); tableVars.Clear();
+            if (!string.Equals(Database, loginDatabase, StringComparison.OrdinalIgnoreCase)) Use(loginDatabase);
+        }
+
         public void Use(string db, bool announce = true)
         {
+            if (!announce && loginDatabase == null) loginDatabase = db;
             var real = backend.Ensure(db);
             var old = Database;
             pg?.Dispose();
