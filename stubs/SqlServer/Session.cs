@@ -518,7 +518,7 @@ namespace SqlServerStandIn
                 if (p.Count > 2 && p[0].Kind == TK.Var && p[1].IsSym("=")) { pname = p[0].Text.Substring(1); p = p.Skip(2).ToList(); }
                 if (p.Count > 1 && (p[p.Count - 1].Is("OUTPUT") || p[p.Count - 1].Is("OUT"))) { p = p.Take(p.Count - 1).ToList(); if (p[0].Kind == TK.Var) outMap[pname ?? "#" + positional.Count] = p[0].Text.Substring(1); }
                 if (p.Count == 1 && p[0].Is("DEFAULT")) continue;
-                object v = p.Count == 1 && p[0].Kind == TK.Word && !p[0].Is("NULL") ? p[0].Text : Evaluate(p, null);
+                object v = p.Count == 1 && (p[0].Kind == TK.Quoted || (p[0].Kind == TK.Word && !p[0].Is("NULL"))) ? p[0].Text : Evaluate(p, null);
                 if (pname != null) named[pname] = v; else positional.Add(v);
             }
             if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))

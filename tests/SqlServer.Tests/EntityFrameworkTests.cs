@@ -13,6 +13,14 @@ namespace SqlServer.Tests
         public DateTime At { get; set; }
         public decimal Amount { get; set; }
         public int? Zone { get; set; }
+        public int? AreaId { get; set; }
+        public virtual Area Area { get; set; }
+    }
+
+    public class Area
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
     }
 
     public class Tag
@@ -27,6 +35,7 @@ namespace SqlServer.Tests
         public VisitContext(string cs) : base(cs) { }
         public DbSet<Visit> Visits { get; set; }
         public DbSet<Tag> Tags { get; set; }
+        public DbSet<Area> Areas { get; set; }
     }
 
     /// <summary>EF6 code-first through System.Data.SqlClient: the schema is made by EF, then saved and queried.</summary>
@@ -40,8 +49,9 @@ namespace SqlServer.Tests
         {
             using (var db = new VisitContext(f.ConnectionString("Ef")))
             {
+                var hall = new Area { Name = "Hall" };
                 for (int i = 0; i < 5; i++)
-                    db.Visits.Add(new Visit { Branch = "B" + i, Counted = i % 2 == 0, At = new DateTime(2024, 1, 1, 10, i, 0), Amount = 1.25m * i, Zone = i > 2 ? (int?)i : null });
+                    db.Visits.Add(new Visit { Area = i < 2 ? hall : null, Branch = "B" + i, Counted = i % 2 == 0, At = new DateTime(2024, 1, 1, 10, i, 0), Amount = 1.25m * i, Zone = i > 2 ? (int?)i : null });
                 var tag = db.Tags.Add(new Tag { Name = "entrance" });
                 db.SaveChanges();
                 Assert.True(db.Visits.First().Id > 0);
@@ -63,6 +73,10 @@ namespace SqlServer.Tests
                 db.SaveChanges();
                 Assert.Equal(2, db.Visits.Count(v => v.Counted));
                 Assert.Equal(12.5m, db.Visits.Sum(v => v.Amount));
+                var byArea = db.Visits.Where(v => v.Area.Name.StartsWith("Ha")).GroupBy(v => v.Area.Name).Select(g => new { g.Key, Count = g.Count() }).Single();
+                Assert.Equal(2, byArea.Count);
+                var names = new[] { "B0", "B3" };
+                Assert.Equal(new[] { "Hall", null }, db.Visits.Include(v => v.Area).Where(v => names.Contains(v.Branch)).OrderBy(v => v.Branch).ToList().Select(v => v.Area?.Name));
                 Assert.Equal(5, db.Database.SqlQuery<int>("SELECT COUNT(*) FROM dbo.Visits").Single());
             }
         }
