@@ -13,7 +13,6 @@ using TormeTo.Models;
 using TormeTo.ViewModel;
 using TormeTo.Databases;
 using System.Data.SqlClient;
-using Quartz.Util;
 using Z.EntityFramework.Extensions;
 
 namespace TormeTo.Repositories

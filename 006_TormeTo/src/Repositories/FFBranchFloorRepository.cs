@@ -3,8 +3,6 @@ using System.Linq.Expressions;
 using System.Data.Entity;
 using TormeTo.Models;
 using TormeTo.Infrastructure;
-using WrappingWNV = TormeTo.Infrastructure.RepositoryWNVWrapper;
-using TormeTo.Utils;
 
 namespace TormeTo.Repositories
 {

@@ -9,8 +9,6 @@ using Z.EntityFramework.Extensions;
 using TormeTo.Models;
 using TormeTo.Infrastructure;
 using TormeTo.Databases;
-using WrappingWNV = TormeTo.Infrastructure.RepositoryWNVWrapper;
-using TormeTo.Utils;
 
 namespace TormeTo.Repositories
 {

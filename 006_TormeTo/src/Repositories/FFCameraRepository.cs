@@ -321,5 +321,115 @@ namespace TormeTo.Repositories
 
             return dataResult;
         }
+
+        /// <summary>
+        /// Each counter (all, or those in ids) with its latest verification study report; the
+        /// report fields stay at their defaults for a counter with none.
+        /// </summary>
+        public List<CounterReportVM> GetCounterWithReport(List<long> ids = null)
+        {
+            var counters = (ids == null ? gwl : gwl.Where(w => ids.Contains(w.ID))).ToList();
+            var counterIds = counters.Select(s => s.ID).ToList();
+            var reports = DataContext.ffVerificationStudyReport.Where(w => counterIds.Contains(w.FFCameraId)).ToList()
+                .GroupBy(g => g.FFCameraId).ToDictionary(g => g.Key, g => g.OrderByDescending(o => o.Timestamp).First());
+            return counters.Select(counter =>
+            {
+                FFVerificationStudyReport report;
+                reports.TryGetValue(counter.ID, out report);
+                return new CounterReportVM
+                {
+                    Camera = Mapper.Map<FFCameraViewModel>(counter),
+                    FFCameraID = counter.ID,
+                    BranchCode = counter.BranchCode,
+                    ReportId = report?.ID,
+                    SBStatus = report?.SBStatus ?? 0,
+                    Filename = report?.Filename,
+                    Progress = report?.NoOfLog ?? 0,
+                    ReportType = report?.ReportType ?? 0,
+                    ReportDataType = report?.ReportDataType ?? 0,
+                    AccuracyIn = report?.OverallAccuracyIn ?? 0,
+                    AccuracyOut = report?.OverallAccuracyOut ?? 0,
+                    SizeIn = report?.OverallSampleSizeIn ?? 0,
+                    SizeOut = report?.OverallSampleSizeOut ?? 0,
+                    ReportSent = report?.ReportSent ?? 0
+                };
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The counter with this serial and everything its settings page shows: company and its
+        /// settings, health check, branch, camera setting, video schedules and operating hours.
+        /// Null when there is no such counter.
+        /// </summary>
+        public CounterSettingViewModel GetCounterSetting(string serial)
+        {
+            var result = GetCounterVideoScheduleandOperatingHour(serial);
+            if (result == null)
+                return null;
+            result.Branch = DataContext.ffBranch.FirstOrDefault(f => f.ID == result.Counter.BranchId);
+            var companyId = result.Branch != null ? result.Branch.CompanyId : 0;
+            result.Company = DataContext.company.FirstOrDefault(f => f.ID == companyId);
+            result.CompanySetting = DataContext.CompanySetting.FirstOrDefault(f => f.CompanyId == companyId);
+            result.CompanyCounterSetting = DataContext.CompanyCounterSetting.FirstOrDefault(f => f.CompanyId == companyId);
+            result.CounterHealthCheck = DataContext.CounterHealthCheck.FirstOrDefault(f => f.Serial == serial);
+            result.FFCameraSetting = DataContext.ffCameraSetting.FirstOrDefault(f => f.CameraId == result.Counter.ID);
+            return result;
+        }
+
+        /// <summary>
+        /// The counter with this serial, its video schedules and its branch's regular and special
+        /// operating hours. Null when there is no such counter.
+        /// </summary>
+        public CounterSettingViewModel GetCounterVideoScheduleandOperatingHour(string serial)
+        {
+            var counter = gwl.FirstOrDefault(f => f.Serial == serial);
+            if (counter == null)
+                return null;
+            return new CounterSettingViewModel
+            {
+                Counter = counter,
+                VideoScheduleList = DataContext.ffVideoSchedule.Where(f => f.FFCameraId == counter.ID).ToList(),
+                BranchOperatingHourList = DataContext.ffBranchOperatingHour.Where(f => f.BranchId == counter.BranchId).ToList(),
+                BranchSpecialOperatingHourList = DataContext.ffBranchSpecialOperatingHour.Where(f => f.BranchId == counter.BranchId).ToList()
+            };
+        }
+
+        /// <summary>
+        /// The counter with this serial, its site, and its heartbeats and daily figures of
+        /// TriggerDay (taken as a whole UTC day). Null when there is no such counter.
+        /// </summary>
+        public DailyHeartbeatRequiredDataSet GetCounterDailyHeartbeatRequiredDataSet(string serial, ref DateTime TriggerDay)
+        {
+            var counter = gwl.FirstOrDefault(f => f.Serial == serial);
+            if (counter == null)
+                return null;
+            TriggerDay = TriggerDay.Date;
+            long dayStart = Utility.ConvertToTimestamp(TriggerDay), dayEnd = Utility.ConvertToTimestamp(TriggerDay.AddDays(1));
+            var branch = DataContext.ffBranch.FirstOrDefault(f => f.ID == counter.BranchId);
+            var companyId = branch != null ? branch.CompanyId : 0;
+            return new DailyHeartbeatRequiredDataSet
+            {
+                Counter = counter,
+                SameSiteCounterList = gwl.Where(w => w.BranchId == counter.BranchId && w.ID != counter.ID).ToList(),
+                CounterHealthCheck = DataContext.CounterHealthCheck.FirstOrDefault(f => f.Serial == serial),
+                Branch = branch,
+                Company = DataContext.company.FirstOrDefault(f => f.ID == companyId),
+                FFCameraSetting = DataContext.ffCameraSetting.FirstOrDefault(f => f.CameraId == counter.ID),
+                BranchOperatingHourList = DataContext.ffBranchOperatingHour.Where(f => f.BranchId == counter.BranchId).ToList(),
+                CounterHeartBeatList = DataContext.ffCounterCameraHC.Where(f => f.Serial == serial && f.Timestamp >= dayStart && f.Timestamp < dayEnd).ToList(),
+                CounterDailyData = DataContext.ffReportSummaryDaily.FirstOrDefault(f => f.CameraId == counter.ID && f.Date == dayStart),
+                CounterBranchDailyData = DataContext.FFBranchSummaryDailyReport.FirstOrDefault(f => f.BranchId == counter.BranchId && f.Date == dayStart)
+            };
+        }
+
+        /// <summary>
+        /// Up to upgradeCount counters of the given type on the given server whose firmware is not
+        /// the latest version.
+        /// </summary>
+        public List<FFCamera> GetRequiredUpgradeCameraLists(int upgradeCount, string counterCameraType, string serverAddress, string latestFirmwareVersion)
+        {
+            return gwl.Where(w => w.CounterCameraType == counterCameraType && w.Server == serverAddress && w.CameraFirmwareVersion != latestFirmwareVersion)
+                .OrderBy(o => o.ID).Take(upgradeCount).ToList();
+        }
     }
 }

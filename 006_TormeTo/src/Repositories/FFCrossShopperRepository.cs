@@ -3,10 +3,8 @@ using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using System.Linq;
-using IxroLin.InfrastructureProfiler;
 using log4net.Repository.Hierarchy;
 using System;
-using TormeTo.Service;
 
 namespace TormeTo.Repositories
 {

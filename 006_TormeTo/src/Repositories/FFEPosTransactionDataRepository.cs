@@ -7,7 +7,6 @@ using System.Web;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Helper;
-using TormeTo.ViewModel.Base;
 using TormeTo.Databases;
 using System.Data.Entity;
 namespace TormeTo.Repositories

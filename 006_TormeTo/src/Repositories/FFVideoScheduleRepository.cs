@@ -55,6 +55,14 @@ namespace TormeTo.Repositories
             return videoSchedules;
         }
 
+        /// <summary>
+        /// The schedules of GetSchedulesSB still in progress (status 1).
+        /// </summary>
+        public List<FFVideoScheduleViewModelSB> GetSchedulesInProgress(List<string> serials)
+        {
+            return GetSchedulesSB(serials).Where(w => w.Status == 1).ToList();
+        }
+
         public void BulkDelete(List<FFVideoSchedule> data)
         {
             this.DataContext.BulkDelete(data);

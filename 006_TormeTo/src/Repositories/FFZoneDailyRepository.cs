@@ -1,7 +1,6 @@
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Helper;
-using TormeTo.ViewModel.Base;
 
 namespace TormeTo.Repositories
 {

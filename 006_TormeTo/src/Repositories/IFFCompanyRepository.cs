@@ -6,7 +6,6 @@ using System;
 using System.Linq.Expressions;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
-using TormeTo.Services.ImageRepository;
 using System.Collections.Generic;
 
 namespace TormeTo.Repositories

@@ -5,7 +5,6 @@ using TormeTo.Databases;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using TormeTo.Utilities;
 
 using Newtonsoft.Json;
 using RestSharp;

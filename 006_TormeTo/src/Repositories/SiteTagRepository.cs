@@ -1,7 +1,6 @@
 using TormeTo.Databases;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
-using TormeTo.Utilities;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

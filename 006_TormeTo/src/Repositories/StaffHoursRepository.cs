@@ -5,7 +5,6 @@ using System.Web;
 using TormeTo.Databases;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
-using TormeTo.Utilities;
 using TormeTo.ViewModel;
 using SimpleInjector;
 

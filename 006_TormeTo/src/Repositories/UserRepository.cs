@@ -4,15 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using TormeTo.Utility;
 using System.Linq.Expressions;
 using TormeTo.Enums;
 using System.Net.Http;
 using LinqKit;
 using TormeTo.ViewModel;
-using TormeTo.InstantScripts;
-using TormeTo.Services.GeneralServices;
-using WinSCP;
 
 namespace TormeTo.Repositories
 {

@@ -1,0 +1,9 @@
+using TormeTo.Infrastructure;
+using TormeTo.Models;
+
+namespace TormeTo.Repositories
+{
+    public interface IFFBranchDailyTargetRepository : IRepository<FFBranchDailyTarget>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using TormeTo.Databases;
+using TormeTo.Infrastructure;
+using TormeTo.Models;
+using TormeTo.ViewModel;
+
+namespace TormeTo.Repositories
+{
+    public interface IServerIdentificationRepository : IRepository<ServerIdentification>
+    {
+    }
+}
