@@ -17,6 +17,14 @@ namespace TormeTo.Infrastructure
         protected readonly IDbSet<T> velmelix;
 
         /// <summary>
+        /// The same DbSet under the names the repositories read it by.
+        /// </summary>
+        protected IDbSet<T> gwl => velmelix;
+        protected IDbSet<T> dbset => velmelix;
+        protected IDbSet<T> dbSet => velmelix;
+        protected IDbSet<T> DbSet => velmelix;
+
+        /// <summary>
         /// Memanggil Database Factory
         /// </summary>
         protected IDatabaseFactory DatabaseFactory

@@ -1,5 +1,6 @@
 using AutoMapper;
 using LinqKit;
+using LinqKit.Core;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
