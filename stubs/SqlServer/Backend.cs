@@ -96,6 +96,7 @@ CREATE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql AS 'SELECT (n
 CREATE FUNCTION public.sysutcdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT now() AT TIME ZONE ''utc''';
 CREATE FUNCTION public.sysdatetimeoffset() RETURNS timestamptz LANGUAGE sql AS 'SELECT now()';
 CREATE FUNCTION public.newid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
+CREATE FUNCTION public.newsequentialid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
 CREATE FUNCTION public.len(text) RETURNS integer LANGUAGE sql AS 'SELECT length(rtrim($1))';
 CREATE FUNCTION public.datalength(text) RETURNS integer LANGUAGE sql AS 'SELECT octet_length($1)';
 CREATE FUNCTION public.charindex(text, text) RETURNS integer LANGUAGE sql AS 'SELECT strpos($2, $1)';
@@ -154,6 +155,9 @@ CREATE VIEW sys.procedures AS SELECT name::varchar(128) AS name, 1000000000 + id
 CREATE VIEW sys.objects AS SELECT name, object_id, schema_id, type FROM sys.tables UNION ALL SELECT name, object_id, schema_id, type FROM sys.procedures;
 CREATE VIEW sys.columns AS SELECT a.attname::varchar(128) AS name, a.attrelid::integer AS object_id, a.attnum::integer AS column_id
   FROM pg_attribute a WHERE a.attnum > 0 AND NOT a.attisdropped;
+CREATE VIEW sys.dm_db_partition_stats AS SELECT c.oid::integer AS object_id, (pg_total_relation_size(c.oid) / 8192)::bigint AS reserved_page_count,
+  (pg_relation_size(c.oid) / 8192)::bigint AS used_page_count, greatest(c.reltuples, 0)::bigint AS row_count
+  FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
 CREATE VIEW sys.schemas AS SELECT nspname::varchar(128) AS name, oid::integer AS schema_id FROM pg_namespace;
 ";
     }

@@ -37,8 +37,19 @@ namespace SqlServerStandIn
 
         public void Dispose() { pg?.Dispose(); }
 
+        string loginDatabase;
+
+        /// <summary>What sp_reset_connection does: back to the login's database, no open transaction or variables.</summary>
+        public void Reset()
+        {
+            if (tranCount > 0) { Exec("ROLLBACK"); tranCount = 0; }
+            vars.Clear(); tableVars.Clear();
+            if (!string.Equals(Database, loginDatabase, StringComparison.OrdinalIgnoreCase)) Use(loginDatabase);
+        }
+
         public void Use(string db, bool announce = true)
         {
+            if (!announce && loginDatabase == null) loginDatabase = db;
             var real = backend.Ensure(db);
             var old = Database;
             pg?.Dispose();
@@ -69,8 +80,11 @@ namespace SqlServerStandIn
         // ---------------------------------------------------------------- entry points
 
         /// <summary>Runs a SQL batch message; false (and LastError) when it stopped on an error.</summary>
+        string batchText;   // the text of the batch being run: CREATE PROCEDURE keeps it as written
+
         public bool RunBatch(string sql)
         {
+            batchText = sql;
             bool ok = Guard(() => RunStatements(Translator.Split(Translator.Tokenize(sql))));
             w.Done(ok ? (ushort)0 : TdsWriter.Error, 0, 0xFD, 0);
             return ok;
@@ -127,6 +141,7 @@ namespace SqlServerStandIn
                 {
                     if (proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
                     {
+                        batchText = (string)ps[0].value;
                         var args = ps.Skip(2).ToDictionary(p => p.name.TrimStart('@'), p => p.value, StringComparer.OrdinalIgnoreCase);
                         outputs = WithVars(args, () => RunStatements(Translator.Split(Translator.Tokenize((string)ps[0].value))));
                     }
@@ -262,8 +277,28 @@ namespace SqlServerStandIn
 
         static string Words(List<Tok> t, int from) => string.Join(" ", t.Skip(from).Select(x => x.Text));
 
+        readonly HashSet<string> tableVars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
         void RunOne(List<Tok> t)
         {
+            // table variables are temporary tables
+            if (tableVars.Count > 0) t = t.Select(x => x.Kind == TK.Var && tableVars.Contains(x.Text) ? new Tok(TK.Quoted, "tv_" + x.Text.Substring(1)) : x).ToList();
+            if (t[0].Is("DECLARE") && t.Count > 2 && t[1].Kind == TK.Var && t[2].Is("TABLE"))
+            {
+                Exec("DROP TABLE IF EXISTS pg_temp." + Translator.Quote("tv_" + t[1].Text.Substring(1)));
+                RunSql("CREATE TEMP TABLE " + Translate(new[] { new Tok(TK.Quoted, "tv_" + t[1].Text.Substring(1)) }.Concat(t.Skip(3)).ToList()));
+                tableVars.Add(t[1].Text); return;
+            }
+            int output = t[0].Is("INSERT") ? t.FindIndex(x => x.Is("OUTPUT")) : -1;
+            if (output > 0)
+            {   // INSERT ... OUTPUT inserted.x [INTO target] VALUES/SELECT ...: RETURNING, through a CTE when INTO
+                int into = t.FindIndex(output, x => x.Is("INTO")), body = t.FindIndex(output, x => x.Is("VALUES") || x.Is("SELECT"));
+                var cols = t.GetRange(output + 1, (into > 0 && into < body ? into : body) - output - 1).Where((x, k) => true).ToList();
+                cols = cols.Where((x, k) => !(x.Is("inserted") && k + 1 < cols.Count && cols[k + 1].IsSym(".")) && !(x.IsSym(".") && k > 0 && cols[k - 1].Is("inserted"))).ToList();
+                string insert = Translate(t.Take(output).Concat(t.Skip(body)).ToList()) + " RETURNING " + Translate(cols);
+                RunSql(into > 0 && into < body ? "WITH _inserted AS (" + insert + ") INSERT INTO " + Translate(t.GetRange(into + 1, body - into - 1)) + " SELECT * FROM _inserted" : insert);
+                return;
+            }
             string first = t[0].Up, second = t.Count > 1 ? t[1].Up : "";
             switch (first)
             {
@@ -329,6 +364,17 @@ namespace SqlServerStandIn
                     break;
                 case "BACKUP": Backup(t); return;
                 case "RECONFIGURE": case "GRANT": case "DENY": case "CHECKPOINT": case "DBCC": Done(0, -1); return;
+                case "DELETE":
+                    if (second == "TOP")
+                    {   // DELETE TOP (n) FROM t WHERE c: PostgreSQL takes the limit in a subquery on ctid
+                        int close = t[2].IsSym("(") ? Translator.Match(t, 2) : 2, from = close + 1 + (t[close + 1].Is("FROM") ? 1 : 0);
+                        int where = t.FindIndex(x => x.Is("WHERE")); if (where < 0) where = t.Count;
+                        string table = Translate(t.GetRange(from, where - from)), cond = where < t.Count ? Translate(t.Skip(where).ToList()) : "";
+                        string n = Translate(t.GetRange(t[2].IsSym("(") ? 3 : 2, t[2].IsSym("(") ? close - 3 : 1));
+                        RunSql("DELETE FROM " + table + " WHERE ctid IN (SELECT ctid FROM " + table + " " + cond + " LIMIT " + n + ")");
+                        return;
+                    }
+                    break;
                 case "SELECT":
                     if (t.Count > 2 && t[1].Kind == TK.Var && t[2].IsSym("=")) { SelectInto(t); return; }
                     break;
@@ -433,7 +479,7 @@ namespace SqlServerStandIn
                     else
                     {
                         rowCount = Math.Max(0, r.RecordsAffected);
-                        string verb = sql.TrimStart().Split(' ')[0].ToUpperInvariant();
+                        string verb = sql.StartsWith("WITH _inserted") ? "INSERT" : sql.TrimStart().Split(' ')[0].ToUpperInvariant();
                         Done(r.RecordsAffected, verb == "INSERT" ? 0xC3 : verb == "DELETE" ? 0xC4 : verb == "UPDATE" ? 0xC5 : 0);
                     }
                 } while (r.NextResult());
@@ -505,7 +551,8 @@ namespace SqlServerStandIn
         {
             int at = t.FindIndex(x => x.Up.StartsWith("PROC"));
             string name = ProcName(t, at + 1, out _);
-            string text = "CREATE PROCEDURE " + string.Join(" ", t.Skip(at + 1).Select(Render));
+            var m = batchText == null ? null : System.Text.RegularExpressions.Regex.Match(batchText, @"\b(CREATE|ALTER)\s+(OR\s+ALTER\s+)?PROC(EDURE)?\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            string text = m != null && m.Success ? "CREATE PROCEDURE" + batchText.Substring(m.Index + m.Length) : "CREATE PROCEDURE " + string.Join(" ", t.Skip(at + 1).Select(Render));
             using (var c = new NpgsqlCommand("INSERT INTO dbo.__procedures (name, definition) VALUES (@n, @d) ON CONFLICT (name) DO UPDATE SET definition = @d", pg))
             {
                 c.Parameters.AddWithValue("n", name); c.Parameters.AddWithValue("d", text);

@@ -135,6 +135,11 @@ namespace SqlServerStandIn
         /// <summary>Rewrites one statement into PostgreSQL. name maps a name to the case it has in the database.</summary>
         public static string Translate(List<Tok> t, Func<string, string> name, Func<string, string> globalVar)
         {
+            // column aliases made in this statement (AS x) keep their case where they are used too
+            var aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int a = 0; a + 1 < t.Count; a++)
+                if (t[a].Is("AS") && t[a + 1].IsName && !(t[a + 1].Kind == TK.Word && Types.ContainsKey(t[a + 1].Text)) && !aliases.ContainsKey(t[a + 1].Text)) aliases[t[a + 1].Text] = t[a + 1].Text;
+            if (aliases.Count > 0) { var catalog = name; name = n => catalog(n) ?? (aliases.TryGetValue(n, out var al) ? al : null); }
             var o = new StringBuilder(); var limits = new Stack<KeyValuePair<int, string>>(); int depth = 0;
             var pendingOnTrue = new List<int>(); var suffix = new Dictionary<int, string>();
             for (int i = 0; i < t.Count; i++)
@@ -194,7 +199,7 @@ namespace SqlServerStandIn
                     if (next.IsSym("(")) { int close = Match(t, i + 1); n = Translate(t.GetRange(i + 2, close - i - 2), name, globalVar); i = close; }
                     else { n = next.Text; i++; }
                     if (i + 1 < t.Count && t[i + 1].Is("PERCENT")) i++;
-                    if (t[0].Is("SELECT") || t[0].Is("INSERT") || t[0].Is("WITH") || t[0].Is("IF")) limits.Push(new KeyValuePair<int, string>(depth, n));
+                    if (prev != null && (prev.Is("SELECT") || prev.Is("DISTINCT") || prev.Is("ALL"))) limits.Push(new KeyValuePair<int, string>(depth, n));
                     continue;
                 }
                 if (up == "WITH" && next != null && next.IsSym("(")) { i = Match(t, i + 1); continue; }
