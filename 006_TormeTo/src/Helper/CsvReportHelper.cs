@@ -8,7 +8,7 @@ namespace TormeTo.Helper
     /// Maps properties to CSV column names. The header text is the file format itself, so renaming
     /// a header changes the output for anyone who reads these files.
     /// </summary>
-    public sealed class StoreFrontConversionCSV : CsvClassMap<StoreFrontConversionData3>
+    public sealed class StoreFrontConversionCSV : ClassMap<StoreFrontConversionData3>
     {
         public StoreFrontConversionCSV()
         {
@@ -27,7 +27,7 @@ namespace TormeTo.Helper
 
     }
 
-    public sealed class ReturningCustomerCSV : CsvClassMap<ReturningCustomerData3>
+    public sealed class ReturningCustomerCSV : ClassMap<ReturningCustomerData3>
     {
         public ReturningCustomerCSV()
         {
@@ -40,7 +40,7 @@ namespace TormeTo.Helper
 
     }
 
-    public sealed class DwellTimeCSV : CsvClassMap<DwellTimeData3>
+    public sealed class DwellTimeCSV : ClassMap<DwellTimeData3>
     {
         public DwellTimeCSV()
         {
@@ -67,7 +67,7 @@ namespace TormeTo.Helper
         }
     }
 
-    public sealed class ExportHourCSV : CsvClassMap<FFCameraCountingValueHourViewModel>
+    public sealed class ExportHourCSV : ClassMap<FFCameraCountingValueHourViewModel>
     {
         /// <summary>
         /// Each flag adds its column; with all flags false, only the date, branch, camera id and
@@ -94,7 +94,7 @@ namespace TormeTo.Helper
         }
     }
 
-    public sealed class ExportDayCSV : CsvClassMap<MultipleSiteExportVM>
+    public sealed class ExportDayCSV : ClassMap<MultipleSiteExportVM>
     {
         /// <summary>
         /// Columns appear in this order when enabled; the last flag adds both the new and returning
@@ -134,7 +134,7 @@ namespace TormeTo.Helper
         }
     }
 
-    public sealed class SalesConversionCSV : CsvClassMap<FFEPosTransactionDataViewModel>
+    public sealed class SalesConversionCSV : ClassMap<FFEPosTransactionDataViewModel>
     {
         public SalesConversionCSV()
         {
@@ -147,7 +147,7 @@ namespace TormeTo.Helper
     }
 
 
-    public sealed class StaffHoursDataCSV : CsvClassMap<StaffHoursViewModel>
+    public sealed class StaffHoursDataCSV : ClassMap<StaffHoursViewModel>
     {
         public StaffHoursDataCSV()
         {
@@ -158,7 +158,7 @@ namespace TormeTo.Helper
 
     }
 
-    public sealed class StoreFrontConversionMercuryCSV : CsvClassMap<StoreFrontConversionData3>
+    public sealed class StoreFrontConversionMercuryCSV : ClassMap<StoreFrontConversionData3>
     {
         public StoreFrontConversionMercuryCSV()
         {

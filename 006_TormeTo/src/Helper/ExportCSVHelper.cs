@@ -4,7 +4,7 @@ using System.Web;
 
 namespace TormeTo.Helper
 {
-    public sealed class ExportDayVCCSV : CsvClassMap<FFCameraCountingValueDayViewModel>
+    public sealed class ExportDayVCCSV : ClassMap<FFCameraCountingValueDayViewModel>
     {
         public ExportDayVCCSV(bool visitedCount)
         {
@@ -16,7 +16,7 @@ namespace TormeTo.Helper
             }
         }
     }
-    public sealed class ExportWeekVCCSV : CsvClassMap<FFCameraCountingValueWeekViewModel>
+    public sealed class ExportWeekVCCSV : ClassMap<FFCameraCountingValueWeekViewModel>
     {
         public ExportWeekVCCSV(bool visitedCount)
         {
@@ -28,7 +28,7 @@ namespace TormeTo.Helper
             }
         }
     }
-    public sealed class ExportHourVCCSV : CsvClassMap<FFCameraCountingValueHourViewModel>
+    public sealed class ExportHourVCCSV : ClassMap<FFCameraCountingValueHourViewModel>
     {
         public ExportHourVCCSV(bool visitedCount)
         {
@@ -40,7 +40,7 @@ namespace TormeTo.Helper
             }
         }
     }
-    public sealed class ExportHourTRCSV : CsvClassMap<FFCameraCountingValueHourViewModel>
+    public sealed class ExportHourTRCSV : ClassMap<FFCameraCountingValueHourViewModel>
     {
         public ExportHourTRCSV(bool turnInRate)
         {
@@ -51,7 +51,7 @@ namespace TormeTo.Helper
             }
         }
     }
-    public sealed class ExportHourOTCSV : CsvClassMap<FFCameraCountingValueHourViewModel>
+    public sealed class ExportHourOTCSV : ClassMap<FFCameraCountingValueHourViewModel>
     {
         public ExportHourOTCSV(bool outsideTraffic)
         {
@@ -62,7 +62,7 @@ namespace TormeTo.Helper
             }
         }
     }
-    public sealed class ExportDayRCCSV : CsvClassMap<ReturningCustomerData3>
+    public sealed class ExportDayRCCSV : ClassMap<ReturningCustomerData3>
     {
         public ExportDayRCCSV(bool returningCustomers)
         {
@@ -76,7 +76,7 @@ namespace TormeTo.Helper
             }
         }
     }
-    public sealed class ExportDayVDCSV : CsvClassMap<DwellTimeData3>
+    public sealed class ExportDayVDCSV : ClassMap<DwellTimeData3>
     {
         public ExportDayVDCSV(bool visitedDuration)
         {
