@@ -1,17 +1,13 @@
 using MongoDB.Bson;
 using MongoDB.Driver;
-using Org.BouncyCastle.Crypto.Paddings;
-using TormeTo.DataProviders;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.PredictiveAnalysisReport;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.Eventing.Reader;
 using System.Net.Configuration;
 using System.Reflection.Emit;
 using System.Security.Cryptography;
 using System.Windows.Media.Media3D;
-using Telegram.Bot.Api;
 using static log4net.Appender.RollingFileAppender;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ToolTip;
 
