@@ -1,6 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Services.SpecificService;
 using System;
 using System.Web;
 using System.Web.Mvc;
