@@ -30,7 +30,8 @@ namespace TormeTo.Helper
     /// <summary>
     /// The web application's shared helpers: settings, paths, dates and timestamps, tokens, files
     /// and logs. Written from the calls the controllers and services make; the pieces that take
-    /// model types live in the other partial files of this class.
+    /// model types live in the other partial files of this class. The members the code also calls
+    /// on a value (as in timestamp.ConvertToDateTime()) are extension methods.
     /// </summary>
     public static partial class Utility
     {
@@ -222,12 +223,17 @@ namespace TormeTo.Helper
         }
 
         /// <summary>Seconds since 1970-01-01 of the given (UTC) date.</summary>
-        public static long ConvertToTimestamp(DateTime value)
+        public static long ConvertToTimestamp(this DateTime value)
         {
             return (value.Ticks - Epoch.Ticks) / TimeSpan.TicksPerSecond;
         }
 
-        public static DateTime ConvertToDateTime(long timestamp)
+        public static DateTime ConvertToDateTime(this long timestamp)
+        {
+            return Epoch.AddSeconds(timestamp);
+        }
+
+        public static DateTime ConvertToDateTime(this int timestamp)
         {
             return Epoch.AddSeconds(timestamp);
         }
@@ -296,13 +302,13 @@ namespace TormeTo.Helper
             return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstDay, (DayOfWeek)(firstDayOfWeek % 7));
         }
 
-        public static DateTime GetFirstDayOfWeekDate(DateTime date, DayOfWeek firstDayOfWeek)
+        public static DateTime GetFirstDayOfWeekDate(this DateTime date, DayOfWeek firstDayOfWeek)
         {
             int diff = (7 + (date.DayOfWeek - firstDayOfWeek)) % 7;
             return date.Date.AddDays(-diff);
         }
 
-        public static DateTime GetFirstDayOfWeekDate(DateTime date, int firstDayOfWeek)
+        public static DateTime GetFirstDayOfWeekDate(this DateTime date, int firstDayOfWeek)
         {
             return GetFirstDayOfWeekDate(date, (DayOfWeek)(firstDayOfWeek % 7));
         }
@@ -394,7 +400,7 @@ namespace TormeTo.Helper
             return DateTime.Parse(monthYear, getCultureInfo(language));
         }
 
-        public static bool IsCounterOnline(long lastHeartBeat, long thresholdMinutes = 60)
+        public static bool IsCounterOnline(this long lastHeartBeat, long thresholdMinutes = 60)
         {
             return CounterLastOnlineMinute(lastHeartBeat) <= thresholdMinutes;
         }
@@ -422,7 +428,7 @@ namespace TormeTo.Helper
             }
         }
 
-        public static DateTime ConvertUtcToTimeZone(DateTime utcDateTime, TimeZoneInfo timeZone)
+        public static DateTime ConvertUtcToTimeZone(this DateTime utcDateTime, TimeZoneInfo timeZone)
         {
             return TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
         }
@@ -485,8 +491,8 @@ namespace TormeTo.Helper
                 Language.Resources.Language.ResourceManager.GetString(m.Groups[1].Value, culture) ?? m.Groups[1].Value);
         }
 
-        /// <summary>Replaces each key between before and after (as in "[Key]") by its value in the dictionary.</summary>
-        public static string ReplaceStringWithValue(string text, Dictionary<string, string> values, string before = "[", string after = "]")
+        /// <summary>Replaces each key (between before and after when they are given) by its value in the dictionary.</summary>
+        public static string ReplaceStringWithValue(string text, Dictionary<string, string> values, string before = null, string after = null)
         {
             if (string.IsNullOrEmpty(text) || values == null)
                 return text;
@@ -508,7 +514,7 @@ namespace TormeTo.Helper
             return Guid.NewGuid();
         }
 
-        public static string ConvertModelToString(object Object, bool HideNull = false)
+        public static string ConvertModelToString(this object Object, bool HideNull = false)
         {
             try
             {
@@ -673,7 +679,7 @@ namespace TormeTo.Helper
             return value ?? "";
         }
 
-        public static string ReturnValueIfNotNullOrEmpty(string value, string defaultValue = "")
+        public static string ReturnValueIfNotNullOrEmpty(this string value, string defaultValue = "")
         {
             return string.IsNullOrEmpty(value) ? defaultValue : value;
         }
@@ -1151,7 +1157,7 @@ namespace TormeTo.Helper
         }
 
         /// <summary>Logs the exception under a new id and returns the id, which the user can quote.</summary>
-        public static string log4netUniqueIdentifier(Exception ex)
+        public static string log4netUniqueIdentifier(this Exception ex)
         {
             string id = GUIDGenerator(10);
             Log.Error("LogID " + id, ex);
@@ -1172,7 +1178,7 @@ namespace TormeTo.Helper
 
         #region Exceptions
         /// <summary>The exception's message and stack trace (with inner messages) as JSON text.</summary>
-        public static string ProcessExceptionDetails(Exception ex)
+        public static string ProcessExceptionDetails(this Exception ex)
         {
             var details = new ExceptionVM
             {
