@@ -579,12 +579,16 @@ namespace TormeTo.Helper
             return Encoding.UTF8.GetString(Convert.FromBase64String(encodedData));
         }
 
-        /// <summary>A counter's serial as it sends it (base 64); a plain serial passes through.</summary>
+        /// <summary>
+        /// A counter's serial as it sends it, base 64 of the serial's text; a serial sent plain (one
+        /// that does not decode to letters, digits and dashes) passes through.
+        /// </summary>
         public static string DecodeSerial(string serial)
         {
             try
             {
-                return DecodeFrom64((serial ?? "").Replace(" ", "+"));
+                string decoded = DecodeFrom64((serial ?? "").Replace(" ", "+"));
+                return decoded.Length > 0 && Regex.IsMatch(decoded, @"^[A-Za-z0-9_\-]+$") ? decoded : serial;
             }
             catch (FormatException)
             {
