@@ -293,13 +293,21 @@ namespace TormeTo.Helper
             return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
+        // The day of the start month on which the custom (mid-year) period begins; the callers
+        // that use CustomWeek start their ranges on the 14th of June as well.
+        private const int CustomWeekStartDay = 14;
+
         /// <summary>
-        /// Week number where weeks start on the given day (0 = Sunday ... 6 = Saturday) and week 1
-        /// is the one holding 1 January.
+        /// Week number (1 onwards) within a yearly period that starts on the 14th of startMonth:
+        /// days 1 to 7 of the period are week 1, and a date before this year's start belongs to
+        /// the period that began the year before.
         /// </summary>
-        public static int CustomWeek(DateTime date, int firstDayOfWeek)
+        public static int CustomWeek(DateTime date, int startMonth)
         {
-            return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstDay, (DayOfWeek)(firstDayOfWeek % 7));
+            DateTime start = new DateTime(date.Year, startMonth, CustomWeekStartDay);
+            if (date.Date < start)
+                start = start.AddYears(-1);
+            return (int)((date.Date - start).TotalDays / 7) + 1;
         }
 
         public static DateTime GetFirstDayOfWeekDate(this DateTime date, DayOfWeek firstDayOfWeek)
