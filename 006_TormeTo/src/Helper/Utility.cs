@@ -30,7 +30,8 @@ namespace TormeTo.Helper
     /// <summary>
     /// The web application's shared helpers: settings, paths, dates and timestamps, tokens, files
     /// and logs. Written from the calls the controllers and services make; the pieces that take
-    /// model types live in the other partial files of this class.
+    /// model types live in the other partial files of this class. The members the code also calls
+    /// on a value (as in timestamp.ConvertToDateTime()) are extension methods.
     /// </summary>
     public static partial class Utility
     {
@@ -222,12 +223,17 @@ namespace TormeTo.Helper
         }
 
         /// <summary>Seconds since 1970-01-01 of the given (UTC) date.</summary>
-        public static long ConvertToTimestamp(DateTime value)
+        public static long ConvertToTimestamp(this DateTime value)
         {
             return (value.Ticks - Epoch.Ticks) / TimeSpan.TicksPerSecond;
         }
 
-        public static DateTime ConvertToDateTime(long timestamp)
+        public static DateTime ConvertToDateTime(this long timestamp)
+        {
+            return Epoch.AddSeconds(timestamp);
+        }
+
+        public static DateTime ConvertToDateTime(this int timestamp)
         {
             return Epoch.AddSeconds(timestamp);
         }
@@ -287,22 +293,30 @@ namespace TormeTo.Helper
             return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
+        // The day of the start month on which the custom (mid-year) period begins; the callers
+        // that use CustomWeek start their ranges on the 14th of June as well.
+        private const int CustomWeekStartDay = 14;
+
         /// <summary>
-        /// Week number where weeks start on the given day (0 = Sunday ... 6 = Saturday) and week 1
-        /// is the one holding 1 January.
+        /// Week number (1 onwards) within a yearly period that starts on the 14th of startMonth:
+        /// days 1 to 7 of the period are week 1, and a date before this year's start belongs to
+        /// the period that began the year before.
         /// </summary>
-        public static int CustomWeek(DateTime date, int firstDayOfWeek)
+        public static int CustomWeek(DateTime date, int startMonth)
         {
-            return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstDay, (DayOfWeek)(firstDayOfWeek % 7));
+            DateTime start = new DateTime(date.Year, startMonth, CustomWeekStartDay);
+            if (date.Date < start)
+                start = start.AddYears(-1);
+            return (int)((date.Date - start).TotalDays / 7) + 1;
         }
 
-        public static DateTime GetFirstDayOfWeekDate(DateTime date, DayOfWeek firstDayOfWeek)
+        public static DateTime GetFirstDayOfWeekDate(this DateTime date, DayOfWeek firstDayOfWeek)
         {
             int diff = (7 + (date.DayOfWeek - firstDayOfWeek)) % 7;
             return date.Date.AddDays(-diff);
         }
 
-        public static DateTime GetFirstDayOfWeekDate(DateTime date, int firstDayOfWeek)
+        public static DateTime GetFirstDayOfWeekDate(this DateTime date, int firstDayOfWeek)
         {
             return GetFirstDayOfWeekDate(date, (DayOfWeek)(firstDayOfWeek % 7));
         }
@@ -394,7 +408,7 @@ namespace TormeTo.Helper
             return DateTime.Parse(monthYear, getCultureInfo(language));
         }
 
-        public static bool IsCounterOnline(long lastHeartBeat, long thresholdMinutes = 60)
+        public static bool IsCounterOnline(this long lastHeartBeat, long thresholdMinutes = 60)
         {
             return CounterLastOnlineMinute(lastHeartBeat) <= thresholdMinutes;
         }
@@ -422,7 +436,7 @@ namespace TormeTo.Helper
             }
         }
 
-        public static DateTime ConvertUtcToTimeZone(DateTime utcDateTime, TimeZoneInfo timeZone)
+        public static DateTime ConvertUtcToTimeZone(this DateTime utcDateTime, TimeZoneInfo timeZone)
         {
             return TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
         }
@@ -485,8 +499,8 @@ namespace TormeTo.Helper
                 Language.Resources.Language.ResourceManager.GetString(m.Groups[1].Value, culture) ?? m.Groups[1].Value);
         }
 
-        /// <summary>Replaces each key between before and after (as in "[Key]") by its value in the dictionary.</summary>
-        public static string ReplaceStringWithValue(string text, Dictionary<string, string> values, string before = "[", string after = "]")
+        /// <summary>Replaces each key (between before and after when they are given) by its value in the dictionary.</summary>
+        public static string ReplaceStringWithValue(string text, Dictionary<string, string> values, string before = null, string after = null)
         {
             if (string.IsNullOrEmpty(text) || values == null)
                 return text;
@@ -508,7 +522,7 @@ namespace TormeTo.Helper
             return Guid.NewGuid();
         }
 
-        public static string ConvertModelToString(object Object, bool HideNull = false)
+        public static string ConvertModelToString(this object Object, bool HideNull = false)
         {
             try
             {
@@ -573,12 +587,16 @@ namespace TormeTo.Helper
             return Encoding.UTF8.GetString(Convert.FromBase64String(encodedData));
         }
 
-        /// <summary>A counter's serial as it sends it (base 64); a plain serial passes through.</summary>
+        /// <summary>
+        /// A counter's serial as it sends it, base 64 of the serial's text; a serial sent plain (one
+        /// that does not decode to letters, digits and dashes) passes through.
+        /// </summary>
         public static string DecodeSerial(string serial)
         {
             try
             {
-                return DecodeFrom64((serial ?? "").Replace(" ", "+"));
+                string decoded = DecodeFrom64((serial ?? "").Replace(" ", "+"));
+                return decoded.Length > 0 && Regex.IsMatch(decoded, @"^[A-Za-z0-9_\-]+$") ? decoded : serial;
             }
             catch (FormatException)
             {
@@ -673,7 +691,7 @@ namespace TormeTo.Helper
             return value ?? "";
         }
 
-        public static string ReturnValueIfNotNullOrEmpty(string value, string defaultValue = "")
+        public static string ReturnValueIfNotNullOrEmpty(this string value, string defaultValue = "")
         {
             return string.IsNullOrEmpty(value) ? defaultValue : value;
         }
@@ -1151,7 +1169,7 @@ namespace TormeTo.Helper
         }
 
         /// <summary>Logs the exception under a new id and returns the id, which the user can quote.</summary>
-        public static string log4netUniqueIdentifier(Exception ex)
+        public static string log4netUniqueIdentifier(this Exception ex)
         {
             string id = GUIDGenerator(10);
             Log.Error("LogID " + id, ex);
@@ -1172,7 +1190,7 @@ namespace TormeTo.Helper
 
         #region Exceptions
         /// <summary>The exception's message and stack trace (with inner messages) as JSON text.</summary>
-        public static string ProcessExceptionDetails(Exception ex)
+        public static string ProcessExceptionDetails(this Exception ex)
         {
             var details = new ExceptionVM
             {
