@@ -334,7 +334,7 @@ namespace QuadeVia
         private static bool IsPathInsideFolder(string folderPath, string filePath)
         {
             string fullFolder = Path.GetFullPath(folderPath);
-            if (!fullFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            if (!fullFolder.EndsWith(Path.DirectorySeparatorChar.ToString()) && !fullFolder.EndsWith("\\"))
                 fullFolder += Path.DirectorySeparatorChar;
             string fullFile = Path.GetFullPath(filePath);
             return fullFile.StartsWith(fullFolder, StringComparison.OrdinalIgnoreCase) && fullFile.Length > fullFolder.Length;

@@ -85,6 +85,15 @@ namespace QuadeVia.Tests
             Assert.Contains("\"PageAccessSync\"", json);
         }
 
+        static int FreePort()
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
         [Fact]
         public void BranchSyncUploadsTheListTheWebAppMadeToTheCentralServerAndDeletesIt()
         {
@@ -92,37 +101,58 @@ namespace QuadeVia.Tests
             var listFile = Path.Combine(dir, "BranchList.json");
             File.WriteAllText(listFile, "[{\"BranchCode\":\"B1\"}]");
 
-            var listener = new HttpListener();
-            int port = new Random().Next(20000, 40000);
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            string uploaded = null;
+            // The web app's part: the action that writes the branch list file.
+            var webApp = new HttpListener();
+            int webPort = FreePort();
+            webApp.Prefixes.Add("http://127.0.0.1:" + webPort + "/");
+            webApp.Start();
             var serve = Task.Run(() =>
             {
-                for (int i = 0; i < 2; i++)
-                {
-                    var ctx = listener.GetContext();
-                    string answer = "";
-                    if (ctx.Request.Url.AbsolutePath.EndsWith("/Api/Action/GenerateAllActiveBranchListFile"))
-                        answer = JsonConvert.SerializeObject(new { IsSuccessful = true, BranchListFilePath = listFile });
-                    else if (ctx.Request.Url.AbsolutePath.EndsWith("/Api/Action/UploadClientServerBranchList"))
-                        using (var reader = new StreamReader(ctx.Request.InputStream))
-                            uploaded = reader.ReadToEnd();
-                    var bytes = Encoding.UTF8.GetBytes(answer);
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    ctx.Response.Close();
-                }
+                var ctx = webApp.GetContext();
+                var answer = Encoding.UTF8.GetBytes(ctx.Request.Url.AbsolutePath.EndsWith("/Api/Action/GenerateAllActiveBranchListFile")
+                    ? JsonConvert.SerializeObject(new { IsSuccessful = true, BranchListFilePath = listFile }) : "");
+                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                ctx.Response.Close();
             });
 
-            Service1.localUrl = "http://127.0.0.1:" + port;
-            Service1.centralServerUrl = "http://127.0.0.1:" + port + "/";
-            Service1.timeout = TimeSpan.FromSeconds(20);
-            new TestService().RunBranchSync();
-            Assert.True(serve.Wait(20000));
-            listener.Stop();
+            int centralPort = FreePort();
+            using (var central = new CentralServerStandIn.CentralServer(centralPort, Path.Combine(dir, "central"), "http://127.0.0.1:" + webPort + "/"))
+            {
+                central.Start();
+                Service1.localUrl = "http://127.0.0.1:" + webPort;
+                Service1.centralServerUrl = "http://127.0.0.1:" + centralPort + "/";
+                Service1.timeout = TimeSpan.FromSeconds(20);
+                new TestService().RunBranchSync();
+                Assert.True(serve.Wait(20000));
+                webApp.Stop();
 
-            Assert.Contains("[{\"BranchCode\":\"B1\"}]", uploaded);
+                var kept = Directory.GetFiles(Path.Combine(central.DataFolder, "UploadClientServerBranchList"));
+                Assert.Equal("[{\"BranchCode\":\"B1\"}]", File.ReadAllText(Assert.Single(kept)));
+            }
             Assert.False(File.Exists(listFile));
+        }
+
+        [Fact]
+        public void UpdateZipRedownloadFetchesTheCentralServersFileIntoTheUpdateArchive()
+        {
+            var dir = NewFolder();
+            int centralPort = FreePort();
+            using (var central = new CentralServerStandIn.CentralServer(centralPort, Path.Combine(dir, "central"), "http://127.0.0.1:1/"))
+            {
+                var archive = Path.Combine(central.DataFolder, "RccpBackup", "Update_Archive");
+                Directory.CreateDirectory(archive);
+                var zipName = "Update_Archive_" + new Random().Next(1000, 9999) + ".ZIP";
+                File.WriteAllBytes(Path.Combine(archive, zipName), new byte[] { 80, 75, 5, 6, 1, 2, 3 });
+                central.Start();
+                Service1.centralServerUrl = "http://127.0.0.1:" + centralPort + "/";
+
+                Service1.DownloadFFCCPUpdateZIPAndUpdate(true, zipName);
+
+                // The service's folder is its assembly's path less Fensatix/Superbug/QuadeVia.exe.
+                var local = typeof(Service1).Assembly.Location.Replace(Path.Combine("Fensatix", "Superbug", "QuadeVia.exe"), "") + @"RccpBackup\Update_Archive\" + zipName;
+                Assert.Equal(new byte[] { 80, 75, 5, 6, 1, 2, 3 }, File.ReadAllBytes(local));
+                File.Delete(local);
+            }
         }
     }
 }
