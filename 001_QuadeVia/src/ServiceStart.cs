@@ -3,6 +3,7 @@
 using System;
 using System.Configuration;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceProcess;
@@ -61,7 +62,8 @@ namespace QuadeVia
             SBLogDir = SBLogDir ?? Utility.SBLogDir();
             RCCPPATH = RCCPPATH ?? Utility.RCCPPATH();
             SBPATH = SBPATH ?? Utility.SBDir;
-            Utility.CreateMultipleDirectoryIfNotExists(RCCPPATH + "RccpBackup\\Tools\\");
+            // GetModuleConfig creates SBModuleConfig.json but not its folder.
+            Directory.CreateDirectory(Path.Combine(RCCPPATH, "RccpBackup", "Tools"));
 
             foreach (var field in typeof(Service1).GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(ModuleConfig)))
                 field.SetValue(null, GetModuleConfig(field.Name, DefaultModuleConfig));

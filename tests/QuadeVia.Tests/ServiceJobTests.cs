@@ -145,11 +145,14 @@ namespace QuadeVia.Tests
                 File.WriteAllBytes(Path.Combine(archive, zipName), new byte[] { 80, 75, 5, 6, 1, 2, 3 });
                 central.Start();
                 Service1.centralServerUrl = "http://127.0.0.1:" + centralPort + "/";
+                // The service's folder is its assembly's path less Fensatix/Superbug/QuadeVia.exe;
+                // the installer makes its Update_Archive folder.
+                var serviceFolder = typeof(Service1).Assembly.Location.Replace(Path.Combine("Fensatix", "Superbug", "QuadeVia.exe"), "");
+                Directory.CreateDirectory(Path.Combine(serviceFolder + "RccpBackup", "Update_Archive"));
 
                 Service1.DownloadFFCCPUpdateZIPAndUpdate(true, zipName);
 
-                // The service's folder is its assembly's path less Fensatix/Superbug/QuadeVia.exe.
-                var local = typeof(Service1).Assembly.Location.Replace(Path.Combine("Fensatix", "Superbug", "QuadeVia.exe"), "") + @"RccpBackup\Update_Archive\" + zipName;
+                var local = serviceFolder + @"RccpBackup\Update_Archive\" + zipName;
                 Assert.Equal(new byte[] { 80, 75, 5, 6, 1, 2, 3 }, File.ReadAllBytes(local));
                 File.Delete(local);
             }
