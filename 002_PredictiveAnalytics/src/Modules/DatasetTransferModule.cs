@@ -410,9 +410,9 @@ namespace PredictiveAnalytics.Modules
         /// </summary>
         private static string FullProjectDir = Assembly.GetEntryAssembly().Location;
         /// <summary>
-        /// The cut point is 22 characters past where the marker folder text begins.
+        /// The cut point is just past the web root folder (TormeTo\), which holds RccpBackup.
         /// </summary>
-        private static int indexOfRccp = FullProjectDir.IndexOf("TormeTo\\Fensatix\\") + 22;
+        private static int indexOfRccp = FullProjectDir.IndexOf("TormeTo\\Fensatix\\".Replace('\\', System.IO.Path.DirectorySeparatorChar)) + 8;
         private static string CPLogDir = FullProjectDir.Remove(indexOfRccp) + "RccpBackup\\Tools\\CPLog\\";
 
         /// <summary>
