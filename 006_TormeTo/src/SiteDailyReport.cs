@@ -228,7 +228,7 @@ namespace TormeTo
                         var remaintime = (openPeriodEndTime - timezoneTime).TotalHours;
                         if (remaintime <= 0.5)
                             remaintime = 1;
-                        valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime , CompanyDailyReport.CompanyDailyReport_Hour_s);
+                        valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime , Helper.CompanyDailyReport.CompanyDailyReport_Hour_s);
                     }
                     else
                     {
@@ -255,7 +255,7 @@ namespace TormeTo
                         var remaintime = (openPeriodEndTime.AddDays(1) - timezoneTime).TotalHours;
                         if (remaintime <= 0.5)
                             remaintime = 1;
-                        valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime, CompanyDailyReport.CompanyDailyReport_Hour_s);
+                        valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime, Helper.CompanyDailyReport.CompanyDailyReport_Hour_s);
                         valueErrorBox.Visible = true;
                         errorBox.Visible = true;
                     }
@@ -313,7 +313,7 @@ namespace TormeTo
                             var remaintime = (openPeriodEndTime - timezoneTime).TotalHours;
                             if (remaintime <= 0.5)
                                 remaintime = 1;
-                            valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime, CompanyDailyReport.CompanyDailyReport_Hour_s);
+                            valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime, Helper.CompanyDailyReport.CompanyDailyReport_Hour_s);
                         }
                         else if (openPeriodErrorType == 2)
                         {
@@ -324,7 +324,7 @@ namespace TormeTo
                             var remaintime = (openPeriodEndTime.AddDays(1) - timezoneTime).TotalHours;
                             if (remaintime <= 0.5)
                                 remaintime = 1;
-                            valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime, CompanyDailyReport.CompanyDailyReport_Hour_s);
+                            valueErrorBox.Value = String.Format("{0:N0} {1}", remaintime, Helper.CompanyDailyReport.CompanyDailyReport_Hour_s);
                         }
                         else
                         {

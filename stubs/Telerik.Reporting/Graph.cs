@@ -112,6 +112,7 @@ namespace Telerik.Reporting
     {
         public string Value { get; set; }
         public Style Style { get; } = new Style();
+        public Style MarkStyle { get; } = new Style();
     }
 
     public class ToolTip
