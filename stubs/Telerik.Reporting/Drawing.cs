@@ -15,42 +15,12 @@ namespace Telerik.Reporting.Drawing
 
         public double Value { get; }
         public UnitType Type { get; }
-        public static readonly Unit Empty = new Unit(0, UnitType.Pixel);
-        public bool IsEmpty => Value == 0;
 
         public static Unit Inch(double v) => new Unit(v, UnitType.Inch);
         public static Unit Cm(double v) => new Unit(v, UnitType.Cm);
         public static Unit Mm(double v) => new Unit(v, UnitType.Mm);
         public static Unit Point(double v) => new Unit(v, UnitType.Point);
         public static Unit Pixel(double v) => new Unit(v, UnitType.Pixel);
-
-        /// <summary>The measure in points (1/72 inch), pixels taken at 96 per inch.</summary>
-        public double ToPoints()
-        {
-            switch (Type)
-            {
-                case UnitType.Inch: return Value * 72;
-                case UnitType.Cm: return Value * 72 / 2.54;
-                case UnitType.Mm: return Value * 72 / 25.4;
-                case UnitType.Pica: return Value * 12;
-                case UnitType.Pixel: return Value * 72 / 96;
-                default: return Value;
-            }
-        }
-
-        public Unit To(UnitType type)
-        {
-            var one = new Unit(1, type).ToPoints();
-            return new Unit(ToPoints() / one, type);
-        }
-
-        public static Unit operator +(Unit a, Unit b) => new Unit(a.Value + b.To(a.Type).Value, a.Type);
-        public static Unit operator -(Unit a, Unit b) => new Unit(a.Value - b.To(a.Type).Value, a.Type);
-        public static Unit operator *(Unit a, double f) => new Unit(a.Value * f, a.Type);
-        public static Unit operator /(Unit a, double f) => new Unit(a.Value / f, a.Type);
-        public static bool operator >(Unit a, Unit b) => a.ToPoints() > b.ToPoints();
-        public static bool operator <(Unit a, Unit b) => a.ToPoints() < b.ToPoints();
-        public override string ToString() => Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + Type.ToString().ToLowerInvariant();
     }
 
     public struct SizeU
@@ -104,14 +74,8 @@ namespace Telerik.Reporting.Drawing
         public string Name { get; set; } = "Arial";
         public Unit Size { get; set; } = Unit.Point(10);
         public bool Bold { get; set; }
-        public bool Italic { get; set; }
-        public bool Underline { get; set; }
         public bool Strikeout { get; set; }
-        public FontStyle Style
-        {
-            get => (Bold ? FontStyle.Bold : 0) | (Italic ? FontStyle.Italic : 0) | (Underline ? FontStyle.Underline : 0) | (Strikeout ? FontStyle.Strikeout : 0);
-            set { Bold = value.HasFlag(FontStyle.Bold); Italic = value.HasFlag(FontStyle.Italic); Underline = value.HasFlag(FontStyle.Underline); Strikeout = value.HasFlag(FontStyle.Strikeout); }
-        }
+        public FontStyle Style { get; set; }
     }
 
     public class Style

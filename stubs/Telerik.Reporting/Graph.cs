@@ -25,13 +25,6 @@ namespace Telerik.Reporting
         public List<Sorting> Sortings { get; } = new List<Sorting>();
         public List<Filter> Filters { get; } = new List<Filter>();
         public List<GraphGroup> ChildGroups { get; } = new List<GraphGroup>();
-        public string Label { get; set; }
-    }
-
-    public class GraphTitle : TextItemBase
-    {
-        public string Text { get; set; }
-        public GraphItemPosition Position { get; set; }
     }
 
     public class GraphLegend
@@ -53,7 +46,6 @@ namespace Telerik.Reporting
     {
         public double? Minimum { get; set; }
         public double? Maximum { get; set; }
-        public double? MajorStep { get; set; }
         public int LabelStep { get; set; }
     }
 
@@ -63,7 +55,6 @@ namespace Telerik.Reporting
     {
         public DateTime? Minimum { get; set; }
         public DateTime? Maximum { get; set; }
-        public DateTimeScaleUnits BaseUnit { get; set; }
         public DateTimeScaleUnits LabelUnit { get; set; }
         public int LabelStep { get; set; }
     }
@@ -151,7 +142,6 @@ namespace Telerik.Reporting
     {
         public string Y0 { get; set; }
         public BarDataPointLabelAlignment DataPointLabelAlignment { get; set; }
-        public double MinBarThickness { get; set; }
     }
 
     public class RangeBarSeries : BarSeries { }
@@ -161,9 +151,6 @@ namespace Telerik.Reporting
         public Style LineStyle { get; } = new Style();
         public DataPointMarkerType MarkerType { get; set; }
         public Unit MarkerSize { get; set; }
-        public Unit MarkerMinSize { get; set; }
-        public Unit MarkerMaxSize { get; set; }
-        public Style MarkerStyle { get; } = new Style();
         public LineSeries.LineTypes LineType { get; set; }
 
         public enum LineTypes { Straight, Smooth, Step, Stepped }
@@ -180,7 +167,6 @@ namespace Telerik.Reporting
         public List<GraphGroup> SeriesGroups { get; } = new List<GraphGroup>();
         public List<GraphCoordinateSystem> CoordinateSystems { get; } = new List<GraphCoordinateSystem>();
         public List<GraphSeriesBase> Series { get; } = new List<GraphSeriesBase>();
-        public List<GraphTitle> Titles { get; } = new List<GraphTitle>();
         public GraphLegend Legend { get; } = new GraphLegend();
         public Style PlotAreaStyle { get; } = new Style();
         public ColorPalette ColorPalette { get; set; }

@@ -20,13 +20,6 @@ namespace Telerik.Reporting
         public bool Visible { get; set; } = true;
         public List<Binding> Bindings { get; } = new List<Binding>();
         public List<FormattingRule> ConditionalFormatting { get; } = new List<FormattingRule>();
-        public object Tag { get; set; }
-        public Report Report
-        {
-            get { var p = this; while (p != null && !(p is Report)) p = p.Parent; return (Report)p; }
-        }
-        public event EventHandler ItemDataBinding;
-        public event EventHandler ItemDataBound;
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -36,24 +29,6 @@ namespace Telerik.Reporting
         private readonly ReportItemBase owner;
         public ItemCollection(ReportItemBase owner) { this.owner = owner; }
         protected override void OnAdd(ReportItemBase item) { if (item != null) item.Parent = owner; }
-
-        /// <summary>Finds items by name, looking into child items when recursive.</summary>
-        public ReportItemBase[] Find(string name, bool recursive)
-        {
-            var found = new List<ReportItemBase>();
-            foreach (var i in this)
-            {
-                if (i == null) continue;
-                if (i.Name == name) found.Add(i);
-                if (recursive) found.AddRange(i.Items.Find(name, true));
-            }
-            return found.ToArray();
-        }
-
-        public ReportItemBase this[string name]
-        {
-            get { foreach (var i in this) if (i != null && i.Name == name) return i; return null; }
-        }
     }
 
     /// <summary>A list that lets a subclass see each added element.</summary>
@@ -129,16 +104,12 @@ namespace Telerik.Reporting
         public object DataSource { get; set; }
         public List<Filter> Filters { get; } = new List<Filter>();
         public List<Sorting> Sortings { get; } = new List<Sorting>();
-        public string NoDataMessage { get; set; }
-        public Style NoDataStyle { get; } = new Style();
     }
 
     public class ReportSectionBase : ReportItemBase
     {
         public Unit Height { get; set; }
         public bool CanShrink { get; set; }
-        public bool PrintOnFirstPage { get; set; } = true;
-        public bool PrintOnLastPage { get; set; } = true;
         public PageBreak PageBreak { get; set; }
         public bool KeepTogether { get; set; }
     }
@@ -156,7 +127,6 @@ namespace Telerik.Reporting
         public bool Landscape { get; set; }
         public System.Drawing.Printing.PaperKind PaperKind { get; set; } = System.Drawing.Printing.PaperKind.A4;
         public MarginsU Margins { get; set; } = new MarginsU();
-        public SizeU PaperSize { get; set; }
         public bool ContinuousPaper { get; set; }
     }
 
@@ -178,30 +148,15 @@ namespace Telerik.Reporting
         internal void OnNeedDataSource(Processing.Report processing) => NeedDataSource?.Invoke(processing, EventArgs.Empty);
     }
 
-    public enum ReportParameterType { String, Integer, Float, DateTime, Boolean }
-
     public class ReportParameter
     {
-        public ReportParameter() { }
-        public ReportParameter(string name, ReportParameterType type, object value) { Name = name; Type = type; Value = value; }
         public string Name { get; set; }
         public string Text { get; set; }
-        public ReportParameterType Type { get; set; }
         public object Value { get; set; }
         public bool Visible { get; set; }
-        public bool AllowNull { get; set; }
-        public bool AllowBlank { get; set; } = true;
-        public bool MultiValue { get; set; }
-        public bool AutoRefresh { get; set; }
     }
 
-    public class ReportParameterCollection : ListBase<ReportParameter>
-    {
-        public ReportParameter this[string name]
-        {
-            get { foreach (var p in this) if (p.Name == name) return p; return null; }
-        }
-    }
+    public class ReportParameterCollection : ListBase<ReportParameter> { }
 
     public enum FilterOperator { Equal, NotEqual, GreaterThan, GreaterOrEqual, LessThan, LessOrEqual, Like, NotLike, In, NotIn, TopN, BottomN, TopPercent, BottomPercent }
 
@@ -245,7 +200,6 @@ namespace Telerik.Reporting
     public class NavigateToUrlAction : IAction
     {
         public string Url { get; set; }
-        public string Target { get; set; }
     }
 
     public class NavigateToReportAction : IAction
@@ -296,7 +250,6 @@ namespace Telerik.Reporting
             cells.Add(new TableCell { RowIndex = row, ColumnIndex = column, ReportItem = item });
         }
         public void SetCellContent(int row, int column, ReportItem item, int rowSpan, int columnSpan) => SetCellContent(row, column, item);
-        public TableCell GetCell(int row, int column) => cells.Find(c => c.RowIndex == row && c.ColumnIndex == column);
         public IList<TableCell> Cells => cells;
     }
 

@@ -15,9 +15,7 @@ namespace Telerik.Reporting.Processing
 {
     public class Parameter
     {
-        public string Name { get; internal set; }
         public object Value { get; set; }
-        public string Label { get; set; }
     }
 
     /// <summary>The processing instance of a report definition; the sender of NeedDataSource.</summary>
@@ -25,22 +23,16 @@ namespace Telerik.Reporting.Processing
     {
         internal Report(Telerik.Reporting.Report definition, Dictionary<string, Parameter> parameters)
         {
-            ItemDefinition = definition;
             Parameters = parameters;
         }
 
-        public Telerik.Reporting.Report ItemDefinition { get; }
         public IDictionary<string, Parameter> Parameters { get; }
-        public string Name => ItemDefinition.Name;
     }
 
     public class RenderingResult
     {
         public byte[] DocumentBytes { get; internal set; }
-        public string MimeType { get; internal set; }
-        public string Extension { get; internal set; }
-        public string DocumentName { get; internal set; }
-        public Exception[] Errors { get; internal set; } = new Exception[0];
+        internal Exception[] Errors { get; set; } = new Exception[0];
         public bool HasErrors => Errors.Length > 0;
     }
 
@@ -51,9 +43,9 @@ namespace Telerik.Reporting.Processing
             var definition = reportSource.CreateReport();
             var parameters = new Dictionary<string, Parameter>();
             foreach (var p in definition.ReportParameters)
-                parameters[p.Name] = new Parameter { Name = p.Name, Value = p.Value };
+                parameters[p.Name] = new Parameter { Value = p.Value };
             foreach (var p in reportSource.Parameters)
-                if (p.Name != null) parameters[p.Name] = new Parameter { Name = p.Name, Value = p.Value };
+                if (p.Name != null) parameters[p.Name] = new Parameter { Value = p.Value };
 
             var processing = new Report(definition, parameters);
             var errors = new List<Exception>();
@@ -64,20 +56,13 @@ namespace Telerik.Reporting.Processing
             foreach (var e in errors) lines.Add("Error: " + e.Message);
 
             var name = definition.DocumentName ?? definition.Name ?? definition.GetType().Name;
-            var result = new RenderingResult { Errors = errors.ToArray(), DocumentName = name };
-            if (string.Equals(format, "PDF", StringComparison.OrdinalIgnoreCase))
+            return new RenderingResult
             {
-                result.DocumentBytes = PdfText.Write(name, lines);
-                result.MimeType = "application/pdf";
-                result.Extension = "pdf";
-            }
-            else
-            {
-                result.DocumentBytes = Encoding.UTF8.GetBytes(string.Join("\r\n", lines));
-                result.MimeType = "text/plain";
-                result.Extension = "txt";
-            }
-            return result;
+                Errors = errors.ToArray(),
+                DocumentBytes = string.Equals(format, "PDF", StringComparison.OrdinalIgnoreCase)
+                    ? PdfText.Write(name, lines)
+                    : Encoding.UTF8.GetBytes(string.Join("\r\n", lines)),
+            };
         }
     }
 

@@ -15,53 +15,33 @@ namespace Telerik.Reporting.Cache.File
     /// <summary>Keeps the report service's cache under a folder, created on first use.</summary>
     public class FileStorage : Telerik.Reporting.Cache.Interfaces.IStorage
     {
-        public FileStorage() : this(Path.Combine(Path.GetTempPath(), "TelerikReporting")) { }
-        public FileStorage(string directory) { Directory = directory; }
-        public string Directory { get; }
+        public FileStorage(string directory) { }
     }
 }
 
 namespace Telerik.Reporting.Services.Engine
 {
-    public interface IReportResolver
-    {
-        ReportSource Resolve(string report);
-    }
+    public interface IReportResolver { }
 }
 
 namespace Telerik.Reporting.Services
 {
     using Telerik.Reporting.Services.Engine;
 
+    /// <summary>A chain of report resolvers; the stand-in service resolves no report.</summary>
     public abstract class ReportResolverBase : IReportResolver
     {
-        private IReportResolver fallback;
-
-        public ReportResolverBase AddFallbackResolver(IReportResolver resolver)
-        {
-            fallback = resolver;
-            return this;
-        }
-
-        public ReportSource Resolve(string report) => ResolveReport(report) ?? fallback?.Resolve(report);
-
-        protected abstract ReportSource ResolveReport(string report);
+        public ReportResolverBase AddFallbackResolver(IReportResolver resolver) => this;
     }
 
-    /// <summary>Resolves report definition files under a folder. The stand-in reads no definition
-    /// file format, so it passes every name on to its fallback.</summary>
+    /// <summary>Names the folder of report definition files.</summary>
     public class ReportFileResolver : ReportResolverBase
     {
-        public ReportFileResolver(string repositoryDirectory) { RepositoryDirectory = repositoryDirectory; }
-        public string RepositoryDirectory { get; }
-        protected override ReportSource ResolveReport(string report) => null;
+        public ReportFileResolver(string repositoryDirectory) { }
     }
 
-    /// <summary>Resolves a report given by its type name.</summary>
-    public class ReportTypeResolver : ReportResolverBase
-    {
-        protected override ReportSource ResolveReport(string report) => new TypeReportSource { TypeName = report };
-    }
+    /// <summary>Resolves reports by type name.</summary>
+    public class ReportTypeResolver : ReportResolverBase { }
 
     public interface IReportServiceConfiguration
     {
