@@ -30,23 +30,44 @@ namespace WebHost
             if (!string.Equals(Path.GetFullPath(self), Path.GetFullPath(copy), StringComparison.Ordinal))
                 File.Copy(self, copy, true);
 
-            var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
-            host.Start(port, root);
             Console.WriteLine("Serving " + root + " on http://127.0.0.1:" + port + "/");
-            Thread.Sleep(Timeout.Infinite);
-            return 0;
+            // As IIS does, a new application domain takes over when ASP.NET shuts one down (for
+            // example after web.config or bin/ changes).
+            while (true)
+            {
+                var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
+                host.Start(port, root);
+                while (IsAlive(host)) Thread.Sleep(200);
+            }
+        }
+
+        private static bool IsAlive(Host host)
+        {
+            try { return host.IsListening; }
+            catch (AppDomainUnloadedException) { return false; }
+            catch (System.Runtime.Remoting.RemotingException) { return false; }
         }
     }
 
     /// <summary>Lives in the ASP.NET application's domain and hands each request to HttpRuntime.</summary>
-    public class Host : MarshalByRefObject
+    public class Host : MarshalByRefObject, IRegisteredObject
     {
         private HttpListener listener;
 
         public override object InitializeLifetimeService() => null;
 
+        public bool IsListening => listener.IsListening;
+
+        /// <summary>Called by ASP.NET when it shuts the application down: frees the port.</summary>
+        public void Stop(bool immediate)
+        {
+            listener.Close();
+            HostingEnvironment.UnregisterObject(this);
+        }
+
         public void Start(int port, string root)
         {
+            HostingEnvironment.RegisterObject(this);
             listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
@@ -54,7 +75,10 @@ namespace WebHost
             {
                 while (listener.IsListening)
                 {
-                    var context = listener.GetContext();
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); }
+                    catch (HttpListenerException) { break; }
+                    catch (ObjectDisposedException) { break; }
                     ThreadPool.QueueUserWorkItem(_ => Serve(context, root));
                 }
             }) { IsBackground = true }.Start();
