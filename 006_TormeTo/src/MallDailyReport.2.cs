@@ -308,5 +308,37 @@ namespace TormeTo
                 ex.WriteExceptionLog("TelerikReport-" + this.GetType().Name, MyHelper.UserName, processReport.Parameters);
             }
         }
+
+        /// <summary>
+        /// One crosstab of the visitors counted per corridor (rows) and hour (columns) in the given
+        /// data, placed locationY cm down the corridor section panel; index numbers its items.
+        /// </summary>
+        private Telerik.Reporting.Crosstab PlotCrossTab(List<CorridorCameraViewModel> data, int index, double locationY)
+        {
+            var corner = new Telerik.Reporting.TextBox { Name = "corridorCorner" + index, Value = MallDailyReportViewer.MallDailyReportViewer_Hour };
+            var hour = new Telerik.Reporting.TextBox { Name = "corridorHour" + index, Value = "=Fields.Hour" };
+            var corridor = new Telerik.Reporting.TextBox { Name = "corridorName" + index, Value = "=Fields.CorridorName" };
+            var visitors = new Telerik.Reporting.TextBox { Name = "corridorValueIn" + index, Value = "=Sum(Fields.ValueIn)" };
+            var crossTab = new Telerik.Reporting.Crosstab
+            {
+                Name = "corridorCrossTab" + index,
+                DataSource = data,
+                Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0), Telerik.Reporting.Drawing.Unit.Cm(locationY))
+            };
+            crossTab.Body.Columns.Add(new TableBodyColumn(Telerik.Reporting.Drawing.Unit.Cm(1.5)));
+            crossTab.Body.Rows.Add(new TableBodyRow(Telerik.Reporting.Drawing.Unit.Cm(0.4)));
+            crossTab.Body.SetCellContent(0, 0, visitors);
+            crossTab.Corner.SetCellContent(0, 0, corner);
+            var hourGroup = new TableGroup { Name = "hourGroup" + index, ReportItem = hour };
+            hourGroup.Groupings.Add(new Grouping("=Fields.Hour"));
+            hourGroup.Sortings.Add(new Sorting("=Fields.Hour", SortDirection.Asc));
+            var corridorGroup = new TableGroup { Name = "corridorGroup" + index, ReportItem = corridor };
+            corridorGroup.Groupings.Add(new Grouping("=Fields.CorridorName"));
+            corridorGroup.Sortings.Add(new Sorting("=Fields.CorridorName", SortDirection.Asc));
+            crossTab.ColumnGroups.Add(hourGroup);
+            crossTab.RowGroups.Add(corridorGroup);
+            crossTab.Items.AddRange(new ReportItemBase[] { corner, hour, corridor, visitors });
+            return crossTab;
+        }
     }
 }

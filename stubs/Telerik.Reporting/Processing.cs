@@ -153,23 +153,33 @@ namespace Telerik.Reporting.Processing
         private static readonly Regex FieldRef = new Regex(@"Fields\.(\[(?<n>[^\]]+)\]|(?<n>[A-Za-z_][A-Za-z0-9_]*))");
         private static readonly Regex ParameterRef = new Regex(@"Parameters\.(?<n>[A-Za-z_][A-Za-z0-9_]*)\.Value");
         private static readonly Regex FormatCall = new Regex(@"^Format\(\s*'(?<f>[^']*)'\s*,\s*(?<a>.*)\)$");
+        private static readonly Regex Aggregate = new Regex(@"^(Sum|Avg|Min|Max|First|Last)\((?<a>.*)\)$", RegexOptions.IgnoreCase);
 
         /// <summary>Values a text item's expression: literal text as is; "=..." with its field and
-        /// parameter references replaced by their values, and a single Format('...', x) applied.</summary>
+        /// parameter references replaced by their values, an outer aggregate dropped and a single
+        /// Format('...', x) applied.</summary>
         internal string Evaluate(string value, object row)
         {
             if (string.IsNullOrEmpty(value) || value[0] != '=') return value ?? "";
-            var expression = value.Substring(1).Trim();
+            var expression = Unwrap(value.Substring(1));
             var format = FormatCall.Match(expression);
             if (format.Success)
             {
-                var arg = Single(format.Groups["a"].Value.Trim(), row);
+                var arg = Single(Unwrap(format.Groups["a"].Value), row);
                 if (arg != null) return string.Format(CultureInfo.CurrentCulture, format.Groups["f"].Value, arg);
             }
             var single = Single(expression, row);
             if (single != null) return Convert.ToString(single, CultureInfo.CurrentCulture);
             expression = FieldRef.Replace(expression, m => Convert.ToString(Field(row, m.Groups["n"].Value), CultureInfo.CurrentCulture));
             return ParameterRef.Replace(expression, m => Convert.ToString(Param(m.Groups["n"].Value), CultureInfo.CurrentCulture));
+        }
+
+        /// <summary>Rows are listed one by one, so an aggregate stands for its row's value.</summary>
+        private static string Unwrap(string expression)
+        {
+            expression = expression.Trim();
+            var aggregate = Aggregate.Match(expression);
+            return aggregate.Success ? aggregate.Groups["a"].Value.Trim() : expression;
         }
 
         /// <summary>The value of an expression that is one field or parameter reference, else null.</summary>
