@@ -237,7 +237,7 @@ namespace TormeTo
                 // An empty BranchID becomes "0" so Convert.ToInt64 below does not throw on an
                 // empty string.
                 if (BranchID == "") BranchID = "0";
-                var summaryDailyReport = FFCompositeService.GetBranchSummaryReport(startDate, BranchId: Convert.ToInt64(BranchID), userRoles: userRole).OrderByDescending(o => o.Date).ToList();
+                var summaryDailyReport = FFCompositeService.GetBranchSummaryReport(startDate, null, branchId: Convert.ToInt64(BranchID), userRole: userRole).OrderByDescending(o => o.Date).ToList();
 
                 int todayCount = 0;
                 var todayrecord = summaryDailyReport.OrderByDescending(o => o.Date).FirstOrDefault();
@@ -294,7 +294,7 @@ namespace TormeTo
                 }
                 else
                 {
-                    var result = FFCompositeService.GetBranchHourlyReport(startDate, BranchId: Convert.ToInt64(BranchID), userRoles: userRole).OrderBy(o => o.ValueDateTime).ToList();
+                    var result = FFCompositeService.GetBranchHourlyReport(startDate, null, branchId: Convert.ToInt64(BranchID), userRole: userRole).OrderBy(o => o.ValueDateTime).ToList();
 
                     errorBox.Visible = false;
                     errorMessage.Visible = false;
