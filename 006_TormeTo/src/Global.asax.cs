@@ -1,0 +1,51 @@
+using System.IO;
+using System.Web;
+using System.Web.Http;
+using System.Web.Mvc;
+using System.Web.Routing;
+using SimpleInjector;
+using SimpleInjector.Integration.Web.Mvc;
+
+namespace TormeTo
+{
+    /// <summary>
+    /// The web application: routes, the Web API configuration, global filters and logging at start.
+    /// The container is the one Bootstrapper.Initialise (run by WebActivator after this start) hands
+    /// to MVC's resolver; the report classes read it from here.
+    /// </summary>
+    public class MvcApplication : HttpApplication
+    {
+        public static Container container
+        {
+            get { return (DependencyResolver.Current as SimpleInjectorDependencyResolver)?.Container; }
+        }
+
+        protected void Application_Start()
+        {
+            // The folder settings of Web.config are relative to the web root.
+            Directory.SetCurrentDirectory(HttpRuntime.AppDomainAppPath);
+            log4net.Config.XmlConfigurator.Configure();
+
+            AreaRegistration.RegisterAllAreas();
+            GlobalConfiguration.Configure(RegisterWebApi);
+            GlobalFilters.Filters.Add(new HandleErrorAttribute());
+            RegisterRoutes(RouteTable.Routes);
+        }
+
+        private static void RegisterWebApi(HttpConfiguration config)
+        {
+            config.MapHttpAttributeRoutes();
+            // The report service (Views/FensaTix/Controllers/ReportsController).
+            config.Routes.MapHttpRoute("ReportsApi", "api/reports/{action}/{id}", new { controller = "Reports", id = RouteParameter.Optional });
+            // Web API controllers are called by action name, e.g. /api/Action/sendMail.
+            config.Routes.MapHttpRoute("DefaultApi", "api/{controller}/{action}/{id}", new { id = RouteParameter.Optional });
+        }
+
+        private static void RegisterRoutes(RouteCollection routes)
+        {
+            routes.IgnoreRoute("{resource}.axd/{*pathInfo}");
+            routes.MapRoute("Default", "{controller}/{action}/{id}",
+                new { controller = Enums.Pages.Dashboard.ControllerName, action = Enums.Pages.Dashboard.ActionName, id = UrlParameter.Optional });
+        }
+    }
+}
