@@ -98,6 +98,9 @@ namespace Telerik.Reporting.Processing
                 case Graph graph when graph.DataSource != null:
                     WriteGraph(graph);
                     return;
+                case HtmlTextBox html:
+                    Add(System.Net.WebUtility.HtmlDecode(Regex.Replace(Evaluate(html.Value, row), "<[^>]*>", "")));
+                    break;
                 case TextItemBase text:
                     Add(Evaluate(text.Value, row));
                     break;
