@@ -1,6 +1,8 @@
 // View models 001 reads and writes, found nowhere that 001 can compile today. Where 006 holds the
 // same class (ResponseVM, MethodResponse, ChunkResponse, FileUploadAPIViewModel, ExtendedWebClient,
-// FAQHTMLZIPFile, the RemoteToggleCounting lists, CentralServerReturnClientServerVM) or one under
+// FAQHTMLZIPFile, the RemoteToggleCounting lists, CentralServerReturnClientServerVM,
+// GetFAQHTMLListResponse, CheckRemoteReportGenerationRequestResponse,
+// GenerateDataIntegrityReportResponse, OfflineSimSetting in another shape) or one under
 // another name (SpiltChunkFileViewModel, ProcessChunkFileViewModel, FFCAndCustomerFeedbackCategory,
 // SyncBranchCounterIssueTrackerResponse, GenerateAllActiveBranchListFileResponse,
 // UploadClientServerBranchListResponse), its file does not compile alone, so the members 001 uses are
