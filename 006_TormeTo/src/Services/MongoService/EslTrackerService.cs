@@ -1,5 +1,4 @@
 using MongoDB.Driver;
-using TormeTo.DTOs;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.MongoModels;
@@ -8,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MongoDB.Bson;
-using TormeTo.MongoModels.MergedModel;
 
 namespace TormeTo.Services.MongoService
 {

@@ -6,7 +6,6 @@ using TormeTo.Repositories;
 using System.Threading.Tasks;
 using System;
 using TormeTo.Helper;
-using TormeTo.ServiceManifest;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

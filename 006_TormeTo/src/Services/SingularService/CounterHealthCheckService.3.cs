@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using TormeTo.Models;
-using TormeTo.DAL;
 using TormeTo.ViewModel;
 using TormeTo.Helper;
-using TormeTo.DAL.CCTVDB;
-using TormeTo.DAL.RepositoryInterface;
-using TormeTo.Helper.Constant.Nodes;
 
 
 namespace TormeTo.Services.SingularService

@@ -12,7 +12,6 @@ using Newtonsoft.Json;
 using Quartz;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Repository;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

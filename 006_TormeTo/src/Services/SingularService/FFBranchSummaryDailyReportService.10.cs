@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using TormeTo.Helper;
-using TormeTo.Models.Repositories;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 

@@ -10,7 +10,7 @@ namespace TormeTo.Services.SingularService
     /// Builds the weekly branch ranking and compares each branch with the seven days before the
     /// reporting period.
     /// </summary>
-    public class FFBranchSummaryDailyReportService : IFFBranchSummaryDailyReportService
+    public partial class FFBranchSummaryDailyReportService : IFFBranchSummaryDailyReportService
     {
         /// <summary>
         /// Returns one row per branch for startDate..endDate, ranked from 1 in descending order of

@@ -5,8 +5,6 @@ using log4net;
 using MongoDB.Bson;
 using MongoDB.Driver;
 using MongoDB.Driver.Builders;
-using TormeTo.ModelMongo.Mongo;
-using TormeTo.Utility;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

@@ -6,10 +6,6 @@ using MongoDB.Driver;
 using MongoDB.Bson.Serialization.Attributes;
 using System.Web;
 using System.Dynamic;
-using TormeTo.Interfaces.Singular;
-using TormeTo.ViewModel.FFFinancialForecast;
-using TormeTo.Utilities.Singular;
-using TormeTo.Utilities.EnumUtil;
 using MongoDB.Bson;
 
 namespace TormeTo.Services.SingularService

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TormeTo.Customs;
-using TormeTo.Customs.CustomEntityFramework;
-using TormeTo.Models.Entities;
-using TormeTo.Services.EventLogService;
-using TormeTo.Utility;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 namespace TormeTo.Services.SingularService
 {
-    public class FFBranchSummaryDailyReportService : IFFBranchSummaryDailyReportService
+    public partial class FFBranchSummaryDailyReportService : IFFBranchSummaryDailyReportService
     {
         /// <summary>
         /// Returns the first date group among rows whose ValueDateTime equals selectedDateTime

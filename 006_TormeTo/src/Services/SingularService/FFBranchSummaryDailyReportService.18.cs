@@ -6,7 +6,7 @@ using System.Web;
 
 namespace TormeTo.Services.SingularService
 {
-    public class FFBranchSummaryDailyReportService  : IFFBranchSummaryDailyReportService
+    public partial class FFBranchSummaryDailyReportService  : IFFBranchSummaryDailyReportService
     {
         public BranchSummaryDailyReportViewModel GetTopMatricMallMonthly(List<BranchSummaryDailyReportViewModel> thisMonthlyTrendData, List<BranchSummaryDailyReportViewModel> lastMonthlyTrendData, List<EntraceCorridorRankingVM> entraceRankingData, List<EntraceCorridorRankingVM> corridorRankingData)
         {

@@ -1,6 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Repositories;
-using TormeTo.Utilization;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

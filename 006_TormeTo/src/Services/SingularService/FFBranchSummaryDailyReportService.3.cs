@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TormeTo.Extensions;
 using TormeTo.Helper;
 using TormeTo.Repositories;
 using TormeTo.ViewModel;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TormeTo.AdapterService;
-using TormeTo.DataAccess;
-using TormeTo.DataAccess.GenericRepository;
-using TormeTo.Helpers;
 using TormeTo.ViewModel;
 namespace TormeTo.Services.SingularService
 {

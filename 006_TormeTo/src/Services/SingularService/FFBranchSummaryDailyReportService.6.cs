@@ -1,6 +1,3 @@
-using TormeTo.CustomAnnotation;
-using TormeTo.GenericService.Services;
-using TormeTo.GenericService.UnitOfWorks;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
 using System;

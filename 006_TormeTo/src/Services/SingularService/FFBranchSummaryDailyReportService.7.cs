@@ -1,7 +1,4 @@
 using Newtonsoft.Json;
-using TormeTo.Infrastructure.Interface;
-using TormeTo.ModelWebApi;
-using TormeTo.Services.SingularService.SingularGlobalService;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using TormeTo.DbContextHelper;
-using TormeTo.Enum;
 using TormeTo.Helper;
-using TormeTo.Services.IServices;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

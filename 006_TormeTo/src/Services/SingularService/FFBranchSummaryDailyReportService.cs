@@ -1,7 +1,5 @@
 using AutoMapper;
-using TormeTo.Domain;
 using TormeTo.Infrastructure;
-using TormeTo.Infrastructure.Data;
 using TormeTo.Repositories;
 using TormeTo.ViewModel;
 using System;

@@ -8,9 +8,8 @@ using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService
 {
-    public class FFBranchSummaryHourlyReportService : IFFBranchSummaryHourlyReportService
+    public partial class FFBranchSummaryHourlyReportService : IFFBranchSummaryHourlyReportService
     {
-        private readonly IFFBranchSummaryHourlyReportRepository _branchSummaryHourlyReportRepository;
 
         public List<BranchSummaryHourlyReportViewModel> GetBranchHourlyWeeklyReportsBySelectedBranch(long branchId, DateTime startDate, DateTime endDate, DayOfWeek firstDayOfWeek)
         {

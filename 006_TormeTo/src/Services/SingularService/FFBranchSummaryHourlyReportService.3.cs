@@ -4,8 +4,6 @@ using System.Linq;
 using TormeTo.ViewModel;
 using TormeTo.Services;
 using TormeTo.Repositories;
-using TormeTo.Entities;
-using TormeTo.Services.HelperService;
 
 
 // ReSharper disable once CheckNamespace

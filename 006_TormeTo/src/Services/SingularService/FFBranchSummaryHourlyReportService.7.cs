@@ -1,10 +1,6 @@
 using MongoDB.Bson;
 using MongoDB.Driver;
-using TormeTo.Classes;
-using TormeTo.DataLayers.Repository;
 using TormeTo.Enums;
-using TormeTo.Extensions;
-using TormeTo.Helpers;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using System;

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using log4net;
 using MongoDB.Driver;
 using TormeTo.Models;
-using TormeTo.Utility;
 using TormeTo.ViewModel;
 using FacialRecognitionService = TormeTo.Services.MongoService.FacialRecognitionService;
 

@@ -5,7 +5,7 @@ using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService
 {
-    public class FFBranchSummaryHourlyReportService : IFFBranchSummaryHourlyReportService
+    public partial class FFBranchSummaryHourlyReportService : IFFBranchSummaryHourlyReportService
     {
         public List<BranchSummaryHourlyReportViewModel> GetHourlyTrend(List<BranchSummaryHourlyReportViewModel> hourlyRawData, DateTime startDate)
         {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using TormeTo.Extension;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;

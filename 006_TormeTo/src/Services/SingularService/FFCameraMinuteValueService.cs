@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Helper;
-using TormeTo.ServiceManifest;
 using System.Web;
 
 namespace TormeTo.Services.SingularService

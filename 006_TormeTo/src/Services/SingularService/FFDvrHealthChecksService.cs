@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
 using static TormeTo.Helper.Enumerator;
-using TormeTo.InfraStructure;
 using TormeTo.Infrastructure;
 using TormeTo.Helper;
 using TormeTo.ViewModel;

@@ -7,7 +7,6 @@ using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
-using TormeTo.SQLModel;
 using TormeTo.ViewModel;
 
 

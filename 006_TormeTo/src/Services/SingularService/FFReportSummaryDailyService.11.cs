@@ -7,10 +7,8 @@ using System.Linq;
 
 namespace TormeTo.Services.SingularService
 {
-    public class FFReportSummaryDailyService : IFFReportSummaryDailyService
+    public partial class FFReportSummaryDailyService : IFFReportSummaryDailyService
     {
-        private readonly IFFReportSummaryDailyRepository ffReportSummaryDailyRepository;
-        private readonly IFFCameraRepository ffCameraRepository;
 
         /// <summary>
         /// This returns summaries for every camera, ordered by camera name and then date.

@@ -9,12 +9,9 @@ using System.Web;
 
 namespace TormeTo.Services.SingularService
 {
-    public class FFReportSummaryDailyService : IFFReportSummaryDailyService
+    public partial class FFReportSummaryDailyService : IFFReportSummaryDailyService
     {
 
-        private readonly IFFCameraRepository ffCameraRepository;
-        private readonly IFFBranchRepository ffBranchRepository;
-        private readonly IFFBranchOperatingHourRepository ffBranchOperatingHourRepository;
 
         public CounterDataViewModel CountCounterWithoutData(List<SummaryDailyVM> data)
         {

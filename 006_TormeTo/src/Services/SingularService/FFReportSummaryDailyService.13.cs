@@ -11,10 +11,8 @@ namespace TormeTo.Services.SingularService
     /// Builds the daily store summary: footfall rows for the caller's scope and, for roles other
     /// than "user", those rows joined with till sales per branch and date.
     /// </summary>
-    public class FFReportSummaryDailyService : IFFReportSummaryDailyService
+    public partial class FFReportSummaryDailyService : IFFReportSummaryDailyService
     {
-        private readonly IFFReportSummaryDailyRepository ffReportSummaryDailyRepository;
-        private readonly IFFEPosTransactionDataRepository ffEposTransactionDataRepository;
 
         /// <summary>
         /// Returns footfall rows as Item1 and footfall-plus-sales rows as Item2. Neither list is

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Helper;
-using TormeTo.Helper.Tools;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
-using TormeTo.Services.FF;
 
 namespace TormeTo.Services.SingularService
 {

@@ -1,6 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.DTO;
 using TormeTo.Repositories;
 using TormeTo.ViewModel;
 using System;

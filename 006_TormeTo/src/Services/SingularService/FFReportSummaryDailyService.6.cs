@@ -1,10 +1,8 @@
-using TormeTo.ADO;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
-using TormeTo.Resources;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

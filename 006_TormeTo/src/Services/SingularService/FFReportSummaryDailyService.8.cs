@@ -1,6 +1,5 @@
 using MongoDB.Bson;
 using MongoDB.Driver;
-using TormeTo.BsonClassMap;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
 using System;

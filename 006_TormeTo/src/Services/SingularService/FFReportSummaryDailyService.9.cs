@@ -11,8 +11,6 @@ using TormeTo.Models;
 using System.Linq.Expressions;
 using Telerik.Reporting;
 using AutoMapper;
-using TormeTo.ViewModel.Report;
-using TormeTo.Services.Retail.AnalyticsReports;
 
 namespace TormeTo.Services.SingularService
 {

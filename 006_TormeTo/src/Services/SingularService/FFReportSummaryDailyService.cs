@@ -2,14 +2,13 @@ using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
-using TormeTo.Services.ModelDatabase;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 namespace TormeTo.Services.SingularService
 {
-    public class FFReportSummaryDailyService : IFFReportSummaryDailyService
+    public partial class FFReportSummaryDailyService : IFFReportSummaryDailyService
     {
         private readonly IFFReportSummaryDailyRepository ffReportSummaryDailyRepository;
         private readonly IFFCameraCustomerValueRepository ffCameraCustomerValueRepository;

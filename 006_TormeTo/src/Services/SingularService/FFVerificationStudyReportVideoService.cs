@@ -1,4 +1,3 @@
-using TormeTo.InfraStructure;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;

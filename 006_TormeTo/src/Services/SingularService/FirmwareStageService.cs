@@ -15,7 +15,6 @@ using Quartz.Impl;
 using log4net;
 using log4net.Config;
 using log4net.Repository.Hierarchy;
-using TormeTo.Model;
 using System.Web.Http;
 using System.Web;
 using TormeTo.ViewModel;

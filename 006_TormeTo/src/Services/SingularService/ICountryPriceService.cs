@@ -1,6 +1,5 @@
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using TormeTo.Models.Mongo;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

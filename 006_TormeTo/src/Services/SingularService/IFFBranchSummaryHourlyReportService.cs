@@ -1,4 +1,3 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using System;
@@ -6,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
-using TormeTo.Areas.ModelServices.ViewModel;
 
 namespace TormeTo.Services.SingularService
 {

@@ -1,4 +1,3 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
 using System;
 using System.Collections.Generic;

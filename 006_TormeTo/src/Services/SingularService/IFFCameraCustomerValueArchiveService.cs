@@ -1,5 +1,4 @@
 using Microsoft.Ajax.Utilities;
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
 
 namespace TormeTo.Services.SingularService

@@ -1,7 +1,5 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using TormeTo.Common.Constants;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

@@ -1,6 +1,4 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
-using TormeTo.Models.Enum.Camera;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -1,14 +1,8 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
-using TormeTo.Models.Enum;
-using TormeTo.Models.Enum.Camera;
-using TormeTo.Utilities;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using TormeTo.Common.Constants;
-using TormeTo.Services.ModelServices.ViewModel;
 
 namespace TormeTo.Services.SingularService
 {

@@ -1,4 +1,3 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
 using System.Linq.Expressions;
 using System.Web;

@@ -1,10 +1,8 @@
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using TormeTo.Common.Constants;
 
 namespace TormeTo.Services.SingularService
 {

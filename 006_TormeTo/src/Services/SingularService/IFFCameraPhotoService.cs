@@ -1,7 +1,5 @@
 using PredictiveAnalytics.Model.EntityModels;
-using TormeTo.DatabaseLayer.Providers;
 using TormeTo.Models;
-using TormeTo.Utilities;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Web;

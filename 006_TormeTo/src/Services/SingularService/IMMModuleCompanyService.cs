@@ -1,5 +1,4 @@
 using TormeTo.Models;
-using TormeTo.Services.RepositoryPattern;
 
 namespace TormeTo.Services.SingularService
 {

@@ -1,6 +1,4 @@
-using TormeTo.Extensions;
 using TormeTo.Models;
-using TormeTo.Services.RepositoryPattern;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using TormeTo.Models;
-using TormeTo.Services.RepositoryPattern;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 

@@ -1,7 +1,5 @@
 using TormeTo.Enums;
 using TormeTo.Models.ConfigurationModel;
-using TormeTo.Services.RepositoryPattern;
-using TormeTo.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;

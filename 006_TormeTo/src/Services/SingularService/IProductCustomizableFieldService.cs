@@ -1,5 +1,4 @@
 using TormeTo.Models;
-using TormeTo.Services.RepositoryPattern;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using TormeTo.ResourceAccess;
-using TormeTo.Services.WebServices;
 using TormeTo.ViewModel;
 using TormeTo.Models;
 

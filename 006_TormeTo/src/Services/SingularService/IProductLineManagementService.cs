@@ -4,7 +4,6 @@ using System.Linq.Expressions;
 using System.Web;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 
 namespace TormeTo.Services.SingularService
 {

@@ -4,10 +4,8 @@ using System.Linq.Expressions;
 
 using HtmlAgilityPack;
 using System.Web;
-using TormeTo.ResourceAccess;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.Services.WebServices;
 using TormeTo.Helper;
 using RestSharp;
 using MongoDB.Bson;

@@ -5,10 +5,8 @@ using System.Linq.Expressions;
 using System.Web;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using System.Dynamic;
 using TormeTo.Helper;
-using TormeTo.Services.WebServices;
 
 namespace TormeTo.Services.SingularService
 {

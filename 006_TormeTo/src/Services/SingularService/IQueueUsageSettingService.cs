@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq.Expressions;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 
 namespace TormeTo.Services.SingularService
 {

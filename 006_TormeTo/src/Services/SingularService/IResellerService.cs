@@ -5,11 +5,9 @@ using System.Web;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 
 using HtmlAgilityPack;
 using System.Net.Http;
-using TormeTo.Services.WebServices;
 using System.Net.Http.Headers;
 
 namespace TormeTo.Services.SingularService

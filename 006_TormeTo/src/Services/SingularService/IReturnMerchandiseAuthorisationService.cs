@@ -4,12 +4,10 @@ using System.Linq.Expressions;
 using System.Web;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 
 
 using HtmlAgilityPack;
 using System.Net.Http;
-using TormeTo.Services.WebServices;
 using System.Net.Http.Headers;
 
 namespace TormeTo.Services.SingularService

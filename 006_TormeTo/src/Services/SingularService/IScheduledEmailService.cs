@@ -4,7 +4,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 
 namespace TormeTo.Services.SingularService
 {

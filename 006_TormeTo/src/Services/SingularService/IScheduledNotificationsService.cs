@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 

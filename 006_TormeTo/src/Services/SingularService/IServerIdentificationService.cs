@@ -6,7 +6,6 @@ using System.Web;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using TormeTo.Helper;
 
 namespace TormeTo.Services.SingularService

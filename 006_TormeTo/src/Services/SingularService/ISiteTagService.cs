@@ -5,10 +5,8 @@ using System.Data.Entity;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using TormeTo.Services.WebServices;
 using TormeTo.Helper;
 
 

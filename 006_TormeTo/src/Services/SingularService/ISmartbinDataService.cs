@@ -5,8 +5,6 @@ using System.Data.Entity;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
-using TormeTo.Services.WebServices;
 using TormeTo.Helper;
 using RestSharp;
 

@@ -2,7 +2,6 @@ using ControlPanel.Services.WebServices;
 using Newtonsoft.Json;
 using RestSharp;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;

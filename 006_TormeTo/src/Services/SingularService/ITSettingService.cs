@@ -7,7 +7,6 @@ using TormeTo.Models;
 using TormeTo.Infrastructure;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
-using TormeTo.Models.Process;
 using TormeTo.Repositories;
 using Z.EntityFramework.Extensions;
 using System.Data.Entity;

@@ -5,7 +5,6 @@ using TormeTo.Models;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using MongoDB.Bson;
-using TormeTo.ResourceAccess;
 using RestSharp;
 using TormeTo.Helper;
 using System.Net.Http;

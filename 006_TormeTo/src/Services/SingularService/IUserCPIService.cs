@@ -3,9 +3,7 @@ using System.Data.Entity;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using System.Net.Http;
-using TormeTo.Services.WebServices;
 using System.Net.Http.Headers;
 
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 using System.Linq.Expressions;
 
 namespace TormeTo.Services.SingularService

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Web;
 using TormeTo.Models;
-using TormeTo.ResourceAccess;
 
 namespace TormeTo.Services.SingularService
 {

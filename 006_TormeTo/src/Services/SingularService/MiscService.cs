@@ -1,4 +1,3 @@
-using TormeTo.Attributes;
 using TormeTo.Databases;
 using TormeTo.Helper;
 using TormeTo.Models;

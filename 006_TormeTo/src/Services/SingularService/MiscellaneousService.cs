@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using TormeTo.Repositories;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
-using TormeTo.Attributes;
 using TormeTo.ViewModel;
 using TormeTo.Helper;
 using TormeTo.Databases;

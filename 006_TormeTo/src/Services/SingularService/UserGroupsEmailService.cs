@@ -8,9 +8,6 @@ using System.Linq;
 using System.Transactions;
 using TormeTo.Databases;
 using System.Linq.Expressions;
-using TormeTo.ViewModel.Account;
-using TormeTo.Attributes.ClassAttributes;
-using TormeTo.UI.ViewModels;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

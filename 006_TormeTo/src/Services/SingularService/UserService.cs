@@ -1,6 +1,5 @@
 using AutoMapper;
 using TormeTo.Databases;
-using TormeTo.Filters;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;

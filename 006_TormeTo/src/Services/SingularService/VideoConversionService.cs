@@ -6,7 +6,6 @@ using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
 using System.Linq.Expressions;
-using TormeTo.Models.ViewModels;
 
 namespace TormeTo.Services.SingularService
 {

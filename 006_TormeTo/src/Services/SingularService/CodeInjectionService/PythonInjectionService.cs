@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using TormeTo.Databases;
 using TormeTo.Helper;
-using TormeTo.RCCPEnums;
 using TormeTo.ViewModel;
 using TormeTo.ViewModel.CodeInjectionViewModel;
 using TormeTo.ViewModel.ProcessManager;
