@@ -158,6 +158,8 @@ CREATE VIEW sys.columns AS SELECT a.attname::varchar(128) AS name, a.attrelid::i
 CREATE VIEW sys.dm_db_partition_stats AS SELECT c.oid::integer AS object_id, (pg_total_relation_size(c.oid) / 8192)::bigint AS reserved_page_count,
   (pg_relation_size(c.oid) / 8192)::bigint AS used_page_count, greatest(c.reltuples, 0)::bigint AS row_count
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
+CREATE VIEW sys.routines AS SELECT name::varchar(128) AS specific_name, name::varchar(128) AS routine_name, 'dbo'::varchar(128) AS routine_schema,
+  'PROCEDURE'::varchar(20) AS routine_type, definition AS routine_definition FROM dbo.__procedures;
 CREATE VIEW sys.schemas AS SELECT nspname::varchar(128) AS name, oid::integer AS schema_id FROM pg_namespace;
 ";
     }

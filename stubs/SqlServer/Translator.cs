@@ -191,6 +191,9 @@ namespace SqlServerStandIn
                     }
                     continue;
                 }
+                // the stored procedures are listed by sys.routines (dbo.__procedures), not by PostgreSQL's catalog
+                if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && i + 2 < t.Count && t[i + 2].Text.Equals("ROUTINES", StringComparison.OrdinalIgnoreCase))
+                { o.Append(" sys.routines"); i += 2; continue; }
                 if (k.Kind == TK.Quoted) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text)); continue; }
                 // words
                 if (up == "TOP")

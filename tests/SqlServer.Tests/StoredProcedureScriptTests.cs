@@ -76,6 +76,14 @@ INSERT INTO FFBranchSummaryDailyReports ([Date], BranchId, ValueIn, ValueOut, Ou
                 using (var r = new SqlCommand("exec GetAllTablesScriptor", c).ExecuteReader()) while (r.Read()) scripts.Add((string)r["tableList"]);
                 Assert.Equal(7, scripts.Count);
                 Assert.All(scripts, s => Assert.StartsWith("CREATE TABLE [dbo].[", (string)new SqlCommand(s, c).ExecuteScalar()));
+                // 003 reads the procedures back this way to package them
+                var procs = new List<string>();
+                using (var r = new SqlCommand("select specific_name from " + f.Prefix + "Scripts.information_schema.routines where routine_type = 'PROCEDURE' and Left(Routine_Name, 3) NOT IN ('sp_', 'xp_', 'ms_')", c).ExecuteReader())
+                    while (r.Read()) procs.Add(r["specific_name"].ToString());
+                Assert.Contains("getalltablesscriptor", procs);
+                var help = new SqlCommand("exec sp_helptext @objname", c);
+                help.Parameters.AddWithValue("@objname", "[GetAllTablesScriptor]");
+                using (var r = help.ExecuteReader()) { Assert.True(r.Read()); Assert.StartsWith("CREATE PROCEDURE", r["text"].ToString()); }
                 using (var r = new SqlCommand("EXEC CheckDBUsage", c).ExecuteReader())
                 {
                     Assert.True(r.Read());
