@@ -1,6 +1,7 @@
 // Stand-in for SQL Server: splits T-SQL into tokens and statements and rewrites one statement
 // into PostgreSQL (names, types, functions, TOP, APPLY, hints). The T-SQL functions that keep
-// their name (GETDATE, LEN, DATEADD...) are defined in each database by Backend.SetupSql.
+// their name (GETDATE, LEN, DATEADD...) are defined in each database by Backend.SetupSql, and SUM
+// becomes tsql_sum there, which keeps the type of its argument as T-SQL's SUM does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -42,7 +43,7 @@ namespace SqlServerStandIn
         // types whose "(n)" stays: the rest drop it
         static readonly HashSet<string> TypesWithArgs = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "nvarchar", "varchar", "nchar", "char", "decimal", "numeric" };
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        { ["isnull"] = "coalesce", ["count_big"] = "count", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
+        { ["isnull"] = "coalesce", ["count_big"] = "count", ["sum"] = "tsql_sum", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
 
         public static bool IsType(string s) => Types.ContainsKey(s);
 
@@ -135,6 +136,13 @@ namespace SqlServerStandIn
         /// <summary>Rewrites one statement into PostgreSQL. name maps a name to the case it has in the database.</summary>
         public static string Translate(List<Tok> t, Func<string, string> name, Func<string, string> globalVar)
         {
+            // INSERT's column list takes bare column names: drop "table." in front of them
+            int open = t.Count > 0 && t[0].Is("INSERT") ? t.FindIndex(x => x.IsSym("(") || x.Is("VALUES") || x.Is("SELECT")) : -1;
+            if (open > 0 && t[open].IsSym("("))
+            {
+                int close = Match(t, open);
+                t = t.Where((x, k) => !(k > open && k < close && ((x.IsName && t[k + 1].IsSym(".")) || (x.IsSym(".") && t[k - 1].IsName)))).ToList();
+            }
             // column aliases made in this statement (AS x) keep their case where they are used too
             var aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             for (int a = 0; a + 1 < t.Count; a++)

@@ -16,7 +16,7 @@ namespace SqlServer.Tests
             {
                 c.Open();
                 new SqlCommand("CREATE TABLE [dbo].[Things] ([Id] [int] NOT NULL IDENTITY, [Name] [nvarchar](50), [On] [bit] NOT NULL, [At] [datetime], [Price] [decimal](18, 2), CONSTRAINT [PK_dbo.Things] PRIMARY KEY ([Id]))", c).ExecuteNonQuery();
-                Assert.Equal(2, new SqlCommand("INSERT INTO Things (Name, [On], At, Price) VALUES (N'a', 1, GETDATE(), 1.5); INSERT Things (Name, [On], At, Price) VALUES ('b' + 'c', 0, '2020-01-02', 2.25)", c).ExecuteNonQuery());
+                Assert.Equal(2, new SqlCommand("INSERT INTO Things (Name, [On], At, Price) VALUES (N'a', 1, GETDATE(), 1.5); INSERT Things (Name, dbo.Things.[On], At, Price) VALUES ('b' + 'c', 0, '2020-01-02', 2.25)", c).ExecuteNonQuery());
                 using (var r = new SqlCommand("SELECT TOP 1 [Id], [Name], [On], [At], [Price] FROM [dbo].[Things] WHERE [On] = 0 ORDER BY Id", c).ExecuteReader())
                 {
                     Assert.True(r.Read());
@@ -29,6 +29,7 @@ namespace SqlServer.Tests
                 var e = Assert.Throws<SqlException>(() => new SqlCommand("SELECT * FROM NoSuchTable", c).ExecuteNonQuery());
                 Assert.Contains("nosuchtable", e.Message);
                 Assert.Equal(2, (int)new SqlCommand("SELECT COUNT(*) FROM Things", c).ExecuteScalar());
+                Assert.Equal(3, (int)new SqlCommand("SELECT SUM(Id) FROM Things", c).ExecuteScalar());
             }
         }
     }
