@@ -194,7 +194,7 @@ namespace SqlServerStandIn
             w.Done(ok ? (ushort)0 : TdsWriter.Error, 0);
         }
 
-        void Exec(string sql) { using (var c = new NpgsqlCommand(sql, pg)) c.ExecuteNonQuery(); }
+        void Exec(string sql) { using (var c = new NpgsqlCommand(sql, pg) { CommandTimeout = 0 }) c.ExecuteNonQuery(); }
 
         Dictionary<string, object> WithVars(Dictionary<string, object> scope, Action a)
         {
@@ -262,7 +262,7 @@ namespace SqlServerStandIn
         NpgsqlCommand Command(string sql)
         {
             if (log) Console.Error.WriteLine("[pg] " + sql);
-            var c = new NpgsqlCommand(sql, pg);
+            var c = new NpgsqlCommand(sql, pg) { CommandTimeout = 0 };   // the client's own timeout sends an attention
             foreach (var v in vars)
             {
                 var p = new NpgsqlParameter(v.Key, v.Value ?? DBNull.Value);

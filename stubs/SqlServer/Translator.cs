@@ -28,7 +28,7 @@ namespace SqlServerStandIn
             "OUTER FULL CROSS APPLY GROUP BY ORDER HAVING UNION ALL DISTINCT TOP INSERT INTO VALUES UPDATE SET DELETE CREATE TABLE ALTER ADD " +
             "CONSTRAINT PRIMARY KEY FOREIGN REFERENCES INDEX UNIQUE CLUSTERED NONCLUSTERED DROP EXISTS CASE WHEN THEN ELSE END ASC DESC WITH " +
             "OFFSET ROWS ROW FETCH NEXT ONLY DEFAULT IDENTITY CHECK COLUMN EXEC EXECUTE DECLARE BEGIN COMMIT ROLLBACK TRAN TRANSACTION IF WHILE " +
-            "RETURN PROCEDURE PROC VIEW FUNCTION TRUNCATE USE PRINT OUTPUT OUT CASCADE NO ACTION EXCEPT INTERSECT ESCAPE PERCENT OVER PARTITION").Split(' '));
+            "RETURN PROCEDURE PROC VIEW FUNCTION TRUNCATE USE PRINT OUTPUT OUT CASCADE NO EXCEPT INTERSECT ESCAPE PERCENT OVER PARTITION").Split(' '));
 
         static readonly Dictionary<string, string> Types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
@@ -255,6 +255,8 @@ namespace SqlServerStandIn
                     continue;
                 }
                 if (pendingOnTrue.Contains(i)) o.Append(" ON TRUE");
+                if (prev != null && prev.Is("NO") && up == "ACTION") { o.Append(" ACTION"); continue; }
+                if (prev != null && prev.IsSym(".") && k.Kind == TK.Word) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text.ToLowerInvariant())); continue; }   // x.Action: a name, even a keyword
                 if (k.IsName && !(prev != null && prev.Is("AS")))
                 {
                     var real = name(k.Text);

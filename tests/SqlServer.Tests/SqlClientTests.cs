@@ -32,5 +32,24 @@ namespace SqlServer.Tests
                 Assert.Equal(3, (int)new SqlCommand("SELECT SUM(Id) FROM Things", c).ExecuteScalar());
             }
         }
+
+        [Fact]
+        public void QueryAsPredictiveAnalyticsSendsIt()
+        {
+            using (var c = new SqlConnection(f.ConnectionString("Shapes")))
+            {
+                c.Open();
+                new SqlCommand(@"CREATE TABLE [dbo].[FFCameras] ([ID] [bigint] NOT NULL IDENTITY, [BranchID] [bigint] NOT NULL, [Serial] [nvarchar](max), [CompanyCode] [nvarchar](max), [CounterCameraType] [nvarchar](max), [Action] [nvarchar](max), CONSTRAINT [PK_dbo.FFCameras] PRIMARY KEY ([ID]))
+CREATE TABLE [dbo].[CounterHealthChecks] ([ID] [bigint] NOT NULL IDENTITY, [Serial] [nvarchar](max), [IsSiteVerified] [bit] NOT NULL)
+CREATE TABLE [dbo].[FFBranchOperatingHours] ([ID] [bigint] NOT NULL IDENTITY, [BranchId] [bigint] NOT NULL, [Day] [int] NOT NULL)
+INSERT INTO FFCameras (BranchID, Serial, CompanyCode, CounterCameraType, Action) VALUES (7, 'A', 'c1', 'Pi', NULL), (8, 'B', 'c1', 'Pi', 'ignore')
+INSERT INTO CounterHealthChecks (Serial, IsSiteVerified) VALUES ('A', 1), ('B', 1)
+INSERT INTO FFBranchOperatingHours (BranchId, Day) VALUES (7, 2), (7, 1), (8, 1)", c).ExecuteNonQuery();
+                var days = new System.Collections.Generic.List<int>();
+                using (var r = new SqlCommand("select * from ffbranchoperatinghours where branchid in (select distinct(c.BranchID) from ffcameras c left join counterhealthchecks hc on c.serial collate DATABASE_DEFAULT = hc.serial collate DATABASE_DEFAULT where c.branchid != 0 and c.companycode != 'new' and (c.CounterCameraType = '3DPi' or c.CounterCameraType = 'Pi') and (c.action != 'ignore' or c.action is null) and hc.issiteverified = 1) order by branchid, day", c).ExecuteReader())
+                    while (r.Read()) days.Add((int)r["Day"]);
+                Assert.Equal(new[] { 1, 2 }, days);
+            }
+        }
     }
 }
