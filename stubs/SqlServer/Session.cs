@@ -347,6 +347,7 @@ namespace SqlServerStandIn
                     return;   // SET NOCOUNT, ANSI_NULLS, IDENTITY_INSERT...: nothing to do in PostgreSQL
                 case "EXEC": case "EXECUTE": RunExec(t); return;
                 case "CREATE": case "ALTER":
+                    if (second == "LOGIN" || second == "USER") { Done(0, -1); return; }   // sign-in is not rebuilt: any login passes
                     if (second == "DATABASE") { if (first == "CREATE") { if (backend.Ensure(t[2].Text, false) != null) throw new SqlError("Database '" + t[2].Text + "' already exists. Choose a different database name.", 1801); backend.Ensure(t[2].Text); } Done(0, -1); return; }
                     if (second == "PROC" || second == "PROCEDURE" || (second == "OR" && t.Count > 3 && t[3].Up.StartsWith("PROC"))) { SaveProcedure(t); Done(0, -1); return; }
                     if (first == "ALTER" && second == "TABLE" && t.FindIndex(x => x.Is("ALTER")) is int ac && ac > 0 && t[ac + 1].Is("COLUMN")) { AlterColumn(t, ac); return; }
@@ -363,7 +364,7 @@ namespace SqlServerStandIn
                     if (second == "INDEX") { RunSql(Translate(IndexNamed(t))); return; }
                     break;
                 case "BACKUP": Backup(t); return;
-                case "RECONFIGURE": case "GRANT": case "DENY": case "CHECKPOINT": case "DBCC": Done(0, -1); return;
+                case "RECONFIGURE": case "GRANT": case "DENY": case "REVOKE": case "CHECKPOINT": case "DBCC": Done(0, -1); return;
                 case "DELETE":
                     if (second == "TOP")
                     {   // DELETE TOP (n) FROM t WHERE c: PostgreSQL takes the limit in a subquery on ctid

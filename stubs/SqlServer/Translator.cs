@@ -121,6 +121,7 @@ namespace SqlServerStandIn
         {
             var t = toks[i]; var prev = cur[cur.Count - 1]; var first = cur[0];
             if (prev.Is("ON") || prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS") || prev.Is("FOR") || prev.Is("NO")) return false;
+            if ((first.Is("GRANT") || first.Is("DENY") || first.Is("REVOKE")) && !cur.Any(x => x.Is("TO") || x.Is("FROM"))) return false;
             if (first.Is("BEGIN") && cur.Count == 1 && (t.Is("TRAN") || t.Is("TRANSACTION"))) return false;
             if ((first.Is("IF") || first.Is("WHILE")) && t.Is("SELECT") && cur.Any(x => x.Is("EXISTS")) && cur.Count(x => x.IsSym("(")) > cur.Count(x => x.IsSym(")"))) return false;
             if (t.Is("SET") && (first.Is("UPDATE") || prev.Is("DEFAULT"))) return cur.Any(x => x.Is("SET")) && !first.Is("UPDATE");
