@@ -76,7 +76,8 @@ namespace SqlServerStandIn
                         switch (type)
                         {
                             case Tds.PreLogin:
-                                w.W.Write(new byte[] { 0, 0, 11, 0, 6, 1, 0, 17, 0, 1, 0xFF, 13, 0, 0x10, 0, 0, 0, 2 });
+                                // VERSION, ENCRYPTION = not supported, MARS = off
+                                w.W.Write(new byte[] { 0, 0, 16, 0, 6, 1, 0, 22, 0, 1, 4, 0, 23, 0, 1, 0xFF, 13, 0, 0x10, 0, 0, 0, 2, 0 });
                                 break;
                             case Tds.Login7:
                                 {

@@ -19,7 +19,7 @@ namespace SqlServer.Tests
             Server.Start();
         }
 
-        public string ConnectionString(string db) => "Data Source=127.0.0.1," + Server.Port + ";Initial Catalog=" + Prefix + db + ";User ID=sa;Password=x;Pooling=false";
+        public string ConnectionString(string db) => "Data Source=127.0.0.1," + Server.Port + ";Initial Catalog=" + Prefix + db + ";User ID=sa;Password=x;Pooling=false;MultipleActiveResultSets=True";
 
         public void Dispose()
         {
