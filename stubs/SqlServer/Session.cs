@@ -266,7 +266,10 @@ namespace SqlServerStandIn
             foreach (var v in vars)
             {
                 var p = new NpgsqlParameter(v.Key, v.Value ?? DBNull.Value);
-                if (v.Value == null || v.Value is DBNull || v.Value is string) p.NpgsqlDbType = NpgsqlDbType.Unknown;
+                // strings (and GUIDs, which T-SQL compares with strings) go untyped: PostgreSQL takes the type from
+                // where they are used, as T-SQL converts them implicitly
+                if (v.Value is Guid g) p.Value = g.ToString();
+                if (v.Value == null || v.Value is DBNull || v.Value is string || v.Value is Guid) p.NpgsqlDbType = NpgsqlDbType.Unknown;
                 else if (v.Value is byte b) p.Value = (short)b;
                 c.Parameters.Add(p);
             }

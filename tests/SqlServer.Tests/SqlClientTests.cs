@@ -30,6 +30,17 @@ namespace SqlServer.Tests
                 Assert.Contains("nosuchtable", e.Message);
                 Assert.Equal(2, (int)new SqlCommand("SELECT COUNT(*) FROM Things", c).ExecuteScalar());
                 Assert.Equal(3, (int)new SqlCommand("SELECT SUM(Id) FROM Things", c).ExecuteScalar());
+                using (var r = new SqlCommand(@"SELECT ISNULL(NULL, N'x') AS a, LEN('abc  ') AS b, CHARINDEX('c', 'abcabc', 4) AS c,
+  DATEADD(month, 1, CAST('2024-01-31' AS datetime2)) AS d, DATEPART(weekday, '2024-01-07') AS e, DATEDIFF(day, '2024-01-01', '2024-03-01') AS f,
+  CONVERT(varchar(10), CAST('2024-02-03' AS date), 112) AS g, CONVERT(int, '42') AS h, IIF(1 > 2, 'y', 'n') AS i, NEWID() AS j,
+  CAST(GETDATE() AS date) AS k, DATEDIFF(minute, GETUTCDATE(), SYSDATETIME()) AS l", c).ExecuteReader())
+                {
+                    Assert.True(r.Read());
+                    Assert.Equal("x", r["a"]); Assert.Equal(3, r["b"]); Assert.Equal(6, r["c"]);
+                    Assert.Equal(new DateTime(2024, 2, 29), r["d"]); Assert.Equal(1, r["e"]); Assert.Equal(60, r["f"]);
+                    Assert.Equal("20240203", r["g"]); Assert.Equal(42, r["h"]); Assert.Equal("n", r["i"]); Assert.IsType<Guid>(r["j"]);
+                    Assert.Equal(DateTime.Today, r["k"]); Assert.Equal((int)Math.Round((DateTime.Now - DateTime.UtcNow).TotalMinutes), r["l"]);
+                }
             }
         }
 
