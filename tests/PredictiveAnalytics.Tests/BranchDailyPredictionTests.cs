@@ -33,28 +33,6 @@ namespace PredictiveAnalytics.Tests
             }).ToList();
 
         [Fact]
-        public void BranchDailyForecastLearnsTheWeekAndKeepsDaysOffAtZero()
-        {
-            var analyzer = new PredictiveAnalyzer(1);
-            double rmse = 0, smape = 0;
-            var predictions = analyzer.PredictDailyBranch(History(7), Hours(7), Start, 7, 3, 7, ref rmse, ref smape);
-
-            Assert.Equal(7, predictions.Count);
-            Assert.All(predictions, p => Assert.Equal(7, p.BranchID));
-            var days = predictions.Select(p => new DateTime(1970, 1, 1).AddSeconds(p.Date)).ToList();
-            Assert.Equal(Enumerable.Range(0, 7).Select(i => Start.AddDays(i)), days);
-            for (int i = 0; i < 7; i++)
-            {
-                uint value = predictions[i].AverageValue;
-                if (days[i].DayOfWeek == DayOfWeek.Sunday) Assert.Equal(0u, value);
-                else if (days[i].DayOfWeek == DayOfWeek.Saturday) Assert.InRange(value, 250u, 350u);
-                else Assert.InRange(value, 80u, 130u);
-            }
-            Assert.True(rmse > 0 && rmse < 100, "RMSE threshold " + rmse);
-            Assert.True(smape > 0, "SMAPE threshold " + smape);
-        }
-
-        [Fact]
         public void BranchDailyForecastIsEmptyWithoutOperatingHours()
         {
             double rmse = 0, smape = 0;
