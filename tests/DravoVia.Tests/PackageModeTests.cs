@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Text;
+using SqlServerStandIn;
 using Xunit;
 
 namespace DravoVia.Tests
@@ -45,10 +48,10 @@ namespace DravoVia.Tests
         /// <summary>The deployed tree: web root files, the service, the forecast tool, the backup
         /// tool and this installer in RccpBackup. The code spells the service folder both
         /// "FensaTix" and "Fensatix"; one folder on Windows, a link here.</summary>
-        string LayOut(string listing)
+        string LayOut(string listing, string shieldFolder, string connectionString = "Data Source=127.0.0.1,14330;Initial Catalog=TormeTo;User ID=ffc_user;Password=secret")
         {
             Write("Web.config", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<configuration>\n  <connectionStrings>\n" +
-                "    <add name=\"DefaultConnection\" connectionString=\"Data Source=127.0.0.1,14330;Initial Catalog=TormeTo;User ID=ffc_user;Password=secret\" providerName=\"System.Data.SqlClient\" />\n" +
+                "    <add name=\"DefaultConnection\" connectionString=\"" + connectionString + "\" providerName=\"System.Data.SqlClient\" />\n" +
                 "    <add name=\"MongoConnection\" connectionString=\"mongodb://127.0.0.1:27017\" />\n  </connectionStrings>\n  <appSettings>\n" +
                 string.Concat(new[] { "TormeToURL", "FensaTix", "PhantomjsPath", "Server", "ControlPanelDir" }.Select(key => "    <add key=\"" + key + "\" value=\"http://127.0.0.1:8080/\" />\n")) +
                 "  </appSettings>\n</configuration>\n");
@@ -59,7 +62,7 @@ namespace DravoVia.Tests
             Run("ln", "-s FensaTix Fensatix", root);
             Write("RccpBackup/DraleRa-ServerDatabaseBackup/DraleRa-ServerDatabaseBackup.exe", "backup");
             Write("RccpBackup/Tools/InstallationShieldRequired.txt", listing);
-            string shield = Path.Combine(root, "RccpBackup/DraleRa-InstallationShield");
+            string shield = Path.Combine(root, shieldFolder);
             string bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_DravoVia/bin/Debug"));
             foreach (string file in Directory.GetFiles(bin).Where(f => f.EndsWith(".exe") || f.EndsWith(".dll") || f.EndsWith(".config")))
             {
@@ -73,7 +76,8 @@ namespace DravoVia.Tests
         public void MigrationPackageHoldsTheDeployedTreeAndASetupWithoutPlatform()
         {
             string exe = LayOut("FensaTix\\Superbug+\nFensaTix\\Superbug\\QuadeVia\\bin\\Debug*\nFensaTix\\Superbug\\PredictiveAnalytics*\n" +
-                "RccpBackup\\DraleRa-ServerDatabaseBackup*\nRccpBackup\\DraleRa-InstallationShield*\nViews*\nApp_Data+\nWeb.config\n");
+                "RccpBackup\\DraleRa-ServerDatabaseBackup*\nRccpBackup\\DraleRa-InstallationShield*\nViews*\nApp_Data+\nWeb.config\n",
+                "RccpBackup/DraleRa-InstallationShield");
 
             Run("mono", "\"" + exe + "\" 1 20261213_0100", Path.GetDirectoryName(exe));
 
@@ -105,9 +109,59 @@ namespace DravoVia.Tests
             }
         }
 
-        static string Read(ZipArchive archive, string name)
+        [Fact]
+        public void InstallerPackageHoldsBuildOutputsSetupForX86AndTheDatabaseScript()
         {
-            using (var reader = new StreamReader(archive.Entries.Single(e => e.FullName.Replace('\\', '/') == name).Open()))
+            // The live database, on the SQL Server stand-in (PostgreSQL must run: .ci/sqlserver.sh).
+            string procedures = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_TormeTo/src/App_Data/StoredProcedures"));
+            var server = new Server(0, new Backend(SqlServerStandIn.Program.DefaultPostgres, procedures));
+            server.Start();
+            string connectionString = "Data Source=127.0.0.1," + server.Port + ";Initial Catalog=dv_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ";User ID=sa;Password=x;Pooling=false";
+            using (var connection = new SqlConnection(connectionString))
+            {
+                connection.Open();
+                new SqlCommand("CREATE TABLE Pages (ID int IDENTITY(1,1) PRIMARY KEY, pageID int NOT NULL, ActionName nvarchar(max), ControllerName nvarchar(max), Description nvarchar(max), Logo nvarchar(max), [Group] nvarchar(max), " +
+                    "UserDefault bit NOT NULL, AdminDefault bit NOT NULL, ResellerDefault bit NOT NULL, CompanyDefault bit NOT NULL, paramString nvarchar(max))", connection).ExecuteNonQuery();
+                new SqlCommand("INSERT INTO Pages (pageID, ActionName, ControllerName, Description, Logo, [Group], UserDefault, AdminDefault, ResellerDefault, CompanyDefault, paramString) " +
+                    "VALUES (1101, 'CompanyOverview', 'FensaTix', 'Owner''s Dashboard', NULL, 'Dashboard', 1, 1, 0, 0, 'range=7')", connection).ExecuteNonQuery();
+            }
+            string forecastBin = "Fensatix/Superbug/PredictiveAnalytics/PredictiveAnalytics/bin/";
+            string forecastConfig = File.ReadAllText(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_PredictiveAnalytics/App.config")));
+            foreach (string platform in new[] { "x86", "x64" })
+            {
+                Write("FensaTix/Superbug/PredictiveAnalytics/PredictiveAnalytics/bin/" + platform + "/Release/PredictiveAnalytics.exe", "forecast");
+                Write("FensaTix/Superbug/PredictiveAnalytics/PredictiveAnalytics/bin/" + platform + "/Release/PredictiveAnalytics.exe.config", forecastConfig);
+            }
+            string exe = LayOut("FensaTix\\Superbug\\PredictiveAnalytics*\nViews*\nWeb.config\n",
+                "RccpBackup/DraleRa-InstallationShield/DraleRa-InstallationShield/bin/Release/x86", connectionString);
+
+            Run("mono", "\"" + exe + "\" 0", Path.GetDirectoryName(exe));
+            server.Stop();
+
+            string zip = Directory.GetFiles(Path.Combine(root, "RccpBackup/InstallationShield"), "Installer-*.ZIP").Single();
+            using (ZipArchive archive = ZipFile.OpenRead(zip))
+            {
+                var names = archive.Entries.Select(e => e.FullName.Replace('\\', '/')).ToList();
+                foreach (string expected in new[] { "x86/DravoVia.exe", "Setup.bat", "Database/Database-Setup.txt", "Database/Database-Store-Procedure.txt", "FFCCPInstallerFile/Web.config",
+                    "FFCCPInstallerFile/Views/Home/Index.cshtml", "FFCCPInstallerFile/FensaTix/Superbug/PredictiveAnalytics/x86/PredictiveAnalytics.exe",
+                    "FFCCPInstallerFile/FensaTix/Superbug/PredictiveAnalytics/x64/PredictiveAnalytics.exe.config" })
+                {
+                    Assert.Contains(expected, names);
+                }
+                Assert.Contains("DraleRa-InstallationShield.exe 3 x86", Read(archive, "Setup.bat"));
+
+                string script = Read(archive, "Database/Database-Setup.txt", Encoding.Unicode);
+                Assert.Contains("CREATE TABLE [dbo].[Pages] (", script);
+                Assert.Contains("values (1101,'CompanyOverview','FensaTix','Owner''s Dashboard','','Dashboard',1,1,0,0,'range=7')", script);
+                string procedureScript = Read(archive, "Database/Database-Store-Procedure.txt", Encoding.Unicode);
+                Assert.Contains("CREATE PROCEDURE dbo.GetBranchDailyPrediction", procedureScript);
+                Assert.Contains("\n|||", procedureScript);
+            }
+        }
+
+        static string Read(ZipArchive archive, string name, Encoding encoding = null)
+        {
+            using (var reader = new StreamReader(archive.Entries.Single(e => e.FullName.Replace('\\', '/') == name).Open(), encoding ?? Encoding.UTF8))
             {
                 return reader.ReadToEnd();
             }
