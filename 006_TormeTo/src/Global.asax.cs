@@ -5,6 +5,7 @@ using System.Web.Mvc;
 using System.Web.Routing;
 using SimpleInjector;
 using SimpleInjector.Integration.Web.Mvc;
+using TormeTo.App_Start;
 
 namespace TormeTo
 {
@@ -29,6 +30,7 @@ namespace TormeTo
             AreaRegistration.RegisterAllAreas();
             GlobalConfiguration.Configure(RegisterWebApi);
             GlobalFilters.Filters.Add(new HandleErrorAttribute());
+            Code52_i18n.Start();
             RegisterRoutes(RouteTable.Routes);
         }
 
