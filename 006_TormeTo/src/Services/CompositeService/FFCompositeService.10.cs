@@ -1,5 +1,3 @@
-using Microsoft.WindowsAzure.Storage;
-using Microsoft.WindowsAzure.Storage.Auth;
 using Newtonsoft.Json;
 using RestSharp;
 using TormeTo.Enums;

@@ -1,6 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Services.Helper;
 using TormeTo.Services.SingularService;
 using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;

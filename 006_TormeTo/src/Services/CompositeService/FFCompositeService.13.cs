@@ -8,7 +8,6 @@ using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Web.Mvc;
-using Office = DocumentFormat.OpenXml.Office2010.Excel;
 using System.Transactions;
 using TormeTo.Services.SpecificService;
 using TormeTo.Services.SingularService;

@@ -13,9 +13,8 @@ namespace TormeTo.Services.CompositeService
     /// Merges hourly wifi passer-by counts into daily summary rows per camera and reports each
     /// reading's outcome through its status field.
     /// </summary>
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
 
         /// <summary>
         /// Returns 1 after the bulk save and 0 if any step throws.

@@ -1,5 +1,3 @@
-using TormeTo.DataAccess;
-using TormeTo.DataModelContext;
 using TormeTo.Models;
 using System;
 using System.Collections.Generic;
@@ -14,7 +12,7 @@ using System.Data;
 using System.Data.Entity.Infrastructure;
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
         /// <summary>
         /// Returns the business date a record belongs to: the record's own calendar date if it

@@ -7,7 +7,6 @@ using TormeTo.Helper;
 using TormeTo.Services.SingularService;
 using System.Transactions;
 using MongoDB.Bson;
-using TormeTo.Services.SingularService.MongoDB;
 using System.Globalization;
 using System.Data.Entity.Validation;
 
@@ -17,17 +16,8 @@ namespace TormeTo.Services.CompositeService
     /// Turns raw camera and wifi sensor data into stored counts. Every write method runs inside a
     /// ReadCommitted TransactionScope, so a failure in any step rolls back the whole batch.
     /// </summary>
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFCameraCountingValueService ffCameraCountingValueService;
-        private readonly IFFCameraWifiValueService ffCameraWifiValueService;
-        private readonly IFFCameraWifiThresValueService ffCameraWifiThresValueService;
-        private readonly IFFCameraCustomerValueService ffCameraCustomerValueService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        private readonly IFFWifiFootfallCountingService ffWifiFootfallCountingService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
 
         /// <summary>
         /// Assign Date

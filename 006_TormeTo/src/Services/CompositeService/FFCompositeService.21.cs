@@ -7,10 +7,8 @@ using System.Linq;
 
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
 
         public List<ReturningCustomerData3> GetReturningCustomerData(long branchId, DateTime startDate, DateTime endDate)
         {

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using TormeTo.Helper;
-using TormeTo.Helper.ImageHelper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
 
         #region Composite
 

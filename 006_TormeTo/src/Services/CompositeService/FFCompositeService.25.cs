@@ -5,8 +5,6 @@ using System.Net.Http;
 using System.Net.WebSockets;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.Data;
-using TormeTo.Repository.Pattern.UnitOfWorks;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 

@@ -3,8 +3,6 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.Grid;
-using TormeTo.ViewModel.Report;
 using System;
 using System.Collections.Generic;
 using System.Linq;

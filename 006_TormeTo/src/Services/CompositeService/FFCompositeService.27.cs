@@ -1,4 +1,3 @@
-using TormeTo.Data.Repository;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;

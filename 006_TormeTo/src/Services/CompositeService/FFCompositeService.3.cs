@@ -1,15 +1,8 @@
 using Microsoft.Ajax.Utilities;
 using Microsoft.SqlServer.Server;
-using Microsoft.WindowsAzure.Storage.Blob;
-using Quartz.Impl.Matchers;
 using TormeTo.Models;
-using TormeTo.Models.MongoDB;
 using TormeTo.Repositories;
-using TormeTo.Services.CompositeService.ThroughputManagement;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.SingularService.ThroughputManagement;
-using TormeTo.Telegram;
-using TormeTo.Telegram.Services;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -21,9 +14,6 @@ using System.Linq.Expressions;
 using System.Web.Mvc;
 using System.Web.UI;
 using CompanyViewModel = TormeTo.ViewModel.CompanyViewModel;
-using ProductivityFactorAnalysisResult = TormeTo.Services.CompositeService.ThroughputManagement.ProductivityFactorAnalysisResult;
-using ProductivityModel = TormeTo.Services.CompositeService.ThroughputManagement.ProductivityModel;
-using Constants = TormeTo.Helper.Constants;
 using MyHelper = TormeTo.Helper.MyHelper;
 
 namespace TormeTo.Services.CompositeService

@@ -12,10 +12,8 @@ namespace TormeTo.Services.CompositeService
     using System.Globalization;
     using System.Linq;
 
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
 
         public FFStatisticViewModel GetDailyCounting(string startDate, string endDate, long branchId)
         {

@@ -10,10 +10,8 @@ using System.Web;
 
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
 
         /// <summary>
         /// Returns two week lists for the branch's cameras, the current period at index 0 and the

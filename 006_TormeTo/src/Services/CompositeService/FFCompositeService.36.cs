@@ -9,10 +9,8 @@ namespace TormeTo.Services.CompositeService
     /// Builds a branch's daily foot-traffic series for two consecutive Monday-to-Sunday weeks, sums
     /// entries per week and computes the daily turn-in rate.
     /// </summary>
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly SingularService.IFFCameraService ffCameraService;
-        private readonly SingularService.IFFReportSummaryDailyService ffReportSummaryDailyService;
 
         public ViewModel.FFStatisticViewModel GetDailyCountingLastLastWeek(long branchId)
         {

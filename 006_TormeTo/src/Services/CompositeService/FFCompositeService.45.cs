@@ -4,14 +4,6 @@
   using TormeTo.Enums;
   using TormeTo.Helper;
   using TormeTo.Models;
-  using TormeTo.Models.Repositories;
-  using TormeTo.Reports.FootFall.FFOperatingHoursCaptureReport;
-  using TormeTo.Reports.FootFall.FFRollOutReport;
-  using TormeTo.Reports.FootFall.FFSalesHistoryReport;
-  using TormeTo.Reports.FootFall.FFStaffPerformanceReport;
-  using TormeTo.Reports.FootFall.FFVisitorCountReport;
-  using TormeTo.Services.DataAccess;
-  using TormeTo.Services.PermissionAccess;
   using TormeTo.Services.SingularService;
   using TormeTo.ViewModel;
   using System;

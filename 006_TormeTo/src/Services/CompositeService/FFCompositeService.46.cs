@@ -9,7 +9,6 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using HtmlAgilityPack;
 using AutoMapper;
 using System.Globalization;
 using LinqKit;

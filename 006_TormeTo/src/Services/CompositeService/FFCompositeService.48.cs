@@ -19,7 +19,6 @@ using System.Net.Http;
 using CsvHelper.Configuration;
 using CsvHelper;
 using CsvHelper.TypeConversion;
-using DocumentFormat.OpenXml.Wordprocessing;
 using System.Net.NetworkInformation;
 using MongoDB.Driver;
 using static TormeTo.HttpHelper;

@@ -10,9 +10,6 @@ using TormeTo.Enums;
 using System.Collections;
 using System.Data.Entity;
 using MongoDB.Driver;
-using TormeTo.Repository;
-using TormeTo.Services.CameraService;
-using MongoDB.Driver.Builders;
 
 
 namespace TormeTo.Services.CompositeService

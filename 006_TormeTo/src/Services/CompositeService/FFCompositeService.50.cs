@@ -8,7 +8,7 @@ using System.Web;
 
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
         public List<CameraHealthCheckVM> GetCameraHealthChecks()
         {

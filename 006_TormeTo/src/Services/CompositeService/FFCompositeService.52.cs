@@ -1,8 +1,6 @@
 using MongoDB.Bson;
 using MongoDB.Driver;
-using MongoDB.Driver.Builders;
 using PushSharp.Core;
-using Quartz;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.MongoModels;

@@ -1,6 +1,4 @@
 using TormeTo.Models;
-using TormeTo.Repository.IRepository;
-using TormeTo.Services.IService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;

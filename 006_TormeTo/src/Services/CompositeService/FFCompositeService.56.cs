@@ -3,7 +3,6 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModels;
 using SimpleInjector;
 using System;
 using System.Collections.Generic;

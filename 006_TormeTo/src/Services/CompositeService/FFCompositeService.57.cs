@@ -1,6 +1,5 @@
 using Ionic.Zip;
 using log4net;
-using Quartz;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -13,10 +12,7 @@ using System.ServiceProcess;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
-using ZXing;
-using ZXing.Common;
 using System.Windows.Media;
-using TormeTo.DataService;
 using Newtonsoft.Json;
 using MongoDB.Bson;
 using System.Drawing.Imaging;
@@ -26,30 +22,20 @@ using System.Net.Mail;
 using TormeTo.Services.CompositeService;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using System.DirectoryServices.AccountManagement;
 using TormeTo.Helper;
 using System.Net.NetworkInformation;
 using System.Diagnostics.Contracts;
 using System.ServiceModel.Channels;
 using MongoDB.Driver;
-using OfflineCounterSimulatorService.Helper;
-using Microsoft.WindowsAzure.Storage.Blob;
 using static TormeTo.ViewModel.GraphViewModel;
 using System.Data;
-using TormeTo.ViewModel.ClientViewModel;
 
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
-        string FensaTix;
-        string MailServer;
-        string MailAddress;
-        string MailPassword;
-        string MailPort;
         #region Global used methods
 
-        private string RCCPPATH;
 
         public ExceptionVM ConfigUpdater(string configSourceURL, string configPath, int ConfigType, bool NeedDownloadFromRemote = true)
         {

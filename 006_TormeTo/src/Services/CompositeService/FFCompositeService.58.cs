@@ -1,6 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Repositories.EntityDataModel;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,7 @@ namespace TormeTo.Services.CompositeService
     /// Composite service that pairs footfall with sales for the dashboard. It reads the company,
     /// its settings and its branches through services held on the instance.
     /// </summary>
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
         /// <summary>
         /// Builds the dashboard model from daily footfall and sales rows whose Date is a timestamp.

@@ -11,13 +11,9 @@ namespace TormeTo.Services.CompositeService
     using TormeTo.Models;
     using TormeTo.Helper;
     using TormeTo.ViewModel;
-    using TormeTo.ViewModel.TCP;
     using RestSharp;
-    using TormeTo.DataContext;
     using TormeTo.Services.SingularService;
     using System.Data;
-    using Microsoft.WindowsAzure.Storage;
-    using Microsoft.WindowsAzure.Storage.Blob;
     using QRCoder;
     using System.Linq.Expressions;
     using System.Data.SqlClient;
@@ -28,9 +24,7 @@ namespace TormeTo.Services.CompositeService
 
     public partial class FFCompositeService : IFFCompositeService
     {
-        private readonly ICounterHealthCheckService counterHealthCheckService;
 
-        private string RCCPPATH;
 
         /// <summary>
         /// Stores a batch of camera health reports keyed by Serial. Unknown serials become new

@@ -4,21 +4,13 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.parser;
 using Microsoft.Ajax.Utilities;
 using Newtonsoft.Json;
-using PredictiveAnalysis;
-using TormeTo.Constants;
 using TormeTo.Controllers;
-using TormeTo.CustomHandlers;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Processors;
 using TormeTo.Repositories;
-using TormeTo.Services.CrudService;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.SingularService.FFService;
-using TormeTo.Services.SingularService.Utils;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.PredictionModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -27,7 +19,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using ZXing;
 
 namespace TormeTo.Services.CompositeService
 {

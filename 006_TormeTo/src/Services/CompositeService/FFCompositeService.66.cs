@@ -8,12 +8,9 @@ using System.IO;
 
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
-using TormeTo.Settings;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
 using log4net;
-using TormeTo.ViewModel.Ling;
-using TormeTo.Security;
 using Microsoft.Ajax.Utilities;
 
 namespace TormeTo.Services.CompositeService

@@ -1,10 +1,6 @@
-using TormeTo.Channels;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
-using TormeTo.Sessions;
-using TormeTo.UnRepo;
-using TormeTo.Utilities;
 using TormeTo.ViewModel;
 using System;
 using System.Collections;

@@ -1,4 +1,3 @@
-using DocumentFormat.OpenXml.Bibliography;
 using Newtonsoft.Json;
 using System;
 using System.Diagnostics;
@@ -16,9 +15,7 @@ using System.Data.Entity;
 using LinqKit;
 using MongoDB.Bson;
 using MongoDB.Driver;
-using TormeTo.Services.DB.Customize;
 using TormeTo.ViewModel;
-using TormeTo.Services.CommandService;
 
 namespace TormeTo.Services.CompositeService
 {

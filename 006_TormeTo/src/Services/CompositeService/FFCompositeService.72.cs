@@ -2,8 +2,6 @@ namespace TormeTo.Services.CompositeService
 {
     using MongoDB.Driver;
     using TormeTo.Models;
-    using TormeTo.Models.FastfoodModel;
-    using TormeTo.Services.ServiceInterfaces;
     using TormeTo.ViewModel;
     using System;
     using System.Collections.Generic;

@@ -1,20 +1,5 @@
-using TormeTo.CustomError;
-using TormeTo.DatabaseContext;
 using TormeTo.Helper;
-using TormeTo.HelperClasses;
-using TormeTo.HelperClasses.Camera;
-using TormeTo.HelperClasses.FF;
-using TormeTo.HelperClasses.Notification;
-using TormeTo.HelperClasses.Redis;
 using TormeTo.Models;
-using TormeTo.Models.Redis;
-using TormeTo.Models.Remote;
-using TormeTo.ServiceProviders;
-using TormeTo.Services.DatabaseService;
-using TormeTo.Services.Predict;
-using TormeTo.Services.RedisService;
-using TormeTo.Services.RemoteService;
-using TormeTo.Services.RemoteService.FF2;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -23,7 +8,7 @@ using System.Linq;
 
 namespace TormeTo.Services.CompositeService
 {
-    public class FFCompositeService : IFFCompositeService
+    public partial class FFCompositeService : IFFCompositeService
     {
         /// <summary>
         /// camera list type is FFCameraViewModel

@@ -7,7 +7,6 @@ using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.Helper;
 using TormeTo.Enums;
-using TormeTo.ViewModel.User;
 using System.Transactions;
 
 namespace TormeTo.Services.CompositeService

@@ -1,10 +1,5 @@
 using AutoMapper;
-using DocumentFormat.OpenXml.Office2010.Excel;
-using HtmlAgilityPack;
 using Newtonsoft.Json;
-using TormeTo.Core;
-using TormeTo.Core.FFEntities;
-using TormeTo.Core.ViewModels;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Repositories;

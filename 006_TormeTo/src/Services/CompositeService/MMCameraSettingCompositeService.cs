@@ -1,7 +1,6 @@
 #region
 
 using TormeTo.Converter;
-using TormeTo.Extensions;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 

@@ -1,6 +1,4 @@
 using TormeTo.Models;
-using TormeTo.Models.AISuite;
-using System;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,10 +1,6 @@
 using TormeTo.Enums;
-using TormeTo.Exceptions;
-using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Services.Constant;
 using TormeTo.Services.SingularService;
-using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.DirectoryServices;

@@ -1,25 +1,7 @@
-using TormeTo.Configuration;
-using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.Payloads.Installation;
-using TormeTo.Providers;
-using TormeTo.Repositories.IRepositories;
-using TormeTo.Repositories.Repositories;
 using TormeTo.Services;
-using TormeTo.Services.IServices;
-using TormeTo.Services.Providers;
-using TormeTo.Services.Providers.ProcessingService;
-using TormeTo.ViewModel;
-using TormeTo.ViewModel.DataManagerVM;
-using TormeTo.ViewModel.StaffCountingVM;
-using TormeTo.ViewModel.Telegram;
-using TormeTo.ViewModel.VisitorCountingVM;
-using System;
-using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Linq;
-using System.Web;
 
 namespace TormeTo.Services.SpecificService
 {

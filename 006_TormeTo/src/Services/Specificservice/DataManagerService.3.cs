@@ -5,20 +5,6 @@ using System.Web;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using AutoMapper;
-using TormeTo.Constants.BelbetraConstants;
-using TormeTo.CustomException;
-using TormeTo.Data.Repository.GenericRepository;
-using TormeTo.Data.Repository.EntityRepository;
-using TormeTo.Data.UnitOfWork;
-using TormeTo.Enums;
-using TormeTo.Helper;
-using TormeTo.Models.QueryModels;
-using TormeTo.ViewModel;
-using TormeTo.ViewModel.AdvanceManagerVM;
-using TormeTo.ViewModel.AdvanceManagerVM.ParameterVM;
-using TormeTo.ViewModel.DataManagerVM;
-using TormeTo.Models;
-using TormeTo.ViewModel.OperatorVM;
 
 namespace TormeTo.Services.SpecificService
 {

@@ -7,8 +7,6 @@ using System.Linq.Expressions;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.AreaShareClasses;
-using TormeTo.Services.MongoService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 

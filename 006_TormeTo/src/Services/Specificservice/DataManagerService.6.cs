@@ -11,11 +11,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
 using System.Linq;
 using System.Linq.Expressions;
-using CoreUtils = TormeTo.Helper.CoreUtils;
-using Telerik.Reporting.Charting;
-using TormeTo.Services.MongoService;
 using TormeTo.Services.SingularService;
-using TormeTo.Models.Mongo;
 
 namespace TormeTo.Services.SpecificService
 {

@@ -1,24 +1,11 @@
-using TormeTo.DataModel;
-using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.Admin;
 using TormeTo.ViewModel.DataManagerVM;
-using TormeTo.ViewModel.GTACalibrationVM;
-using TormeTo.ViewModel.ReportVM;
-using TormeTo.ViewModel.SalesDashboardVM;
-using TormeTo.ViewModel.ZoningVM;
-using System;
 using System.Collections.Generic;
-using System.Data.Entity.SqlServer;
-using System.Linq;
-using System.Runtime.Remoting.Messaging;
-using System.Web;
 using System.Web.UI.WebControls.WebParts;
 using MongoDB.Driver;
-using Telerik.Reporting.Converters;
 namespace TormeTo.Services.SpecificService
 {
     public partial class DataManagerService : IDataManagerService

@@ -1,7 +1,3 @@
-using TormeTo.Data.Repositories.SpecificRepository;
-using TormeTo.Data.Repositories.SpecificRepository.DataManipulators;
-using TormeTo.Enums;
-using TormeTo.Helper;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;

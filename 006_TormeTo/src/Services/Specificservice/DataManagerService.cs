@@ -1,10 +1,6 @@
 using Newtonsoft.Json;
 using TormeTo.Enums;
 using TormeTo.Helper;
-using TormeTo.Model.QMModel;
-using TormeTo.Model.SQLModel;
-using TormeTo.Services.MongoService;
-using TormeTo.Services.SingularService;
 using TormeTo.Services.SingularService.CodeInjectionService;
 using TormeTo.Services.Specificservice;
 using TormeTo.ViewModel;

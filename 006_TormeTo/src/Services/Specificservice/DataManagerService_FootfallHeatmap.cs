@@ -1,22 +1,13 @@
-using _CONF = TormeTo.DBContext.Configurations;
 using Telerik.Reporting;
-using TormeTo.DBContext;
-using TormeTo.ViewModel;
 using TormeTo.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using TormeTo.Repositories.SpecificRepository;
 using TormeTo.Helper;
-using TormeTo.Enums;
-using Telerik.Reporting.Expressions;
 using TormeTo.Models;
-using TormeTo.ReportBook.Business;
-using TormeTo.ReportBook.Report;
 using MongoDB.Bson;
-using TormeTo.DBContext.Custom.MongoDB;
-using static TormeTo.ViewModel.DataManagerVM;
+using TormeTo.ViewModel.DataManagerVM;
 
 namespace TormeTo.Services.SpecificService
 {

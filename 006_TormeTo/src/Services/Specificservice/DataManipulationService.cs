@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Enums;
 using System.Linq.Expressions;
-using TormeTo.Models.Base;
-using TormeTo.Helper;
 using TormeTo.Interface;
 
 namespace TormeTo.Services.SpecificService

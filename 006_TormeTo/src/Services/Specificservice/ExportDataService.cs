@@ -1,7 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Interface;
-using TormeTo.Interface.Enums;
-using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

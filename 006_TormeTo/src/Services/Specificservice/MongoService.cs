@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using MongoDB.Bson;
 using MongoDB.Driver;
-using TormeTo.App_Start;
 
 namespace TormeTo.Services.SpecificService
 {

@@ -1,10 +1,6 @@
-using TormeTo.DataProviders.Interface;
-using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.Meta;
 using TormeTo.Services.SingularService;
-using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
