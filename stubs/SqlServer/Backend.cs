@@ -90,6 +90,11 @@ SET search_path = dbo, public;
 UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;
 CREATE OPERATOR public.+ (leftarg = text, rightarg = text, function = textcat);
 CREATE TABLE dbo.__procedures (id serial, name varchar(256) PRIMARY KEY, definition text NOT NULL);
+CREATE AGGREGATE public.tsql_sum(integer) (sfunc = int4pl, stype = integer);
+CREATE AGGREGATE public.tsql_sum(bigint) (sfunc = int8pl, stype = bigint);
+CREATE AGGREGATE public.tsql_sum(numeric) (sfunc = numeric_add, stype = numeric);
+CREATE AGGREGATE public.tsql_sum(double precision) (sfunc = float8pl, stype = double precision);
+CREATE AGGREGATE public.tsql_sum(real) (sfunc = float4pl, stype = real);
 CREATE FUNCTION public.getdate() RETURNS timestamp LANGUAGE sql AS 'SELECT LOCALTIMESTAMP::timestamp(3)';
 CREATE FUNCTION public.sysdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT LOCALTIMESTAMP';
 CREATE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql AS 'SELECT (now() AT TIME ZONE ''utc'')::timestamp(3)';
@@ -158,6 +163,10 @@ CREATE VIEW sys.columns AS SELECT a.attname::varchar(128) AS name, a.attrelid::i
 CREATE VIEW sys.dm_db_partition_stats AS SELECT c.oid::integer AS object_id, (pg_total_relation_size(c.oid) / 8192)::bigint AS reserved_page_count,
   (pg_relation_size(c.oid) / 8192)::bigint AS used_page_count, greatest(c.reltuples, 0)::bigint AS row_count
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
+CREATE VIEW sys.routines AS SELECT name::varchar(128) AS specific_name, name::varchar(128) AS routine_name, 'dbo'::varchar(128) AS routine_schema,
+  'PROCEDURE'::varchar(20) AS routine_type, definition AS routine_definition FROM dbo.__procedures;
+CREATE VIEW sys.server_principals AS SELECT rolname::varchar(128) AS name, oid::integer AS principal_id, 'S'::char(1) AS type FROM pg_roles;
+CREATE VIEW sys.database_principals AS SELECT name, principal_id, type FROM sys.server_principals;
 CREATE VIEW sys.schemas AS SELECT nspname::varchar(128) AS name, oid::integer AS schema_id FROM pg_namespace;
 ";
     }
