@@ -237,7 +237,7 @@ namespace SqlServerStandIn
                     }
                     continue;
                 }
-                if ((up == "INSERT" && next != null && !next.Is("INTO")) || (up == "DELETE" && next != null && !next.Is("FROM")))
+                if ((up == "INSERT" && next != null && !next.Is("INTO")) || (up == "DELETE" && next != null && !next.Is("FROM") && !(prev != null && prev.Is("ON"))))
                 { o.Append(' ').Append(up).Append(up == "INSERT" ? " INTO" : " FROM"); continue; }
                 if (next != null && next.IsSym("(") && !(prev != null && (prev.Is("INTO") || prev.Is("INSERT") || prev.Is("FROM") || prev.Is("JOIN") || prev.Is("UPDATE") || prev.Is("TABLE") || prev.Is("REFERENCES") || prev.Is("ON") || prev.IsSym("."))))
                 {

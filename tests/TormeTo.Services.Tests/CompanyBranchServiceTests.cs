@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using SqlServerStandIn;
+using TormeTo.Infrastructure;
+using TormeTo.Models;
+using TormeTo.Repositories;
+using TormeTo.Services.SingularService;
+using Xunit;
+
+namespace TormeTo.Services.Tests
+{
+    /// <summary>
+    /// A company and its branches are saved and listed through their services, joined as
+    /// Bootstrapper joins them per web request (one DatabaseFactory under the repositories and the
+    /// unit of work), on the SQL Server stand-in where EF makes TormeToContext's schema
+    /// (PostgreSQL must run: .ci/sqlserver.sh).
+    /// </summary>
+    public class CompanyBranchServiceTests : IDisposable
+    {
+        private readonly Server server;
+
+        public CompanyBranchServiceTests()
+        {
+            server = new Server(14391, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+            try { server.Backend.Drop("TormeToServicesTests"); } catch (Npgsql.PostgresException) { } // left by an earlier run
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+            server.Backend.Drop("TormeToServicesTests");
+        }
+
+        [Fact]
+        public void CompanyAndItsBranchesAreSavedAndListed()
+        {
+            long companyId;
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+
+                var user = new User { UserName = "owner", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Owner", Email = "owner@localhost", CompanyCode = "SHOPCO", UserRole = "admin" };
+                users.CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = "SHOPCO", CompanyName = "Shop Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                companyId = companies.GetCompany("SHOPCO").ID;
+                branches.CreateBranch(new FFBranch { BranchCode = "B1", BranchName = "High Street", CompanyId = companyId, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                var closed = branches.CreateNewBranch(new FFBranch { BranchCode = "B2", BranchName = "Old Mall", CompanyId = companyId, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                var old = branches.GetBranch(closed);
+                old.IsDeleted = true;
+                branches.UpdateBranch(old);
+                Assert.True(closed > 0);
+            }
+
+            // The next request reads them back through new instances.
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+
+                Assert.Equal("Shop Co", companies.GetCompany(companyId).CompanyName);
+                Assert.Equal(new[] { "High Street" }, branches.GetAllBranches(companyId).Select(b => b.BranchName));
+                Assert.Equal("B1", branches.GetBranchbyBranchCodeandCompanyID("B1", companyId).BranchCode);
+            }
+        }
+    }
+}
