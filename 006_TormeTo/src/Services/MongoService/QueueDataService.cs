@@ -12,7 +12,6 @@ using System.Collections.Concurrent;
 using TormeTo.Repositories;
 using MongoDB.Bson.Serialization.Attributes;
 using TormeTo.Repositories.MongoRepository;
-using Telegram.Bot.Types;
 using TormeTo.Services.SingularService;
 
 namespace TormeTo.Services.MongoService

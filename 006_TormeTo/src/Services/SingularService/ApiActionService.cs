@@ -10,11 +10,8 @@ using TormeTo.Repositories;
 using TormeTo.Infrastructure;
 using TormeTo.ViewModel;
 
-using DocumentFormat.OpenXml.Drawing;
 using System.IO;
 
-using DocumentFormat.OpenXml.Wordprocessing;
-using DocumentFormat.OpenXml.Drawing.Charts;
 
 namespace TormeTo.Services.SingularService
 {

@@ -10,8 +10,6 @@ using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
 using System.Web.UI.WebControls;
-using Quartz;
-using Quartz.Impl;
 using log4net;
 using log4net.Config;
 using log4net.Repository.Hierarchy;

@@ -15,7 +15,6 @@ using System.Data.Common;
 using LinqKit;
 using System.Resources;
 using System.Reflection;
-using ItenzoDateTime = TormeTo.MyDateTime;
 
 namespace TormeTo.Services.SingularService
 {

@@ -9,7 +9,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Web.Hosting;
 using Newtonsoft.Json;
-using Quartz;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;

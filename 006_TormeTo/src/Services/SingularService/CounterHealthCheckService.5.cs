@@ -16,8 +16,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.UI.HtmlControls;
-using Microsoft.WindowsAzure.Storage;
-using Microsoft.WindowsAzure.Storage.Blob;
 using TormeTo.Services.SingularService;
 
 namespace TormeTo.Services.SingularService

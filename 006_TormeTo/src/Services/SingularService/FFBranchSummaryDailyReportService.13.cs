@@ -4,7 +4,6 @@ using System.Linq;
 using log4net;
 using MongoDB.Bson;
 using MongoDB.Driver;
-using MongoDB.Driver.Builders;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Services.SingularService

@@ -107,7 +107,7 @@ namespace TormeTo.Services.SingularService
         {
             try
             {
-                _branchSummaryHourlyReportRepository.BulkMerge<FFBranchSummaryHourlyReport>(list);
+                _branchSummaryHourlyReportRepository.BulkMerge(list);
                 return true;
             }
             catch (Exception)

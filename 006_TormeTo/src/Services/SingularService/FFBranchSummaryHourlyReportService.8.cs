@@ -7,7 +7,6 @@ using log4net;
 using MongoDB.Driver;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using FacialRecognitionService = TormeTo.Services.MongoService.FacialRecognitionService;
 
 namespace TormeTo.Services.SingularService
 {

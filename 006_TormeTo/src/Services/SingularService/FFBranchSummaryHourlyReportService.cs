@@ -1,4 +1,3 @@
-using Quartz.Util;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using static TormeTo.Helper.Enumerator;
 using TormeTo.Infrastructure;
 using TormeTo.Helper;
 using TormeTo.ViewModel;

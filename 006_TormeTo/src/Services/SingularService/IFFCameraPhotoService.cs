@@ -1,4 +1,3 @@
-using PredictiveAnalytics.Model.EntityModels;
 using TormeTo.Models;
 using System.Collections.Generic;
 using System.Linq.Expressions;

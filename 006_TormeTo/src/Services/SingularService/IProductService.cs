@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 
-using HtmlAgilityPack;
 using System.Web;
 using TormeTo.ViewModel;
 using TormeTo.Models;

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Models;
 
-using HtmlAgilityPack;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

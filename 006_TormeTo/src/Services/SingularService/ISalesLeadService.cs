@@ -5,7 +5,6 @@ using System.Web;
 using TormeTo.ViewModel;
 using TormeTo.Models;
 
-using HtmlAgilityPack;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

@@ -1,4 +1,3 @@
-using ControlPanel.Services.WebServices;
 using Newtonsoft.Json;
 using RestSharp;
 using TormeTo.Models;

@@ -10,7 +10,6 @@ using System.Security.Cryptography;
 using System.Text;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
-using static TormeTo.Helper.Enumerator;
 
 namespace TormeTo.Services.SingularService
 {

@@ -4,7 +4,6 @@ using TormeTo.Repositories;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using static TormeTo.Utility.CrmConstants;
 
 namespace TormeTo.Services.SingularService
 {

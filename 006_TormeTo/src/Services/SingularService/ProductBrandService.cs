@@ -51,11 +51,11 @@ namespace TormeTo.Services.SingularService
             {
                 // Starting from a predicate that always holds and ANDing in the filter keeps the
                 // query valid when no search text is given.
-                var predicateBrand = LinqKit.PredicateBuilder.New<ProductBrand>(null);
+                var predicateBrand = LinqKit.PredicateBuilder.New<ProductBrand>();
                 predicateBrand = predicateBrand.And(w => w.Id > 0);
                 var CompanyID = companyService.GetCompany(Helper.MyHelper.CompanyCode).ID;
                 //filter
-                var predicatFilter = LinqKit.PredicateBuilder.New<ProductBrand>(null);
+                var predicatFilter = LinqKit.PredicateBuilder.New<ProductBrand>();
                 // The search text is split on commas and blank terms are dropped, so "a,,b" yields
                 // two terms; a brand matches if its name contains any term, ignoring case.
                 if (!filter.GeneralSearch.IsNullOrEmpty())
@@ -77,7 +77,7 @@ namespace TormeTo.Services.SingularService
                 // compiled code rather than as SQL, and the whole table is read on every call.
                 IEnumerable<ProductBrand> allBrand = GetAllProductBrands().AsEnumerable();
                 var resultQuery = allBrand.Where(predicateBrand);//filter the brands
-                Mapper.CreateMap<ProductBrandViewModel, ProductBrand>().ReverseMap();
+                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ProductBrandViewModel, ProductBrand>().ReverseMap());
                 // Paging is applied after filtering: with Skip 20 and ItemPerPage 10 the eleventh
                 // to twentieth matching brands are returned.
                 result.ProductBrandList = Mapper.Map<List<ProductBrandViewModel>>(resultQuery
@@ -286,7 +286,7 @@ namespace TormeTo.Services.SingularService
                             x.ToUpdate = true;
                             x.TagFieldsLastUpdateDateTime = DateTime.UtcNow;
                         });
-                        Mapper.CreateMap<EslTag, EslTagViewModel>().ReverseMap();
+                        Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EslTag, EslTagViewModel>().ReverseMap());
                         EslTagService.BulkUpdate(EslTagList);
                     }
                     #endregion

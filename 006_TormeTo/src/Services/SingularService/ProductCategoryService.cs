@@ -91,7 +91,7 @@ namespace TormeTo.Services.SingularService
             {
 
 
-                var expression = PredicateBuilder.New<ProductCategory>(null);
+                var expression = PredicateBuilder.New<ProductCategory>();
 
 
                 var companyId = companyService.GetCompany(MyHelper.CompanyCode).ID;
@@ -99,7 +99,7 @@ namespace TormeTo.Services.SingularService
                 
 
 
-                var subExpression = PredicateBuilder.New<ProductCategory>(null);
+                var subExpression = PredicateBuilder.New<ProductCategory>();
 
                 if (!filter.GeneralSearch.IsNullOrEmpty())
                 {
@@ -124,8 +124,7 @@ namespace TormeTo.Services.SingularService
                 IEnumerable<ProductCategory> s = GetAllProductCategories().AsEnumerable();
                 var results = s.Where(expression.Compile());
 
-                Mapper.CreateMap<ProductViewModel, Product>().ReverseMap();
-                Mapper.CreateMap<ProductCategoryViewModel, ProductCategory>().ReverseMap();
+                Mapper.Reset(); Mapper.Initialize(cfg => { cfg.CreateMap<ProductViewModel, Product>().ReverseMap(); cfg.CreateMap<ProductCategoryViewModel, ProductCategory>().ReverseMap(); });
 
                 output2.ProductCategoryList = Mapper.Map<List<ProductCategoryViewModel>>(results.Skip(filter.Skip).Take(filter.ItemPerPage).ToList());
 
@@ -218,7 +217,7 @@ namespace TormeTo.Services.SingularService
                             x.TagFieldsLastUpdateDateTime = DateTime.UtcNow;
                         });
 
-                        Mapper.CreateMap<EslTag, EslTagViewModel>().ReverseMap();
+                        Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EslTag, EslTagViewModel>().ReverseMap());
 
                         this.EslTagService.BulkUpdate((eslTagListLinkedToProduct));
                     }

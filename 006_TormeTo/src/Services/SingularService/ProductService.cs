@@ -1,13 +1,11 @@
 using LinqKit;
-using Microsoft.WindowsAzure.Storage;
-using Microsoft.WindowsAzure.Storage.Blob;
 using TormeTo.Databases;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.PagingViewModel;
+using static TormeTo.ViewModel.PagingViewModel;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -325,7 +323,7 @@ namespace TormeTo.Services.SingularService
                             x.ToUpdate = true;
                             x.TagFieldsLastUpdateDateTime = DateTime.UtcNow;
                         });
-                        AutoMapper.Mapper.CreateMap<EslTag, EslTagViewModel>().ReverseMap();
+                        AutoMapper.Mapper.Reset(); AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<EslTag, EslTagViewModel>().ReverseMap());
 
 
                         this.EslTagService.BulkUpdate(productToUpdateProductTags);
@@ -603,7 +601,7 @@ namespace TormeTo.Services.SingularService
                 var data = this.GetAllByIEnum();
 
                 var fullListWithoutPageLimit = data.AsEnumerable().Where(predicate.Compile());
-                AutoMapper.Mapper.CreateMap<ProductViewModel, Product>().ReverseMap();
+                AutoMapper.Mapper.Reset(); AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<ProductViewModel, Product>().ReverseMap());
                 response_viewModel.ProductList = AutoMapper.Mapper.Map<List<ProductViewModel>>(fullListWithoutPageLimit.Skip(filter.Skip).Take(filter.ItemPerPage).ToList());
 
 
