@@ -495,8 +495,11 @@ namespace SqlServerStandIn
             string name = r.GetDataTypeName(i);
             if (name == "date") return new TdsType { Type = Tds.DateN };
             if (name.StartsWith("timestamp with")) return new TdsType { Type = Tds.DateTimeOffsetN, Scale = 7 };
-            if (name.StartsWith("timestamp") && col.NumericScale == 3) return new TdsType { Type = Tds.DateTimN, Length = 8 };
-            return TdsType.For(r.GetFieldType(i), col.NumericScale ?? -1);
+            if (name.StartsWith("timestamp") && col.NumericPrecision == 3) return new TdsType { Type = Tds.DateTimN, Length = 8 };
+            var t = TdsType.For(r.GetFieldType(i), col.NumericScale ?? -1);
+            if (t.Type == Tds.NVarChar && col.ColumnSize > 0 && col.ColumnSize <= 4000) t.Length = col.ColumnSize.Value * 2;   // nvarchar(n)
+            if (t.Type == Tds.DecimalN && col.NumericPrecision > 0 && col.NumericPrecision <= 38) t.Precision = (byte)col.NumericPrecision.Value;
+            return t;
         }
 
         // ---------------------------------------------------------------- EXEC and stored procedures

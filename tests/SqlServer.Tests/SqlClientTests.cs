@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using Xunit;
 
 namespace SqlServer.Tests
@@ -24,6 +25,9 @@ namespace SqlServer.Tests
                     Assert.False(r.GetBoolean(2));
                     Assert.Equal(new DateTime(2020, 1, 2), r.GetDateTime(3));
                     Assert.Equal(2.25m, r.GetDecimal(4));
+                    var schema = r.GetSchemaTable();
+                    Assert.Equal(new[] { "int", "nvarchar", "bit", "datetime", "decimal" }, schema.Rows.Cast<System.Data.DataRow>().Select(x => (string)x["DataTypeName"]));
+                    Assert.Equal(50, schema.Rows[1]["ColumnSize"]); Assert.Equal((short)18, schema.Rows[4]["NumericPrecision"]);
                     Assert.False(r.Read());
                 }
                 var e = Assert.Throws<SqlException>(() => new SqlCommand("SELECT * FROM NoSuchTable", c).ExecuteNonQuery());
