@@ -72,69 +72,84 @@ namespace SqlServerStandIn
                     {
                         var msg = ReadMessage(s, out byte type, out byte status);
                         if (msg == null) return;
-                        if ((status & 0x08) != 0 && session != null) session.Reset();   // a pooled connection taken again
-                        switch (type)
+                        try
                         {
-                            case Tds.PreLogin:
-                                // VERSION, ENCRYPTION = not supported, MARS = off
-                                w.W.Write(new byte[] { 0, 0, 16, 0, 6, 1, 0, 22, 0, 1, 4, 0, 23, 0, 1, 0xFF, 13, 0, 0x10, 0, 0, 0, 2, 0 });
-                                break;
-                            case Tds.Login7:
-                                {
-                                    var r = new TdsReader(msg);
-                                    r.Pos = 8; packetSize = Math.Max(512, Math.Min(32767, r.Int()));
-                                    r.Pos = 68; int dbOff = r.UShort(), dbLen = r.UShort();
-                                    r.Pos = dbOff; string db = dbLen > 0 ? r.Unicode(dbLen) : "master";
-                                    session = new Session(Backend, w);
-                                    try
-                                    {
-                                        session.Use(db, announce: false);
-                                        w.EnvChange(1, session.Database, "master");
-                                        w.EnvChange(7, Tds.Collation, new byte[0]);
-                                        w.EnvChange(2, "us_english", "");
-                                        w.EnvChange(4, packetSize.ToString(), packetSize.ToString());
-                                        w.LoginAck();
-                                        w.Done(0, 0, 0xFD, 0);
-                                    }
-                                    catch (Exception e)
-                                    {
-                                        w.Message(true, 4060, 11, "Cannot open database \"" + db + "\" requested by the login. " + e.Message);
-                                        w.Done(TdsWriter.Error, 0, 0xFD, 0);
-                                        w.Flush(s, packetSize);
-                                        return;
-                                    }
-                                    break;
-                                }
-                            case Tds.SqlBatch:
-                                {
-                                    var r = new TdsReader(msg); r.SkipAllHeaders();
-                                    session.RunBatch(r.Rest());
-                                    break;
-                                }
-                            case Tds.Rpc:
-                                {
-                                    var r = new TdsReader(msg); r.SkipAllHeaders();
-                                    session.RunRpc(r);
-                                    break;
-                                }
-                            case Tds.TransMgr:
-                                {
-                                    var r = new TdsReader(msg); r.SkipAllHeaders();
-                                    session.RunTransactionRequest(r.UShort());
-                                    break;
-                                }
-                            case Tds.Attention:
-                                w.Done(TdsWriter.Attn, 0);
-                                break;
-                            default:
-                                return;
+                            if ((status & 0x08) != 0 && session != null) session.Reset();   // a pooled connection taken again
+                            Handle(s, w, msg, type, ref session, ref packetSize);
                         }
+                        catch (Exception e) when (!(e is IOException) && !(e is ObjectDisposedException) && !(e is EndOfLogin))
+                        {   // a request the stand-in cannot read: an error to the client, and the connection goes on
+                            w.Message(true, 50000, 16, e.Message);
+                            w.Done(TdsWriter.Error, 0);
+                        }
+                        catch (EndOfLogin) { w.Flush(s, packetSize); return; }
                         if (!w.IsEmpty) w.Flush(s, packetSize);
                     }
                 }
                 catch (IOException) { }
                 catch (ObjectDisposedException) { }
                 finally { session?.Dispose(); }
+            }
+        }
+
+        class EndOfLogin : Exception { }
+
+        void Handle(Stream s, TdsWriter w, byte[] msg, byte type, ref Session session, ref int packetSize)
+        {
+            switch (type)
+            {
+                case Tds.PreLogin:
+                    // VERSION, ENCRYPTION = not supported, MARS = off
+                    w.W.Write(new byte[] { 0, 0, 16, 0, 6, 1, 0, 22, 0, 1, 4, 0, 23, 0, 1, 0xFF, 13, 0, 0x10, 0, 0, 0, 2, 0 });
+                    break;
+                case Tds.Login7:
+                    {
+                        var r = new TdsReader(msg);
+                        r.Pos = 8; packetSize = Math.Max(512, Math.Min(32767, r.Int()));
+                        r.Pos = 68; int dbOff = r.UShort(), dbLen = r.UShort();
+                        r.Pos = dbOff; string db = dbLen > 0 ? r.Unicode(dbLen) : "master";
+                        session = new Session(Backend, w);
+                        try
+                        {
+                            session.Use(db, announce: false);
+                            w.EnvChange(1, session.Database, "master");
+                            w.EnvChange(7, Tds.Collation, new byte[0]);
+                            w.EnvChange(2, "us_english", "");
+                            w.EnvChange(4, packetSize.ToString(), packetSize.ToString());
+                            w.LoginAck();
+                            w.Done(0, 0, 0xFD, 0);
+                        }
+                        catch (Exception e)
+                        {
+                            w.Message(true, 4060, 11, "Cannot open database \"" + db + "\" requested by the login. " + e.Message);
+                            w.Done(TdsWriter.Error, 0, 0xFD, 0);
+                            throw new EndOfLogin();
+                        }
+                        break;
+                    }
+                case Tds.SqlBatch:
+                    {
+                        var r = new TdsReader(msg); r.SkipAllHeaders();
+                        session.RunBatch(r.Rest());
+                        break;
+                    }
+                case Tds.Rpc:
+                    {
+                        var r = new TdsReader(msg); r.SkipAllHeaders();
+                        session.RunRpc(r);
+                        break;
+                    }
+                case Tds.TransMgr:
+                    {
+                        var r = new TdsReader(msg); r.SkipAllHeaders();
+                        session.RunTransactionRequest(r.UShort());
+                        break;
+                    }
+                case Tds.Attention:
+                    w.Done(TdsWriter.Attn, 0);
+                    break;
+                default:
+                    throw new EndOfLogin();
             }
         }
     }
