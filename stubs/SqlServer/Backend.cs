@@ -29,7 +29,19 @@ namespace SqlServerStandIn
         /// <summary>The PostgreSQL name of database 'db', made (with its setup) when it does not exist yet.</summary>
         public string Ensure(string db, bool create = true)
         {
+            if (known.TryGetValue(db, out var real)) return real;
             lock (createLock)
+            {
+                var made = EnsureUncached(db, create);
+                if (made != null) known[db] = made;
+                return made;
+            }
+        }
+
+        readonly ConcurrentDictionary<string, string> known = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        string EnsureUncached(string db, bool create)
+        {
             {
                 using (var c = new NpgsqlConnection(ConnectionString("postgres")))
                 {
@@ -67,6 +79,7 @@ namespace SqlServerStandIn
                 new NpgsqlCommand("DROP DATABASE " + Translator.Quote(db), c).ExecuteNonQuery();
             }
             names.TryRemove(db, out _);
+            foreach (var k in known.Where(kv => kv.Value == db).Select(kv => kv.Key).ToList()) known.TryRemove(k, out _);
         }
 
         /// <summary>Lower-case name to the name as created, for the tables, columns and schemas of 'db'.</summary>
