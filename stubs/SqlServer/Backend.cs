@@ -56,6 +56,7 @@ namespace SqlServerStandIn
                 {
                     c.Open();
                     new NpgsqlCommand(SetupSql.Replace("$db$", Translator.Quote(db)), c).ExecuteNonQuery();
+                    c.ReloadTypes();                 // citext is known from here on
                     NpgsqlConnection.ClearPool(c);   // its pooled connections would keep the old search_path
                 }
                 if (proceduresDir != null && Directory.Exists(proceduresDir))
@@ -97,7 +98,7 @@ namespace SqlServerStandIn
 
         /// <summary>What every database holds beside its tables: the T-SQL functions and catalog views.</summary>
         const string SetupSql = @"
-CREATE SCHEMA IF NOT EXISTS dbo; CREATE SCHEMA IF NOT EXISTS sys;
+CREATE SCHEMA IF NOT EXISTS dbo; CREATE SCHEMA IF NOT EXISTS sys; CREATE EXTENSION IF NOT EXISTS citext SCHEMA public;
 ALTER DATABASE $db$ SET search_path = dbo, public;
 SET search_path = dbo, public;
 UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;

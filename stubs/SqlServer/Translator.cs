@@ -34,14 +34,14 @@ namespace SqlServerStandIn
         {
             ["int"] = "integer", ["integer"] = "integer", ["bigint"] = "bigint", ["smallint"] = "smallint", ["tinyint"] = "smallint",
             ["bit"] = "boolean", ["decimal"] = "numeric", ["numeric"] = "numeric", ["money"] = "numeric(19,4)", ["smallmoney"] = "numeric(10,4)",
-            ["float"] = "double precision", ["real"] = "real", ["nvarchar"] = "varchar", ["varchar"] = "varchar", ["nchar"] = "char", ["char"] = "char",
-            ["ntext"] = "text", ["text"] = "text", ["xml"] = "text", ["sysname"] = "varchar(128)", ["sql_variant"] = "text",
+            ["float"] = "double precision", ["real"] = "real", ["nvarchar"] = "citext", ["varchar"] = "citext", ["nchar"] = "citext", ["char"] = "citext",
+            ["ntext"] = "citext", ["text"] = "citext", ["xml"] = "text", ["sysname"] = "citext", ["sql_variant"] = "text",
             ["datetime"] = "timestamp(3)", ["smalldatetime"] = "timestamp(0)", ["datetime2"] = "timestamp", ["date"] = "date", ["time"] = "time",
             ["datetimeoffset"] = "timestamptz", ["uniqueidentifier"] = "uuid", ["varbinary"] = "bytea", ["binary"] = "bytea", ["image"] = "bytea",
             ["rowversion"] = "bytea", ["timestamp"] = "bytea", ["geography"] = "text",
         };
-        // types whose "(n)" stays: the rest drop it
-        static readonly HashSet<string> TypesWithArgs = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "nvarchar", "varchar", "nchar", "char", "decimal", "numeric" };
+        // types whose "(n)" stays: the rest drop it. Strings are citext, compared without case as SQL Server's default collation does
+        static readonly HashSet<string> TypesWithArgs = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "decimal", "numeric" };
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         { ["isnull"] = "coalesce", ["count_big"] = "count", ["sum"] = "tsql_sum", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
 
@@ -191,9 +191,7 @@ namespace SqlServerStandIn
                     if (next != null && next.IsSym("("))
                     {
                         int close = Match(t, i + 1);
-                        bool max = t[i + 2].Is("max");
-                        if (max) { if (TypesWithArgs.Contains(k.Text)) o.Length -= Types[k.Text].Length; if (TypesWithArgs.Contains(k.Text)) o.Append("text"); }
-                        else if (TypesWithArgs.Contains(k.Text)) o.Append(string.Concat(t.Skip(i + 1).Take(close - i).Select(x => x.Text)));
+                        if (TypesWithArgs.Contains(k.Text)) o.Append(string.Concat(t.Skip(i + 1).Take(close - i).Select(x => x.Text)));
                         else if (k.Text.Equals("datetime2", StringComparison.OrdinalIgnoreCase) || k.Text.Equals("time", StringComparison.OrdinalIgnoreCase))
                             o.Append("(").Append(Math.Min(6, int.Parse(t[i + 2].Text))).Append(")");
                         i = close;
@@ -309,7 +307,7 @@ namespace SqlServerStandIn
             string type = Translate(typeToks, name, gv).Substring(2).Trim();
             string expr = Translate(args[1], name, gv);
             string style = args.Count > 2 && args[2].Count == 1 ? args[2][0].Text : null;
-            bool toText = type.StartsWith("varchar") || type.StartsWith("char") || type == "text";
+            bool toText = type == "citext" || type == "text";
             if (style != null && Styles.ContainsKey(style) && toText) o.Append(" to_char(").Append(expr).Append(", '").Append(Styles[style]).Append("')");
             else o.Append(" CAST(").Append(expr).Append(" AS ").Append(type).Append(")");
             return close;

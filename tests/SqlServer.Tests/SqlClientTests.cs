@@ -27,12 +27,13 @@ namespace SqlServer.Tests
                     Assert.Equal(2.25m, r.GetDecimal(4));
                     var schema = r.GetSchemaTable();
                     Assert.Equal(new[] { "int", "nvarchar", "bit", "datetime", "decimal" }, schema.Rows.Cast<System.Data.DataRow>().Select(x => (string)x["DataTypeName"]));
-                    Assert.Equal(50, schema.Rows[1]["ColumnSize"]); Assert.Equal((short)18, schema.Rows[4]["NumericPrecision"]);
+                    Assert.Equal((short)18, schema.Rows[4]["NumericPrecision"]);
                     Assert.False(r.Read());
                 }
                 var e = Assert.Throws<SqlException>(() => new SqlCommand("SELECT * FROM NoSuchTable", c).ExecuteNonQuery());
                 Assert.Contains("nosuchtable", e.Message);
                 Assert.Equal(2, (int)new SqlCommand("SELECT COUNT(*) FROM Things", c).ExecuteScalar());
+                Assert.Equal(1, (int)new SqlCommand("SELECT COUNT(*) FROM Things WHERE Name = 'BC' AND Name LIKE N'B%'", c).ExecuteScalar());   // case-insensitive as SQL Server's default collation
                 Assert.Equal(3, (int)new SqlCommand("SELECT SUM(Id) FROM Things", c).ExecuteScalar());
                 using (var r = new SqlCommand(@"SELECT ISNULL(NULL, N'x') AS a, LEN('abc  ') AS b, CHARINDEX('c', 'abcabc', 4) AS c,
   DATEADD(month, 1, CAST('2024-01-31' AS datetime2)) AS d, DATEPART(weekday, '2024-01-07') AS e, DATEDIFF(day, '2024-01-01', '2024-03-01') AS f,
