@@ -26,49 +26,56 @@ namespace SqlServerStandIn
 
         public string ConnectionString(string db) => new NpgsqlConnectionStringBuilder(pg) { Database = db, Enlist = false }.ToString();
 
-        /// <summary>The PostgreSQL name of database 'db', made (with its setup) when it does not exist yet.</summary>
+        /// <summary>The PostgreSQL name of database 'db', made when it does not exist yet, and set up.</summary>
         public string Ensure(string db, bool create = true)
         {
             if (known.TryGetValue(db, out var real)) return real;
+            if (settingUp != null && settingUp.Contains(db)) return db;   // the procedures' own session, while they are run in
             lock (createLock)
             {
-                var made = EnsureUncached(db, create);
-                if (made != null) known[db] = made;
-                return made;
+                if (known.TryGetValue(db, out real)) return real;
+                return EnsureUncached(db, create);
             }
         }
 
+        [ThreadStatic] static HashSet<string> settingUp;
         readonly ConcurrentDictionary<string, string> known = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         string EnsureUncached(string db, bool create)
         {
+            using (var c = new NpgsqlConnection(ConnectionString("postgres")))
             {
-                using (var c = new NpgsqlConnection(ConnectionString("postgres")))
-                {
-                    c.Open();
-                    var cmd = new NpgsqlCommand("SELECT datname FROM pg_database WHERE lower(datname) = lower(@n)", c);
-                    cmd.Parameters.AddWithValue("n", db);
-                    if (cmd.ExecuteScalar() is string existing) return existing;
-                    if (!create) return null;
-                    new NpgsqlCommand("CREATE DATABASE " + Translator.Quote(db), c).ExecuteNonQuery();
-                }
-                using (var c = new NpgsqlConnection(ConnectionString(db)))
-                {
-                    c.Open();
-                    new NpgsqlCommand(SetupSql.Replace("$db$", Translator.Quote(db)), c).ExecuteNonQuery();
-                    c.ReloadTypes();                 // citext is known from here on
-                    NpgsqlConnection.ClearPool(c);   // its pooled connections would keep the old search_path
-                }
-                if (proceduresDir != null && Directory.Exists(proceduresDir))
-                    using (var s = new Session(this, new TdsWriter()))
-                    {
-                        s.Use(db, false);
-                        foreach (var f in Directory.GetFiles(proceduresDir, "*.sql").OrderBy(x => x, StringComparer.Ordinal))
-                            foreach (var batch in Regex.Split(File.ReadAllText(f), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
-                                if (batch.Trim().Length > 0 && !s.RunBatch(batch)) throw new InvalidOperationException(f + ": " + s.LastError);
-                    }
-                return db;
+                c.Open();
+                var cmd = new NpgsqlCommand("SELECT datname FROM pg_database WHERE lower(datname) = lower(@n)", c);
+                cmd.Parameters.AddWithValue("n", db);
+                if (cmd.ExecuteScalar() is string existing) db = existing;
+                else if (!create) return null;
+                else new NpgsqlCommand("CREATE DATABASE " + Translator.Quote(db), c).ExecuteNonQuery();
             }
+            // the setup and the procedures run into a database the first time this process sees it,
+            // so that a database made by an older stand-in gets what this one adds
+            (settingUp = settingUp ?? new HashSet<string>(StringComparer.OrdinalIgnoreCase)).Add(db);
+            try { SetUp(db); } finally { settingUp.Remove(db); }
+            return known[db] = db;
+        }
+
+        void SetUp(string db)
+        {
+            using (var c = new NpgsqlConnection(ConnectionString(db)))
+            {
+                c.Open();
+                new NpgsqlCommand(SetupSql.Replace("$db$", Translator.Quote(db)), c).ExecuteNonQuery();
+                c.ReloadTypes();                 // citext is known from here on
+                NpgsqlConnection.ClearPool(c);   // its pooled connections would keep the old search_path
+            }
+            if (proceduresDir != null && Directory.Exists(proceduresDir))
+                using (var s = new Session(this, new TdsWriter()))
+                {
+                    s.Use(db, false);
+                    foreach (var f in Directory.GetFiles(proceduresDir, "*.sql").OrderBy(x => x, StringComparer.Ordinal))
+                        foreach (var batch in Regex.Split(File.ReadAllText(f), @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+                            if (batch.Trim().Length > 0 && !s.RunBatch(batch)) throw new InvalidOperationException(f + ": " + s.LastError);
+                }
         }
 
         public void Drop(string db)
@@ -102,57 +109,58 @@ CREATE SCHEMA IF NOT EXISTS dbo; CREATE SCHEMA IF NOT EXISTS sys; CREATE EXTENSI
 ALTER DATABASE $db$ SET search_path = dbo, public;
 SET search_path = dbo, public;
 UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;
-CREATE OPERATOR public.+ (leftarg = text, rightarg = text, function = textcat);
-CREATE TABLE dbo.__procedures (id serial, name varchar(256) PRIMARY KEY, definition text NOT NULL);
-CREATE AGGREGATE public.tsql_sum(integer) (sfunc = int4pl, stype = integer);
-CREATE AGGREGATE public.tsql_sum(bigint) (sfunc = int8pl, stype = bigint);
-CREATE AGGREGATE public.tsql_sum(numeric) (sfunc = numeric_add, stype = numeric);
-CREATE AGGREGATE public.tsql_sum(double precision) (sfunc = float8pl, stype = double precision);
-CREATE AGGREGATE public.tsql_sum(real) (sfunc = float4pl, stype = real);
-CREATE FUNCTION public.getdate() RETURNS timestamp LANGUAGE sql AS 'SELECT LOCALTIMESTAMP::timestamp(3)';
-CREATE FUNCTION public.sysdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT LOCALTIMESTAMP';
-CREATE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql AS 'SELECT (now() AT TIME ZONE ''utc'')::timestamp(3)';
-CREATE FUNCTION public.sysutcdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT now() AT TIME ZONE ''utc''';
-CREATE FUNCTION public.sysdatetimeoffset() RETURNS timestamptz LANGUAGE sql AS 'SELECT now()';
-CREATE FUNCTION public.newid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
-CREATE FUNCTION public.newsequentialid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
-CREATE FUNCTION public.len(text) RETURNS integer LANGUAGE sql AS 'SELECT length(rtrim($1))';
-CREATE FUNCTION public.datalength(text) RETURNS integer LANGUAGE sql AS 'SELECT octet_length($1)';
-CREATE FUNCTION public.charindex(text, text) RETURNS integer LANGUAGE sql AS 'SELECT strpos($2, $1)';
-CREATE FUNCTION public.charindex(text, text, integer) RETURNS integer LANGUAGE sql
+DO $o$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = 'text'::regtype AND oprright = 'text'::regtype) THEN
+  CREATE OPERATOR public.+ (leftarg = text, rightarg = text, function = textcat); END IF; END $o$;
+CREATE TABLE IF NOT EXISTS dbo.__procedures (id serial, name varchar(256) PRIMARY KEY, definition text NOT NULL);
+CREATE OR REPLACE AGGREGATE public.tsql_sum(integer) (sfunc = int4pl, stype = integer);
+CREATE OR REPLACE AGGREGATE public.tsql_sum(bigint) (sfunc = int8pl, stype = bigint);
+CREATE OR REPLACE AGGREGATE public.tsql_sum(numeric) (sfunc = numeric_add, stype = numeric);
+CREATE OR REPLACE AGGREGATE public.tsql_sum(double precision) (sfunc = float8pl, stype = double precision);
+CREATE OR REPLACE AGGREGATE public.tsql_sum(real) (sfunc = float4pl, stype = real);
+CREATE OR REPLACE FUNCTION public.getdate() RETURNS timestamp LANGUAGE sql AS 'SELECT LOCALTIMESTAMP::timestamp(3)';
+CREATE OR REPLACE FUNCTION public.sysdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT LOCALTIMESTAMP';
+CREATE OR REPLACE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql AS 'SELECT (now() AT TIME ZONE ''utc'')::timestamp(3)';
+CREATE OR REPLACE FUNCTION public.sysutcdatetime() RETURNS timestamp LANGUAGE sql AS 'SELECT now() AT TIME ZONE ''utc''';
+CREATE OR REPLACE FUNCTION public.sysdatetimeoffset() RETURNS timestamptz LANGUAGE sql AS 'SELECT now()';
+CREATE OR REPLACE FUNCTION public.newid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
+CREATE OR REPLACE FUNCTION public.newsequentialid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
+CREATE OR REPLACE FUNCTION public.len(text) RETURNS integer LANGUAGE sql AS 'SELECT length(rtrim($1))';
+CREATE OR REPLACE FUNCTION public.datalength(text) RETURNS integer LANGUAGE sql AS 'SELECT octet_length($1)';
+CREATE OR REPLACE FUNCTION public.charindex(text, text) RETURNS integer LANGUAGE sql AS 'SELECT strpos($2, $1)';
+CREATE OR REPLACE FUNCTION public.charindex(text, text, integer) RETURNS integer LANGUAGE sql
   AS 'SELECT CASE WHEN strpos(substr($2, $3), $1) = 0 THEN 0 ELSE strpos(substr($2, $3), $1) + $3 - 1 END';
-CREATE FUNCTION public.round(double precision, integer) RETURNS double precision LANGUAGE sql AS 'SELECT round($1::numeric, $2)::double precision';
-CREATE FUNCTION public.current_user_name() RETURNS text LANGUAGE sql AS 'SELECT current_user::text';
-CREATE FUNCTION public.scope_identity() RETURNS bigint LANGUAGE plpgsql AS 'BEGIN RETURN lastval(); EXCEPTION WHEN OTHERS THEN RETURN NULL; END';
-CREATE FUNCTION public.db_name() RETURNS text LANGUAGE sql AS 'SELECT current_database()::text';
-CREATE FUNCTION public.db_id() RETURNS integer LANGUAGE sql AS 'SELECT oid::integer FROM pg_database WHERE datname = current_database()';
-CREATE FUNCTION public.db_id(text) RETURNS integer LANGUAGE sql AS 'SELECT oid::integer FROM pg_database WHERE lower(datname) = lower($1)';
-CREATE FUNCTION public.object_id(text, text DEFAULT NULL) RETURNS integer LANGUAGE sql AS $f$
+CREATE OR REPLACE FUNCTION public.round(double precision, integer) RETURNS double precision LANGUAGE sql AS 'SELECT round($1::numeric, $2)::double precision';
+CREATE OR REPLACE FUNCTION public.current_user_name() RETURNS text LANGUAGE sql AS 'SELECT current_user::text';
+CREATE OR REPLACE FUNCTION public.scope_identity() RETURNS bigint LANGUAGE plpgsql AS 'BEGIN RETURN lastval(); EXCEPTION WHEN OTHERS THEN RETURN NULL; END';
+CREATE OR REPLACE FUNCTION public.db_name() RETURNS text LANGUAGE sql AS 'SELECT current_database()::text';
+CREATE OR REPLACE FUNCTION public.db_id() RETURNS integer LANGUAGE sql AS 'SELECT oid::integer FROM pg_database WHERE datname = current_database()';
+CREATE OR REPLACE FUNCTION public.db_id(text) RETURNS integer LANGUAGE sql AS 'SELECT oid::integer FROM pg_database WHERE lower(datname) = lower($1)';
+CREATE OR REPLACE FUNCTION public.object_id(text, text DEFAULT NULL) RETURNS integer LANGUAGE sql AS $f$
   SELECT coalesce(
     (SELECT c.oid::integer FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
       WHERE n.nspname = 'dbo' AND lower(c.relname) = lower(regexp_replace(regexp_replace($1, '^.*\.', ''), '[\[\]""]', '', 'g')) LIMIT 1),
     (SELECT 1000000000 + p.id FROM dbo.__procedures p WHERE p.name = lower(regexp_replace(regexp_replace($1, '^.*\.', ''), '[\[\]""]', '', 'g'))))$f$;
-CREATE FUNCTION public.serverproperty(text) RETURNS text LANGUAGE sql AS $f$
+CREATE OR REPLACE FUNCTION public.serverproperty(text) RETURNS text LANGUAGE sql AS $f$
   SELECT CASE upper($1) WHEN 'EDITION' THEN 'Developer Edition (64-bit)' WHEN 'ENGINEEDITION' THEN '3'
     WHEN 'PRODUCTVERSION' THEN '13.0.1000.0' WHEN 'PRODUCTLEVEL' THEN 'RTM' WHEN 'SERVERNAME' THEN 'SqlServerStandIn'
     WHEN 'MACHINENAME' THEN 'SqlServerStandIn' WHEN 'ISINTEGRATEDSECURITYONLY' THEN '0' WHEN 'COLLATION' THEN 'SQL_Latin1_General_CP1_CI_AS'
     ELSE NULL END$f$;
-CREATE FUNCTION public.datepart_name(text) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
+CREATE OR REPLACE FUNCTION public.datepart_name(text) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
   SELECT CASE lower($1) WHEN 'yy' THEN 'year' WHEN 'yyyy' THEN 'year' WHEN 'qq' THEN 'quarter' WHEN 'q' THEN 'quarter'
     WHEN 'mm' THEN 'month' WHEN 'm' THEN 'month' WHEN 'dy' THEN 'doy' WHEN 'y' THEN 'doy' WHEN 'dayofyear' THEN 'doy'
     WHEN 'dd' THEN 'day' WHEN 'd' THEN 'day' WHEN 'wk' THEN 'week' WHEN 'ww' THEN 'week' WHEN 'dw' THEN 'weekday' WHEN 'w' THEN 'weekday'
     WHEN 'hh' THEN 'hour' WHEN 'mi' THEN 'minute' WHEN 'n' THEN 'minute' WHEN 'ss' THEN 'second' WHEN 's' THEN 'second'
     WHEN 'ms' THEN 'millisecond' WHEN 'mcs' THEN 'microsecond' ELSE lower($1) END$f$;
-CREATE FUNCTION public.dateadd(text, double precision, timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $f$
+CREATE OR REPLACE FUNCTION public.dateadd(text, double precision, timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $f$
   SELECT CASE datepart_name($1) WHEN 'quarter' THEN $3 + ($2 * 3) * interval '1 month' WHEN 'doy' THEN $3 + $2 * interval '1 day'
     WHEN 'weekday' THEN $3 + $2 * interval '1 day' ELSE $3 + $2 * ('1 ' || datepart_name($1))::interval END$f$;
-CREATE FUNCTION public.datepart(text, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$
+CREATE OR REPLACE FUNCTION public.datepart(text, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$
   SELECT CASE datepart_name($1) WHEN 'weekday' THEN date_part('dow', $2)::integer + 1 WHEN 'doy' THEN date_part('doy', $2)::integer
     WHEN 'millisecond' THEN (date_part('milliseconds', $2)::integer % 1000) ELSE date_part(datepart_name($1), $2)::integer END$f$;
-CREATE FUNCTION public.datename(text, timestamp) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
+CREATE OR REPLACE FUNCTION public.datename(text, timestamp) RETURNS text LANGUAGE sql IMMUTABLE AS $f$
   SELECT CASE datepart_name($1) WHEN 'weekday' THEN trim(to_char($2, 'Day')) WHEN 'month' THEN trim(to_char($2, 'Month'))
     ELSE datepart($1, $2)::text END$f$;
-CREATE FUNCTION public.datediff(text, timestamp, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$
+CREATE OR REPLACE FUNCTION public.datediff(text, timestamp, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $f$
   SELECT CASE datepart_name($1)
     WHEN 'year' THEN (date_part('year', $3) - date_part('year', $2))::integer
     WHEN 'quarter' THEN ((date_part('year', $3) - date_part('year', $2)) * 4 + date_part('quarter', $3) - date_part('quarter', $2))::integer
@@ -163,10 +171,11 @@ CREATE FUNCTION public.datediff(text, timestamp, timestamp) RETURNS integer LANG
     WHEN 'second' THEN extract(epoch FROM date_trunc('second', $3) - date_trunc('second', $2))::integer
     WHEN 'millisecond' THEN (extract(epoch FROM $3 - $2) * 1000)::integer
     ELSE ($3::date - $2::date) END$f$;
-CREATE FUNCTION public.year(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''year'', $1)::integer';
-CREATE FUNCTION public.month(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''month'', $1)::integer';
-CREATE FUNCTION public.day(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''day'', $1)::integer';
-CREATE FUNCTION public.eomonth(timestamp) RETURNS date LANGUAGE sql IMMUTABLE AS 'SELECT (date_trunc(''month'', $1) + interval ''1 month -1 day'')::date';
+CREATE OR REPLACE FUNCTION public.year(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''year'', $1)::integer';
+CREATE OR REPLACE FUNCTION public.month(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''month'', $1)::integer';
+CREATE OR REPLACE FUNCTION public.day(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''day'', $1)::integer';
+CREATE OR REPLACE FUNCTION public.eomonth(timestamp) RETURNS date LANGUAGE sql IMMUTABLE AS 'SELECT (date_trunc(''month'', $1) + interval ''1 month -1 day'')::date';
+DROP VIEW IF EXISTS sys.databases, sys.tables, sys.procedures, sys.objects, sys.columns, sys.dm_db_partition_stats, sys.routines, sys.server_principals, sys.database_principals, sys.schemas CASCADE;
 CREATE VIEW sys.databases AS SELECT datname::varchar(128) AS name, oid::integer AS database_id, 0::smallint AS state FROM pg_database WHERE datallowconn;
 CREATE VIEW sys.tables AS SELECT c.relname::varchar(128) AS name, c.oid::integer AS object_id, 1 AS schema_id, 'U'::char(2) AS type
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r' AND c.relname <> '__procedures';
