@@ -30,8 +30,8 @@ namespace TormeTo.Helper
     /// <summary>
     /// The web application's shared helpers: settings, paths, dates and timestamps, tokens, files
     /// and logs. Written from the calls the controllers and services make; the pieces that take
-    /// model types live in the other partial files of this class. The members the code also calls
-    /// on a value (as in timestamp.ConvertToDateTime()) are extension methods.
+    /// model types live in the other partial files of this class. The forms the code calls on a
+    /// value (as in timestamp.ConvertToDateTime()) are in VariableExtension.
     /// </summary>
     public static partial class Utility
     {
@@ -223,17 +223,12 @@ namespace TormeTo.Helper
         }
 
         /// <summary>Seconds since 1970-01-01 of the given (UTC) date.</summary>
-        public static long ConvertToTimestamp(this DateTime value)
+        public static long ConvertToTimestamp(DateTime value)
         {
             return (value.Ticks - Epoch.Ticks) / TimeSpan.TicksPerSecond;
         }
 
-        public static DateTime ConvertToDateTime(this long timestamp)
-        {
-            return Epoch.AddSeconds(timestamp);
-        }
-
-        public static DateTime ConvertToDateTime(this int timestamp)
+        public static DateTime ConvertToDateTime(long timestamp)
         {
             return Epoch.AddSeconds(timestamp);
         }
@@ -310,13 +305,13 @@ namespace TormeTo.Helper
             return (int)((date.Date - start).TotalDays / 7) + 1;
         }
 
-        public static DateTime GetFirstDayOfWeekDate(this DateTime date, DayOfWeek firstDayOfWeek)
+        public static DateTime GetFirstDayOfWeekDate(DateTime date, DayOfWeek firstDayOfWeek)
         {
             int diff = (7 + (date.DayOfWeek - firstDayOfWeek)) % 7;
             return date.Date.AddDays(-diff);
         }
 
-        public static DateTime GetFirstDayOfWeekDate(this DateTime date, int firstDayOfWeek)
+        public static DateTime GetFirstDayOfWeekDate(DateTime date, int firstDayOfWeek)
         {
             return GetFirstDayOfWeekDate(date, (DayOfWeek)(firstDayOfWeek % 7));
         }
@@ -408,7 +403,7 @@ namespace TormeTo.Helper
             return DateTime.Parse(monthYear, getCultureInfo(language));
         }
 
-        public static bool IsCounterOnline(this long lastHeartBeat, long thresholdMinutes = 60)
+        public static bool IsCounterOnline(long lastHeartBeat, long thresholdMinutes = 60)
         {
             return CounterLastOnlineMinute(lastHeartBeat) <= thresholdMinutes;
         }
@@ -436,7 +431,7 @@ namespace TormeTo.Helper
             }
         }
 
-        public static DateTime ConvertUtcToTimeZone(this DateTime utcDateTime, TimeZoneInfo timeZone)
+        public static DateTime ConvertUtcToTimeZone(DateTime utcDateTime, TimeZoneInfo timeZone)
         {
             return TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
         }
@@ -522,7 +517,7 @@ namespace TormeTo.Helper
             return Guid.NewGuid();
         }
 
-        public static string ConvertModelToString(this object Object, bool HideNull = false)
+        public static string ConvertModelToString(object Object, bool HideNull = false)
         {
             try
             {
@@ -691,7 +686,7 @@ namespace TormeTo.Helper
             return value ?? "";
         }
 
-        public static string ReturnValueIfNotNullOrEmpty(this string value, string defaultValue = "")
+        public static string ReturnValueIfNotNullOrEmpty(string value, string defaultValue = "")
         {
             return string.IsNullOrEmpty(value) ? defaultValue : value;
         }
@@ -1169,7 +1164,7 @@ namespace TormeTo.Helper
         }
 
         /// <summary>Logs the exception under a new id and returns the id, which the user can quote.</summary>
-        public static string log4netUniqueIdentifier(this Exception ex)
+        public static string log4netUniqueIdentifier(Exception ex)
         {
             string id = GUIDGenerator(10);
             Log.Error("LogID " + id, ex);
@@ -1190,7 +1185,7 @@ namespace TormeTo.Helper
 
         #region Exceptions
         /// <summary>The exception's message and stack trace (with inner messages) as JSON text.</summary>
-        public static string ProcessExceptionDetails(this Exception ex)
+        public static string ProcessExceptionDetails(Exception ex)
         {
             var details = new ExceptionVM
             {

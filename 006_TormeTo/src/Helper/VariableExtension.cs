@@ -11,7 +11,7 @@ using TormeTo.ViewModel;
 
 namespace TormeTo.Helper
 {
-public static class VariableExtension
+public static partial class VariableExtension
 {
     #region Enum
     public static string GetEnumName(this Enum enumProp)
