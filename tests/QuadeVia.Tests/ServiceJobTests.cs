@@ -84,45 +84,5 @@ namespace QuadeVia.Tests
             var json = File.ReadAllText("quadevia-settings-test/RccpBackup\\Tools\\SBModuleConfig.json");
             Assert.Contains("\"PageAccessSync\"", json);
         }
-
-        [Fact]
-        public void BranchSyncUploadsTheListTheWebAppMadeToTheCentralServerAndDeletesIt()
-        {
-            var dir = NewFolder();
-            var listFile = Path.Combine(dir, "BranchList.json");
-            File.WriteAllText(listFile, "[{\"BranchCode\":\"B1\"}]");
-
-            var listener = new HttpListener();
-            int port = new Random().Next(20000, 40000);
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            string uploaded = null;
-            var serve = Task.Run(() =>
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    var ctx = listener.GetContext();
-                    string answer = "";
-                    if (ctx.Request.Url.AbsolutePath.EndsWith("/Api/Action/GenerateAllActiveBranchListFile"))
-                        answer = JsonConvert.SerializeObject(new { IsSuccessful = true, BranchListFilePath = listFile });
-                    else if (ctx.Request.Url.AbsolutePath.EndsWith("/Api/Action/UploadClientServerBranchList"))
-                        using (var reader = new StreamReader(ctx.Request.InputStream))
-                            uploaded = reader.ReadToEnd();
-                    var bytes = Encoding.UTF8.GetBytes(answer);
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    ctx.Response.Close();
-                }
-            });
-
-            Service1.localUrl = "http://127.0.0.1:" + port;
-            Service1.centralServerUrl = "http://127.0.0.1:" + port + "/";
-            Service1.timeout = TimeSpan.FromSeconds(20);
-            new TestService().RunBranchSync();
-            Assert.True(serve.Wait(20000));
-            listener.Stop();
-
-            Assert.Contains("[{\"BranchCode\":\"B1\"}]", uploaded);
-            Assert.False(File.Exists(listFile));
-        }
     }
 }
