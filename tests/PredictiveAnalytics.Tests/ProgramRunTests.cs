@@ -53,7 +53,7 @@ namespace PredictiveAnalytics.Tests
                 connection.Open();
                 Execute(connection, "CREATE TABLE FFBranchSummaryDailyReports (ID bigint IDENTITY(1,1) PRIMARY KEY, BranchId bigint NOT NULL, [Date] bigint NOT NULL, ValueIn int NOT NULL)");
                 Execute(connection, "CREATE TABLE FFBranchOperatingHours (ID bigint IDENTITY(1,1) PRIMARY KEY, StartTime datetime NOT NULL, EndTime datetime NOT NULL, [Day] int NOT NULL, isDayOff bit NOT NULL, BranchId bigint NOT NULL)");
-                Execute(connection, "CREATE TABLE FFCameras (ID bigint IDENTITY(1,1) PRIMARY KEY, BranchID bigint NOT NULL, WindowSize int NOT NULL, CompanyCode nvarchar(50), CounterCameraType nvarchar(50), [action] nvarchar(50), Serial nvarchar(50))");
+                Execute(connection, "CREATE TABLE FFCameras (ID bigint IDENTITY(1,1) PRIMARY KEY, BranchID bigint NOT NULL, WindowSize int NOT NULL, CompanyCode nvarchar(50), CounterCameraType nvarchar(50), [Action] nvarchar(50), Serial nvarchar(50))");
                 Execute(connection, "CREATE TABLE CounterHealthChecks (ID bigint IDENTITY(1,1) PRIMARY KEY, Serial nvarchar(50), IsSiteVerified bit NOT NULL)");
                 Execute(connection, "CREATE TABLE FFCameraHourlyValues (ID bigint IDENTITY(1,1) PRIMARY KEY, CameraId bigint NOT NULL, ValueIn int NOT NULL, ValueDateTime datetime NOT NULL)");
                 Execute(connection, "INSERT INTO FFCameras (BranchID, WindowSize, CompanyCode, CounterCameraType, Serial) VALUES (5, 3, 'ACME', '3DPi', 'SN-1')");
