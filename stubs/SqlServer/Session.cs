@@ -194,7 +194,7 @@ namespace SqlServerStandIn
             w.Done(ok ? (ushort)0 : TdsWriter.Error, 0);
         }
 
-        void Exec(string sql) { using (var c = new NpgsqlCommand(sql, pg)) c.ExecuteNonQuery(); }
+        void Exec(string sql) { using (var c = new NpgsqlCommand(sql, pg) { CommandTimeout = 0 }) c.ExecuteNonQuery(); }
 
         Dictionary<string, object> WithVars(Dictionary<string, object> scope, Action a)
         {
@@ -262,11 +262,14 @@ namespace SqlServerStandIn
         NpgsqlCommand Command(string sql)
         {
             if (log) Console.Error.WriteLine("[pg] " + sql);
-            var c = new NpgsqlCommand(sql, pg);
+            var c = new NpgsqlCommand(sql, pg) { CommandTimeout = 0 };   // the client's own timeout sends an attention
             foreach (var v in vars)
             {
                 var p = new NpgsqlParameter(v.Key, v.Value ?? DBNull.Value);
-                if (v.Value == null || v.Value is DBNull || v.Value is string) p.NpgsqlDbType = NpgsqlDbType.Unknown;
+                // strings (and GUIDs, which T-SQL compares with strings) go untyped: PostgreSQL takes the type from
+                // where they are used, as T-SQL converts them implicitly
+                if (v.Value is Guid g) p.Value = g.ToString();
+                if (v.Value == null || v.Value is DBNull || v.Value is string || v.Value is Guid) p.NpgsqlDbType = NpgsqlDbType.Unknown;
                 else if (v.Value is byte b) p.Value = (short)b;
                 c.Parameters.Add(p);
             }
@@ -347,6 +350,7 @@ namespace SqlServerStandIn
                     return;   // SET NOCOUNT, ANSI_NULLS, IDENTITY_INSERT...: nothing to do in PostgreSQL
                 case "EXEC": case "EXECUTE": RunExec(t); return;
                 case "CREATE": case "ALTER":
+                    if (second == "LOGIN" || second == "USER") { Done(0, -1); return; }   // sign-in is not rebuilt: any login passes
                     if (second == "DATABASE") { if (first == "CREATE") { if (backend.Ensure(t[2].Text, false) != null) throw new SqlError("Database '" + t[2].Text + "' already exists. Choose a different database name.", 1801); backend.Ensure(t[2].Text); } Done(0, -1); return; }
                     if (second == "PROC" || second == "PROCEDURE" || (second == "OR" && t.Count > 3 && t[3].Up.StartsWith("PROC"))) { SaveProcedure(t); Done(0, -1); return; }
                     if (first == "ALTER" && second == "TABLE" && t.FindIndex(x => x.Is("ALTER")) is int ac && ac > 0 && t[ac + 1].Is("COLUMN")) { AlterColumn(t, ac); return; }
@@ -363,7 +367,7 @@ namespace SqlServerStandIn
                     if (second == "INDEX") { RunSql(Translate(IndexNamed(t))); return; }
                     break;
                 case "BACKUP": Backup(t); return;
-                case "RECONFIGURE": case "GRANT": case "DENY": case "CHECKPOINT": case "DBCC": Done(0, -1); return;
+                case "RECONFIGURE": case "GRANT": case "DENY": case "REVOKE": case "CHECKPOINT": case "DBCC": Done(0, -1); return;
                 case "DELETE":
                     if (second == "TOP")
                     {   // DELETE TOP (n) FROM t WHERE c: PostgreSQL takes the limit in a subquery on ctid

@@ -1,6 +1,7 @@
 // Stand-in for SQL Server: splits T-SQL into tokens and statements and rewrites one statement
 // into PostgreSQL (names, types, functions, TOP, APPLY, hints). The T-SQL functions that keep
-// their name (GETDATE, LEN, DATEADD...) are defined in each database by Backend.SetupSql.
+// their name (GETDATE, LEN, DATEADD...) are defined in each database by Backend.SetupSql, and SUM
+// becomes tsql_sum there, which keeps the type of its argument as T-SQL's SUM does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +28,7 @@ namespace SqlServerStandIn
             "OUTER FULL CROSS APPLY GROUP BY ORDER HAVING UNION ALL DISTINCT TOP INSERT INTO VALUES UPDATE SET DELETE CREATE TABLE ALTER ADD " +
             "CONSTRAINT PRIMARY KEY FOREIGN REFERENCES INDEX UNIQUE CLUSTERED NONCLUSTERED DROP EXISTS CASE WHEN THEN ELSE END ASC DESC WITH " +
             "OFFSET ROWS ROW FETCH NEXT ONLY DEFAULT IDENTITY CHECK COLUMN EXEC EXECUTE DECLARE BEGIN COMMIT ROLLBACK TRAN TRANSACTION IF WHILE " +
-            "RETURN PROCEDURE PROC VIEW FUNCTION TRUNCATE USE PRINT OUTPUT OUT CASCADE NO ACTION EXCEPT INTERSECT ESCAPE PERCENT OVER PARTITION").Split(' '));
+            "RETURN PROCEDURE PROC VIEW FUNCTION TRUNCATE USE PRINT OUTPUT OUT CASCADE NO EXCEPT INTERSECT ESCAPE PERCENT OVER PARTITION").Split(' '));
 
         static readonly Dictionary<string, string> Types = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         {
@@ -42,7 +43,7 @@ namespace SqlServerStandIn
         // types whose "(n)" stays: the rest drop it
         static readonly HashSet<string> TypesWithArgs = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "nvarchar", "varchar", "nchar", "char", "decimal", "numeric" };
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        { ["isnull"] = "coalesce", ["count_big"] = "count", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
+        { ["isnull"] = "coalesce", ["count_big"] = "count", ["sum"] = "tsql_sum", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
 
         public static bool IsType(string s) => Types.ContainsKey(s);
 
@@ -120,6 +121,7 @@ namespace SqlServerStandIn
         {
             var t = toks[i]; var prev = cur[cur.Count - 1]; var first = cur[0];
             if (prev.Is("ON") || prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS") || prev.Is("FOR") || prev.Is("NO")) return false;
+            if ((first.Is("GRANT") || first.Is("DENY") || first.Is("REVOKE")) && !cur.Any(x => x.Is("TO") || x.Is("FROM"))) return false;
             if (first.Is("BEGIN") && cur.Count == 1 && (t.Is("TRAN") || t.Is("TRANSACTION"))) return false;
             if ((first.Is("IF") || first.Is("WHILE")) && t.Is("SELECT") && cur.Any(x => x.Is("EXISTS")) && cur.Count(x => x.IsSym("(")) > cur.Count(x => x.IsSym(")"))) return false;
             if (t.Is("SET") && (first.Is("UPDATE") || prev.Is("DEFAULT"))) return cur.Any(x => x.Is("SET")) && !first.Is("UPDATE");
@@ -135,6 +137,13 @@ namespace SqlServerStandIn
         /// <summary>Rewrites one statement into PostgreSQL. name maps a name to the case it has in the database.</summary>
         public static string Translate(List<Tok> t, Func<string, string> name, Func<string, string> globalVar)
         {
+            // INSERT's column list takes bare column names: drop "table." in front of them
+            int open = t.Count > 0 && t[0].Is("INSERT") ? t.FindIndex(x => x.IsSym("(") || x.Is("VALUES") || x.Is("SELECT")) : -1;
+            if (open > 0 && t[open].IsSym("("))
+            {
+                int close = Match(t, open);
+                t = t.Where((x, k) => !(k > open && k < close && ((x.IsName && t[k + 1].IsSym(".")) || (x.IsSym(".") && t[k - 1].IsName)))).ToList();
+            }
             // column aliases made in this statement (AS x) keep their case where they are used too
             var aliases = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             for (int a = 0; a + 1 < t.Count; a++)
@@ -191,6 +200,9 @@ namespace SqlServerStandIn
                     }
                     continue;
                 }
+                // the stored procedures are listed by sys.routines (dbo.__procedures), not by PostgreSQL's catalog
+                if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && i + 2 < t.Count && t[i + 2].Text.Equals("ROUTINES", StringComparison.OrdinalIgnoreCase))
+                { o.Append(" sys.routines"); i += 2; continue; }
                 if (k.Kind == TK.Quoted) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text)); continue; }
                 // words
                 if (up == "TOP")
@@ -244,6 +256,8 @@ namespace SqlServerStandIn
                     continue;
                 }
                 if (pendingOnTrue.Contains(i)) o.Append(" ON TRUE");
+                if (prev != null && prev.Is("NO") && up == "ACTION") { o.Append(" ACTION"); continue; }
+                if (prev != null && prev.IsSym(".") && k.Kind == TK.Word) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text.ToLowerInvariant())); continue; }   // x.Action: a name, even a keyword
                 if (k.IsName && !(prev != null && prev.Is("AS")))
                 {
                     var real = name(k.Text);
