@@ -17,19 +17,9 @@ using System.Web.Mvc;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-	public class FensaTixController : Controller
+	public partial class FensaTixController : Controller
 	{
-		private readonly IFFCompositeService ffCompositeService;
-		private readonly ICompanyService companyService;
-		private readonly IFFBranchService ffBranchService;
-		private readonly IFFUserAccessService ffUserAccessService;
-		private readonly IFFBranchOperatingHourService ffBranchOperatingHourService;
-		private readonly IFFBranchSummaryDailyReportService ffbranchSummaryDailyReportService;
-		private readonly IFFBranchSummaryHourlyReportService ffbranchSummaryHourlyReportService;
-		private readonly ICustomDashboardWidgetService customDashboardWidgetService;
 		
-		private static string RCCPPATH;
 
 		[HttpPost]
 		public JsonResult GetCompanyNthDayFootfallHourlyData(string selectedDate, bool IsExportExcelFlag = false, double tmz = 0, string compCodeToPass = "")

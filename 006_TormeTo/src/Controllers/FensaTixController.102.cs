@@ -13,15 +13,9 @@ using System.Web.UI.WebControls;
 
 namespace TormeTo.Controllers
 {
-    [Authorize, OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    [Authorize]
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFEPosTransactionDataService ffEPosTransactionDataService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        private readonly IFFBranchDailyPredictionService ffBranchDailyPredictionService;
 
         [HttpGet]
         public JsonResult GetStorePredictiveAnalyticsFF(long branchId)

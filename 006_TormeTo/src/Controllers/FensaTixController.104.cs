@@ -35,16 +35,8 @@ using Microsoft.Web.Administration;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly ICompanySettingService companySettingService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFUserAccessService ffUserAccessService;
-        private readonly ISiteTagService siteTagService;
-        private readonly IFFBranchSummaryHourlyReportService ffbranchSummaryHourlyReportService;
         [HttpPost]
         public JsonResult CompareCompanyWeeklyReportByHour2(string startDate, string endDate,long branchId = 0, bool isEmail=false, string selectedRegionID="", long cameraId = 0, string compCode = "")
         {

@@ -16,7 +16,6 @@ using System.Globalization;
 namespace TormeTo.Controllers
 {
 	[Authorize]
-	[OutputCache(NoStore = true, Duration = 1)]
 	public partial class FensaTixController : Controller
 	{
 		[HttpGet]

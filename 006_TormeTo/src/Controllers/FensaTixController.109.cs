@@ -26,7 +26,6 @@ using Ionic.Zip;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         [HttpPost]

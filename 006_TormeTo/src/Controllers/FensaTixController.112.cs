@@ -37,7 +37,6 @@ using System.Dynamic;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(Duration = 1, NoStore = true)]
     public partial class FensaTixController : Controller
     {
         #region Dashboard

@@ -45,16 +45,8 @@ using TormeTo.Services.Common;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService; 
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;  
-        private readonly IFFCameraZoneService ffCameraZoneService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
-        private readonly IFFUserAccessService ffUserAccessService;
 
         #region "Store Time Comparison"
         [HttpGet]

@@ -17,16 +17,8 @@ using System.Globalization;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;
-        private readonly IFFDashboardService ffDashboardService;
-        private readonly IFFDashboardDetailService ffDashboardDetailService;
-        private Calendar calendar;
 
         [HttpGet]
         public JsonResult GetMissingAuditData()

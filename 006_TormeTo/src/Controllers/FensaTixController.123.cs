@@ -22,15 +22,8 @@ using System.Xml.XPath;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IProductLineManagementService productLineManagementService;
-        private readonly IITSettingService itSettingService;
 
         public ActionResult FeatureRequest(int featureID = 0)
         {

@@ -34,7 +34,6 @@ namespace TormeTo.Controllers
 
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
 

@@ -11,16 +11,10 @@ using TormeTo.Helper;
 
 namespace TormeTo.Controllers
 {
-    [OutputCache(NoStore = true, Duration = 1)]
     [Authorize]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
 
-        private System.Globalization.Calendar calendar = new System.Globalization.GregorianCalendar();
 
         public ActionResult ZoneAnalyticWeeklyReport(
             // For analytics bucket

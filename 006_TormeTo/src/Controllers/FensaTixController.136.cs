@@ -15,13 +15,8 @@ using TormeTo.Common;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFCameraZoneService ffCameraZoneService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
-        private readonly CrossServerCheckingService xServerCheckSvc;
 
         [HttpGet]
         public ContentResult GetSiteFloorPlan(long branchId = 0)

@@ -44,7 +44,6 @@ using Telegram.Bot.Requests.Abstractions;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
 

@@ -30,21 +30,9 @@ using errorlog = TormeTo.Models.ErrorLog;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFVideoScheduleService ffVideoScheduleService;
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFEPosTransactionDataService ffEPosTransactionDataService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        private readonly IFFCameraZoneService ffCameraZoneService;
-        private readonly IFFDashboardService ffDashboardService;
 
-        private string FensaTix;
 
         [HttpPost, ActionName("UpdateCounterRasterDetails"), AllowAnonymous]
         public JsonResult UpdateCounterRasterDetails([System.Web.Http.FromBody] FFCamera rasterData)
@@ -111,7 +99,6 @@ namespace TormeTo.Controllers
             return File(FilePath, "application/force-download", "Analytics Report-" + MyHelper.CompanyName + @"-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf");
         }
 
-        [OutputCache(Duration = 1, VaryByParam = "*")]
         public ActionResult GetDashboardList()
         {
             var userId = userService.GetUser(MyHelper.UserName).ID;

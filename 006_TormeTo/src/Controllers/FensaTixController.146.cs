@@ -25,28 +25,20 @@ using static TormeTo.Helper.ModelsExtension;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
         #region ffCompositeService
-        private readonly IFFCompositeService ffCompositeService;
         #endregion
 
         #region ffCameraService
-        private readonly IFFCameraService ffCameraService;
         #endregion
 
         #region ffbranchSummaryDailyReportService
-        private readonly IFFBranchSummaryDailyReportService ffbranchSummaryDailyReportService;
         #endregion
 
         #region ffbranchSummaryHourlyReportService
-        private readonly IFFBranchSummaryHourlyReportService ffbranchSummaryHourlyReportService;
         #endregion
 
-        private string FensaTix = MyHelper.FENSATIX_PHYSICAL_PATH;
-        private string ContentFolder = MyHelper.CONTENT_FOLDER;
-        private string TormeToURLPDF = MyHelper.TORMETOURL_PDF;
 
         public ActionResult CompanyWideDailySalesConversionReport(string date = "", bool pdf = false, string selectedRegionID = "", string pdfCompanyCode = "")
         {

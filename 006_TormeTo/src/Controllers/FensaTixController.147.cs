@@ -15,16 +15,8 @@ using FluentFTP;
 namespace TormeTo.Controllers
 {
 	[Authorize]
-	[OutputCache(Duration = 1, NoStore = true)]
-	public class FensaTixController : Controller
+	public partial class FensaTixController : Controller
 	{
-		private readonly ICompanyService companyService;
-		private readonly IFFBranchService ffBranchService;
-		private readonly IUserService userService;
-		private readonly IUserGroupsService userGroupsService;
-		private readonly IUserGroupsEmailService userGroupsEmailService;
-		private readonly IScheduledEmailService scheduledEmailService;
-		private readonly IServerIdentificationService serverIdentificationService;
 
 		public JsonResult getUserGroups()
 		{

@@ -13,20 +13,8 @@ using System.Web.Mvc;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserGroupsService userGroupsService;
-        private readonly IUserGroupsEmailService userGroupsEmailService;
-        private readonly IScheduledEmailService scheduledEmailService;
-        private readonly IServerIdentificationService serverIdentificationService;
-        private readonly InotificationModuleService notificationModuleService;
-        private readonly IScheduledNotificationsService scheduledNotificationsService;
-        private readonly IUserCPIService userCPIService;
-        private readonly TormeTo.Services.CompositeService.IMessageQueueCompositeService messageQueueCompositeService;
 
         public JsonResult MailSchedulerErrorList()
         {

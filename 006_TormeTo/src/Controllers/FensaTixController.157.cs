@@ -16,19 +16,8 @@ using TormeTo.Services.SingularService;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly ICounterHealthCheckService counterHealthCheckService;
-        private readonly IServerIdentificationService serverIdentificationService;
-        private readonly IPagesService pagesService;
-        private readonly IAreaConfigurationService areaConfigService;
-        private readonly IAreaService areaService;
-        private readonly IVisitorCapacityService visitorCapacityService;
         public bool isCameraVersionUpdated(FFCamera camera)
         {
             try

@@ -29,18 +29,10 @@ using System.Data;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
         #region constructor
 
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
-		private readonly IZoneService zoneService;
-        private readonly IVisitorCapacityService visitorCapacityService;
-        private readonly CrossServerCheckingService xServerCheckSvc;
         #endregion constructor
 
         #region 360 degree RetailCam configuration

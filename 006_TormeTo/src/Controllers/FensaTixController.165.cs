@@ -14,19 +14,9 @@ using System.ServiceProcess;
 
 namespace TormeTo.Controllers
 {
-    [Authorize, OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    [Authorize]
+    public partial class FensaTixController : Controller
     {
-        private readonly Services.CompositeService.IFFCompositeService ffCompositeService;
-        private readonly Services.SingularService.ICompanyService companyService;
-        private readonly Services.SingularService.ICompanySettingService companySettingService;
-        private readonly Services.SingularService.IFFBranchService ffBranchService;
-        private readonly Helper.EmailHelper emailHelperService;
-        private readonly Services.SingularService.IUpdateControlService updateControlService;
-        private readonly Services.SingularService.IFFBranchSummaryDailyReportService ffbranchSummaryDailyReportService;
-        private readonly Services.SingularService.IMarketingTrackerReportService marketingTrackerReportService;
-        private string FensaTix;
-        private static string RCCPPATH;
 
         #region update language function 
         public bool syncLanguage(string languageCode = "")

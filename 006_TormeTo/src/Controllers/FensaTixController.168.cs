@@ -19,8 +19,7 @@ using LinqKit;
 namespace TormeTo.Controllers
 {
   [Authorize]
-  [OutputCache(NoStore = true, Duration = 1)]
-  public class FensaTixController : Controller
+  public partial class FensaTixController : Controller
   {
     /// <summary>
     /// This mutates the passed-in results and returns that same instance. results.topTableData and

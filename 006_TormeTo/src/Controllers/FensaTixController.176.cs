@@ -12,7 +12,6 @@ using QueryStringParameters = TormeTo.ViewModel.QueryStringParameters;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(Duration = 1, NoStore = true)]
     public partial class FensaTixController : Controller
     {
         private FFCameraViewModel AssignValues(FFCamera s, long camID)

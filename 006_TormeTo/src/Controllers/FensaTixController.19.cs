@@ -35,15 +35,9 @@ namespace TormeTo.Controllers
 
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-         string FensaTix;
         
-        private readonly IFFVideoScheduleService ffVideoScheduleService;
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFVerificationStudyReportService ffVideoStudyReportService;
-        private readonly IFFVideoScheduleLogRemarkService ffVideoScheduleLogRemarkService;
         [HttpPost]
         public JsonResult OnlineSimulator([System.Web.Http.FromUri] int id, FFCameraSimulatorSettingViewModel viewmodel)
         {

@@ -30,14 +30,8 @@ using Font = iTextSharp.text.Font;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly ISiteTagService siteTagService;
-        private readonly IFFBranchSummaryDailyReportService ffbranchSummaryDailyReportService; 
         [HttpPost]
         public JsonResult GetCompanySalesOverview(string selectedDateByUser, List<string> selectedRegions)
         {

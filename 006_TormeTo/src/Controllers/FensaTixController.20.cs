@@ -28,7 +28,6 @@ using log4net.Util.TypeConverters;
 
 namespace TormeTo.Controllers
 {
-    [OutputCache(NoStore = true, Duration = 1)]
     [Authorize]
     public partial class FensaTixController : Controller
     {

@@ -37,17 +37,8 @@ using TelerikReport.Reports.ReportCategory;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFVideoScheduleService ffVideoScheduleService;
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFVerificationStudyReportService ffVideoStudyReportService;
-        private readonly IFFVerificationStudyReportVideoService ffVideoStudyReportVideoService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFVideoScheduleLogRemarkService ffVideoScheduleLogRemarkService;
-        private string FensaTix ;
-        private static string RCCPPATH;
 
         public ActionResult CreateReport(string id,string cameraName)
         {

@@ -40,14 +40,9 @@ using TormeTo.ViewModel.SalesViewViewModel.SalesExports;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
        
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IITSettingService itSettingService;
 
         [AllowAnonymous]
         public ActionResult Install(string k = "")

@@ -25,33 +25,16 @@ using System.Linq.Expressions;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         //SERVICES LIST
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly ICompanySettingService companySettingService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFEmailReportService ffEmailReportService;
-        private readonly IUserService userService;
-        private readonly EmailHelper emailHelperService;
-        private readonly IServerIdentificationService serverIdentificationService;
 
         //Directory Folder
-        string FensaTix;
-        string ContentFolder;
-        string RetailCam;
 
         //Mail
-        string MailServer;
-        string MailAddress;
-        string MailPassword;
-        string MailPort;
 
 
 
-        string TormeToURLPDF;
 
         [HttpPost]
         public JsonResult ManualSendEmailGeneric(string recipient, string subject, string body, bool recurring, int pageID = 0, bool isTelerik = false, string data = "")

@@ -21,17 +21,8 @@ using System.Globalization;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFVerificationStudyReportService ffVerificationStudyReportService;
-        private readonly ICompanyService companyService;
-        private readonly ICompanySettingService companySettingService;
-        private readonly ISoftPatchService SoftPatchService;
-        private readonly ICommissionVersionService commissionVersion;
-        private readonly IPatchStageService patchStageService;
 
         [HttpPost]
         [AllowAnonymous]

@@ -18,14 +18,9 @@ using OfficeOpenXml;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFCameraWifiThresValueService ffCameraWifiThresValueService;
 
-        private string FensaTix;
 
         #region DwellTimeData
         [HttpGet]

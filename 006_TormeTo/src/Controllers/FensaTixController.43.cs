@@ -17,13 +17,8 @@ using System.Web.Mvc;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IUserCPIService userCPIService;
-        private string FensaTix;
 
         [HttpGet]
         [AllowAnonymous]

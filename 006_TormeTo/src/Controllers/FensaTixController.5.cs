@@ -39,7 +39,6 @@ using Timer = System.Threading.Timer;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         string FensaTix = Utility.Root() + "Fensatix\\";

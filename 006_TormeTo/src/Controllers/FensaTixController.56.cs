@@ -30,7 +30,6 @@ using TormeTo.Helper.OBJ;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         /// <summary>

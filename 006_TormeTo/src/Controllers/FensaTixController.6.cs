@@ -22,11 +22,8 @@ using Telerik.Reporting.Processing;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
 
         public ActionResult CustomDashboard(double tmz = 0, bool exportAsPdf = false, bool exportAsJson = false)
         {

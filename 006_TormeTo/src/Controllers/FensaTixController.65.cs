@@ -20,15 +20,8 @@ using TormeTo.Services.CompositeService;
 namespace TormeTo.Controllers
 {
     [System.Web.Mvc.Authorize]
-    [System.Web.Mvc.OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : System.Web.Mvc.Controller
+    public partial class FensaTixController : System.Web.Mvc.Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchOperatingHourService ffBranchOperatingHourService;
-        private string FensaTix;      
-        private string tormeToURL;
 
 
 

@@ -23,15 +23,8 @@ using OfficeOpenXml.Style;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFEPosTransactionDataService ffEPosTransactionDataService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private string FensaTix;
-        private string tormeToURL;
 
 
 

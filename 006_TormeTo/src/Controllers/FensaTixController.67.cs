@@ -19,21 +19,14 @@ namespace TormeTo.Controllers
 {
     //Controller for all footfall related methods
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
         #region Intialize Variables
 
-        private readonly IFFCompositeService ffCompositeService; //Implementation of Footfall Composite Service
 
-        private readonly ICompanyService companyService; //Implementation of Campany Service
-        private readonly IFFBranchService ffBranchService; //Implementation of Footfall Branch Service
-        private readonly IStaffHoursService ffStaffHourService; //Implementation of Staff Hours Service
 #pragma warning disable CS0169 // The field 'FensaTixController.FensaTix' is never used
-        private string FensaTix; //variable for fensatix
 #pragma warning restore CS0169 // The field 'FensaTixController.FensaTix' is never used
 #pragma warning disable CS0169 // The field 'FensaTixController.tormeToURL' is never used
-        private string tormeToURL; //Url of Retailcam Control Panel
 #pragma warning restore CS0169 // The field 'FensaTixController.tormeToURL' is never used
 
         #endregion Intialize Variables

@@ -18,16 +18,8 @@ using System.Web.Mvc;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
-        readonly IFFCompositeService ffCompositeService;
-        readonly IFFCameraService ffCameraService;
-        readonly ICompanyService companyService;
-        readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        readonly IFFBranchService ffBranchService;
-        readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        readonly ISiteTagService siteTagService;
 
         [HttpGet]
         public JsonResult FFCameraResetProcess(long CamId, string startdate = "", string enddate = "")

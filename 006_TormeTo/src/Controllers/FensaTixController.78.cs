@@ -20,7 +20,6 @@ using TormeTo.ViewModel;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         [HttpGet]

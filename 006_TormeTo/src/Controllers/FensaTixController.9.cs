@@ -20,16 +20,10 @@ using Telerik.Reporting;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
         #region Index       
 
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;
         /// <summary>
         /// Builds the page-access settings screen. Role options are always listed. Which companies,
         /// stores and cameras appear as dropdown options depends on MyHelper.Role. Everything

@@ -31,16 +31,8 @@ using System.Data;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        private readonly IFFBranchOperatingHourService ffBranchOperatingHourService;
-        private string FensaTix;
 
         [HttpGet]
         public JsonResult GetStoreDailyReport(string selectedDate, string selectedRegionID = "", long branchId = 0)

@@ -15,18 +15,8 @@ using System.Web.Script.Serialization;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        private readonly IFFUserAccessService ffUserAccessService;
-        private readonly IFFBranchOperatingHourService ffBranchOperatingHourService;
 
         [HttpGet]
         public JsonResult GetCompanyDailyReport(string selectedDate, string selectedRegionID = "")

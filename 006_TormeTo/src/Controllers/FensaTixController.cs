@@ -27,7 +27,6 @@ namespace TormeTo.Controllers
 
 
 
-        private string FensaTix;
 
         private readonly IFFCameraSettingService ffCamerasettingservice;
 
