@@ -1,14 +1,8 @@
 using CsvHelper;
-using TormeTo.BackgroundTasks;
-using TormeTo.CustomReports;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
-using TormeTo.Infrastructure.MongoDbClass;
 using TormeTo.Models;
-using TormeTo.Objects;
-using TormeTo.Rabbitmq;
-using TormeTo.Repository.Concrete;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

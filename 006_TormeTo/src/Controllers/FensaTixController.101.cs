@@ -1,18 +1,9 @@
 using TormeTo.Helper;
-using TormeTo.Helper.ActionAttribute;
-using TormeTo.Helper.Enum;
-using TormeTo.Helper.Extension;
-using TormeTo.Helper.ReportHelper;
 using static TormeTo.Helper.Utility;
-using TormeTo.Helper.Widget;
-using TormeTo.Migrations;
 using TormeTo.Models;
-using TormeTo.Repository;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.ExternalService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.Request;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -24,15 +15,9 @@ using System.Web.Caching;
 using System.Web.Mvc;
 using static TormeTo.Helper.BasicAuthenticationHandler;
 using static TormeTo.Helper.Widget.SettingWidgetHelper;
-using TormeTo.ViewModel.Shared;
-using TormeTo.ViewModel.HeatmapMedia;
-using PredictiveAnalysisMerged;
 using System.Net.Http;
 using RestSharp;
-using Telegram.Bot.Types;
 using static ICSharpCode.SharpZipLib.Zip.FastZip;
-using TormeTo.ViewModel.Agent;
-using TormeTo.ViewModel.SIP.Models;
 using Newtonsoft.Json;
 
 namespace TormeTo.Controllers

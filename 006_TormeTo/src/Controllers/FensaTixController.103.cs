@@ -1,7 +1,6 @@
 using TormeTo.Models;
 using TormeTo.Helper;
 using System.Web.Mvc;
-using TormeTo.Service;
 using System;
 using System.Collections.Generic;
 using System.Linq;

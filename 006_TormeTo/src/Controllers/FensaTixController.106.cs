@@ -1,5 +1,4 @@
 using TormeTo.Enums;
-using TormeTo.Filters;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;

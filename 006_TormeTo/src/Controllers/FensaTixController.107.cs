@@ -6,7 +6,6 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Web.Security;
 using TormeTo.ViewModel;
-using TormeTo.Service;
 using System.Web;
 using Ionic.Zip;
 using System.Transactions;

@@ -1,6 +1,5 @@
 using log4net;
 using Newtonsoft.Json.Linq;
-using TormeTo.DictClass;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
@@ -16,8 +15,6 @@ using System.Web.Configuration;
 using System.Web.Hosting;
 using System.Web.Mvc;
 using Utility = TormeTo.Helper.Utility;
-using Telegram.Bot;
-using TormeTo.MqttModels;
 using Itenso.TimePeriod;
 
 namespace TormeTo.Controllers

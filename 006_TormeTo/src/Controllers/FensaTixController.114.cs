@@ -10,7 +10,6 @@ using System.Web.Mvc;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ExceptionHandler;
 using TormeTo.Services.CompositeService;
 
 namespace TormeTo.Controllers

@@ -10,36 +10,21 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel; 
  
-using TormeTo.Model.ViewModel;
 using TormeTo.Services.CompositeService;
 using System.Data.Entity;
-using TormeTo.Filter;
  
-using TormeTo.Helper.Converter;
 using TormeTo.Services.SingularService;
 using System.Data;
-using TormeTo.Function;
 using System.Data.SqlClient;
-using TormeTo.Helper.FTP;
-using TormeTo.Helper.ImageProcessing;
 using MongoDB.Bson;
 using log4net;
-using TormeTo.ViewModel.Chart;
-using TormeTo.Services.Dashboard;
-using MongoDB.Driver.Builders;
-using TormeTo.MongoDB;
 using MongoDB.Driver;
-using TormeTo.Helper.UserAccessRight;
-using TormeTo.ViewModel.DailyFootfall;
-using TormeTo.Jobs;
 using FluentFTP;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
-using TormeTo.Model;
 using Microsoft.Web.Administration;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using TormeTo.Services.Common;
  
 
 namespace TormeTo.Controllers

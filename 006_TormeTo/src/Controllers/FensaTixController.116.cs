@@ -8,7 +8,6 @@ using TormeTo.Models;
 using System.Transactions;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
-using TormeTo.SelectOptions;
 using TormeTo.ViewModel;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;

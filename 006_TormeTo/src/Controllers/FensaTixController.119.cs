@@ -8,10 +8,8 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using CsvHelper;
-using TormeTo.Statics;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.ViewModels;
 using TormeTo.Enums;
 using System.Web.Compilation;
 using System.Globalization;
@@ -19,7 +17,6 @@ using MongoDB.Driver.Linq;
 using TormeTo.ViewModel;
 using static TormeTo.ViewModel.FFCreateCariantViewModel;
 using SimpleInjector;
-using TormeTo.Attributes;
 
 namespace TormeTo.Controllers
 {

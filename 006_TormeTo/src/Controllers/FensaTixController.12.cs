@@ -9,7 +9,6 @@ using TormeTo.Models;
 using TormeTo.ViewModel;
 using CsvHelper;
 using TormeTo.Services.MongoService;
-using TormeTo.Services.HardwareService;
 using System.Transactions;
 using System.Diagnostics;
 using TormeTo.Services;

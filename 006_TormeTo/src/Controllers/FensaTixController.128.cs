@@ -2,12 +2,9 @@ using CsvHelper;
 using CsvHelper.Configuration;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using PredictiveAnalysisMerged;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.RetailCamServiceHttpClient;
 using TormeTo.ViewModel;
-using TormeTo.WebApiControllers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -22,12 +19,6 @@ using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using System.Web.Security;
 using Utilities;
-using TormeTo.WebApiControllers.v2;
-using Telegram.Bot.Args;
-using Telegram.Bot.Types.ReplyMarkups;
-using Telegram.Bot;
-using Telegram.Bot.Exceptions;
-using TormeTo.AIAPI;
 using System.Data.Entity;
 
 namespace TormeTo.Controllers

@@ -1,9 +1,6 @@
 using OfficeOpenXml;
-using TormeTo.Filters;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.CompositeModels;
-using TormeTo.ReportHelper;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

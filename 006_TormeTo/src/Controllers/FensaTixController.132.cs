@@ -13,7 +13,6 @@ using TormeTo.Services.CompositeService;
 using PushSharp;
 using System.Transactions;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.FTP;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Controllers

@@ -1,5 +1,4 @@
 using TormeTo.Helper;
-using TormeTo.Helper.Log;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -10,7 +9,6 @@ using System.Web.Mvc;
 using System.Web.UI;
 using System.Web.Script.Serialization;
 using System.Threading.Tasks;
-using TormeTo.Common;
 
 namespace TormeTo.Controllers
 {

@@ -1,12 +1,8 @@
 using Quartz.Simpl;
-using TormeTo.ActionFilters;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.CustomModel.FensaTix;
-using TormeTo.RC_Security;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.FensaTix;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -10,13 +10,8 @@ using MongoDB.Bson;
 using MongoDB.Driver;
 using Newtonsoft.Json;
 using Quartz;
-using TormeTo.BO;
-using TormeTo.Core;
-using TormeTo.DAL;
 using TormeTo.Helper;
-using TormeTo.HelperClass;
 using TormeTo.Models;
-using TormeTo.Service;
 using TormeTo.ViewModel;
 using SimpleInjector;
 using System;
@@ -32,14 +27,11 @@ using System.Web.Script.Serialization;
 using System.Xml.Serialization;
 using static TormeTo.HelperClass.CommonFunction;
 using Quartz.Impl.AdoJobStore;
-using TormeTo.BO.Merchant;
 
-using HtmlAgilityPack;
 using CsvHelper;
 using CsvHelper.Configuration;
 using System.Web.UI;
 using System.Linq.Expressions;
-using Telegram.Bot.Requests.Abstractions;
 
 namespace TormeTo.Controllers
 {

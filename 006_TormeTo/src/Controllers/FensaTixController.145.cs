@@ -1,6 +1,4 @@
-using TormeTo.ActionFilters;
 using TormeTo.Helper;
-using TormeTo.Messages;
 using TormeTo.Models;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;

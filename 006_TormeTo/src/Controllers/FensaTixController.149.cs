@@ -1,7 +1,5 @@
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.Composite;
-using TormeTo.Providers;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

@@ -13,7 +13,6 @@ using System.Linq.Expressions;
 using log4net;
 using TormeTo.ViewModel;
 using System.IO.Compression;
-using TormeTo.Services.Impl.SingularService;
 using FluentFTP;
 using QRCoder;
 

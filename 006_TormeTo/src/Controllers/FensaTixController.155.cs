@@ -7,13 +7,9 @@ using TormeTo.Models;
 using TormeTo.ViewModel;
 using static TormeTo.Helper.MyHelper;
 using TormeTo.Helper;
-using PredictiveAnalysisMerged.Models;
-using PredictiveAnalysisMerged;
 using System.Dynamic;
 using System.Security.Cryptography;
 using System.Web.Script.Serialization;
-using TormeTo.API;
-using TormeTo.Models.BreadCrumb;
 
 namespace TormeTo.Controllers
 {

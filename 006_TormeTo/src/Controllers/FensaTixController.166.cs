@@ -10,7 +10,6 @@ using TormeTo.ViewModel;
 using System.Web.Security;
 using System.Security.Claims;
 using System.Security.Cryptography;
-using TormeTo.Maps;
 using TormeTo.Helper;
 using Newtonsoft.Json;
 using Telerik.Reporting.Services.WebApi;

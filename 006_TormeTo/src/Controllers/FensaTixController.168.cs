@@ -8,7 +8,6 @@ using System.Web.Security;
 using System.Windows.Forms;
 using MongoDB.Bson;
 using MongoDB.Driver;
-using TormeTo.DBData;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;

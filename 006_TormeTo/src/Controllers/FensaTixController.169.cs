@@ -6,18 +6,8 @@ using System.Web.Mvc;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.FensaTix.ChangePassword;
-using TormeTo.ViewModel.FensaTix.Leaderboard.Filter;
 using TormeTo.Services;
-using TormeTo.ViewModel.FensaTix.SiteConfig;
-using Telegram.Bot.Types;
 using Newtonsoft.Json;
-using TormeTo.ViewModel.FensaTix.FootfallModule.MarketingTracker;
-using TormeTo.Models.FensaTix.FootfallModule;
-using TormeTo.ViewModel.FensaTix.FootfallModule;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Wordprocessing;
 
 namespace TormeTo.Controllers
 {

@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
-using TormeTo.Factory;
 using TormeTo.Helper;
 using TormeTo.Services.SingularService;
 using TormeTo.Models;

@@ -1,5 +1,3 @@
-using TormeTo.DataContext;
-using TormeTo.Entity;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
@@ -9,12 +7,8 @@ using System.Data.Entity;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using TormeTo.Common;
 using System.Data.Entity.Infrastructure;
 using Telerik.Reporting;
-using TormeTo.ViewModel.MyAccount;
-using TormeTo.DataContext.move;
-using TormeTo.Repository;
 
 namespace TormeTo.Controllers
 {

@@ -1,9 +1,6 @@
 using TormeTo.Enums;
 using TormeTo.Helper;
-using TormeTo.Helper.MyFtpClient;
-using TormeTo.Helper.SimpleLoginAPI;
 using TormeTo.Models;
-using TormeTo.Models.Waitaid;
 using TormeTo.Services.SingularService;
 using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;
@@ -32,16 +29,8 @@ using System.DirectoryServices.AccountManagement;
 using RestSharp;
 
 using ICSharpCode.SharpZipLib.Zip;
-using TormeTo.ViewModel.Telerik;
-using TormeTo.ViewModel.Telerik.Json;
 using System.Web.Script.Serialization;
-using TormeTo.ViewModel.Waitaid.Error;
-using TormeTo.Helper.CompanyMySql;
 using FileInfo = System.IO.FileInfo;
-using TormeTo.Services.WorkerService;
-using Telegram.Bot;
-using Telegram.Bot.Types.InputFiles;
-using TormeTo.ViewModel.FCDashboard;
 
 namespace TormeTo.Controllers
 {

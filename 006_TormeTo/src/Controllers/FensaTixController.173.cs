@@ -8,22 +8,13 @@ using System.Web.Mvc;
 using System.Security.Cryptography;
 using System.Data.Entity;
 using TormeTo.Models;
-using TormeTo.Facades;
 using TormeTo.ViewModel;
 using System.IO;
-using ZXing;
-using ZXing.Common;
-using ZXing.QrCode.Internal;
 using System.Drawing.Imaging;
 using System.Web.Configuration;
-using TormeTo.Resources;
 using RestSharp;
-using TormeTo.Models.RIS;
 using MongoDB.Driver;
-using TormeTo.EntityFramework;
-using TormeTo.Shared;
 using System.Threading.Tasks;
-using MongoDB.Driver.Builders;
 
 namespace TormeTo.Controllers
 {

@@ -8,22 +8,15 @@ using System.Net.Http.Headers;
 using Newtonsoft.Json.Linq;
 using NReco.VideoInfo;
 using TormeTo.Helper;
-using TormeTo.Helper.BusinessRules;
-using TormeTo.Helper.Modules;
 using TormeTo.Models;
-using TormeTo.Security;
 using TormeTo.ViewModel;
 using static TormeTo.Helper.BusinessRules.extraModules;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
-using ZXing;
-using ZXing.QrCode;
-using Telegram.Bot.Types;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 using System.Timers;
 using Timer = System.Timers.Timer;
 using Path = System.IO.Path;
-using TormeTo.Helper.DBEntities;
 using log4net.Util.TypeConverters;
 
 namespace TormeTo.Controllers

@@ -1,15 +1,12 @@
 using AutoMapper;
-using DocumentFormat.OpenXml.Spreadsheet;
 using MongoDB.Driver.Linq;
 using Newtonsoft.Json;
 using Quartz;
 using TormeTo.Enums;
 using TormeTo.Helper;
-using TormeTo.Hubs;
 using TormeTo.Models;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.GenericService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using SimpleInjector;
@@ -28,11 +25,9 @@ using System.Web.Mvc;
 using System.Web.Security;
 using System.Web.UI;
 using Telerik.Reporting.Processing;
-using TelerikReport.Reports;
 using CameraSetting = TormeTo.Models.CameraSetting;
 using System.IO.Compression;
 using PagedList;
-using TelerikReport.Reports.ReportCategory;
 
 namespace TormeTo.Controllers
 {

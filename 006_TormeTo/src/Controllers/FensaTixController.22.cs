@@ -25,10 +25,6 @@ using System.Transactions;
 using System.Data.Entity.Infrastructure;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using TormeTo.ViewModel.CameraViewModel;
-using DocumentFormat.OpenXml.Bibliography;
-using DocumentFormat.OpenXml.Office.CustomUI;
-using DocumentFormat.OpenXml.Wordprocessing;
 
 namespace TormeTo.Controllers
 {

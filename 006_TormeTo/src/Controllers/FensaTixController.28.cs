@@ -32,10 +32,8 @@ using Telerik.Reporting.Processing;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Data.Entity;
-using TormeTo.Repository;
 using System.Web.Hosting;
 using MongoDB.Bson;
-using TormeTo.MongoConnector;
 
 namespace TormeTo.Controllers
 {

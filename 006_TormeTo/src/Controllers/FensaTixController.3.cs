@@ -1,7 +1,5 @@
-using TormeTo.Attributes;
 using TormeTo.Helper;
 using TormeTo.Services;
-using TormeTo.Services.Interface;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

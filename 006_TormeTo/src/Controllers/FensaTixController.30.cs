@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using TormeTo.CustomFilters;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services;
@@ -18,7 +17,6 @@ using System.Data.Entity;
 using QRCoder;
 using Newtonsoft.Json;
 using TormeTo.ViewModel;
-using HtmlAgilityPack;
 using TormeTo.Services.CompositeService;
 using System.Linq.Expressions;
 

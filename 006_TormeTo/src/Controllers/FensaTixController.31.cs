@@ -1,12 +1,8 @@
 using Ionic.Zip;
 using AegisImplicitMail;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
-using DocumentFormat.OpenXml.Spreadsheet;
 using MongoDB.Driver;
 using MongoDB.Bson;
 using Newtonsoft.Json;
-using TormeTo.Common;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;

@@ -20,7 +20,6 @@ using WebsiteCrossShopper.Helper;
 using TormeTo.Services.SingularService;
 using System.Diagnostics;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.DTO.FFDTO;
 using WebsiteCrossShopper.Services.SingularService;
 namespace TormeTo.Controllers
 {

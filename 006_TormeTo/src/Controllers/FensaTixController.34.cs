@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Repository.SingularRepo;
 using Telerik.Reporting;
 
 using Quartz;
@@ -15,21 +14,18 @@ using TormeTo.ViewModel;
 using TormeTo.Services.SingularService;
 using System.Data.Entity.Infrastructure;
 
-using TormeTo.Reports;
 using Telerik.Reporting.Drawing;
 using Telerik.Reporting.Processing;
 
 using System.Collections.Concurrent;
 using System.Web.Http.Results;
 using System.IO;
-using TormeTo.ViewModel.FensaTixVM;
 
 
 using System.Windows.Markup;
 using AutoMapper;
 using MongoDB.Bson;
 
-using TormeTo.ViewModel.FTP;
 using TormeTo.Services;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -37,30 +33,17 @@ using System.Web.Configuration;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using TormeTo.ViewModel.PowerBI;
 using System.Security.Cryptography.X509Certificates;
 using MongoDB.Driver.Linq;
-using TormeTo.Services.SingularService.FTPService;
-using TormeTo.Services.FTPService;
 using TormeTo.Services.MongoService;
 
 using RabbitMQ.Client;
-using TormeTo.Services.SingularService.Report;
-using TelegramBot.BotCommands;
-using TormeTo.ViewModel.CronJob;
-using TormeTo.Repository.SingularRepo.FTPRepo;
 using Microsoft.Web.Administration;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using TormeTo.Repository.MongoRepo;
 
-using TormeTo.ViewModel.SpringBoard;
 
-using TormeTo.Services.AppService;
 using System.Security.Claims;
-using TormeTo.Services.SingularService.ROI;
-using TelegramBot;
-using HtmlAgilityPack;
 
 namespace TormeTo.Controllers
 {

@@ -1,6 +1,4 @@
-using TormeTo.Enum;
 using TormeTo.Helper;
-using TormeTo.Health;
 using TormeTo.Models;
 using System;
 using System.Collections.Generic;

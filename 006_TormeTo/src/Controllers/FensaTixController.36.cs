@@ -1,12 +1,7 @@
 using Newtonsoft.Json;
-using PredictiveAnalysisMerged;
-using TormeTo.Data;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.MQTT;
 using TormeTo.Quartz;
-using TormeTo.Report;
-using TormeTo.Report.Api;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

@@ -15,7 +15,6 @@ using TormeTo.ViewModel;
 using Newtonsoft.Json;
 using System.IO.Compression;
 using log4net;
-using TormeTo.Models.FensaTix;
 using System.Text.RegularExpressions;
 using System.Globalization;
 namespace TormeTo.Controllers

@@ -1,8 +1,6 @@
 using log4net;
-using TormeTo.Constant;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Request;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -12,24 +10,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using System.Net.Http;
-using TormeTo.Services.FFServices;
 using System.Web;
 using System.Web.UI;
-using TormeTo.Hubs;
-using TormeTo.Reports;
 using static TormeTo.Constant.Constant;
 using System.Timers;
 using System.Net.Mail;
 using Newtonsoft.Json;
-using System.Web.Optimization;
 using RestSharp;
 using Telerik.Reporting.Cache.File;
-using TormeTo.Reports.CSVReports;
 using System.Runtime.ConstrainedExecution;
 using Telerik.Reporting.Processing;
-using TormeTo.Reports.FensaTixeraReports;
-using Telegram.Bot.Types;
-using Telerik.Reporting.XmlSerialization;
 using NReco.VideoInfo;
 using MongoDB.Driver;
 using CsvHelper;
@@ -37,8 +27,6 @@ using static TormeTo.Controllers.FensaTixController;
 using System.Globalization;
 using Ionic.Zip;
 using iTextSharp.text.pdf;
-using ZXing.QrCode;
-using ZXing;
 
 namespace TormeTo.Controllers
 {

@@ -7,7 +7,6 @@ using System.Web;
 using System.Web.Mvc;
 using AutoMapper;
 using Models;
-using RetailCam.Components.Utilities;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;

@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.Mvc;
 using AutoMapper;
-using DocumentFormat.OpenXml.Office2010.Excel;
 using Newtonsoft.Json;
-using TormeTo.Controllers.Filters;
-using TormeTo.Filters;
 using TormeTo.Helper;
-using TormeTo.Helper.ExFile;
 using TormeTo.Models;
-using TormeTo.Models.LookUp;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.Security;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using Telerik.Reporting;
-using Telerik.Reporting.XmlSerialization;
 
 namespace TormeTo.Controllers
 {

@@ -8,14 +8,10 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Web.Mvc;
-using TormeTo.Infrastructure.MessagingObj.BWPObj.serverObj;
 using System.Linq.Expressions;
 using File = System.IO.File;
 using System.IO;
 using System.Runtime.Remoting.Activation;
-using TormeTo.Models.DB;
-using TormeTo.Infrastructure.CredentialObj;
-using TormeTo.Infrastructure.MessagingObj.BWPObj.AppObj;
 
 namespace TormeTo.Controllers
 {

@@ -1,7 +1,5 @@
-using TormeTo.DAL;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Repository;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;

@@ -1,5 +1,4 @@
 using TormeTo.Helper;
-using TormeTo.Infrastructures;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
@@ -16,7 +15,6 @@ using Newtonsoft.Json;
 using System.Data.Entity;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using TormeTo.Services.DBContext;
 using Telerik.Reporting.Services.WebApi;
 using System.Transactions;
 using LinqKit;
@@ -26,8 +24,6 @@ using static TormeTo.Helper.FFCloudAPI;
 using IsolationLevel = System.Data.IsolationLevel;
 using MyHelper = TormeTo.Helper.MyHelper;
 using System.Data.SqlClient;
-using DocumentFormat.OpenXml.Drawing;
-using TormeTo.Controllers.API;
 
 namespace TormeTo.Controllers
 {

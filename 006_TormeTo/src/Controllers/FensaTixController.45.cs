@@ -1,14 +1,10 @@
 using Newtonsoft.Json;
-using TormeTo.DAL;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.DataReport;
-using TormeTo.Repository.Repository.IRepository;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.CompositeViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,12 +13,9 @@ using System.Web;
 using System.IO;
 using System.Web.Mvc.Html;
 using Telerik.Reporting.Processing;
-using TormeTo.Models.DataPearData;
 using System.Globalization;
 using AutoMapper;
 using System.Net.Http;
-using TormeTo.DAO;
-using TormeTo.Models.StorefrontIntegration;
 
 namespace TormeTo.Controllers
 {   

@@ -8,13 +8,11 @@ using System.Web;
 using System.Web.Mvc;
 using AutoMapper;
 using TormeTo.Enums;
-using TormeTo.ExportReport;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.TimeBinLogVM;
 using Telerik.Reporting;
 
 #endregion

@@ -11,7 +11,6 @@ using System.Web.Mvc;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.IO;
-using TormeTo.ViewModels;
 using TormeTo.Services;
 using System.Net.Http.Formatting;
 

@@ -1,8 +1,4 @@
-using DocumentFormat.OpenXml.Drawing.Charts;
-using DocumentFormat.OpenXml.Spreadsheet;
-using DocumentFormat.OpenXml.Wordprocessing;
 using FluentFTP;
-using HtmlAgilityPack;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using log4net;

@@ -7,7 +7,6 @@ using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.Helper.Filters;
 using TormeTo.Helper;
 using System.Globalization;
 

@@ -1,4 +1,3 @@
-using TormeTo.DataModels;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
@@ -13,10 +12,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.IO.Compression;
 using Telerik.Reporting;
-using DocumentFormat.OpenXml.Vml;
-using DocumentFormat.OpenXml.Office.Word;
-using DocumentFormat.OpenXml.Wordprocessing;
-using DocumentFormat.OpenXml.Drawing.Wordprocessing;
 using Z.EntityFramework.Extensions;
 using TormeTo.Services.CompositeService;
 using NReco.VideoInfo;

@@ -16,25 +16,17 @@ using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
-using TormeTo.Models.Pagination;
 using System.Data.Entity;
 using System.Data;
 using System.Data.SqlClient;
-using TormeTo.Models.Analytic;
 using System.Data.Entity.Validation;
 using CsvHelper;
 using System.Net.Mail;
 using AegisImplicitMail;
 using Microsoft.Web.Administration;
 using System.Reflection;
-using TormeTo.Models.BestCounterModel;
 using System.Transactions;
-using TormeTo.Models.ViewModel.Face;
 using TormeTo.Enums;
-using TormeTo.Models.Pos;
-using TormeTo.Models.ViewModel;
-using TormeTo.Models.ViewModel.HeatmapFootfall;
-using TormeTo.Models.Zone;
 
 namespace TormeTo.Controllers
 {

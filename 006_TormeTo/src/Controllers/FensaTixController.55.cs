@@ -5,7 +5,6 @@ using TormeTo.Models;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.ThirdPartyEntityServices;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

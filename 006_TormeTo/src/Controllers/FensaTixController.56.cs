@@ -4,7 +4,6 @@ using System.Linq;
 using System.Web.Mvc;
 using log4net;
 using TormeTo.Models;
-using TormeTo.Services.Interfaces;
 using TormeTo.ViewModel;
 using System.Security.Principal;
 using System.Data.SqlClient;
@@ -13,7 +12,6 @@ using System.Data;
 using MongoDB.Bson.IO;
 using Telerik.Reporting.Expressions;
 using MongoDB.Driver;
-using TormeTo.Repositories.Interfaces;
 using TormeTo.Services;
 using WinSCP;
 using ICSharpCode.SharpZipLib.Zip;
@@ -24,8 +22,6 @@ using QRCoder;
 using Newtonsoft.Json;
 using RabbitMQ.Client;
 using RestSharp;
-using TormeTo.FilterFilesInterface;
-using TormeTo.Helper.OBJ;
 
 namespace TormeTo.Controllers
 {

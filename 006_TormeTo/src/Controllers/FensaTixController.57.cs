@@ -1,11 +1,9 @@
-using TormeTo.ActionFilter;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
 using System.Net.Http;
 using System.Web.Http;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.LinqServices;
 using System.Security.Cryptography;
 using iTextSharp.text.pdf;
 using System.Web.UI;

@@ -4,9 +4,6 @@ using System.Web;
 using System.Web.Mvc;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Services.Action;
-using TormeTo.Services.Camera;
-using TormeTo.Services.Calibration;
 using TormeTo.Services.SingularService;
 
 namespace TormeTo.Controllers

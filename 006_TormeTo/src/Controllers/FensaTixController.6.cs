@@ -1,10 +1,8 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using HtmlAgilityPack;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.MiscService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;

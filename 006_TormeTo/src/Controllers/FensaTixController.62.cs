@@ -1,49 +1,16 @@
 using TormeTo.App_Code;
-using TormeTo.App_Code.DTO;
-using TormeTo.App_Code.DTO.zktime106;
 using TormeTo.App_Code.FootfallCounterSupportTicketing.App_Code;
-using TormeTo.Filters;
 using TormeTo.Helper;
-using TormeTo.Helper.ConstantFile;
-using TormeTo.Helper.ConstantFile.Process;
-using TormeTo.Helper.ConstantFile.Process.Folder;
-using TormeTo.Helper.ConstantFile.Process.Progress;
-using TormeTo.Helper.ConstantFile.Process.Windows.DistroSecurityGroup;
 using TormeTo.Models;
-using TormeTo.Models.CountingData.FootfallGlobals.DataModel;
-using TormeTo.Models.CountingData.FootfallGlobals.Repository;
 using TormeTo.Repositories;
-using TormeTo.Repositories.CountingData;
-using TormeTo.Repositories.SiteConfigurator;
 using TormeTo.Services;
-using TormeTo.Services.AppServices;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.ThirdParty.FTPService;
-using TormeTo.Services.ThirdParty.FTPService.FileZillaAPI;
-using TormeTo.Services.ThirdParty.FTPService.FluentFTPAPI;
-using TormeTo.Services.DataQueryService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.CounterLog.Install;
-using TormeTo.ViewModel.Devices;
-using TormeTo.ViewModel.DistroClient;
-using TormeTo.ViewModel.FootfallMicroserviceDataUploader;
-using TormeTo.ViewModel.CounterList;
-using TormeTo.ViewModel.ServerCompanySiteCounterSelector;
-using TormeTo.ViewModel.SiteMap;
-using TormeTo.ViewModel.StoreFrontConversion;
-using TormeTo.ViewModel.VerificationDuration;
-using TormeTo.ViewModel.VerificationTracker;
-using TormeTo.ViewModel.VerificationTunerVideo;
-using TormeTo.ViewModel.VisitorReport;
-using TormeTo.ViewModel.WindowsService;
-using TormeTo.ViewModel.WorkforceReport;
-using TormeTo.ViewModel.Context;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using System.Web.Optimization;
 using System.Web.Mvc;
 using Telerik.Reporting.Processing;
 using Telerik.Reporting;
@@ -56,7 +23,6 @@ using System.ServiceProcess;
 
 using System.Data.Entity;
 using NReco.VideoInfo;
-using TormeTo.BackgroundService;
 using LinqKit;
 using Quartz.Impl;
 using Quartz;
@@ -73,8 +39,6 @@ using QRCoder;
 using System.IO.Compression;
 using System.Web.Routing;
 using System.Net.Mail;
-using TormeTo.ContactService;
-using TormeTo.MiscService.Getfeedback;
 using Microsoft.Web.Administration;
 
 
@@ -82,32 +46,17 @@ using RabbitMQ.Client;
 using RabbitMQ.Client.Events;
 using MongoDB.Bson;
 
-using Kanvas.SmartSearch;
-using Kanvas.SmartSearch.Gods;
-using TormeTo.Services.SiteConfigurator;
 
 using System.Web.Caching;
-using KaiSupport.Ticketing.Models.Entities;
-using KaiSupport.Ticketing.Services.Contracts;
-using KaiSupport.Ticketing.Utils.Resolvers;
 using Nest;
 using Elasticsearch.Net;
-using PredictiveAnalysisMerged.Services;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using TormeTo.App_Code.NTP;
 
-using TormeTo.Translation;
 
 using MongoDB.Driver;
-using TormeTo.Repository;
 using System.Security.Cryptography;
-using TormeTo.Models.ActivityLogs.Generic;
-using TormeTo.Models.ActivityLogs.Repository;
-using TormeTo.Models.ActivityLogs.Feature;
 using Wnv.FootfallCounter.CaptureEvents;
-using TormeTo.Repositories.CaptureEventFiles;
-using PredictiveAnalysisMerged.APIHandlers.Requests;
 
 namespace TormeTo.Controllers
 {

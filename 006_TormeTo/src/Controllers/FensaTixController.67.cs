@@ -1,7 +1,6 @@
 using AutoMapper;
 using CsvHelper;
 using CsvHelper.Configuration;
-using TormeTo.ActionFilters;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;

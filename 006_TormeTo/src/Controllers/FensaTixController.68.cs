@@ -1,12 +1,8 @@
 using TormeTo.Enums;
 using OfficeOpenXml;
 using TormeTo.Helper;
-using TormeTo.Helpers;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.UserActivityLogService;
-using TormeTo.Services.UserService;
-using TormeTo.ViewHelper;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -17,14 +13,9 @@ using CsvHelper;
 using System.IO;
 using CsvHelper.Configuration;
 using System.Data;
-using TormeTo.Services.SaNetCountingValueService;
-using TormeTo.Services.LoggingService;
-using TormeTo.Dao;
 using System.Transactions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using TormeTo.Business.TelegramNotificationService;
-using TormeTo.Services.MessageResourceService;
 using System.Globalization;
 
 namespace TormeTo.Controllers

@@ -7,16 +7,12 @@ using OfficeOpenXml;
 using QRCoder;
 using RestSharp;
 using log4net;
-using TormeTo.Entities;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Repositories;
 using TormeTo.Services;
-using TormeTo.StatusCode;
-using TormeTo.Validations;
 using TormeTo.ViewModel;
-using TormeTo.ViewModels;
 using Force.Cloner;
 using MongoDB.Bson;
 

@@ -1,6 +1,5 @@
 using MongoDB.Driver;
 using TormeTo.Helper;
-using TormeTo.Helper.Convertor;
 using TormeTo.Models;
 using TormeTo.MongoModels;
 using TormeTo.Services;

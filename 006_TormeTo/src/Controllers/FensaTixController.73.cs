@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using RestSharp;
-using TormeTo.Logic;
 using TormeTo.Models;
 using TormeTo.Helper;
 using System;

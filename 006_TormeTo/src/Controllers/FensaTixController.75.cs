@@ -1,9 +1,5 @@
-using TormeTo.Entity;
-using TormeTo.Entity.ET;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.EF;
-using TormeTo.Models.ViewModels;
 using System;
 using System.Net.Http;
 using System.Web;

@@ -1,8 +1,5 @@
 using TormeTo.Helper;
-using TormeTo.HelperDataAccess;
-using TormeTo.HelperLibray;
 using TormeTo.Models;
-using TormeTo.Properties;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

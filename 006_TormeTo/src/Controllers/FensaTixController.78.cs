@@ -1,4 +1,3 @@
-using TormeTo.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,9 +6,7 @@ using System.Web.Mvc;
 using TormeTo.Helper;
 using TormeTo.Models;
 using System.Data.Entity;
-using TormeTo.Model;
 using System.Globalization;
-using TormeTo.Absrtact;
 using System.Collections;
 using System.Data.OleDb;
 using Newtonsoft.Json;

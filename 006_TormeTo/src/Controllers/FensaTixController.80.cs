@@ -1,7 +1,5 @@
-using TormeTo.Filters;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.Analytics;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;

@@ -1,15 +1,10 @@
 using TormeTo.Helper;
-using TormeTo.Helper.Constants;
-using TormeTo.Helper.Predictor;
 using TormeTo.Models;
-using TormeTo.Reports.Config;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.VideoLine;
 using System;
 using System.Linq;
-using TormeTo.ViewModel.ReportManager;
 using System.Threading;
 using System.Diagnostics;
 using System.Configuration;
@@ -21,11 +16,8 @@ using System.Net.Http.Headers;
 using System.IO;
 using System.Net;
 using System.Web.Script.Serialization;
-using TormeTo.DAL;
 using System.Text.RegularExpressions;
-using TormeTo.ViewModel.OurImpact;
 using System.Net.Http;
-using Telerik.Reporting.XmlSerialization;
 using AutoMapper;
 
 namespace TormeTo.Controllers

@@ -13,8 +13,6 @@ using System.Web.Script.Serialization;
 using System.Security.Cryptography;
 using TormeTo.Enums;
 using System.Globalization;
-using TormeTo.ViewModel.Settings;
-using TormeTo.ViewModel.Chart;
 
 namespace TormeTo.Controllers
 {

@@ -1,8 +1,5 @@
-using PredictiveAnalysisMerged.Models;
-using TormeTo.Core;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.Watchdog;
 using TormeTo.Services;
 using TormeTo.Services.SingularService;
 using TormeTo.Services.SpecificService;
@@ -13,16 +10,8 @@ using System.Net.Mail;
 using System.Net.Security;
 using System.Web.Mvc;
 using static TormeTo.ModelConstants.GenericEnums;
-using TormeTo.Models.QuickSiteCamMetrics;
-using TormeTo.Models.MibeVanFootfall.ViewModel;
-using TormeTo.Models.MibeVanFootfall;
-using TormeTo.Models.MibeVanMetrics;
-using TormeTo.Models.EmotiBit.ViewModel;
-using TormeTo.Models.EmotiBit;
-using PredictiveAnalysisMerged.ModelConstants;
 using MongoDB.Bson.Serialization.IdGenerators;
 using QRCoder;
-using TormeTo.Models.QuickSiteCamMetrics.ViewModel;
 
 namespace TormeTo.Controllers
 {

@@ -1,6 +1,5 @@
 using AutoMapper;
 using Newtonsoft.Json;
-using TormeTo.Auth;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
@@ -11,12 +10,9 @@ using System.Linq;
 using TormeTo.Enums;
 using System.Web.Mvc;
 using System.Web;
-using TormeTo.Auth.RolePrivilegeMgmt;
 using System.Net.Http;
 using System.Web.Http;
 using MongoDB.Bson;
-using TormeTo.Auth.RolePrivilegeMgmt.Constants;
-using TormeTo.Core.Entities;
 using IO.Swagger.Models;
 
 namespace TormeTo.Controllers {

@@ -2,8 +2,6 @@ using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.ViewModel;
 using TormeTo.Models;
-using TormeTo.Repository;
-using TormeTo.Service;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -12,14 +12,10 @@ using System.Web;
 using System.Web.Mvc;
 using MongoDB.Driver.Linq;
 using System.Globalization;
-using TormeTo.BC;
-using TormeTo.VI;
 using Telerik.Reporting.Services.WebApi;
 using System.Net.Http;
 using CsvHelper;
-using TormeTo.Reports;
 using QRCoder;
-using TormeTo.FF.Service;
 
 namespace TormeTo.Controllers
 {

@@ -3,15 +3,12 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Web.Mvc;
-using TormeTo.Dao;
-using TormeTo.Settings;
 using Newtonsoft.Json;
 using TormeTo.Services.CompositeService;
 using TormeTo.ViewModel;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.Helper;
-using TormeTo.Mapper;
 
 namespace TormeTo.Controllers
 {

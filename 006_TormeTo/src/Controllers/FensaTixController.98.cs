@@ -3,7 +3,6 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.Utils;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

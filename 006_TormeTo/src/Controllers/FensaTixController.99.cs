@@ -1,5 +1,3 @@
-using DocumentFormat.OpenXml.Drawing;
-using DocumentFormat.OpenXml.Drawing.Charts;
 using Itenso.TimePeriod;
 using Newtonsoft.Json;
 using TormeTo.Helper;
