@@ -19,6 +19,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
+using HttpCookie = System.Web.HttpCookie;
 
 namespace TormeTo.Controllers
 {

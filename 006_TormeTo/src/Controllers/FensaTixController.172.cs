@@ -31,6 +31,8 @@ using RestSharp;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web.Script.Serialization;
 using FileInfo = System.IO.FileInfo;
+using HttpCookie = System.Web.HttpCookie;
+using Pages = TormeTo.Models.Pages;
 
 namespace TormeTo.Controllers
 {

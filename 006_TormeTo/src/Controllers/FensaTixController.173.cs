@@ -20,6 +20,8 @@ namespace TormeTo.Controllers
 {
     public partial class FensaTixController : Controller
     {
+        private readonly IMongoDatabase mongoLoggingDB = new MongoClient(WebConfigurationManager.AppSettings["MongoConnection"]).GetDatabase("footfallcounter");
+        private readonly FilterDefinitionBuilder<SiteSoftwareContainer> calendarBuilder = Builders<SiteSoftwareContainer>.Filter;
         public ActionResult FensaTixeras()
         {
             return View();
@@ -258,11 +260,11 @@ namespace TormeTo.Controllers
         {
             var _branch_id = Convert.ToInt64(branch_id);
             SiteConnectivityManager connectivityMgr = new SiteConnectivityManager(this.Server.MapPath("~/Webconfig/BranchServerConfig.json"));
-            List<MongoDB.Driver.IMongoQuery> conditions = new List<MongoDB.Driver.IMongoQuery>();
-            conditions.Add(calendarBuilder.EQ("FF_BranchId", branch_id));
-            conditions.Add(calendarBuilder.EQ("type", SiteSoftwareContainer.ConfigTypePSMZone));
+            List<FilterDefinition<SiteSoftwareContainer>> conditions = new List<FilterDefinition<SiteSoftwareContainer>>();
+            conditions.Add(calendarBuilder.Eq("FF_BranchId", branch_id));
+            conditions.Add(calendarBuilder.Eq("type", SiteSoftwareContainer.ConfigTypePSMZone));
             var query_result = mongoLoggingDB.GetCollection<SiteSoftwareContainer>("SiteSoftwareContainer")
-                .Find(calendarBuilder.And(conditions)).SetSortOrder(MongoDB.Driver.Builders.SortBy.Descending("createTime")).FirstOrDefault();
+                .Find(calendarBuilder.And(conditions)).Sort(Builders<SiteSoftwareContainer>.Sort.Descending("createTime")).FirstOrDefault();
 
             bool cfg_found = true;
             // When no PSM zone config exists or it is empty, an empty object is sent as camCfg

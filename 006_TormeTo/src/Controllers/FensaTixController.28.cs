@@ -144,7 +144,7 @@ namespace TormeTo.Controllers
 
                             ISchedulerFactory schedFact = new StdSchedulerFactory();
 
-                            foreach (IScheduler s in schedFact.AllSchedulers)
+                            foreach (IScheduler s in schedFact.GetAllSchedulers().GetAwaiter().GetResult())
                             {
                                 var jobKey = new JobKey(addAutoImportSetting.CompanyId + "_" + addAutoImportSetting.dataType + "_" + addAutoImportSetting.frequency);
                                 var triggerKey = new TriggerKey(addAutoImportSetting.CompanyId + "_" + addAutoImportSetting.dataType + "_" + addAutoImportSetting.frequency);
@@ -195,7 +195,7 @@ namespace TormeTo.Controllers
                                         .ForJob(job)
                                         .Build();
 
-                                    s.ScheduleJob(trigger);
+                                    s.ScheduleJob(trigger).GetAwaiter().GetResult();
                                 }
                                 else
                                 {
@@ -213,7 +213,7 @@ namespace TormeTo.Controllers
                                        .ForJob(job)
                                        .Build();
 
-                                    s.ScheduleJob(trigger);
+                                    s.ScheduleJob(trigger).GetAwaiter().GetResult();
                                 }
                             }
                         }
@@ -263,19 +263,19 @@ namespace TormeTo.Controllers
 
                         ISchedulerFactory schedFact = new StdSchedulerFactory();
 
-                        foreach (IScheduler s in schedFact.AllSchedulers)
+                        foreach (IScheduler s in schedFact.GetAllSchedulers().GetAwaiter().GetResult())
                         {
                             var jobKey = new JobKey("importJob", "importJobGroup");
                             var triggerKey = new TriggerKey(autoImportSettingData.CompanyId + "_" + autoImportSettingData.dataType + "_" + autoImportSettingData.frequency);
 
-                            var j = s.GetJobDetail(jobKey);
+                            var j = s.GetJobDetail(jobKey).GetAwaiter().GetResult();
 
                             if (j == null)
                                 continue;
 
                             if (j.JobType.Name == "ImportJob")
                             {
-                                var t = s.GetTrigger(triggerKey);
+                                var t = s.GetTrigger(triggerKey).GetAwaiter().GetResult();
 
                                 if (autoImportSettingData.frequency == "Weekly")
                                 {
@@ -318,7 +318,7 @@ namespace TormeTo.Controllers
                                             .UsingJobData("importDateTime", Convert.ToString(autoImportSettingData.ImportDateTime))
                                             .Build();
 
-                                    s.RescheduleJob(triggerKey, trigger);
+                                    s.RescheduleJob(triggerKey, trigger).GetAwaiter().GetResult();
                                 }
                                 else
                                 {
@@ -335,7 +335,7 @@ namespace TormeTo.Controllers
                                            .UsingJobData("importDateTime", Convert.ToString(autoImportSettingData.ImportDateTime))
                                            .Build();
 
-                                    s.RescheduleJob(triggerKey, trigger);
+                                    s.RescheduleJob(triggerKey, trigger).GetAwaiter().GetResult();
                                 }
                             }
                         }
@@ -364,21 +364,21 @@ namespace TormeTo.Controllers
 
                 ISchedulerFactory schedFact = new StdSchedulerFactory();
 
-                foreach (IScheduler s in schedFact.AllSchedulers)
+                foreach (IScheduler s in schedFact.GetAllSchedulers().GetAwaiter().GetResult())
                 {
                     var jobKey = new JobKey(autoImportSettingData.CompanyId + "_" + autoImportSettingData.dataType);
                     var triggerKey = new TriggerKey(autoImportSettingData.CompanyId + "_" + autoImportSettingData.dataType);
 
-                    var j = s.GetJobDetail(jobKey);
+                    var j = s.GetJobDetail(jobKey).GetAwaiter().GetResult();
 
                     if (j == null)
                         continue;
 
                     if (j.JobType.Name == "ImportJob")
                     {
-                        var t = s.GetTrigger(triggerKey);
+                        var t = s.GetTrigger(triggerKey).GetAwaiter().GetResult();
 
-                        s.DeleteJob(jobKey);
+                        s.DeleteJob(jobKey).GetAwaiter().GetResult();
                     }
                 }
 
@@ -416,18 +416,18 @@ namespace TormeTo.Controllers
 
                 ISchedulerFactory schedFact = new StdSchedulerFactory();
 
-                foreach (IScheduler s in schedFact.AllSchedulers)
+                foreach (IScheduler s in schedFact.GetAllSchedulers().GetAwaiter().GetResult())
                 {
                     var jobKey = new JobKey("AutoExport_" + autoExportSettingData.CompanyId + "_" + autoExportSettingData.ID);
                     var triggerKey = new TriggerKey("AutoExport_" + autoExportSettingData.CompanyId + "_" + autoExportSettingData.ID);
-                    var j = s.GetJobDetail(jobKey);
+                    var j = s.GetJobDetail(jobKey).GetAwaiter().GetResult();
 
                     if (j == null)
                         continue;
 
                     if (j.JobType.Name == "ExportJob")
                     {
-                        s.DeleteJob(jobKey);
+                        s.DeleteJob(jobKey).GetAwaiter().GetResult();
                     }
                 }
 
