@@ -13,8 +13,6 @@ using System.Security.Policy;
 using System.Web;
 using System.Web.Caching;
 using System.Web.Mvc;
-using static TormeTo.Helper.BasicAuthenticationHandler;
-using static TormeTo.Helper.Widget.SettingWidgetHelper;
 using System.Net.Http;
 using RestSharp;
 using static ICSharpCode.SharpZipLib.Zip.FastZip;

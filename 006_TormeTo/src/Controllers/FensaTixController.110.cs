@@ -12,8 +12,6 @@ using System.Net.Http;
 using Newtonsoft.Json;
 using System.Globalization;
 using TormeTo.ViewModel;
-using Service = TormeTo.Models.Service;
-using PermissionDefinition = TormeTo.ViewModel.PermissionDefinition;
 using System.Web.Hosting;
 using System.Net.Mail;
 using System.Data.SqlClient;

@@ -20,14 +20,11 @@ using Telerik.Reporting;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Policy;
 using TormeTo.Enums;
-using Range = TormeTo.Models.Range;
 using System.Transactions;
 using CsvHelper;
 using System.Data.Entity.SqlServer;
 using System.Data.Entity.Core.Objects;
-using DataPoint = TormeTo.ViewModel.DataPoint;
 using MongoDB.Driver;
-using Telerik.Reporting.Cryptography;
 
 namespace TormeTo.Controllers
 {

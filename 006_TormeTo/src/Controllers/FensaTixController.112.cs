@@ -24,7 +24,6 @@ using Newtonsoft.Json;
 using System.Drawing;
 using System.Drawing.Imaging;
 using RabbitMQ.Client;
-using EF.Cache;
 using System.Dynamic;
 
 namespace TormeTo.Controllers

@@ -15,7 +15,6 @@ using System.Web.Compilation;
 using System.Globalization;
 using MongoDB.Driver.Linq;
 using TormeTo.ViewModel;
-using static TormeTo.ViewModel.FFCreateCariantViewModel;
 using SimpleInjector;
 
 namespace TormeTo.Controllers

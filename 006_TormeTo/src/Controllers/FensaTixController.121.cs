@@ -16,7 +16,6 @@ using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using RestSharp;
 using Telerik.Reporting.Drawing;
-using Telerik.Reporting.Styles;
 
 namespace TormeTo.Controllers
 {

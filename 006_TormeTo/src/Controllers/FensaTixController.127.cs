@@ -9,7 +9,6 @@ namespace TormeTo.Controllers
     using System.Web;
     using System.Web.Mvc;
     using Helper;
-    using ServerClient;
 
     public partial class FensaTixController : Controller
     {

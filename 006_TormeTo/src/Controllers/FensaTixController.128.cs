@@ -18,7 +18,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using System.Web.Security;
-using Utilities;
 using System.Data.Entity;
 
 namespace TormeTo.Controllers

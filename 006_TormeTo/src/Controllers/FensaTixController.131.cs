@@ -13,7 +13,6 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
-using Ext = System.CustomExtensions.Extensions;
 
 namespace TormeTo.Controllers
 {

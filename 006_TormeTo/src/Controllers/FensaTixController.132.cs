@@ -8,7 +8,6 @@ using TormeTo.Models;
 using log4net;
 using System.Globalization;
 using Newtonsoft.Json;
-using static TormeTo.Helper.CsvHelper;
 using TormeTo.Services.CompositeService;
 using PushSharp;
 using System.Transactions;

@@ -1,4 +1,3 @@
-using FR3.Data;
 using Newtonsoft.Json;
 using TormeTo.Helper;
 using TormeTo.Models;

@@ -9,8 +9,6 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Web.Mvc;
-using upd = TormeTo.Helper.CameraCounterSummaryUpdation;
-using _calculationhelper = TormeTo.Helper.DataAggregationCalculationHelper.FootFallAggregationCalculation;
 
 namespace TormeTo.Controllers
 {

@@ -5,8 +5,6 @@ namespace TormeTo.Controllers
     using MongoDB.Bson.Serialization;
     using Newtonsoft.Json;
     using TormeTo.Services.SingularService;
-    using Services.Common;
-    using Services.MultiTenantService;
     using Services.SingularService;
     using System;
     using System.Collections.Generic;
@@ -16,11 +14,9 @@ namespace TormeTo.Controllers
     using System.Web;
     using System.Web.Configuration;
     using System.Web.Mvc;
-    using Utils;
     using ViewModel;
     using FFCamera = Models.FFCamera;
     using FFCameraHourlyValue = Models.FFCameraHourlyValue;
-    using FFShiftReportVerification = Models.FFShiftReportVerification;
     using FFVerificationStudyReport = Models.FFVerificationStudyReport;
 
     public partial class FensaTixController : Controller

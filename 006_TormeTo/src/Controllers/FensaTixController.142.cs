@@ -25,7 +25,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using System.Xml.Serialization;
-using static TormeTo.HelperClass.CommonFunction;
 using Quartz.Impl.AdoJobStore;
 
 using CsvHelper;

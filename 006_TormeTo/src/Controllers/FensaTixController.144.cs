@@ -20,10 +20,7 @@ using System.Globalization;
 using System.Data.SqlClient;
 using Microsoft.Web.Administration;
 using Quartz;
-using remark = TormeTo.Helper.Results;
 using result = TormeTo.Models.Results;
-using station = TormeTo.Models.Station;
-using errorlog = TormeTo.Models.ErrorLog;
 
 namespace TormeTo.Controllers
 {

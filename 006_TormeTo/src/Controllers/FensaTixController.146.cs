@@ -19,8 +19,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
-using static TormeTo.Helper.Enumeration;
-using static TormeTo.Helper.ModelsExtension;
 
 namespace TormeTo.Controllers
 {

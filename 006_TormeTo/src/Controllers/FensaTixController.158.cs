@@ -15,7 +15,6 @@ using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.Enums;
 using System.Net.Http;
-using static TormeTo.Helper.SessionVariables;
 using System.IO.Compression;
 using Newtonsoft.Json;
 using RabbitMQ.Client;

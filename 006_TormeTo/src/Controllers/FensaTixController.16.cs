@@ -7,7 +7,6 @@ using TormeTo.Models;
 
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
-using Telerik.Reporting.Configuration;
 using Telerik.Reporting.Services;
 
 using TormeTo.Helper;

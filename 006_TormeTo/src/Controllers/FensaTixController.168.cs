@@ -12,7 +12,6 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using RestSharp;
-using Telerik.Reporting.Expressions;
 using LinqKit;
 
 namespace TormeTo.Controllers

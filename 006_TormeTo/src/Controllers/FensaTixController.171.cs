@@ -10,23 +10,16 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using BotPackage.Controller;
-using BotPackage.Model;
 using System.Data.Entity;
 using System.Text;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
 using Telerik.Reporting.Services;
-using EmailTemplate.Model;
 using System.Net;
 using RestSharp;
-using EmailTemplate.Controller;
-using EmailTemplate.Entities.Helper;
 using System.Xml.Serialization;
 using System.Windows.Input;
-using static TormeTo.Entities.RPS.Category.JewelleryCategory;
 using System.Web.UI;
-using ExternalReport;
 using System.Runtime;
 
 namespace TormeTo.Controllers {

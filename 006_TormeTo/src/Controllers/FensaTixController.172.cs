@@ -25,7 +25,6 @@ using DateTime = System.DateTime;
 
 using log4net;
 using WinSCP;
-using System.DirectoryServices.AccountManagement;
 using RestSharp;
 
 using ICSharpCode.SharpZipLib.Zip;

@@ -10,7 +10,6 @@ using NReco.VideoInfo;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using static TormeTo.Helper.BusinessRules.extraModules;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;

@@ -11,7 +11,6 @@ using TormeTo.ViewModel;
 using AutoMapper;
 using Itenso.TimePeriod;
 using CsvHelper;
-using static TormeTo.Helper.Constant;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using RabbitMQ.Client;

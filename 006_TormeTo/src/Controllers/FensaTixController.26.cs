@@ -16,8 +16,6 @@ using TormeTo.Services;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Menu = TormeTo.Models.Menu;
-using Telogram = TormeTo.Models.Telogram;
 
 namespace TormeTo.Controllers
 {

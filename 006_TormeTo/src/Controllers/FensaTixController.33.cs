@@ -16,11 +16,9 @@ using TormeTo.Helper;
 using TormeTo.ViewModel;
 using TormeTo.Models;
 using ICSharpCode.SharpZipLib.Zip;
-using WebsiteCrossShopper.Helper;
 using TormeTo.Services.SingularService;
 using System.Diagnostics;
 using TormeTo.Services.CompositeService;
-using WebsiteCrossShopper.Services.SingularService;
 namespace TormeTo.Controllers
 {
     public partial class FensaTixController : Controller

@@ -12,7 +12,6 @@ using System.Web.Mvc;
 using System.Net.Http;
 using System.Web;
 using System.Web.UI;
-using static TormeTo.Constant.Constant;
 using System.Timers;
 using System.Net.Mail;
 using Newtonsoft.Json;

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
 using AutoMapper;
-using Models;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;

@@ -19,8 +19,6 @@ using Telerik.Reporting.Services.WebApi;
 using System.Transactions;
 using LinqKit;
 using Newtonsoft.Json.Linq;
-using static TormeTo.Helper.MachineStatusHelper;
-using static TormeTo.Helper.FFCloudAPI;
 using IsolationLevel = System.Data.IsolationLevel;
 using MyHelper = TormeTo.Helper.MyHelper;
 using System.Data.SqlClient;

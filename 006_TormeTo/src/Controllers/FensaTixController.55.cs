@@ -13,7 +13,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Configuration;
 using System.Web.Mvc;
-using static TormeTo.ActionResult.ActionResults;
 
 namespace TormeTo.Controllers
 {

@@ -10,7 +10,6 @@ using System.Data.SqlClient;
 using TormeTo.Helper;
 using System.Data;
 using MongoDB.Bson.IO;
-using Telerik.Reporting.Expressions;
 using MongoDB.Driver;
 using TormeTo.Services;
 using WinSCP;

@@ -48,15 +48,12 @@ using MongoDB.Bson;
 
 
 using System.Web.Caching;
-using Nest;
-using Elasticsearch.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 
 
 using MongoDB.Driver;
 using System.Security.Cryptography;
-using Wnv.FootfallCounter.CaptureEvents;
 
 namespace TormeTo.Controllers
 {

@@ -13,7 +13,6 @@ using TormeTo.Models;
 using TormeTo.Repositories;
 using TormeTo.Services;
 using TormeTo.ViewModel;
-using Force.Cloner;
 using MongoDB.Bson;
 
 using System;
@@ -40,7 +39,6 @@ using System.Security;
 using System.Security.Principal;
 using System.Windows.Forms;
 using Microsoft.Web.Administration;
-using IIS_OLE_Server;
 using TormeTo.Services.CompositeService;
 
 using MongoDB.Driver;

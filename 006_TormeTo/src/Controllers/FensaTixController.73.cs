@@ -10,7 +10,6 @@ using System.Net.Mail;
 using System.Web;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using ExportOptions = Telerik.Reporting.Processing.ExportOptions;
 
 namespace TormeTo.Controllers
 {

@@ -8,7 +8,6 @@ using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.Helper;
-using static TormeTo.Helper.CommonFunctionHelper;
 using TormeTo.Enums;
 
 namespace TormeTo.Controllers

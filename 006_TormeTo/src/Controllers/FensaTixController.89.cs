@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net.Mail;
 using System.Net.Security;
 using System.Web.Mvc;
-using static TormeTo.ModelConstants.GenericEnums;
 using MongoDB.Bson.Serialization.IdGenerators;
 using QRCoder;
 

@@ -13,7 +13,6 @@ using System.Web;
 using System.Net.Http;
 using System.Web.Http;
 using MongoDB.Bson;
-using IO.Swagger.Models;
 
 namespace TormeTo.Controllers {
     public partial class FensaTixController : Controller {

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using RSS.Produce;
 using System;
 using System.Collections.Generic;
 using System.Linq;
