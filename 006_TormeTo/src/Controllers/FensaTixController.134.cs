@@ -115,7 +115,7 @@ namespace TormeTo.Controllers
             // The live-view image name uses the current UTC month number, e.g. serial +
             // "_heatmap_" + "7" + ".jpg" in July. If the file does not exist, the URL is an empty
             // string.
-            string counterLiveView = File.Exists(Helper.Utility.Root() + @"CounterLiveView\" + Counters.Serial + "_heatmap_" + strToday + ".jpg") ? @"/CounterLiveView/" + Counters.Serial + "_heatmap_" + strToday + ".jpg" : "";
+            string counterLiveView = System.IO.File.Exists(Helper.Utility.Root() + @"CounterLiveView\" + Counters.Serial + "_heatmap_" + strToday + ".jpg") ? @"/CounterLiveView/" + Counters.Serial + "_heatmap_" + strToday + ".jpg" : "";
             tmpCounter.CounterDetails.CounterLiveviewURL = counterLiveView;
 
             // The query uses a half-open range, so a reading stamped exactly at the next midnight

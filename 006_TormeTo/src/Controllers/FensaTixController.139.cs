@@ -131,7 +131,7 @@ namespace TormeTo.Controllers
             // The image name uses the camera serial and the current UTC month number, which has no
             // leading zero (for example "_heatmap_9.jpg"). The link is an empty string when no
             // such file exists on disk.
-            string counterLiveViewUrl = File.Exists(Utility.Root() + "CounterLiveView\\" + Counters.Serial + "_heatmap_"+ month + ".jpg") ? "/CounterLiveView/" + Counters.Serial + "_heatmap_" + month + ".jpg" : "";
+            string counterLiveViewUrl = System.IO.File.Exists(Utility.Root() + "CounterLiveView\\" + Counters.Serial + "_heatmap_"+ month + ".jpg") ? "/CounterLiveView/" + Counters.Serial + "_heatmap_" + month + ".jpg" : "";
             tmpHeatmapCounterRaster.CounterDetails.CounterLiveviewURL = counterLiveViewUrl;
 
 

@@ -181,7 +181,7 @@ namespace TormeTo.Controllers
                     else if (xAxis == 2)
                         aa = data.Find(f => f.Datetime == Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)).ToString(datetimeString));
                     else if (xAxis == 3)
-                        aa = data.Find(f => f.Datetime == Analytics.Analytics_Week + " " + Utility.GetWeekCount(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), firstdayofweek).ToString(shortDateFormat) + ")");
+                        aa = data.Find(f => f.Datetime == Helper.Analytics.Analytics_Week + " " + Utility.GetWeekCount(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), firstdayofweek).ToString(shortDateFormat) + ")");
 
                     Double turninrate = 0;
                     Double ReturningCust = 0;
@@ -220,7 +220,7 @@ namespace TormeTo.Controllers
                             Name = btitle,
                             Datetime = xAxis == 1 ? ip :
                             xAxis == 2 ? Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)).ToString(datetimeString) :
-                            Analytics.Analytics_Week + " " + Utility.GetWeekCount(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), firstdayofweek).ToString(shortDateFormat) + ")",
+                            Helper.Analytics.Analytics_Week + " " + Utility.GetWeekCount(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), firstdayofweek).ToString(shortDateFormat) + ")",
                             DatetimeParse = xAxis == 1 ? ((DateTime)x.GetType().GetProperty("ValueDateTime").GetValue(x, null)).ToString(datetimeString) :
                             xAxis == 2 ? Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)).ToString(datetimeString) : Utility.GetFirstDayOfWeekDate(Utility.ConvertToDateTime((long)x.GetType().GetProperty("Date").GetValue(x, null)), firstdayofweek).ToString(shortDateFormat),
                             fullDatetime = xAxis == 1 ? ((DateTime)x.GetType().GetProperty("ValueDateTime").GetValue(x, null)).ToString("dd/MM/yyyy HH:mm") :
@@ -316,7 +316,7 @@ namespace TormeTo.Controllers
                     start = Utility.GetFirstDayOfWeekDate(start, firstdayofweek);
                     for (var dt = start; dt < end; dt = dt.AddDays(7))
                     {
-                        datetimeString = Analytics.Analytics_Week + " " + Utility.GetWeekCount(dt, fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(dt, firstdayofweek).ToString(shortDateFormat) + ")";
+                        datetimeString = Helper.Analytics.Analytics_Week + " " + Utility.GetWeekCount(dt, fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(dt, firstdayofweek).ToString(shortDateFormat) + ")";
                         var findTmp = data.Find(f => f.DatetimeParse == dt.ToString(shortDateFormat));
                         if (findTmp == null) data.Add(new AnalyticsDataNew() { Name = btitle, Datetime = dt.ToString(datetimeString), DatetimeParse = dt.ToString(shortDateFormat), fullDatetime = dt.ToString("dd/MM/yyyy HH:mm"), realDatetime = Utility.GetFirstDayOfWeekDate(dt, firstdayofweek), Count = 1, Time = Time });
                     }

@@ -14,6 +14,7 @@ using System.Web;
 using System.Web.Helpers;
 using System.Web.Mvc;
 using FFPageAccessCompany = TormeTo.Models.FFPageAccessCompany;
+using Pages = TormeTo.Enums.Pages;
 
 namespace TormeTo.Controllers
 {

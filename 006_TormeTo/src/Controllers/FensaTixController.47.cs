@@ -12,6 +12,7 @@ using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
+using Pages = TormeTo.Enums.Pages;
 
 namespace TormeTo.Controllers {
     public partial class FensaTixController : Controller {
