@@ -5,7 +5,6 @@ using System.Web.Mvc;
 using System.Globalization;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Service;
 using System.Linq.Expressions;
 using TormeTo.ViewModel;
 using TormeTo.Enums;
@@ -13,20 +12,17 @@ using Language.Resources;
 using System.Data.SqlClient;
 using System.Data;
 using MongoDB.Bson;
-using TormeTo.Entities;
 using Newtonsoft.Json;
 using MongoDB.Driver;
 using System.Transactions;
 using Itenso.TimePeriod;
 using System.Data.OleDb;
-using TormeTo.MongoDB.Service;
 using Microsoft.SqlServer.Server;
 using Ionic.Zip;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         [HttpPost]

@@ -5,39 +5,30 @@ using System.Web;
 using System.Web.Mvc;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using TormeTo.ServiceImp.Repository;
-using TormeTo.Services.Repository;
 using TormeTo.Helper;
 using Language.Resources;
 using TormeTo.Enums;
 using System.Web.UI.WebControls;
 using System.Web.Security;
-using TormeTo.DBAgent;
-using TormeTo.Services.SVCs;
 using System.ServiceProcess;
-using TormeTo.ParamSet;
 using Quartz;
 using System.Collections;
-using TormeTo.SchduledFTP;
 using PagedList;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
 using System.Web.UI;
 using Telerik.Reporting.Services;
-using TormeTo.Helper.Report;
 using System.Globalization;
 using PushSharp.Core;
 using Newtonsoft.Json;
 using System.Drawing;
 using System.Drawing.Imaging;
 using RabbitMQ.Client;
-using EF.Cache;
 using System.Dynamic;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(Duration = 1, NoStore = true)]
     public partial class FensaTixController : Controller
     {
         #region Dashboard

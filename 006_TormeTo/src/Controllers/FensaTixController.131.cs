@@ -1,9 +1,6 @@
 using OfficeOpenXml;
-using TormeTo.Filters;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.CompositeModels;
-using TormeTo.ReportHelper;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -16,7 +13,6 @@ using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.Mvc;
-using Ext = System.CustomExtensions.Extensions;
 
 namespace TormeTo.Controllers
 {

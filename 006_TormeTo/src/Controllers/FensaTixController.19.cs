@@ -8,26 +8,19 @@ using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Services.ReportingService;
-using TormeTo.Services.SecurityService; 
 using TormeTo.Services.SingularService;
-using TormeTo.Services.WebApi;
 using TormeTo.Services.CompositeService;
 using Telerik.Reporting.Services;
-using TormeTo.Report;
 using TextBox = Telerik.Reporting.TextBox;
 using System.Security.Cryptography;
-using TormeTo.Helper.SyncDBFormat;
 using RabbitMQ.Client;
 using Ionic.Zip;
-using TormeTo.Services.GoalManagementService.HelperInterface;
 using RestSharp;
 using System.Reflection;
 using TormeTo.ViewModel;
 using System.DirectoryServices;
 using System.Transactions;
 using System.Windows;
-using TormeTo.Services.SingularService.Site;
 using System.Web.UI;
 using AutoMapper;
 
@@ -35,15 +28,9 @@ namespace TormeTo.Controllers
 
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-         string FensaTix;
         
-        private readonly IFFVideoScheduleService ffVideoScheduleService;
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFVerificationStudyReportService ffVideoStudyReportService;
-        private readonly IFFVideoScheduleLogRemarkService ffVideoScheduleLogRemarkService;
         [HttpPost]
         public JsonResult OnlineSimulator([System.Web.Http.FromUri] int id, FFCameraSimulatorSettingViewModel viewmodel)
         {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using TormeTo.CustomFilters;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services;
@@ -18,40 +17,22 @@ using System.Data.Entity;
 using QRCoder;
 using Newtonsoft.Json;
 using TormeTo.ViewModel;
-using HtmlAgilityPack;
 using TormeTo.Services.CompositeService;
 using System.Linq.Expressions;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         //SERVICES LIST
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly ICompanySettingService companySettingService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFEmailReportService ffEmailReportService;
-        private readonly IUserService userService;
-        private readonly EmailHelper emailHelperService;
-        private readonly IServerIdentificationService serverIdentificationService;
 
         //Directory Folder
-        string FensaTix;
-        string ContentFolder;
-        string RetailCam;
 
         //Mail
-        string MailServer;
-        string MailAddress;
-        string MailPassword;
-        string MailPort;
 
 
 
-        string TormeToURLPDF;
 
         [HttpPost]
         public JsonResult ManualSendEmailGeneric(string recipient, string subject, string body, bool recurring, int pageID = 0, bool isTelerik = false, string data = "")
