@@ -1,6 +1,5 @@
 using TormeTo.Controllers;
 using TormeTo.Infrastructure;
-using TormeTo.IoC;
 using TormeTo.Repositories;
 using TormeTo.Services.AggregatedDataService;
 using TormeTo.Services.CompositeService;
@@ -12,6 +11,7 @@ using TormeTo.Services.SingularService;
 using TormeTo.Services.SingularService.CodeInjectionService;
 using SimpleInjector;
 using SimpleInjector.Integration.Web.Mvc;
+using SimpleInjector.Integration.WebApi;
 using System.Web.Http;
 using System.Web.Mvc;
 

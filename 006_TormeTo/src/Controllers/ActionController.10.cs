@@ -1,5 +1,4 @@
 using System;
-using DocumentFormat.OpenXml.VariantTypes;
 using System.Net;
 using System.Collections.Specialized;
 using System.Collections.Generic;
@@ -21,17 +20,9 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using TormeTo.Impl.IOTHub;
-using TormeTo.Impl.Logger;
-using TormeTo.Impl.Queue;
-using TormeTo.Impl.Queue.RPC;
-using TormeTo.Models.CounterModel;
-using TormeTo.Service;
 using TormeTo.ViewModel;
 using WinSCP;
 using Telerik.Reporting;
-using TormeTo.ViewModel.Response;
-using TormeTo.ViewModel.Request;
 
 namespace TormeTo.Controllers
 {

@@ -29,26 +29,15 @@ using MongoDB.Driver;
 using MongoDB.Driver.Core.Connections;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using wnvhtmlconvert;
 using TormeTo.Helper;
-using TormeTo.Migrations;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using RabbitMQ.Client;
 using SimpleInjector;
-using Telegram.Bot;
-using Telegram.Bot.Types.InputFiles;
 using Z.EntityFramework.Extensions;
 using File = System.IO.File;
 using PushSharp.Core;
-using TormeTo.Helper.CustomAttributes;
 using RestSharp;
-using ZXing;
-using ZXing.Common;
-using ZXing.Datamatrix;
-using ZXing.OneD;
-using ZXing.QrCode;
-using ZXing.Rendering;
 using AegisImplicitMail;
 
 #endregion

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
-using TormeTo.Filters;
 using System.Resources;
 using FluentFTP;
 using System.Web;

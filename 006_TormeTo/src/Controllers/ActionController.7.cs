@@ -1,11 +1,8 @@
-using DocumentFormat.OpenXml;
-using PredictiveAnalysisMerged;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Interface;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
-using TormeTo.View_Models;
 using TormeTo.ViewModel;
 using System;
 using Newtonsoft.Json;

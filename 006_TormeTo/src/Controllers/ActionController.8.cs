@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using PushSharp.Core;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Services.ReportingService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;

@@ -11,16 +11,11 @@ using Quartz;
 using MongoDB.Driver;
 using MongoDB.Bson;
 using TormeTo.Models;
-using TormeTo.Filters;
 using Newtonsoft.Json;
-using static TormeTo.Helper.HelperModels;
-using TormeTo.Extensions;
 using TormeTo.Repositories;
 using FluentFTP;
 using TormeTo.Services.SpecificService;
-using TormeTo.ViewModels;
 using PushSharp;
-using TormeTo.Services.APIService;
 using System.Security.Cryptography;
 
 namespace TormeTo.Controllers

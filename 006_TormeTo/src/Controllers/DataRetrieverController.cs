@@ -1,5 +1,4 @@
 using TormeTo.Helper;
-using TormeTo.Helper.ENUM;
 using TormeTo.Models;
 using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;

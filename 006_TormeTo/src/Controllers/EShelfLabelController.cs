@@ -9,7 +9,6 @@ using QRCoder;
 using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
-using TormeTo.Models.CALVANOR;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;
@@ -24,9 +23,6 @@ using System.Web.Mvc;
 using System.Net.Http;
 using System.Text;
 using Z.EntityFramework.Extensions;
-using static TormeTo.ViewModel.PromotionTemplateOutputViewModel;
-using TormeTo.Services.AsyncService.Triggers;
-using static TormeTo.Models.ESLDrawingObject;
 using RabbitMQ.Client;
 
 namespace TormeTo.Controllers

@@ -1,5 +1,3 @@
-using TormeTo.Authentication;
-using TormeTo.Globals;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;

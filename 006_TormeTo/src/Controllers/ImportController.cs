@@ -5,7 +5,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 using Quartz;
 using TormeTo.Helper;
-using TormeTo.Hubs;
 using TormeTo.Models;
 using TormeTo.Quartz;
 using TormeTo.Services.CompositeService;
@@ -1100,7 +1099,7 @@ namespace TormeTo.Controllers
 
                         ISchedulerFactory schedulerFactory = new global::Quartz.Impl.StdSchedulerFactory();
 
-                        foreach (IScheduler scheduler in schedulerFactory.AllSchedulers)
+                        foreach (IScheduler scheduler in schedulerFactory.GetAllSchedulers().GetAwaiter().GetResult())
                         {
                             // ***************** 准备调度Job1 ***************** 
                             IJobDetail job3 = JobBuilder.Create<ImportJob>()
@@ -1148,7 +1147,7 @@ namespace TormeTo.Controllers
                                     .WithCalendarIntervalSchedule()
                                     .ForJob(job3)
                                     .Build();
-                                scheduler.ScheduleJob(trigger3);
+                                scheduler.ScheduleJob(trigger3).GetAwaiter().GetResult();
                             }
                             else
                             {
@@ -1165,7 +1164,7 @@ namespace TormeTo.Controllers
                                 .WithCalendarIntervalSchedule()
                                 .ForJob(job3)
                                 .Build();
-                                scheduler.ScheduleJob(trigger3);
+                                scheduler.ScheduleJob(trigger3).GetAwaiter().GetResult();
                             }
                         }
                     }
@@ -1245,17 +1244,17 @@ namespace TormeTo.Controllers
                         autoImportSettingService.UpdateAutoImportSetting(assignedfrequency);
                         ISchedulerFactory schedulerFactory = new global::Quartz.Impl.StdSchedulerFactory();
 
-                        foreach (IScheduler scheduler in schedulerFactory.AllSchedulers)
+                        foreach (IScheduler scheduler in schedulerFactory.GetAllSchedulers().GetAwaiter().GetResult())
                         {
                             JobKey jobKey = new JobKey("importJob", "importJobGroup");
                             TriggerKey toBereplacedkey = new TriggerKey(assignedfrequency.CompanyId + "_" + assignedfrequency.ID);
 
-                            IJobDetail retrievedJob = scheduler.GetJobDetail(jobKey);
+                            IJobDetail retrievedJob = scheduler.GetJobDetail(jobKey).GetAwaiter().GetResult();
                             if (retrievedJob != null)
                             {
                                 if (retrievedJob.JobType.Name == "ImportJob")
                                 {
-                                    ITrigger oldTrigger = scheduler.GetTrigger(toBereplacedkey);
+                                    ITrigger oldTrigger = scheduler.GetTrigger(toBereplacedkey).GetAwaiter().GetResult();
                                     if (assignedfrequency.frequency == "Weekly")
                                     {
                                         var day = "";
@@ -1295,7 +1294,7 @@ namespace TormeTo.Controllers
                                           .UsingJobData("frequency", assignedfrequency.frequency)
                                           .UsingJobData("importDateTime", Convert.ToString(assignedfrequency.ImportDateTime))
                                           .Build();
-                                        scheduler.RescheduleJob(toBereplacedkey, trigger3);
+                                        scheduler.RescheduleJob(toBereplacedkey, trigger3).GetAwaiter().GetResult();
                                     }
                                     else
                                     {
@@ -1311,7 +1310,7 @@ namespace TormeTo.Controllers
                                             .UsingJobData("frequency", assignedfrequency.frequency)
                                             .UsingJobData("importDateTime", Convert.ToString(assignedfrequency.ImportDateTime))
                                             .Build();
-                                        scheduler.RescheduleJob(toBereplacedkey, trigger3);
+                                        scheduler.RescheduleJob(toBereplacedkey, trigger3).GetAwaiter().GetResult();
                                     }
                                 }
                             }

@@ -1,9 +1,6 @@
 using OfficeOpenXml;
 using TormeTo.Helper;
-using TormeTo.Hubs;
 using TormeTo.Models;
-using TormeTo.Services.CoreService;
-using TormeTo.Services.NonSingularService;
 using TormeTo.Services.SingularService;
 using System;
 using System.Collections.Generic;
@@ -11,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using static TormeTo.Models.Constant;
 
 namespace TormeTo.Controllers
 {

@@ -1,30 +1,16 @@
 using System.Web;
 using System.Web.Mvc;
 using Microsoft.CSharp.RuntimeBinder;
-using TormeTo.Models.Attend;
-using TormeTo.Models.Attend.Report;
-using TormeTo.Models.AppConfigs;
 using TormeTo.Models;
 using log4net;
-using TormeTo.DataAccess;
-using TormeTo.Models.HelperClass;
-using TormeTo.Models.courseBooking;
-using TormeTo.Models.common;
-using TormeTo.Models.IOT;
 using MongoDB.Bson;
 using Newtonsoft.Json;
-using TormeTo.Models.Administration;
-using TormeTo.Models.Languages;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web.SessionState;
 using MongoDB.Driver;
 using MongoDB.Bson.Serialization;
-using TormeTo.Models.MagicMirror;
-using static TormeTo.Models.Languages.TranslationHandler;
 using System.Data.Entity;
-using TormeTo.Models.businessEnergy;
-using TormeTo.Models.Analytics;
 
 namespace TormeTo.Controllers {
     [OutputCache(NoStore = true, Duration = 1)]

@@ -8,7 +8,6 @@ using TormeTo.Helper;
 using TormeTo.ViewModel;
 using System.Net;
 using System.IO;
-using TormeTo.Services.Filters;
 using System.Web;
 using System.Web.UI;
 

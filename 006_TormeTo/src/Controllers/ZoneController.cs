@@ -1,4 +1,3 @@
-using TormeTo.Controllers.Base;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

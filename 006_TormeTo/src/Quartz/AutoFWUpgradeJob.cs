@@ -44,6 +44,7 @@ namespace TormeTo.Quartz
         }
 
 
+        System.Threading.Tasks.Task IJob.Execute(IJobExecutionContext context) { Execute(context); return System.Threading.Tasks.Task.CompletedTask; }
         public void Execute(IJobExecutionContext context)
         {
             try
@@ -226,6 +227,7 @@ namespace TormeTo.Quartz
             this.ffCompositeService = ffCompositeService;
         }
 
+        System.Threading.Tasks.Task IJob.Execute(IJobExecutionContext context) { Execute(context); return System.Threading.Tasks.Task.CompletedTask; }
         public void Execute(IJobExecutionContext context)
         {
             if (string.IsNullOrEmpty(isLocalDebug))
@@ -319,6 +321,7 @@ namespace TormeTo.Quartz
         {
         }
 
+        System.Threading.Tasks.Task IJob.Execute(IJobExecutionContext context) { Execute(context); return System.Threading.Tasks.Task.CompletedTask; }
         public void Execute(IJobExecutionContext context)
         {
             if (string.IsNullOrEmpty(isLocalDebug))
@@ -349,6 +352,7 @@ namespace TormeTo.Quartz
         {
         }
 
+        System.Threading.Tasks.Task IJob.Execute(IJobExecutionContext context) { Execute(context); return System.Threading.Tasks.Task.CompletedTask; }
         public void Execute(IJobExecutionContext context)
         {
             if (string.IsNullOrEmpty(isLocalDebug))
@@ -389,6 +393,7 @@ namespace TormeTo.Quartz
         {
         }
 
+        System.Threading.Tasks.Task IJob.Execute(IJobExecutionContext context) { Execute(context); return System.Threading.Tasks.Task.CompletedTask; }
         public void Execute(IJobExecutionContext context)
         {
             if (string.IsNullOrEmpty(isLocalDebug))

@@ -49,6 +49,7 @@ namespace TormeTo.Quartz
             this.companySettingService = companySettingService;
         }
         private static string RCCPPATH = HttpRuntime.AppDomainAppPath;
+        System.Threading.Tasks.Task IJob.Execute(IJobExecutionContext context) { Execute(context); return System.Threading.Tasks.Task.CompletedTask; }
         public void Execute(IJobExecutionContext context)
         {
             if (string.IsNullOrEmpty(isLocalDebug))
