@@ -231,7 +231,7 @@ namespace TormeTo.Services.CompositeService
 
         public List<UserViewModel> GetAllFFUsers()
         {
-            var companies = companyRepository.GetMany(c => c.FensaTix).ToDictionary(c => c.CompanyCode, c => c.CompanyName);
+            var companies = companyRepository.GetMany(c => c.FensaTix && c.CompanyCode != null).GroupBy(c => c.CompanyCode).ToDictionary(g => g.Key, g => g.First().CompanyName);
             return userRepository.GetAllFFUser().ToList().Select(u => new UserViewModel
             {
                 ID = u.ID, Username = u.UserName, Name = u.Name, Email = u.Email, CompanyCode = u.CompanyCode, UserRole = u.UserRole,
