@@ -15,6 +15,7 @@ using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using System.Net.Http;
 using Ionic.Zip;
+using ZipFile = Ionic.Zip.ZipFile;
 using System.Text.RegularExpressions;
 using WinSCP;
 
