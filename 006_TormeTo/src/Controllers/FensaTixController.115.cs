@@ -10,51 +10,28 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel; 
  
-using TormeTo.Model.ViewModel;
 using TormeTo.Services.CompositeService;
 using System.Data.Entity;
-using TormeTo.Filter;
  
-using TormeTo.Helper.Converter;
 using TormeTo.Services.SingularService;
 using System.Data;
-using TormeTo.Function;
 using System.Data.SqlClient;
-using TormeTo.Helper.FTP;
-using TormeTo.Helper.ImageProcessing;
 using MongoDB.Bson;
 using log4net;
-using TormeTo.ViewModel.Chart;
-using TormeTo.Services.Dashboard;
-using MongoDB.Driver.Builders;
-using TormeTo.MongoDB;
 using MongoDB.Driver;
-using TormeTo.Helper.UserAccessRight;
-using TormeTo.ViewModel.DailyFootfall;
-using TormeTo.Jobs;
 using FluentFTP;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
-using TormeTo.Model;
 using Microsoft.Web.Administration;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
-using TormeTo.Services.Common;
  
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService; 
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;  
-        private readonly IFFCameraZoneService ffCameraZoneService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
-        private readonly IFFUserAccessService ffUserAccessService;
 
         #region "Store Time Comparison"
         [HttpGet]

@@ -11,16 +11,10 @@ using System.Web.Mvc;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using TormeTo.Helper.MongoData;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.Enums;
 using System.Net.Http;
-using TormeTo.PubCommon;
-using TormeTo.Models.BusinessAnalytic;
-using static TormeTo.Helper.SessionVariables;
-using TormeTo.Repository;
-using TormeTo.Helper.GeneratePDF;
 using System.IO.Compression;
 using Newtonsoft.Json;
 using RabbitMQ.Client;
@@ -29,18 +23,10 @@ using System.Data;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
         #region constructor
 
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
-		private readonly IZoneService zoneService;
-        private readonly IVisitorCapacityService visitorCapacityService;
-        private readonly CrossServerCheckingService xServerCheckSvc;
         #endregion constructor
 
         #region 360 degree RetailCam configuration

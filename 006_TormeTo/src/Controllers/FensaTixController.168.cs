@@ -8,19 +8,16 @@ using System.Web.Security;
 using System.Windows.Forms;
 using MongoDB.Bson;
 using MongoDB.Driver;
-using TormeTo.DBData;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using RestSharp;
-using Telerik.Reporting.Expressions;
 using LinqKit;
 
 namespace TormeTo.Controllers
 {
   [Authorize]
-  [OutputCache(NoStore = true, Duration = 1)]
-  public class FensaTixController : Controller
+  public partial class FensaTixController : Controller
   {
     /// <summary>
     /// This mutates the passed-in results and returns that same instance. results.topTableData and

@@ -1,8 +1,4 @@
-using DocumentFormat.OpenXml.Drawing.Charts;
-using DocumentFormat.OpenXml.Spreadsheet;
-using DocumentFormat.OpenXml.Wordprocessing;
 using FluentFTP;
-using HtmlAgilityPack;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using log4net;
@@ -39,7 +35,6 @@ using Timer = System.Threading.Timer;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         string FensaTix = Utility.Root() + "Fensatix\\";

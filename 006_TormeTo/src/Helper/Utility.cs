@@ -30,7 +30,8 @@ namespace TormeTo.Helper
     /// <summary>
     /// The web application's shared helpers: settings, paths, dates and timestamps, tokens, files
     /// and logs. Written from the calls the controllers and services make; the pieces that take
-    /// model types live in the other partial files of this class.
+    /// model types live in the other partial files of this class. The forms the code calls on a
+    /// value (as in timestamp.ConvertToDateTime()) are in VariableExtension.
     /// </summary>
     public static partial class Utility
     {
@@ -287,13 +288,21 @@ namespace TormeTo.Helper
             return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
         }
 
+        // The day of the start month on which the custom (mid-year) period begins; the callers
+        // that use CustomWeek start their ranges on the 14th of June as well.
+        private const int CustomWeekStartDay = 14;
+
         /// <summary>
-        /// Week number where weeks start on the given day (0 = Sunday ... 6 = Saturday) and week 1
-        /// is the one holding 1 January.
+        /// Week number (1 onwards) within a yearly period that starts on the 14th of startMonth:
+        /// days 1 to 7 of the period are week 1, and a date before this year's start belongs to
+        /// the period that began the year before.
         /// </summary>
-        public static int CustomWeek(DateTime date, int firstDayOfWeek)
+        public static int CustomWeek(DateTime date, int startMonth)
         {
-            return CultureInfo.InvariantCulture.Calendar.GetWeekOfYear(date, CalendarWeekRule.FirstDay, (DayOfWeek)(firstDayOfWeek % 7));
+            DateTime start = new DateTime(date.Year, startMonth, CustomWeekStartDay);
+            if (date.Date < start)
+                start = start.AddYears(-1);
+            return (int)((date.Date - start).TotalDays / 7) + 1;
         }
 
         public static DateTime GetFirstDayOfWeekDate(DateTime date, DayOfWeek firstDayOfWeek)
@@ -485,8 +494,8 @@ namespace TormeTo.Helper
                 Language.Resources.Language.ResourceManager.GetString(m.Groups[1].Value, culture) ?? m.Groups[1].Value);
         }
 
-        /// <summary>Replaces each key between before and after (as in "[Key]") by its value in the dictionary.</summary>
-        public static string ReplaceStringWithValue(string text, Dictionary<string, string> values, string before = "[", string after = "]")
+        /// <summary>Replaces each key (between before and after when they are given) by its value in the dictionary.</summary>
+        public static string ReplaceStringWithValue(string text, Dictionary<string, string> values, string before = null, string after = null)
         {
             if (string.IsNullOrEmpty(text) || values == null)
                 return text;
@@ -573,12 +582,16 @@ namespace TormeTo.Helper
             return Encoding.UTF8.GetString(Convert.FromBase64String(encodedData));
         }
 
-        /// <summary>A counter's serial as it sends it (base 64); a plain serial passes through.</summary>
+        /// <summary>
+        /// A counter's serial as it sends it, base 64 of the serial's text; a serial sent plain (one
+        /// that does not decode to letters, digits and dashes) passes through.
+        /// </summary>
         public static string DecodeSerial(string serial)
         {
             try
             {
-                return DecodeFrom64((serial ?? "").Replace(" ", "+"));
+                string decoded = DecodeFrom64((serial ?? "").Replace(" ", "+"));
+                return decoded.Length > 0 && Regex.IsMatch(decoded, @"^[A-Za-z0-9_\-]+$") ? decoded : serial;
             }
             catch (FormatException)
             {
