@@ -10,7 +10,8 @@ namespace TormeTo.Composite.Tests
     /// The message queue job as Bootstrapper joins it: one database factory per request shared by
     /// the three repositories and the unit of work, under MessageQueueCompositeService.
     /// </summary>
-    public class MessageQueueTests : IClassFixture<ServerFixture>
+    [Collection("SqlServer")]
+    public class MessageQueueTests
     {
         readonly ServerFixture f;
         public MessageQueueTests(ServerFixture f) { this.f = f; f.CreateTables("MessageQueues"); }

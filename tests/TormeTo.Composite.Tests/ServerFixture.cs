@@ -15,6 +15,9 @@ namespace TormeTo.Composite.Tests
     /// .ci/sqlserver.sh) and points the web app's context (base("DefaultConnection"), which the test
     /// config does not name) at a database of its own there.
     /// </summary>
+    [Xunit.CollectionDefinition("SqlServer")]
+    public class SqlServerCollection : Xunit.ICollectionFixture<ServerFixture> { }
+
     public class ServerFixture : IDisposable, IDbConnectionFactory
     {
         public Server Server { get; }
