@@ -29,7 +29,19 @@ namespace SqlServerStandIn
         /// <summary>The PostgreSQL name of database 'db', made (with its setup) when it does not exist yet.</summary>
         public string Ensure(string db, bool create = true)
         {
+            if (known.TryGetValue(db, out var real)) return real;
             lock (createLock)
+            {
+                var made = EnsureUncached(db, create);
+                if (made != null) known[db] = made;
+                return made;
+            }
+        }
+
+        readonly ConcurrentDictionary<string, string> known = new ConcurrentDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+
+        string EnsureUncached(string db, bool create)
+        {
             {
                 using (var c = new NpgsqlConnection(ConnectionString("postgres")))
                 {
@@ -44,6 +56,7 @@ namespace SqlServerStandIn
                 {
                     c.Open();
                     new NpgsqlCommand(SetupSql.Replace("$db$", Translator.Quote(db)), c).ExecuteNonQuery();
+                    c.ReloadTypes();                 // citext is known from here on
                     NpgsqlConnection.ClearPool(c);   // its pooled connections would keep the old search_path
                 }
                 if (proceduresDir != null && Directory.Exists(proceduresDir))
@@ -67,6 +80,7 @@ namespace SqlServerStandIn
                 new NpgsqlCommand("DROP DATABASE " + Translator.Quote(db), c).ExecuteNonQuery();
             }
             names.TryRemove(db, out _);
+            foreach (var k in known.Where(kv => kv.Value == db).Select(kv => kv.Key).ToList()) known.TryRemove(k, out _);
         }
 
         /// <summary>Lower-case name to the name as created, for the tables, columns and schemas of 'db'.</summary>
@@ -84,7 +98,7 @@ namespace SqlServerStandIn
 
         /// <summary>What every database holds beside its tables: the T-SQL functions and catalog views.</summary>
         const string SetupSql = @"
-CREATE SCHEMA IF NOT EXISTS dbo; CREATE SCHEMA IF NOT EXISTS sys;
+CREATE SCHEMA IF NOT EXISTS dbo; CREATE SCHEMA IF NOT EXISTS sys; CREATE EXTENSION IF NOT EXISTS citext SCHEMA public;
 ALTER DATABASE $db$ SET search_path = dbo, public;
 SET search_path = dbo, public;
 UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;

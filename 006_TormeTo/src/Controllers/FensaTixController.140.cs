@@ -1,20 +1,14 @@
 using Quartz.Simpl;
-using TormeTo.ActionFilters;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.CustomModel.FensaTix;
-using TormeTo.RC_Security;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.FensaTix;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Web.Mvc;
-using upd = TormeTo.Helper.CameraCounterSummaryUpdation;
-using _calculationhelper = TormeTo.Helper.DataAggregationCalculationHelper.FootFallAggregationCalculation;
 
 namespace TormeTo.Controllers
 {

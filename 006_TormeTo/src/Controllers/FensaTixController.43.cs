@@ -1,7 +1,5 @@
-using TormeTo.DAL;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Repository;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
@@ -17,13 +15,8 @@ using System.Web.Mvc;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly IUserCPIService userCPIService;
-        private string FensaTix;
 
         [HttpGet]
         [AllowAnonymous]

@@ -1,5 +1,4 @@
 using TormeTo.Helper;
-using TormeTo.Infrastructures;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
@@ -16,18 +15,13 @@ using Newtonsoft.Json;
 using System.Data.Entity;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using TormeTo.Services.DBContext;
 using Telerik.Reporting.Services.WebApi;
 using System.Transactions;
 using LinqKit;
 using Newtonsoft.Json.Linq;
-using static TormeTo.Helper.MachineStatusHelper;
-using static TormeTo.Helper.FFCloudAPI;
 using IsolationLevel = System.Data.IsolationLevel;
 using MyHelper = TormeTo.Helper.MyHelper;
 using System.Data.SqlClient;
-using DocumentFormat.OpenXml.Drawing;
-using TormeTo.Controllers.API;
 
 namespace TormeTo.Controllers
 {

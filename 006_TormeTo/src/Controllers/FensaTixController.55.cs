@@ -5,7 +5,6 @@ using TormeTo.Models;
 using TormeTo.Services;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.ThirdPartyEntityServices;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Configuration;
 using System.Web.Mvc;
-using static TormeTo.ActionResult.ActionResults;
 
 namespace TormeTo.Controllers
 {

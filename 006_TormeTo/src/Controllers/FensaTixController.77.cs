@@ -1,8 +1,5 @@
 using TormeTo.Helper;
-using TormeTo.HelperDataAccess;
-using TormeTo.HelperLibray;
 using TormeTo.Models;
-using TormeTo.Properties;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -18,16 +15,8 @@ using System.Web.Mvc;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
-        readonly IFFCompositeService ffCompositeService;
-        readonly IFFCameraService ffCameraService;
-        readonly ICompanyService companyService;
-        readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        readonly IFFBranchService ffBranchService;
-        readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        readonly ISiteTagService siteTagService;
 
         [HttpGet]
         public JsonResult FFCameraResetProcess(long CamId, string startdate = "", string enddate = "")

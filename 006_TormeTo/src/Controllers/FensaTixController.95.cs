@@ -2,24 +2,11 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using TormeTo.Enums;
 using TormeTo.Models;
-using TormeTo.Repository.CompositeRepository;
-using TormeTo.Repository.ServiceRepository.SearchRepository.SearchWithPaginator;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.CompositeService.Implementation;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.System;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.HTMLDropDownList;
 using Telerik.Reporting;
 using Telerik.Reporting.Processing;
-using TormeTo.Reports.FensaTixReport;
-using TormeTo.Reports.FensaTixReport.FFEmail;
-using TormeTo.Reports.FensaTixReport.FFExportTelerik;
-using TormeTo.Reports.FensaTixReport.FFReportDailyEmail;
-using TormeTo.Reports.FensaTixReport.FFReportndTeleSubReport;
-using TormeTo.Reports.FensaTixReport.FFReportTelerik;
-using TormeTo.Reports.FensaTixReport.FFReportTelerikDaily;
-using TormeTo.FrequentVariable;
 using System.Linq;
 using System.Transactions;
 using System.Web.Mvc;
@@ -31,16 +18,8 @@ using System.Data;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        private readonly IFFBranchOperatingHourService ffBranchOperatingHourService;
-        private string FensaTix;
 
         [HttpGet]
         public JsonResult GetStoreDailyReport(string selectedDate, string selectedRegionID = "", long branchId = 0)
