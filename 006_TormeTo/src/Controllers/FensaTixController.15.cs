@@ -8,6 +8,7 @@ using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
+using FFRoles = TormeTo.Enums.UserRole;
 
 namespace TormeTo.Controllers
 {
