@@ -112,7 +112,7 @@ namespace TormeTo.Controllers
             try
             {
                 MailServerViewModel mailServer = new MailServerViewModel();
-                mailServer.SMTPUseSSL = SMTPUseSSL == 0 ? SSLType.NONE : SMTPUseSSL == 1 ? SSLType.SSL3 : SMTPUseSSL == 2 ? SSLType.TLS : SMTPUseSSL == 3 ? SSLType.AUTO : SSLType.NONE;
+                mailServer.SMTPUseSSL = SMTPUseSSL == 0 ? SSLType.None : SMTPUseSSL == 1 ? SSLType.SSL : SMTPUseSSL == 2 ? SSLType.TLS : SMTPUseSSL == 3 ? SSLType.Auto : SSLType.None;
                 mailServer.SMTPFrom = SMTPFrom;
                 mailServer.SMTPUsername = SMTPUsername;
                 mailServer.SMTPPassword = SMTPPassword;
