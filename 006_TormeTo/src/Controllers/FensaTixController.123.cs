@@ -330,9 +330,9 @@ namespace TormeTo.Controllers
         #endregion
         public ActionResult CounterManagement()
         {
-            var companyInfo = ffCompositeService.GetServerCompanySiteCounterList(MyHelper.CompanyCode, MyHelper.UserName, MyHelper.Role, true, onlyShowLegacy: false);
+            var companyInfo = ffCompositeService.GetServerCompanySiteCounterList(MyHelper.CompanyCode, MyHelper.UserName, MyHelper.Role, true);
             var defaultServer = companyInfo.ServerList.First();
-            var CompanyList = MyHelper.Role == "admin" ? ffCompositeService.GetServerCompany(defaultServer.ServerGUID, "", withAdmin: false) :
+            var CompanyList = MyHelper.Role == "admin" ? ffCompositeService.GetServerCompany(defaultServer.ServerGUID, "") :
                                 companyService.GetMany(w => w.IsDeleted == false && w.CompanyCode == MyHelper.CompanyCode).Select(s => new ServerCompanySiteCounterGroup { CompanyID = s.ID, CompanyCode = s.CompanyCode, CompanyName = s.CompanyName }).ToList();
 
             ViewBag.CompanyList = CompanyList;

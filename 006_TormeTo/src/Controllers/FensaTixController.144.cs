@@ -20,7 +20,6 @@ using System.Globalization;
 using System.Data.SqlClient;
 using Microsoft.Web.Administration;
 using Quartz;
-using result = TormeTo.Models.Results;
 
 namespace TormeTo.Controllers
 {

@@ -202,7 +202,7 @@ namespace TormeTo.Controllers
                 long newCounterID=0;
                 if (Counter.CameraName != "" && Counter.CameraName != null)
                 {
-                    var r = ffCompositeService.AddNewCounterToBranch(Counter, out newCounterID);
+                    var r = ffCompositeService.AddNewCounterToBranch(Counter, out newCounterID, false);
                     var newCounter = ffCameraService.GetCamera(w => w.ID == newCounterID);
                     if (r == Status.OK && newCounter.BranchId != 0)
                     {

@@ -67,7 +67,7 @@ namespace TormeTo.Controllers
                 previousWeekBranchHourlyReportVM = ffCompositeService.GetBranchHourlyReport(startd.AddDays(-7), null, selectedRegionID, 0, null, true, MyHelper.CompanyCode, "");
 
             //Matrics summary
-            var sumOfAllMatric = ffbranchSummaryDailyReportService.CalculateMatricData(lastday);
+            var sumOfAllMatric = ffbranchSummaryDailyReportService.CalculateMatricData(lastday, false);
 
             var listofBranchSummaryHourlyReportViewModel = ffbranchSummaryHourlyReportService
                 .GetDataInOperatingHour(listBranchHourlyReportVM);

@@ -16,6 +16,8 @@ namespace TormeTo.ViewModel
         public List<FFVideoScheduleCreateReportViewModel> VideoSchedules { get; set; }
         public List<FFVerificationStudyReport> VerificationStudyReport { get; set; }
         public List<FFVerificationStudyReportVideo> VerificationStudyReportVideo { get; set; }
+        public string CompanyName { get; set; }
+        public string Email { get; set; }
     }
 
     /// <summary>
