@@ -192,19 +192,19 @@ namespace TormeTo.Controllers
                 {
                     // Inner join on Serial: a health-check row with no matching camera is dropped,
                     // and duplicate serials on either side produce one row per pair.
-                    CounterStatusList = (from CounterHealthCheckList in CounterHealthCheckList
-                                         join CounterRemarkList in Cameras on CounterHealthCheckList.Serial equals CounterRemarkList.Serial
+                    CounterStatusList = (from healthCheck in CounterHealthCheckList
+                                         join CounterRemarkList in Cameras on healthCheck.Serial equals CounterRemarkList.Serial
                                          select new FFCameraViewModel
                                          {
                                              ID = CounterRemarkList.ID,
-                                             ResellerCompanyCode = CounterHealthCheckList.ResellerCompanyCode,
-                                             CompanyCode = CounterHealthCheckList.CompanyCode,
-                                             CompanyName = CounterHealthCheckList.CompanyName,
-                                             BranchCode = CounterHealthCheckList.BranchCode,
-                                             BranchName = CounterHealthCheckList.BranchName,
-                                             Serial = CounterHealthCheckList.Serial,
-                                             CompanySerial = CounterHealthCheckList.CompanySerial,
-                                             CameraName = CounterHealthCheckList.CameraName,
+                                             ResellerCompanyCode = healthCheck.ResellerCompanyCode,
+                                             CompanyCode = healthCheck.CompanyCode,
+                                             CompanyName = healthCheck.CompanyName,
+                                             BranchCode = healthCheck.BranchCode,
+                                             BranchName = healthCheck.BranchName,
+                                             Serial = healthCheck.Serial,
+                                             CompanySerial = healthCheck.CompanySerial,
+                                             CameraName = healthCheck.CameraName,
                                              LastOnlineDay = CounterRemarkList.LastOnlineDay,
                                              LastOnlineMinutes = CounterRemarkList.LastOnlineMinutes,
                                              LastHeartBeat = CounterRemarkList.LastHeartBeat,
@@ -213,32 +213,32 @@ namespace TormeTo.Controllers
                                              IsOnline = (CounterRemarkList.LastOnlineMinutes > onlineTimeFrame) == false,
                                              Action = CounterRemarkList.Action,
                                              IssueCategory = CounterRemarkList.IssueCategory,
-                                             Server = CounterHealthCheckList.Server,
+                                             Server = healthCheck.Server,
                                              isSafeMode = ffCompositeService.ProcessLatestCounterHealthCheckLog(CounterRemarkList.RecentHealthCheckLog, "isSafeMode", false),
                                              DatabaseStatus = ffCompositeService.ProcessLatestCounterHealthCheckLog(CounterRemarkList.RecentHealthCheckLog, "databaseStatus", false),
                                              CustomerRemark = (CounterRemarkList.CustomerRemark == null? "-" : CounterRemarkList.CustomerRemark),
-                                             CameraFirmwareVersion = CounterHealthCheckList.CameraFirmwareVersion,
-                                             CustomerLEDLights = CounterHealthCheckList.CustomerLEDLights,
-                                             Comment = CounterHealthCheckList.CustomerRemark,
-                                             HCAction = CounterHealthCheckList.HCAction
+                                             CameraFirmwareVersion = healthCheck.CameraFirmwareVersion,
+                                             CustomerLEDLights = healthCheck.CustomerLEDLights,
+                                             Comment = healthCheck.CustomerRemark,
+                                             HCAction = healthCheck.HCAction
                                          })
                                 .ToList();
                 }
                 else
                 {
-                    CounterStatusList = (from CounterHealthCheckList in CounterHealthCheckList
-                                             join CounterRemarkList in Cameras on CounterHealthCheckList.Serial equals CounterRemarkList.Serial
+                    CounterStatusList = (from healthCheck in CounterHealthCheckList
+                                             join CounterRemarkList in Cameras on healthCheck.Serial equals CounterRemarkList.Serial
                                              select new FFCameraViewModel
                                              {
                                                  ID = CounterRemarkList.ID,
-                                                 ResellerCompanyCode = CounterHealthCheckList.ResellerCompanyCode,
-                                                 CompanyCode = CounterHealthCheckList.CompanyCode,
-                                                 CompanyName = CounterHealthCheckList.CompanyName,
-                                                 BranchCode = CounterHealthCheckList.BranchCode,
-                                                 BranchName = CounterHealthCheckList.BranchName,
-                                                 Serial = CounterHealthCheckList.Serial,
-                                                 CompanySerial = CounterHealthCheckList.CompanySerial,
-                                                 CameraName = CounterHealthCheckList.CameraName,
+                                                 ResellerCompanyCode = healthCheck.ResellerCompanyCode,
+                                                 CompanyCode = healthCheck.CompanyCode,
+                                                 CompanyName = healthCheck.CompanyName,
+                                                 BranchCode = healthCheck.BranchCode,
+                                                 BranchName = healthCheck.BranchName,
+                                                 Serial = healthCheck.Serial,
+                                                 CompanySerial = healthCheck.CompanySerial,
+                                                 CameraName = healthCheck.CameraName,
                                                  LastOnlineDay = CounterRemarkList.LastOnlineDay,
                                                  LastOnlineMinutes = CounterRemarkList.LastOnlineMinutes,
                                                  LastHeartBeat = CounterRemarkList.LastHeartBeat,
@@ -247,23 +247,23 @@ namespace TormeTo.Controllers
                                                  IsOnline = (CounterRemarkList.LastOnlineMinutes > onlineTimeFrame) == false,
                                                  Action = CounterRemarkList.Action,
                                                  IssueCategory = CounterRemarkList.IssueCategory,
-                                                 Server = CounterHealthCheckList.Server,
+                                                 Server = healthCheck.Server,
                                                  isSafeMode = (
                                                  (CounterHealthCheckLogList != null && CounterHealthCheckLogList.Count != 0) ? 
-                                                 (CounterHealthCheckLogList.Find(f => f.Serial == CounterHealthCheckList.Serial) == null ? "0" :
-                                                 (CounterHealthCheckLogList.Find(f => f.Serial == CounterHealthCheckList.Serial).DatabaseStatus == null ? "0" : CounterHealthCheckLogList.Find(f => f.Serial == CounterHealthCheckList.Serial).DatabaseStatus.ToLower()) == "safemode" ? "1" : "0") : "0"),
+                                                 (CounterHealthCheckLogList.Find(f => f.Serial == healthCheck.Serial) == null ? "0" :
+                                                 (CounterHealthCheckLogList.Find(f => f.Serial == healthCheck.Serial).DatabaseStatus == null ? "0" : CounterHealthCheckLogList.Find(f => f.Serial == healthCheck.Serial).DatabaseStatus.ToLower()) == "safemode" ? "1" : "0") : "0"),
                                                  DatabaseStatus = (
                                                         (CounterHealthCheckLogList != null && CounterHealthCheckLogList.Count != 0) ?
                                                         (
-                                                        CounterHealthCheckLogList.Find(f => f.Serial == CounterHealthCheckList.Serial) == null ? "No recent heartbeat 2" :
-                                                        (CounterHealthCheckLogList.Find(f => f.Serial == CounterHealthCheckList.Serial).DatabaseStatus ?? "").ToLower() != "ok" ?
-                                                        CounterHealthCheckLogList.Find(f => f.Serial == CounterHealthCheckList.Serial).DatabaseStatus : "OK") : "No recent heartbeat 1"),
+                                                        CounterHealthCheckLogList.Find(f => f.Serial == healthCheck.Serial) == null ? "No recent heartbeat 2" :
+                                                        (CounterHealthCheckLogList.Find(f => f.Serial == healthCheck.Serial).DatabaseStatus ?? "").ToLower() != "ok" ?
+                                                        CounterHealthCheckLogList.Find(f => f.Serial == healthCheck.Serial).DatabaseStatus : "OK") : "No recent heartbeat 1"),
                                                  UserRemarks = (CounterRemarkList.UserRemarks == null ? "-" : CounterRemarkList.UserRemarks),
                                                  CustomerRemark = (CounterRemarkList.CustomerRemark == null ? "-" : CounterRemarkList.CustomerRemark),
-                                                 CameraFirmwareVersion = CounterHealthCheckList.CameraFirmwareVersion,
-                                                 CustomerLEDLights = CounterHealthCheckList.CustomerLEDLights,
-                                                 Comment = CounterHealthCheckList.CustomerRemark,
-                                                 HCAction = CounterHealthCheckList.HCAction
+                                                 CameraFirmwareVersion = healthCheck.CameraFirmwareVersion,
+                                                 CustomerLEDLights = healthCheck.CustomerLEDLights,
+                                                 Comment = healthCheck.CustomerRemark,
+                                                 HCAction = healthCheck.HCAction
                                              }).ToList();
                 }
 
