@@ -15,6 +15,7 @@ using TormeTo.ViewModel;
 using System.IO.Compression;
 using FluentFTP;
 using QRCoder;
+using CounterStatus = TormeTo.ViewModel.CounterStatus;
 
 namespace TormeTo.Controllers
 {

@@ -12,6 +12,7 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
+using Pages = TormeTo.Models.Pages;
 
 namespace TormeTo.Controllers
 {

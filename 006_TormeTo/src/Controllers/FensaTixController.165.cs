@@ -140,9 +140,9 @@ namespace TormeTo.Controllers
                 string newPath = RCCPPATH + "\\newLanguageProcessFile\\" + fileNameWithExtenstion;
                 if (!Directory.Exists(RCCPPATH + "\\newLanguageProcessFile\\"))
                     Directory.CreateDirectory(RCCPPATH + "\\newLanguageProcessFile\\");
-                if (File.Exists(newPath))
-                    File.Delete(newPath);
-                File.Move(path, newPath);
+                if (System.IO.File.Exists(newPath))
+                    System.IO.File.Delete(newPath);
+                System.IO.File.Move(path, newPath);
 
                 string encodedMail = Helper.Utility.EncodeTo64(Helper.Utility.EncodeTo64(email));
                 string encodedName = Helper.Utility.EncodeTo64(Helper.Utility.EncodeTo64(name));
