@@ -82,7 +82,7 @@ namespace TormeTo.Services.SingularService
         /// An empty companyCode is the default.
         /// </summary>
         List<SummaryHourlyVM> GetStoreSummaryHourly(long branchId, DateTime startDate, DateTime endDate,
-            bool isweekdays, int isStoreHourAnalytics, string companyCode = "");
+            bool isweekdays, int isStoreHourAnalytics = 0, string companyCode = "");
 
 
         /// <summary>
