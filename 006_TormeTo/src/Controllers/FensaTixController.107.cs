@@ -6,7 +6,6 @@ using System.Linq;
 using System.Web.Mvc;
 using System.Web.Security;
 using TormeTo.ViewModel;
-using TormeTo.Service;
 using System.Web;
 using Ionic.Zip;
 using System.Transactions;
@@ -16,7 +15,6 @@ using System.Globalization;
 namespace TormeTo.Controllers
 {
 	[Authorize]
-	[OutputCache(NoStore = true, Duration = 1)]
 	public partial class FensaTixController : Controller
 	{
 		[HttpGet]

@@ -9,26 +9,13 @@ using Microsoft.Web.Administration;
 using MongoDB.Driver;
 using Quartz;
 using Quartz.Impl;
-using TormeTo.BackgroundService;
-using TormeTo.Contracts;
 using TormeTo.Helper;
-using TormeTo.Helper.Filters;
 using TormeTo.Models;
-using TormeTo.Services.AMQPService;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.TelegramService;
-using TormeTo.Services.TransformService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.InHouse;
 using RestSharp;
-using TormeTo.ViewModel.InHouse.NICameraConfiguration;
-using Telegram.Bot.Types;
-using Telegram.Bot.Types.Enums;
-using Telegram.Bot.Types.InputFiles;
-using Telegram.Bot.Types.ReplyMarkups;
 using Telerik.Reporting.Drawing;
-using Telerik.Reporting.Styles;
 
 namespace TormeTo.Controllers
 {

@@ -8,9 +8,6 @@ using Quartz;
 using RestSharp;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Models.FensaTix;
-using TormeTo.Models.Product;
-using TormeTo.Properties;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -30,14 +27,8 @@ using Font = iTextSharp.text.Font;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly ISiteTagService siteTagService;
-        private readonly IFFBranchSummaryDailyReportService ffbranchSummaryDailyReportService; 
         [HttpPost]
         public JsonResult GetCompanySalesOverview(string selectedDateByUser, List<string> selectedRegions)
         {

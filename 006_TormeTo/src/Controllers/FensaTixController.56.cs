@@ -4,16 +4,13 @@ using System.Linq;
 using System.Web.Mvc;
 using log4net;
 using TormeTo.Models;
-using TormeTo.Services.Interfaces;
 using TormeTo.ViewModel;
 using System.Security.Principal;
 using System.Data.SqlClient;
 using TormeTo.Helper;
 using System.Data;
 using MongoDB.Bson.IO;
-using Telerik.Reporting.Expressions;
 using MongoDB.Driver;
-using TormeTo.Repositories.Interfaces;
 using TormeTo.Services;
 using WinSCP;
 using ICSharpCode.SharpZipLib.Zip;
@@ -24,13 +21,10 @@ using QRCoder;
 using Newtonsoft.Json;
 using RabbitMQ.Client;
 using RestSharp;
-using TormeTo.FilterFilesInterface;
-using TormeTo.Helper.OBJ;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
         /// <summary>

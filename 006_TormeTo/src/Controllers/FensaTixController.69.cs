@@ -7,17 +7,12 @@ using OfficeOpenXml;
 using QRCoder;
 using RestSharp;
 using log4net;
-using TormeTo.Entities;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Repositories;
 using TormeTo.Services;
-using TormeTo.StatusCode;
-using TormeTo.Validations;
 using TormeTo.ViewModel;
-using TormeTo.ViewModels;
-using Force.Cloner;
 using MongoDB.Bson;
 
 using System;
@@ -44,7 +39,6 @@ using System.Security;
 using System.Security.Principal;
 using System.Windows.Forms;
 using Microsoft.Web.Administration;
-using IIS_OLE_Server;
 using TormeTo.Services.CompositeService;
 
 using MongoDB.Driver;

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
-using RSS.Produce;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,14 +11,10 @@ using System.Web;
 using System.Web.Mvc;
 using MongoDB.Driver.Linq;
 using System.Globalization;
-using TormeTo.BC;
-using TormeTo.VI;
 using Telerik.Reporting.Services.WebApi;
 using System.Net.Http;
 using CsvHelper;
-using TormeTo.Reports;
 using QRCoder;
-using TormeTo.FF.Service;
 
 namespace TormeTo.Controllers
 {

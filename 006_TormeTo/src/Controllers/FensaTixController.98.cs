@@ -3,7 +3,6 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
-using TormeTo.Utils;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -15,18 +14,8 @@ using System.Web.Script.Serialization;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFReportSummaryDailyService ffReportSummaryDailyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IUserService userService;
-        private readonly IFFCameraHourlyValueService ffCameraHourlyValueService;
-        private readonly IFFUserAccessService ffUserAccessService;
-        private readonly IFFBranchOperatingHourService ffBranchOperatingHourService;
 
         [HttpGet]
         public JsonResult GetCompanyDailyReport(string selectedDate, string selectedRegionID = "")
