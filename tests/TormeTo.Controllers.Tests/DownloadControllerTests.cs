@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Web.Mvc;
+using Newtonsoft.Json.Linq;
+using SimpleInjector;
+using SimpleInjector.Integration.Web.Mvc;
+using TormeTo.Controllers;
+using Xunit;
+
+namespace TormeTo.Controllers.Tests
+{
+    public class DownloadControllerTests
+    {
+        [Fact]
+        public void GetUploadedFile_lists_shared_documents_by_category_without_private_ones()
+        {
+            // The documents live under the web root's DocumentSharing folder (the test's base folder here).
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DocumentSharing");
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            Directory.CreateDirectory(Path.Combine(root, "Manuals"));
+            Directory.CreateDirectory(Path.Combine(root, "Private"));
+            File.WriteAllText(Path.Combine(root, "Price list.pdf"), "p");
+            File.WriteAllText(Path.Combine(root, "Manuals", "Install.docx"), "i");
+            File.WriteAllText(Path.Combine(root, "Private", "Contract.pdf"), "c");
+
+            // Created the way the start-up code registers MVC controllers.
+            var container = new Container();
+            container.RegisterMvcControllers(typeof(DownloadController).Assembly);
+            var controller = container.GetInstance<DownloadController>();
+
+            var result = JObject.FromObject(((JsonResult)controller.GetUploadedFile()).Data);
+
+            Assert.True((bool)result["flag"], (string)result["msg"]);
+            var files = result["data"].Select(f => (string)f["Category"] + "|" + (string)f["FileNameWithExtension"]).ToList();
+            Assert.Equal(new[] { "|Price list.pdf", "Manuals|Install.docx" }, files);
+        }
+    }
+}
