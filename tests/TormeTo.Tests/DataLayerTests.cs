@@ -1,7 +1,6 @@
 using System;
 using System.Data.Entity;
 using System.Data.SqlClient;
-using SqlServerStandIn;
 using TormeTo.Databases;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
@@ -21,8 +20,7 @@ namespace TormeTo.Tests
         [Fact]
         public void SettingSavedThroughRepositoryIsReadBackByKey()
         {
-            var server = new Server(14338, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
-            server.Start();
+            var server = StandInServer.Start(14338);
             try
             {
                 Database.SetInitializer<TormeToContext>(null);

@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using System.Linq;
-using SqlServerStandIn;
 using TormeTo.Databases;
 using Xunit;
 
@@ -16,8 +15,7 @@ namespace TormeTo.Tests
         [Fact]
         public void SupportPlanOfServerAndCompanyIsFound()
         {
-            var server = new Server(14337, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
-            server.Start();
+            var server = StandInServer.Start(14337);
             try
             {
                 using (var c = new SqlConnection("Data Source=127.0.0.1,14337;Initial Catalog=TormeToCoreResellerPortal;User ID=sa;Password=x;Pooling=false"))

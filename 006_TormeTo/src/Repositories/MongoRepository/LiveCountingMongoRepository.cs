@@ -1,9 +1,6 @@
 using MongoDB.Driver;
-using TormeTo.DAL;
-using TormeTo.Logger;
 using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -1,5 +1,3 @@
-using TormeTo.Logger;
-using TormeTo.OdooAPIService;
 using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;
 using System;
