@@ -112,6 +112,15 @@ UPDATE pg_cast SET castcontext = 'i' WHERE castsource = 'integer'::regtype AND c
 DO $o$ BEGIN IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '+' AND oprleft = 'text'::regtype AND oprright = 'text'::regtype) THEN
   CREATE OPERATOR public.+ (leftarg = text, rightarg = text, function = textcat); END IF; END $o$;
 CREATE TABLE IF NOT EXISTS dbo.__procedures (id serial, name varchar(256) PRIMARY KEY, definition text NOT NULL);
+DO $o$ DECLARE t text; BEGIN   -- a number compared with a string converts the string, as T-SQL does
+  FOREACH t IN ARRAY ARRAY['integer', 'bigint'] LOOP
+    EXECUTE format('CREATE OR REPLACE FUNCTION public.tsql_num_eq(%1$s, citext) RETURNS boolean LANGUAGE sql IMMUTABLE AS ''SELECT $1 = $2::text::%1$s''', t);
+    EXECUTE format('CREATE OR REPLACE FUNCTION public.tsql_num_eq(citext, %1$s) RETURNS boolean LANGUAGE sql IMMUTABLE AS ''SELECT $1::text::%1$s = $2''', t);
+    IF NOT EXISTS (SELECT 1 FROM pg_operator WHERE oprname = '=' AND oprleft = t::regtype AND oprright = 'citext'::regtype) THEN
+      EXECUTE format('CREATE OPERATOR public.= (leftarg = %1$s, rightarg = citext, function = public.tsql_num_eq)', t);
+      EXECUTE format('CREATE OPERATOR public.= (leftarg = citext, rightarg = %1$s, function = public.tsql_num_eq)', t);
+    END IF;
+  END LOOP; END $o$;
 CREATE OR REPLACE AGGREGATE public.tsql_sum(integer) (sfunc = int4pl, stype = integer);
 CREATE OR REPLACE AGGREGATE public.tsql_sum(bigint) (sfunc = int8pl, stype = bigint);
 CREATE OR REPLACE AGGREGATE public.tsql_sum(numeric) (sfunc = numeric_add, stype = numeric);

@@ -35,6 +35,7 @@ namespace SqlServer.Tests
                 Assert.Equal(2, (int)new SqlCommand("SELECT COUNT(*) FROM Things", c).ExecuteScalar());
                 Assert.Equal(1, (int)new SqlCommand("SELECT COUNT(*) FROM Things WHERE Name = 'BC' AND Name LIKE N'B%'", c).ExecuteScalar());   // case-insensitive as SQL Server's default collation
                 Assert.Equal(3, (int)new SqlCommand("SELECT SUM(Id) FROM Things", c).ExecuteScalar());
+                Assert.Equal("bc", new SqlCommand("SELECT t.Name FROM Things t JOIN (SELECT CAST(N'2' AS nvarchar(10)) AS Ref) r ON t.Id = r.Ref", c).ExecuteScalar());   // int = string
                 using (var r = new SqlCommand(@"SELECT ISNULL(NULL, N'x') AS a, LEN('abc  ') AS b, CHARINDEX('c', 'abcabc', 4) AS c,
   DATEADD(month, 1, CAST('2024-01-31' AS datetime2)) AS d, DATEPART(weekday, '2024-01-07') AS e, DATEDIFF(day, '2024-01-01', '2024-03-01') AS f,
   CONVERT(varchar(10), CAST('2024-02-03' AS date), 112) AS g, CONVERT(int, '42') AS h, IIF(1 > 2, 'y', 'n') AS i, NEWID() AS j,
