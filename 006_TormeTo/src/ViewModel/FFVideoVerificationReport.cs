@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using TormeTo.Models;
 
 namespace TormeTo.ViewModel
@@ -18,5 +19,7 @@ namespace TormeTo.ViewModel
     {
         public FFCamera Camera { get; set; }
         public FFVideoSchedule VideoSchedule { get; set; }
+        public List<FFVideoScheduleLogRemark> LogRemark { get; set; }
+        public VideoScheduleTXTViewModel TextLogRemark { get; set; }
     }
 }
