@@ -7,6 +7,17 @@ namespace TormeTo.ViewModel
     /// </summary>
     public class VideoScheduleTXTViewModel
     {
-        public List<CountingValue> countingData { get; set; }
+        public List<VideoScheduleCountingData> countingData { get; set; }
+    }
+
+    /// <summary>
+    /// One entry of the counting file; time is filled in by the log remark pages as the local HH:mm:ss.
+    /// </summary>
+    public class VideoScheduleCountingData
+    {
+        public long timestamp { get; set; }
+        public int inCount { get; set; }
+        public int outCount { get; set; }
+        public string time { get; set; }
     }
 }
