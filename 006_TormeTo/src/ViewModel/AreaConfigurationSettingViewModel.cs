@@ -17,5 +17,6 @@ namespace TormeTo.ViewModel
         public long CameraId { get; set; }
         public string CameraName { get; set; }
         public bool IsInLine { get; set; }
+        public bool IsDeleted { get; set; }
     }
 }
