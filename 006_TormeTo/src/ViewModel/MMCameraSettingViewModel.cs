@@ -15,5 +15,6 @@ namespace TormeTo.ViewModel
         public IEnumerable<MMCameraSettingTV> mmCameraSettingTVList { get; set; }
         public IEnumerable<MMCameraSettingISO> mmCameraSettingISOList { get; set; }
         public IEnumerable<MMCameraSetting> mmCameraSettingList { get; set; }
+        public IEnumerable<CameraSettingImageViewModel> cameraSettingImageViewModelList { get; set; }
     }
 }
