@@ -2,6 +2,7 @@ using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Interface;
 using TormeTo.Models;
+using Pages = TormeTo.Models.Pages;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;

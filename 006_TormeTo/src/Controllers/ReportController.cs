@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using TormeTo.Models;
+using Pages = TormeTo.Models.Pages;
 using Newtonsoft.Json;
 using TormeTo.ViewModel;
 using TormeTo.Helper;
