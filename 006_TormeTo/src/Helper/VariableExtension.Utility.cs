@@ -28,6 +28,11 @@ namespace TormeTo.Helper
             return Utility.ConvertUtcToTimeZone(utcDateTime, timeZone);
         }
 
+        public static T ReadJson<T>(this string json)
+        {
+            return Utility.ReadJson<T>(json);
+        }
+
         public static DateTime GetFirstDayOfWeekDate(this DateTime date, DayOfWeek firstDayOfWeek)
         {
             return Utility.GetFirstDayOfWeekDate(date, firstDayOfWeek);
