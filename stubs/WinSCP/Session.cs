@@ -102,7 +102,9 @@ namespace WinSCP
             if (options.Protocol != Protocol.Sftp)
                 throw new NotSupportedException("Only SFTP sessions are supported by this stand-in.");
             var methods = new List<AuthenticationMethod>();
-            if (!string.IsNullOrEmpty(options.SshPrivateKeyPath))
+            // A key path that names no file is passed over, as PuTTY's "Unable to use key file"
+            // does, and the other methods are tried (the import jobs always set a path).
+            if (!string.IsNullOrEmpty(options.SshPrivateKeyPath) && File.Exists(options.SshPrivateKeyPath))
             {
                 var key = string.IsNullOrEmpty(options.PrivateKeyPassphrase)
                     ? new PrivateKeyFile(options.SshPrivateKeyPath)
