@@ -1,11 +1,9 @@
-using DocumentFormat.OpenXml;
-using PredictiveAnalysisMerged;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Interface;
 using TormeTo.Models;
+using Pages = TormeTo.Models.Pages;
 using TormeTo.Services.SingularService;
-using TormeTo.View_Models;
 using TormeTo.ViewModel;
 using System;
 using Newtonsoft.Json;

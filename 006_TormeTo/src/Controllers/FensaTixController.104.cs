@@ -13,19 +13,13 @@ using System.Data;
 using System.Collections;
 using System.Web.UI.WebControls;
 using Telerik.Reporting;
-using TormeTo.Reporting;
 using Telerik.Reporting.Processing;
 using Telerik.Reporting.Services;
 using RestSharp.Authenticators;
 using RestSharp;
 using Newtonsoft.Json;
-using TormeTo.Helper.EmailExtensions;
-using TormeTo.Helper.Exceptions;
-using TormeTo.Log;
 using MongoDB.Driver;
-using TormeTo.Services.NoSqlService;
 using TormeTo.Models;
-using TormeTo.Models.Nosql;
 using System.Linq.Expressions;
 using TormeTo.Services;
 using System.Web;
@@ -35,16 +29,8 @@ using Microsoft.Web.Administration;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly ICompanySettingService companySettingService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IFFUserAccessService ffUserAccessService;
-        private readonly ISiteTagService siteTagService;
-        private readonly IFFBranchSummaryHourlyReportService ffbranchSummaryHourlyReportService;
         [HttpPost]
         public JsonResult CompareCompanyWeeklyReportByHour2(string startDate, string endDate,long branchId = 0, bool isEmail=false, string selectedRegionID="", long cameraId = 0, string compCode = "")
         {

@@ -8,12 +8,10 @@ using TormeTo.Models;
 using log4net;
 using System.Globalization;
 using Newtonsoft.Json;
-using static TormeTo.Helper.CsvHelper;
 using TormeTo.Services.CompositeService;
 using PushSharp;
 using System.Transactions;
 using TormeTo.Services.SingularService;
-using TormeTo.Services.FTP;
 using TormeTo.ViewModel;
 
 namespace TormeTo.Controllers

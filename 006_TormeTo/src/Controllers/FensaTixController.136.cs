@@ -1,5 +1,4 @@
 using TormeTo.Helper;
-using TormeTo.Helper.Log;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -10,18 +9,12 @@ using System.Web.Mvc;
 using System.Web.UI;
 using System.Web.Script.Serialization;
 using System.Threading.Tasks;
-using TormeTo.Common;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCameraService ffCameraService;
-        private readonly IFFCameraZoneService ffCameraZoneService;
-        private readonly IFFBranchFloorService ffBranchFloorService;
-        private readonly CrossServerCheckingService xServerCheckSvc;
 
         [HttpGet]
         public ContentResult GetSiteFloorPlan(long branchId = 0)

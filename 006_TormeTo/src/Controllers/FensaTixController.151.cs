@@ -13,9 +13,9 @@ using System.Linq.Expressions;
 using log4net;
 using TormeTo.ViewModel;
 using System.IO.Compression;
-using TormeTo.Services.Impl.SingularService;
 using FluentFTP;
 using QRCoder;
+using CounterStatus = TormeTo.ViewModel.CounterStatus;
 
 namespace TormeTo.Controllers
 {

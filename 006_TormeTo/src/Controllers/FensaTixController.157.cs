@@ -12,23 +12,13 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
+using Pages = TormeTo.Models.Pages;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly IFFCameraService ffCameraService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly ICounterHealthCheckService counterHealthCheckService;
-        private readonly IServerIdentificationService serverIdentificationService;
-        private readonly IPagesService pagesService;
-        private readonly IAreaConfigurationService areaConfigService;
-        private readonly IAreaService areaService;
-        private readonly IVisitorCapacityService visitorCapacityService;
         public bool isCameraVersionUpdated(FFCamera camera)
         {
             try

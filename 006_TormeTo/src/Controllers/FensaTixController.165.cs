@@ -14,19 +14,9 @@ using System.ServiceProcess;
 
 namespace TormeTo.Controllers
 {
-    [Authorize, OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    [Authorize]
+    public partial class FensaTixController : Controller
     {
-        private readonly Services.CompositeService.IFFCompositeService ffCompositeService;
-        private readonly Services.SingularService.ICompanyService companyService;
-        private readonly Services.SingularService.ICompanySettingService companySettingService;
-        private readonly Services.SingularService.IFFBranchService ffBranchService;
-        private readonly Helper.EmailHelper emailHelperService;
-        private readonly Services.SingularService.IUpdateControlService updateControlService;
-        private readonly Services.SingularService.IFFBranchSummaryDailyReportService ffbranchSummaryDailyReportService;
-        private readonly Services.SingularService.IMarketingTrackerReportService marketingTrackerReportService;
-        private string FensaTix;
-        private static string RCCPPATH;
 
         #region update language function 
         public bool syncLanguage(string languageCode = "")
@@ -150,9 +140,9 @@ namespace TormeTo.Controllers
                 string newPath = RCCPPATH + "\\newLanguageProcessFile\\" + fileNameWithExtenstion;
                 if (!Directory.Exists(RCCPPATH + "\\newLanguageProcessFile\\"))
                     Directory.CreateDirectory(RCCPPATH + "\\newLanguageProcessFile\\");
-                if (File.Exists(newPath))
-                    File.Delete(newPath);
-                File.Move(path, newPath);
+                if (System.IO.File.Exists(newPath))
+                    System.IO.File.Delete(newPath);
+                System.IO.File.Move(path, newPath);
 
                 string encodedMail = Helper.Utility.EncodeTo64(Helper.Utility.EncodeTo64(email));
                 string encodedName = Helper.Utility.EncodeTo64(Helper.Utility.EncodeTo64(name));

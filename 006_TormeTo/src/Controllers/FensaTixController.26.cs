@@ -3,51 +3,26 @@ using System.Linq.Expressions;
 using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json;
-using TormeTo.Attribute;
-using TormeTo.DataAccess;
-using TormeTo.Extensions;
 using TormeTo.Helper;
-using TormeTo.Interfaces.MyTelegram;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.FileUploadingService;
 using TormeTo.Services.SingularService;
-using TormeTo.Utilities;
 using TormeTo.ViewModel;
 using TormeTo.Enums;
 using System.Security.Cryptography;
 using Itenso.TimePeriod;
-using TormeTo.Processing;
-using TormeTo.ViewModel.FootfallViewModel;
 using ExportViewModel = TormeTo.ViewModel.ExportViewModel;
-using TormeTo.Helper.Constants;
 using TormeTo.Services;
-using TormeTo.Services.Dashboard;
-using TormeTo.Services.MessageQueue;
-using TormeTo.Services.SalesViewServices;
 using System.Net.Http.Headers;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Menu = TormeTo.Models.Menu;
-using TormeTo.Processing.Sales;
-using TormeTo.Services.FtpService;
-using Telogram = TormeTo.Models.Telogram;
-using TormeTo.ViewModel.PredictiveAnalyticsViewModel.Footfall;
-using TormeTo.Processing.Exports;
-using TormeTo.Services.Orion;
-using TormeTo.ViewModel.SalesViewViewModel.SalesExports;
 
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
     public partial class FensaTixController : Controller
     {
        
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
-        private readonly IFFBranchService ffBranchService;
-        private readonly IITSettingService itSettingService;
 
         [AllowAnonymous]
         public ActionResult Install(string k = "")

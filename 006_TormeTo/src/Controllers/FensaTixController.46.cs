@@ -8,13 +8,11 @@ using System.Web;
 using System.Web.Mvc;
 using AutoMapper;
 using TormeTo.Enums;
-using TormeTo.ExportReport;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
-using TormeTo.ViewModel.TimeBinLogVM;
 using Telerik.Reporting;
 
 #endregion
@@ -204,7 +202,7 @@ namespace TormeTo.Controllers
                 long newCounterID=0;
                 if (Counter.CameraName != "" && Counter.CameraName != null)
                 {
-                    var r = ffCompositeService.AddNewCounterToBranch(Counter, out newCounterID);
+                    var r = ffCompositeService.AddNewCounterToBranch(Counter, out newCounterID, false);
                     var newCounter = ffCameraService.GetCamera(w => w.ID == newCounterID);
                     if (r == Status.OK && newCounter.BranchId != 0)
                     {

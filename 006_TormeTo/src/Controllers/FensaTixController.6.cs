@@ -1,10 +1,8 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using HtmlAgilityPack;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
-using TormeTo.Services.MiscService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;
@@ -22,11 +20,8 @@ using Telerik.Reporting.Processing;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
-    public class FensaTixController : Controller
+    public partial class FensaTixController : Controller
     {
-        private readonly IFFCompositeService ffCompositeService;
-        private readonly ICompanyService companyService;
 
         public ActionResult CustomDashboard(double tmz = 0, bool exportAsPdf = false, bool exportAsJson = false)
         {

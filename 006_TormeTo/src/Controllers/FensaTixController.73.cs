@@ -1,6 +1,5 @@
 using Newtonsoft.Json.Linq;
 using RestSharp;
-using TormeTo.Logic;
 using TormeTo.Models;
 using TormeTo.Helper;
 using System;
@@ -11,7 +10,6 @@ using System.Net.Mail;
 using System.Web;
 using System.Web.Mvc;
 using System.Xml.Serialization;
-using ExportOptions = Telerik.Reporting.Processing.ExportOptions;
 
 namespace TormeTo.Controllers
 {

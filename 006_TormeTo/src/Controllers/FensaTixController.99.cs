@@ -1,5 +1,3 @@
-using DocumentFormat.OpenXml.Drawing;
-using DocumentFormat.OpenXml.Drawing.Charts;
 using Itenso.TimePeriod;
 using Newtonsoft.Json;
 using TormeTo.Helper;
@@ -69,7 +67,7 @@ namespace TormeTo.Controllers
                 previousWeekBranchHourlyReportVM = ffCompositeService.GetBranchHourlyReport(startd.AddDays(-7), null, selectedRegionID, 0, null, true, MyHelper.CompanyCode, "");
 
             //Matrics summary
-            var sumOfAllMatric = ffbranchSummaryDailyReportService.CalculateMatricData(lastday);
+            var sumOfAllMatric = ffbranchSummaryDailyReportService.CalculateMatricData(lastday, false);
 
             var listofBranchSummaryHourlyReportViewModel = ffbranchSummaryHourlyReportService
                 .GetDataInOperatingHour(listBranchHourlyReportVM);
