@@ -30,6 +30,11 @@ namespace TormeTo.Services.SingularService
             repository.BulkUpdate(areaConfig);
         }
 
+        public void CreateAreaConfig(AreaConfigurationSetting areaConfig) => repository.Add(areaConfig);
+        public void UpdateAreaConfig(AreaConfigurationSetting areaConfig) => repository.Update(areaConfig);
+        public void DeleteAreaConfig(AreaConfigurationSetting areaConfig) => repository.Delete(areaConfig);
+        public void BulkDeleteAreaConfig(List<AreaConfigurationSetting> areaConfig) => repository.BulkDelete(areaConfig);
+
         public AreaConfigurationSetting Get(Expression<Func<AreaConfigurationSetting, bool>> where)
         {
             AreaConfigurationSetting query = repository.Get(where);

@@ -37,6 +37,11 @@ namespace TormeTo.Services.SingularService
             repository.BulkUpdate(queueUsageSettings);
         }
 
+        public void Create(QueueUsageSetting queueUsageSettings) => repository.Add(queueUsageSettings);
+        public void Update(QueueUsageSetting queueUsageSettings) => repository.Update(queueUsageSettings);
+        public void Delete(QueueUsageSetting queueUsageSettings) => repository.Delete(queueUsageSettings);
+        public void BulkDelete(List<QueueUsageSetting> queueUsageSettings) => repository.BulkDelete(queueUsageSettings);
+
         public QueueUsageSetting GetSingleWhere(Expression<Func<QueueUsageSetting, bool>> where)
         {
             QueueUsageSetting result = repository.Get(where);

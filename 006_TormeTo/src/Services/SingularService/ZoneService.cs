@@ -33,6 +33,11 @@ namespace TormeTo.Services.SingularService
             repository.BulkUpdate(zones);
         }
 
+        public void CreateZone(FFZone zone) => repository.Add(zone);
+        public void UpdateZone(FFZone zone) => repository.Update(zone);
+        public void DeleteZone(FFZone zone) => repository.Delete(zone);
+        public void BulkDeleteZone(List<FFZone> zones) => repository.BulkDelete(zones);
+
         public FFZone Get(Expression<Func<FFZone, bool>> where)
         {
             var ffzone = repository.Get(where);
