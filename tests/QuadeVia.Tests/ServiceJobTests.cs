@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -7,6 +9,7 @@ using System.Text;
 using System.Threading.Tasks;
 using FootfallCounter_ServerDatabaseBackup;
 using Newtonsoft.Json;
+using SqlServerStandIn;
 using Xunit;
 
 namespace QuadeVia.Tests
@@ -15,6 +18,7 @@ namespace QuadeVia.Tests
     class TestService : Service1
     {
         public void RunBranchSync() => RunServerBranchSync();
+        public void RunHeartbeat() => PushServerDetails();
     }
 
     public class ServiceJobTests
@@ -83,6 +87,77 @@ namespace QuadeVia.Tests
             Assert.Equal(3600000, module.RepeatInterval);
             var json = File.ReadAllText("quadevia-settings-test/RccpBackup\\Tools\\SBModuleConfig.json");
             Assert.Contains("\"PageAccessSync\"", json);
+        }
+
+        [Fact]
+        public void ServerHeartbeatPostsTheServerIdentificationToTheCentralUrl()
+        {
+            // The installer's version files beside the service (Utility.RCCPPATH() + RccpBackup\Tools\...),
+            // as a folder for MONO_IOMAP and as plain names without it.
+            var root = typeof(Service1).Assembly.Location;
+            Directory.CreateDirectory(Path.Combine(root + "RccpBackup", "Tools"));
+            foreach (var name in new[] { "version", "version_quadevia" })
+            {
+                File.WriteAllText(Path.Combine(root + "RccpBackup", "Tools", name), "7");
+                File.WriteAllText(root + "RccpBackup\\Tools\\" + name, "7");
+            }
+
+            var server = new Server(14341, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+            server.Start();
+            var central = new HttpListener();
+            try
+            {
+                var guid = Guid.NewGuid().ToString();
+                using (var c = new SqlConnection("Data Source=127.0.0.1,14341;Initial Catalog=QuadeViaTest;User ID=sa;Password=x;Pooling=false"))
+                {
+                    c.Open();
+                    try
+                    {
+                        new SqlCommand("CREATE TABLE ServerIdentifications (ID bigint IDENTITY PRIMARY KEY, GUID nvarchar(max), ServerName nvarchar(max), ResellerCompanyCode nvarchar(max), CompanyCode nvarchar(max), AggregationStatus nvarchar(max), EmailAddress nvarchar(max), FirmwareReleaseStatus nvarchar(max), CounterSoftPatchReleaseStatus nvarchar(max), ServerAddress nvarchar(max), PageAccess nvarchar(max))", c).ExecuteNonQuery();
+                    }
+                    catch (SqlException)
+                    {
+                    }
+                    new SqlCommand("DELETE FROM ServerIdentifications", c).ExecuteNonQuery();
+                    var insert = new SqlCommand("INSERT INTO ServerIdentifications (GUID, ServerName, CompanyCode, ResellerCompanyCode) VALUES (@g, 'Branch server', 'C042', 'R7')", c);
+                    insert.Parameters.AddWithValue("@g", guid);
+                    insert.ExecuteNonQuery();
+                }
+
+                var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                central.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                central.Start();
+                Service1.centralServerUrl = "http://127.0.0.1:" + port + "/";
+                Service1.localUrl = "http://127.0.0.1:8080/";
+                Service1.timeout = TimeSpan.FromSeconds(20);
+                var received = Task.Run(() =>
+                {
+                    var context = central.GetContext();
+                    string body;
+                    using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                        body = reader.ReadToEnd();
+                    context.Response.Close();
+                    return Tuple.Create(context.Request.Url.AbsolutePath, body);
+                });
+
+                new TestService().RunHeartbeat();
+
+                Assert.True(received.Wait(TimeSpan.FromSeconds(20)), "no heartbeat reached the central URL");
+                Assert.Equal("/Api/Action/UpdateServerHeartBeat2", received.Result.Item1);
+                var posted = JsonConvert.DeserializeObject<Dictionary<string, string>>(received.Result.Item2);
+                Assert.Equal(guid, posted["serverID"]);
+                Assert.Equal("Branch server", posted["serverName"]);
+                Assert.Equal("C042", posted["companyCode"]);
+                Assert.Equal("7", posted["version"]);
+            }
+            finally
+            {
+                central.Close();
+                server.Stop();
+            }
         }
     }
 }
