@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using SqlServerStandIn;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
@@ -15,23 +14,9 @@ namespace TormeTo.Services.Tests
     /// unit of work), on the SQL Server stand-in where EF makes TormeToContext's schema
     /// (PostgreSQL must run: .ci/sqlserver.sh).
     /// </summary>
-    public class CompanyBranchServiceTests : IDisposable
+    [Collection("stand-ins on fixed ports")]
+    public class CompanyBranchServiceTests
     {
-        private readonly Server server;
-
-        public CompanyBranchServiceTests()
-        {
-            server = new Server(14391, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
-            try { server.Backend.Drop("TormeToServicesTests"); } catch (Npgsql.PostgresException) { } // left by an earlier run
-            server.Start();
-        }
-
-        public void Dispose()
-        {
-            server.Stop();
-            server.Backend.Drop("TormeToServicesTests");
-        }
-
         [Fact]
         public void CompanyAndItsBranchesAreSavedAndListed()
         {
