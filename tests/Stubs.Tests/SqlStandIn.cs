@@ -2,7 +2,9 @@ using System;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using System.Threading;
 using SqlServerStandIn;
 using TormeTo.Databases;
 using Xunit;
@@ -16,12 +18,24 @@ namespace Stubs.Tests
     public sealed class SqlStandIn : IDisposable
     {
         public const string Connection = "Data Source=127.0.0.1,14339;Initial Catalog=TormeToStubs;User ID=sa;Password=x;Pooling=false";
-        private readonly Server server;
+        private Server server;
 
         public SqlStandIn()
         {
-            server = new Server(14339, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
-            server.Start();
+            // Another run of these tests (another worktree) may hold the port for a while.
+            for (var tries = 0; ; tries++)
+            {
+                server = new Server(14339, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+                try
+                {
+                    server.Start();
+                    break;
+                }
+                catch (SocketException) when (tries < 120)
+                {
+                    Thread.Sleep(1000);
+                }
+            }
             Database.SetInitializer<TormeToContext>(null);
         }
 
