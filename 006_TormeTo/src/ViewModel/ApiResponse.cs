@@ -1,0 +1,13 @@
+namespace TormeTo.ViewModel
+{
+    /// <summary>
+    /// The JSON reply of the product and widget actions: an HTTP status (200 unless a failure
+    /// sets 500), the error text, and the data.
+    /// </summary>
+    public class ApiResponse
+    {
+        public int Status { get; set; } = 200;
+        public string Error { get; set; }
+        public object Data { get; set; }
+    }
+}
