@@ -20,6 +20,7 @@ using System.Data.Entity;
 using Rework;
 using Newtonsoft.Json;
 using FootfallCounter_ServerDatabaseBackup;
+using TormeTo.Models;
 
 namespace DravoVia
 {

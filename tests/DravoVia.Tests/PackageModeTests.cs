@@ -121,7 +121,9 @@ namespace DravoVia.Tests
             {
                 connection.Open();
                 new SqlCommand("CREATE TABLE Pages (ID int IDENTITY(1,1) PRIMARY KEY, pageID int NOT NULL, ActionName nvarchar(max), ControllerName nvarchar(max), Description nvarchar(max), Logo nvarchar(max), [Group] nvarchar(max), " +
-                    "UserDefault bit NOT NULL, AdminDefault bit NOT NULL, ResellerDefault bit NOT NULL, CompanyDefault bit NOT NULL, paramString nvarchar(max))", connection).ExecuteNonQuery();
+                    "UserDefault bit NOT NULL, AdminDefault bit NOT NULL, ResellerDefault bit NOT NULL, CompanyDefault bit NOT NULL, paramString nvarchar(max), sortOrder int NOT NULL DEFAULT 0, subGroup nvarchar(max), " +
+                    "AccType nvarchar(max), DefaultPage nvarchar(max), emailSchedulerStatus int NOT NULL DEFAULT 0, frequency nvarchar(max), reportType nvarchar(max), GroupSort int NOT NULL DEFAULT 0, " +
+                    "reportLevel int NOT NULL DEFAULT 0, IsDeleted bit NOT NULL DEFAULT 0, MetaOnly bit NOT NULL DEFAULT 0, TelerikModelName varchar(50))", connection).ExecuteNonQuery();
                 new SqlCommand("INSERT INTO Pages (pageID, ActionName, ControllerName, Description, Logo, [Group], UserDefault, AdminDefault, ResellerDefault, CompanyDefault, paramString) " +
                     "VALUES (1101, 'CompanyOverview', 'FensaTix', 'Owner''s Dashboard', NULL, 'Dashboard', 1, 1, 0, 0, 'range=7')", connection).ExecuteNonQuery();
             }
