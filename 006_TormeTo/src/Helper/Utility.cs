@@ -827,14 +827,16 @@ namespace TormeTo.Helper
             return true;
         }
 
-        public static void DeleteDirectory(DirectoryInfo directoryInfo)
+        public static bool DeleteDirectory(DirectoryInfo directoryInfo)
         {
             try
             {
                 directoryInfo.Delete(true);
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
         }
 

@@ -21,6 +21,7 @@ namespace TormeTo.Models
         public string BranchName { get; set; }
         public string CounterCompanySerial { get; set; }
         public string CounterSerial { get; set; }
+        public int AllocationType { get; set; }
         public DateTime OccuredDateTime { get; set; }
         public bool IsMeta { get; set; }
         public long UserId { get; set; }

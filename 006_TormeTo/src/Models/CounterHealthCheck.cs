@@ -156,9 +156,13 @@ namespace TormeTo.Models
         public string CustomerDataIssueComment { get; set; }
         public string Verification_ProblemStatement { get; set; }
         public long CustomerDataIssueCommentTimestamp { get; set; }
-        public string TORTELIODataIssueCategory { get; set; }
-        public string TORTELIODataIssueComment { get; set; }
-        public long TORTELIODataIssueCommentTimestamp { get; set; }
+        // Named as 006's code reads them; the columns keep the names 001 writes.
+        [System.ComponentModel.DataAnnotations.Schema.Column("TORTELIODataIssueCategory")]
+        public string FFCDataIssueCategory { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.Column("TORTELIODataIssueComment")]
+        public string FFCDataIssueComment { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.Column("TORTELIODataIssueCommentTimestamp")]
+        public long FFCDataIssueCommentTimestamp { get; set; }
         public string CounterParamStatus { get; set; }
         public string ReportSendStatus { get; set; }
         public string FTPExportStatus { get; set; }

@@ -7,6 +7,7 @@ using System.Data.Entity;
 using System.Data.Entity.SqlServer;
 using TormeTo.Infrastructure;
 using LinqKit;
+using LinqKit.Core;
 using System.Linq.Expressions;
 using TormeTo.Helper;
 using TormeTo.Models;
@@ -77,9 +78,9 @@ namespace TormeTo.Repositories
                 // first.
                 followUpStatusFilterClause = followUpStatusFilterClause.And
                     (w => w.LastHeartBeatDateTime >= LastOnlineTimeFrame &&
-                    ((w.TORTELIODataIssueCommentTimestamp < w.CustomerDataIssueCommentTimestamp && !String.IsNullOrEmpty(w.CustomerDataIssueCategory) && !(w.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
-                    (!String.IsNullOrEmpty(w.CustomerDataIssueCategory) && (w.TORTELIODataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING")) ||
-                    (!String.IsNullOrEmpty(w.CustomerDataIssueCategory) && !(w.CustomerDataIssueCategory ?? "").ToLower().Contains("close case") && String.IsNullOrEmpty(w.TORTELIODataIssueCategory))));
+                    ((w.FFCDataIssueCommentTimestamp < w.CustomerDataIssueCommentTimestamp && !String.IsNullOrEmpty(w.CustomerDataIssueCategory) && !(w.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
+                    (!String.IsNullOrEmpty(w.CustomerDataIssueCategory) && (w.FFCDataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING")) ||
+                    (!String.IsNullOrEmpty(w.CustomerDataIssueCategory) && !(w.CustomerDataIssueCategory ?? "").ToLower().Contains("close case") && String.IsNullOrEmpty(w.FFCDataIssueCategory))));
                 // With filter 9 as well, follow-up rows must also be unassigned line 0 counters.
                 if (filter.Contains("9"))
                 {
@@ -90,9 +91,9 @@ namespace TormeTo.Repositories
             {
                 // Feedback: our comment is newer than the customer's and the case is neither under
                 // investigation nor closed, or we commented with no customer category at all.
-                feedbackFilterClause = feedbackFilterClause.And(w => (!String.IsNullOrEmpty(w.TORTELIODataIssueCategory) && w.TORTELIODataIssueCommentTimestamp > w.CustomerDataIssueCommentTimestamp
-                && !(w.TORTELIODataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING") && !(w.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
-                (!String.IsNullOrEmpty(w.TORTELIODataIssueCategory) && String.IsNullOrEmpty(w.CustomerDataIssueCategory) && w.TORTELIODataIssueCommentTimestamp > w.CustomerDataIssueCommentTimestamp));
+                feedbackFilterClause = feedbackFilterClause.And(w => (!String.IsNullOrEmpty(w.FFCDataIssueCategory) && w.FFCDataIssueCommentTimestamp > w.CustomerDataIssueCommentTimestamp
+                && !(w.FFCDataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING") && !(w.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
+                (!String.IsNullOrEmpty(w.FFCDataIssueCategory) && String.IsNullOrEmpty(w.CustomerDataIssueCategory) && w.FFCDataIssueCommentTimestamp > w.CustomerDataIssueCommentTimestamp));
             }
 
             if (filter.Contains("10"))
@@ -109,19 +110,19 @@ namespace TormeTo.Repositories
             {
                 // Filter 4 needs IssueTrackerParam non-null. A null category compares as the empty
                 // string, so an empty string in either list matches rows with no category.
-                if (!Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndTORTELIOFeedback.Customer) && !Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndTORTELIOFeedback.TORTELIO))
+                if (!Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndFFCFeedback.Customer) && !Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndFFCFeedback.FFC))
                 {
                     // Both lists given: customer and our category must each be in its list.
-                    CustomerAndTORTELIOFeedbackFilter = CustomerAndTORTELIOFeedbackFilter.And(w => IssueTrackerParam.CustomerAndTORTELIOFeedback.Customer.Any(cFeedback => cFeedback == (w.CustomerDataIssueCategory ?? "")) &&
-                    IssueTrackerParam.CustomerAndTORTELIOFeedback.TORTELIO.Any(fFeedback => fFeedback == (w.TORTELIODataIssueCategory ?? "")));
+                    CustomerAndTORTELIOFeedbackFilter = CustomerAndTORTELIOFeedbackFilter.And(w => IssueTrackerParam.CustomerAndFFCFeedback.Customer.Any(cFeedback => cFeedback == (w.CustomerDataIssueCategory ?? "")) &&
+                    IssueTrackerParam.CustomerAndFFCFeedback.FFC.Any(fFeedback => fFeedback == (w.FFCDataIssueCategory ?? "")));
                 }
-                else if (!Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndTORTELIOFeedback.Customer) && Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndTORTELIOFeedback.TORTELIO))
+                else if (!Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndFFCFeedback.Customer) && Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndFFCFeedback.FFC))
                 {
-                    CustomerAndTORTELIOFeedbackFilter = CustomerAndTORTELIOFeedbackFilter.And(w => IssueTrackerParam.CustomerAndTORTELIOFeedback.Customer.Any(cFeedback => cFeedback == (w.CustomerDataIssueCategory ?? "")));
+                    CustomerAndTORTELIOFeedbackFilter = CustomerAndTORTELIOFeedbackFilter.And(w => IssueTrackerParam.CustomerAndFFCFeedback.Customer.Any(cFeedback => cFeedback == (w.CustomerDataIssueCategory ?? "")));
                 }
-                else if (Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndTORTELIOFeedback.Customer) && !Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndTORTELIOFeedback.TORTELIO))
+                else if (Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndFFCFeedback.Customer) && !Utility.IsArrayNullOrEmpty(IssueTrackerParam.CustomerAndFFCFeedback.FFC))
                 {
-                    CustomerAndTORTELIOFeedbackFilter = CustomerAndTORTELIOFeedbackFilter.And(w => IssueTrackerParam.CustomerAndTORTELIOFeedback.TORTELIO.Any(fFeedback => fFeedback == (w.TORTELIODataIssueCategory ?? "")));
+                    CustomerAndTORTELIOFeedbackFilter = CustomerAndTORTELIOFeedbackFilter.And(w => IssueTrackerParam.CustomerAndFFCFeedback.FFC.Any(fFeedback => fFeedback == (w.FFCDataIssueCategory ?? "")));
                 }
                 // If both lists are empty no clause is added, and this AND leaves the combined
                 // condition unchanged.
@@ -542,9 +543,9 @@ namespace TormeTo.Repositories
                                                 CustomerDataIssueCategory = dbCHC.CustomerDataIssueCategory,
                                                 CustomerDataIssueComment = dbCHC.CustomerDataIssueComment,
                                                 CustomerDataIssueCommentTimestamp = dbCHC.CustomerDataIssueCommentTimestamp,
-                                                TORTELIODataIssueCategory = dbCHC.TORTELIODataIssueCategory,
-                                                TORTELIODataIssueComment = dbCHC.TORTELIODataIssueComment,
-                                                TORTELIODataIssueCommentTimestamp = dbCHC.TORTELIODataIssueCommentTimestamp,
+                                                FFCDataIssueCategory = dbCHC.FFCDataIssueCategory,
+                                                FFCDataIssueComment = dbCHC.FFCDataIssueComment,
+                                                FFCDataIssueCommentTimestamp = dbCHC.FFCDataIssueCommentTimestamp,
                                                 HCAction = dbCHC.HCAction,
                                                 IsOnline = dbCHC.IsOnline,
                                                 ServerGUID = dbCHC.ServerGUID,
@@ -583,9 +584,9 @@ namespace TormeTo.Repositories
                                                 ProactiveInternalNote = dbCHC.ProactiveInternalNote,
                                                 ProactiveLineUpdateDateTime = dbCHC.ProactiveLineUpdateDateTime,
                                                 IssueTrackerFollowUpStatus = dbCHC.ProactiveSupportLine == 0 && dbCHC.LastHeartBeatDateTime >= LastOnlineTimeFrame && (
-                            (dbCHC.TORTELIODataIssueCommentTimestamp < dbCHC.CustomerDataIssueCommentTimestamp && !String.IsNullOrEmpty(dbCHC.CustomerDataIssueCategory) && !(dbCHC.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
-                            (!String.IsNullOrEmpty(dbCHC.CustomerDataIssueCategory) && (dbCHC.TORTELIODataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING")) ||
-                            (!String.IsNullOrEmpty(dbCHC.CustomerDataIssueCategory) && !(dbCHC.CustomerDataIssueCategory ?? "").ToLower().Contains("close case") && (String.IsNullOrEmpty(dbCHC.TORTELIODataIssueCategory)))) ? "new" : (dbCHC.IssueTrackerFollowUpStatus ?? ""),
+                            (dbCHC.FFCDataIssueCommentTimestamp < dbCHC.CustomerDataIssueCommentTimestamp && !String.IsNullOrEmpty(dbCHC.CustomerDataIssueCategory) && !(dbCHC.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
+                            (!String.IsNullOrEmpty(dbCHC.CustomerDataIssueCategory) && (dbCHC.FFCDataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING")) ||
+                            (!String.IsNullOrEmpty(dbCHC.CustomerDataIssueCategory) && !(dbCHC.CustomerDataIssueCategory ?? "").ToLower().Contains("close case") && (String.IsNullOrEmpty(dbCHC.FFCDataIssueCategory)))) ? "new" : (dbCHC.IssueTrackerFollowUpStatus ?? ""),
                                                 IssueTrackerFollowUpDate = dbCHC.IssueTrackerFollowUpDate,
                                                 RMAStage = dbCHC.RMAStage,
                                                 RMAExternalRemark = dbCHC.RMAExternalRemark,
@@ -618,9 +619,9 @@ namespace TormeTo.Repositories
                                                 CustomerDataIssueCategory = a.dbCHC.CustomerDataIssueCategory,
                                                 CustomerDataIssueComment = a.dbCHC.CustomerDataIssueComment,
                                                 CustomerDataIssueCommentTimestamp = a.dbCHC.CustomerDataIssueCommentTimestamp,
-                                                TORTELIODataIssueCategory = a.dbCHC.TORTELIODataIssueCategory,
-                                                TORTELIODataIssueComment = a.dbCHC.TORTELIODataIssueComment,
-                                                TORTELIODataIssueCommentTimestamp = a.dbCHC.TORTELIODataIssueCommentTimestamp,
+                                                FFCDataIssueCategory = a.dbCHC.FFCDataIssueCategory,
+                                                FFCDataIssueComment = a.dbCHC.FFCDataIssueComment,
+                                                FFCDataIssueCommentTimestamp = a.dbCHC.FFCDataIssueCommentTimestamp,
                                                 HCAction = a.dbCHC.HCAction,
                                                 IsOnline = a.dbCHC.IsOnline,
                                                 ServerGUID = a.dbCHC.ServerGUID,
@@ -659,9 +660,9 @@ namespace TormeTo.Repositories
                                                 ProactiveInternalNote = a.dbCHC.ProactiveInternalNote,
                                                 ProactiveLineUpdateDateTime = a.dbCHC.ProactiveLineUpdateDateTime,
                                                 IssueTrackerFollowUpStatus = a.dbCHC.ProactiveSupportLine == 0 && a.dbCHC.LastHeartBeatDateTime >= LastOnlineTimeFrame && (
-                            (a.dbCHC.TORTELIODataIssueCommentTimestamp < a.dbCHC.CustomerDataIssueCommentTimestamp && !String.IsNullOrEmpty(a.dbCHC.CustomerDataIssueCategory) && !(a.dbCHC.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
-                            (!String.IsNullOrEmpty(a.dbCHC.CustomerDataIssueCategory) && (a.dbCHC.TORTELIODataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING")) ||
-                            (!String.IsNullOrEmpty(a.dbCHC.CustomerDataIssueCategory) && !(a.dbCHC.CustomerDataIssueCategory ?? "").ToLower().Contains("close case") && (String.IsNullOrEmpty(a.dbCHC.TORTELIODataIssueCategory)))) ? "new" : (a.dbCHC.IssueTrackerFollowUpStatus ?? ""),
+                            (a.dbCHC.FFCDataIssueCommentTimestamp < a.dbCHC.CustomerDataIssueCommentTimestamp && !String.IsNullOrEmpty(a.dbCHC.CustomerDataIssueCategory) && !(a.dbCHC.CustomerDataIssueCategory ?? "").Contains("CLOSE CASE")) ||
+                            (!String.IsNullOrEmpty(a.dbCHC.CustomerDataIssueCategory) && (a.dbCHC.FFCDataIssueCategory ?? "").Contains("TORTELIO INVESTIGATING")) ||
+                            (!String.IsNullOrEmpty(a.dbCHC.CustomerDataIssueCategory) && !(a.dbCHC.CustomerDataIssueCategory ?? "").ToLower().Contains("close case") && (String.IsNullOrEmpty(a.dbCHC.FFCDataIssueCategory)))) ? "new" : (a.dbCHC.IssueTrackerFollowUpStatus ?? ""),
                                                 IssueTrackerFollowUpDate = a.dbCHC.IssueTrackerFollowUpDate,
                                                 RMAStage = a.dbCHC.RMAStage,
                                                 RMAExternalRemark = a.dbCHC.RMAExternalRemark,
@@ -681,7 +682,7 @@ namespace TormeTo.Repositories
                     returnedIssueTrackerList = returnedIssueTrackerList.OrderBy(o => o.ServerGUID).ThenByDescending(o => o.CustomerDataIssueCategory).ToList();
                     break;
                 case 3:
-                    returnedIssueTrackerList = returnedIssueTrackerList.OrderBy(o => o.ServerGUID).ThenByDescending(o => o.TORTELIODataIssueCategory).ToList();
+                    returnedIssueTrackerList = returnedIssueTrackerList.OrderBy(o => o.ServerGUID).ThenByDescending(o => o.FFCDataIssueCategory).ToList();
                     break;
                 case 4:
                     // Rows with a null follow-up date sort first, since LINQ to Objects orders
@@ -693,6 +694,84 @@ namespace TormeTo.Repositories
             }
 
             return returnedIssueTrackerList;
+        }
+
+        /// <summary>
+        /// One page of counters for the verification tracker. The filter codes follow the fields
+        /// they test: filter "1" offline and "2" online (heartbeat within a day, as in the issue
+        /// tracker); Status holds VerificationStatus values (New: no tuner yet, Verifying: a tuner
+        /// is assigned, Verified: verified since the last allocation); SpecialCondition 1 urgent,
+        /// 2 reverify requested, 3 verification requested by the user; Problem lists problem
+        /// statements. Preset and CounterHardwareType have no column here and are not applied.
+        /// </summary>
+        public VerificationTrackerViewModel GetVerificationTrackerList(ref int TotalCounterCount, ref int TotalPageNumberCount, GetVerificationListParamObject VerificationTrackerParam = null)
+        {
+            var param = VerificationTrackerParam ?? new GetVerificationListParamObject();
+            var filter = param.filter ?? "";
+            DateTime LastOnlineTimeFrame = DateTime.UtcNow.AddDays(-1);
+            var condition = PredicateBuilder.New<CounterHealthCheck>(w => w.BranchID != 0 && w.CompanyID != 0);
+
+            var scope = param.ServerCompanySite;
+            if (scope != null)
+            {
+                if (!string.IsNullOrEmpty(scope.ServerGUID)) condition = condition.And(w => w.ServerGUID == scope.ServerGUID);
+                if (scope.CompanyID != 0) condition = condition.And(w => w.CompanyID == scope.CompanyID);
+                if (scope.BranchID != 0) condition = condition.And(w => w.BranchID == scope.BranchID);
+                if (!string.IsNullOrEmpty(scope.Serial)) condition = condition.And(w => w.Serial == scope.Serial);
+            }
+            if (param.IsReseller) condition = condition.And(w => w.ResellerID == param.ResellerID);
+            if (!string.IsNullOrEmpty(param.searchTerm))
+            {
+                var term = param.searchTerm.ToLower();
+                condition = condition.And(w => (w.Serial ?? "").ToLower().Contains(term) || (w.CompanySerial ?? "").ToLower().Contains(term)
+                    || (w.CompanyName ?? "").ToLower().Contains(term) || (w.BranchName ?? "").ToLower().Contains(term) || (w.CameraName ?? "").ToLower().Contains(term));
+            }
+            if (!string.IsNullOrEmpty(param.TunerName)) condition = condition.And(w => w.Verification_Tuner == param.TunerName);
+            if (filter.Contains("1")) condition = condition.And(w => w.LastHeartBeatDateTime < LastOnlineTimeFrame);
+            if (filter.Contains("2")) condition = condition.And(w => w.LastHeartBeatDateTime >= LastOnlineTimeFrame);
+
+            if (param.Status != null && param.Status.Count > 0)
+            {
+                var status = PredicateBuilder.New<CounterHealthCheck>();
+                if (param.Status.Contains((int)Enums.VerificationStatus.New))
+                    status = status.Or(w => !(w.IsVerified && w.AllocationDateTime <= w.CounterVerifiedDateTime) && (w.Verification_Tuner == null || w.Verification_Tuner == ""));
+                if (param.Status.Contains((int)Enums.VerificationStatus.Verifying))
+                    status = status.Or(w => !(w.IsVerified && w.AllocationDateTime <= w.CounterVerifiedDateTime) && w.Verification_Tuner != null && w.Verification_Tuner != "");
+                if (param.Status.Contains((int)Enums.VerificationStatus.Verified))
+                    status = status.Or(w => w.IsVerified && w.AllocationDateTime <= w.CounterVerifiedDateTime);
+                if (status.IsStarted) condition = condition.And(status);
+            }
+            if (param.SpecialCondition != null && param.SpecialCondition.Count > 0)
+            {
+                var special = PredicateBuilder.New<CounterHealthCheck>();
+                if (param.SpecialCondition.Contains(1)) special = special.Or(w => w.Urgent == "1");
+                if (param.SpecialCondition.Contains(2)) special = special.Or(w => w.Reverify == "1");
+                if (param.SpecialCondition.Contains(3)) special = special.Or(w => w.IsUserRequestVerification);
+                if (special.IsStarted) condition = condition.And(special);
+            }
+            if (param.Problem != null && param.Problem.Count > 0)
+            {
+                var problems = param.Problem;
+                condition = condition.And(w => problems.Contains(w.Verification_ProblemStatement ?? ""));
+            }
+
+            var rows = gwl.Where(condition).ToList().OrderBy(o => o.Verification_StartDateTime).ThenBy(o => o.Serial).ToList();
+            TotalCounterCount = rows.Count;
+            TotalPageNumberCount = param.itemPerPage > 0 ? (TotalCounterCount / param.itemPerPage) + 1 : 1;
+            if (param.itemPerPage > 0)
+            {
+                rows = rows.Skip(Math.Max(param.page - 1, 0) * param.itemPerPage).Take(param.itemPerPage).ToList();
+            }
+
+            var mapper = new AutoMapper.MapperConfiguration(c => c.CreateMap<CounterHealthCheck, CounterHealthCheckViewModel>()).CreateMapper();
+            return new VerificationTrackerViewModel
+            {
+                dbSetData = rows,
+                counterHealthCheckViewModelList = mapper.Map<List<CounterHealthCheckViewModel>>(rows),
+                TotalCounterCount = TotalCounterCount,
+                TotalPageNumberCount = TotalPageNumberCount,
+                IsSuccessful = true
+            };
         }
 
         public void BulkUpdate(List<CounterHealthCheck> data)

@@ -100,15 +100,15 @@ namespace TormeTo.Services.SingularService
 
             switch (accType)
             {
-                case (int)CompanySetting.AccountStructure.Retail:
+                case (int)Enums.accType.Retail:
                     returnString = "retail";
                     break;
 
-                case (int)CompanySetting.AccountStructure.Mall:
+                case (int)Enums.accType.Mall:
                     returnString = "mall";
                     break;
 
-                case (int)CompanySetting.AccountStructure.Custom:
+                case (int)Enums.accType.Custom:
                     returnString = "custom";
                     break;
                 default:

@@ -104,7 +104,7 @@ namespace TormeTo.Services.SingularService
                 {
                     ServerGuid = thisServer.GUID
                     ,
-                    CounterAllocationHistoryId = s.Id
+                    CounterAllocationHistoryId = s.ID
                     ,
                     CompanyId = s.CompanyId
                     ,
