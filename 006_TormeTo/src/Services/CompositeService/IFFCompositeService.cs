@@ -859,7 +859,7 @@ namespace TormeTo.Services.CompositeService
         /// <param name="comCode"></param>
         /// <returns></returns>
 
-        MailSettings setMailSettings(string comCode = "");
+        MailServerViewModel setMailSettings(string comCode = "");
         /// <summary>
         /// Like PushCounterHealthCheckTable, it returns an MVC JsonResult instead of a plain model.
         /// </summary>
