@@ -719,7 +719,7 @@ namespace QuadeVia
                     ex.ExtraInformation = "2";
                     Utility.LogWriter("counter-health-check-analytic", 3, ex);
 
-                    List<QuadeVia.ViewModel.CounterHealthCheck> data = SQLService.GetListFromRCCPQuery<QuadeVia.ViewModel.CounterHealthCheck>(query, new Dictionary<string, object>()
+                    List<CounterHealthCheck> data = SQLService.GetListFromRCCPQuery<CounterHealthCheck>(query, new Dictionary<string, object>()
                         {
                             { "@rc", ClientCompanyCode },
                         }
