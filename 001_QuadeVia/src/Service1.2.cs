@@ -733,7 +733,7 @@ namespace QuadeVia
                     //call super bug sql script (single command, no need kvp)
                     string script = "EXEC SB_CounterRecentHealthCheck";
 
-                    var res = SQLService.GetListFromRCCPQuery<QuadeVia.ViewModel.FFCounterCameraHCViewModel>(script, null);
+                    var res = SQLService.GetListFromRCCPQuery<FFCounterCameraHCViewModel>(script, null);
 
                     string recentHCData = Utility.Serialize(res);
                     string url = centralServerUrl + "Api/Action/PushCounterLatestHealthCheckLog?resellerCompanyCode=" + ClientCompanyCode + "&trigger=superbug";
