@@ -87,7 +87,7 @@ namespace TormeTo.Controllers
                                 {
                                     counterHealthCheckService.DeleteCounterHealthCheck(counterHealthCheck);
                                 }
-                                Enums.Status Status = ffCompositeService.AddNewCounterToBranch(addCounter ,out outputCounterID,false,(int)Enums.KeyBranchNameType.SelfAllocation);
+                                Enums.Status Status = ffCompositeService.AddNewCounterToBranch(addCounter ,out outputCounterID,false,(int)Enums.CounterAllocationSource.AllocationFromCounter);
 
                                 
                                 if(Status.Message == "OK")

@@ -625,7 +625,6 @@ namespace TormeTo.Controllers
                 ProductBrand thisBrand = new ProductBrand();
                 ProductBrandViewModel model = new ProductBrandViewModel();
 
-                Mapper.CreateMap<ProductBrandViewModel, ProductBrand>().ReverseMap();
 
                 if (BrandId != 0)
                 {

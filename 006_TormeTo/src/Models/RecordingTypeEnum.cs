@@ -1,0 +1,10 @@
+namespace TormeTo.Models
+{
+    /// <summary>
+    /// FFVideoSchedule.RecordingType / FFCameraSetting.RecordingType; None is the 0 the settings start with.
+    /// </summary>
+    public enum RecordingTypeEnum
+    {
+        None = 0
+    }
+}
