@@ -53,5 +53,12 @@ namespace TormeTo.Models
         public int PredictedAverage { get; set; }
 
         public int IsAlive { get; set; }
+
+        /// <summary>
+        /// How many uploaded readings make up this hour (not stored); the Pi upload compares it
+        /// with the number of minute rows of the hour.
+        /// </summary>
+        [NotMapped]
+        public int Counter { get; set; }
     }
 }

@@ -5,6 +5,11 @@ namespace TormeTo.Models
     /// </summary>
     public enum RecordingTypeEnum
     {
-        None = 0
+        None = 0,
+        Normal,
+        NormalFrom90SecondsReset,
+        HEALTH_CHECK_RECORDING,
+        OfflineSim,
+        IONWEBSITE
     }
 }

@@ -13,5 +13,7 @@ namespace TormeTo.ViewModel
         public string CompanyCode { get; set; }
         public bool IsTrialCustomer { get; set; }
         public long ResellerId { get; set; }
+        public string SageReferenceId { get; set; }
+        public string SuggestedReseller { get; set; }
     }
 }

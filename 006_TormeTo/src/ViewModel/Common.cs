@@ -548,10 +548,10 @@ namespace TormeTo.ViewModel
     }
 
     /// <summary>
-    /// A struct with auto-properties, so assigning or passing it copies every field. Writing
-    /// list[i].Value = x does not compile. Replace the whole element instead.
+    /// One resource key with its default and target-language texts; getLanguageFromResx finds an
+    /// entry or null and fills it in place.
     /// </summary>
-    public struct LanguageModel
+    public class LanguageModel
     {
         public string Key { get; set; }
 
@@ -568,7 +568,7 @@ namespace TormeTo.ViewModel
     }
 
     /// <summary>
-    /// Also a struct, so it has the same copy rules as LanguageModel. default(ExcelLanguageModel)
+    /// A struct, so assigning or passing it copies every field. default(ExcelLanguageModel)
     /// has every string set to null.
     /// </summary>
     public struct ExcelLanguageModel

@@ -7,5 +7,6 @@ namespace TormeTo.ViewModel
         public bool isWorking { get; set; }
         public string StartTime { get; set; }
         public string EndTime { get; set; }
+        public bool isOvernight { get; set; }
     }
 }

@@ -40,12 +40,12 @@ namespace TormeTo.Services.CompositeService
 
                 // A fractional offset (for example 5.5 after rounding to one decimal) can put two
                 // uploaded hours on the same ValueDateTime, so rows sharing a time are summed into
-                // one before matching, keeping Counter, EnterCount and ExitCount as totals.
+                // one before matching, keeping Counter, ValueIn and ValueOut as totals.
                 if ((offset % 1) != 0)
                 {
                     var gruopByValueDateTimeData = from countingHourlyValue in countingHourlyValues
                                                    group countingHourlyValue by countingHourlyValue.ValueDateTime into groupResults
-                                                   select groupResults.Key.BindHourlyCount(groupResults.Sum(x => x.Counter), groupResults.Sum(x => x.EnterCount), groupResults.Sum(x => x.ExitCount));
+                                                   select groupResults.Key.BindHourlyCount(groupResults.Sum(x => x.Counter), groupResults.Sum(x => x.ValueIn), groupResults.Sum(x => x.ValueOut));
 
                     countingHourlyValues = gruopByValueDateTimeData.ToList();
 
@@ -96,7 +96,7 @@ namespace TormeTo.Services.CompositeService
                         //The date pulled from vista        
                         var queriedData = (from exist in existingValues
                                            join count in countingHourlyValues on new { exist.ValueDateTime, exist.CameraId } equals new { count.ValueDateTime, count.CameraId }
-                                           select count.BindCounterID(exist.ID)).ToList();
+                                           select count).ToList();
 
                         var dataUpdateTimeList = queriedData.Select(s => s.ValueDateTime).ToList();
 
@@ -143,13 +143,13 @@ namespace TormeTo.Services.CompositeService
                             //return the insert or update time to device for deleting the queue in device.
                             counting.data.ForEach(x =>
                                 {
-                                    // The match is on ValueDateTime of the raw upload item, not on
+                                    // The match is on LocalTime of the raw upload item, not on
                                     // the offset-shifted hourly time.
-                                    if (isUpdate & (dataUpdateTimeList.Contains(x.ValueDateTime)))
+                                    if (isUpdate & (dataUpdateTimeList.Contains(x.LocalTime)))
                                     {
                                         x.status = 0;
                                     }
-                                    else if (isInsert && dataInsertTimeList.Contains(x.ValueDateTime))
+                                    else if (isInsert && dataInsertTimeList.Contains(x.LocalTime))
                                     {
                                         x.status = 0;
                                     }

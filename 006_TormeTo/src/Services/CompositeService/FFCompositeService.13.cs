@@ -30,14 +30,13 @@ namespace TormeTo.Services.CompositeService
             counting.data.All(a => { a.status = 0; return true; });
 
             // Each reading becomes a row for this camera. A missing IsActive counts as alive (1).
-            // ValueIn and ValueOut are cast to long, while ValueIn2 and ValueOut2 keep the raw
-            // values.
+            // ValueIn and ValueOut, and ValueIn2 and ValueOut2, all take the raw values.
             List<FFCameraHourlyValue> newCounting = mergedCounting.Select(s => new FFCameraHourlyValue
             {
                 CameraId = ffCamera.ID,
                 IsAlive = s.IsActive == null ? 1 : (int)s.IsActive,
-                ValueIn = (long)s.invalue,
-                ValueOut = (long)s.outvalue,
+                ValueIn = s.invalue,
+                ValueOut = s.outvalue,
                 Timestamp = Utility.ConvertToTimestamp(DateTime.Now),
                 ValueDateTime = s.LocalTime,
                 ValueIn2 = s.invalue,
@@ -205,8 +204,8 @@ namespace TormeTo.Services.CompositeService
             {
                 CameraId = ffCamera.ID,
                 IsAlive = s.IsActive == null ? 1 : (int)s.IsActive,
-                ValueIn = (long)s.invalue,
-                ValueOut = (long)s.outvalue,
+                ValueIn = s.invalue,
+                ValueOut = s.outvalue,
                 Timestamp = Utility.ConvertToTimestamp(DateTime.Now),
                 ValueDateTime = s.LocalTime,
                 ValueIn2 = s.invalue,

@@ -76,8 +76,8 @@ namespace TormeTo.Services.CompositeService
                     // Matches stored and incoming rows on minute and camera; for known minutes
                     // each count keeps the larger of the stored and incoming value.
                     var dataUpdate = readData.Join(convertOutsideTrafficList,
-                      exist => new DistinctModle<DateTime, long>(exist.ValueDateTime, exist.CameraId),
-                      count => new DistinctModle<DateTime, long>(count.ValueDateTime, count.CameraId),
+                      exist => new Tuple<DateTime, long>(exist.ValueDateTime, exist.CameraId),
+                      count => new Tuple<DateTime, long>(count.ValueDateTime, count.CameraId),
                       (exist, count) => new FFCameraMinuteValue
                       {
                           CameraId = exist.CameraId,
@@ -243,8 +243,8 @@ namespace TormeTo.Services.CompositeService
                     // For known hours only OutsideTraffic is merged, taking the larger value; the
                     // entry, exit and aggregation fields of the stored row stay unchanged.
                     var dataUpdate = readData.Join(convertOutsideTrafficList,
-                              exist => new DistinctModle<DateTime, long>(exist.ValueDateTime, exist.CameraId),
-                              count => new DistinctModle<DateTime, long>(count.ValueDateTime, count.CameraId),
+                              exist => new Tuple<DateTime, long>(exist.ValueDateTime, exist.CameraId),
+                              count => new Tuple<DateTime, long>(count.ValueDateTime, count.CameraId),
                               (exist, count) => new FFCameraHourlyValue
                               {
                                   CameraId = exist.CameraId,

@@ -10,6 +10,7 @@ using System.Runtime.Serialization.Json;
 using MongoDB.Driver;
 using MongoDB.Bson;
 using System.Transactions;
+using TransactionOptions = System.Transactions.TransactionOptions;
 using MongoDB.Bson.Serialization.Attributes;
 using TormeTo.Services.SpecificService;
 

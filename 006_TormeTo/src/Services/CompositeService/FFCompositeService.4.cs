@@ -167,7 +167,7 @@ namespace TormeTo.Services.CompositeService
                     tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
                     tempVideoSchedule.VerifyBy = model.VerifyBy;
                     tempVideoSchedule.CompanyCode = model.ffVideoSchedule.CompanyCode;
-                    tempVideoSchedule.Status = (int)Enums.VideoScheduleStatus.Waiting;
+                    tempVideoSchedule.Status = (int)VideoUploadStatusEnum.Waiting;
 
                     // The schedule must be created before the ApiAction, because the action stores
                     // the schedule's generated ID.
@@ -221,7 +221,7 @@ namespace TormeTo.Services.CompositeService
                     // tempCamera is dereferenced here, so a null camera throws before the null
                     // check below.
                     tempVideoSchedule.CompanyCode = tempCamera.CompanyCode;
-                    tempVideoSchedule.Status = (int)Enums.VideoScheduleStatus.Done;
+                    tempVideoSchedule.Status = (int)VideoUploadStatusEnum.Done;
 
                     FFVideoSchedule tempSchedule = null;
 
@@ -279,7 +279,7 @@ namespace TormeTo.Services.CompositeService
                     tempVideoSchedule.CompanyCode = camera.CompanyCode;
                     // isError stores ErrorConverting in place of Done. The retrieval status is set
                     // to Uploaded in both cases.
-                    tempVideoSchedule.Status = isError ? (int)Enums.VideoScheduleStatus.ErrorConverting : (int)Enums.VideoScheduleStatus.Done;
+                    tempVideoSchedule.Status = isError ? (int)VideoUploadStatusEnum.ErrorConverting : (int)VideoUploadStatusEnum.Done;
                     tempVideoSchedule.VideoScheduleRetrivalStatus = Convert.ToInt32(Enums.VideoScheduleSettingRetrivalStatus.Uploaded);
                     // The retrieval time is set in UTC, while the conversion times below use local
                     // time.
@@ -339,7 +339,7 @@ namespace TormeTo.Services.CompositeService
         /// Upsert of a 30-second schedule keyed by camera and minute. Status is stored as given.
         /// SBStatus gets the same value only when isSuperbug is set, otherwise 0.
         /// </summary>
-        public void CreateOfflineSimSchedule(FFCamera camera, string fileName, string videoDateTime, bool isSuperbug = false, int Status = (int)Enums.VideoScheduleStatus.Done)
+        public void CreateOfflineSimSchedule(FFCamera camera, string fileName, string videoDateTime, bool isSuperbug = false, int Status = (int)VideoUploadStatusEnum.Done)
         {
             TransactionOptions options = new TransactionOptions();
             options.IsolationLevel = IsolationLevel.ReadCommitted;
@@ -364,11 +364,11 @@ namespace TormeTo.Services.CompositeService
                     tempVideoSchedule.CompanyCode = camera.CompanyCode;
                     tempVideoSchedule.Status = Status;
                     tempVideoSchedule.SBStatus = isSuperbug ? Status : 0;
-                    tempVideoSchedule.RecordingType = (int)Enums.VideoScheduleSource.IONWEBSITE;
+                    tempVideoSchedule.RecordingType = (int)RecordingTypeEnum.IONWEBSITE;
                     // Only a Done status counts as uploaded. Any other status clears the retrieval
                     // status to 0 and uses the default date as the retrieval time.
-                    tempVideoSchedule.VideoScheduleRetrivalStatus = Status == (int)Enums.VideoScheduleStatus.Done ? Convert.ToInt32(Enums.VideoScheduleSettingRetrivalStatus.Uploaded) : 0;
-                    tempVideoSchedule.VideoScheduleRetrievalDateTime = Status == (int)Enums.VideoScheduleStatus.Done ? DateTime.UtcNow : Utility.DefaultDateTime();
+                    tempVideoSchedule.VideoScheduleRetrivalStatus = Status == (int)VideoUploadStatusEnum.Done ? Convert.ToInt32(Enums.VideoScheduleSettingRetrivalStatus.Uploaded) : 0;
+                    tempVideoSchedule.VideoScheduleRetrievalDateTime = Status == (int)VideoUploadStatusEnum.Done ? DateTime.UtcNow : Utility.DefaultDateTime();
 
                     FFVideoSchedule tempSchedule = null;
 
@@ -384,15 +384,15 @@ namespace TormeTo.Services.CompositeService
                     {
                         // On update, RecordingType is overwritten as well, so a matching existing
                         // row is re-tagged as coming from the website.
-                        tempSchedule.RecordingType = (int)Enums.VideoScheduleSource.IONWEBSITE;
+                        tempSchedule.RecordingType = (int)RecordingTypeEnum.IONWEBSITE;
 
                         tempSchedule.Timestamp = tempVideoSchedule.Timestamp;
                         tempSchedule.FileName = tempVideoSchedule.FileName;
                         tempSchedule.CompanyCode = tempVideoSchedule.CompanyCode;
                         tempSchedule.Status = tempVideoSchedule.Status;
                         tempSchedule.SBStatus = tempVideoSchedule.SBStatus;
-                        tempSchedule.VideoScheduleRetrivalStatus = Status == (int)Enums.VideoScheduleStatus.Done ? Convert.ToInt32(Enums.VideoScheduleSettingRetrivalStatus.Uploaded) : 0;
-                        tempSchedule.VideoScheduleRetrievalDateTime = Status == (int)Enums.VideoScheduleStatus.Done ? DateTime.UtcNow : Utility.DefaultDateTime();
+                        tempSchedule.VideoScheduleRetrivalStatus = Status == (int)VideoUploadStatusEnum.Done ? Convert.ToInt32(Enums.VideoScheduleSettingRetrivalStatus.Uploaded) : 0;
+                        tempSchedule.VideoScheduleRetrievalDateTime = Status == (int)VideoUploadStatusEnum.Done ? DateTime.UtcNow : Utility.DefaultDateTime();
 
                         ffVideoScheduleService.UpdateVideoSchedule(tempSchedule);
                     }
@@ -404,7 +404,7 @@ namespace TormeTo.Services.CompositeService
                     // Unlike the other methods, this catch logs the exception along with its
                     // inputs. Nothing is rethrown.
                     scope.Dispose();
-                    Utility.WriteExceptionLog(ex, other: new object[] { camera, videoDateTime, fileName });
+                    Utility.WriteExceptionLog(ex, new object[] { camera, videoDateTime, fileName });
                 }
             }
         }

@@ -10,8 +10,6 @@
   using System.Collections.Generic;
   using System.Data;
   using System.Linq;
-  using ff = TormeTo.Helper.FFConstants;
-  using SettingName = TormeTo.Constants.SystemConstants.SettingName;
  
   namespace TormeTo.Services.CompositeService {
       public partial class FFCompositeService : IFFCompositeService {
@@ -36,9 +34,9 @@
                       // on the 13th at 23:59. If ScheduleDayCount is 0 or less, the end falls
                       // before the start and no existing schedule matches.
                       var ScheduleDayRangeEnd = new DateTime(serverTime.AddDays(ScheduleDayCount).Year, serverTime.AddDays(ScheduleDayCount).Month, serverTime.AddDays(ScheduleDayCount).Day, 23, 59, 0);
-                      // Only PENDING schedules inside the window are replaced. Schedules already
+                      // Only waiting schedules inside the window are replaced. Schedules already
                       // recorded, and pending ones outside the window, are kept.
-                      var ExistingVideoScheduleOnCriteria = ffVideoScheduleService.GetVideoScheduleList(w => w.FFCameraId == Counter.ID && w.Status == (int)Status.PENDING && w.ScheduleDateTime >= ScheduleDayRangeStart && w.ScheduleDateTime <= ScheduleDayRangeEnd).ToList();
+                      var ExistingVideoScheduleOnCriteria = ffVideoScheduleService.GetVideoScheduleList(w => w.FFCameraId == Counter.ID && w.Status == (int)VideoUploadStatusEnum.Waiting && w.ScheduleDateTime >= ScheduleDayRangeStart && w.ScheduleDateTime <= ScheduleDayRangeEnd).ToList();
  
  
                       if (ExistingVideoScheduleOnCriteria.Count != 0) {
@@ -51,7 +49,7 @@
                           // A health-check recording always gets three videos a day, whatever
                           // VideoCountPerDay was passed in. The parameter is overwritten on the
                           // first day, and the same value holds for every later day.
-                          VideoCountPerDay = (RecordingType == (int)VideoRecordingType.HEALTH_CHECK_RECORDING) ? 3 : VideoCountPerDay;
+                          VideoCountPerDay = (RecordingType == (int)RecordingTypeEnum.HEALTH_CHECK_RECORDING) ? 3 : VideoCountPerDay;
                           for (int j = 0; j < VideoCountPerDay; j++) {
                               // The first video of each day is at 11:00, the second at 14:00, and
                               // the third at 16:00. Every video after the third is also put at
@@ -66,7 +64,7 @@
                               // Regular videos are 30 long. The extra first-day video below is 15.
                               objVideoSchedule.Duration = 30;
                               objVideoSchedule.Timestamp = Utility.GetServerTimestamp();
-                              objVideoSchedule.Status = (int)Status.PENDING;
+                              objVideoSchedule.Status = (int)VideoUploadStatusEnum.Waiting;
                               objVideoSchedule.CompanyCode = Counter.CompanyCode;
                               objVideoSchedule.SBStatus = 0;
                               objVideoSchedule.RecordingType = RecordingType;
@@ -79,7 +77,7 @@
                       objExtraVideoSchedule.ScheduleDateTime = new DateTime(serverTime.AddDays(1).Year, serverTime.AddDays(1).Month, serverTime.AddDays(1).Day, 13, 30, 0);
                       objExtraVideoSchedule.Duration = 15;
                       objExtraVideoSchedule.Timestamp = Utility.GetServerTimestamp();
-                      objExtraVideoSchedule.Status = (int)Status.PENDING;
+                      objExtraVideoSchedule.Status = (int)VideoUploadStatusEnum.Waiting;
                       objExtraVideoSchedule.CompanyCode = Counter.CompanyCode;
                       objExtraVideoSchedule.SBStatus = 0;
                       objExtraVideoSchedule.RecordingType = RecordingType;
@@ -105,7 +103,7 @@
                   var args = new GetResellerListRequest { counterList = null, companyList = filteredSerial };
 
                   List<ResellerDetailsViewModel> resellerList = new List<ResellerDetailsViewModel>();
-                  var resellerURl = Utility.GetProjectURL(HostedWebApp.Reseller);
+                  var resellerURl = Utility.GetProjectURL((int)ProjectURL.ResellerPortal);
 
                   using (var client = new System.Net.WebClient()) {
                       // This is a blocking call to the reseller service. The request body is the
@@ -242,8 +240,8 @@
                           camera.CounterWarrantyExpiryDateTime = camera.CounterFirstAllocationDateTime.AddYears(1);
                           // The remarks are overwritten rather than appended to.
                           camera.UserRemarks = allocationDateTimeLog;
-                          camera.CameraStatus = (int)Status.OK;
-                          camera.IsRemovedFromSite = (int)Status.NO;
+                          camera.CameraStatus = 1;
+                          camera.IsRemovedFromSite = 0;
                           if (isServerLevel) {
                               camera.AllocateStatus = "Counter Allocated from Server";
                           } else {
@@ -285,7 +283,7 @@
                           }
                           // The first health-check recordings are scheduled for tomorrow. Any
                           // failure there is swallowed and does not undo the allocation.
-                          AutoCreateVideoRecordingSchedule(camera.Serial, 1, 3, (int)VideoRecordingType.HEALTH_CHECK_RECORDING);
+                          AutoCreateVideoRecordingSchedule(camera.Serial, 1, 3, (int)RecordingTypeEnum.HEALTH_CHECK_RECORDING);
                           updateControlService.CreateNewUpdateControl(updateControl);
                           var newCompany = !branch.IsNull() ? branch.Company : null;
                           if (!serverID.IsNull() && !newCompany.IsNull()) {

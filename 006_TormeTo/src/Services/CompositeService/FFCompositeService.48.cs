@@ -21,8 +21,6 @@ using CsvHelper;
 using CsvHelper.TypeConversion;
 using System.Net.NetworkInformation;
 using MongoDB.Driver;
-using static TormeTo.HttpHelper;
-using static TormeTo.Helper.Iconnectv2MessageXmlExtension;
 using RabbitMQ.Client;
 using static TormeTo.Services.CompositeService.FFCompositeService;
 using Telerik.Reporting;

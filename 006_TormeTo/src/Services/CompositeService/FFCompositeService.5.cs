@@ -71,7 +71,7 @@ namespace TormeTo.Services.CompositeService
 						var companyRefList = companyList.ToList();
 						var branchRefList = branchList.ToList();
 
-						var patchList = ffCameraList.Select(s => new CounterAllocationHistoryViewModel
+						var patchList = ffCameraList.Select(s => new CounterAllocationHistory
 						{
 							ServerGuid = thisServer.GUID,
 							CompanyId = companyRefList.Find(f => f.CompanyCode == s.CompanyCode).ID,
@@ -97,7 +97,7 @@ namespace TormeTo.Services.CompositeService
 							AllocationDateTime = s.AllocationDateTime,
 							CounterFirstAllocationDateTime = s.CounterFirstAllocationDateTime
 						});
-						var firstAllocationPatchList = firstAllocationList.Select(s => new CounterAllocationHistoryViewModel
+						var firstAllocationPatchList = firstAllocationList.Select(s => new CounterAllocationHistory
 						{
 							ServerGuid = thisServer.GUID,
 							CompanyId = companyRefList.Find(f => f.CompanyCode == s.CompanyCode).ID,
@@ -121,7 +121,7 @@ namespace TormeTo.Services.CompositeService
 							CompanySerial = s.CompanySerial ?? "",
 							AllocationDateTime = s.AllocationDateTime
 						});
-						var firstDeallocationPatchList = ffCameraList.Select(s => new CounterAllocationHistoryViewModel
+						var firstDeallocationPatchList = ffCameraList.Select(s => new CounterAllocationHistory
 						{
 							ServerGuid = thisServer.GUID,
 							CompanyId = companyRefList.Find(f => f.CompanyCode == s.CompanyCode).ID,

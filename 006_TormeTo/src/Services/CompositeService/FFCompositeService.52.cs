@@ -11,7 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static TormeTo.Helper.LogViewModel;
 
 namespace TormeTo.Services.CompositeService
 {

@@ -27,7 +27,6 @@ using System.Net.NetworkInformation;
 using System.Diagnostics.Contracts;
 using System.ServiceModel.Channels;
 using MongoDB.Driver;
-using static TormeTo.ViewModel.GraphViewModel;
 using System.Data;
 
 namespace TormeTo.Services.CompositeService
@@ -72,7 +71,7 @@ namespace TormeTo.Services.CompositeService
                         List<string> appSettingList = new List<string>();
                         switch (ConfigType)
                         {
-                            case (int)ConfigTypeEnum.WCP:
+                            case (int)Enums.ConfigTypeEnum.WCP:
                                 appSettingList.Add("TormeToURL");
                                 appSettingList.Add("HealthCheckDay");
                                 appSettingList.Add("FensaTixServerIp");
@@ -102,7 +101,7 @@ namespace TormeTo.Services.CompositeService
                                 appSettingList.Add("DefaultPage");
                                 appSettingList.Add("DefaultSelection");
                                 break;
-                            case (int)ConfigTypeEnum.FFCSERVICE:
+                            case (int)Enums.ConfigTypeEnum.FFCSERVICE:
                                 appSettingList.Add("FensatixFilePath");
                                 appSettingList.Add("FensatixUrl");
                                 appSettingList.Add("FTPServer");

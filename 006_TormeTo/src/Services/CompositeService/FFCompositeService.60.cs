@@ -411,7 +411,7 @@ namespace TormeTo.Services.CompositeService
                     catch (Exception e) { Message.Message = Utility.ProcessExceptionDetails(e); LogWriter("write-data-DBCounterHealthCheckList", 0, Message); }
                 }
 
-                var Results = new va<bool>(true);
+                var Results = new Tuple<bool>(true);
                 // The counts are the incoming reports, the new rows after deduplication, and the
                 // stored rows that matched. The new count can be lower than the number of
                 // unmatched reports when serials repeat.
@@ -431,7 +431,7 @@ namespace TormeTo.Services.CompositeService
                 LogWriter("PushCounterHealthCheckTable", 0, Message);
                 // The failure result carries false plus the message's string form, so callers can
                 // tell it apart from the single true flag returned on success.
-                var Results = new vb<bool, string>(false, Message.ToString());
+                var Results = new Tuple<bool, string>(false, Message.ToString());
                 return new JsonResult
                 {
                     Data = Results

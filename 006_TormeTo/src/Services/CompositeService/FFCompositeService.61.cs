@@ -211,7 +211,7 @@ namespace TormeTo.Services.CompositeService
                     // Inner join: a report is kept only if its camera id appears in
                     // RawCounterList. A camera listed twice yields duplicate rows.
                     var tmpCounterVerifiedAndReportJoin = (from crx in RawCounterList
-                                                           join ct in CounterVerificationReportList on crx.Id equals ct.FFCameraId
+                                                           join ct in CounterVerificationReportList on crx.ID equals ct.FFCameraId
                                                            select new FFVerificationStudyReportVM
                                                            {
                                                                Serial = ct.Serial,
@@ -243,7 +243,7 @@ namespace TormeTo.Services.CompositeService
                     // Inner join on reference code: counters whose company is missing from
                     // CompanyDetailList are dropped. The result is reordered by CompanyId.
                     var tmpCounterVerifiedAndReportAndCompanyJoin = (from c in CompanyDetailList
-                                                                     join ct in tmpCounterVerifiedAndReportJoin on c.ReferenceCode equals ct.CompanyReferenceCode
+                                                                     join ct in tmpCounterVerifiedAndReportJoin on c.CompanyCode equals ct.CompanyReferenceCode
                                                                      select new FFVerificationStudyReportVM
                                                                      {
                                                                          Serial = ct.Serial,
@@ -325,15 +325,15 @@ namespace TormeTo.Services.CompositeService
                         CounterVerificationReportList.Select(w => w.FFCameraId).ToList(),
                         tmpStartDate,
                         tmpEndDate
-                    ).OrderBy(o => o.DateTimestamp).ToList();
+                    ).OrderBy(o => o.Date).ToList();
 
                     // The input is already sorted by timestamp, so First() keeps the earliest row
                     // for each camera and calendar day. Later duplicates for the same day are
                     // dropped before the branch series is built.
                     List<SummaryDailyVM> summaryDailyVMListThisYear = (from c in summaryDailyVMListLastYear
-                                                                       group c by new { c.CameraID, c.DateInDateTimeForm } into g
+                                                                       group c by new { c.CameraId, c.ValueDateTime } into g
                                                                        select g.First()
-                                                ).OrderBy(o => o.DateTimestamp).ToList();
+                                                ).OrderBy(o => o.Date).ToList();
 
                     #region Start Date Calculation
                     List<CounterWeeklyData> counterWeeklyDataList = new List<CounterWeeklyData>();
@@ -351,7 +351,7 @@ namespace TormeTo.Services.CompositeService
 
                         // End of the last complete week, aligned to the counter's configured first
                         // day of week.
-                        long lastDayOfLastWeekTimestamp = TormeTo.Helper.Utility.StartOrEndOfWeekTimestamp(date, CounterVerificationReportList[i].FirstDayOfWeek, "end");
+                        long lastDayOfLastWeekTimestamp = TormeTo.Helper.Utility.StartOrEndOfWeekTimestamp(date, CounterVerificationReportList[i].FirstDayOfWeek.ToString(), "end");
                         DateTime lastDayOfLastWeekDateTime = TormeTo.Helper.Utility.ConvertToDateTime(lastDayOfLastWeekTimestamp);
 
                         DateTime counterVerifiedDateTime = CounterVerificationReportList[i].ReportDateTime;
@@ -367,20 +367,19 @@ namespace TormeTo.Services.CompositeService
                         // while T + 10 days gives 3 and is dropped. Rows after the end of last
                         // week are excluded, so the week in progress never counts.
                         List<SummaryDailyVM> counterDailyDataVerifiedSpecificVM = (from c in summaryDailyVMListLastYear
-                                                                                   where c.CameraID == CounterVerificationReportList[i].FFCameraId
-                                                                    && ((Math.Abs((c.DateTimestamp - counterVerifiedTimestamp) / 86400)) % 7) == 0
-                                                                                   && c.DateTimestamp <= lastDayOfLastWeekTimestamp
-                                                                                   select c).OrderBy(o => o.DateTimestamp).ToList();
+                                                                                   where c.CameraId == CounterVerificationReportList[i].FFCameraId
+                                                                    && ((Math.Abs((c.Date - counterVerifiedTimestamp) / 86400)) % 7) == 0
+                                                                                   && c.Date <= lastDayOfLastWeekTimestamp
+                                                                                   select c).OrderBy(o => o.Date).ToList();
 
                         // When no sampled days remain, the counter is still added below with an
                         // empty weekly series.
                         if (counterDailyDataVerifiedSpecificVM.Count > 0)
                         {
-                            // respectCurrentDateTime is passed so the trend is computed relative
-                            // to date. The LastYear weeks are appended before the ThisYear weeks,
+                            // The trend is computed as a step-change series. The LastYear weeks are appended before the ThisYear weeks,
                             // so the series runs oldest first.
                             tmpweeklyDataViewModel = ffReportSummaryDailyService.CalculateWeeklyTrend(counterDailyDataVerifiedSpecificVM, date, 
-                                CounterVerificationReportList[i].FirstDayOfWeek, tmpFinancialWeekList, respectCurrentDateTime: true);
+                                CounterVerificationReportList[i].FirstDayOfWeek, tmpFinancialWeekList, true);
 
                             if (tmpweeklyDataViewModel.LastYear.Count != 0 || tmpweeklyDataViewModel.ThisYear.Count != 0)
                             {
@@ -432,14 +431,14 @@ namespace TormeTo.Services.CompositeService
                         // company code up to the end of last week, with both ends compared by date
                         // only.
                         List<SummaryDailyVM> summaryDailyDataSpecificVM = (from c in summaryDailyVMListThisYear
-                                                                           where Array.IndexOf(CounterVerificationReportList.Select(s => s.FFCameraId).ToArray(), c.CameraID) >= 0
-                                                                           && c.DateInDateTimeForm.Date >= tmpBranchVerifiedDateTime.Date
-                                                                           && c.DateInDateTimeForm.Date <= lastDayOfLastWeekDateTime.Date
-                                                                           select c).OrderBy(o => o.DateInDateTimeForm).ToList();
+                                                                           where Array.IndexOf(CounterVerificationReportList.Select(s => s.FFCameraId).ToArray(), c.CameraId) >= 0
+                                                                           && c.ValueDateTime.Date >= tmpBranchVerifiedDateTime.Date
+                                                                           && c.ValueDateTime.Date <= lastDayOfLastWeekDateTime.Date
+                                                                           select c).OrderBy(o => o.ValueDateTime).ToList();
                         if (summaryDailyDataSpecificVM.Count > 0)
                         {
                             tmpbranchWeeklyDataViewModel = ffReportSummaryDailyService.CalculateWeeklyTrend(summaryDailyDataSpecificVM, date,
-                                CounterVerificationReportList[i].FirstDayOfWeek, tmpFinancialWeekList, respectCurrentDateTime: true);
+                                CounterVerificationReportList[i].FirstDayOfWeek, tmpFinancialWeekList, true);
 
                             if(tmpbranchWeeklyDataViewModel.LastYear.Count != 0 || tmpbranchWeeklyDataViewModel.ThisYear.Count != 0)
                             {
@@ -534,7 +533,7 @@ namespace TormeTo.Services.CompositeService
                 }
 
                 evm.Message = data.ToString();
-                LogWriter("Record-" + tmpFileName, (int)TormeTo.Helper.Enums.LogLevel.Debug, evm);
+                LogWriter("Record-" + tmpFileName, (int)TormeTo.Enums.LogLevel.Debug, evm);
 
                 return true;
 
@@ -545,7 +544,7 @@ namespace TormeTo.Services.CompositeService
                 evm.StackTrace = ex.StackTrace;
                 evm.ExtraInformation = ex.InnerException != null ? ex.InnerException.ToString() : "";
 
-                LogWriter("Record-" + tmpFileName, (int)TormeTo.Helper.Enums.LogLevel.Debug, evm);
+                LogWriter("Record-" + tmpFileName, (int)TormeTo.Enums.LogLevel.Debug, evm);
                 return false;
             }
 

@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static TormeTo.ViewModel.FaceDetectionVM;
 
 namespace TormeTo.Services.CompositeService
 {
@@ -33,7 +32,7 @@ namespace TormeTo.Services.CompositeService
                         var pathNewCombined = this.FensaTix + "\\" + item.FileName;
                         try
                         {
-                            if (item.RecordingType == (int)TVideoRecordingType.OfflineSim)
+                            if (item.RecordingType == (int)RecordingTypeEnum.OfflineSim)
                                 System.IO.File.Delete(this.FensaTix + "\\OfflineSim\\" + item.FileName);
                             else
                             {
@@ -108,7 +107,7 @@ namespace TormeTo.Services.CompositeService
             string path = pathCPLog + "log-" + method + "-success.txt";
             string path2 = pathCPLog + "log-" + method + "-failed.txt";
 
-            if (isTry == (int)TLogWriter.Try)
+            if (isTry == (int)Enums.LogLevel.Try)
             {
                 if (System.IO.File.Exists(path))
                 {
@@ -126,7 +125,7 @@ namespace TormeTo.Services.CompositeService
                     sw.WriteLine(ex.ExtraInformation);
                 }
             }
-            else if (isTry == (int)TLogWriter.Catch)
+            else if (isTry == (int)Enums.LogLevel.Catch)
             {
                 if (System.IO.File.Exists(path))
                 {
@@ -199,7 +198,7 @@ namespace TormeTo.Services.CompositeService
                                 break;
                             case "user":
                                 var userAccessGrantedList = ffUserAccessService.GetAllUserGrantedList(u.ID).ToList();
-                                userAccessGrantedList = userAccessGrantedList.Where(x => x.IsGranted == true && x.BranchId == branchID).ToList();
+                                userAccessGrantedList = userAccessGrantedList.Where(x => x.BranchId == branchID).ToList();
                                 if (userAccessGrantedList.Count != 0)
                                 {
                                     result = true;

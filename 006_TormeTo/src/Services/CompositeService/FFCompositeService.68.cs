@@ -246,7 +246,7 @@ namespace TormeTo.Services.CompositeService
             // A period level other than daily or hourly returns null, not an empty sequence.
             switch (datePeriodLevel)
             {
-                case (int)DateFormatRecordLevel.Daily:
+                case (int)Enums.DateFormatRecordLevel.Daily:
                     // The range includes the start and excludes the end. When endDateTime is null,
                     // the lifted comparison is false, so no rows match.
                     result = areaDailyService.GetMany(w =>
@@ -270,7 +270,7 @@ namespace TormeTo.Services.CompositeService
 
                 // Hourly rows fill only ValueDateTime and the in and out values. Date and the
                 // other fields keep their defaults.
-                case (int)DateFormatRecordLevel.Hourly:
+                case (int)Enums.DateFormatRecordLevel.Hourly:
                     result = areaHourlyService.GetMany(
                         w => w.AreaId == areaId
                              && w.ValueDateTime >= startDateTime

@@ -249,8 +249,8 @@ namespace TormeTo.Services.CompositeService
                     {
                         // When an upload arrives for a schedule that was reset, it is set back to
                         // a normal recording.
-                        if (tmpVideoSch.RecordingType == (int)RecordingType.NormalFrom90SecondsReset)
-                            tmpVideoSch.RecordingType = (int)RecordingType.Normal;
+                        if (tmpVideoSch.RecordingType == (int)RecordingTypeEnum.NormalFrom90SecondsReset)
+                            tmpVideoSch.RecordingType = (int)RecordingTypeEnum.Normal;
                         tmpVideoSch.Timestamp = tempVideoSchedule.Timestamp;
                         tmpVideoSch.FileName = tempVideoSchedule.FileName;
                         tmpVideoSch.CompanyCode = tempVideoSchedule.CompanyCode;

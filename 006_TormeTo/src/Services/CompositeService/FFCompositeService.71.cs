@@ -120,7 +120,7 @@ namespace TormeTo.Services.CompositeService
             {
                 ccHSerial = verifiedCounterSerials;
             }
-            var result = peltaRaHealthChecksService.GetHealthCheckLogs(serial: ccHSerial, startDate: startDate, endDate: endDate, showMemStorageOnly: true, excludeSince2: false, showUnhealthyLogOnly: false, limit: 0)
+            var result = peltaRaHealthChecksService.GetHealthCheckLogs(ccHSerial, startDate, endDate)
                          .Select(s => new FirmwareUpgradeAnalysisReportViewModel()
                          {
                              DateTimeEntry = new DateTime(DateTime.Parse(s.DateTime).Year, DateTime.Parse(s.DateTime).Month, DateTime.Parse(s.DateTime).Day, DateTime.Parse(s.DateTime).Hour, DateTime.Parse(s.DateTime).Minute, 0),

@@ -1,3 +1,4 @@
+using System;
 using TormeTo.Models;
 using System.Collections.Generic;
 using System.Linq;
