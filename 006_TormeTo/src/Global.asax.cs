@@ -32,6 +32,13 @@ namespace TormeTo
             GlobalFilters.Filters.Add(new HandleErrorAttribute());
             Code52_i18n.Start();
             RegisterRoutes(RouteTable.Routes);
+            // The one map the code declares (ProductController's brand details); the other pairs the
+            // controllers map are made on first use.
+            AutoMapper.Mapper.Initialize(cfg =>
+            {
+                cfg.CreateMissingTypeMaps = true;
+                cfg.CreateMap<ViewModel.ProductBrandViewModel, Models.ProductBrand>().ReverseMap();
+            });
         }
 
         private static void RegisterWebApi(HttpConfiguration config)
