@@ -408,9 +408,9 @@ namespace TormeTo.Controllers
                 var user = UserService.GetUser(MyHelper.UserName);
                 var eslActionLog = new ESLActionLog()
                 {
-                    EslItemType = (byte)EslItemType.ESLTag,
+                    EslItemType = (byte)Enums.EslItemType.LabelList,
                     ItemID = tag.Id.ToString().ToUpper(),
-                    ActionID = (byte)EslActionLog.EslActionType.UpdatedTag,
+                    ActionID = (byte)Enums.EslActionID.Edit,
                     UserID = user.ID.ToInt(),
                     OccurredDateTime = DateTime.UtcNow
                 };
@@ -441,7 +441,7 @@ namespace TormeTo.Controllers
             Bitmap bmp = null; ;
 
             // open base image
-            if (File.Exists(BASE_IMAGE_PATH + template.baseImagePath))
+            if (System.IO.File.Exists(BASE_IMAGE_PATH + template.baseImagePath))
             {
                 Image image = Image.FromFile(BASE_IMAGE_PATH + template.baseImagePath);
                 bmp = new Bitmap(image);
@@ -613,7 +613,7 @@ namespace TormeTo.Controllers
                     ESLDrawingSide colors = templateItem.color.getDrawingSideColors();
 
 
-                    if (colors.left != ESLInkColor.colors_enum.transparent)
+                    if (colors.left != ESLInkColor.colors_enum.NONE)
                     {
                         var bmpLeft = EslDrawOnBmp(templateItem.size, templateItem.font, templateItem.align, text, 0, colors.left);
 
@@ -621,7 +621,7 @@ namespace TormeTo.Controllers
 
                     }
 
-                    if (colors.right != ESLInkColor.colors_enum.transparent)
+                    if (colors.right != ESLInkColor.colors_enum.NONE)
                     {
                         var bmpRight = EslDrawOnBmp(templateItem.size, templateItem.font, templateItem.align, text, 0, colors.right);
 
@@ -641,14 +641,14 @@ namespace TormeTo.Controllers
                     QRCode qrCode__ = new QRCode(_qrCodeData);
 
 
-                    if (colors.left != ESLInkColor.colors_enum.transparent)
+                    if (colors.left != ESLInkColor.colors_enum.NONE)
                     {
                         var bmpLeft = generateQrCodeBitmap(qrCode__, templateItem.size, templateItem.align, colors.left);
 
                         bmps_Colored.Add(new ESLBitmapPositionCombo(bmpLeft, templateItem.position));
                     }
 
-                    if (colors.right != ESLInkColor.colors_enum.transparent)
+                    if (colors.right != ESLInkColor.colors_enum.NONE)
                     {
                         var bmpRight = generateQrCodeBitmap(qrCode__, templateItem.size, templateItem.align, colors.right);
 

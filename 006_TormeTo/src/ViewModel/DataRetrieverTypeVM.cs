@@ -14,6 +14,8 @@ namespace TormeTo.ViewModel
     {
         public string MetricCode { get; set; }
         public string MetricName { get; set; }
+        /// <summary>The custom dashboard widget the request is for; names its exported file.</summary>
+        public string WidgetName { get; set; }
         public List<string> IDs { get; set; }
         public DateTime StartDateTime { get; set; }
         public DateTime EndDateTime { get; set; }
