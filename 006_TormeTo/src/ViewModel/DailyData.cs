@@ -49,5 +49,12 @@ namespace TormeTo.ViewModel
         /// values to this field needs an explicit cast.
         /// </summary>
         public int PredictedAverage { get; set; }
+        /// <summary>
+        /// Totals of one counter over the whole window (CountCounterWithoutData).
+        /// </summary>
+        public int TotalDailyFootfall { get; set; }
+        public int TotalDailyOutsideTraffic { get; set; }
+        public int TotalDailyCustomerReturn { get; set; }
+        public double TotalVisitDuration { get; set; }
     }
 }

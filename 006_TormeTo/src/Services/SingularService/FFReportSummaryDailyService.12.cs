@@ -48,7 +48,7 @@ namespace TormeTo.Services.SingularService
             // step with the span of startDate..endDate.
             int counterNum = ffCameraGroup.Count() * 30;
 
-            List<FFCamera> ffCamera = (from result4 in ffCameraGroup.GroupBy(vh => vh.BranchId).Select(g => g.FirstOrDefault()).OrderBy(c => c.CameraName) select result4).ToList();
+            List<FFCamera> ffCamera = (from firstCamera in ffCameraGroup.GroupBy(vh => vh.BranchId).Select(g => g.FirstOrDefault()).OrderBy(c => c.CameraName) select firstCamera).ToList();
 
             // Walks the 30-day window once per camera. When d reaches endDate and fewer than
             // counterNum rows have been produced, d is reset to the day before startDate, so the
@@ -60,7 +60,7 @@ namespace TormeTo.Services.SingularService
                 // The first pass always reads ElementAt(0), so ffCameraGroup must hold at least
                 // one camera. ctrBranch never passes Count - 1, because the rewind happens only
                 // while ctr < counterNum.
-                int camId = ffCameraGroup.ElementAt(ctrBranch).ID;
+                long camId = ffCameraGroup.ElementAt(ctrBranch).ID;
 
                 cameraName = ffCameraGroup.ElementAt(ctrBranch).CameraName;
                 long branchID = ffCameraGroup.ElementAt(ctrBranch).BranchId;
