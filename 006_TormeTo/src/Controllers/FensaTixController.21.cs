@@ -25,7 +25,6 @@ using System.Web.Mvc;
 using System.Web.Security;
 using System.Web.UI;
 using Telerik.Reporting.Processing;
-using CameraSetting = TormeTo.Models.CameraSetting;
 using System.IO.Compression;
 using PagedList;
 
@@ -239,7 +238,7 @@ namespace TormeTo.Controllers
         {
             string MenuId = Session["droplistnum"].ToString();
             string indexlist = Session["indexlist"].ToString();
-            if (status == (int)VerificationStatus.InProgress)
+            if (status == (int)VerificationStatus.Verifying)
             {
                 ffVideoStudyReportVideoService.DeleteAction(s => s.FFVideoScheduleId == id);
                 ffVideoStudyReportService.DeleteAction(h => h.FFCameraId == cameraId);

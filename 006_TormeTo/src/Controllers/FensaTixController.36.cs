@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using TormeTo.Helper;
 using TormeTo.Models;
-using TormeTo.Quartz;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

@@ -66,7 +66,7 @@ namespace TormeTo.Controllers
         [ActionName("VerificationTracker")]
         public ActionResult VerificationTracker(bool pdf = false)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta") { return View("/Account/Login"); }
+            if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta") { return View("~/Views/Account/Login.cshtml"); }
 
             List<String> dataIssueCategoryList = new List<String>();
             List<String> FFCdataIssueCategoryList = new List<String>();

@@ -10,8 +10,8 @@ namespace TormeTo.MongoModels
     {
         public DateTime DateTime { get; set; }
         public string TagSerial { get; set; }
-        public double PasserBy { get; set; }
-        public double Engagement { get; set; }
+        public int PasserBy { get; set; }
+        public int Engagement { get; set; }
         public double AvgDwell { get; set; }
     }
 }
