@@ -1,3 +1,4 @@
+using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;

@@ -37,7 +37,7 @@ namespace TormeTo.Services.SpecificService
                 PathOfAttachments = attachments?.GetJoinString("|"),
                 FromSender = fromSender,
                 ToRecipient = recipients.GetJoinString("|"),
-                SendStatus = isSent == null ? EmailSentStatusType.None : (isSent.Value ? EmailSentStatusType.Sent : EmailSentStatusType.Failed)
+                SendStatus = isSent == null ? EmailSentStatusType.Unsend : (isSent.Value ? EmailSentStatusType.Sent : EmailSentStatusType.Failed)
             };
             // The ID is read after Insert, so it is the value the insert produced for this row.
             messageQueueCompositeService.Insert(emailQueue);
@@ -85,7 +85,7 @@ namespace TormeTo.Services.SpecificService
                 Content = Content,
                 CompanyID = companyID,
                 Source = Source ?? server.GUID,
-                SendStatus = isSent == null ? EmailSentStatusType.None : (isSent.Value ? EmailSentStatusType.Sent : EmailSentStatusType.Failed)
+                SendStatus = isSent == null ? EmailSentStatusType.Unsend : (isSent.Value ? EmailSentStatusType.Sent : EmailSentStatusType.Failed)
             };
 
             // On the central server, or when the post throws, this freshly built response is what

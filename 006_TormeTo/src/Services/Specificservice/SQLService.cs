@@ -208,7 +208,7 @@ namespace TormeTo.Services.SpecificService
         /// </summary>
         public static T GetModelFromRCCP<T>(string whereClause = null) where T:IDatabaseModelInterface, new()
         {
-            return GetModelsFromRCCP<T>(whereClause).FirstOrDefault();
+            return GetModelsFromRCCP<T>(whereClause: whereClause).FirstOrDefault();
         }
 
         public static string GetServerGUID ()
