@@ -324,10 +324,10 @@ namespace TormeTo.Services.SingularService {
 
                         });
 
-                        // Superadmin results use the generic wrapper my with Paging first and the
+                        // Superadmin results carry Paging first and the
                         // list second. The non-superadmin path below uses a different order and an
                         // extra ID list.
-                        dynamic chc = new my<PagingViewModel.Paging, List<FFBranchViewModel>>(counterManagementListVM.Paging, branchVMList);
+                        dynamic chc = new { counterManagementListVM.Paging, branchVMList };
                         result.Data = chc;
                     } else {
                         result.IsSuccess = false;
@@ -441,9 +441,9 @@ namespace TormeTo.Services.SingularService {
                     branchVMList = branchList.AsQueryable().OrderBy(o => o.BranchName).Skip(Filter.Skip).Take(Filter.ItemPerPage).ToList();
                     counterManagementListVM.Paging.TotalResult = branchList.Count();
 
-                    // The mz wrapper carries the page, the paging info and the IDs of every
+                    // This object carries the page, the paging info and the IDs of every
                     // matching branch, not just the IDs on this page.
-                    dynamic chc = new mz<List<FFBranchViewModel>, PagingViewModel.Paging, List<long>>(branchVMList, counterManagementListVM.Paging, branchIDList);
+                    dynamic chc = new { branchVMList, counterManagementListVM.Paging, branchIDList };
                     result.Data = chc;
                 }
 
@@ -730,9 +730,7 @@ namespace TormeTo.Services.SingularService {
 
 
                 if (getlist) {
-                    dynamic na = new na<List<string>, List<string>>(
-                        offlineCounterSerialList,
-                        untunedCounterSerialList);
+                    dynamic na = new { offlineCounterSerialList, untunedCounterSerialList };
                     result.Data = na;
                 } else {
                     CounterManagementListPagingViewModel counterManagementListVM = new CounterManagementListPagingViewModel() {
@@ -786,7 +784,7 @@ namespace TormeTo.Services.SingularService {
                                 "\rRequest to search keywords?" + (isSearch ? "Yes" : "No");
                         }
 
-                        dynamic _counterVMList_Paged = new nb<List<FFCameraViewModel>, PagingViewModel.Paging>(counterVMList_Paged, counterManagementListVM.Paging);
+                        dynamic _counterVMList_Paged = new { counterVMList_Paged, counterManagementListVM.Paging };
                         result.Data = _counterVMList_Paged;
                     }
                 }
