@@ -57,6 +57,28 @@ namespace TormeTo.Helper.Tests
         }
 
         [Fact]
+        public void DataTableGeneratorNamesColumnsForDisplayAndReadsPropertiesOrKeys()
+        {
+            var columns = new List<TormeTo.ViewModel.ExportViewModel>
+            {
+                new TormeTo.ViewModel.ExportViewModel("ValueIn", "Visitors"),
+                new TormeTo.ViewModel.ExportViewModel("Name", "Site")
+            };
+            var rows = new List<object>
+            {
+                new Row { Name = "a", ValueIn = 3 },
+                new Dictionary<string, object> { { "Name", "b" } }
+            };
+
+            var table = new Utility.DataTableGenerator<object>().GenerateDataTableWithFilter(rows, columns, "-");
+
+            Assert.Equal(new[] { "Visitors", "Site" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName });
+            Assert.Equal(new object[] { 3, "a" }, table.Rows[0].ItemArray);
+            // A key or property the row lacks gets the text given for empty values.
+            Assert.Equal(new object[] { "-", "b" }, table.Rows[1].ItemArray);
+        }
+
+        [Fact]
         public void FinancialWeeksCountFromTheWeekHoldingTheYearStart()
         {
             // Financial year from 1 April, weeks from Monday: 1 April 2026 is a Wednesday.

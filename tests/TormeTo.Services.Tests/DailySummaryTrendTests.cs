@@ -1,0 +1,79 @@
+using System;
+using System.Linq;
+using TormeTo.Infrastructure;
+using TormeTo.Models;
+using TormeTo.Repositories;
+using TormeTo.Services.SingularService;
+using Xunit;
+
+namespace TormeTo.Services.Tests
+{
+    /// <summary>
+    /// A counter's daily summaries are saved through FFReportSummaryDailyService, read back for its
+    /// branch and compared week against week, with the services joined as Bootstrapper joins them
+    /// on the SQL Server stand-in.
+    /// </summary>
+    [Collection("stand-ins on fixed ports")]
+    public class DailySummaryTrendTests
+    {
+        private static readonly DateTime LastWeek = new DateTime(2024, 3, 4);
+        private static readonly DateTime ThisWeek = new DateTime(2024, 3, 11);
+
+        private static FFReportSummaryDailyService DailyService(DatabaseFactory factory, UnitOfWork unitOfWork)
+        {
+            var branches = new FFBranchRepository(factory);
+            return new FFReportSummaryDailyService(new FFReportSummaryDailyRepository(factory), new FFCameraCustomerValueRepository(factory),
+                new FFCameraRepository(factory), branches, new FFBranchOperatingHourRepository(factory), new CompanyRepository(factory),
+                new CompanySettingRepository(factory), new UserRepository(factory), new FFUserAccessRepository(factory), branches,
+                new FFEPosTransactionDataRepository(factory), new FFCameraSettingService(new FFCameraSettingRepository(factory), unitOfWork), unitOfWork);
+        }
+
+        [Fact]
+        public void DailySummariesAreSavedAndComparedWeekOnWeek()
+        {
+            long branchId;
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+                var cameras = new FFCameraService(new FFCameraRepository(factory), unitOfWork);
+                var daily = DailyService(factory, unitOfWork);
+
+                var user = new User { UserName = "trend", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Trend", Email = "trend@localhost", CompanyCode = "TRENDCO", UserRole = "admin" };
+                users.CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = "TRENDCO", CompanyName = "Trend Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                long companyId = companies.GetCompany("TRENDCO").ID;
+                branchId = branches.CreateNewBranch(new FFBranch { BranchCode = "T1", BranchName = "Station Road", CompanyId = companyId, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                var camera = new FFCamera { CameraName = "Door", Serial = "TREND-0001", BranchId = branchId, CompanyCode = "TRENDCO", CounterCameraType = "door", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                cameras.CreateCamera(camera);
+
+                // Last week 10 in and 90 passing each day, this week 30 in and 70 passing.
+                for (int day = 0; day < 7; day++)
+                {
+                    daily.CreateFFReportSummaryDaily(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = companyId, Date = Helper.Utility.ConvertToTimestamp(LastWeek.AddDays(day)), ValueIn = 10, ValueOut = 10, OutsideTraffic = 90 });
+                    daily.CreateFFReportSummaryDaily(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = companyId, Date = Helper.Utility.ConvertToTimestamp(ThisWeek.AddDays(day)), ValueIn = 30, ValueOut = 30, OutsideTraffic = 70 });
+                }
+            }
+
+            using (var factory = new DatabaseFactory())
+            {
+                var daily = DailyService(factory, new UnitOfWork(factory));
+                var rows = daily.GetStoreSummaryDaily(branchId, LastWeek, ThisWeek.AddDays(6));
+                Assert.Equal(14, rows.Count);
+
+                var weeks = daily.CompareLastWeekAndThisWeekTrend(rows, LastWeek, ThisWeek);
+                Assert.Equal(7, weeks.LastWeek.Count);
+                Assert.Equal(7, weeks.ThisWeek.Count);
+                Assert.All(weeks.LastWeek, d => Assert.Equal(10.0, d.TurnInRate));
+                Assert.All(weeks.ThisWeek, d => Assert.Equal(30.0, d.TurnInRate));
+                Assert.Equal(ThisWeek.ToString("dd MMM"), weeks.ThisWeek.First().Date);
+
+                var byBranch = daily.CalculateByCameraId(rows, LastWeek, ThisWeek);
+                Assert.Equal(70, byBranch.LastYear.Single(b => b.BranchId == branchId).ValueIn);
+                Assert.Equal(210, byBranch.ThisYear.Single(b => b.BranchId == branchId).ValueIn);
+            }
+        }
+    }
+}
