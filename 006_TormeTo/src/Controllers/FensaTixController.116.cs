@@ -152,7 +152,7 @@ namespace TormeTo.Controllers
                             BranchName = branch.BranchName ?? "",
                             CounterCompanySerial = cam.CompanySerial ?? "",
                             CounterSerial = cam.Serial ?? "",
-                            AllocationType = (int)AllocType.Deallocate,
+                            AllocationType = (int)Enums.CounterAllocationType.DeAllocate,
                             OccuredDateTime = DateTime.UtcNow,
                             UserId = user.ID,
                             IsMeta = MyHelper.IsMeta,
