@@ -227,9 +227,9 @@ namespace TormeTo
                     fileList.ForEach(s =>
                     {
                         CounterLiveViewModel tmpData = new CounterLiveViewModel();
-                        tmpData.FileDateTime = s.mediaDate;
-                        tmpData.FileDateTimeString = s.mediaDate.ToString("yyyy-MM-dd HH:mm");
-                        tmpData.FileName = s.mediaName;
+                        tmpData.FileDateTime = s.mediaLastModified;
+                        tmpData.FileDateTimeString = s.mediaLastModified.ToString("yyyy-MM-dd HH:mm");
+                        tmpData.FileName = s.fileName;
                         tmpData.FullPath = s.mediaPath;
                         tmpData.FileLocatedDomain = s.mediaLocatedDomain;
                         LiveViewFileList.Add(tmpData);
@@ -269,7 +269,7 @@ namespace TormeTo
                 .OrderBy(t => t.ValueDateTime)
                 .Select(t => new SummaryHourlyVM()
                 {
-                    CameraID = t.CameraID,
+                    CameraId = t.CameraId,
                     ValueDateTime = t.ValueDateTime,
                     ValueIn = t.ValueIn,
                     ValueOut = t.ValueOut
@@ -541,7 +541,7 @@ namespace TormeTo
                     .Where(s => s.ValueDateTime > maxDate.AddDays(-119) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
                     .Select(s => new SummaryDailyVM
                     {
-                        CameraID = s.CameraID,
+                        CameraId = s.CameraId,
                         ValueDateTime = s.ValueDateTime,
                         ValueDateTimeString = s.ValueDateTime.ToString("dd/MM"),
                         ValueIn = s.ValueIn,
@@ -577,7 +577,7 @@ namespace TormeTo
                     .Where(s => s.ValueDateTime > maxDate.AddDays(-7) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
                     .Select(s => new SummaryHourlyVM
                     {
-                        CameraID = s.CameraID,
+                        CameraId = s.CameraId,
                         ValueDateTime = s.ValueDateTime,
                         ValueDateTimeString = s.ValueDateTime.ToString("dd/MM"),
                         ValueIn = s.ValueIn,
