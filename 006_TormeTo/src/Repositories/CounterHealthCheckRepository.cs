@@ -755,7 +755,7 @@ namespace TormeTo.Repositories
                 condition = condition.And(w => problems.Contains(w.Verification_ProblemStatement ?? ""));
             }
 
-            var rows = gwl.Where(condition).ToList().OrderBy(o => o.Verification_StartDateTime).ThenBy(o => o.Serial).ToList();
+            var rows = gwl.AsExpandable().Where(condition).ToList().OrderBy(o => o.Verification_StartDateTime).ThenBy(o => o.Serial).ToList();
             TotalCounterCount = rows.Count;
             TotalPageNumberCount = param.itemPerPage > 0 ? (TotalCounterCount / param.itemPerPage) + 1 : 1;
             if (param.itemPerPage > 0)
