@@ -22,6 +22,8 @@ namespace TormeTo.Models
         /// </summary>
         public int LiveThreshold1 { get; set; }
         public int LiveThreshold2 { get; set; }
+        /// <summary>Floor space of the camera or branch, against which space coverage is worked out.</summary>
+        public int? SQ { get; set; }
         public long CreatedTimestamp { get; set; } =  Utility.ConvertToTimestamp(DateTime.UtcNow);
         public long UpdatedTimestamp { get; set; } = Utility.ConvertToTimestamp(DateTime.UtcNow);
     }

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using System;
 
 namespace TormeTo.ViewModel
@@ -12,6 +13,14 @@ namespace TormeTo.ViewModel
         public DateTime ValueDateTime { get; set; }
         public object Value { get; set; }
         public string PropertyName { get; set; }
+
+        /// <summary>ValueDateTime under the name the queue metrics set.</summary>
+        [JsonIgnore]
+        public DateTime InvLocalDateTime { get => ValueDateTime; set => ValueDateTime = value; }
+
+        /// <summary>Name under the name the queue metrics set (the series, e.g. a camera serial).</summary>
+        [JsonIgnore]
+        public string SeriesName { get => Name; set => Name = value; }
 
         /// <summary>
         /// The type name of Value, e.g. DataRetrievalDistributionVM for a distribution.

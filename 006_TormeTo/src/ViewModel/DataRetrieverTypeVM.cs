@@ -2,6 +2,7 @@ using TormeTo.Enums;
 using TormeTo.Helper;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace TormeTo.ViewModel
 {
@@ -42,6 +43,24 @@ namespace TormeTo.ViewModel
                 Enums.MetricCode code;
                 return !MetricCode.IsNullOrEmpty() && Enum.TryParse(MetricCode, out code) ? code : (Enums.MetricCode?)null;
             }
+        }
+
+        /// <summary>
+        /// A raw-data request (rows of type T) for the source, level and interval of a preset,
+        /// over the given IDs and period.
+        /// </summary>
+        public static DataRetrieverTypeVM Create<T>(DataRetrieverVM preset, IEnumerable<long> ids, DateTime startDateTime, DateTime endDateTime, bool dateOnly)
+        {
+            return new DataRetrieverTypeVM
+            {
+                DataMetric = preset.DataMetric,
+                DataLevel = preset.DataGranularity,
+                DataInterval = preset.DataInterval,
+                IDs = ids.Select(x => x.ToString()).ToList(),
+                StartDateTime = startDateTime,
+                EndDateTime = endDateTime,
+                DateOnly = dateOnly
+            };
         }
 
         /// <summary>

@@ -22,6 +22,11 @@ namespace TormeTo.ViewModel
         public long CameraId { get; set; }
         public int DateTimeBelong { get; set; }
         public int TotalObjectCount { get; set; }
+        public string CameraSerial { get; set; }
+        /// <summary>The local reading time (DateTime) under the name the queue metrics read.</summary>
+        public DateTime InvLocalDateTime => DateTime;
+        /// <summary>Average time per counted person: (queueTime + serveTime) / TotalObjectCount, 2 places.</summary>
+        public double ValueDecimalAverage => TotalObjectCount == 0 ? 0 : Math.Round((double)(queueTime + serveTime) / TotalObjectCount, 2);
     }
 
 

@@ -1,3 +1,6 @@
+using TormeTo.Services.MongoService;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.Specificservice;
 using TormeTo.Enums;
 using TormeTo.Helper;
 using TormeTo.Models;
@@ -253,7 +256,7 @@ namespace TormeTo.Services.SpecificService
             return new DataRetrieverDataObject()
             {
                 ID = Convert.ToString(data[IDName]),
-                ValueDateTime = Utility.ConvertToDateTime(data.ContainsKey(dateTimeName) ? data[dateTimeName] : data["Date"]),
+                ValueDateTime = Convert.ToDateTime(data.ContainsKey(dateTimeName) ? data[dateTimeName] : data["Date"]),
                 Value = value ?? (data.ContainsKey(propertyName) ? data[propertyName] : null),
                 PropertyName = propertyName
             };

@@ -1,3 +1,14 @@
+using TormeTo.Services.MongoService;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TormeTo.Enums;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.ViewModel;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.Specificservice;
 namespace TormeTo.Services.SpecificService
 {
     using Enums;

@@ -1,3 +1,9 @@
+using TormeTo.Services.MongoService;
+using System;
+using TormeTo.Models;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.Specificservice;
 using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Enums;

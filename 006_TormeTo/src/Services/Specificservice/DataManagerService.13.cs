@@ -1,3 +1,8 @@
+using TormeTo.Services.MongoService;
+using TormeTo.Helper;
+using TormeTo.ViewModel;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.Specificservice;
 using TormeTo.Enums;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;

@@ -1,3 +1,5 @@
+using TormeTo.Services.MongoService;
+using TormeTo.ViewModel.DataManagerVM;
 using TormeTo.Databases;
 using TormeTo.Enums;
 using TormeTo.Helper;

@@ -1,3 +1,10 @@
+using TormeTo.Services.MongoService;
+using System.Collections.Generic;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.Specificservice;
 using System;
 using System.Linq;
 using TormeTo.Enums;
@@ -36,7 +43,7 @@ namespace TormeTo.Services.SpecificService
                         break;
                     case MetricCode.FA01A: //           ForVisitor - Footfall total          - Weekly / Daily
                         toReturn.DailyTarget = DailyTarget;
-                        toReturn.Data = GetCountingData(dataToObtain).Select(x => GetDataObject(x, dataToObtain.IDName, metricName: "ValueIn")).ToList();
+                        toReturn.Data = GetCountingData(dataToObtain).Select(x => GetDataObject(x, dataToObtain.IDName, propertyName: "ValueIn")).ToList();
                         break;
                     case MetricCode.FA01_DT:
                         // This returns the bare target as Data, where other cases put it in
@@ -44,7 +51,7 @@ namespace TormeTo.Services.SpecificService
                         toReturn.Data = DailyTarget;
                         break;
                     case MetricCode.FA02A: //           ForVisitor - Outsider Traffic        - Weekly / Daily
-                        toReturn.Data = GetCountingData(dataToObtain).Select(x => GetDataObject(x, dataToObtain.IDName, metricName: "OutsideTraffic"));
+                        toReturn.Data = GetCountingData(dataToObtain).Select(x => GetDataObject(x, dataToObtain.IDName, propertyName: "OutsideTraffic"));
                         break;
                     case MetricCode.FA02T: //           ForVisitor - Outsider Traffic        - Count
                         toReturn.Data = GetCountingData(dataToObtain).Sum(x => Convert.ToInt32(x["OutsideTraffic"]));
@@ -57,7 +64,7 @@ namespace TormeTo.Services.SpecificService
                             // in: 30 in and 90 outside give 30 * 100 / 120 = 25. A zero total
                             // yields 0 rather than dividing by zero.
                             var turninRate = total == 0 ? 0 : (Convert.ToInt32(x["ValueIn"])) * 100f / total;
-                            return GetDataObject(x, dataToObtain.IDName, metricName: "TurnInRate", value: turninRate);
+                            return GetDataObject(x, dataToObtain.IDName, propertyName: "TurnInRate", value: turninRate);
                         });
                         break;
                     case MetricCode.FA03T:

@@ -1,3 +1,11 @@
+using TormeTo.Services.MongoService;
+using TormeTo.Enums;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.ViewModel;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.Specificservice;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,7 +126,7 @@ namespace TormeTo.Services.SpecificService
                             .GroupBy(x => new { x.LocalDateTime, x.TypeID, x.TypeName })
                             .Select(x => new DataRetrieverDataObject
                             {
-                                Value = x.Count(y => y.CountObjectCount <= QM01_T2),
+                                Value = x.Count(y => y.TotalObjectCount <= QM01_T2),
                                 InvLocalDateTime = x.GroupBy(y => y.LocalDateTime).Select(y => y.Key).FirstOrDefault()
                             })
                             .ToList();
@@ -660,16 +668,16 @@ namespace TormeTo.Services.SpecificService
 
             return returnData;
 
-            // Counts the occupancy rows whose CountObjectCount is at or below QM01_T2, using the
-            // maximum occupancy figures. It reads dataToObtain as it stands when called. QM01L and
+            // Counts the occupancy rows whose TotalObjectCount is at or below QM01_T2, using the
+            // latest occupancy figures. It reads dataToObtain as it stands when called. QM01L and
             // QM08L rely on this: QM01L sets its window first, and QM08L uses whatever window the
             // caller sent.
             int CountPeopleInQueue()
             {
                 return GetQueueOccupancyVMs(
                     dataToObtain,
-                    useMaxOccupancy: true
-                ).Count(x => x.CountObjectCount <= QM01_T2);
+                    latest: true
+                ).Count(x => x.TotalObjectCount <= QM01_T2);
             }
 
             // Averages the Duration of the QueueWait events in the current window. QM03AVGL and

@@ -1,5 +1,8 @@
 #region Using
 
+using TormeTo.Services.MongoService;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.Specificservice;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -103,6 +106,22 @@ namespace TormeTo.Services.SpecificService
             }
 
             return returnData;
+
+            // The SO thresholds: the live capacity setting of the first ID, then the configured
+            // metric threshold, then the default, as the SO metric methods use them.
+            VisitorCapacity Capacity() => visitorCapacityService.Get(dataToObtain.DataLevel, Convert.ToInt64(dataToObtain.IDs.FirstOrDefault()));
+            int Threshold(MetricCode code, int defaultValue) => metricThresholdConfigurationService.GetValue(code, dataToObtain.DataLevel, Convert.ToInt64(dataToObtain.IDs.FirstOrDefault())) ?? defaultValue;
+            int GetSO01_T1Data() => Capacity()?.LiveThreshold1 ?? Threshold(MetricCode.SO01_T1, 50);
+            int GetSO01_T2Data() => Capacity()?.LiveThreshold2 ?? Threshold(MetricCode.SO01_T2, 100);
+            int GetSO02_T1Data() => Threshold(MetricCode.SO02_T1, 50);
+            int GetSO02_T2Data() => Threshold(MetricCode.SO02_T2, 80);
+            // Live values: occupancy now, capacity achieved and space covered in percent; the
+            // occupancy series by minute; the live object count of the spaces.
+            int GetSO01LpData() => GetRealTimeOccupancyValue(dataToObtain);
+            object getSO01A_A() => GetMinuteOccupancy(dataToObtain);
+            double GetSO02Lpdat() => GetSO02_CapacityAchievementRealtimeValue(dataToObtain);
+            double GetSO03Lpdata() => GetSO03_SpaceCoveredRealtimeValue(dataToObtain);
+            int getSO04LPdata() => GetSpaceCountingData(dataToObtain).Sum(x => x.ObjectCount);
         }
 
         #endregion

@@ -1,3 +1,8 @@
+using TormeTo.Services.MongoService;
+using System;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.Specificservice;
 using MongoDB.Driver;
 using TormeTo.Enums;
 using TormeTo.Helper;

@@ -1,3 +1,6 @@
+using TormeTo.Services.MongoService;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.Specificservice;
 using MongoDB.Bson;
 using MongoDB.Driver;
 using Newtonsoft.Json;

@@ -1,3 +1,6 @@
+using TormeTo.Services.MongoService;
+using TormeTo.Models;
+using TormeTo.Services.Specificservice;
 using log4net.Repository.Hierarchy;
 using Newtonsoft.Json.Linq;
 using TormeTo.Enums;
@@ -20,7 +23,7 @@ namespace TormeTo.Services.SpecificService
         /// the first entry's operating hours, each counted as one object so later grouping can sum
         /// counts.
         /// </summary>
-        private List<queueCountingViewModel> GetRawQueueCounting(DataRetrieverTypeVM dataToObtain, Func<queueCounting, bool> filterPredicate = null)
+        private List<queueCountingViewModel> GetRawQueueCounting(DataRetrieverTypeVM dataToObtain, Func<queueCounting, bool> queueChecker = null)
         {
             List<queueCounting> results = null;
             // Keys are camera IDs as strings; the query below matches them against
@@ -47,15 +50,16 @@ namespace TormeTo.Services.SpecificService
 
             // The caller's predicate runs on raw records after the opening-hours filter, so it
             // never sees readings outside opening hours.
-            if (filterPredicate != null)
+            if (queueChecker != null)
             {
-                results = results.Where(filterPredicate).ToList();
+                results = results.Where(queueChecker).ToList();
             }
 
             List<queueCountingViewModel> data = results
                 .Select(x => new queueCountingViewModel
                 {
                     CameraId = Convert.ToInt64(IDNameSerial[x.cameraID.ToString()].First().ID),
+                    CameraSerial = IDNameSerial[x.cameraID.ToString()].First().Serial,
                     DateTime = ((long)x.timestamp).ConvertToDateTime().ConvertUtcToTimeZone(dataToObtain.TimeZoneInfo),
                     queueTime = x.queueTime,
                     serveTime = x.serveTime,
@@ -71,9 +75,9 @@ namespace TormeTo.Services.SpecificService
         /// Order matters: timestamps must be truncated to the interval before grouping, or each
         /// reading would form its own group.
         /// </summary>
-        private List<queueCountingViewModel> GetProcessedQueueCounting(DataRetrieverTypeVM dataToObtain, Func<queueCounting, bool> filterPredicate = null)
+        private List<queueCountingViewModel> GetProcessedQueueCounting(DataRetrieverTypeVM dataToObtain, Func<queueCounting, bool> queueChecker = null)
         {
-            var data = GetRawQueueCounting(dataToObtain, filterPredicate);
+            var data = GetRawQueueCounting(dataToObtain, queueChecker);
 
             data = ProcessQueueCountingDateTimeID(dataToObtain, data);
 
@@ -120,6 +124,7 @@ namespace TormeTo.Services.SpecificService
             {
                 CameraId = x.Key.CameraId,
                 DateTime = x.Key.DateTime,
+                CameraSerial = x.First().CameraSerial,
                 queueTime = x.Sum(y => y.queueTime),
                 serveTime = x.Sum(y => y.serveTime),
                 lastServeTime = x.MaxZeroIfEmpty(y => y.lastServeTime),

@@ -1,3 +1,8 @@
+using TormeTo.Services.MongoService;
+using System;
+using System.Linq;
+using TormeTo.Enums;
+using TormeTo.Services.Specificservice;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
@@ -15,10 +20,10 @@ namespace TormeTo.Services.SpecificService
         /// copy of each event per entity mapped to its camera, so an event counts toward every
         /// entity sharing that serial.
         /// </summary>
-        private List<CameraEventLog> GetCameraEventRawLog(DataRetrieverTypeVM dataToObtain, Func<CameraEventLog, bool> filterPredicate = null, params CameraRawMetricType[] cameraMetricTypes)
+        private List<CameraEventLog> GetCameraEventRawLog(DataRetrieverTypeVM dataToObtain, Func<CameraEventLog, bool> filterPredicate = null, params CameraRawMetricType[] metricTypeNeeded)
         {
             Dictionary<string, List<TempDataInfoViewModel>> IDNameSerial = GetSerialsToIdNameForLive(dataToObtain, false);
-            IEnumerable<int> metricIdsToParse = cameraMetricTypes.Select(x => (int)x);
+            IEnumerable<int> metricIdsToParse = metricTypeNeeded.Select(x => (int)x);
             string apiCallAddress = systemSettingsService.GetDataManagerAddress();
 
             List<CameraEventLog> data = Utility.GetModelFromAPICall<List<CameraEventLog>>(apiCallAddress + "/action/GetEventRaw?"

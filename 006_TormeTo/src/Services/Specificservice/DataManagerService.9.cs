@@ -1,3 +1,9 @@
+using TormeTo.Services.MongoService;
+using TormeTo.Enums;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.Specificservice;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;

@@ -1,3 +1,7 @@
+using TormeTo.Services.MongoService;
+using TormeTo.Models;
+using TormeTo.ViewModel.DataManagerVM;
+using TormeTo.Services.SingularService;
 using Newtonsoft.Json;
 using TormeTo.Enums;
 using TormeTo.Helper;
@@ -8,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
-using static TormeTo.Helper.ApplicationConstant;
 
 namespace TormeTo.Services.SpecificService
 {

@@ -1,3 +1,8 @@
+using TormeTo.Services.MongoService;
+using TormeTo.Enums;
+using TormeTo.ViewModel;
+using TormeTo.Services.SingularService;
+using TormeTo.Services.Specificservice;
 using Telerik.Reporting;
 using TormeTo.Services;
 using System;

@@ -1,0 +1,9 @@
+namespace TormeTo.ViewModel
+{
+    /// <summary>
+    /// Row type of a data-manager KPI list that is returned empty so far.
+    /// </summary>
+    public class FFCameraDayEventOccurence
+    {
+    }
+}
