@@ -7,7 +7,7 @@ namespace TormeTo.ViewModel
     /// One exported row (a counter or a site, per hour, day, week or month). The custom export
     /// reads any column by property name, so the names here are the template's column names.
     /// </summary>
-    public class ExportedData
+    public partial class ExportedData
     {
         public string Company { get; set; }
         public string Site { get; set; }

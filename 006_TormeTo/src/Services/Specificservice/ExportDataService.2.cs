@@ -1,3 +1,7 @@
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.Services.CompositeService;
+using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;

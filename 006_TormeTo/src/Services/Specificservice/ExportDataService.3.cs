@@ -1,3 +1,4 @@
+using TormeTo.Services.CompositeService;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;

@@ -133,7 +133,7 @@ namespace TormeTo.Services.SpecificService
                 var DateTimeList = Utility.GetAllHourBetweenTwoDate(startDate, endDate);
                 var SitesData = ffBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(info.id, startDate, endDate, true).OrderBy(o => o.BranchId).ThenBy(o => o.ValueDateTime).ToList();
                 var AllSitesData = InitializeBranchData(info.id, SitesData, DateTimeList);
-                DataToBeExported = AllSitesData.Select(x => ExportedData.CreateNew(x, company.CompanyName, counterHealthChecks)).ToList();
+                DataToBeExported = AllSitesData.Select(x => ExportedData.CreateNew(x, company.CompanyName, counterHealthChecks, info.dateformat + " " + info.timeformat)).ToList();
             }
 
             else
@@ -150,7 +150,7 @@ namespace TormeTo.Services.SpecificService
 
                         var DateTimeList = Utility.GetAllDayBetweenTwoDate(startDate, endDate);
                         var AllSitesData = InitializeBranchData(info.id, SitesData, DateTimeList);
-                        DataToBeExported = AllSitesData.Select(x => ExportedData.CreateNew(x)).ToList();
+                        DataToBeExported = AllSitesData.Select(x => ExportedData.CreateNew(x, info.dateformat)).ToList();
                         // Applies only to company ID 17176. A row with any sales conversion counts
                         // as one covered day. A row with zero coverage has all its counts and
                         // sales values cleared.
@@ -253,7 +253,7 @@ namespace TormeTo.Services.SpecificService
                 if (DateTimeList != null && branches.ContainsKey(BranchId))
                 {
                     // A branch with no data gets an empty row for every slot in the list.
-                    var ExistDates = DataGroupByBranchId.ContainsKey(BranchId) ? DataGroupByBranchId[BranchId]?.Select(x => x.ValueDateTime).OrderBy(x => x) : new List<DateTime>();
+                    var ExistDates = DataGroupByBranchId.ContainsKey(BranchId) ? DataGroupByBranchId[BranchId]?.Select(x => x.ValueDateTime).OrderBy(x => x) : Enumerable.Empty<DateTime>();
                     for (int i = 0; i < DateTimeList.Count(); i++)
                     {
                         if (ExistDates == null || !ExistDates.Contains(DateTimeList[i]))

@@ -1,3 +1,4 @@
+using TormeTo.Models;
 using TormeTo.Helper;
 using TormeTo.Interface;
 using TormeTo.Services.CompositeService;

@@ -1,3 +1,6 @@
+using TormeTo.Enums;
+using Pages = TormeTo.Models.Pages;
+using TormeTo.ViewModel;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
