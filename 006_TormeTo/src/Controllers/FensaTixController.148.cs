@@ -44,7 +44,7 @@ namespace TormeTo.Controllers
                             TimeZoneInfo tzone1 = Utility.OlsonTimeZoneToTimeZoneInfo(branchTimezone);
                             var iTimeZone1 = tzone1.StandardName;
 
-                            if (lastGenerateLog != null && lastGenerateLog.generateStatus == (int)Enums.GenerateEmailStatusType.Successful)
+                            if (lastGenerateLog != null && lastGenerateLog.generateStatus == (int)Enums.EmailComponentStatus.Success)
                             {
                                 if (lastGenerateLog.EmailQueueId.HasValue)
                                 {

@@ -64,7 +64,7 @@ namespace TormeTo.Controllers
             }
 
             var jsmodel = new JavaScriptSerializer().Serialize(c);
-            int testFTPConnect = TestImportFTPConnection(jsmodel);
+            int testFTPConnect = DependencyResolver.Current.GetService<ImportController>().TestImportFTPConnection(jsmodel);
             if (testFTPConnect == 1)
             {
                 return new HttpStatusCodeResult(HttpStatusCode.BadRequest, "Ftp connection fail. Please check again!");

@@ -106,7 +106,7 @@ namespace TormeTo.Controllers
 
 					switch(actionType)
 					{
-						case (int)Enums.CustomDashboardWidgetAction.Update:
+						case (int)CustomDashboardWidgetAction.Update:
 							widgetList.ForEach(f =>
 							{
 								f.WidgetWidth = VariableExtension.IsNull(widgetListDetail.Find(found => f.ID == found.ID)) ? f.WidgetWidth : widgetListDetail.Find(found => f.ID == found.ID).WidgetWidth;
@@ -117,7 +117,7 @@ namespace TormeTo.Controllers
 							});
 							resultDB = customDashboardWidgetService.UpdateCustomDashboardWidgetList(widgetList);
 							break;
-						case (int)Enums.CustomDashboardWidgetAction.Delete:
+						case (int)CustomDashboardWidgetAction.Delete:
 							resultDB = customDashboardWidgetService.DeleteCustomDashboardWidgetList(widgetList);
 							break;
 

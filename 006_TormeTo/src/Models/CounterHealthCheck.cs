@@ -123,6 +123,7 @@ namespace TormeTo.Models
         public string Verification_Status { get; set; }
         public string Verification_UserRemark { get; set; }
         public string Verification_Tuner { get; set; }
+        public long Verification_TunerOdooUserId { get; set; }
         public string Verification_Reviewer { get; set; }
         public DateTime Verification_StartDateTime { get; set; }
         public DateTime Verification_EndDateTime { get; set; }
