@@ -338,8 +338,8 @@ namespace TormeTo.Controllers {
             seriesVm23.data = new List<double>();
             foreach (string str1 in stringList1) {
                 string month = str1;
-                MonthlyData monthlyData1 = monthlyDataViewModel1.ThisYear.Find(w => w.DisplayName == month);
-                MonthlyData monthlyData2 = monthlyDataViewModel2.ThisYear.Find(w => w.DisplayName == month);
+                MonthlyData monthlyData1 = monthlyDataViewModel1.ThisYear.Find(w => w.Month == month);
+                MonthlyData monthlyData2 = monthlyDataViewModel2.ThisYear.Find(w => w.Month == month);
                 int num16 = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
                 int num17 = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
                 seriesVm1.data.Add(num16);
@@ -348,8 +348,8 @@ namespace TormeTo.Controllers {
             // Week numbers start at 1. A week with no data adds 0, so both series always have one
             // point per label of this year.
             for (int week = 1; week <= stringList3.Count; ++week) {
-                WeeklyData weeklyData1 = weeklyDataViewModel1.ThisYear.Find(w => w.WeekNo == week);
-                WeeklyData weeklyData2 = weeklyDataViewModel2.ThisYear.Find(w => w.WeekNo == week);
+                WeeklyData weeklyData1 = weeklyDataViewModel1.ThisYear.Find(w => w.Week == week);
+                WeeklyData weeklyData2 = weeklyDataViewModel2.ThisYear.Find(w => w.Week == week);
                 int num16 = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
                 int num17 = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
                 seriesVm3.data.Add(num16);
@@ -364,8 +364,8 @@ namespace TormeTo.Controllers {
                     string str2 = d.ToShortDateString();
                     // Matching is by short date string, which ignores the time of day. It does
                     // depend on the current culture formatting both sides the same way.
-                    DailyData dailyData1 = dailyDataViewModel1.ThisYear.Find(w => w.Timestamp.ToShortDateString() == str2);
-                    DailyData dailyData2 = dailyDataViewModel4.ThisYear.Find(w => w.Timestamp.ToShortDateString() == str2);
+                    DailyData dailyData1 = dailyDataViewModel1.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
+                    DailyData dailyData2 = dailyDataViewModel4.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
                     int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm5.data.Add(num16);
@@ -382,8 +382,8 @@ namespace TormeTo.Controllers {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
                     string str = d.ToShortDateString();
-                    DailyData dailyData1 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => w.Timestamp.ToShortDateString() == str);
-                    DailyData dailyData2 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => w.Timestamp.ToShortDateString() == str);
+                    DailyData dailyData1 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
+                    DailyData dailyData2 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
                     int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm7.data.Add((double) num16);
@@ -410,8 +410,8 @@ namespace TormeTo.Controllers {
                     DateTime lastWeekSameDay = d.AddDays(-7.0);
                     // The lookups here compare full Timestamp values, so stored timestamps must
                     // sit exactly at midnight to match.
-                    DailyData dailyData1 = lastWeekAndThisWeekTrend2.LastWeek.Find(w => w.Timestamp == lastWeekSameDay);
-                    DailyData dailyData2 = lastWeekAndThisWeekTrend1.LastWeek.Find(w => w.Timestamp == lastWeekSameDay);
+                    DailyData dailyData1 = lastWeekAndThisWeekTrend2.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
+                    DailyData dailyData2 = lastWeekAndThisWeekTrend1.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
                     int num16 = dailyData2 == null ? 0 : dailyData2.TransactionCount;
                     int num17 = dailyData1 == null ? 0 : dailyData1.ValueIn;
                     num18 += (double) num16;
@@ -426,8 +426,8 @@ namespace TormeTo.Controllers {
                         ++seriesVm14.count;
                     } else
                         seriesVm14.data.Add(0.0);
-                    DailyData dailyData3 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => w.Timestamp == d);
-                    DailyData dailyData4 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => w.Timestamp == d);
+                    DailyData dailyData3 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData4 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int num20 = dailyData4 == null ? 0 : dailyData4.ValueIn;
                     int num21 = dailyData3 == null ? 0 : dailyData3.TransactionCount;
                     if (num20 != 0 && num21 != 0) {
@@ -452,8 +452,8 @@ namespace TormeTo.Controllers {
             for (DateTime d = monthStartDate; d < today; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    DailyData dailyData1 = dailyDataViewModel2.ThisYear.Find(w => w.Timestamp == d);
-                    DailyData dailyData2 = dailyDataViewModel5.ThisYear.Find(w => w.Timestamp == d);
+                    DailyData dailyData1 = dailyDataViewModel2.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData2 = dailyDataViewModel5.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm10.data.Add((double) num16);
@@ -469,8 +469,8 @@ namespace TormeTo.Controllers {
             for (DateTime d = ytdStartDate; d < today; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    DailyData dailyData1 = dailyDataViewModel3.ThisYear.Find(w => w.Timestamp == d);
-                    DailyData dailyData2 = dailyDataViewModel6.ThisYear.Find(w => w.Timestamp == d);
+                    DailyData dailyData1 = dailyDataViewModel3.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData2 = dailyDataViewModel6.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm12.data.Add((double) num16);
@@ -548,9 +548,9 @@ namespace TormeTo.Controllers {
                     for (DateTime dateTime9 = dateTime7; dateTime9 < dateTime7.AddHours(24.0); dateTime9 = dateTime9.AddHours(1.0)) {
                         // The match is by short date string only, so every hour of a day picks up
                         // the same first matching record.
-                        HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.DisplayName == dateTime9.ToShortDateString());
+                        HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.Date.ToShortDateString() == dateTime9.ToShortDateString());
                         int num16 = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
-                        HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.DisplayName == dateTime9.ToShortDateString());
+                        HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.Date.ToShortDateString() == dateTime9.ToShortDateString());
                         int num17 = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
                         if (hourlyDataViewModel7.StartTime != hourlyDataViewModel7.EndTime) {
                             if (dateTime9.Hour >= hourlyDataViewModel7.StartTime.Hour && dateTime9.Hour <= hourlyDataViewModel7.EndTime.Hour) {
