@@ -95,11 +95,11 @@ namespace TormeTo.Controllers
             List<SummaryDailyVM> summaryDaily = dtResult.Item1;
             // When the company is flagged for averaging, rows with CameraId 0 are dropped here.
             // For other companies every row is kept.
-            List<SummaryDailyVM> summaryDaily_single = summaryDaily.Where(p => p.CameraId != 0 || !Utility.IsCompanyAverage(company.Code)).ToList();
+            List<SummaryDailyVM> summaryDaily_single = summaryDaily.Where(p => p.CameraId != 0 || !Utility.IsCompanyAverage(company.CompanyCode)).ToList();
 
             List<FFBranch> allBranches = ffCompositeService.GetAllBranches2(company, false);
             List<long> branchIds = allBranches.Select(b => b.ID).ToList();
-            List<string> branchCode = allBranches.Select(b => b.Code).ToList();
+            List<string> branchCode = allBranches.Select(b => b.BranchCode).ToList();
 
 
             List<FFCameraViewModel> cameraVMList = ffCameraService.GetAllCamerasByBranchIdList(branchIds, true, false, false);
@@ -116,7 +116,7 @@ namespace TormeTo.Controllers
                 {
                     SalesAmount = c.Sum(x => x.SalesAmount),
                     TransactionCount = c.Sum(x => x.TransactionCount),
-                    Timestamp = ConvertToUnixTimestamp(c.Key.ValueDateTime),
+                    Timestamp = Utility.ConvertToTimestamp(c.Key.ValueDateTime),
                     ValueDateTime = c.Key.ValueDateTime,
                     BranchId = c.Key.BranchId
                 }).ToList();
@@ -290,7 +290,7 @@ namespace TormeTo.Controllers
             // This is the inverse of the filter at line 85. With averaging on, it keeps only the
             // CameraId 0 rows. With averaging off, it keeps every row.
             List<SummaryDailyVM> tempReport = summaryDailyWithSales.Where(p => p.CameraId == 0 ||
-            (!Utility.IsCompanyAverage(company.Code))).ToList();
+            (!Utility.IsCompanyAverage(company.CompanyCode))).ToList();
 
 
             MonthlyDataViewModel cameraTrafficMonthlyReportResultViewModel = ffEPosTransactionDataService.CalculateMonthlyTrend(datasList_singleDate, startd, dayOfWeek, financialYearVM, companySetting);
@@ -353,12 +353,12 @@ namespace TormeTo.Controllers
             List<Models.FFBranchOperatingHour> branchOpHour_weekdays = branchOpHour.Where(x => x.Day != weekend1 && x.Day != weekend2).ToList();
             // Takes the earliest opening hour and latest closing hour across all branches' working
             // days. With no rows, both become 0 and the hour filter is treated as off.
-            int fixedOpenHour = branchOpHour_weekdays.Count() > 0 ? branchOpHour_weekdays.Min(x => x.OpHour) : 0;
-            int fixedCloseHour = branchOpHour_weekdays.Count() > 0 ? branchOpHour_weekdays.Max(x => x.ClHour) : 0;
+            int fixedOpenHour = branchOpHour_weekdays.Count() > 0 ? branchOpHour_weekdays.Min(x => x.StartTime.Hour) : 0;
+            int fixedCloseHour = branchOpHour_weekdays.Count() > 0 ? branchOpHour_weekdays.Max(x => x.EndTime.Hour) : 0;
 
             List<Models.FFBranchOperatingHour> branchOpHour_weekends = branchOpHour.Where(x => x.Day == weekend1 || x.Day == weekend2).ToList();
-            int fixedOpenHour_weekends = branchOpHour_weekends.Count() > 0 ? branchOpHour_weekends.Min(x => x.OpHour) : 0;
-            int fixedCloseHour_weekends = branchOpHour_weekends.Count() > 0 ? branchOpHour_weekends.Max(x => x.ClHour) : 0;
+            int fixedOpenHour_weekends = branchOpHour_weekends.Count() > 0 ? branchOpHour_weekends.Min(x => x.StartTime.Hour) : 0;
+            int fixedCloseHour_weekends = branchOpHour_weekends.Count() > 0 ? branchOpHour_weekends.Max(x => x.EndTime.Hour) : 0;
 
 
             bool isWeekdaysRange = (branchOpHour_weekdays.Count > 0);
@@ -1300,7 +1300,7 @@ namespace TormeTo.Controllers
                 Company company1 = companyService.GetCompany(companyCode);
                 Models.User user = userService.GetUser(MyHelper.UserName);
                 List<FFUserAccess> ffUserAccess = ffUserAccessService.GetAllUserGrantedList(user.ID);
-                ffBranchList = ffUserAccess.Select(x => x.FFBranch).ToList();
+                ffBranchList = ffUserAccess.Select(x => x.Branch).ToList();
             }
 
             #endregion
@@ -1309,7 +1309,7 @@ namespace TormeTo.Controllers
             foreach (string month_ in month)
             {
                 //Monthly Footfall Reports
-                MonthlyData footfallMonthlyData_1 = eposCompanySummaryMonthlyViewModel.LastYear.Find(w => w._month == month_);
+                MonthlyData footfallMonthlyData_1 = eposCompanySummaryMonthlyViewModel.LastYear.Find(w => w.Month == month_);
                 if (footfallMonthlyData_1 != null)
                 {
                     seriesVM_Year_1_MonthlyTraffic.data.Add(footfallMonthlyData_1.ValueIn);
@@ -1341,7 +1341,7 @@ namespace TormeTo.Controllers
                     seriesVM_Year_1_ReturningRate.data.Add(0);
                 }
 
-                MonthlyData footfallMonthlyData_2 = eposCompanySummaryMonthlyViewModel.ThisYear.Find(w => w._month == month_);
+                MonthlyData footfallMonthlyData_2 = eposCompanySummaryMonthlyViewModel.ThisYear.Find(w => w.Month == month_);
                 if (footfallMonthlyData_2 != null)
                 {
                     seriesVM_Year_2_MonthlyTraffic.data.Add(footfallMonthlyData_2.ValueIn);
@@ -1376,7 +1376,7 @@ namespace TormeTo.Controllers
             while (i_temp <= wksOfLastyear.Count)
             {
                 string weekOfLastYear = wksOfLastyear[i_temp - 1].ToString();
-                WeeklyData footfallWeeklyData_1 = eposCompanySummaryWeeklyViewModel.LastYear.Find(w => w._number == weekOfLastYear);
+                WeeklyData footfallWeeklyData_1 = eposCompanySummaryWeeklyViewModel.LastYear.Find(w => w.WeekString == weekOfLastYear);
                 if (footfallWeeklyData_1 != null)
                 {
                     seriesVM_Year_1_WeeklyTraffic.data.Add(footfallWeeklyData_1.ValueIn);
@@ -1397,7 +1397,7 @@ namespace TormeTo.Controllers
             while (i_temp <= weekNum.Count)
             {
                 string weekOfThisYear = weekNum[i_temp - 1].ToString();
-                WeeklyData footfallWeeklyData_2 = eposCompanySummaryWeeklyViewModel.ThisYear.Find(w => w._number == weekOfThisYear);
+                WeeklyData footfallWeeklyData_2 = eposCompanySummaryWeeklyViewModel.ThisYear.Find(w => w.WeekString == weekOfThisYear);
                 if (footfallWeeklyData_2 != null)
                 {
                     seriesVM_Year_2_WeeklyTraffic.data.Add(footfallWeeklyData_2.ValueIn);
@@ -1422,7 +1422,7 @@ namespace TormeTo.Controllers
 
             for (DateTime d = endd.AddDays(-30); d < endd.AddDays(1); d = d.AddDays(1))
             {
-                DailyData dailyData_ly = eposCompanySummaryDailyViewModel.LastYear.Find(w => w._valueDateTime == d);
+                DailyData dailyData_ly = eposCompanySummaryDailyViewModel.LastYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 if (dailyData_ly != null)
                 {
                     seriesVM_Year_1_DailyTraffic.data.Add(dailyData_ly.ValueIn);
@@ -1439,7 +1439,7 @@ namespace TormeTo.Controllers
                     seriesVM_DailyMore30mins.data.Add(0);
                     seriesVM_Daily_1_VisitDuration.data.Add(0);
                 }
-                DailyData dailyData_ty = eposCompanySummaryDailyViewModel.ThisYear.Find(w => w._valueDateTime == d);
+                DailyData dailyData_ty = eposCompanySummaryDailyViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 if (dailyData_ty != null)
                 {
                     seriesVM_Year_2_DailyTraffic.data.Add(dailyData_ty.ValueIn);
@@ -1505,7 +1505,7 @@ namespace TormeTo.Controllers
             {
                 if (d < cEndDate)
                 {
-                    DailyData dailyData_ly = eposCompanySummaryDailyLastWeekThisWeekViewModel.LastWeek.Find(w => w._valueDateTime == d);
+                    DailyData dailyData_ly = eposCompanySummaryDailyLastWeekThisWeekViewModel.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     if (dailyData_ly != null)
                     {
 
@@ -1555,7 +1555,7 @@ namespace TormeTo.Controllers
                 }
                 else
                 {
-                    DailyData dailyData_ty = eposCompanySummaryDailyLastWeekThisWeekViewModel.ThisWeek.Find(w => w._valueDateTime == d);
+                    DailyData dailyData_ty = eposCompanySummaryDailyLastWeekThisWeekViewModel.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     if (dailyData_ty != null)
                     {
                         seriesVM_This_1_TurnInRate.count = Math.Round(dailyData_ty.TurnInRate, 2) != 0 ? (seriesVM_This_1_TurnInRate.count + 1) : seriesVM_This_1_TurnInRate.count;
@@ -1659,7 +1659,7 @@ namespace TormeTo.Controllers
 
             for (DateTime d = currentWeekLastDay; d <= currentWeekFirstDayForBenchMark; d = d.AddDays(1))
             {
-                DailyData dailyData_ly = eposCompanySummaryDailyViewModel.LastYear.Find(w => w._valueDateTime == d);
+                DailyData dailyData_ly = eposCompanySummaryDailyViewModel.LastYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 if (dailyData_ly != null)
                 {
                     seriesVM_Last_3_TurnInRate.count = Math.Round(dailyData_ly.TurnInRate, 2) != 0 ? (seriesVM_Last_3_TurnInRate.count + 1) : seriesVM_Last_3_TurnInRate.count;
@@ -1981,7 +1981,7 @@ namespace TormeTo.Controllers
                 highestTurnInRateBranchDaily = ffReportSummaryDailyService.CalculateHighestRise(highestTurnInRate == null ? 0 : highestTurnInRate.BranchId, summaryDaily, startd, endd.AddDays(1).AddMinutes(-1));
                 for (DateTime d = cEndDate; d < cEndDate.AddDays(7); d = d.AddDays(1))
                 {
-                    DailyData branchDailyData = highestTurnInRateBranchDaily.ThisYear.Find(w => w._valueDateTime == d);
+                    DailyData branchDailyData = highestTurnInRateBranchDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     if (branchDailyData != null)
                     {
                         seriesVM_High_TurnInRate_Branch.data.Add(branchDailyData.TurnInRate);
@@ -1999,7 +1999,7 @@ namespace TormeTo.Controllers
                 lowestTurnInRateBranchDaily = ffReportSummaryDailyService.CalculateHighestRise(lowestTurnInRate == null ? 0 : lowestTurnInRate.BranchId, summaryDaily, startd, endd.AddDays(1).AddMinutes(-1));
                 for (DateTime d = cEndDate; d < cEndDate.AddDays(7); d = d.AddDays(1))
                 {
-                    DailyData branchDailyData = lowestTurnInRateBranchDaily.ThisYear.Find(w => w._valueDateTime == d);
+                    DailyData branchDailyData = lowestTurnInRateBranchDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     if (branchDailyData != null)
                     {
                         seriesVM_Low_TurnInRate_Branch.data.Add(branchDailyData.TurnInRate);
@@ -2077,7 +2077,7 @@ namespace TormeTo.Controllers
 
             for (DateTime d = cEndDate; d < cEndDate.AddDays(7); d = d.AddDays(1))
             {
-                DailyData branchDailyData = highestRiseBranchDaily.ThisYear.Find(w => w._valueDateTime == d);
+                DailyData branchDailyData = highestRiseBranchDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 if (branchDailyData != null)
                 {
                     seriesVM_High_Branch_Footfall.data.Add((double)branchDailyData.ValueIn);
@@ -2089,7 +2089,7 @@ namespace TormeTo.Controllers
             }
             for (DateTime d = cEndDate; d < cEndDate.AddDays(7); d = d.AddDays(1))
             {
-                DailyData branchDailyData = highestDropBranchDaily.ThisYear.Find(w => w._valueDateTime == d);
+                DailyData branchDailyData = highestDropBranchDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 if (branchDailyData != null)
                 {
                     seriesVM_Low_Branch_Footfall.data.Add((double)branchDailyData.ValueIn);
@@ -2269,8 +2269,8 @@ namespace TormeTo.Controllers
 
             foreach (string month_ in month)
             {
-                MonthlyData salesMonthlyData = cameraTrafficMonthlyReportResultViewModel.ThisYear.Find(w => w._month == month_);
-                MonthlyData footfallMonthlyData = eposReportSummaryMonthlyReportResultViewModel.ThisYear.Find(w => w._month == month_);
+                MonthlyData salesMonthlyData = cameraTrafficMonthlyReportResultViewModel.ThisYear.Find(w => w.Month == month_);
+                MonthlyData footfallMonthlyData = eposReportSummaryMonthlyReportResultViewModel.ThisYear.Find(w => w.Month == month_);
                 int valueIn = footfallMonthlyData == null ? 0 : footfallMonthlyData.ValueIn;
                 int transCount_ = salesMonthlyData == null ? 0 : salesMonthlyData.TransactionCount;
                 seriesVM_DailyMonthly_AllFootFall_1.data.Add(transCount_);
@@ -2281,8 +2281,8 @@ namespace TormeTo.Controllers
             while (i_temp <= weekNum.Count)
             {
                 string weekOfThisYear = weekNum[i_temp - 1].ToString();
-                WeeklyData salesWeeklyData = cameraTrafficWeeklyReportResultViewModel.ThisYear.Find(w => w._number == weekOfThisYear);
-                WeeklyData footfallWeeklyData = eposReportSummaryWeeklyReportResultViewModel.ThisYear.Find(w => w._number == weekOfThisYear);
+                WeeklyData salesWeeklyData = cameraTrafficWeeklyReportResultViewModel.ThisYear.Find(w => w.WeekString == weekOfThisYear);
+                WeeklyData footfallWeeklyData = eposReportSummaryWeeklyReportResultViewModel.ThisYear.Find(w => w.WeekString == weekOfThisYear);
                 int valueIn = footfallWeeklyData == null ? 0 : footfallWeeklyData.ValueIn;
                 int transCount_ = salesWeeklyData == null ? 0 : salesWeeklyData.TransactionCount;
                 seriesVM_DailyWeekly_AllFootFall_1.data.Add(transCount_);
@@ -2292,8 +2292,8 @@ namespace TormeTo.Controllers
 
             for (DateTime d = endd.AddMonths(-1).AddDays(1); d < endd.AddDays(1); d = d.AddDays(1))
             {
-                DailyData salesDailyData = cameraTrafficDailyReportResultViewModel.ThisYear.Find(w => w._valueDateTime == d);
-                DailyData footfallDailyData = eposReportSummaryDailyReportResultViewModel.ThisYear.Find(w => w._valueDateTime == d);
+                DailyData salesDailyData = cameraTrafficDailyReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                DailyData footfallDailyData = eposReportSummaryDailyReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 int valueIn = footfallDailyData == null ? 0 : footfallDailyData.ValueIn;
                 int transCount_ = salesDailyData == null ? 0 : salesDailyData.TransactionCount;
                 seriesVM_DailyDaily_AllFootFall_1.data.Add(transCount_);
@@ -2304,8 +2304,8 @@ namespace TormeTo.Controllers
             DateTime thisWeekEnd = cEndDate.AddDays(7);
             for (DateTime d = cEndDate; d < thisWeekEnd; d = d.AddDays(1))
             {
-                DailyData dailyData_ly = cameraTrafficLastWeekThisWeekResultViewModel.ThisWeek.Find(w => w._valueDateTime == d);
-                DailyData dailyData_ty = eposReportSummaryLastWeekThisWeekReportResultViewModel.ThisWeek.Find(w => w._valueDateTime == d);
+                DailyData dailyData_ly = cameraTrafficLastWeekThisWeekResultViewModel.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                DailyData dailyData_ty = eposReportSummaryLastWeekThisWeekReportResultViewModel.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
 
                 int valueIn = dailyData_ty == null ? 0 : dailyData_ty.ValueIn;
 
@@ -2332,8 +2332,8 @@ namespace TormeTo.Controllers
             for (DateTime d = cEndDate; d < thisWeekEnd; d = d.AddDays(1))
             {
                 DateTime lastWeekSameDay = d.AddDays(-7);
-                DailyData dailyData_ly = cameraTrafficLastWeekThisWeekResultViewModel.LastWeek.Find(w => w._valueDateTime == lastWeekSameDay);
-                DailyData dailyData_ty = eposReportSummaryLastWeekThisWeekReportResultViewModel.LastWeek.Find(w => w._valueDateTime == lastWeekSameDay);
+                DailyData dailyData_ly = cameraTrafficLastWeekThisWeekResultViewModel.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
+                DailyData dailyData_ty = eposReportSummaryLastWeekThisWeekReportResultViewModel.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
 
                 int headCount1 = dailyData_ly == null ? 0 : dailyData_ly.TransactionCount;
                 int headCount2 = dailyData_ty == null ? 0 : dailyData_ty.ValueIn;
@@ -2358,8 +2358,8 @@ namespace TormeTo.Controllers
                 else
                     seriesVM_Sales_Conversion_Prev.data.Add(0);
 
-                DailyData dailyData_ly2 = cameraTrafficLastWeekThisWeekResultViewModel.ThisWeek.Find(w => w._valueDateTime == d);
-                DailyData dailyData_ty2 = eposReportSummaryLastWeekThisWeekReportResultViewModel.ThisWeek.Find(w => w._valueDateTime == d);
+                DailyData dailyData_ly2 = cameraTrafficLastWeekThisWeekResultViewModel.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                DailyData dailyData_ty2 = eposReportSummaryLastWeekThisWeekReportResultViewModel.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
 
                 int ffb = dailyData_ty2 == null ? 0 : dailyData_ty2.ValueIn;
 
@@ -2395,8 +2395,8 @@ namespace TormeTo.Controllers
             // requested end date.
             for (DateTime d = thisMonth; d < lastEndDate; d = d.AddDays(1))
             {
-                DailyData dailyData_mtd_ty = cameraTrafficMTDReportResultViewModel.ThisYear.Find(w => w._valueDateTime == d);
-                DailyData dailyData_mtd_ty2 = eposReportSummaryMTDReportResultViewModel.ThisYear.Find(w => w._valueDateTime == d);
+                DailyData dailyData_mtd_ty = cameraTrafficMTDReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                DailyData dailyData_mtd_ty2 = eposReportSummaryMTDReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
 
                 int ffb = dailyData_mtd_ty2 == null ? 0 : dailyData_mtd_ty2.ValueIn;
 
@@ -2409,8 +2409,8 @@ namespace TormeTo.Controllers
             DateTime thisStart1 = new DateTime(startd.Year, 1, 1);
             for (DateTime d = thisStart1; d < lastEndDate; d = d.AddDays(1))
             {
-                DailyData dailyData_ytd_ty = cameraTrafficYTDReportResultViewModel.ThisYear.Find(w => w._valueDateTime == d);
-                DailyData dailyData_ytd_ty2 = eposReportSummaryYTDReportResultViewModel.ThisYear.Find(w => w._valueDateTime == d);
+                DailyData dailyData_ytd_ty = cameraTrafficYTDReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                DailyData dailyData_ytd_ty2 = eposReportSummaryYTDReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
 
                 int ffb = dailyData_ytd_ty2 == null ? 0 : dailyData_ytd_ty2.ValueIn;
 
@@ -2422,14 +2422,14 @@ namespace TormeTo.Controllers
 
             for (DateTime d = startd; d < endd.AddDays(1); d = d.AddHours(1))
             {
-                HourlyData hd4 = eposHourlyReportResult.ThisYear.Find(h => h._valueDateTime == d);
+                HourlyData hd4 = eposHourlyReportResult.ThisYear.Find(h => Utility.ConvertToDateTime(h.Timestamp) == d);
                 int tcount = hd4 == null ? 0 : hd4.TransactionCount;
                 seriesVM_Hourly_Sales.data.Add((double)tcount);
             }
 
 
-            var WDTrafficLYGrouping = hourlyReportResultViewModel_cameraIDs_weedays.ThisYear.GroupBy(h => h._valueDateTime.Hour).Select(h => new { hasCount = h.Count(), valueIn = h.Sum(x => x.ValueIn) });
-            var WDTrafficTYGrouping = hourlyReportResultViewModel_cameraIDs_weekend.ThisYear.GroupBy(h => h._valueDateTime.Hour).Select(h => new
+            var WDTrafficLYGrouping = hourlyReportResultViewModel_cameraIDs_weedays.ThisYear.GroupBy(h => Utility.ConvertToDateTime(h.Timestamp).Hour).Select(h => new { hasCount = h.Count(), valueIn = h.Sum(x => x.ValueIn) });
+            var WDTrafficTYGrouping = hourlyReportResultViewModel_cameraIDs_weekend.ThisYear.GroupBy(h => Utility.ConvertToDateTime(h.Timestamp).Hour).Select(h => new
             {
                 hasCount = h.Count(),
                 valueIn = h.Sum(x => x.ValueIn)
@@ -2449,8 +2449,8 @@ namespace TormeTo.Controllers
                 seriesVM_HourlyWeekday4_Footfall.data.Add((double)finalWTDTemp);
             }
 
-            var WDSalesGrouping = hourlyReportResultViewModel_weedays.ThisYear.GroupBy(h => h._valueDateTime.Hour).Select(h => new { hasCount = h.Count(), ttransCount = h.Sum(x => x.TransactionCount) });
-            var WDSalesGrouping2 = hourlyReportResultViewModel_weekend.ThisYear.GroupBy(h => h._valueDateTime.Hour).Select(h => new
+            var WDSalesGrouping = hourlyReportResultViewModel_weedays.ThisYear.GroupBy(h => Utility.ConvertToDateTime(h.Timestamp).Hour).Select(h => new { hasCount = h.Count(), ttransCount = h.Sum(x => x.TransactionCount) });
+            var WDSalesGrouping2 = hourlyReportResultViewModel_weekend.ThisYear.GroupBy(h => Utility.ConvertToDateTime(h.Timestamp).Hour).Select(h => new
             {
 
                 hasCount = h.Count(),
@@ -2469,7 +2469,7 @@ namespace TormeTo.Controllers
                 seriesVM_HourlyWeekday4_Sales.data.Add((double)finalWTDTemp);
             }
 
-            var HourlyDataByHourLYGrouping = eposReportSummaryHourlyReportResult.ThisYear.GroupBy(h => h._valueDateTime.ToString("H:00 (ddd)")).Select(h => new
+            var HourlyDataByHourLYGrouping = eposReportSummaryHourlyReportResult.ThisYear.GroupBy(h => Utility.ConvertToDateTime(h.Timestamp).ToString("H:00 (ddd)")).Select(h => new
             {
                 valueIn = h.Sum(x => x.ValueIn)
             });
@@ -2533,10 +2533,10 @@ namespace TormeTo.Controllers
                 int thisFootfallTotal = 0, lastFootfallTotal = 0;
                 for (DateTime d = startd; d <= endd; d = d.AddDays(1))
                 {
-                    DailyData lastFootfallData = lastFourWeeksDailyDataViewModel.LastWeekDailyBranches.Find(w => w._valueDateTime == d && w.BranchId == branchIds[i3]);
-                    DailyData thisFootfallData = lastFourWeeksDailyDataViewModel.ThisWeekDailyBranches.Find(w => w._valueDateTime == d && w.BranchId == branchIds[i3]);
-                    DailyData lastSalesData = lastTwoWeeksDailySalesConversionData.LastWeekDaily.Find(w => w._valueDateTime == d && w.BranchId == branchIds[i3]);
-                    DailyData thisSalesData = lastTwoWeeksDailySalesConversionData.ThisWeekDaily.Find(w => w._valueDateTime == d && w.BranchId == branchIds[i3]);
+                    DailyData lastFootfallData = lastFourWeeksDailyDataViewModel.LastWeekDailyBranches.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d && w.BranchId == branchIds[i3]);
+                    DailyData thisFootfallData = lastFourWeeksDailyDataViewModel.ThisWeekDailyBranches.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d && w.BranchId == branchIds[i3]);
+                    DailyData lastSalesData = lastTwoWeeksDailySalesConversionData.LastWeekDaily.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d && w.BranchId == branchIds[i3]);
+                    DailyData thisSalesData = lastTwoWeeksDailySalesConversionData.ThisWeekDaily.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d && w.BranchId == branchIds[i3]);
 
                     int ffb = lastFootfallData == null ? 0 : lastFootfallData.ValueIn;
                     int ffb2 = thisFootfallData == null ? 0 : thisFootfallData.ValueIn;
@@ -2609,8 +2609,8 @@ namespace TormeTo.Controllers
             {
                 for (DateTime d = startd; d <= endd; d = d.AddDays(1))
                 {
-                    DailyData footfallData = lastFourWeeksDailyDataViewModel.ThisWeekDailyBranches.Find(w => w._valueDateTime == d && w.BranchId == branchIds[i4]);
-                    DailyData salesData = lastTwoWeeksDailySalesConversionData.ThisWeekDaily.Find(w => w._valueDateTime == d && w.BranchId == branchIds[i4]);
+                    DailyData footfallData = lastFourWeeksDailyDataViewModel.ThisWeekDailyBranches.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d && w.BranchId == branchIds[i4]);
+                    DailyData salesData = lastTwoWeeksDailySalesConversionData.ThisWeekDaily.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d && w.BranchId == branchIds[i4]);
                     int footfallTotal = footfallData == null ? 0 : footfallData.ValueIn;
                     int eposTotal = salesData == null ? 0 : salesData.TransactionCount;
 
