@@ -205,7 +205,7 @@ namespace TormeTo.Controllers
                         }
                     case "ExperienceCentreReport":
                         {
-                            reportSource.TypeName = typeof(ExperienceCentreReport_v2).AssemblyQualifiedName;
+                            reportSource.TypeName = typeof(ExperienceCentreReport).AssemblyQualifiedName;
                             pdfFile = FensaTix + "Experience Centre Report\\" + compName
                                       + "\\Experience Centre Report-" + compName + "-"
                                       + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
