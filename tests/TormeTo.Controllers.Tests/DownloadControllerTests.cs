@@ -10,6 +10,7 @@ using Xunit;
 
 namespace TormeTo.Controllers.Tests
 {
+    [Collection("sql stand-in")]
     public class DownloadControllerTests
     {
         [Fact]
