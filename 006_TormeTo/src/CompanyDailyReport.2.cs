@@ -109,7 +109,7 @@ namespace TormeTo
                         // Get Branch Summary Daily Report
                         vWData = _FFBranchSummaryDailyReportService.GetBranchSummaryDailyReportWithSelectedBranch(allBranches, startd).Where(x => x.PatchStatus != "Predict").OrderBy(x => x.Date).ToList();
 
-                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, withPatched: true);
+                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, scReport: true);
                     }
                     else
                     {
@@ -127,7 +127,7 @@ namespace TormeTo
                         // Get Branch Summary Daily Report
                         vWData = _FFBranchSummaryDailyReportService.GetBranchSummaryDailyReportWithSelectedBranch(allBranches, startd).Where(x => x.PatchStatus != "Predict").OrderBy(x => x.Date).ToList();
 
-                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, withPatched: true);
+                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, scReport: true);
                     }
                 }
                 else
@@ -140,7 +140,7 @@ namespace TormeTo
                         // Get Branch Summary Daily Report
                         vWData = _FFBranchSummaryDailyReportService.GetBranchSummaryDailyReportWithSelectedBranch(allBranches, startd).Where(x => x.PatchStatus != "Predict").OrderBy(x => x.Date).ToList();
 
-                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, withPatched: true);
+                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, scReport: true);
                     }
                     else
                     {
@@ -151,7 +151,7 @@ namespace TormeTo
                         // Get Branch Summary Daily Report
                         vWData = _FFBranchSummaryDailyReportService.GetBranchSummaryDailyReportWithSelectedBranch(allBranches, startd).Where(x => x.PatchStatus != "Predict").OrderBy(x => x.Date).ToList();
 
-                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, withPatched: true);
+                        visitorHourData = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd, scReport: true);
                     }
                 }
 
@@ -297,22 +297,22 @@ namespace TormeTo
                     {
                         if (isEmailScheduler.Equals("True") || userRole.Equals("admin") || userRole.Equals("superadmin"))
                         {
-                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), withPatched: true);
+                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), scReport: true);
                         }
                         else
                         {
-                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), withPatched: true);
+                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), scReport: true);
                         }
                     }
                     else
                     {
                         if (userRole.Equals("admin") || userRole.Equals("superadmin"))
                         {
-                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), withPatched: true);
+                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), scReport: true);
                         }
                         else
                         {
-                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), withPatched: true);
+                            visitorHourData_lastWeek = _FFBranchSummaryHourlyReportService.GetBranchHourlySelectedDateReportsBySelectedBranch(allBranches, startd.AddDays(-7), scReport: true);
                         }
                     }
 
@@ -400,7 +400,7 @@ namespace TormeTo
                     TelerikUtility.PlotBarLineGraph_1YAxisLabel(graphVisitorCountsSection.ToString(), graphVisitorCountsSection, graphJoin, "=Fields.Hour",
                         Helper.CompanyDailyReport.CompanyDailyReport_Hour, Helper.CompanyDailyReport.CompanyDailyReport_NoofVisitor, "=Fields.ValueInDouble",
                         Helper.CompanyDailyReport.CompanyDailyReport_ThisWeek, "=Fields.LastWeekValueInDouble",
-                        Helper.CompanyDailyReport.CompanyDailyReport_LastWeek, cs: defaultFont, denominator: denominatedStringFormat);
+                        Helper.CompanyDailyReport.CompanyDailyReport_LastWeek, font: defaultFont, yAxisFormat: denominatedStringFormat);
 
 
                     storeTable.ColumnHeadersPrintOnEveryPage = true;

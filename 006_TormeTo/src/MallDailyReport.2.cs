@@ -241,7 +241,7 @@ namespace TormeTo
                     ValueInDouble = (double)S.ValueIn / monthlyDenominator,
                     DateString = S.DateString
                 }).ToList();
-                TelerikUtility.PlotBarGraph_Default(graphDailyFootfall.ToString(), graphDailyFootfall, calculatedNewMonthlyGraphList, "=Fields.DateString", MallDailyReportViewer.MallDailyReportViewer_Date, "=Fields.ValueInDouble", MallDailyReportViewer.MallDailyReportViewer_NoofVisitor, arialUnicodeFontName, monthlyDynamicAxisLabelFormat, axisYLabelMargin: 315);
+                TelerikUtility.PlotBarGraph_Default(graphDailyFootfall.ToString(), graphDailyFootfall, calculatedNewMonthlyGraphList, "=Fields.DateString", MallDailyReportViewer.MallDailyReportViewer_Date, "=Fields.ValueInDouble", MallDailyReportViewer.MallDailyReportViewer_NoofVisitor, arialUnicodeFontName, monthlyDynamicAxisLabelFormat, xAxisLabelAngle: 315);
 
                 if (corridorCameraVM.Count() != 0)
                 {
