@@ -1,4 +1,6 @@
 using TormeTo.Enums;
+using Pages = TormeTo.Models.Pages;
+using Report = Telerik.Reporting.Report;
 using TormeTo.Helper;
 using TormeTo.Interface;
 using TormeTo.Models;
