@@ -153,7 +153,7 @@ namespace TormeTo.Services.SpecificService
                             });
                             data = dataRetriever.GetDataInInteger();
                             threshold = dataRetriever.Threshold2;
-                            template = emailTemplateService.GetEmailTemplate(section: "OccupancyThreshold", lang: "en");
+                            template = emailTemplateService.GetEmailTemplate("OccupancyThreshold", "en");
                             // Fires once per upward crossing. For example, with threshold 50:
                             // previous 48 and now 50 sends; previous 50 and now 52 does not,
                             // because previous is no longer below the threshold; previous 52 and
@@ -187,7 +187,7 @@ namespace TormeTo.Services.SpecificService
                         // BranchName and Threshold too.
                         template.Subject = notificationTrigger.SubjectOutput.IsNotNullOrEmpty() ? notificationTrigger.SubjectOutput : template.Subject;
                         template.Content = notificationTrigger.Output.IsNotNullOrEmpty() ? notificationTrigger.Output : template.Content;
-                        template = emailTemplateService.ProcessEmailTemplate(template, placeholders: placeholder);
+                        template = emailTemplateService.ProcessEmailTemplate(template, placeholder);
                         // Each delivery type is handled in turn, and response is overwritten each
                         // time. The final IsSuccessful = true below replaces whatever the last
                         // send returned.
@@ -196,7 +196,7 @@ namespace TormeTo.Services.SpecificService
                             var notificationSendType = notificationType.Type.ParseToEnum<NotificationSendType>();
                             switch (notificationSendType)
                             {
-                                case NotificationSendType.EMAIL:
+                                case NotificationSendType.Email:
                                     // Details holds the recipients separated by '|'. Each piece
                                     // becomes one To address, for example "a@x|b@y" gives two
                                     // recipients.
@@ -325,7 +325,7 @@ namespace TormeTo.Services.SpecificService
                 if (schedule.UserGroups != null && schedule.UserGroups.Count() > 0)
                     to.AddRange(schedule.UserGroups.FirstOrDefault().UserGroupsEmails.Select(s => s.Email).ToList());
                 else if (schedule.singleEmails != null && schedule.singleEmails.Count() > 0)
-                    to.Add(schedule.singleEmails[0].email);
+                    to.Add(schedule.singleEmails.First().email);
                 else
                     return ResponseVM.CreateFail("No User Group for Company");
 
@@ -906,7 +906,7 @@ namespace TormeTo.Services.SpecificService
                 var responsePost = client.PostAsJsonAsync("/api/action/sendMail", crossServerObj);
                 // lastSendDateTime is saved without waiting for the relay, so a relay failure
                 // still counts as sent for the next interval check.
-                var postRunHealthCheckLog = scheduledNotificationsService.Update(schedulesToSend);
+                scheduledNotificationsService.Update(schedulesToSend);
                 Utility.writeLogs("Session " + timestamp + "\r\nHealth Check Module ended on :- "
                     + DateTime.UtcNow.ToString("dd/MM/yyyy HH:mm:ss"), "HealthCheckModule-" + DateTime.UtcNow.Date.ToString("dd-MM-yyyy") + ".txt");
 
