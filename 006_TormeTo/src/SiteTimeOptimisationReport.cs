@@ -213,8 +213,8 @@ namespace TormeTo
                 List<SummaryHourlyVM> thisYearHourlyFootfallWeekend = new List<SummaryHourlyVM>();
                 List<SummaryHourlyVM> thisYearHourlyFootfallWeekday = new List<SummaryHourlyVM>();
                 string parameter = "";
-                var singularBranchDailySummaryResult = fFCompositeService.GetBranchSummaryReport(ffWeekRangeLastYear, ffWeekRangeThisYear, parameter, Convert.ToInt64(branchId), withSessionCookie: true, true, "", "");
-                var singularBranchHourlySummaryResult = fFCompositeService.GetBranchHourlyReport(currentStart, currentEnd, parameter, Convert.ToInt64(branchId), firstDayOfWeek, withSessionCookie: true, "", "");
+                var singularBranchDailySummaryResult = fFCompositeService.GetBranchSummaryReport(ffWeekRangeLastYear, ffWeekRangeThisYear, parameter, Convert.ToInt64(branchId), leagueStatistic: true, true, "", "");
+                var singularBranchHourlySummaryResult = fFCompositeService.GetBranchHourlyReport(currentStart, currentEnd, parameter, Convert.ToInt64(branchId), firstDayOfWeek, scReport: true, "", "");
                 var checkLiveOrPredict = singularBranchDailySummaryResult.OrderByDescending(o => o.Date).FirstOrDefault();
                 //Check if is prediction or data not avaible
                 if (singularBranchHourlySummaryResult.Count > 0 && checkLiveOrPredict != null && checkLiveOrPredict.PatchStatus != "Predict")
@@ -296,7 +296,7 @@ namespace TormeTo
                     System.Collections.Generic.List<List<DailyData>> dailyTrendGraph = new System.Collections.Generic.List<List<DailyData>>();
                     dailyTrendGraph.Add(dailyData.ThisYear.Where(w => w.Timestamp >= lastWeekStartTimestamp && w.Timestamp <= lastWeekEndTimestamp).ToList());
                     dailyTrendGraph.Add(dailyData.ThisYear.Where(w => w.Timestamp >= startTimestamp && w.Timestamp <= endTimestamp).ToList());
-                    WeeklyData weeklyDifference = fFBranchSummaryDailyReportService.CalculateDifference(weeklyTrendGraph);
+                    BranchSummaryDailyReportViewModel weeklyDifference = fFBranchSummaryDailyReportService.CalculateDifference(weeklyTrendGraph);
 
                     // parameter is always "" here, so the title takes the first branch.
                     reportTitle.Value = parameter == "" ? stores.ToUpper() + " " + StoreHourReport.StoreHourReport_StoreOpeningandClosingTimeAnalysis.ToUpper() + " " : stores.ToUpper() + " (" + parameter.ToUpper() + ") " + StoreHourReport.StoreHourReport_StoreOpeningandClosingTimeAnalysis.ToUpper() + " ";
