@@ -52,8 +52,8 @@ namespace TormeTo.Reports.Tests
         /// One request's container: each service the report asks for, and each interface its
         /// services ask for, is the one class of the web app that implements it, one instance for
         /// the request (as Bootstrapper's per-request DatabaseFactory and UnitOfWork). A constructor
-        /// parameter the build has no class for yet (ICounterHealthCheckService) is left null: this
-        /// job calls none of them.
+        /// parameter the container can't make (no class in the build yet) is left null: this job
+        /// calls none of them.
         /// </summary>
         static Container RequestContainer()
         {
