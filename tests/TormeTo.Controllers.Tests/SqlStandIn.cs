@@ -1,4 +1,8 @@
 using System;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+using System.Web;
 using SqlServerStandIn;
 using Xunit;
 
@@ -17,9 +21,12 @@ namespace TormeTo.Controllers.Tests
             sql = new Server(14393, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
             try { sql.Backend.Drop("TormeToControllersTests"); } catch (Npgsql.PostgresException) { } // left by an earlier run
             sql.Start();
-            // EF keeps the connection strings it first reads; Mono's HttpRuntime, which the
-            // controllers touch, swaps the configuration for the web one, so EF reads them first.
-            using (var db = new TormeTo.Databases.TormeToContext()) { var unused = db.Database.Connection.ConnectionString; }
+            // Once System.Web starts, Mono swaps in the web configuration, which reads a hosted web
+            // root's Web.config; the test host is none, so it keeps its own App.config.
+            var configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            var appConfig = configSystem.GetValue(null);
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            configSystem.SetValue(null, appConfig);
         }
 
         public void Dispose()
