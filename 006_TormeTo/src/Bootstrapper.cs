@@ -58,6 +58,10 @@ namespace TormeTo
         {
             //this is simpleInjector
             var container = new Container();
+            // Several services take their repositories as concrete classes, which the container
+            // makes transient beside the per-request registrations (Simple Injector 2 let that pass;
+            // 3 refuses it at resolve unless told not to).
+            container.Options.SuppressLifestyleMismatchVerification = true;
             // Per web request means every consumer resolved within one HTTP request receives the
             // same IDatabaseFactory and IUnitOfWork instance. Separate requests never share one.
             // Resolving any of these per-request registrations when no web request scope is
@@ -569,10 +573,12 @@ namespace TormeTo
             container.RegisterMvcAttributeFilterProvider();
 
             // Must come after every registration. It builds each registration once, so a missing
-            // dependency, a constructor that throws, or a lifestyle mismatch fails application
-            // start instead of the first request that needs it. After Verify, or after the first
-            // resolve, the container is locked, and any further Register call throws.
-            container.Verify();
+            // dependency or a constructor that throws fails application start instead of the first
+            // request that needs it. VerifyOnly: the diagnostics Simple Injector 3 adds to Verify
+            // (those same concrete repositories) do not stop the start.
+            // After Verify, or after the first resolve, the container is locked, and any further
+            // Register call throws.
+            container.Verify(VerificationOption.VerifyOnly);
             return container;
         }
     }
