@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Web;
+using SimpleInjector;
+using TormeTo.Models;
+using TormeTo.Services.SingularService;
+using Xunit;
+
+namespace TormeTo.Controllers.Tests
+{
+    /// <summary>
+    /// The container the application starts with (Bootstrapper.Initialise, run by WebActivator after
+    /// start), on the SQL Server stand-in; each test runs inside a request of its own, as the
+    /// per-web-request registrations need.
+    /// </summary>
+    [Collection("sql stand-in")]
+    public class BootstrapperTests
+    {
+        private static readonly Lazy<Container> Started = new Lazy<Container>(() =>
+        {
+            BeginRequest();
+            return Bootstrapper.Initialise();
+        });
+
+        private static void BeginRequest()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+        }
+
+        [Fact]
+        public void Initialise_builds_a_container_that_verifies_and_is_the_one_the_application_reads()
+        {
+            // Initialise verifies the container: a missing registration, a constructor that throws
+            // or a lifestyle mismatch fails here.
+            Container container = Started.Value;
+
+            Assert.Same(container, MvcApplication.container);
+        }
+
+        [Fact]
+        public void Scheduler_heartbeat_through_the_application_container_stamps_the_server()
+        {
+            var container = Started.Value;
+            BeginRequest();
+            container.GetInstance<IFFServerService>().CreateFFServer(new FFServer { ServerGUID = "HB-SERVER", SchedulerVersion = "1.0" });
+
+            BeginRequest();
+            var before = DateTime.UtcNow.AddSeconds(-1);
+            var result = MvcApplication.container.GetInstance<ActionController>().SchedulerHeartBeat(" HB-SERVER ", "2.5", null);
+
+            Assert.True(result.IsSuccessful, result.ErrorMessage);
+            BeginRequest();
+            var server = container.GetInstance<IFFServerService>().GetFFServer(s => s.ServerGUID == "HB-SERVER");
+            Assert.Equal("2.5", server.SchedulerVersion);
+            Assert.True(server.SchedulerLastHeartBeat >= before);
+        }
+    }
+}
