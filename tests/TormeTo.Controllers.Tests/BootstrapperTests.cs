@@ -1,7 +1,12 @@
 using System;
 using System.IO;
 using System.Web;
+using System.Threading;
+using System.Threading.Tasks;
+using Quartz;
+using Quartz.Impl;
 using SimpleInjector;
+using TormeTo.Quartz;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using Xunit;
@@ -53,6 +58,43 @@ namespace TormeTo.Controllers.Tests
             var server = container.GetInstance<IFFServerService>().GetFFServer(s => s.ServerGUID == "HB-SERVER");
             Assert.Equal("2.5", server.SchedulerVersion);
             Assert.True(server.SchedulerLastHeartBeat >= before);
+        }
+    
+        [Fact]
+        public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
+        {
+            Started.Value.GetHashCode();
+            JobScheduler.Start();
+            // As ImportController and FensaTix find it.
+            IScheduler scheduler = Assert.Single(new StdSchedulerFactory().GetAllSchedulers().GetAwaiter().GetResult());
+            var ran = new RanListener();
+            scheduler.ListenerManager.AddJobListener(ran);
+
+            scheduler.ScheduleJob(TriggerBuilder.Create().WithIdentity("1_1").ForJob("importJob", "importJobGroup")
+                .UsingJobData("companyId", "1").UsingJobData("dataType", "Sales").UsingJobData("frequency", "Daily")
+                .UsingJobData("importDateTime", DateTime.UtcNow.ToString()).StartNow().Build()).GetAwaiter().GetResult();
+
+            Assert.True(ran.Done.Wait(TimeSpan.FromSeconds(30)), "the import trigger did not run");
+            Assert.IsType<ImportJob>(ran.Context.JobInstance);
+            Assert.Null(ran.Error);
+            scheduler.Shutdown().GetAwaiter().GetResult();
+        }
+
+        private class RanListener : IJobListener
+        {
+            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
+            public IJobExecutionContext Context;
+            public JobExecutionException Error;
+            public string Name => "ran";
+            public Task JobToBeExecuted(IJobExecutionContext context, CancellationToken cancellationToken = default) => Task.CompletedTask;
+            public Task JobExecutionVetoed(IJobExecutionContext context, CancellationToken cancellationToken = default) => Task.CompletedTask;
+            public Task JobWasExecuted(IJobExecutionContext context, JobExecutionException jobException, CancellationToken cancellationToken = default)
+            {
+                Context = context;
+                Error = jobException;
+                Done.Set();
+                return Task.CompletedTask;
+            }
         }
     }
 }
