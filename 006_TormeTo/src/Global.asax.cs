@@ -37,6 +37,8 @@ namespace TormeTo
             AutoMapper.Mapper.Initialize(cfg =>
             {
                 cfg.CreateMissingTypeMaps = true;
+                // Maps made on first use copy the members both sides have; the rest stay unset.
+                cfg.ValidateInlineMaps = false;
                 cfg.CreateMap<ViewModel.ProductBrandViewModel, Models.ProductBrand>().ReverseMap();
             });
         }
