@@ -107,5 +107,27 @@ namespace TormeTo.Controllers
             }
             return _tormeToContext.SaveChanges();
         }
+
+        /// <summary>
+        /// 001's CompanyCreationRequest: makes each requested company and its admin user through the
+        /// register-company job (the password is mailed to the user) and hands the requests back
+        /// marked created, with the job's message, for the central server.
+        /// </summary>
+        [HttpPost]
+        [AllowAnonymous]
+        public List<CompanyCreationRequest> superBugMassRegisterNewCompany([FromBody] List<CompanyCreationRequest> CompanyCreationList)
+        {
+            CompanyCreationList.ForEach(c =>
+            {
+                var result = accountService.RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                {
+                    CompanyName = c.CompanyName, UserName = c.UserName, UserDisplayName = c.UserDisplayName, EmailAddress = c.UserEmailAddress,
+                    OdooPartnerId = c.OdooPartnerId, resellerID = c.ResellerId
+                });
+                c.IsCreated = result.IsCreated;
+                c.Message = result.Message;
+            });
+            return CompanyCreationList;
+        }
     }
 }
