@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using SqlServerStandIn;
+using Xunit;
+
+namespace TormeTo.Web.Tests
+{
+    /// <summary>
+    /// The web app under stubs/WebHost on 127.0.0.1:18080 over the SQL Server stand-in on 14330 (both
+    /// reused when already running; PostgreSQL must run: .ci/sqlserver.sh). A new company and its
+    /// admin are made by the register-company job (001's call), the password comes by mail (a sink on
+    /// 127.0.0.1:25, where Web.config sends mail) and the admin signs in through the login form.
+    /// </summary>
+    public sealed class SignedInWebApp : IDisposable
+    {
+        public const string Root = "http://127.0.0.1:18080/";
+        private readonly Server sql;
+        private readonly Process web;
+        private readonly TcpListener smtp = new TcpListener(IPAddress.Loopback, 25);
+        private readonly List<string> mails = new List<string>();
+        public readonly HttpClient Client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = TimeSpan.FromMinutes(5) };
+        public readonly string UserName, CompanyCode, RegisterReply;
+
+        public SignedInWebApp()
+        {
+            var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../"));
+            if (PortFree(14330))
+            {
+                sql = new Server(14330, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+                sql.Start();
+            }
+            if (PortFree(18080))
+            {
+                var start = new ProcessStartInfo("mono", "stubs/WebHost/bin/Debug/WebHost.exe 006_TormeTo/src 18080") { WorkingDirectory = repo, UseShellExecute = false };
+                start.EnvironmentVariables["MONO_IOMAP"] = "all";
+                web = Process.Start(start);
+            }
+            smtp.Start();
+            new Thread(ReceiveMail) { IsBackground = true }.Start();
+            for (var tries = 0; ; tries++)
+            {
+                try { if (Client.GetAsync(Root + "Account/Login").Result.IsSuccessStatusCode) break; }
+                catch (AggregateException) when (tries < 300) { }
+                Thread.Sleep(1000);
+            }
+
+            CompanyCode = Guid.NewGuid().ToString("N").Substring(0, 6).ToUpperInvariant();
+            UserName = "admin" + CompanyCode.ToLowerInvariant();
+            var request = "[{\"CompanyName\":\"" + CompanyCode + " Shop\",\"UserName\":\"" + UserName + "\",\"UserDisplayName\":\"Shop Admin\",\"UserEmailAddress\":\"" + UserName + "@localhost\",\"OdooPartnerId\":1}]";
+            RegisterReply = Client.PostAsync(Root + "api/action/superBugMassRegisterNewCompany", new StringContent(request, Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+            string password = null;
+            for (var i = 0; i < 100 && password == null; i++, Thread.Sleep(100))
+                lock (mails)
+                    foreach (var mail in mails)
+                        if (mail.Contains("User name: " + UserName))
+                            password = WebUtility.HtmlDecode(Regex.Match(mail, "Password: ([^<\r\n]*)").Groups[1].Value);
+            Assert.True(password != null, RegisterReply);
+
+            var login = Client.GetStringAsync(Root + "Account/Login").Result;
+            var token = Regex.Match(login, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            Client.PostAsync(Root + "Account/Login", new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["__RequestVerificationToken"] = token, ["UserName"] = UserName, ["Password"] = password
+            })).Result.EnsureSuccessStatusCode();
+        }
+
+        public string Get(string path)
+        {
+            var response = Client.GetAsync(Root + path).Result;
+            var body = response.Content.ReadAsStringAsync().Result;
+            Assert.True(response.IsSuccessStatusCode && response.RequestMessage.RequestUri.AbsolutePath != "/Account/Login", path + ": " + response.StatusCode + " " + body);
+            return body;
+        }
+
+        /// <summary>Takes each message the app sends: EHLO, MAIL, RCPT, DATA ... ".", QUIT.</summary>
+        private void ReceiveMail()
+        {
+            while (true)
+            {
+                TcpClient client;
+                try { client = smtp.AcceptTcpClient(); } catch (SocketException) { return; } catch (ObjectDisposedException) { return; }
+                using (client)
+                using (var reader = new StreamReader(client.GetStream()))
+                using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    writer.WriteLine("220 localhost");
+                    string line;
+                    while ((line = reader.ReadLine()) != null)
+                    {
+                        var command = line.ToUpperInvariant();
+                        if (command.StartsWith("DATA"))
+                        {
+                            writer.WriteLine("354 go on");
+                            var data = new StringBuilder();
+                            while ((line = reader.ReadLine()) != null && line != ".") data.AppendLine(line);
+                            lock (mails) mails.Add(data.ToString());
+                            writer.WriteLine("250 ok");
+                        }
+                        else if (command.StartsWith("QUIT")) { writer.WriteLine("221 bye"); break; }
+                        else writer.WriteLine("250 ok");
+                    }
+                }
+            }
+        }
+
+        private static bool PortFree(int port)
+        {
+            try { using (var c = new TcpClient()) c.Connect(IPAddress.Loopback, port); return false; }
+            catch (SocketException) { return true; }
+        }
+
+        public void Dispose()
+        {
+            smtp.Stop();
+            if (web != null && !web.HasExited) web.Kill();
+            sql?.Stop();
+        }
+    }
+
+    public class WebAppTests : IClassFixture<SignedInWebApp>
+    {
+        private readonly SignedInWebApp app;
+
+        public WebAppTests(SignedInWebApp app) { this.app = app; }
+
+        [Fact]
+        public void RegisteredAdminReachesTheLandingPageAndAJsonAction()
+        {
+            Assert.Contains("\"IsCreated\":true", app.RegisterReply);
+            var landing = app.Get("");
+            Assert.Contains("Company Overview", landing);
+            Assert.Contains(app.UserName, landing);
+            var json = app.Get("FensaTix/getPageAccessUser?companyCode=" + app.CompanyCode);
+            Assert.Contains("\"Username\":\"" + app.UserName + "\",\"Role\":\"admin\"", json);
+        }
+
+        [Fact]
+        public void ViewsShowTheDataTheJobsMade()
+        {
+            var name = "Board " + app.CompanyCode;
+            var id = app.Get("FensaTix/AddNewDashboard?dashboardName=" + Uri.EscapeDataString(name));
+            var row = "<td>" + id + "</td>";
+
+            Assert.Matches(row + "<td>[0-9]+</td><td>0</td><td>" + name + "</td>", app.Get("FensaTix/NewDashboard?name=x"));
+            var partial = app.Get("FensaTix/GetDashboardList");
+            Assert.StartsWith("<div>", partial.Trim());
+            Assert.Contains(row + "<td>", partial);
+            Assert.Contains("<td>" + name + "</td>", partial);
+            var form = app.Get("FensaTix/PageAccessUser");
+            Assert.Contains("<dt>Companies</dt><dd>" + app.CompanyCode + "</dd>", form);
+            Assert.Contains("<form action=\"/FensaTix/SavePageAccessUserSettings\" method=\"post\">", form);
+        }
+    }
+}
