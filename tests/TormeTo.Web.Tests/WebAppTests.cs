@@ -34,7 +34,7 @@ namespace TormeTo.Web.Tests
             var repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../"));
             if (PortFree(14330))
             {
-                sql = new Server(14330, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+                sql = new Server(14330, new Backend(SqlServerStandIn.Program.DefaultPostgres, Path.Combine(repo, "006_TormeTo/src/App_Data/StoredProcedures")));
                 sql.Start();
             }
             if (PortFree(18080))
