@@ -282,8 +282,15 @@ namespace SqlServerStandIn
 
         readonly HashSet<string> tableVars = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
+        // the statement's names as it spells them (an alias after AS first): result columns come back so,
+        // since the catalog keeps one spelling per database (006 has both ID and Id)
+        Dictionary<string, string> written;
+
         void RunOne(List<Tok> t)
         {
+            written = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            for (int k = 0; k < t.Count; k++)
+                if (t[k].IsName && (k > 0 && t[k - 1].Is("AS") || !written.ContainsKey(t[k].Text))) written[t[k].Text] = t[k].Text;
             // table variables are temporary tables
             if (tableVars.Count > 0) t = t.Select(x => x.Kind == TK.Var && tableVars.Contains(x.Text) ? new Tok(TK.Quoted, "tv_" + x.Text.Substring(1)) : x).ToList();
             if (t[0].Is("DECLARE") && t.Count > 2 && t[1].Kind == TK.Var && t[2].Is("TABLE"))
@@ -469,7 +476,7 @@ namespace SqlServerStandIn
                     {
                         var schema = r.GetColumnSchema();
                         var cols = new List<KeyValuePair<string, TdsType>>();
-                        for (int i = 0; i < r.FieldCount; i++) cols.Add(new KeyValuePair<string, TdsType>(r.GetName(i) == "?column?" ? "" : r.GetName(i), ColumnType(r, schema[i], i)));
+                        for (int i = 0; i < r.FieldCount; i++) cols.Add(new KeyValuePair<string, TdsType>(r.GetName(i) == "?column?" ? "" : written != null && written.TryGetValue(r.GetName(i), out var spelled) ? spelled : r.GetName(i), ColumnType(r, schema[i], i)));
                         w.ColMetadata(cols);
                         long n = 0; var values = new object[cols.Count];
                         while (r.Read())

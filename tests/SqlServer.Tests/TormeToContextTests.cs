@@ -46,5 +46,23 @@ namespace SqlServer.Tests
                 Assert.Equal(3, db.CounterHealthCheck.Count(h => h.IsSiteVerified));
             }
         }
-    }
+    
+        [Fact]
+        public void EntityKeyedIdBesideIDTablesGetsItsNewKeyBack()
+        {
+            long id;
+            using (var db = Open())
+            {
+                var company = new Company { CompanyCode = "C1", CompanyName = "C1" };
+                foreach (var p in typeof(Company).GetProperties().Where(p => p.PropertyType == typeof(DateTime) && p.CanWrite))
+                    p.SetValue(company, new DateTime(2024, 5, 1));
+                var brand = new ProductBrand { BrandName = "B1", CreatedDateTime = new DateTime(2024, 5, 1), Company = company };
+                db.ProductBrand.Add(brand);
+                db.SaveChanges();
+                id = brand.Id;
+            }
+            using (var db = Open())
+                Assert.Equal("B1", db.ProductBrand.Find(id).BrandName);
+        }
+}
 }
