@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Threading;
 using System.Threading.Tasks;
@@ -60,6 +62,25 @@ namespace TormeTo.Controllers.Tests
             Assert.True(server.SchedulerLastHeartBeat >= before);
         }
     
+        [Fact]
+        public void Company_creation_requests_from_the_windows_service_are_made_and_handed_back_with_their_outcome()
+        {
+            var container = Started.Value;
+            BeginRequest();
+            var requests = new List<CompanyCreationRequest>
+            {
+                new CompanyCreationRequest { CompanyName = "Corner Shop", UserName = "corner", UserDisplayName = "Corner Owner", UserEmailAddress = "corner@localhost", ResellerId = 1 },
+                new CompanyCreationRequest { CompanyName = "No Mail", UserName = "nomail", UserDisplayName = "No Mail" }
+            };
+
+            var answered = container.GetInstance<ActionController>().superBugMassRegisterNewCompany(requests);
+
+            Assert.Equal(new[] { true, false }, answered.Select(r => r.IsCreated));
+            BeginRequest();
+            var user = container.GetInstance<IUserService>().GetAllFFUsers().Single(u => u.UserName == "corner");
+            Assert.Equal("Corner Shop", container.GetInstance<ICompanyService>().GetCompany(user.CompanyCode).CompanyName);
+        }
+
         [Fact]
         public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
         {
