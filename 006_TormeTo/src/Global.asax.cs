@@ -33,10 +33,11 @@ namespace TormeTo
             Code52_i18n.Start();
             RegisterRoutes(RouteTable.Routes);
             // The one map the code declares (ProductController's brand details); the other pairs the
-            // controllers map are made on first use.
+            // controllers map are made on first use, members without a match left at their defaults.
             AutoMapper.Mapper.Initialize(cfg =>
             {
                 cfg.CreateMissingTypeMaps = true;
+                cfg.ValidateInlineMaps = false;
                 cfg.CreateMap<ViewModel.ProductBrandViewModel, Models.ProductBrand>().ReverseMap();
             });
         }
