@@ -72,31 +72,6 @@ namespace TormeTo.Controllers
         }
 
         /// <summary>
-        /// The company creation requests the Windows service fetched from the central server: each is
-        /// made by the register-company job and handed back with its outcome, which the service then
-        /// reports to the central server.
-        /// </summary>
-        [HttpPost]
-        public List<CompanyCreationRequest> superBugMassRegisterNewCompany([FromBody] List<CompanyCreationRequest> requests)
-        {
-            foreach (var request in requests ?? new List<CompanyCreationRequest>())
-            {
-                var made = accountService.RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
-                {
-                    CompanyName = request.CompanyName,
-                    UserName = request.UserName,
-                    UserDisplayName = request.UserDisplayName,
-                    EmailAddress = request.UserEmailAddress,
-                    OdooPartnerId = request.OdooPartnerId,
-                    resellerID = request.ResellerId
-                });
-                request.IsCreated = made.IsCreated;
-                request.Message = made.Message;
-            }
-            return requests;
-        }
-
-        /// <summary>
         /// Stores what the prediction tool posts: each branch's and counter's prediction settings and
         /// status, and the predicted hourly average on the counter's hourly rows (the ones the
         /// dashboards read). The daily branch averages have no column of their own and are not kept.
