@@ -74,7 +74,8 @@ namespace TormeTo.Controllers
         /// <summary>
         /// Stores what the prediction tool posts: each branch's and counter's prediction settings and
         /// status, and the predicted hourly average on the counter's hourly rows (the ones the
-        /// dashboards read). The daily branch averages have no column of their own and are not kept.
+        /// dashboards read; an hour not counted yet gets its row, which the count imports keep the
+        /// prediction of). The daily branch averages have no column of their own and are not kept.
         /// </summary>
         [HttpPost]
         public async Task<int> UpdateBranchAndCounterPrediction()
@@ -103,7 +104,8 @@ namespace TormeTo.Controllers
             foreach (var p in data.AggregatedCounterHourlyPredictions ?? new List<CounterHourlyAverageViewModel>())
             {
                 var row = _tormeToContext.ffCameraHourlyValue.FirstOrDefault(v => v.CameraId == p.CameraID && v.ValueDateTime == p.ValueDateTime);
-                if (row != null) row.PredictedAverage = (int)p.AverageValue;
+                if (row == null) row = _tormeToContext.ffCameraHourlyValue.Add(new FFCameraHourlyValue { CameraId = p.CameraID, ValueDateTime = p.ValueDateTime, ValueTimestamp = p.ValueDateTime, Day = (int)p.ValueDateTime.DayOfWeek });
+                row.PredictedAverage = (int)p.AverageValue;
             }
             return _tormeToContext.SaveChanges();
         }
