@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Web.Http;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using TormeTo.Enums;
+using TormeTo.Models;
+using TormeTo.ViewModel;
+
+namespace TormeTo.Controllers
+{
+    /// <summary>
+    /// The Action API endpoints the Windows service (001) posts to on this server whose work 006
+    /// holds only as a service method, each handing on to that method.
+    /// </summary>
+    public partial class ActionController : ApiController
+    {
+        /// <summary>The verification report the central server set for a counter (001's GetVerificationReports).</summary>
+        [HttpPost]
+        public async Task<Status> SaveReportSB()
+        {
+            var data = JsonConvert.DeserializeObject<VerificationReport>(await Request.Content.ReadAsStringAsync());
+            return ffCompositeService.CreateVerificationSummaryReportSB(data);
+        }
+
+        /// <summary>001's company-creation job: makes each requested company with its admin user and hands the requests back marked.</summary>
+        [HttpPost]
+        public async Task<List<CompanyCreationRequest>> superBugMassRegisterNewCompany()
+        {
+            var requests = JsonConvert.DeserializeObject<List<CompanyCreationRequest>>(await Request.Content.ReadAsStringAsync()) ?? new List<CompanyCreationRequest>();
+            foreach (var request in requests)
+            {
+                var result = accountService.RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                {
+                    CompanyName = request.CompanyName, UserName = request.UserName, UserDisplayName = request.UserDisplayName,
+                    EmailAddress = request.UserEmailAddress, resellerID = request.ResellerId, OdooPartnerId = request.OdooPartnerId
+                });
+                request.IsCreated = result.IsCreated;
+                request.Message = result.Message;
+                request.CreateDateTime = result.IsCreated ? DateTime.Now : request.CreateDateTime;
+                request.LastUpdateDateTime = DateTime.Now;
+            }
+            return requests;
+        }
+
+        /// <summary>001's remote report job: the data-integrity PDF of each branch the central server asked for.</summary>
+        [HttpPost]
+        public async Task<GenerateDataIntegrityReportResponse> GenerateDataIntegrityReportList()
+        {
+            var branchIds = JArray.Parse(await Request.Content.ReadAsStringAsync()).Select(j => (long)j["BranchID"]).Distinct();
+            var branches = branchIds.Select(id => ffBranchService.GetBranch(id)).Where(b => b != null).ToList();
+            var server = serverIdentificationService.GetServerIdentification(w => !string.IsNullOrEmpty(w.GUID));
+            return await apiActionService.ProcessDataIntegrityReportGeneration(branches, server);
+        }
+    }
+}
