@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -19,6 +20,7 @@ namespace QuadeVia.Tests
     {
         public void RunBranchSync() => RunServerBranchSync();
         public void RunHeartbeat() => PushServerDetails();
+        public void RunCompanyCreation() => CompanyCreationRequest();
     }
 
     public class ServiceJobTests
@@ -103,6 +105,7 @@ namespace QuadeVia.Tests
             }
 
             var server = new Server(14341, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+            try { server.Backend.Drop("QuadeViaTest"); } catch (Npgsql.PostgresException) { } // the web app's schema of the other test
             server.Start();
             var central = new HttpListener();
             try
@@ -156,6 +159,112 @@ namespace QuadeVia.Tests
             finally
             {
                 central.Close();
+                server.Stop();
+            }
+        }
+            static HttpListener Listen(out string url)
+        {
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            return listener;
+        }
+
+        /// <summary>Answers each request to the listener with what answer makes of its path and body.</summary>
+        static void Serve(HttpListener listener, Func<string, string, string> answer)
+        {
+            Task.Run(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); } catch (Exception) { return; }
+                    string body;
+                    using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                        body = reader.ReadToEnd();
+                    string reply;
+                    try { reply = answer(context.Request.Url.AbsolutePath, body); }
+                    catch (Exception ex) { reply = null; Console.Error.WriteLine(ex); }
+                    context.Response.StatusCode = reply == null ? 500 : 200;
+                    var bytes = Encoding.UTF8.GetBytes(reply ?? "");
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+            });
+        }
+
+        static void BeginRequest()
+        {
+            System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://127.0.0.1/", ""), new System.Web.HttpResponse(new StringWriter()));
+        }
+
+        [Fact]
+        public void CompanyCreationRequestMakesEachCompanyThroughTheWebAppAndReportsItToTheCentralUrl()
+        {
+            var server = new Server(14341, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+            try { server.Backend.Drop("QuadeViaTest"); } catch (Npgsql.PostgresException) { } // the other test's hand-made table
+            server.Start();
+            string centralUrl, localUrl;
+            var central = Listen(out centralUrl);
+            var local = Listen(out localUrl);
+            try
+            {
+                // Once System.Web starts, Mono swaps in the web configuration; the test keeps its App.config.
+                var configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+                var appConfig = configSystem.GetValue(null);
+                BeginRequest();
+                configSystem.SetValue(null, appConfig);
+                var container = TormeTo.Bootstrapper.Initialise();
+
+                // The web app's action, in process, behind the local URL.
+                Serve(local, (path, body) =>
+                {
+                    Assert.EndsWith("/api/action/superBugMassRegisterNewCompany", path);
+                    BeginRequest();
+                    var controller = container.GetInstance<TormeTo.Controllers.ActionController>();
+                    controller.Request = new System.Net.Http.HttpRequestMessage { Content = new System.Net.Http.StringContent(body) };
+                    return JsonConvert.SerializeObject(controller.superBugMassRegisterNewCompany().Result);
+                });
+                string reported = null;
+                Serve(central, (path, body) =>
+                {
+                    if (path.EndsWith("/GetCompanyCreationRequest"))
+                        return "[{\"Id\":5,\"CompanyName\":\"North Mall Retail\",\"UserName\":\"northadmin\",\"UserEmailAddress\":\"admin@north.example\"}]";
+                    reported = path + " " + body;
+                    return "1";
+                });
+                Service1.centralServerUrl = centralUrl;
+                Service1.localUrl = localUrl;
+                Service1.timeout = TimeSpan.FromSeconds(120);
+                Service1.identification = new QuadeVia.ViewModel.ServerIdentification { GUID = Guid.NewGuid().ToString() };
+
+                new TestService().RunCompanyCreation();
+
+                Assert.NotNull(reported);
+                Assert.Contains("/api/action/UpdateListOfCompanyCreationRequest ", reported);
+                var request = JsonConvert.DeserializeObject<List<TormeTo.Models.CompanyCreationRequest>>(reported.Substring(reported.IndexOf(' ') + 1)).Single();
+                Assert.Equal(5, request.Id);
+                Assert.True(request.IsCreated, request.Message);
+                using (var c = new SqlConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString))
+                {
+                    c.Open();
+                    var row = new SqlCommand("SELECT c.CompanyCode, u.Email FROM Companies c JOIN Users u ON u.CompanyCode = c.CompanyCode WHERE c.CompanyName = 'North Mall Retail' AND u.UserName = 'northadmin'", c);
+                    using (var r = row.ExecuteReader())
+                    {
+                        Assert.True(r.Read(), "no company and user rows");
+                        Assert.Equal("NORTHM", r.GetString(0));
+                        Assert.Equal("admin@north.example", r.GetString(1));
+                    }
+                }
+            }
+            finally
+            {
+                central.Close();
+                local.Close();
                 server.Stop();
             }
         }
