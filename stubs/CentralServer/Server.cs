@@ -18,6 +18,9 @@ namespace CentralServerStandIn
         public int Port { get; }
         public Store Store { get; }
         readonly Dictionary<string, Func<Call, object>> routes;
+        /// <summary>The web app (006) that serves the Action API endpoints it holds, which the central
+        /// server (itself an instance of that web app) answers; null: they get 404.</summary>
+        public string WebApp { get; set; }
 
         public Server(int port, string folder)
         {
@@ -65,6 +68,11 @@ namespace CentralServerStandIn
                 object answer = routes.TryGetValue(RouteKey(call.Path), out handler)
                     ? handler(call)
                     : Store.ReadFile(Uri.UnescapeDataString(call.Path));
+                if (answer == null && WebApp != null && RouteKey(call.Path).StartsWith("api/action/"))
+                {
+                    Forward(context.Request, call, response);
+                    return;
+                }
                 if (answer == null)
                 {
                     response.StatusCode = 404;
@@ -107,6 +115,26 @@ namespace CentralServerStandIn
             finally
             {
                 try { response.Close(); } catch (Exception) { }
+            }
+        }
+
+        /// <summary>Hands the request to the web app and its answer, status and body, back.</summary>
+        void Forward(HttpListenerRequest request, Call call, HttpListenerResponse response)
+        {
+            var forward = (HttpWebRequest)WebRequest.Create(WebApp.TrimEnd('/') + "/" + RouteKey(call.Path) + request.Url.Query);
+            forward.Method = request.HttpMethod;
+            forward.ContentType = request.ContentType;
+            if (forward.Method != "GET")
+                using (var body = forward.GetRequestStream())
+                    body.Write(call.Body, 0, call.Body.Length);
+            HttpWebResponse answer;
+            try { answer = (HttpWebResponse)forward.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { answer = (HttpWebResponse)e.Response; }
+            using (answer)
+            {
+                response.StatusCode = (int)answer.StatusCode;
+                response.ContentType = answer.ContentType;
+                answer.GetResponseStream().CopyTo(response.OutputStream);
             }
         }
     }
