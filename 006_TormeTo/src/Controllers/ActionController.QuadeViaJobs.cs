@@ -13,8 +13,9 @@ using TormeTo.ViewModel;
 namespace TormeTo.Controllers
 {
     /// <summary>
-    /// The Action API endpoints the Windows service (001) posts to on this server whose work 006
-    /// holds only as a service method, each handing on to that method.
+    /// The Action API endpoints the Windows service (001) calls on this server (or on the central
+    /// server, an instance of it) whose work 006 holds only as a service method, each handing on to
+    /// that method.
     /// </summary>
     public partial class ActionController : ApiController
     {
@@ -54,6 +55,20 @@ namespace TormeTo.Controllers
             var branches = branchIds.Select(id => ffBranchService.GetBranch(id)).Where(b => b != null).ToList();
             var server = serverIdentificationService.GetServerIdentification(w => !string.IsNullOrEmpty(w.GUID));
             return await apiActionService.ProcessDataIntegrityReportGeneration(branches, server);
+        }
+
+        /// <summary>On the central server: the FAQ page ZIPs a customer server's FAQ sync downloads.</summary>
+        [HttpGet]
+        public Task<GetFAQHTMLListResponse> GetFAQHTMLList()
+        {
+            return ffCompositeService.GetFAQHTMLList();
+        }
+
+        /// <summary>On the central server: drops a language backup the customer server has taken back.</summary>
+        [HttpGet]
+        public Task<bool> DeleteLanguageBackupFile(string backupFileName)
+        {
+            return apiActionService.DeleteLanguageBackupFile(backupFileName);
         }
     }
 }
