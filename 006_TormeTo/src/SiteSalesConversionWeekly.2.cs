@@ -6,6 +6,7 @@ namespace TormeTo
     using System.Linq;
     using System.Threading;
     using System.Web;
+    using TormeTo.Enums;
     using TormeTo.Helper;
     using TormeTo.Models;
     using TormeTo.Services.CompositeService;
@@ -118,6 +119,13 @@ namespace TormeTo
 
                 startd = new DateTime();
                 endd = new DateTime();
+                // Reads the Date and endDate parameters in the given pattern; throws when they
+                // are not in it.
+                void parseDate(string format)
+                {
+                    startd = DateTime.ParseExact(processor.Parameters["Date"].Value.ToString(), format, CultureInfo.InvariantCulture);
+                    endd = DateTime.ParseExact(processor.Parameters["endDate"].Value.ToString(), format, CultureInfo.InvariantCulture);
+                }
 
                 var monthdayyear = "dd/MM/yyyy";
                 var daymonthyear = "MM/dd/yyyy";
@@ -316,8 +324,8 @@ namespace TormeTo
 
                     // VISITOR, Sales Conversion PAGE
                     // MTD
-                    SalesConversionTable.DataSource = dailyTrend.ThisYear.Where(s => s.Date >= startDateUI && s.Date <= endDateUI);
-                    OutsideTrafficTable.DataSource = dailyTrend.ThisYear.Where(s => s.Date >= startDateUI && s.Date <= endDateUI);
+                    SalesConversionTable.DataSource = dailyTrend.ThisYear.Where(s => s.DateTime >= startDateUI && s.DateTime <= endDateUI);
+                    OutsideTrafficTable.DataSource = dailyTrend.ThisYear.Where(s => s.DateTime >= startDateUI && s.DateTime <= endDateUI);
 
                     // WTDs
                     List<WeeklyData> thisAndLastWeekData = new List<WeeklyData>();
@@ -327,8 +335,8 @@ namespace TormeTo
                     List<List<DailyData>> mtwLists = new List<List<DailyData>>();
                     // Index 0 holds this month and index 1 holds last month. The area graphs below
                     // pick from these indexes.
-                    mtwLists.Add(dailyTrend.ThisYear.Where(s => s.Date >= week.ThisMonth.Start && s.Date <= week.ThisMonth.End).ToList());
-                    mtwLists.Add(dailyTrend.ThisYear.Where(s => s.Date >= week.LastMonth.Start && s.Date <= week.LastMonth.End).ToList());
+                    mtwLists.Add(dailyTrend.ThisYear.Where(s => s.DateTime >= week.ThisMonth.Start && s.DateTime <= week.ThisMonth.End).ToList());
+                    mtwLists.Add(dailyTrend.ThisYear.Where(s => s.DateTime >= week.LastMonth.Start && s.DateTime <= week.LastMonth.End).ToList());
 
                     // WEEK VS WEEK VARIANCE
                     BranchSummaryDailyReportViewModel weekWeekComparison = fFBranchSummaryDailyReportService.CalculateDifference(thisAndLastWeekData);

@@ -266,7 +266,14 @@ namespace TormeTo.Helper
                 year--;
             var thisYear = new FinancialStartEnd { FinancialStartDate = FinancialStartInYear(year, weekDate), FinancialEndDate = FinancialStartInYear(year + 1, weekDate).AddDays(-1) };
             var lastYear = new FinancialStartEnd { FinancialStartDate = FinancialStartInYear(year - 1, weekDate), FinancialEndDate = thisYear.FinancialStartDate.AddDays(-1) };
-            return new FinancialYearVM { ThisYear = thisYear, LastYear = lastYear };
+            var monthStart = new DateTime(passedDateTime.Year, passedDateTime.Month, 1);
+            return new FinancialYearVM
+            {
+                ThisYear = thisYear,
+                LastYear = lastYear,
+                ThisMonth = new MonthStartEnd { Start = monthStart, End = monthStart.AddMonths(1).AddDays(-1) },
+                LastMonth = new MonthStartEnd { Start = monthStart.AddMonths(-1), End = monthStart.AddDays(-1) }
+            };
         }
 
         /// <summary>

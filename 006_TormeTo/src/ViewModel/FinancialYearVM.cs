@@ -11,6 +11,8 @@ namespace TormeTo.ViewModel
     {
         public FinancialStartEnd LastYear { get; set; }
         public FinancialStartEnd ThisYear { get; set; }
+        public MonthStartEnd ThisMonth { get; set; }
+        public MonthStartEnd LastMonth { get; set; }
     }
 
     /// <summary>
