@@ -12,7 +12,7 @@ using System.Linq.Expressions;
 
 namespace TormeTo.Services.SingularService
 {
-    public class FFCameraService : IFFCameraService
+    public partial class FFCameraService : IFFCameraService
     {
         private readonly IFFCameraRepository ffCameraRepository;
         private readonly IUnitOfWork unitOfWork;
