@@ -226,8 +226,7 @@ namespace QuadeVia.Tests
                     Assert.EndsWith("/api/action/superBugMassRegisterNewCompany", path);
                     BeginRequest();
                     var controller = container.GetInstance<TormeTo.Controllers.ActionController>();
-                    controller.Request = new System.Net.Http.HttpRequestMessage { Content = new System.Net.Http.StringContent(body) };
-                    return JsonConvert.SerializeObject(controller.superBugMassRegisterNewCompany().Result);
+                    return JsonConvert.SerializeObject(controller.superBugMassRegisterNewCompany(JsonConvert.DeserializeObject<List<TormeTo.Models.CompanyCreationRequest>>(body)));
                 });
                 string reported = null;
                 Serve(central, (path, body) =>

@@ -26,6 +26,7 @@ namespace TormeTo.Services.Tests
         public void OccupancyThresholdComesFromCapacityThenConfigurationThenDefault()
         {
             // The web root's Content\MetricCodeJSON.json as shipped.
+            Directory.CreateDirectory(Helper.Utility.Root() + "Content");
             File.WriteAllText(Helper.Utility.Root() + "Content\\MetricCodeJSON.json", "[]");
             using (var factory = new DatabaseFactory())
             {

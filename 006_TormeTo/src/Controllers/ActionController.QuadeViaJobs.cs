@@ -27,26 +27,6 @@ namespace TormeTo.Controllers
             return ffCompositeService.CreateVerificationSummaryReportSB(data);
         }
 
-        /// <summary>001's company-creation job: makes each requested company with its admin user and hands the requests back marked.</summary>
-        [HttpPost]
-        public async Task<List<CompanyCreationRequest>> superBugMassRegisterNewCompany()
-        {
-            var requests = JsonConvert.DeserializeObject<List<CompanyCreationRequest>>(await Request.Content.ReadAsStringAsync()) ?? new List<CompanyCreationRequest>();
-            foreach (var request in requests)
-            {
-                var result = accountService.RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
-                {
-                    CompanyName = request.CompanyName, UserName = request.UserName, UserDisplayName = request.UserDisplayName,
-                    EmailAddress = request.UserEmailAddress, resellerID = request.ResellerId, OdooPartnerId = request.OdooPartnerId
-                });
-                request.IsCreated = result.IsCreated;
-                request.Message = result.Message;
-                request.CreateDateTime = result.IsCreated ? DateTime.Now : request.CreateDateTime;
-                request.LastUpdateDateTime = DateTime.Now;
-            }
-            return requests;
-        }
-
         /// <summary>001's remote report job: the data-integrity PDF of each branch the central server asked for.</summary>
         [HttpPost]
         public async Task<GenerateDataIntegrityReportResponse> GenerateDataIntegrityReportList()
