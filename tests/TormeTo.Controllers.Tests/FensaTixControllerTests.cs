@@ -34,5 +34,22 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(new[] { "2D 3.2.1", "3D -" }, result.Select(v => v.CounterType + " " + v.Version));
         }
-    }
+    
+        [Fact]
+        public void Report_comment_is_stamped_on_the_last_page_and_read_back()
+        {
+            string report = Path.Combine(Path.GetTempPath(), "report" + Guid.NewGuid().ToString("N") + ".pdf");
+            File.WriteAllBytes(report, new Telerik.Reporting.Processing.ReportProcessor().RenderReport("PDF",
+                new Telerik.Reporting.InstanceReportSource { ReportDocument = new Telerik.Reporting.Report() }, null).DocumentBytes);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+
+            string stamped = container.GetInstance<FensaTixController>().AddCommentToReport("Door sensor replaced", report);
+
+            var reader = new iTextSharp.text.pdf.PdfReader(stamped);
+            string text = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, reader.NumberOfPages);
+            Assert.Contains("Comments :", text);
+            Assert.Contains("Door sensor replaced", text);
+        }
+}
 }
