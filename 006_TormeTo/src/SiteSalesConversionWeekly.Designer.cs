@@ -5,7 +5,8 @@ namespace TormeTo
         /// <summary>
         /// Written for this build in its plainest form (the designer file of this report is not in the
         /// project): creates the items the other pieces of the class use, puts the sections on the
-        /// report and the other items in the detail section, and hooks NeedDataSource.
+        /// report and the other items in the detail section, declares the two date parameters that
+        /// NeedDataSource reads as DateTime, and hooks NeedDataSource.
         /// </summary>
         private void InitializeComponent()
         {
@@ -549,6 +550,8 @@ namespace TormeTo
             this.pageFooterSection1,
             });
             this.Name = "SiteSalesConversionWeekly";
+            this.ReportParameters.Add(new Telerik.Reporting.ReportParameter { Name = "Date", Type = Telerik.Reporting.ReportParameterType.DateTime });
+            this.ReportParameters.Add(new Telerik.Reporting.ReportParameter { Name = "endDate", Type = Telerik.Reporting.ReportParameterType.DateTime });
             this.NeedDataSource += new System.EventHandler(this.SiteSalesConversionWeekly_NeedDataSource);
         }
     }

@@ -154,7 +154,10 @@ namespace Telerik.Reporting
         public string Text { get; set; }
         public object Value { get; set; }
         public bool Visible { get; set; }
+        public ReportParameterType Type { get; set; }
     }
+
+    public enum ReportParameterType { String, DateTime, Integer, Float, Boolean }
 
     public class ReportParameterCollection : ListBase<ReportParameter> { }
 

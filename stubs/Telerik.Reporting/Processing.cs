@@ -45,7 +45,7 @@ namespace Telerik.Reporting.Processing
             foreach (var p in definition.ReportParameters)
                 parameters[p.Name] = new Parameter { Value = p.Value };
             foreach (var p in reportSource.Parameters)
-                if (p.Name != null) parameters[p.Name] = new Parameter { Value = p.Value };
+                if (p.Name != null) parameters[p.Name] = new Parameter { Value = ToDeclaredType(definition, p.Name, p.Value) };
 
             var processing = new Report(definition, parameters);
             var errors = new List<Exception>();
@@ -63,6 +63,18 @@ namespace Telerik.Reporting.Processing
                     ? PdfText.Write(name, lines)
                     : Encoding.UTF8.GetBytes(string.Join("\r\n", lines)),
             };
+        }
+
+        /// <summary>A value set for a parameter the report declares with a type other than String
+        /// becomes a value of that type (a string read in the current culture).</summary>
+        private static object ToDeclaredType(Telerik.Reporting.Report definition, string name, object value)
+        {
+            var declared = definition.ReportParameters.FirstOrDefault(d => d.Name == name);
+            if (declared == null || value == null || declared.Type == ReportParameterType.String) return value;
+            var type = declared.Type == ReportParameterType.DateTime ? typeof(DateTime)
+                : declared.Type == ReportParameterType.Integer ? typeof(int)
+                : declared.Type == ReportParameterType.Float ? typeof(double) : typeof(bool);
+            return Convert.ChangeType(value, type, CultureInfo.CurrentCulture);
         }
     }
 
