@@ -119,12 +119,11 @@ namespace TormeTo
 
                 startd = new DateTime();
                 endd = new DateTime();
-                // Reads the Date and endDate parameters in the given pattern; throws when they
-                // are not in it.
+                // Reads the Date and endDate parameters (DateTime values) in the given pattern.
                 void parseDate(string format)
                 {
-                    startd = DateTime.ParseExact(processor.Parameters["Date"].Value.ToString(), format, CultureInfo.InvariantCulture);
-                    endd = DateTime.ParseExact(processor.Parameters["endDate"].Value.ToString(), format, CultureInfo.InvariantCulture);
+                    startd = DateTime.ParseExact(startDateUI.ToString(format, CultureInfo.InvariantCulture), format, CultureInfo.InvariantCulture);
+                    endd = DateTime.ParseExact(endDateUI.ToString(format, CultureInfo.InvariantCulture), format, CultureInfo.InvariantCulture);
                 }
 
                 var monthdayyear = "dd/MM/yyyy";
