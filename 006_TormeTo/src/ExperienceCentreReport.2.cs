@@ -215,18 +215,18 @@ namespace TormeTo
                     ValueOut = s.ValueOut,
                     LessIntervalWifiCount = s.LessIntervalWifiCount,
                     BetweenIntervalWifiCount = s.BetweenIntervalWifiCount,
-                    OverIntervalWifiCount = s.OverIntervalWifiCount,
-                    LessIntervalWifiPercentage = ((s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount) > 0 ? Math.Round(((double)s.LessIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount)) * 100, 2) : (double)0),
-                    BetweenIntervalWifiPercentage = ((s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount) > 0 ? Math.Round(((double)s.BetweenIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount)) * 100, 2) : (double)0),
-                    OverIntervalMinWifiPercentage = ((s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount) > 0 ? 100 - Math.Round(((double)s.LessIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount)) * 100, 2) - Math.Round(((double)s.BetweenIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalWifiCount)) * 100, 2) : (double)0),
-                    ReturningRate = s.ReturningRate,
-                    NewCustomerRate = s.NewCustomerRate,
-                    VisitDuration = s.VisitDuration,
+                    OverIntervalWifiCount = s.OverIntervalMinWifiCount,
+                    LessIntervalWifiPercentage = ((s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount) > 0 ? Math.Round(((double)s.LessIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount)) * 100, 2) : (double)0),
+                    BetweenIntervalWifiPercentage = ((s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount) > 0 ? Math.Round(((double)s.BetweenIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount)) * 100, 2) : (double)0),
+                    OverIntervalMinWifiPercentage = ((s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount) > 0 ? 100 - Math.Round(((double)s.LessIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount)) * 100, 2) - Math.Round(((double)s.BetweenIntervalWifiCount / (double)(s.LessIntervalWifiCount + s.BetweenIntervalWifiCount + s.OverIntervalMinWifiCount)) * 100, 2) : (double)0),
+                    ReturningRate = (s.ReturningCustomer + s.NewCustomer > 0) ? Math.Round(((double)s.ReturningCustomer / (double)(s.ReturningCustomer + s.NewCustomer)) * 100, 2) : 0,
+                    NewCustomerRate = (s.ReturningCustomer + s.NewCustomer > 0) ? Math.Round(((double)s.NewCustomer / (double)(s.ReturningCustomer + s.NewCustomer)) * 100, 2) : 0,
+                    VisitDuration = s.AverageDwellTime,
                     AreaId = s.AreaId,
-                    AreaName = s.AreaName,
-                    ParentAreaId = s.ParentAreaId,
-                    ParentAreaName = s.ParentAreaName,
-                    VisitorTarget = s.VisitorTarget,
+                    AreaName = allAreas.First(a => a.Id == s.AreaId).Name,
+                    ParentAreaId = allAreas.First(a => a.Id == s.AreaId).ParentAreaId,
+                    ParentAreaName = allAreas.FirstOrDefault(a => a.Id == allAreas.First(c => c.Id == s.AreaId).ParentAreaId)?.Name,
+                    VisitorTarget = s.TargetVisitorCount,
                     MinDwellThreshold = s.MinDwellThreshold,
                     MaxDwellThreshold = s.MaxDwellThreshold,
                 }).ToList();
@@ -594,7 +594,7 @@ namespace TormeTo
                     }
                     else
                     {
-                        PlotVisitorRateStackedBarGraph(areaCategoryAnalysis_VR_graph.ToString(), areaCategoryAnalysis_VR_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, "=Fields.ReturningRate", "=Fields.NewCustomerRate", "=Fields.VisitorRate", ExperienceCentreReport_VisitorRate + " (%)", ExperienceCentreReport_ReturningCustomer, ExperienceCentreReport_NewCustomer, ExperienceCentreReport_VisitorRate, fonttype: fonttype);
+                        PlotVisitorRateStackedBarGraph(areaCategoryAnalysis_VR_graph.ToString(), areaCategoryAnalysis_VR_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, "=Fields.ReturningRate", "=Fields.NewCustomerRate", "=Fields.VisitorRate", ExperienceCentreReport_VisitorRate + " (%)", ExperienceCentreReport_ReturningCustomer, ExperienceCentreReport_NewCustomer, ExperienceCentreReport_VisitorRate, font: fonttype, format: "{0:N2}");
                     }
 
                     if (areaCategoryData.Sum(s => s.ReturningRate) == 0)
@@ -605,7 +605,7 @@ namespace TormeTo
                     }
                     else
                     {
-                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_RC_graph.ToString(), areaCategoryAnalysis_RC_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_ReturningCustomer + " (%)", "=Fields.ReturningRate", ExperienceCentreReport_ReturningCustomer, "=Fields.AverageReturningRate", ExperienceCentreReport_AvgReturningCustomer, fonttype: fonttype, YAxist2Suffix: "%");
+                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_RC_graph.ToString(), areaCategoryAnalysis_RC_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_ReturningCustomer + " (%)", "=Fields.ReturningRate", ExperienceCentreReport_ReturningCustomer, "=Fields.AverageReturningRate", ExperienceCentreReport_AvgReturningCustomer, font: fonttype, yAxisFormat: "{0:N2}", tooltipUnit: "%");
                     }
 
                     if (areaCategoryData.Sum(s => s.NewCustomerRate) == 0)
@@ -616,7 +616,7 @@ namespace TormeTo
                     }
                     else
                     {
-                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_NC_graph.ToString(), areaCategoryAnalysis_NC_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_NewCustomer + " (%)", "=Fields.NewCustomerRate", ExperienceCentreReport_NewCustomer, "=Fields.AverageNewCustomerRate", ExperienceCentreReport_AvgNewCustomer, fonttype: fonttype, YAxist2Suffix: "%");
+                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_NC_graph.ToString(), areaCategoryAnalysis_NC_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_NewCustomer + " (%)", "=Fields.NewCustomerRate", ExperienceCentreReport_NewCustomer, "=Fields.AverageNewCustomerRate", ExperienceCentreReport_AvgNewCustomer, font: fonttype, yAxisFormat: "{0:N2}", tooltipUnit: "%");
                     }
 
                     if (areaCategoryData.Sum(s => s.ValueIn) == 0)
@@ -627,7 +627,7 @@ namespace TormeTo
                     }
                     else
                     {
-                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_VC_graph.ToString(), areaCategoryAnalysis_VC_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_VisitorCount, "=Fields.ValueIn", ExperienceCentreReport_VisitorCount, "=Fields.AverageValueIn", ExperienceCentreReport_AvgVisitorCount, fonttype: fonttype, YAxist2Suffix: "");
+                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_VC_graph.ToString(), areaCategoryAnalysis_VC_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_VisitorCount, "=Fields.ValueIn", ExperienceCentreReport_VisitorCount, "=Fields.AverageValueIn", ExperienceCentreReport_AvgVisitorCount, font: fonttype, yAxisFormat: "{0:N0}", tooltipUnit: "");
                     }
 
                     if (areaCategoryData.Sum(s => s.VisitDuration) == 0)
@@ -638,13 +638,13 @@ namespace TormeTo
                     }
                     else
                     {
-                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_VD_graph.ToString(), areaCategoryAnalysis_VD_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_VisitDuration + " (" + ExperienceCentreReport_Mins + ")", "=Fields.VisitDuration", ExperienceCentreReport_VisitDuration, "=Fields.AverageVisitDuration", ExperienceCentreReport_AvgVisitDuration, fonttype: fonttype, graphItemPosition: GraphItemPosition.RightInside, YAxist2Suffix: " " + ExperienceCentreReport_Mins);
+                        TelerikUtility.PlotBarLineGraph_1YAxisLabel_CustomizableTooltip(areaCategoryAnalysis_VD_graph.ToString(), areaCategoryAnalysis_VD_graph, areaCategoryData, "=Fields.ParentAreaName", ExperienceCentreReport_AreaCategory, ExperienceCentreReport_VisitDuration + " (" + ExperienceCentreReport_Mins + ")", "=Fields.VisitDuration", ExperienceCentreReport_VisitDuration, "=Fields.AverageVisitDuration", ExperienceCentreReport_AvgVisitDuration, font: fonttype, yAxisFormat: "{0:N2}", graphItemPosition: GraphItemPosition.RightInside, tooltipUnit: " " + ExperienceCentreReport_Mins);
                     }
 
                     // Visitor counts are shown with the same scaling format used to build
                     // tempList1.
                     PlotLineLineGraph_Private(siteTrendAnalysis_VC_graph.ToString(), siteTrendAnalysis_VC_graph, finalResult_BranchSummaryReport_List, "=Fields.Week", ExperienceCentreReport_Week, "=Fields.ValueInDouble", ExperienceCentreReport_NoofVisitor, "=Fields.SalesConversion", ExperienceCentreReport_SalesConversion + " (%)", fonttype, formatDenominator);
-                    PlotStackedBarGraph_Private(siteTrendAnalysis_VD_graph.ToString(), siteTrendAnalysis_VD_graph, finalResult_BranchSummaryReport_List2, "=Fields.Week", ExperienceCentreReport_Week, "=Fields.LargerThan30mins", "=Fields.Between15Till30mins", "=Fields.LessThan15mins", ExperienceCentreReport_VisitDuration, "> 30 " + ExperienceCentreReport_Mins, "15 - 30 " + ExperienceCentreReport_Mins, "< 15 " + ExperienceCentreReport_Mins, fonttype);
+                    PlotStackedBarGraph_Private(siteTrendAnalysis_VD_graph.ToString(), siteTrendAnalysis_VD_graph, finalResult_BranchSummaryReport_List2, "=Fields.Week", ExperienceCentreReport_Week, "=Fields.LargerThan30mins", "=Fields.Between15Till30mins", "=Fields.LessThan15mins", ExperienceCentreReport_VisitDuration, "> 30 " + ExperienceCentreReport_Mins, "15 - 30 " + ExperienceCentreReport_Mins, "< 15 " + ExperienceCentreReport_Mins, fonttype, "{0:N0}");
                     #endregion
 
                     siteTrendAnalysis_table.DataSource = marketingDataTable; //data for site trend analysis table  
