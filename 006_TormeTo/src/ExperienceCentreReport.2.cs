@@ -51,7 +51,7 @@ namespace TormeTo
                 string parameterDateFormat = instanceReportSource.Parameters["dateFormat"].Value.ToString();
                 string user_role = instanceReportSource.Parameters["userRole"].Value.ToString();
 
-                long branchId = (long)instanceReportSource.Parameters["BranchID"].Value;
+                long branchId = Convert.ToInt64(instanceReportSource.Parameters["BranchID"].Value);
                 CultureInfo cultureInformation = new CultureInfo(parameterLanguage);
                 DateTime thisMonthStartDate = new DateTime();
                 thisMonthStartDate = DateTime.ParseExact(parameterMonth, "MMMM yyyy", cultureInformation);

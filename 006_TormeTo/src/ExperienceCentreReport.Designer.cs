@@ -133,6 +133,7 @@ namespace TormeTo
             this.valueErrorBox = new Telerik.Reporting.TextBox();
             this.errorBox = new Telerik.Reporting.TextBox();
             this.report_date = new Telerik.Reporting.TextBox();
+            this.report_title = new Telerik.Reporting.TextBox();
             this.panel17 = new Telerik.Reporting.Panel();
             this.areaCategoryAnalysis_VD_subtitle = new Telerik.Reporting.TextBox();
             this.areaCategoryAnalysis_VD_error = new Telerik.Reporting.TextBox();
@@ -347,6 +348,7 @@ namespace TormeTo
             this.valueErrorBox.Name = "valueErrorBox";
             this.errorBox.Name = "errorBox";
             this.report_date.Name = "report_date";
+            this.report_title.Name = "report_title";
             this.panel17.Name = "panel17";
             this.areaCategoryAnalysis_VD_subtitle.Name = "areaCategoryAnalysis_VD_subtitle";
             this.areaCategoryAnalysis_VD_error.Name = "areaCategoryAnalysis_VD_error";
@@ -545,6 +547,7 @@ namespace TormeTo
             this.errorMessage,
             this.valueErrorBox,
             this.errorBox,
+            this.report_title,
             this.report_date,
             this.panel17,
             this.areaCategoryAnalysis_VD_subtitle,
