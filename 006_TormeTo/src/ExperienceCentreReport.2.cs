@@ -125,7 +125,7 @@ namespace TormeTo
                 List<long> childAreasIds = allAreas.Where(w => !w.ParentAreaId.IsNull()).Select(s => s.Id).ToList();
                 // Area 89 is left out of the per-area table loop and is used below as the parent
                 // of the "all over" category rows and as the switch to the queue table layout.
-                List<long> parentAreasIds = allAreas.Where(w => w.Id != 89).Select(s => s.Id).ToList(); //gets all parentarea ids, excluding equipment room
+                List<long> parentAreasIds = allAreas.Where(w => w.Id != 89 && w.ParentAreaId.IsNull()).Select(s => s.Id).ToList(); //gets all parentarea ids, excluding equipment room (a child area has no dwell row of its own below)
                 List<long> allAreasIds = allAreas.Select(s => s.Id).ToList();
 
                 var acs = areaConfigurationService.GetMany(w => allAreasIds.Contains(w.AreaId)).ToList();
