@@ -125,9 +125,9 @@ namespace TormeTo.Controllers
 
                     List<FFServer> fFServers = isMainServer ? ffServerService.GetFFServers(w => w.ResellerID != null).Select(a => new FFServer
                     {
-                        Id = a.Id,
-                        GUID = a.GUID,
-                        BaseUrl = a.BaseUrl
+                        ID = a.ID,
+                        ServerGUID = a.ServerGUID,
+                        ServerAddress = a.ServerAddress
 
                     }).ToList() : new List<FFServer>();
 
@@ -137,11 +137,11 @@ namespace TormeTo.Controllers
                     int loops = (CounterList.Count / total) + 1;
 
                     List<long> CounterIDListForCounterDailyData = CounterList.Select(w => w.FFCameraIDKey).Distinct().ToList();
-                    List<string> CounterCompanyCodeList = CounterList.Where(w => w.CompanySerial != null).Select(w => w.CompanySerial).Distinct().ToList();
+                    List<string> CounterCompanyCodeList = CounterList.Where(w => w.CompanyCode != null).Select(w => w.CompanyCode).Distinct().ToList();
 
                     FFReportSummaryDailyList = ffReportSummaryDailyService.GetFFReportSummaryDailies(w => CounterIDListForCounterDailyData.Contains(w.CameraId) && w.Date == startTimestamp).ToList();
 
-                    CompanyList = requiredDataSet.CompanyList.Where(c => CounterCompanyCodeList.Contains(c.Serial + "")).ToList();
+                    CompanyList = requiredDataSet.CompanyList.Where(c => CounterCompanyCodeList.Contains(c.CompanyCode)).ToList();
 
                     for (int batchIndex = 0; batchIndex < loops; batchIndex++)
                     {
@@ -232,10 +232,10 @@ namespace TormeTo.Controllers
                                     CounterHourlyAverageViewModelList = verifiedCounterDailyHourlyList.Select(counterCameraHourlyValue => new CounterHourlyAverageViewModel()
                                     {
 
-                                        AverageValueIn = counterCameraHourlyValue.AverageValueIn,
-                                        AverageValueOut = counterCameraHourlyValue.AverageValueOut,
-                                        TotalValue = counterCameraHourlyValue.TotalValue,
-                                        FFCameraFFCameraIDKey = counterCameraHourlyValue.FFCameraFFCameraIDKey
+                                        AverageValueIn = counterCameraHourlyValue.ValueIn,
+                                        AverageValueOut = counterCameraHourlyValue.ValueOut,
+                                        TotalValue = counterCameraHourlyValue.ValueIn + counterCameraHourlyValue.ValueOut,
+                                        FFCameraFFCameraIDKey = counterCameraHourlyValue.CameraId
 
                                     }).ToList();
                                 }
@@ -260,25 +260,25 @@ namespace TormeTo.Controllers
 
                             progressCounter = 11;
 
-                            Company counterCompany = CompanyList.Find(c => (c.Serial + "") == counter.CompanySerial);
+                            Company counterCompany = CompanyList.Find(c => c.CompanyCode == counter.CompanyCode);
                             counter.CompanyName = (counterCompany != null && counterCompany.CompanyName != "") ? counterCompany.CompanyName : "-";
 
-                            List<FFCounterCameraHCViewModel> CounterCameraHCList1 = CounterCameraHCList.Where(a => a.FFCameraFFCameraIDKey == counter.FFCameraIDKey).Select(a => new FFCounterCameraHCViewModel()
+                            List<FFCounterCameraHCViewModel> CounterCameraHCList1 = CounterCameraHCList.Where(a => a.Serial == counter.Serial).Select(a => new FFCounterCameraHCViewModel()
                             {
                                 CounterCameraHCIDKey = a.CounterCameraHCIDKey,
                                 DateTimeConverted = a.DateTimeConverted,
                                 LogType = a.LogType,
                                 HostApName = a.HostApName,
-                                TimeStamp = a.TimeStamp,
-                                FFCameraFFCameraIDKey = a.FFCameraFFCameraIDKey
+                                Timestamp = a.Timestamp,
+                                Serial = a.Serial
                             }).ToList();
                             CounterCameraHCList1 = CounterCameraHCList1.OrderByDescending(o => o.CounterCameraHCIDKey).ToList();
 
-                            List<FFCounterCameraHCViewModel> CounterCameraHCList2 = CounterCameraHCList.Where(a => a.FFCameraFFCameraIDKey == counter.FFCameraIDKey && a.DateTimeConverted >= start.AddDays(-2)).Select(a => new FFCounterCameraHCViewModel()
+                            List<FFCounterCameraHCViewModel> CounterCameraHCList2 = CounterCameraHCList.Where(a => a.Serial == counter.Serial && a.DateTimeConverted >= start.AddDays(-2)).Select(a => new FFCounterCameraHCViewModel()
                             {
                                 CounterCameraHCIDKey = a.CounterCameraHCIDKey,
                                 DateTimeConverted = a.DateTimeConverted,
-                                TimeStamp = a.TimeStamp,
+                                Timestamp = a.Timestamp,
                                 LogType = a.LogType,
                             }).ToList();
                             List<FFCounterCameraHCViewModel> supposeRecordHCCameraList = new List<FFCounterCameraHCViewModel>();
@@ -501,7 +501,7 @@ namespace TormeTo.Controllers
                                 List<FFCounterCameraHCViewModel> supposeRecordHCCameraList1 = CounterCameraHCList1.Where(a => a.DateTimeConverted <= supposeTimestampDateTime).Select(a => new FFCounterCameraHCViewModel()
                                 {
                                     CounterCameraHCIDKey = a.CounterCameraHCIDKey,
-                                    TimeStamp = a.TimeStamp,
+                                    Timestamp = a.Timestamp,
                                     LogType = a.LogType,
                                 }).ToList();
                                 supByDefineWrongTimezoneLimitTimestamp = supposeRecordHCCameraList1.Count;
@@ -604,7 +604,7 @@ namespace TormeTo.Controllers
 
                             counter.HasRecording = counterVideoScheduleList.Where(a => a.FFCameraFFCameraIDKey == counter.FFCameraIDKey).ToList().Count > 0 ? true : false;
                             counter.ReverifyCharge = (counter.VerifiedBranchCode == null) ? false : counter.VerifiedBranchCode != counter.BranchCode;
-                            counter.FailedVideoUploadCount = counterVideoScheduleList.Where(a => a.FFCameraFFCameraIDKey == counter.FFCameraIDKey && (a.Status == "Upload Error" || a.Status == "Get Counter Video Error" || a.Status == "Upload Fail" || a.Status == "Retrying")).ToList().Count;
+                            counter.FailedVideoUploadCount = counterVideoScheduleList.Where(a => a.FFCameraFFCameraIDKey == counter.FFCameraIDKey && (a.Status < 0)).ToList().Count;
                             progressCounter = 28;
                             counter.AllocationDateTime =
                                 counter.AllocationDateTime > new DateTime(2000, 1, 1) // if allocation has setup

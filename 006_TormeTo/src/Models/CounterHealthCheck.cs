@@ -213,5 +213,12 @@ namespace TormeTo.Models
         public Boolean RMAOpen { get; set; }
         public int RMARequestStatus { get; set; }
         public DateTime SpeedUpdatedUTCDateTime { get; set; } = new DateTime(1900, 1, 1, 0, 0, 0);
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public DateTime DateTimeConverted { get => CounterDateTime; set => CounterDateTime = value; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public double CounterTemperature { get => Temperature; set => Temperature = value; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public Boolean IsSwingDoor { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public string ParamValue { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public int DaysUsedBefore { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public int PositionNumber { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public string LensPosition { get; set; }
     }
 }

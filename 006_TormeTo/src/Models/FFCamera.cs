@@ -313,6 +313,8 @@ namespace TormeTo.Models
 
         }
 
+        [NotMapped] public long FFCameraIDKey { get => ID; set => ID = value; }
+        [NotMapped] public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
     }
 
 }

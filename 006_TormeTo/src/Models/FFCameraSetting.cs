@@ -747,5 +747,8 @@ namespace TormeTo.Models
         public bool SmartBinStart { get; set; }
 
         public bool WashRoomButtonStart { get; set; }
+        [NotMapped] public long CounterID { get => CameraId; set => CameraId = value; }
+        [NotMapped] public string CounterNumberingMode { get; set; }
+        [NotMapped] public string CounterNumbering { get; set; }
     }
 }

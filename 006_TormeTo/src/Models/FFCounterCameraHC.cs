@@ -123,5 +123,9 @@ namespace TormeTo.Models
         public string counterCurrentDateTimeTimezone { get; set; }
 
         public string counterCurrentHostsIP { get; set; }
+        [NotMapped] public long CounterCameraHCIDKey { get => ID; set => ID = value; }
+        [NotMapped] public System.DateTime DateTimeConverted => Helper.Utility.ConvertToDateTime(Timestamp);
+        [NotMapped] public string LogType { get => Message; set => Message = value; }
+        [NotMapped] public string HostApName { get; set; }
     }
 }

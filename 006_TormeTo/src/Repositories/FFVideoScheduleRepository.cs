@@ -38,6 +38,7 @@ namespace TormeTo.Repositories
                 c = c
             }).Where(a => serials.Contains(a.c.Serial) && a.c.ID == a.v.FFCameraId && (a.v.Status == 1 || a.v.Status == 4)).Select(s=>new FFVideoScheduleViewModelSB
             {
+                FFCameraFFCameraIDKey = s.c.ID,
                 Serial = s.c.Serial,
                 ScheduleDateTime = s.v.ScheduleDateTime,
                 Duration = s.v.Duration,

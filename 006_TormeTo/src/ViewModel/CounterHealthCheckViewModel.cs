@@ -200,5 +200,7 @@ namespace TormeTo.ViewModel
         /// page.
         /// </summary>
         public int RowCount { get; set; }
+        public string CounterSerial { get => Serial; set => Serial = value; }
+        public DateTime DateTimeConverted { get => CounterDateTime; set => CounterDateTime = value; }
     }
 }

@@ -10,7 +10,7 @@ namespace TormeTo.ViewModel
     {
         public long ID { get; set; }
         public long BranchId { get; set; }
-        public long FFBranchIDKey { get; set; }
+        public long FFBranchIDKey { get => BranchId; set => BranchId = value; }
         public int Day { get; set; }
         public DateTime Date { get; set; }
         public DateTime StartTime { get; set; }
@@ -24,5 +24,6 @@ namespace TormeTo.ViewModel
         public bool isRecurrence { get; set; }
         public bool IsActive { get; set; }
         public bool hasSetOptHour { get; set; }
+        public double HoursInDifference { get; set; }
     }
 }

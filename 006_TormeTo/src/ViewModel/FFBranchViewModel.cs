@@ -10,7 +10,7 @@ namespace TormeTo.ViewModel
     {
         public long ID { get; set; }
         public string IDString { get; set; }
-        public long FFBranchIDKey { get; set; }
+        public long FFBranchIDKey { get => ID; set => ID = value; }
         public string Name { get; set; }
         public string BranchCode { get; set; }
         public string BranchName { get; set; }
@@ -50,5 +50,7 @@ namespace TormeTo.ViewModel
         public List<FFBranchFloorViewModel> FloorVMs { get; set; }
         public List<FFZoneViewModel> UnallocatedZoneVms { get; set; }
         public List<FFAreasViewModel> AreasVMs { get; set; }
+        public List<FFBranchOperatingHourViewModel> OperatingHourList { get; set; }
+        public DateTime BranchInstallationDatetime { get; set; }
     }
 }

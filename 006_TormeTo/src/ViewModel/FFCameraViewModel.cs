@@ -550,6 +550,8 @@ namespace TormeTo.ViewModel
         public bool IsTrialCustomer { get; set; }
         public string ResellerName { get; set; }
         public long Reseller_Id { get; set; }
+        public long FFCameraIDKey { get => ID; set => ID = value; }
+        public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
     }
 
 

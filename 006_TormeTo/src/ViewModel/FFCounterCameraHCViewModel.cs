@@ -61,5 +61,8 @@ namespace TormeTo.ViewModel
         /// Wifi is separate from WifiData, which records whether wifi data arrived.
         /// </summary>
         public bool Wifi { get; set; }
+        public long CounterCameraHCIDKey { get => ID; set => ID = value; }
+        public string LogType { get => Message; set => Message = value; }
+        public string HostApName { get; set; }
     }
 }

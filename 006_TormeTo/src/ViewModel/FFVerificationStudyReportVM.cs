@@ -11,7 +11,7 @@ namespace TormeTo.ViewModel
     {
         public long ID { get; set; }
         public long FFCameraId { get; set; }
-        public long FFCameraFFCameraIDKey { get; set; }
+        public long FFCameraFFCameraIDKey { get => FFCameraId; set => FFCameraId = value; }
         public string Serial { get; set; }
         public long CompanyID { get; set; }
         public long CompanyId { get; set; }

@@ -22,6 +22,9 @@ namespace TormeTo.ViewModel
         /// </summary>
         public int PredictedAverage = 0;
 
+        public long TimeStamp { get => Date; set => Date = value; }
+        public int ValueIn = 0;
+        public int ValueOut = 0;
     }
 
     public class CounterHourlyAverageViewModel
@@ -34,6 +37,10 @@ namespace TormeTo.ViewModel
         public long AverageValue = 0;
         public int PredictedAverage = 0;
 
+        public long FFCameraFFCameraIDKey { get => CameraID; set => CameraID = value; }
+        public int AverageValueIn = 0;
+        public int AverageValueOut = 0;
+        public int TotalValue = 0;
     }
 
     /// <summary>

@@ -97,6 +97,11 @@ namespace TormeTo.ViewModel
         //============Camera
         public virtual FFCameraViewModel Camera { get; set; }
 
+        public Int64 FFCameraIDKey { get => CameraId; set => CameraId = value; }
+        public DateTime EndHourDateTime => ValueDateTime.AddHours(1);
+        public Int32 NumberOfPersonHourIn { get => ValueIn; set => ValueIn = value; }
+        public Int32 NumberOfPersonHourOut { get => ValueOut; set => ValueOut = value; }
+        public Int32 SummaryHourlyNGO { get => OutsideTraffic; set => OutsideTraffic = value; }
     }
 
     /// <summary>

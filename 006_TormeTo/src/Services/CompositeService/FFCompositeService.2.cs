@@ -308,6 +308,7 @@ namespace TormeTo.Services.CompositeService
                 Longitude = s.Longitude,
                 FloorSize = s.FloorSize,
                 Offset = s.Offset,
+                BranchInstallationDatetime = s.BranchInstallationDatetime,
                 RMSEThreshold = s.RMSEThreshold,
                 SMAPEThreshold = s.SMAPEThreshold,
                 WindowSize = s.WindowSize
