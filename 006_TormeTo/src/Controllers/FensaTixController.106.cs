@@ -33,7 +33,7 @@ namespace TormeTo.Controllers
                 allBranches = allBranches.Where(w => branchesWithinTag.Contains(w.ID)).ToList();
             }
             var branchIds =  allBranches.Select(s => s.ID).ToList();
-            var branchNames = allBranches.Select(b => b.Name).ToList();
+            var branchNames = allBranches.Select(b => b.BranchName).ToList();
 			var camIds = ffCameraService.GetCameras(w => branchIds.Contains(w.BranchId)).ToList();
 			var camIds2 = camIds.Select(s => s.ID).ToList();
 
@@ -66,17 +66,17 @@ namespace TormeTo.Controllers
 			// from.
 			var ffeposFinancialTTransDatas = ffEPosTransactionDataService.GetEPOSTransactionByBranchIds(branchIds, _lastYearStartDate, _thisYearStartDate.AddDays(1));
 			var ffListSummaryDaily = ffReportSummaryDailyService.GetCountingLite(camIds2, _lastYearStartDate, _thisYearStartDate).ToList();
-			var grpbyposdates = ffeposFinancialTTransDatas.GroupBy(e => e.TransactionTime.Date).Select(
+			var grpbyposdates = ffeposFinancialTTransDatas.GroupBy(e => e.ValueDateTime.Date).Select(
 					s => new SummaryDailyVM
 					{
-                        Date = s.Key,
-                        TransactionCount = s.Count(),
-						SalesAmount = s.Sum(r => r.SalesAmount ?? 0)
+                        Date = Utility.ConvertToTimestamp(s.Key),
+                        TransactionCount = s.Sum(r => r.TransactionCount),
+						SalesAmount = s.Sum(r => r.SalesAmount)
 					}).ToList();
 			var posThatMatchFFDailycounts = new List<SummaryDailyVM>();
 			// The inner join drops summary rows whose camera is not in camIds. Each row is rebuilt
-			// with only Date, CameraID and BranchID.
-			ffListSummaryDaily = ffListSummaryDaily.Join(camIds, cameraId1 => cameraId1.CameraID, cameraId2 => cameraId2.ID, (cameraId1, cameraId2) => new { Data = cameraId1, Camera = cameraId2 }).Select(s => new SummaryDailyVM { Date = s.Data.Date, CameraID = s.Data.CameraID, BranchID = s.Camera.BranchId}).ToList();
+			// with only Date, ValueDateTime, ValueIn, CameraId and BranchId.
+			ffListSummaryDaily = ffListSummaryDaily.Join(camIds, cameraId1 => cameraId1.CameraId, cameraId2 => cameraId2.ID, (cameraId1, cameraId2) => new { Data = cameraId1, Camera = cameraId2 }).Select(s => new SummaryDailyVM { Date = s.Data.Date, ValueDateTime = s.Data.ValueDateTime, ValueIn = s.Data.ValueIn, CameraId = s.Data.CameraId, BranchId = s.Camera.BranchId}).ToList();
             // Every footfall row is kept. Rows on a date with till data also get that date's
             // totals. Those totals are across all selected branches, so several cameras on the
             // same date carry identical sales figures.
@@ -98,18 +98,18 @@ namespace TormeTo.Controllers
 			//Get Hourly Datas
 			var summaryHourlyDatas = ffCameraHourlyValueService.GetCameraHourlyValues(camIds, startd, endd);
 			// This is a left outer join on date. An hourly camera row is repeated once for each
-			// transaction of that day, each copy counting one transaction and its amount. A day
+			// till row (one hour's totals) of that day, each copy carrying that row's count and amount. A day
 			// without transactions yields a single row with zeros.
-			var weekDayDatas = summaryHourlyDatas.GroupJoin(ffeposFinancialTTransDatas, pos => pos.Date.Date, am => am.TransactionTime.Date, (pos, am) => new { pos, am = am.ToList() }).SelectMany(g => g.am.DefaultIfEmpty(), (g, c) => new SummaryHourlyVM
+			var weekDayDatas = summaryHourlyDatas.GroupJoin(ffeposFinancialTTransDatas, pos => pos.ValueDateTime.Date, am => am.ValueDateTime.Date, (pos, am) => new { pos, am = am.ToList() }).SelectMany(g => g.am.DefaultIfEmpty(), (g, c) => new SummaryHourlyVM
 			{
-				Date = g.pos.Date,
+				ValueDateTime = g.pos.ValueDateTime,
 				Hour = g.pos.Hour,
-				Count = g.pos.Count,
-				TransactionsCount = c == null ? 0 : 1,
-				SaleAmount = c == null ? 0 : (c.SalesAmount ?? 0)
+				ValueIn = g.pos.ValueIn,
+				TransactionCount = c == null ? 0 : c.TransactionCount,
+				SalesAmount = c == null ? 0 : c.SalesAmount
 			}).ToList();
 			
-			var ffepostransTotalDatasHourly = ffeposFinancialTTransDatas.Where(f => f.TransactionTime.Hour <= 23).ToList();
+			var ffepostransTotalDatasHourly = ffeposFinancialTTransDatas.Where(f => f.ValueDateTime.Hour <= 23).ToList();
 			var _weekOfThisYearStartDateToday = DateTime.Today;
 
 			//Calcultion Hourly Transaction Datas
@@ -126,13 +126,13 @@ namespace TormeTo.Controllers
 			var ffepostransTotalDatasDaily = ffepostransTotalDatasHourly;
 			// From here the hourly till data only keeps transactions at or after midnight of the
 			// end date. The unfiltered list is kept above for the daily and sales-conversion work.
-			ffepostransTotalDatasHourly = ffepostransTotalDatasHourly.Where(w => w.TransactionTime >= endd).ToList(); 
+			ffepostransTotalDatasHourly = ffepostransTotalDatasHourly.Where(w => w.ValueDateTime >= endd).ToList(); 
             
             
             var weekDaysTrans = ffEPosTransactionDataService.GroupHourlyDatabyWeekdays(ffepostransWeekdaysTotalDatasHourly);
 			var weekEndsTrans = ffEPosTransactionDataService.GroupHourlyDatabyWeekends(ffepostransWeekEndsTotalDatasHourly);
             
-            var ffListSummaryDailyTrans = posThatMatchFFDailycounts.Where(w => w.Date >= startd).ToList();
+            var ffListSummaryDailyTrans = posThatMatchFFDailycounts.Where(w => w.ValueDateTime >= startd).ToList();
 
 			//Transaction
 			var monthlyTrendPOS = ffEPosTransactionDataService.CalculateMonthlyTrend(ffeposFinancialTTransDatas, startd, firstDOW, financialYear, settings);
@@ -155,7 +155,7 @@ namespace TormeTo.Controllers
 			var _startDailyLastWeekday = (DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture)).AddDays(-7);
 			var _endDailyLastWeekday = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-			var ffepostransDailyTTransDatasForSales = ffepostransTotalDatasDaily.Where(x => x.TransactionTime.Date >= startd.Date).ToList();
+			var ffepostransDailyTTransDatasForSales = ffepostransTotalDatasDaily.Where(x => x.ValueDateTime.Date >= startd.Date).ToList();
            
             var weekSalesPOS = ffEPosTransactionDataService.SalesConversionWeekly(ffepostransDailyTTransDatasForSales, branchIds, startd.AddDays(7), firstDOW, financialYear);
 			var salesconversion = ffReportSummaryDailyService.StatisticWeekly(ffListSummaryDailyTrans, startd.AddDays(7), _weekOfThisYearStartDateToday, _weekOfThisYearStartDateToday, firstDOW, financialYear, company, allBranches, settings);
@@ -165,20 +165,20 @@ namespace TormeTo.Controllers
             var allBranchOperatingDays = ffBranchOperatingHourService.GetBranchOperatingHour(b => branchIds.Contains(b.BranchId)).ToList();
             
             // The weekend is taken as the fifth and sixth days after the week start. For example,
-            // Monday (1) gives (1+5)%7=6 (Saturday) and (1+6)%7=0 (Sunday). DayName is compared
-            // against that number as a string.
+            // Monday (1) gives (1+5)%7=6 (Saturday) and (1+6)%7=0 (Sunday). Day is compared
+            // against that number.
             var weekend1 = ((int)firstDOW + 5) % 7;
             var weekend2 = ((int)firstDOW + 6) % 7;
 
-            var ofra = allBranchOperatingDays.Where(s => s.DayName == weekend1.ToString()).ToList();
+            var ofra = allBranchOperatingDays.Where(s => s.Day == weekend1).ToList();
             // With no branch open on that day, the min and max hours fall back to 0.
-            var minofra = ofra.Count() > 0 ? ofra.Min(x => x.OpenTime) : 0;
-            var maxofra = ofra.Count() > 0 ? ofra.Max(x => x.CloseTime) : 0;
+            var minofra = ofra.Count() > 0 ? ofra.Min(x => x.StartTime.Hour) : 0;
+            var maxofra = ofra.Count() > 0 ? ofra.Max(x => x.EndTime.Hour) : 0;
             var isOpenfri = ofra.Count > 0 ? true : false;
 
-            var ofrb = allBranchOperatingDays.Where(s => s.DayName == weekend2.ToString()).ToList();
-            var minofrb = ofrb.Count() > 0 ? ofrb.Min(x => x.OpenTime) : 0;
-            var maxofrb = ofrb.Count() > 0 ? ofrb.Max(x => x.CloseTime) : 0;
+            var ofrb = allBranchOperatingDays.Where(s => s.Day == weekend2).ToList();
+            var minofrb = ofrb.Count() > 0 ? ofrb.Min(x => x.StartTime.Hour) : 0;
+            var maxofrb = ofrb.Count() > 0 ? ofrb.Max(x => x.EndTime.Hour) : 0;
             var isCloseSun = ofrb.Count > 0 ? true : false;
 
             // True means the hour axis is not trimmed. That happens either because no branch opens
@@ -488,8 +488,8 @@ namespace TormeTo.Controllers
 			for (var k2 = 1; k2 <= totalWeekOfThisYear.Count; k2++)
 			{
 				var templatex = totalWeekOfThisYear[k2 - 1].ToString();
-				var thisYearDataForSalesByWeek = weeklyTrendPOS.ThisYear.Find(s => s.WeekOfThisYear == templatex);
-				var thisYearDataForTransByWeek = weeklyTrend.ThisYear.Find(s => s.WeekOfThisYear == templatex);
+				var thisYearDataForSalesByWeek = weeklyTrendPOS.ThisYear.Find(s => s.WeekString == templatex);
+				var thisYearDataForTransByWeek = weeklyTrend.ThisYear.Find(s => s.WeekString == templatex);
 				var valueInWeek = thisYearDataForTransByWeek == null ? 0 : thisYearDataForTransByWeek.ValueIn;
 				var transCountWeek = thisYearDataForSalesByWeek == null ? 0 : thisYearDataForSalesByWeek.TransactionCount;
 
@@ -499,8 +499,8 @@ namespace TormeTo.Controllers
 			
 			for (var d = ((endd.AddMonths(-1)).AddDays(1)); d < (endd.AddDays(1)); d = d.AddDays(1))
 			{
-				var thisYearDataForSalesByDaily = dailyTrendPOS.ThisYear.Find(s => s.Date == d);
-				var thisYearDataForTransByDaily = dailyTrend.ThisYear.Find(s => s.Date == d);
+				var thisYearDataForSalesByDaily = dailyTrendPOS.ThisYear.Find(s => s.Date == d.ToString("dd MMM"));
+				var thisYearDataForTransByDaily = dailyTrend.ThisYear.Find(s => s.Date == d.ToString("dd MMM"));
 				var valueInDaily = thisYearDataForTransByDaily == null ? 0 : thisYearDataForTransByDaily.ValueIn;
 				var transCountDaily = thisYearDataForSalesByDaily == null ? 0 : thisYearDataForSalesByDaily.TransactionCount;
 
@@ -515,8 +515,8 @@ namespace TormeTo.Controllers
 			// footfall also ends at 100 through the cap.
 			for (var d = _endDailyLastWeekday; d < _endDailyLastWeekday.AddDays(7); d = d.AddDays(1))
 			{
-				var thisWeekDataSales = comparisonWeekPOS.ThisWeek.Find(f => f.Date == d);
-				var thisWeekDataFF = comparisonWeekFF.ThisWeek.Find(f => f.Date == d);
+				var thisWeekDataSales = comparisonWeekPOS.ThisWeek.Find(f => f.Date == d.ToString("dd MMM"));
+				var thisWeekDataFF = comparisonWeekFF.ThisWeek.Find(f => f.Date == d.ToString("dd MMM"));
 				var vin = thisWeekDataFF == null ? 0 : thisWeekDataFF.ValueIn;
 				var transcount = thisWeekDataSales == null ? 0 : thisWeekDataSales.TransactionCount;
                 
@@ -538,8 +538,8 @@ namespace TormeTo.Controllers
 			for (var d = _endDailyLastWeekday; d < _endDailyLastWeekday.AddDays(7); d = d.AddDays(1))
 			{
 				var lastWeekSameDay = d.AddDays(-7);
-				var lastWeekDataSales = comparisonWeekPOS.LastWeek.Find(f => f.Date == lastWeekSameDay);
-				var lastWeekDataFF = comparisonWeekFF.LastWeek.Find(f => f.Date == lastWeekSameDay);
+				var lastWeekDataSales = comparisonWeekPOS.LastWeek.Find(f => f.Date == lastWeekSameDay.ToString("dd MMM"));
+				var lastWeekDataFF = comparisonWeekFF.LastWeek.Find(f => f.Date == lastWeekSameDay.ToString("dd MMM"));
 				var tsLast = lastWeekDataSales == null ? 0 : lastWeekDataSales.TransactionCount;
 				var tsThis = lastWeekDataFF == null ? 0 : lastWeekDataFF.ValueIn;
 				firstFramePOS = firstFramePOS + tsLast;
@@ -566,8 +566,8 @@ namespace TormeTo.Controllers
 					}
 				}
 
-				var thisWeekDataSales = comparisonWeekPOS.ThisWeek.Find(f => f.Date == d);
-				var thisWeekDataFF = comparisonWeekFF.ThisWeek.Find(f => f.Date == d);
+				var thisWeekDataSales = comparisonWeekPOS.ThisWeek.Find(f => f.Date == d.ToString("dd MMM"));
+				var thisWeekDataFF = comparisonWeekFF.ThisWeek.Find(f => f.Date == d.ToString("dd MMM"));
 				var vinThis = thisWeekDataFF == null ? 0 : thisWeekDataFF.ValueIn;
 				var tsThisx = thisWeekDataSales == null ? 0 : thisWeekDataSales.TransactionCount;
 				if (vinThis == 0 || tsThisx == 0)
@@ -604,8 +604,8 @@ namespace TormeTo.Controllers
 			var _startDaily = new DateTime(startd.Year, startd.Month, 1);
 			for (var d = _startDaily; d < _weekOfThisYearStartDateToday; d = d.AddDays(1))
 			{
-				var thisYearDataForSalesByDaily = mtdTrendPOS.ThisYear.Find(s => s.Date == d);
-				var thisYearDataForTransByDaily = mtdTrend.ThisYear.Find(s => s.Date == d);
+				var thisYearDataForSalesByDaily = mtdTrendPOS.ThisYear.Find(s => s.Date == d.ToString("dd MMM"));
+				var thisYearDataForTransByDaily = mtdTrend.ThisYear.Find(s => s.Date == d.ToString("dd MMM"));
 				var valueInDaily = thisYearDataForTransByDaily == null ? 0 : thisYearDataForTransByDaily.ValueIn;
 				var transCountDaily = thisYearDataForSalesByDaily == null ? 0 : thisYearDataForSalesByDaily.TransactionCount;
                 
@@ -617,8 +617,8 @@ namespace TormeTo.Controllers
 			var _startDaily2 = new DateTime(startd.Year, 1, 1);
 			for (var d = _startDaily2; d < _weekOfThisYearStartDateToday; d = d.AddDays(1))
 			{
-				var thisYearDataForSalesByDaily = ytdTrendPOS.ThisYear.Find(s => s.Date == d);
-				var thisYearDataForTransByDaily = ytdTrend.ThisYear.Find(s => s.Date == d);
+				var thisYearDataForSalesByDaily = ytdTrendPOS.ThisYear.Find(s => s.Date == d.ToString("dd MMM"));
+				var thisYearDataForTransByDaily = ytdTrend.ThisYear.Find(s => s.Date == d.ToString("dd MMM"));
 				var valueInDaily = thisYearDataForTransByDaily == null ? 0 : thisYearDataForTransByDaily.ValueIn;
 				var transCountDaily = thisYearDataForSalesByDaily == null ? 0 : thisYearDataForSalesByDaily.TransactionCount;
                 
@@ -736,10 +736,10 @@ namespace TormeTo.Controllers
 				var secondCount = 0;
 				for (var d = startd; d <= endd; d = d.AddDays(1))
 				{
-					var lastWeekDataFFShopBranchSum = salesconversion.LastWeekDailyBranches.Find(s => s.Date == d);
-					var thisWeekDataFFShopBranchSum = salesconversion.ThisWeekDailyBranches.Find(s => s.Date == d);
-					var ffepostransDailyTTransDatasForSalesBranchSum = weekSalesPOS.LastWeekDaily.Find(s => s.Date == d);
-					var thisWeekDataBranchPOS = weekSalesPOS.ThisWeekDaily.Find(s => s.Date == d);
+					var lastWeekDataFFShopBranchSum = salesconversion.LastWeekDailyBranches.Find(s => s.Date == d.ToString("dd MMM"));
+					var thisWeekDataFFShopBranchSum = salesconversion.ThisWeekDailyBranches.Find(s => s.Date == d.ToString("dd MMM"));
+					var ffepostransDailyTTransDatasForSalesBranchSum = weekSalesPOS.LastWeekDaily.Find(s => s.Date == d.ToString("dd MMM"));
+					var thisWeekDataBranchPOS = weekSalesPOS.ThisWeekDaily.Find(s => s.Date == d.ToString("dd MMM"));
                     
 					var valueDSlastBr = lastWeekDataFFShopBranchSum == null ? 0 : lastWeekDataFFShopBranchSum.ValueIn;
 					var valueDSthisBr = thisWeekDataFFShopBranchSum == null ? 0 : thisWeekDataFFShopBranchSum.ValueIn;
@@ -810,8 +810,8 @@ namespace TormeTo.Controllers
 			{
 				for (var d = startd; d <= endd; d = d.AddDays(1))
 				{
-					var thisWeekDataFFbr = salesconversion.ThisWeekDailyBranches.Find(s => s.Date == d);
-					var thisWeekDataPOSbr = weekSalesPOS.ThisWeekDaily.Find(s => s.Date == d);
+					var thisWeekDataFFbr = salesconversion.ThisWeekDailyBranches.Find(s => s.Date == d.ToString("dd MMM"));
+					var thisWeekDataPOSbr = weekSalesPOS.ThisWeekDaily.Find(s => s.Date == d.ToString("dd MMM"));
 					var thisWeekDataFFbrval = thisWeekDataFFbr == null ? 0 : thisWeekDataFFbr.ValueIn;
 					var thisWeekDataPOSbrval = thisWeekDataPOSbr == null ? 0 : thisWeekDataPOSbr.TransactionCount;
 					if (thisWeekDataFFbrval != 0 && thisWeekDataPOSbrval != 0)

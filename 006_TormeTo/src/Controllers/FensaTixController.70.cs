@@ -171,8 +171,8 @@ namespace TormeTo.Controllers
             List<FFBranchFloor> FFBranchFloor = ffBranchFloorService.GetMany(w => w.BranchId == branchId).Select(w => w).OrderByDescending(w => w.Order).ToList();
             // Only cameras linked to at least one counter zone whose type is not "Camera" count as
             // floor-plan cameras. The dwell summaries further down join only against these.
-            List<FFCamera> FloorPlanCamera = FFCameraAll.Where(w => w.FFCameraAssociatedZoneCounter_FFCameras.Any(z => z.FFZoneCounter.ZoneTypeValue != "Camera")).Select(w => w).ToList();
-            List<string> CounterZoneIDList = FloorPlanCamera.Select(w => w.ZoneIDInVA).Distinct().ToList();
+            List<FFCamera> FloorPlanCamera = FFCameraAll.Where(w => ffCameraZoneService.GetFFCameraZoneByManualZoneID(new List<string> { w.ManualZoneID }).Any(z => z.ZoneType != "Camera")).Select(w => w).ToList();
+            List<string> CounterZoneIDList = FloorPlanCamera.Select(w => w.ManualZoneID).Distinct().ToList();
             CounterZoneList = ffCameraZoneService.GetFFCameraZoneByManualZoneID(CounterZoneIDList);
             var oneCounterDisplay = new HeatmapCounterHourly();
             oneCounterDisplay.CounterDetails = new List<FFCameraViewModel>();
@@ -180,7 +180,7 @@ namespace TormeTo.Controllers
             oneCounterDisplay.CounterRasterData = new List<HeatmapDataHourly>();
             oneCounterDisplay.CounterHourlyHeatmapData = new List<SiteCounterHourlyHeatmapData>();
 
-            FFCameraAll = FFCameraAll.OrderBy(w => w.CameraName).ThenByDescending(w => w.IsZoneRelatedCamera).ToList();
+            FFCameraAll = FFCameraAll.OrderBy(w => w.CameraName).ThenByDescending(w => w.IsZoneRep).ToList();
             // This overwrites the camera IDs gathered for a region or the whole company with
             // FFCameraAll. That list is filled only on the single-branch path, so the other paths
             // end up with no cameras.
@@ -193,14 +193,17 @@ namespace TormeTo.Controllers
                     ID = c.ID,
                     CameraCategoryId = c.CameraCategoryId,
                     CameraCategoryName = c.FFCameraCategory == null ? "" : c.FFCameraCategory.CategoryName,
-                    CameraId = c.CameraId,
-                    CameraIp = c.CameraIp,
+                    CameraId = (int)c.ID,
+                    IP = c.IP,
                     CameraName = c.CameraName,
                     IsSelected = c.IsSelected,
-                    CameraPortNumber = c.CameraPortNumber,
+                    Port = c.Port,
                     MonthID = DateTime.UtcNow.Month.ToString(),
-                    BranchName = c.FFBranch.BranchName,
-                    IsZoneRelatedCamera = c.IsZoneRelatedCamera,
+                    BranchName = c.BranchName,
+                    IsZoneRep = c.IsZoneRep,
+                    ManualZoneID = c.ManualZoneID,
+                    SiteFloorOrder = c.SiteFloorOrder,
+                    SiteFloorPlanName = c.SiteFloorPlanName,
                     IsHaveFensaTixera = c.IsHaveFensaTixera,
                     OperatingDayHrEnd = 0,
                     OperatingDayHrStart = 0,
@@ -215,16 +218,13 @@ namespace TormeTo.Controllers
                 // requested date.
                 var tmpEnd = end.AddDays(-1);
 
-                // Coordinates are cut at the decimal point and parsed as integers, so "12.7"
-                // becomes 12. A coordinate with no integer part makes int.Parse throw.
+                // Each row's Value is the JSON list of its heat points ({x, y, value}).
                 List<HeatmapDataHourly> camHeatValues = ffCameraHeatValueService.GetMany(h => h.CameraId == selectedCameraID && h.ValueDateTime >= start && h.ValueDateTime < tmpEnd)
                     .Select(h => new HeatmapDataHourly()
                     {
                         CameraID = h.CameraId,
-                        x = int.Parse(h.xCoordinate.Split('.')[0]),
-                        y = int.Parse(h.yCoordinate.Split('.')[0]),
-                        Value = "[{'x':" + int.Parse(h.xCoordinate.Split('.')[0]) + ",'y':" + int.Parse(h.yCoordinate.Split('.')[0]) + ",'value':" + (int)h.HeatCount + "}]",
-                        ESLPosition = h.NearestESLPosition,
+                        Value = h.Value,
+                        ESLPosition = h.ESLPosition,
                         ValueDateTimeDT = h.ValueDateTime,
                         date = h.ValueDateTime.ToString("ddd dd/MM"),
                         ValueDateTime = h.ValueDateTime.ToString("HH:mm:ss"),
@@ -279,10 +279,10 @@ namespace TormeTo.Controllers
                                                 ROIHeatMapPassBy = (from grp2 in grp select grp2.ROIHeatMapPassBy).Sum(),
                                                 ROIHeatMapStay = (from grp2 in grp select grp2.ROIHeatMapStay).Sum(),
                                                 ValueDateTime = Convert.ToDateTime((from grp2 in grp select grp2.ValueDateTime).FirstOrDefault()),
-                                                CounterName = grp.Key.CameraName,
+                                                CameraName = grp.Key.CameraName,
                                                 ValueDateTimeString = grp.Key.DayOfWeek.ToString(),
                                             }
-                                            ).OrderBy(w => w.CounterName).ThenBy(w => w.CameraId).ThenBy(w => w.ValueDateTime).ToList();
+                                            ).OrderBy(w => w.CameraName).ThenBy(w => w.CameraId).ThenBy(w => w.ValueDateTime).ToList();
 
 
             // This groups by camera name and the exact hourly timestamp, so each row is one
@@ -302,10 +302,10 @@ namespace TormeTo.Controllers
                                                            ROIHeatMapPassBy = (from grp2 in grp select grp2.ROIHeatMapPassBy).Sum(),
                                                            ROIHeatMapStay = (from grp2 in grp select grp2.ROIHeatMapStay).Sum(),
                                                            ValueDateTime = Convert.ToDateTime((from grp2 in grp select grp2.ValueDateTime).FirstOrDefault()).Date,
-                                                           CounterName = grp.Key.CameraName,
+                                                           CameraName = grp.Key.CameraName,
                                                            ValueDateTimeString = Convert.ToDateTime((from grp2 in grp select grp2.ValueDateTime).FirstOrDefault()).Hour.ToString(),
                                                        }
-                                                    ).OrderBy(w => w.CounterName).ThenBy(w => w.CameraId).ThenBy(w => w.ValueDateTime).ToList();
+                                                    ).OrderBy(w => w.CameraName).ThenBy(w => w.CameraId).ThenBy(w => w.ValueDateTime).ToList();
 
 
 
@@ -326,10 +326,10 @@ namespace TormeTo.Controllers
                                                                   ROIHeatMapPassBy = (from grp2 in grp select grp2.ROIHeatMapPassBy).Sum(),
                                                                   ROIHeatMapStay = (from grp2 in grp select grp2.ROIHeatMapStay).Sum(),
                                                                   ValueDateTime = Convert.ToDateTime((from grp2 in grp select grp2.ValueDateTime).FirstOrDefault()).Date,
-                                                                  CounterName = grp.Key.CameraName,
+                                                                  CameraName = grp.Key.CameraName,
                                                                   ValueDateTimeString = Convert.ToDateTime((from grp2 in grp select grp2.ValueDateTime).FirstOrDefault()).Hour.ToString(),
                                                               }
-                                                  ).OrderBy(w => w.CounterName).ThenBy(w => w.CameraId).ThenBy(w => w.ValueDateTime).ToList();
+                                                  ).OrderBy(w => w.CameraName).ThenBy(w => w.CameraId).ThenBy(w => w.ValueDateTime).ToList();
 
 
             oneCounterDisplay.CounterDetails = oneCounterDisplay.CounterDetails.OrderBy(e => e.CameraName).ToList();
@@ -496,7 +496,7 @@ namespace TormeTo.Controllers
                 siteHourlyHeatData.Data = new List<SummaryHourlyVM>();
                 if (CounterDisplay.IsZoneRep)
                 {
-                    CounterDisplay.CounterDetails.First().CounterZoneName = CounterZoneList.Find(w => w.ZoneIDInVA == counter.ZoneIDInVA) != null ? CounterZoneList.Find(w => w.ZoneIDInVA == counter.ZoneIDInVA).ZoneName : "";
+                    CounterDisplay.CounterDetails.First().CounterZoneName = CounterZoneList.Find(w => w.ManualZoneID == counter.ManualZoneID) != null ? CounterZoneList.Find(w => w.ManualZoneID == counter.ManualZoneID).ZoneName : "";
                     List<SummaryHourlyVM> hourlyData = new List<SummaryHourlyVM>();
                     DateTime tmpCurrentHour = start;
                     while (tmpCurrentHour < end.AddDays(-1))
@@ -614,9 +614,9 @@ namespace TormeTo.Controllers
 
 
             // The ESL dwell query uses inclusive date bounds: the first and last requested dates.
-            var tmpEslDataForFilter = eslTrackerService.GetEslDailyDwellTime(1, sDate_dt, eDate_dt, branchId, null).OrderBy(e => e.Timestamp);
+            var tmpEslDataForFilter = eslTrackerService.GetEslDailyDwellTime(1, sDate_dt, eDate_dt, branchId, null).OrderBy(e => e.DateTime);
 
-            IEnumerable<string> ESLSerialList = tmpEslDataForFilter.Select(e => e.ESL).Distinct();
+            IEnumerable<string> ESLSerialList = tmpEslDataForFilter.Select(e => e.TagSerial).Distinct();
 
 
 
@@ -625,7 +625,27 @@ namespace TormeTo.Controllers
 
             var ProductDailySalesData = productDailySalesService.GetProductDailySales(branchId, sDate_dt, eDate_dt);
 
-            var list = tmpEslDataForFilter.GroupBy(e => e.ESL)
+            // One row per shelf-label tag over the whole range: its product, dwell and the
+            // product's sales in the range (the same figures FensaTixController.71 gives per day).
+            ProductDwellTimeViewModel ProductDwellDataViewModel(IGrouping<string, EslDwellViewModel> s)
+            {
+                var product = ProductList.Find(p => p.Serial == s.Key);
+                var sales = product == null ? new List<ProductDailySalesViewModel>() : ProductDailySalesData.Where(d => d.ProductId == product.ProductId).ToList();
+                return new ProductDwellTimeViewModel
+                {
+                    Name = product == null ? "" : product.ProductName,
+                    TagSerial = s.Key,
+                    AvgDwell = Math.Round(s.Average(v => v.AvgDwell), 2),
+                    DateTime = s.First().DateTime,
+                    DateTimeString = s.First().DateTime.ToString("yyyy-MM-dd"),
+                    Engagement = s.Sum(v => v.Engagement),
+                    PasserBy = s.Sum(v => v.PasserBy),
+                    TotalQuantity = Convert.ToInt32(ffCompositeService.CalculateProductWeeklyTotalSales(sales, 0)),
+                    TotalSales = ffCompositeService.CalculateProductWeeklyTotalSales(sales, 1),
+                    SalesConversionPercentage = ffCompositeService.CalculateProductWeeklyTotalSales(sales, 2, s.Sum(v => v.Engagement)),
+                };
+            }
+            var list = tmpEslDataForFilter.GroupBy(e => e.TagSerial)
                             .Select(ProductDwellDataViewModel)
                             .ToList();
             siteFloorDataListModel.ProductDwellDataOutput = list;

@@ -550,6 +550,15 @@ namespace TormeTo.ViewModel
         public bool IsTrialCustomer { get; set; }
         public string ResellerName { get; set; }
         public long Reseller_Id { get; set; }
+        public long CameraCategoryId { get; set; }
+        public string CameraCategoryName { get; set; }
+        public bool IsSelected { get; set; }
+        public string MonthID { get; set; }
+        public bool IsHaveFensaTixera { get; set; }
+        public int OperatingDayHrStart { get; set; }
+        public int OperatingDayHrEnd { get; set; }
+        public int OperatingDayMinStart { get; set; }
+        public int OperatingDayMinEnd { get; set; }
     }
 
 

@@ -1,0 +1,11 @@
+namespace TormeTo.Models
+{
+    /// <summary>
+    /// A camera's category as FensaTixController.70 reads it (FFCamera.FFCameraCategory.CategoryName).
+    /// </summary>
+    public class FFCameraCategory
+    {
+        public long ID { get; set; }
+        public string CategoryName { get; set; }
+    }
+}
