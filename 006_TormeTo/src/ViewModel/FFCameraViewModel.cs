@@ -552,6 +552,15 @@ namespace TormeTo.ViewModel
         public long Reseller_Id { get; set; }
         public long FFCameraIDKey { get => ID; set => ID = value; }
         public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
+        public long CameraCategoryId { get; set; }
+        public string CameraCategoryName { get; set; }
+        public bool IsSelected { get; set; }
+        public string MonthID { get; set; }
+        public bool IsHaveFensaTixera { get; set; }
+        public int OperatingDayHrStart { get; set; }
+        public int OperatingDayHrEnd { get; set; }
+        public int OperatingDayMinStart { get; set; }
+        public int OperatingDayMinEnd { get; set; }
     }
 
 
