@@ -131,17 +131,17 @@ namespace TormeTo.Controllers
                 var tmpCounterDetail = (selectedCameraInfo.Where(w => w.ID == camID).Select(s => s)).Select(s => new FFCameraViewModel
                 {
                     ID = s.ID,
-                    CounterName = s.CameraName,
-                    IsZoneRep = s.IsZoneRep == null ? false : s.IsZoneRep.Value,
+                    CameraName = s.CameraName,
+                    IsZoneRep = s.IsZoneRep,
                     CounterZoneName = counterZoneList.Find(p => p.ManualZoneID == s.ManualZoneID.ToString()) != null ? counterZoneList.Find(p => p.ManualZoneID == s.ManualZoneID.ToString()).ZoneName : "",
                     SiteFloorPlanName = s.SiteFloorPlanName,
-                    SiteFloorOrder = s.SiteFloorOrder == null ? 0 : s.SiteFloorOrder.Value
+                    SiteFloorOrder = s.SiteFloorOrder
                 }).ToList();
                 tmpHeatmapCounterHourly.CounterDetails.AddRange(tmpCounterDetail);
 
                 //Get raw data then filter all by operating hours below
                 var tmpEDateEndOfDay = end.AddDays(-1);
-                var tmpCounterRasterData = ffCameraHeatValueService.GetMany(h => h.CameraId == camID && h.ValueDateTime >= start && h.ValueDateTime < tmpEDateEndOfDay).Select(t => new HeatmapDataHourly { CameraID = t.CameraId, x = t.X, y = t.Y, date = t.ValueDateTime.ToString("ddd dd/MM"), ValueDateTimeDT = t.ValueDateTime, ValueDateTime = t.ValueDateTime.ToString("HH:mm:ss"), Value = t.HeatValue }).OrderBy(x => x.ValueDateTimeDT).ToList();
+                var tmpCounterRasterData = ffCameraHeatValueService.GetMany(h => h.CameraId == camID && h.ValueDateTime >= start && h.ValueDateTime < tmpEDateEndOfDay).Select(t => new HeatmapDataHourly { CameraID = t.CameraId, date = t.ValueDateTime.ToString("ddd dd/MM"), ValueDateTimeDT = t.ValueDateTime, ValueDateTime = t.ValueDateTime.ToString("HH:mm:ss"), Value = t.Value }).OrderBy(x => x.ValueDateTimeDT).ToList();
                 tmpHeatmapCounterHourly.CounterRasterData.AddRange(tmpCounterRasterData);
 
                 for (var d = start; d <= end; d = d.AddHours(1))

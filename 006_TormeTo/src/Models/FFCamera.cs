@@ -313,6 +313,7 @@ namespace TormeTo.Models
 
         }
 
+        public long? ParentCameraID { get; set; }
     }
 
 }
