@@ -132,11 +132,11 @@ namespace TormeTo.Controllers
                 // value is shifted by OffSetMinute / 60 hours and formatted as dd/MMM/yyyy.
                 List<CounterVerifiedDate> counterVerifiedDateList = verifiedDateList.Select(s => new CounterVerifiedDate()
                 {
-                    BranchID = s.BranchId,
-                    BranchName = s.BranchName,
-                    CameraID = s.CameraId,
-                    CounterName = s.CounterName,
-                    ReportStatus = s.ReportStatus,
+                    BranchID = s.FFCamera.BranchId,
+                    BranchName = s.FFCamera.BranchName,
+                    CameraID = s.FFCameraId,
+                    CameraName = s.FFCamera.CameraName,
+                    ReportStatus = s.SBStatus,
                     VerifiedDateTime = (DateTime)s.VerifiedDateTime,
                     CreatedBy = s.VerifiedBy,
                     DataDownloadFromDate = s.DataDownloadFromDate,
@@ -335,10 +335,10 @@ namespace TormeTo.Controllers
 
                                 DateTime badBranchOperatingHourStartTime = new DateTime(2001, 01, 01, 00, 00, 00);
                                 DateTime badBranchOperatingHourEndTime = new DateTime(2001, 01, 01, 23, 59, 00);
-                                if (branchOperatingHourList.Find(f => f.BranchID == branch.ID) != null)
+                                if (branchOperatingHourList.Find(f => f.BranchId == branch.ID) != null)
                                 {
-                                    badBranchOperatingHourStartTime = branchOperatingHourList.Find(f => f.BranchID == branch.ID).StartTime;
-                                    badBranchOperatingHourEndTime = branchOperatingHourList.Find(f => f.BranchID == branch.ID).EndTime;
+                                    badBranchOperatingHourStartTime = branchOperatingHourList.Find(f => f.BranchId == branch.ID).StartTime;
+                                    badBranchOperatingHourEndTime = branchOperatingHourList.Find(f => f.BranchId == branch.ID).EndTime;
                                 }
 
                                 // The opening window here is half-open, [StartTime, EndTime). With
@@ -381,7 +381,7 @@ namespace TormeTo.Controllers
                                     OutChangesPattern = 0,
                                     OutsideTrafficChangesPattern = 0
                                 };
-                                var branchOperatingHour = branchOperatingHourList.Find(f => f.BranchID == branch.ID);
+                                var branchOperatingHour = branchOperatingHourList.Find(f => f.BranchId == branch.ID);
                                 // This window includes its end, unlike the one for existing rows
                                 // above. With EndTime 21:00, an hour that has no row at all at
                                 // 21:00 counts as a hole, but an all-zero row at 21:00 does not.

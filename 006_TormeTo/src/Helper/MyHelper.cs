@@ -204,5 +204,6 @@ namespace TormeTo.Helper
         {
             get { return UserName == "meta" && Role == "superadmin"; }
         }
+        public static int OffSetMinute => (int)TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalMinutes; // the viewer's UTC offset: no user zone is kept, so the server's
     }
 }

@@ -46,5 +46,8 @@ namespace TormeTo.Models
         /// Navigation to the link rows. EF loads it lazily because it is virtual.
         /// </summary>
         public virtual ICollection<FFVerificationStudyReportVideo> FFVerificationStudyReportVideo { get; set; }
+        [NotMapped] public DateTime VerifiedDateTime => Helper.Utility.ConvertToDateTime(Timestamp);
+        public DateTime? DataDownloadFromDate { get; set; }
+        public DateTime? DataDownloadToDate { get; set; }
     }
 }

@@ -15,5 +15,10 @@ namespace TormeTo.ViewModel
         /// GetDailyData asks the consumer to fetch daily data for this camera.
         /// </summary>
         public bool GetDailyData { get; set; }
+        public int ReportStatus { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? DataDownloadFromDate { get; set; }
+        public DateTime? DataDownloadToDate { get; set; }
+        public string FFDateString { get; set; }
     }
 }
