@@ -320,6 +320,7 @@ namespace TormeTo.Models
 
         [NotMapped] public long FFCameraIDKey { get => ID; set => ID = value; }
         [NotMapped] public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
+        public long? ParentCameraID { get; set; }
     }
 
 }
