@@ -15,6 +15,10 @@ using System.Web.Configuration;
 using RestSharp;
 using MongoDB.Driver;
 using System.Threading.Tasks;
+using HeatMapReport = TormeTo.ViewModel.SummaryHourlyVM;
+using AutoMapper;
+using TormeTo.Facades;
+using TormeTo.Helper;
 
 namespace TormeTo.Controllers
 {
@@ -22,6 +26,10 @@ namespace TormeTo.Controllers
     {
         private readonly IMongoDatabase mongoLoggingDB = new MongoClient(WebConfigurationManager.AppSettings["MongoConnection"]).GetDatabase("footfallcounter");
         private readonly FilterDefinitionBuilder<SiteSoftwareContainer> calendarBuilder = Builders<SiteSoftwareContainer>.Filter;
+        private readonly FootfallFacade footfallFacade = new FootfallFacade();
+        private readonly CalendarFacade calendarFacade = new CalendarFacade();
+        private FootfallFacade FFManager => footfallFacade;
+        private dynamic _viewBag => ViewBag;
         public ActionResult FensaTixeras()
         {
             return View();
@@ -180,7 +188,7 @@ namespace TormeTo.Controllers
             {
                 if (get_camera_info != null)
                 {
-                    get_hc_data.Name = get_camera_info.Name;
+                    get_hc_data.Name = get_camera_info.CameraName;
                 }
                 else
                 {
@@ -252,7 +260,7 @@ namespace TormeTo.Controllers
         public ActionResult API_GetFensaTixeraList()
         {
             var get_camera = footfallFacade.ListActiveCameras();
-            var listFensaTixeraVM = DBEntityReadExtension.Cast<FFCameraViewModel>(get_camera).ToList();
+            var listFensaTixeraVM = Mapper.Map<List<FFCameraViewModel>>(get_camera);
             return Json(listFensaTixeraVM, JsonRequestBehavior.AllowGet);
         }
 
@@ -425,7 +433,7 @@ namespace TormeTo.Controllers
                                 _rtnBranchDailyAverageVM.Add(new BranchDailyAverageViewModel()
                                 {
                                     BranchID = _viewBag.predictedAverageReport["_id"].BranchID,
-                                    Date = _processor.Epoch(),
+                                    Date = _processor.ConvertToTimestamp(),
                                     AverageValue = predictedAverageReport[k],
                                     PredictedAverage = Convert.ToInt32(predictedAverageReport[k])
                                 });
@@ -594,19 +602,19 @@ namespace TormeTo.Controllers
 
                 foreach (var cam in CameraList)
                 {
-                    var heatmapReport = footfallFacade.GetHeatMapReportByCameraWithManualZoneIDGroup(cam.ID, cam.ManualZoneID, daily_StartTime.ToUnixTimeSeconds(), daily_EndTime.ToUnixTimeSeconds());
+                    var heatmapReport = footfallFacade.GetHeatMapReportByCameraWithManualZoneIDGroup(cam.ID, cam.ManualZoneID, daily_StartTime.ConvertToTimestamp(), daily_EndTime.ConvertToTimestamp());
 
                     if (heatmapReport.Count() > 0)
                     {
                         var _startingIndex = cam.SiteFloorOrder;
                         // The range end is the start of the next day, and the camera's floor order
                         // is passed in to match the camera.
-                        var heat = this.GetHeatMapReportWithManualZoneIDConstantSpanHourlyTimeFrame(heatmapReport, heatmapReport.FirstOrDefault().Date, comparableDateTime(currentDate.AddDays(1)), _startingIndex);
+                        var heat = this.GetHeatMapReportWithManualZoneIDConstantSpanHourlyTimeFrame(heatmapReport, heatmapReport.FirstOrDefault().ValueDateTime, currentDate.AddDays(1), _startingIndex);
                         // Entries without a matched camera (id 0) or with zero dwell are left out
                         // of the day.
                         if (heat.CameraId > 0 && heat.HeatMapAvgDwellMin > 0)
                         {
-                            heat.CameraName = "(" + cam.md_site.Code + ")" + cam.md_site.Name;
+                            heat.CameraName = "(" + cam.BranchCode + ")" + cam.BranchName;
                             d.Items.Add(heat);
                         }
                     }

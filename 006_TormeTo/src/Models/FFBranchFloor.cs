@@ -32,5 +32,6 @@ namespace TormeTo.Models
 
         // 2019-04-12 changed to new table
         public virtual ICollection<FFZone> FFZones { get; set; }
+        [NotMapped] public string EventName { get; set; }
     }
 }

@@ -313,6 +313,7 @@ namespace TormeTo.Models
 
         }
 
+        [NotMapped] public DateTime CreationTime { get => AllocationDateTime; set => AllocationDateTime = value; }
     }
 
 }

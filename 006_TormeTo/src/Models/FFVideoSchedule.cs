@@ -71,5 +71,6 @@ namespace TormeTo.Models
             RowCreatedDateTime = DateTime.UtcNow;
             VideoScheduleRetrievalDateTime = DateTime.UtcNow;
         }
+        [NotMapped] public List<ViewModel.DeviceUploadStatus> DevicesUpload { get; set; }
     }
 }

@@ -61,5 +61,23 @@ namespace TormeTo.ViewModel
         /// Wifi is separate from WifiData, which records whether wifi data arrived.
         /// </summary>
         public bool Wifi { get; set; }
+        public bool IsOnline { get; set; }
+        public long CameraId { get; set; }
+        public string Uptime_day { get; set; }
+        public string Uptime_hour { get; set; }
+        public string Uptime_minute { get; set; }
+        public string ExternalIPISP { get; set; }
+        public string hardDiskStatus { get; set; }
+        public string cpuTempStatus { get; set; }
+        public string CPULoadAVG { get; set; }
+        public string CPUUsage { get; set; }
+        public string NetworkMode { get; set; }
+        public string ModemDeviceName { get; set; }
+        public string NetworkCardName { get; set; }
+        public string NetworkInUse { get; set; }
+        public double memoryUsagePercentage { get; set; }
+        public double storageUsagePercentage { get; set; }
+        public bool IsCounterParamChanged { get; set; }
+        public string HCuserRemark { get => UserRemarks; set => UserRemarks = value; }
     }
 }

@@ -34,6 +34,9 @@ namespace TormeTo.ViewModel
         public long AverageValue = 0;
         public int PredictedAverage = 0;
 
+        public string ManualZoneID;
+        public int Timing = 0;
+        public bool isPredictedAverageValue = false;
     }
 
     /// <summary>
