@@ -37,11 +37,10 @@ namespace TormeTo.Facades
         /// <summary>The first camera of the branch.</summary>
         public FFCamera GetCameraInfo(string branchCode) => Service<IFFCameraService>().GetCamera(c => c.BranchCode == branchCode);
 
-        /// <summary>The health checks of the branch's cameras, newest first; null when there are none.</summary>
+        /// <summary>The health checks stamped with the branch's code, newest first; null when there are none.</summary>
         public List<FFCounterCameraHCViewModel> GetLastHC(string branchCode)
         {
-            var serials = Service<IFFCameraService>().GetCameras(c => c.BranchCode == branchCode).Select(c => c.Serial).ToList();
-            var checks = Service<IFFCcHealthChecksService>().GetHealthChecks(h => serials.Contains(h.Serial)).OrderByDescending(h => h.Timestamp)
+            var checks = Service<IFFCcHealthChecksService>().GetHealthChecks(h => h.Code == branchCode).OrderByDescending(h => h.Timestamp)
                 .Select(h => Mapper.Map<FFCounterCameraHCViewModel>(h)).ToList();
             return checks.Count > 0 ? checks : null;
         }
