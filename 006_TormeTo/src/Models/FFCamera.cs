@@ -321,6 +321,7 @@ namespace TormeTo.Models
         [NotMapped] public long FFCameraIDKey { get => ID; set => ID = value; }
         [NotMapped] public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
         public long? ParentCameraID { get; set; }
+        [NotMapped] public DateTime CreationTime { get => AllocationDateTime; set => AllocationDateTime = value; }
     }
 
 }

@@ -41,6 +41,9 @@ namespace TormeTo.ViewModel
         public int AverageValueIn = 0;
         public int AverageValueOut = 0;
         public int TotalValue = 0;
+        public string ManualZoneID;
+        public int Timing = 0;
+        public bool isPredictedAverageValue = false;
     }
 
     /// <summary>
