@@ -216,9 +216,9 @@ namespace TormeTo.Controllers
                 var endWeek = sunday_DayPrefix + "/" + sunday_MonthPrefix + "/" + sunday.Year.ToString();
 
                 var accessibleRoutes = JsonConvert.DeserializeObject<List<Pages>>(serverIdentificationService.GetAllServerIdentifications().FirstOrDefault()?.PageAccess);
-                var companies = companyService.GetCompanies().Select(c => new { CompanyID = c.CompanyID, CompanyCode = c.CompanyCode, CompanyName = c.CompanyName }).ToList();
-                var branches = ffBranchService.GetAllBranches().Select(b => new FFBranchViewModel { ID = b.FFBranchID, BranchName = b.BranchName, CompanyCode = b.CompanyCode, Email = b.Email, CompanyTimeZone = b.CompanyTimeZone != null ? b.CompanyTimeZone : null, Timezone = b.Timezone != null ? b.Timezone : null }).ToList();
-                var users = userService.GetAllFFUsers().Select(b => new { UserName = b.UserName, UserId = b.UserId, Language = b.Language, UserRole = b.UserRole.RoleCode, CompanyCode = b.CompanyCode }).ToList();
+                var companies = companyService.GetCompanies().Select(c => new { CompanyID = c.ID, CompanyCode = c.CompanyCode, CompanyName = c.CompanyName }).ToList();
+                var branches = ffBranchService.GetAllBranches().Select(b => new FFBranchViewModel { ID = b.ID, BranchName = b.BranchName, CompanyCode = b.Company.CompanyCode, Timezone = b.Timezone != null ? b.Timezone : null }).ToList();
+                var users = userService.GetAllFFUsers().Select(b => new { UserName = b.UserName, UserId = b.ID, Language = b.Language, UserRole = b.UserRole, CompanyCode = b.CompanyCode }).ToList();
                 var emails = new HashSet<ScheduledEmail>(allMail);
 
                 var mailJoinPage = emails.Join(accessibleRoutes, u => u.ReportID, p => p.ID, (u, p) => new { Se = u, Report = p });
@@ -272,13 +272,13 @@ namespace TormeTo.Controllers
                         var yesterday = thisSunday.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                         var allFFCById = allFFC.Where(w => w.CompanyCode == item.Se.CompanyCode);
-                        var thisCompanySetting = companySetting.Find(w => w.CompanyCode == item.Se.CompanyCode);
+                        var thisCompanySetting = companySetting.Find(w => w.Company.CompanyCode == item.Se.CompanyCode);
 
                         var hcThreshold = thisCompanySetting.hcHourThreshold > 0 ? thisCompanySetting.hcHourThreshold : 1;
 
-                        var hardwareCountsOnlyForThisBranch = allFFC.Where(w => w.CompanyCode == item.Se.CompanyCode && w.FFBranchID == item.Se.BranchID && w.Status == 0 && w.IsHardwareCount == 1 && w.EditDate.Date <= DateTime.UtcNow.AddDays(-hcThreshold).Date)?.ToList();
+                        var hardwareCountsOnlyForThisBranch = allFFC.Where(w => w.CompanyCode == item.Se.CompanyCode && w.BranchId == item.Se.BranchID && w.CameraStatus == 0 && w.DateUpdated.Date <= DateTime.UtcNow.AddDays(-hcThreshold).Date)?.ToList();
 
-                        var thisUser = users.Find(w => w.UserId == item.Se.UserId);
+                        var thisUser = users.Find(w => w.UserId == item.Se.UserID);
                         if (thisUser == null)
                         {
                             logGenerateFunction(item.Se, GenerateReportErrorMessage.NoUserFound, 0, stopWatch, null, specificDate, test);

@@ -6,7 +6,7 @@ namespace TormeTo.ViewModel
     /// <summary>
     /// A branch as the pages and reports list it.
     /// </summary>
-    public class FFBranchViewModel
+    public class FFBranchViewModel : TormeTo.Interface.ModelWithTimeZone
     {
         public long ID { get; set; }
         public string IDString { get; set; }
