@@ -343,7 +343,7 @@ namespace TormeTo
             container.RegisterPerWebRequest<IFFCcHealthChecksService, PELTARAHealthChecksService>();
             container.RegisterPerWebRequest<IMMPhotoGalleryService, MMPhotoGalleryService>();
             container.RegisterPerWebRequest<IMMBranchService, MMBranchService>();
-            container.RegisterPerWebRequest<IUserService, UserService>();
+            container.RegisterPerWebRequest<IUserService, Services.SingularService.UserService>();
             container.RegisterPerWebRequest<ICompanyService, CompanyService>();
             container.RegisterPerWebRequest<IMMPhotoGalleryDeletedImageService, MMPhotoGalleryDeletedImageService>();
             container.RegisterPerWebRequest<IMMModuleService, MMModuleService>();
@@ -452,7 +452,7 @@ namespace TormeTo
             container.RegisterPerWebRequest<IAutoExportFileCustomisationService, AutoExportFileCustomisationService>();
             container.RegisterPerWebRequest<IAutoImportLogService, AutoImportLogService>();
             container.RegisterPerWebRequest<IAutoExportLogService, AutoExportLogService>();
-            container.RegisterPerWebRequest<IITSettingService, ITSettingService>();
+            container.RegisterPerWebRequest<IITSettingService, Services.SingularService.ITSettingService>();
             container.RegisterPerWebRequest<IFFCCPUpdateZIPDetailService, FFCCPUpdateZIPDetailService>();
             container.RegisterPerWebRequest<IFFBranchSummaryDailyReportService, FFBranchSummaryDailyReportService>();
             container.RegisterPerWebRequest<IFFBranchSummaryHourlyReportService, FFBranchSummaryHourlyReportService>();

@@ -34,7 +34,7 @@ namespace TormeTo.Controllers.Tests
             using (var factory = new DatabaseFactory())
             {
                 var unitOfWork = new UnitOfWork(factory);
-                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var users = new TormeTo.Services.SingularService.UserService(new UserRepository(factory), unitOfWork);
                 var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
                 var user = new User { UserName = "importer", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Importer", Email = "importer@localhost", CompanyCode = "SFTPCO", UserRole = "admin" };
                 users.CreateUser(user);

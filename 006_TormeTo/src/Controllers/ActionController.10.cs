@@ -23,6 +23,10 @@ using Newtonsoft.Json.Linq;
 using TormeTo.ViewModel;
 using WinSCP;
 using Telerik.Reporting;
+using Camera = TormeTo.Models.FFCamera;
+using Branch = TormeTo.Models.FFBranch;
+using CameraVersion = TormeTo.Models.FFCameraVersion;
+using CameraHealthCheck = TormeTo.Models.FFCounterCameraHC;
 
 namespace TormeTo.Controllers
 {

@@ -1048,6 +1048,8 @@ namespace TormeTo.Helper
             return !string.IsNullOrEmpty(forwarded) ? forwarded.Split(',')[0].Trim() : request.UserHostAddress;
         }
 
+        public static string GetIPAddress(HttpRequest request) => GetIPAddress(new HttpRequestWrapper(request));
+
         public static System.Web.Mvc.ContentResult ReturnContentResult(string content)
         {
             return new System.Web.Mvc.ContentResult { Content = content, ContentType = "text/plain", ContentEncoding = Encoding.UTF8 };

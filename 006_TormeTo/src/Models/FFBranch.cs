@@ -191,5 +191,6 @@ namespace TormeTo.Models
 
         public virtual ICollection<FFCorridor> Corridors { get; set; }
 
+        [NotMapped] public string CompanyCodeEFE => Company?.CompanyCode;
     }
 }

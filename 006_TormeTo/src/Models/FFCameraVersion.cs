@@ -35,5 +35,7 @@ namespace TormeTo.Models
         public bool isBetaRelease { get; set; }
         public bool isReboot { get; set; }
 
+        [NotMapped] public string VersionName { get => Version; set => Version = value; }
+        [NotMapped] public string VersionNote { get => Description; set => Description = value; }
     }
 }

@@ -123,5 +123,22 @@ namespace TormeTo.Models
         public string counterCurrentDateTimeTimezone { get; set; }
 
         public string counterCurrentHostsIP { get; set; }
+        [NotMapped] public DateTime CounterDateTime { get => System.DateTime.TryParse(DateTime, out var d) ? d : default(System.DateTime); set => DateTime = value.ToString("yyyy-MM-dd HH:mm:ss"); }
+        [NotMapped] public long lastHeartBeatTimestamp { get => Timestamp; set => Timestamp = value; }
+        [NotMapped] public DateTime lastHeartBeatDateTime => new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(Timestamp);
+        public DateTime operatingStartTime { get; set; }
+        public DateTime operatingEndTime { get; set; }
+        public int heartBeatCount { get; set; }
+        public string CounterLocalDateTime { get; set; }
+        public bool Recording { get; set; }
+        public string SftpStatus { get; set; }
+        public string UploadVideoLog { get; set; }
+        public string PowerUsage { get; set; }
+        public string CameraSSID { get; set; }
+        public string CameraIP { get; set; }
+        public string CameraMAC { get; set; }
+        public string CameraGateway { get; set; }
+        public string CameraGIP { get; set; }
+        public string BackupCounter { get; set; }
     }
 }

@@ -23,5 +23,6 @@ namespace TormeTo.Models
         /// </summary>
         public DateTime LogUploadedDateTime { get; set; }
         public string DeviceType { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public string LogError { get; set; }
     }
 }

@@ -550,6 +550,15 @@ namespace TormeTo.ViewModel
         public bool IsTrialCustomer { get; set; }
         public string ResellerName { get; set; }
         public long Reseller_Id { get; set; }
+        public string hasSftpStatus { get; set; }
+        public string cameraSSID { get; set; }
+        public string cameraIP { get; set; }
+        public string cameraMAC { get; set; }
+        public string cameraGateway { get; set; }
+        public string cameraGIP { get; set; }
+        public string cField3 { get; set; }
+        public string cField4 { get; set; }
+        public List<string> powerUsages { get; set; }
     }
 
 

@@ -61,5 +61,15 @@ namespace TormeTo.ViewModel
         /// Wifi is separate from WifiData, which records whether wifi data arrived.
         /// </summary>
         public bool Wifi { get; set; }
+        public int heartBeatCount { get; set; }
+        public string SftpStatus { get; set; }
+        public string UploadVideoLog { get; set; }
+        public string PowerUsage { get; set; }
+        public string CameraSSID { get; set; }
+        public string CameraIP { get; set; }
+        public string CameraMAC { get; set; }
+        public string CameraGateway { get; set; }
+        public string CameraGIP { get; set; }
+        public string BackupCounter { get; set; }
     }
 }
