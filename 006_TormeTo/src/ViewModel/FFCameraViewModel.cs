@@ -561,6 +561,15 @@ namespace TormeTo.ViewModel
         public int OperatingDayHrEnd { get; set; }
         public int OperatingDayMinStart { get; set; }
         public int OperatingDayMinEnd { get; set; }
+        public string hasSftpStatus { get; set; }
+        public string cameraSSID { get; set; }
+        public string cameraIP { get; set; }
+        public string cameraMAC { get; set; }
+        public string cameraGateway { get; set; }
+        public string cameraGIP { get; set; }
+        public string cField3 { get; set; }
+        public string cField4 { get; set; }
+        public List<string> powerUsages { get; set; }
     }
 
 

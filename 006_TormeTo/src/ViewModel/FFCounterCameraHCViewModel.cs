@@ -82,5 +82,15 @@ namespace TormeTo.ViewModel
         public double storageUsagePercentage { get; set; }
         public bool IsCounterParamChanged { get; set; }
         public string HCuserRemark { get => UserRemarks; set => UserRemarks = value; }
+        public int heartBeatCount { get; set; }
+        public string SftpStatus { get; set; }
+        public string UploadVideoLog { get; set; }
+        public string PowerUsage { get; set; }
+        public string CameraSSID { get; set; }
+        public string CameraIP { get; set; }
+        public string CameraMAC { get; set; }
+        public string CameraGateway { get; set; }
+        public string CameraGIP { get; set; }
+        public string BackupCounter { get; set; }
     }
 }
