@@ -28,6 +28,12 @@ namespace TormeTo.Helper
             return Utility.ConvertUtcToTimeZone(utcDateTime, timeZone);
         }
 
+        /// <summary>The same moment in Malaysia's time (UTC+8, no daylight saving).</summary>
+        public static DateTime ToMalaysiaTime(this DateTime value)
+        {
+            return DateTime.SpecifyKind(value.ToUniversalTime().AddHours(8), DateTimeKind.Unspecified);
+        }
+
         public static T ReadJson<T>(this string json)
         {
             return Utility.ReadJson<T>(json);

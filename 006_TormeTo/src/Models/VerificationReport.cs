@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using TormeTo.Databases;
+using TormeTo.Helper;
+using TormeTo.ViewModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Web;
@@ -34,5 +39,41 @@ namespace TormeTo.Models
         /// Defaults to Guid.Empty unless it is set.
         /// </summary>
         public Guid Key { get; set; }
+
+        /// <summary>
+        /// The latest verification study report, up to the given date, of each counter of the
+        /// company (of that branch only when branchID is not 0); none unless asked for.
+        /// </summary>
+        public static List<FFVerificationStudyReportVM> GetVerificationReportAuto(TormeToContext db, long companyID, DateTime date, long branchID, bool isGenerateVerificationReport)
+        {
+            if (!isGenerateVerificationReport)
+                return new List<FFVerificationStudyReportVM>();
+            var companyCode = db.company.Where(c => c.ID == companyID).Select(c => c.CompanyCode).FirstOrDefault();
+            var until = Utility.ConvertToTimestamp(date);
+            return db.ffVerificationStudyReport
+                .Where(r => r.FFCamera.CompanyCode == companyCode && (branchID == 0 || r.FFCamera.BranchId == branchID) && r.Timestamp <= until)
+                .Select(r => new { Report = r, r.FFCamera.BranchId })
+                .ToList()
+                .GroupBy(g => g.Report.FFCameraId)
+                .Select(s => s.OrderByDescending(o => o.Report.Timestamp).First())
+                .Select(s => new FFVerificationStudyReportVM
+                {
+                    ID = s.Report.ID,
+                    FFCameraId = s.Report.FFCameraId,
+                    BranchId = s.BranchId,
+                    CompanyID = companyID,
+                    CompanyCode = s.Report.CompanyCode,
+                    Timestamp = s.Report.Timestamp,
+                    ReportDateTime = Utility.ConvertToDateTime(s.Report.Timestamp),
+                    CreatedBy = s.Report.CreatedBy,
+                    VerifiedBy = s.Report.VerifiedBy,
+                    NoOfLog = s.Report.NoOfLog,
+                    OverallAccuracyIn = s.Report.OverallAccuracyIn,
+                    OverallAccuracyOut = s.Report.OverallAccuracyOut,
+                    OverallSampleSizeIn = s.Report.OverallSampleSizeIn,
+                    OverallSampleSizeOut = s.Report.OverallSampleSizeOut,
+                })
+                .ToList();
+        }
     }
 }

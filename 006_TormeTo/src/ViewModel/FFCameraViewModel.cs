@@ -550,6 +550,7 @@ namespace TormeTo.ViewModel
         public bool IsTrialCustomer { get; set; }
         public string ResellerName { get; set; }
         public long Reseller_Id { get; set; }
+        public List<FFVerificationStudyReportVM> VerificationStudyReportVM { get; set; }
     }
 
 

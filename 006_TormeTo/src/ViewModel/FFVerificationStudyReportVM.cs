@@ -49,5 +49,8 @@ namespace TormeTo.ViewModel
         public bool VetoModuleEnabled { get; set; }
         public bool VideoSignalPresent { get; set; }
         public string WeeklyTrendResult { get; set; }
+        public int SampleSizeIn { get; set; }
+        public int SampleSizeOut { get; set; }
+        public int RunInDays { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using TormeTo.Databases;
 using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
@@ -22,7 +23,7 @@ namespace TormeTo.Services.CompositeService
             , List<FFCameraViewModel> result, List<SummaryDailyVM> summaryList, List<FFCameraViewModel> updateResult)
         {
             // A new context is created for each call, and every query here runs against it.
-            var db = new Data();
+            var db = new TormeToContext();
 
             DateTime dateArg = DateTime.Now.ToMalaysiaTime();
 
@@ -58,7 +59,7 @@ namespace TormeTo.Services.CompositeService
                 .OrderBy(o => o.CompanyCode)
                 .ToList();
 
-            var companies = db.Companies
+            var companies = db.company
                             .Select(c => new CompanyViewModel()
                             {
                                 ID = c.ID,
@@ -103,7 +104,7 @@ namespace TormeTo.Services.CompositeService
 
                 var tmpCompanyID = groupBy.ToList();
 
-                var companySettings = db.CompanySettings.Where(x => tmpCompanyID.Contains(x.CompanyId)).ToList();
+                var companySettings = db.CompanySetting.Where(x => tmpCompanyID.Contains(x.CompanyId)).ToList();
 
                 #region week offset logic
                 // This inner join drops reports whose company has no settings row. Any
@@ -206,7 +207,7 @@ namespace TormeTo.Services.CompositeService
                         // culture's date format.
                         var lastDayOfLastWeekDateTime = DateTime.Parse(stringActualDateWithTimeMalaysia);
 
-                        var lastDayOfLastWeekTimestamp = Utility.ConvertToTimestamp(stringDateMaxTimeMalaysia);
+                        var lastDayOfLastWeekTimestamp = Utility.ConvertToTimestamp(DateTime.Parse(stringDateMaxTimeMalaysia));
 
                         var counterVerifiedTimestamp = CounterVerificationReportList[i].Timestamp;
 
