@@ -498,6 +498,7 @@ namespace TormeTo
             container.RegisterPerWebRequest<IMMCameraSettingCompositeService, MMCameraSettingCompositeService>();
             container.RegisterPerWebRequest<IFFChatCompositeService, FFChatCompositeService>();
             container.RegisterPerWebRequest<IVisitorCapacityService, VisitorCapacityService>();
+            container.RegisterPerWebRequest<IVisitorCountingService, VisitorCountingService>();
             container.RegisterPerWebRequest<IMiscellaneousService, MiscellaneousService>();
             container.RegisterPerWebRequest<IESLCounterDbmService, ESLCounterDbmService>();
             container.RegisterPerWebRequest<ISystemSettingsService, SystemSettingsService>();

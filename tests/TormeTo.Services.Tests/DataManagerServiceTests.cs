@@ -34,7 +34,7 @@ namespace TormeTo.Services.Tests
                 var thresholds = new MetricThresholdConfigurationService(new MetricThresholdConfigurationRepository(factory), unitOfWork);
                 var capacities = new VisitorCapacityService(new VisitorCapacityRepository(factory), unitOfWork);
                 var dataManager = new DataManagerService(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
-                    thresholds, null, null, null, null, capacities, null);
+                    thresholds, null, null, null, null, capacities, null, null);
                 Func<ReturnDataVM> threshold1 = () => dataManager.GetData(new DataRetrieverTypeVM
                 {
                     MetricCode = MetricCode.SO01_T1.ToString(),

@@ -3,8 +3,8 @@ using System;
 namespace TormeTo.Helper
 {
     /// <summary>
-    /// Date forms the data manager calls on a value: the week of the year (as Utility counts it)
-    /// and a local time of the given zone turned back into UTC.
+    /// Date forms the data manager calls on a value: the week of the year (as Utility counts it),
+    /// a local time of the given zone turned back into UTC, and the first and last tick of a day.
     /// </summary>
     public static partial class VariableExtension
     {
@@ -16,6 +16,16 @@ namespace TormeTo.Helper
         public static DateTime ConvertTimezoneToUTC(this DateTime localDateTime, TimeZoneInfo timeZone)
         {
             return TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(localDateTime, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);
+        }
+
+        public static DateTime BeginningOfDay(this DateTime date)
+        {
+            return date.Date;
+        }
+
+        public static DateTime EndOfDay(this DateTime date)
+        {
+            return date.Date.AddDays(1).AddTicks(-1);
         }
     }
 }

@@ -312,6 +312,7 @@ namespace TormeTo.Models
             ShowHeatmapLiveViewScreenshot = false;
 
         }
+        public CameraType CameraType { get; set; } // a door counter's entries or exits (KPI1)
 
     }
 

@@ -109,6 +109,7 @@ namespace TormeTo.ViewModel
         public float QueueDuration { get; set; }
         public DateTime ServeEndTime { get; set; }
         public DateTime QueueEndTime { get; set; }
+        public long BranchId { get; set; } // the branch of CameraID (the data manager filters on it)
     }
 
     /// <summary>

@@ -11,6 +11,7 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services;
 using System.Data.SqlClient;
+using CameraType = TormeTo.Enums.CameraType;
 
 namespace TormeTo.Services.SpecificService
 {
@@ -21,7 +22,7 @@ namespace TormeTo.Services.SpecificService
         /// </summary>
         public List<CountingCameraVM> GetKpi1EntryPurchaseConversionRate(DataRetrieverTypeVM dataToObtain)
         {
-            var DoorTagSerials = ffCameraService.GetDistinctFFCamera(w => dataToObtain.IDs.Contains(w.BranchId.ToString()));
+            var DoorTagSerials = ffCameraService.GetCameras(w => dataToObtain.IDs.Contains(w.BranchId.ToString())).Select(s => s.Serial).Distinct().ToList();
             DoorTagSerials = counterHealthCheckService.GetCounterHealthChecks(w => w.UsageType.Contains("door") && DoorTagSerials.Contains(w.Serial)).Select(s => s.Serial).Distinct().ToList();
 
             var CameraIDs = ffCameraService.GetCameras(w => DoorTagSerials.Contains(w.Serial)).Select(s => s.ID).ToList();
@@ -56,7 +57,7 @@ namespace TormeTo.Services.SpecificService
         /// </summary>
         public List<DailyEntryCountPair> GetKpi1DailyPurchasingConversionRate(DataRetrieverTypeVM dataToObtain)
         {
-            var counterID = ffCameraService.GetFirstFFCamera(w => dataToObtain.IDs.Contains(w.BranchId.ToString()) && w.CameraType == CameraType.Entry).ID;
+            var counterID = ffCameraService.GetCamera(w => dataToObtain.IDs.Contains(w.BranchId.ToString()) && w.CameraType == CameraType.Entry).ID;
             var startDateTime = dataToObtain.StartDateTime.Date.BeginningOfDay();
             var endDateTime = dataToObtain.EndDateTime.Date.EndOfDay();
 

@@ -47,6 +47,7 @@ namespace TormeTo.Services.SpecificService
         private readonly IFFCameraMinuteValueService ffCameraMinuteValue;
         private readonly IProcessManagerService processManagerService;
         private readonly IVisitorCapacityService visitorCapacityService;
+        private readonly IVisitorCountingService visitorCountingService;
         #endregion
 
         #region Construstor
@@ -82,7 +83,7 @@ namespace TormeTo.Services.SpecificService
             IEslTagService eslTagService, IProductService productService, IMetricThresholdConfigurationService metricThresholdConfigurationService,
             IProductCategoryService productCategoryService, IPythonInjectionService pythonInjectionService,
             ICounterHealthCheckService counterHealthCheckService, IFFCameraMinuteValueService ffCameraMinuteValue, IVisitorCapacityService visitorCapacityService,
-            IProcessManagerService ProcessManagerService)
+            IProcessManagerService ProcessManagerService, IVisitorCountingService visitorCountingService)
         {
             this.queueCountingService = queueCountingService;
             this.queueDataService = queueDataService;
@@ -112,6 +113,7 @@ namespace TormeTo.Services.SpecificService
             this.ffCameraMinuteValue = ffCameraMinuteValue;
             this.processManagerService = ProcessManagerService;
             this.visitorCapacityService = visitorCapacityService;
+            this.visitorCountingService = visitorCountingService;
         }
 
         #endregion
