@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TormeTo.Databases;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.Services.CompositeService;
+using TormeTo.ViewModel;
+using Xunit;
+
+namespace TormeTo.Composite.Tests
+{
+    /// <summary>
+    /// FFCompositeService.MergeVerificationReportResult: a counter's latest verification study report
+    /// (VerificationReport.GetVerificationReportAuto, on the SQL Server stand-in) gets the visitors
+    /// its branch counted since the verification day.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class VerificationReportMergeTests
+    {
+        readonly ServerFixture f;
+        public VerificationReportMergeTests(ServerFixture f)
+        {
+            this.f = f;
+            f.CreateTables("Companies", "CompanySettings", "FFCameras", "FFVerificationStudyReports");
+        }
+
+        [Fact]
+        public void TheReportGetsTheBranchDaysCountedSinceItsVerification()
+        {
+            var now = DateTime.UtcNow;
+            long companyId, cameraId;
+            using (var db = new TormeToContext())
+            {
+                var company = new Company { CompanyCode = "M001", CompanyName = "Merge", UpdatedDateTime = now };
+                db.company.Add(company);
+                db.SaveChanges();
+                companyId = company.ID;
+                db.CompanySetting.Add(new CompanySetting { CompanyId = companyId, FirstDayOfWeek = "Monday" });
+                var camera = new FFCamera { Serial = "00000000MERGE001", CompanyCode = "M001", BranchId = 7 };
+                foreach (var p in typeof(FFCamera).GetProperties().Where(p => p.PropertyType == typeof(DateTime) && p.CanWrite))
+                    p.SetValue(camera, new DateTime(2000, 1, 1));
+                db.ffCamera.Add(camera);
+                db.SaveChanges();
+                cameraId = camera.ID;
+                foreach (var daysAgo in new[] { 3, 10 })
+                    db.ffVerificationStudyReport.Add(new FFVerificationStudyReport { FFCameraId = cameraId, CompanyCode = "M001", CreatedBy = "tester", Timestamp = Utility.ConvertToTimestamp(now.AddDays(-daysAgo)) });
+                db.SaveChanges();
+            }
+
+            var today = now.AddHours(8).Date;
+            Func<int, int, SummaryDailyVM> day = (daysAgo, valueIn) => new SummaryDailyVM
+            {
+                CameraId = cameraId, BranchId = 7, ValueDateTime = today.AddDays(-daysAgo),
+                Date = Utility.ConvertToTimestamp(today.AddDays(-daysAgo)), ValueIn = valueIn, ValueOut = valueIn - 1
+            };
+            var counter = new FFCameraViewModel { ID = cameraId, CompanyCode = "M001", BranchId = 7 };
+            var result = new List<FFCameraViewModel>();
+            var updated = new List<FFCameraViewModel>();
+            var service = (FFCompositeService)typeof(FFCompositeService).GetConstructors().Single().Invoke(
+                typeof(FFCompositeService).GetConstructors().Single().GetParameters().Select(p => (object)null).ToArray());
+
+            // Day 5 is before the verification (3 days ago): only days 2 and 1 count.
+            service.MergeVerificationReportResult(companyId, new[] { counter }, 7, true, result,
+                new List<SummaryDailyVM> { day(5, 40), day(2, 100), day(1, 20) }, updated);
+
+            Assert.Same(counter, Assert.Single(updated));
+            Assert.Same(counter, Assert.Single(result));
+            var report = Assert.Single(counter.VerificationStudyReportVM);
+            Assert.Equal(Utility.ConvertToTimestamp(now.AddDays(-3)), report.Timestamp);
+            Assert.Equal(new[] { 120, 118, 2 }, new[] { report.SampleSizeIn, report.SampleSizeOut, report.RunInDays });
+        }
+    }
+}
