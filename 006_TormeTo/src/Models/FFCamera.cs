@@ -317,6 +317,7 @@ namespace TormeTo.Models
             ShowHeatmapLiveViewScreenshot = false;
 
         }
+        public CameraType CameraType { get; set; } // a door counter's entries or exits (KPI1)
 
         [NotMapped] public long FFCameraIDKey { get => ID; set => ID = value; }
         [NotMapped] public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }

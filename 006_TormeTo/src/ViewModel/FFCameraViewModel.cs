@@ -570,6 +570,7 @@ namespace TormeTo.ViewModel
         public string cField3 { get; set; }
         public string cField4 { get; set; }
         public List<string> powerUsages { get; set; }
+        public List<FFVerificationStudyReportVM> VerificationStudyReportVM { get; set; }
     }
 
 
