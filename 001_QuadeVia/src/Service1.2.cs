@@ -779,10 +779,10 @@ namespace QuadeVia
                     {
                         var query = $"EXEC CheckDBUsage";
 
-                        DBServerUsage dbServerUsage = SQLService.GetItemFromRCCPQueryByFunction<DBServerUsage>(query, (rdr) => new DBServerUsage {
+                        DBServerUsage dbServerUsage = SQLService.GetItemFromRCCPQueryByFunction<DBServerUsage>(query, (rdr) => { rdr.Read(); return new DBServerUsage {
                             TotalTableUsage = rdr.GetString(1),
                             TotalUsageMB = rdr.GetDouble(2).ToString()
-                        });
+                        }; });
 
 
                         ServerUsageVM su = new ServerUsageVM();

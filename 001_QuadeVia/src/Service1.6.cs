@@ -165,6 +165,7 @@ namespace QuadeVia
                     exVM.ExtraInformation = "2.1\n\n" + table;
                     Utility.LogWriter("ffccp-backup", 3, exVM);
                     SQLService.GetItemFromRCCPQueryByFunction(table, res => {
+                        res.Read();
                         allTableCreationScript += res[0].ToString();
                         return new ResponseVM();
                     });

@@ -144,7 +144,7 @@ CREATE OR REPLACE FUNCTION public.scope_identity() RETURNS bigint LANGUAGE plpgs
 CREATE OR REPLACE FUNCTION public.db_name() RETURNS text LANGUAGE sql AS 'SELECT current_database()::text';
 CREATE OR REPLACE FUNCTION public.db_id() RETURNS integer LANGUAGE sql AS 'SELECT oid::integer FROM pg_database WHERE datname = current_database()';
 CREATE OR REPLACE FUNCTION public.db_id(text) RETURNS integer LANGUAGE sql AS 'SELECT oid::integer FROM pg_database WHERE lower(datname) = lower($1)';
-CREATE OR REPLACE FUNCTION public.object_id(text, text DEFAULT NULL) RETURNS integer LANGUAGE sql AS $f$
+CREATE OR REPLACE FUNCTION public.object_id(text, text DEFAULT NULL) RETURNS integer LANGUAGE sql STABLE AS $f$
   SELECT coalesce(
     (SELECT c.oid::integer FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace
       WHERE n.nspname = 'dbo' AND lower(c.relname) = lower(regexp_replace(regexp_replace($1, '^.*\.', ''), '[\[\]""]', '', 'g')) LIMIT 1),

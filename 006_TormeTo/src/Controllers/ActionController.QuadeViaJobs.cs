@@ -37,6 +37,20 @@ namespace TormeTo.Controllers
             return await apiActionService.ProcessDataIntegrityReportGeneration(branches, server);
         }
 
+        /// <summary>001's recording clean-up: drops the verification videos no schedule names.</summary>
+        [HttpGet]
+        public FensaTixVerificationVideoList CleanRecording()
+        {
+            return ffCompositeService.DeleteNotInFFVideoScheduleTableVideos();
+        }
+
+        /// <summary>001's availability watch polls this until it is not 0; an answer means the app is up.</summary>
+        [HttpGet]
+        public int IsAvailable()
+        {
+            return 1;
+        }
+
         /// <summary>On the central server: the FAQ page ZIPs a customer server's FAQ sync downloads.</summary>
         [HttpGet]
         public Task<GetFAQHTMLListResponse> GetFAQHTMLList()
