@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Principal;
+using System.Web;
+using TormeTo.Databases;
+using TormeTo.Helper;
+using TormeTo.Models;
+using TormeTo.Services.CompositeService;
+using TormeTo.Services.SingularService;
+using TormeTo.ViewModel;
+using Xunit;
+
+namespace TormeTo.Controllers.Tests
+{
+    /// <summary>
+    /// FensaTixController.GetCompanySalesConversionReport (.106) as the application's container makes it:
+    /// a store's footfall and till transactions of a day stand on that day of the daily chart.
+    /// </summary>
+    [Collection("sql stand-in")]
+    public class CompanySalesConversionReportTests
+    {
+        [Fact]
+        public void Daily_chart_shows_the_days_footfall_and_transactions()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            if (MvcApplication.container == null) Bootstrapper.Initialise();
+            var at = new DateTime(2024, 1, 1);
+            var day = new DateTime(2024, 3, 12);
+            string code = "SC" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Sales Co", UserName = "sc-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("sc-" + code);
+            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = "S1", BranchName = "Sale St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            var context = MvcApplication.container.GetInstance<TormeToContext>();
+            var camera = new FFCamera { BranchId = branchId, CameraName = "Door", Serial = "SC-" + code, CompanyCode = code, DateUpdated = at, UpdatedDateTime = at };
+            context.ffCamera.Add(camera);
+            context.SaveChanges();
+            context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = company.ID, Date = Utility.ConvertToTimestamp(day), ValueIn = 120 });
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "S1", Timestamp = Utility.ConvertToTimestamp(day.AddHours(10)), TransactionCount = 30, SalesAmount = 450 });
+            context.SaveChanges();
+
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|" + user.UserName + "|" + code + "|owner@localhost|admin|Sales Co|false"), new string[0]);
+            var charts = (List<ChartViewModel>)MvcApplication.container.GetInstance<FensaTixController>()
+                .GetCompanySalesConversionReport("01/03/2024", "14/03/2024").Data;
+
+            var daily = charts[2];
+            int i = daily.categories.IndexOf("Tue 12/03");
+            Assert.Equal(120, ((SeriesVM<int>)daily.series[0]).data[i]);
+            Assert.Equal(30, ((SeriesVM<int>)daily.series[1]).data[i]);
+            Assert.Equal(0, ((SeriesVM<int>)daily.series[0]).data[i - 1]);
+        }
+    }
+}
