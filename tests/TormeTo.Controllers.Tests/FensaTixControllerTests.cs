@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Principal;
 using System.Web;
+using System.Web.Mvc;
+using Newtonsoft.Json.Linq;
+using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using Xunit;
@@ -50,6 +55,41 @@ namespace TormeTo.Controllers.Tests
             string text = iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(reader, reader.NumberOfPages);
             Assert.Contains("Comments :", text);
             Assert.Contains("Door sensor replaced", text);
+        }
+        [Fact]
+        public void Data_integrity_lists_each_verified_counter_once_with_its_branch_and_latest_verification()
+        {
+            string code = "DI" + Guid.NewGuid().ToString("N").Substring(0, 6), serial = code + "-SERIAL";
+            var at = new DateTime(2024, 1, 1);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Harbour Retail", UpdatedDateTime = at };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var branch = new FFBranch { BranchName = "Harbour St", BranchCode = code, CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at };
+            container.GetInstance<IFFBranchService>().CreateBranch(branch);
+            var cameras = container.GetInstance<IFFCameraService>();
+            cameras.CreateCamera(new FFCamera
+            {
+                BranchId = branch.ID, BranchName = "Harbour St", CameraName = "Door 1", Serial = serial, CompanyCode = code, DateUpdated = at, UpdatedDateTime = at,
+                FirmwareUgradedDateTime = at, FirmwareUpgradedLocalDateTime = at, PatchUpgradedDateTime = at, PatchUpgradedLocalDateTime = at, AllocationDateTime = at,
+                LastPredictionDateTime = at, CounterFirstAllocationDateTime = at, CounterWarrantyExpiryDateTime = at, OccupancyStartedAt = at
+            });
+            string cameraId = cameras.GetCamera(c => c.Serial == serial).ID.ToString();
+            var reports = container.GetInstance<IFFVerificationStudyReportService>();
+            foreach (var verified in new[] { new DateTime(2024, 3, 5, 12, 0, 0), new DateTime(2024, 5, 7, 12, 0, 0) })
+                reports.SaveReport(cameraId, "2", "98", "97", "50", "49", new List<string>(), "qa", "", code, 0, 0, "Verifier", Utility.ConvertToTimestamp(verified));
+
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var result = (ContentResult)container.GetInstance<FensaTixController>().GetHourlyCountingDataIntegrity("08/05/2024");
+
+            var json = JObject.Parse(result.Content);
+            var counter = Assert.Single(json["fullFFCameraList"]);
+            Assert.Equal(new object[] { "Door 1", "Harbour St", "07/May/2024", "Verifier" },
+                new object[] { (string)counter["CameraName"], (string)counter["BranchName"], (string)counter["FFDateString"], (string)counter["CreatedBy"] });
+            Assert.Equal(branch.ID, (long)Assert.Single(json["branchList"])["ID"]);
         }
 }
 }
