@@ -55,7 +55,6 @@ namespace TormeTo.Controllers
                 ResponseVM response = ResponseVM.CreateFail(GenerateReportErrorMessage.EmptyRecipient.GetEnumDescription());
                 if (recipients.Count > 0)
                 {
-                    var setting = companySettingService.GetCompanySetting(w => w.Company.CompanyCode == mail.CompanyCode) ?? new CompanySetting();
                     var vm = new MailViewModel
                     {
                         Subject = "FensaTix - " + Path.GetFileNameWithoutExtension(generated.GeneratedFile),
@@ -63,7 +62,7 @@ namespace TormeTo.Controllers
                         To = recipients,
                         Attachments = new List<string> { generated.GeneratedFile }
                     };
-                    response = emailHelperService.SendEmail(new MailServerViewModel(setting), vm) ?? response;
+                    response = emailHelperService.SendEmail(ffCompositeService.setMailSettings(mail.CompanyCode), vm) ?? response;
                 }
                 allSent &= response.IsSuccessful;
 
