@@ -82,6 +82,30 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void A_counters_newest_health_check_comes_back_from_GetHealthCheckData_with_its_flags()
+        {
+            var container = Started.Value;
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            BeginRequest();
+            container.GetInstance<IFFCameraService>().CreateCamera(new FFCamera { Serial = "HC-T1", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow });
+            var open = DateTime.UtcNow.Date.AddHours(8);
+            var checks = container.GetInstance<IFFCcHealthChecksService>();
+            checks.CreateHealthCheck(new FFCounterCameraHC { Serial = "HC-T1", operatingStartTime = open, operatingEndTime = open.AddHours(12), Timestamp = 1000, DatabaseStatus = "ok", Temp = "40", Storage = 900000000 });
+            checks.CreateHealthCheck(new FFCounterCameraHC { Serial = "HC-T1", operatingStartTime = open, operatingEndTime = open.AddHours(12), Timestamp = 2000, DatabaseStatus = "SafeMode", Temp = "75", Storage = 50000000 });
+
+            BeginRequest();
+            var response = container.GetInstance<ActionController>().GetHealthCheckData(new List<string> { "HC-T1" });
+
+            var counter = Assert.Single(Newtonsoft.Json.Linq.JArray.Parse(response.Content.ReadAsStringAsync().Result));
+            Assert.Equal(2000, (long)counter["LastHeartBeat"]);
+            string log = (string)counter["RecentHealthCheckLog"];
+            Assert.Contains("|isSafeMode:1|", log);
+            Assert.Contains("|isLowStorage:1|StorageSize:50|", log);
+            Assert.Contains("|isHighTemperatureString:1|temperature:75|", log);
+        }
+
+        [Fact]
         public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
         {
             Started.Value.GetHashCode();
