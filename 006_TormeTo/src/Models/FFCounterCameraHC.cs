@@ -123,6 +123,10 @@ namespace TormeTo.Models
         public string counterCurrentDateTimeTimezone { get; set; }
 
         public string counterCurrentHostsIP { get; set; }
+        [NotMapped] public long CounterCameraHCIDKey { get => ID; set => ID = value; }
+        [NotMapped] public System.DateTime DateTimeConverted => Helper.Utility.ConvertToDateTime(Timestamp);
+        [NotMapped] public string LogType { get => Message; set => Message = value; }
+        [NotMapped] public string HostApName { get; set; }
         [NotMapped] public DateTime CounterDateTime { get => System.DateTime.TryParse(DateTime, out var d) ? d : default(System.DateTime); set => DateTime = value.ToString("yyyy-MM-dd HH:mm:ss"); }
         [NotMapped] public long lastHeartBeatTimestamp { get => Timestamp; set => Timestamp = value; }
         [NotMapped] public DateTime lastHeartBeatDateTime => new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(Timestamp);

@@ -550,6 +550,17 @@ namespace TormeTo.ViewModel
         public bool IsTrialCustomer { get; set; }
         public string ResellerName { get; set; }
         public long Reseller_Id { get; set; }
+        public long FFCameraIDKey { get => ID; set => ID = value; }
+        public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
+        public long CameraCategoryId { get; set; }
+        public string CameraCategoryName { get; set; }
+        public bool IsSelected { get; set; }
+        public string MonthID { get; set; }
+        public bool IsHaveFensaTixera { get; set; }
+        public int OperatingDayHrStart { get; set; }
+        public int OperatingDayHrEnd { get; set; }
+        public int OperatingDayMinStart { get; set; }
+        public int OperatingDayMinEnd { get; set; }
         public string hasSftpStatus { get; set; }
         public string cameraSSID { get; set; }
         public string cameraIP { get; set; }
@@ -559,6 +570,7 @@ namespace TormeTo.ViewModel
         public string cField3 { get; set; }
         public string cField4 { get; set; }
         public List<string> powerUsages { get; set; }
+        public List<FFVerificationStudyReportVM> VerificationStudyReportVM { get; set; }
     }
 
 
