@@ -34,6 +34,12 @@ namespace TormeTo.Helper
             return DateTime.SpecifyKind(value.ToUniversalTime().AddHours(8), DateTimeKind.Unspecified);
         }
 
+        /// <summary>The day of the time, at midnight.</summary>
+        public static DateTime ClearTime(this DateTime value)
+        {
+            return value.Date;
+        }
+
         public static T ReadJson<T>(this string json)
         {
             return Utility.ReadJson<T>(json);

@@ -314,6 +314,9 @@ namespace TormeTo.Models
         }
         public CameraType CameraType { get; set; } // a door counter's entries or exits (KPI1)
 
+        public ulong Id => (ulong)ID; // the report layer's name of the key
+        public bool Disabled => IsDisabled;
+        public CameraLineSetting findFirstActiveCheckpoint() => CameraLineSettings?.Where(l => !l.IsDeleted).OrderBy(l => l.LineNumber).FirstOrDefault();
     }
 
 }

@@ -60,5 +60,11 @@ namespace TormeTo.Models
         /// </summary>
         [NotMapped]
         public int Counter { get; set; }
+        [NotMapped] public long CheckpointId { get; set; } // report-layer documents: the counter line (CameraLineSetting)
+        [NotMapped] public long DateTime { get => ValueDateTime.Ticks; set => ValueDateTime = new System.DateTime(value); }
+        [NotMapped] public long BranchId { get; set; }
+        [NotMapped] public long CompanyId { get; set; }
+        [NotMapped] public bool DataChanged { get; set; }
+        [NotMapped] public double ReportAccuracy { get; set; }
     }
 }

@@ -45,5 +45,11 @@ namespace TormeTo.Models
 
 
         public int IsAggregated { get; set; } //-1 : discrepancy, 0 : pending process, 1 : processed
+        [NotMapped] public long CheckpointId { get; set; } // report-layer documents: the counter line (CameraLineSetting)
+        [NotMapped] public long DateTime { get => ValueDateTime.Ticks; set => ValueDateTime = new System.DateTime(value); }
+        [NotMapped] public long BranchId { get; set; }
+        [NotMapped] public long CompanyId { get; set; }
+        [NotMapped] public bool DataChanged { get; set; }
+        [NotMapped] public int OutsideTraffic { get; set; }
     }
 }

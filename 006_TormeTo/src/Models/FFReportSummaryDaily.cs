@@ -73,5 +73,8 @@ namespace TormeTo.Models
         /// </summary>
         [System.ComponentModel.DataAnnotations.Schema.ForeignKey("CameraId")]
         public virtual FFCamera Camera { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public System.DateTime DateTime { get => TormeTo.Helper.Utility.ConvertToDateTime(Date); set => Date = TormeTo.Helper.Utility.ConvertToTimestamp(value); }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public double ReportAccuracy { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.NotMapped] public bool IsInaccurate { get; set; }
     }
 }

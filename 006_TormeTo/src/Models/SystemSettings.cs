@@ -21,5 +21,6 @@ namespace TormeTo.Models
         [Column(TypeName = "nvarchar")]
         [StringLength(500)]
         public string SettingValue { get; set; }
+        public string ItemValue => SettingValue; // the name ConfigService readers give the value
     }
 }

@@ -249,6 +249,8 @@ namespace TormeTo.ViewModel
         public Int32 ValueOut { get; set; }
         public Int32 OutsideTraffic { get; set; }
         public Int32 Week { get; set; }
+        public int Year { get; set; }
+        public int RealCalculatedOT => OutsideTraffic;
     }
 
     public class FFCameraCountingValueDailyViewModel

@@ -94,6 +94,8 @@ namespace TormeTo.ViewModel
         /// </summary>
         public double InOutDiscrepancy { get; set; }
         public double AverageDwellTime { get; set; }
+        public bool DataChanged { get; set; }
+        public double ReportAccuracy { get; set; }
     }
 
     /// <summary>

@@ -1,6 +1,8 @@
 namespace TormeTo.Services.CompositeService
 {
     using MongoDB.Driver;
+    using TormeTo.Background;
+    using TormeTo.Helper;
     using TormeTo.Models;
     using TormeTo.ViewModel;
     using System;
@@ -81,7 +83,7 @@ namespace TormeTo.Services.CompositeService
                                 var notif = new Notification()
                                 {
                                     DateTimeCheck = DateTime.Now.ToUniversalTime(),
-                                    CompanyId = cameras.FirstOrDefault().CompanyId,
+                                    CompanyCode = cameras.FirstOrDefault().CompanyCode,
                                     BranchId = cameras.FirstOrDefault().BranchId,
                                     CameraId = cameras.FirstOrDefault().Id,
                                     Acknowledged = false,
@@ -169,7 +171,7 @@ namespace TormeTo.Services.CompositeService
                 // Only the first active checkpoint of each camera is read. A camera with no active
                 // checkpoint makes findFirstActiveCheckpoint the point of failure.
                 FilterDefinition<FFCameraMinuteValue> filter = crudService.filterBuilder<FFCameraMinuteValue>().And(
-                    crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CameraId, camera.Id),
+                    crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CameraId, (long)camera.Id),
                     crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CheckpointId, camera.findFirstActiveCheckpoint().Id),
                     crudService.filterBuilder<FFCameraMinuteValue>().Gte(x => x.DateTime, timeStart),
                     crudService.filterBuilder<FFCameraMinuteValue>().Lte(x => x.DateTime, timeEnd)
@@ -626,7 +628,7 @@ namespace TormeTo.Services.CompositeService
         {
             CrudService crudService = new CrudService(false);
             FilterDefinition<FFCameraMinuteValue> filter = crudService.filterBuilder<FFCameraMinuteValue>().And(
-                crudService.filterBuilder<FFCameraMinuteValue>().In(x => x.CameraId, cameraIds),
+                crudService.filterBuilder<FFCameraMinuteValue>().In(x => x.CameraId, cameraIds.Select(id => (long)id)),
                 crudService.filterBuilder<FFCameraMinuteValue>().Gte(x => x.DateTime, dateStart.Ticks),
                 crudService.filterBuilder<FFCameraMinuteValue>().Lte(x => x.DateTime, dateEnd.Ticks)
             );
@@ -741,7 +743,7 @@ namespace TormeTo.Services.CompositeService
         public IEnumerable<FFCameraDayValue> getHourlyValuesInDaily(DateTime dateStart, DateTime dateEnd, List<ulong> cameraIds)
         {
             CrudService crudService = new CrudService(false);
-            List<SummaryDailyVM> ss = new List<SummaryDailyVM>();
+            List<FFCameraDayValue> ss = new List<FFCameraDayValue>();
 
             FilterDefinition<FFCameraHourlyValue> filter = crudService.filterBuilder<FFCameraHourlyValue>().And(
                crudService.filterBuilder<FFCameraHourlyValue>().In(x => x.CameraId, cameraIds.Select(id => (long)id)),
@@ -762,7 +764,7 @@ namespace TormeTo.Services.CompositeService
 
             // Rows from all cameras on a day are merged. Branch and company are taken from the
             // first row of the group.
-            ss = listCusros.GroupBy(g => new { g.Date }).Select(s => new SummaryDailyVM()
+            ss = listCusros.GroupBy(g => new { g.Date }).Select(s => new FFCameraDayValue()
             {
                 BranchId = s.First().BranchId,
                 CompanyId = s.First().CompanyId,
@@ -778,10 +780,10 @@ namespace TormeTo.Services.CompositeService
         public IEnumerable<FFCameraDayValue> getMinuteValuesInDaily(DateTime dateStart, DateTime dateEnd, List<ulong> cameraIds)
         {
             CrudService crudService = new CrudService(false);
-            List<SummaryDailyVM> ss = new List<SummaryDailyVM>();
+            List<FFCameraDayValue> ss = new List<FFCameraDayValue>();
 
             FilterDefinition<FFCameraMinuteValue> filter = crudService.filterBuilder<FFCameraMinuteValue>().And(
-               crudService.filterBuilder<FFCameraMinuteValue>().In(x => x.CameraId, cameraIds),
+               crudService.filterBuilder<FFCameraMinuteValue>().In(x => x.CameraId, cameraIds.Select(id => (long)id)),
                 crudService.filterBuilder<FFCameraMinuteValue>().Gte(x => x.DateTime, dateStart.Ticks),
             crudService.filterBuilder<FFCameraMinuteValue>().Lte(x => x.DateTime, dateEnd.ClearTime().AddDays(1).Ticks)
                 );
@@ -797,7 +799,7 @@ namespace TormeTo.Services.CompositeService
                 CompanyId = x.CompanyId,
             }).ToList();
 
-            ss = listCusros.GroupBy(g => new { g.Date }).Select(s => new SummaryDailyVM()
+            ss = listCusros.GroupBy(g => new { g.Date }).Select(s => new FFCameraDayValue()
             {
                 BranchId = s.First().BranchId,
                 CompanyId = s.First().CompanyId,
@@ -1089,7 +1091,7 @@ namespace TormeTo.Services.CompositeService
 
         }
 
-        public FFCameraDayValue getDailyFFValue(long date, ulong cameraId)
+        public FFCameraDayValue getDailyFFValue(long date, long cameraId)
         {
             CrudService crudService = new CrudService();
             FilterDefinition<FFCameraDayValue> filter = crudService.filterBuilder<FFCameraDayValue>().And(

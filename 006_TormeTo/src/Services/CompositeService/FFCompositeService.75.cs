@@ -394,5 +394,18 @@ namespace TormeTo.Services.CompositeService
 
             return System.Net.HttpStatusCode.OK;
         }
+
+        /// <summary>The local day (yyyyMMdd) of a report line's campaign time.</summary>
+        private int getDateTimeIntForReport(DateTime dateTime, int checkpointThreshold)
+        {
+            var local = Background.FlowFinderReportProcessor.getLocalCampaignTime(dateTime, checkpointThreshold);
+            return local.Year * 10000 + local.Month * 100 + local.Day;
+        }
+
+        /// <summary>The local day (yyyyMMdd) of an in-progress day value's campaign time.</summary>
+        private int getDateTimeIntForReportInProgress(DateTime dateTime, int checkpointThreshold)
+        {
+            return getDateTimeIntForReport(dateTime, checkpointThreshold);
+        }
     }
 }
