@@ -60,8 +60,9 @@ namespace QuadeVia
             if (keys.Contains("ServerActionTimeoutHour"))
                 timeout = new TimeSpan(GetConfigInt("ServerActionTimeoutHour"), GetConfigInt("ServerActionTimeoutMinute"), GetConfigInt("ServerActionTimeoutSecond"));
             SBLogDir = SBLogDir ?? Utility.SBLogDir();
-            RCCPPATH = RCCPPATH ?? Utility.RCCPPATH();
-            SBPATH = SBPATH ?? Utility.SBDir;
+            // The packaged config holds these blank until the installer (003) sets them.
+            RCCPPATH = string.IsNullOrEmpty(RCCPPATH) ? Utility.RCCPPATH() : RCCPPATH;
+            SBPATH = string.IsNullOrEmpty(SBPATH) ? Utility.SBDir : SBPATH;
             // GetModuleConfig creates SBModuleConfig.json but not its folder.
             Directory.CreateDirectory(Path.Combine(RCCPPATH, "RccpBackup", "Tools"));
 

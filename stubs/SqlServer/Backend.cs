@@ -197,8 +197,9 @@ CREATE VIEW sys.dm_db_partition_stats AS SELECT c.oid::integer AS object_id, (pg
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
 CREATE VIEW sys.routines AS SELECT name::varchar(128) AS specific_name, name::varchar(128) AS routine_name, 'dbo'::varchar(128) AS routine_schema,
   'PROCEDURE'::varchar(20) AS routine_type, definition AS routine_definition FROM dbo.__procedures;
-CREATE VIEW sys.server_principals AS SELECT rolname::varchar(128) AS name, oid::integer AS principal_id, 'S'::char(1) AS type FROM pg_roles;
-CREATE VIEW sys.database_principals AS SELECT name, principal_id, type FROM sys.server_principals;
+-- ""Name"" too: a database whose tables have a Name column spells every name so (see Names)
+CREATE VIEW sys.server_principals AS SELECT rolname::varchar(128) AS name, oid::integer AS principal_id, 'S'::char(1) AS type, rolname::varchar(128) AS ""Name"" FROM pg_roles;
+CREATE VIEW sys.database_principals AS SELECT name, principal_id, type, ""Name"" FROM sys.server_principals;
 CREATE VIEW sys.schemas AS SELECT nspname::varchar(128) AS name, oid::integer AS schema_id FROM pg_namespace;
 ";
     }

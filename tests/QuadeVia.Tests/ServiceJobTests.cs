@@ -21,6 +21,7 @@ namespace QuadeVia.Tests
         public void RunBranchSync() => RunServerBranchSync();
         public void RunHeartbeat() => PushServerDetails();
         public void RunCompanyCreation() => CompanyCreationRequest();
+        public void RunDBBackup() => ServerBackup();
     }
 
     public class ServiceJobTests
@@ -162,6 +163,37 @@ namespace QuadeVia.Tests
                 server.Stop();
             }
         }
+        [Fact]
+        public void DBBackupWritesTheCreateTableScriptOfEachTable()
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "FootfallCounter.sln"))) root = Path.GetDirectoryName(root);
+            var server = new Server(14341, new Backend(SqlServerStandIn.Program.DefaultPostgres, Path.Combine(root, "006_TormeTo/src/App_Data/StoredProcedures")));
+            try { server.Backend.Drop("QuadeViaTest"); } catch (Npgsql.PostgresException) { }
+            server.Start();
+            try
+            {
+                using (var c = new SqlConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString))
+                {
+                    c.Open();
+                    new SqlCommand("CREATE TABLE FFBranches (ID bigint IDENTITY PRIMARY KEY, BranchName nvarchar(50) NOT NULL)", c).ExecuteNonQuery();
+                }
+                // The job's folder: RCCPPATH() + RccpBackup\DBBackup\<time>\ (backslashes stay in the name on Linux).
+                string backups = typeof(Service1).Assembly.Location + @"RccpBackup\DBBackup\";
+                var before = Directory.GetFiles(Path.GetDirectoryName(backups), "*", SearchOption.AllDirectories);
+
+                new TestService().RunDBBackup();
+
+                var script = Directory.GetFiles(Path.GetDirectoryName(backups), "*", SearchOption.AllDirectories).Except(before)
+                    .Single(f => f.StartsWith(backups) && f.Contains("ServerDBBackup_"));
+                Assert.Contains("CREATE TABLE [dbo].[FFBranches] ([ID] bigint NOT NULL, [BranchName] ", File.ReadAllText(script));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
             static HttpListener Listen(out string url)
         {
             var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
