@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
@@ -32,7 +34,8 @@ namespace TormeTo
             GlobalFilters.Filters.Add(new HandleErrorAttribute());
             Code52_i18n.Start();
             RegisterRoutes(RouteTable.Routes);
-            // The one map the code declares (ProductController's brand details); the other pairs the
+            // The maps declared here (ProductController's brand details; a user's FFBranchAccess as the UserAccessVM
+            // whose branchIds the camera lists filter by); the other pairs the
             // controllers map are made on first use, members without a match left at their defaults.
             AutoMapper.Mapper.Initialize(cfg =>
             {
@@ -40,6 +43,7 @@ namespace TormeTo
                 // Maps made on first use copy the members both sides have; the rest stay unset.
                 cfg.ValidateInlineMaps = false;
                 cfg.CreateMap<ViewModel.ProductBrandViewModel, Models.ProductBrand>().ReverseMap();
+                cfg.CreateMap<IEnumerable<Models.FFUserAccess>, ViewModel.UserAccessVM>().ConvertUsing(a => new ViewModel.UserAccessVM { branchIds = a.Select(s => s.BranchId).ToList(), branchCodes = a.Select(s => s.Branch.BranchCode).ToList() });
             });
         }
 

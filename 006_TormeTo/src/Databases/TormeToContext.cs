@@ -295,6 +295,8 @@ namespace TormeTo.Databases
 
         //Jetson Commission
         public DbSet<JetsonCommission> JetsonCommission { get; set; }
+        public DbSet<FFDVRHC> ffDVRHC { get; set; }
+        public DbSet<FFCameraPhoto> ffCameraPhoto { get; set; }
 
         /// <summary>
         /// "DefaultConnection" is looked up by name in the application's config connection strings,
