@@ -641,8 +641,8 @@ namespace TormeTo.Controllers
 
             //start
 			//hourlyPeakday
-			var groupweekHourly = weekDaysData.ThisYear.GroupBy(x => x.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
-			var groupweekendHourly = weekEndsData.ThisYear.GroupBy(x => x.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
+			var groupweekHourly = weekDaysData.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
+			var groupweekendHourly = weekEndsData.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
 			
 			foreach (var item in groupweekHourly)
 			{
@@ -657,8 +657,8 @@ namespace TormeTo.Controllers
 			}
 
 			//hourlyBranch
-			var groupweekHourlySales = weekDaysTrans.ThisYear.GroupBy(x => x.Hour).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
-			var groupweekendHourlySales = weekEndsTrans.ThisYear.GroupBy(x => x.Hour).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
+			var groupweekHourlySales = weekDaysTrans.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
+			var groupweekendHourlySales = weekEndsTrans.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
 
 			foreach (var item in groupweekHourlySales)
 			{
@@ -672,7 +672,7 @@ namespace TormeTo.Controllers
 				series223.data.Add(_cal26);
 			}
             
-            var _hbar = hourlyTrend.ThisYear.GroupBy(x => x.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn) });
+            var _hbar = hourlyTrend.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn) });
 			foreach (var item in _hbar)
 			{
 				series17.data.Add(item.valueIn);

@@ -57,8 +57,8 @@ namespace TormeTo.Controllers
             // Find returns null when no active operating-hour row exists, so a branch without one
             // throws here. The start and end times come from the first active row, whatever its
             // day.
-            OperatingDayHour.StartTime = BranchOperatingHourVM.Find(x => x.IsActive).StartTime;
-            OperatingDayHour.EndTime = BranchOperatingHourVM.Find(x => x.IsActive).EndTime;
+            OperatingDayHour.StartTime = BranchOperatingHourVM.Find(x => !x.isDayOff).StartTime;
+            OperatingDayHour.EndTime = BranchOperatingHourVM.Find(x => !x.isDayOff).EndTime;
             OperatingDayHour.Day = (int)start.DayOfWeek;
             // Days are matched by casting DayOfWeek to int, so Day is expected to use 0 for Sunday
             // through 6 for Saturday.
