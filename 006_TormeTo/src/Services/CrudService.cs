@@ -21,6 +21,7 @@ namespace TormeTo.Services
             ConventionRegistry.Register("TormeTo report documents", new ConventionPack { new IgnoreExtraElementsConvention(true) }, t => t.Namespace != null && t.Namespace.StartsWith("TormeTo"));
         }
 
+        private static readonly string connection = ConfigurationManager.AppSettings["MongoConnection"];
         private readonly IMongoDatabase database;
         private readonly bool useResolver;
 
@@ -28,7 +29,6 @@ namespace TormeTo.Services
         public CrudService(bool useResolver = true)
         {
             this.useResolver = useResolver;
-            var connection = ConfigurationManager.AppSettings["MongoConnection"];
             database = (connection != null ? new MongoClient(connection) : new MongoClient()).GetDatabase("footfallcounter");
         }
 
