@@ -8,6 +8,7 @@ using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 using QueryStringParameters = TormeTo.ViewModel.QueryStringParameters;
+using ReportType = TormeTo.Enums.ReportType;
 
 namespace TormeTo.Controllers
 {
@@ -52,12 +53,12 @@ namespace TormeTo.Controllers
             {
                 Response.Redirect("/Home/Analysis");
             }
-            List<FFBranchViewModel> branchList = dbConnection.FFBranchList.Where(f => !f.IsArchived).Select(b => new FFBranchViewModel()
+            List<FFBranchViewModel> branchList = dbConnection.ffBranch.Where(f => !f.IsDeleted).Select(b => new FFBranchViewModel()
             {
                 ID = b.ID,
                 ImageLink = b.ImageLink,
                 ImageLinkForReport = b.ImageLinkForReport,
-                Name = b.Name
+                Name = b.BranchName
             }).ToList();
             return View(branchList);
         }    
@@ -79,12 +80,12 @@ namespace TormeTo.Controllers
             if (branchID != null && branchID != 0)
             {               
 
-                HttpContext.Session["BranchName"] = dbConnection.FFBranchList.Find(branchID).Name;
+                HttpContext.Session["BranchName"] = dbConnection.ffBranch.Find(branchID).BranchName;
                 HttpContext.Session["branchID"] = branchID;
             }
             long bbrrsId = Convert.ToInt64(branchID);
             
-            List<FFBranchOperatingHourViewModel> ffBranchOperatingHourList = dbConnection.FFBranchOperatingHourList.Where(f => f.BranchId == bbrrsId).Select(d => new FFBranchOperatingHourViewModel
+            List<FFBranchOperatingHourViewModel> ffBranchOperatingHourList = dbConnection.ffBranchOperatingHour.Where(f => f.BranchId == bbrrsId).Select(d => new FFBranchOperatingHourViewModel
             {
                 BranchId = d.BranchId,
                 StartTime = d.StartTime,
@@ -108,7 +109,7 @@ namespace TormeTo.Controllers
             ViewBag.FFBranchOperatingHourCount = ffBranchOperatingHourList.Count;
             ViewBag.IsArcgisMapDisplayed = 0;
             long branchId = Convert.ToInt64(HttpContext.Session["branchId"]);
-            var thisBranch = dbConnection.FFBranchList.Find(branchId);
+            var thisBranch = dbConnection.ffBranch.Find(branchId);
             if (thisBranch != null)
             {
                 ViewBag.IsArcgisMapDisplayed = Convert.ToInt32(thisBranch.IsArcgisMapDisplayed);
@@ -123,7 +124,7 @@ namespace TormeTo.Controllers
                 }
             }
             ViewBag.NeedCheckCamOnlineStatus = 1;
-            List<FFCamera> CamList = dbConnection.FFCameraList.Where(f => allBranchIds.Contains(f.BranchId) && !f.IsArchived).ToList();
+            List<FFCamera> CamList = dbConnection.ffCamera.Where(f => allBranchIds.Contains(f.BranchId) && !f.IsArchived).ToList();
 
             HttpContext.Session["Logout"] = "3";
 
@@ -136,7 +137,7 @@ namespace TormeTo.Controllers
         public ActionResult PreviewPopup(long id, int loginTimeout)
         {
             Session["NoSubMenu"] = 0;
-            FFCamera dbCo = dbConnection.FFCameraList.Find((long)id);
+            FFCamera dbCo = dbConnection.ffCamera.Find((long)id);
 
             FFCameraViewModel ce = new FFCameraViewModel();
             ce.ID = id;            
@@ -160,8 +161,8 @@ namespace TormeTo.Controllers
             HttpContext.Session["CameraId"] = id; // replace
             long customerId = Convert.ToInt64(User.Identity.Name);
             Customer custDb = dbConnection.CustomerList.Find(customerId);
-            FFCamera cameraDB = dbConnection.FFCameraList.Find(id);
-            FFBranch branchtDB = dbConnection.FFBranchList.Find(cameraDB.BranchId);
+            FFCamera cameraDB = dbConnection.ffCamera.Find(id);
+            FFBranch branchtDB = dbConnection.ffBranch.Find(cameraDB.BranchId);
             CompanyGroup companyGroupDB = dbConnection.CompanyGroupList.Find(branchtDB.ISVGroupId);
             List<Customer_Camera> custCamera = dbConnection.Customer_CameraList.Where(f => f.CustomerID == customerId && f.CameraID == id).ToList();
             HttpContext.Session["BranchId"] = cameraDB.BranchId.ToString();
@@ -174,9 +175,9 @@ namespace TormeTo.Controllers
             else
             {
                 int isvCountryId = Convert.ToInt32(branchtDB.ISVCountryId);
-                ZalteroCountry zalteroCountryDB = dbConnection.ZalteroCountryList.Find(isvCountryId);
+                Country zalteroCountryDB = dbConnection.Country.Find((long)isvCountryId);
                 List<long> branchIds = custCamera.Select(f => f.BranchID).ToList();
-                List<FFBranch> branches = dbConnection.FFBranchList.Where(f => branchIds.Contains(f.ID) && f.ISVGroupId == companyGroupDB.ID).ToList();
+                List<FFBranch> branches = dbConnection.ffBranch.Where(f => branchIds.Contains(f.ID) && f.ISVGroupId == companyGroupDB.ID).ToList();
                 if (!Utility.isDemoAccount())
                 {
                     //Permission 1
@@ -197,7 +198,7 @@ namespace TormeTo.Controllers
                         {
                             bool checkPermission = false;
                             //Permission 3a
-                            if (companyGroupDB.Name.ToUpper() == "DORLARIO" && zalteroCountryDB.Name.ToUpper() == "AUSTRALIA")
+                            if (companyGroupDB.Name.ToUpper() == "DORLARIO" && zalteroCountryDB.CountryName.ToUpper() == "AUSTRALIA")
                             {
                                 if (cameraDB.CameraProvider.ToLower() != "dorlario")
                                 {
@@ -246,18 +247,18 @@ namespace TormeTo.Controllers
                 }
             }
             ViewBag.Permission = 0;
-            List<FFReport> transactionReports = dbConnection.FFReportList.Where(f => f.ReportType == (int)ReportType.EposTransaction).ToList();
+            List<FFReport> transactionReports = dbConnection.ffReport.Where(f => f.ReportType == (int)ReportType.EposTransaction).ToList();
             ViewBag.EposTransaction = transactionReports.Count();
             if (transactionReports.Count() > 0)
             {
                 var branchIdOfTransaction = transactionReports.FirstOrDefault().BranchId;
-                var branchIdsOfTransaction = dbConnection.FFEPosTransactionDataList.Where(f => f.BranchId == branchIdOfTransaction && f.BranchId == branchtDB.ID).Select(f => f.BranchId).ToList();
+                var branchIdsOfTransaction = dbConnection.ffEPosTransactionData.Where(f => f.BranchId == branchIdOfTransaction && f.BranchId == branchtDB.ID).Select(f => f.BranchId).ToList();
                 ViewBag.EposTransactionBranchId = branchIdOfTransaction;
                 ViewBag.HasTransaction = Convert.ToInt32(Convert.ToBoolean(branchIdsOfTransaction.Count));
             }
-            List<FFReport> queueReports = dbConnection.FFReportList.Where(f => f.ReportType == (int)ReportType.QueueMetrics).ToList();
+            List<FFReport> queueReports = dbConnection.ffReport.Where(f => f.ReportType == (int)ReportType.QueueMetrics).ToList();
             ViewBag.Queue = queueReports.Count();
-            List<FFReport> cartReports = dbConnection.FFReportList.Where(f => f.ReportType == (int)ReportType.Cart).ToList();
+            List<FFReport> cartReports = dbConnection.ffReport.Where(f => f.ReportType == (int)ReportType.Cart).ToList();
             ViewBag.Cart = cartReports.Count();
             ViewBag.IsEmbed = isEmbed;
             return View(cameraDB);
@@ -276,7 +277,7 @@ namespace TormeTo.Controllers
             if (s.CameraIds.Length >0)
             {
                 long firstCounterId = (long)s.CameraIds[0];
-                FFCameraMap tmpCam = dbConnection.FFCameraMapList.Find(firstCounterId);
+                FFCamera tmpCam = dbConnection.ffCamera.Find(firstCounterId);
                 tmpBranchId = tmpCam.BranchId;
             }
 
@@ -704,14 +705,14 @@ namespace TormeTo.Controllers
 
         private double GetTotalPerformanceByBranchIds(List<long> branchIds, DateTime fromDate, DateTime toDate)
         {
-            var total = dbConnection.FFPerformanceList.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && branchIds.Contains(f.BranchId)).Sum(x => (double?)x.Enter) ?? 0;
+            var total = dbConnection.ffCameraHourlyValue.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && branchIds.Contains(f.Camera.BranchId)).Sum(x => (double?)x.ValueIn) ?? 0;
 
             return total;
         }
 
         private double GetTotalPerformanceByCameraIds(List<long> cameraIds, DateTime fromDate, DateTime toDate)
         {
-            var total = dbConnection.FFPerformanceList.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && cameraIds.Contains(f.CameraId)).Sum(x => (double?)x.Enter) ?? 0;
+            var total = dbConnection.ffCameraHourlyValue.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && cameraIds.Contains(f.CameraId)).Sum(x => (double?)x.ValueIn) ?? 0;
 
             return total;
         }

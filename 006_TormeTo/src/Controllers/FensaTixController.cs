@@ -280,5 +280,8 @@ namespace TormeTo.Controllers
         {
             return View();
         }
+        private Databases.TormeToContext dbConnection => db;
+        private string thisMonthString;
+        private System.Collections.Generic.List<FFCameraZoneViewModel> CounterZoneList = new System.Collections.Generic.List<FFCameraZoneViewModel>();
     }
 }

@@ -297,6 +297,12 @@ namespace TormeTo.Databases
         public DbSet<JetsonCommission> JetsonCommission { get; set; }
         public DbSet<FFDVRHC> ffDVRHC { get; set; }
         public DbSet<FFCameraPhoto> ffCameraPhoto { get; set; }
+        public DbSet<Customer> CustomerList { get; set; }
+        public DbSet<CompanyGroup> CompanyGroupList { get; set; }
+        public DbSet<Customer_Camera> Customer_CameraList { get; set; }
+        public DbSet<CompanyLevelReport> CompanyLevelReportList { get; set; }
+        public DbSet<ImpactWeatherReport> ImpactWeatherReportList { get; set; }
+        public DbSet<ImpactOtherReport> ImpactOtherReportList { get; set; }
 
         /// <summary>
         /// "DefaultConnection" is looked up by name in the application's config connection strings,

@@ -874,7 +874,13 @@ namespace TormeTo.Enums
     public enum ReportType
     {
         Report = 1,
-        Dashboard = 2
+        Dashboard = 2,
+        EposTransaction = 3,
+        QueueMetrics = 4,
+        Cart = 5,
+        Performance = 6,
+        ImpactWeather = 7,
+        ImpactOthers = 8
     }
 
     public enum SSLType

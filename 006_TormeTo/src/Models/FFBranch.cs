@@ -192,5 +192,10 @@ namespace TormeTo.Models
         public virtual ICollection<FFCorridor> Corridors { get; set; }
 
         [NotMapped] public string CompanyCodeEFE => Company?.CompanyCode;
+        public string ImageLink { get; set; }
+        public string ImageLinkForReport { get; set; }
+        public bool IsArcgisMapDisplayed { get; set; }
+        public long? ISVGroupId { get; set; }
+        public int? ISVCountryId { get; set; }
     }
 }

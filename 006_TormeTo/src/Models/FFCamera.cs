@@ -326,6 +326,10 @@ namespace TormeTo.Models
         public ulong Id => (ulong)ID; // the report layer's name of the key
         public bool Disabled => IsDisabled;
         public CameraLineSetting findFirstActiveCheckpoint() => CameraLineSettings?.Where(l => !l.IsDeleted).OrderBy(l => l.LineNumber).FirstOrDefault();
+        public string Camera_Brand { get; set; }
+        public string CameraProvider { get; set; }
+        public bool CanGoToLiveView { get; set; }
+        public bool IsArchived { get; set; }
     }
 
 }

@@ -22,5 +22,7 @@ namespace TormeTo.Models
         public string Frequency { get; set; }
 
         public bool Status { get; set; }
+        public int ReportType { get; set; }
+        public long BranchId { get; set; }
     }
 }

@@ -56,5 +56,6 @@ namespace TormeTo.ViewModel
         public int TotalDailyOutsideTraffic { get; set; }
         public int TotalDailyCustomerReturn { get; set; }
         public double TotalVisitDuration { get; set; }
+        public double Data { get => ValueIn; set => ValueIn = (int)value; }
     }
 }

@@ -571,6 +571,7 @@ namespace TormeTo.ViewModel
         public string cField4 { get; set; }
         public List<string> powerUsages { get; set; }
         public List<FFVerificationStudyReportVM> VerificationStudyReportVM { get; set; }
+        public bool CanGoToLiveView { get; set; }
     }
 
 

@@ -70,5 +70,6 @@ namespace TormeTo.ViewModel
     /// Read through MonthlyData and WeeklyData as well, because both inherit this class.
     /// </summary>
     public int CoverageDays { get; set; }
+      public double Data { get => ValueIn; set => ValueIn = (int)value; }
   }
 }

@@ -1,0 +1,15 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace TormeTo.Models
+{
+    /// <summary>
+    /// A site's impact-factors report, listed by name in the report picker.
+    /// </summary>
+    public class ImpactOtherReport
+    {
+        [Key]
+        public long ID { get; set; }
+        public long BranchId { get; set; }
+        public string Name { get; set; }
+    }
+}
