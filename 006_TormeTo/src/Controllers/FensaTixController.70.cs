@@ -171,7 +171,7 @@ namespace TormeTo.Controllers
             List<FFBranchFloor> FFBranchFloor = ffBranchFloorService.GetMany(w => w.BranchId == branchId).Select(w => w).OrderByDescending(w => w.Order).ToList();
             // Only cameras linked to at least one counter zone whose type is not "Camera" count as
             // floor-plan cameras. The dwell summaries further down join only against these.
-            List<FFCamera> FloorPlanCamera = FFCameraAll.Where(w => ffCameraZoneService.GetFFCameraZoneByManualZoneID(new List<string> { w.ManualZoneID }).Any(z => z.ZoneType != "Camera")).Select(w => w).ToList();
+            List<FFCamera> FloorPlanCamera = FFCameraAll.Where(w => !string.IsNullOrEmpty(w.ManualZoneID) && ffCameraZoneService.GetFFCameraZoneByManualZoneID(new List<string> { w.ManualZoneID }).Any(z => z.ZoneType != "Camera")).Select(w => w).ToList();
             List<string> CounterZoneIDList = FloorPlanCamera.Select(w => w.ManualZoneID).Distinct().ToList();
             CounterZoneList = ffCameraZoneService.GetFFCameraZoneByManualZoneID(CounterZoneIDList);
             var oneCounterDisplay = new HeatmapCounterHourly();
