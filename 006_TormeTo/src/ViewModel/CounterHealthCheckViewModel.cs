@@ -12,11 +12,28 @@ namespace TormeTo.ViewModel
     {
         /// <summary>
         /// New instances are assumed to be database rows, so InDatabase starts true and must be
-        /// cleared for rows built only in memory.
+        /// cleared for rows built only in memory. Dates start as CounterHealthCheck's do, so a row
+        /// built from a few fields saves in the table's datetime columns.
         /// </summary>
         public CounterHealthCheckViewModel()
         {
             InDatabase = true;
+            CounterVerifiedDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            CounterFirstVerifiedDatetime = new DateTime(1900, 1, 1, 0, 0, 0);
+            AllocationDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            SiteVerifiedDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            LastHeartBeatDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            UTCLastHeartBeatDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            CounterDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            Verification_StartDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            Verification_EndDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            BranchInstallationDatetime = new DateTime(1900, 1, 1, 0, 0, 0);
+            LastUpdatedDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            ReverifyDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            CounterLocalDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            ProactiveLineUpdateDateTime = new DateTime(1900, 1, 1, 0, 0, 0);
+            CounterFirstAllocationDateTime = new DateTime(1990, 1, 1, 0, 0, 0);
+            CounterWarrantyExpiryDateTime = new DateTime(1990, 1, 1, 0, 0, 0);
         }
         public long ID { get; set; }
         /// <summary>
