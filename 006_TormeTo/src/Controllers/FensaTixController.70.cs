@@ -57,8 +57,8 @@ namespace TormeTo.Controllers
             // Find returns null when no active operating-hour row exists, so a branch without one
             // throws here. The start and end times come from the first active row, whatever its
             // day.
-            OperatingDayHour.StartTime = BranchOperatingHourVM.Find(x => x.IsActive).StartTime;
-            OperatingDayHour.EndTime = BranchOperatingHourVM.Find(x => x.IsActive).EndTime;
+            OperatingDayHour.StartTime = BranchOperatingHourVM.Find(x => !x.isDayOff).StartTime;
+            OperatingDayHour.EndTime = BranchOperatingHourVM.Find(x => !x.isDayOff).EndTime;
             OperatingDayHour.Day = (int)start.DayOfWeek;
             // Days are matched by casting DayOfWeek to int, so Day is expected to use 0 for Sunday
             // through 6 for Saturday.
@@ -171,7 +171,7 @@ namespace TormeTo.Controllers
             List<FFBranchFloor> FFBranchFloor = ffBranchFloorService.GetMany(w => w.BranchId == branchId).Select(w => w).OrderByDescending(w => w.Order).ToList();
             // Only cameras linked to at least one counter zone whose type is not "Camera" count as
             // floor-plan cameras. The dwell summaries further down join only against these.
-            List<FFCamera> FloorPlanCamera = FFCameraAll.Where(w => ffCameraZoneService.GetFFCameraZoneByManualZoneID(new List<string> { w.ManualZoneID }).Any(z => z.ZoneType != "Camera")).Select(w => w).ToList();
+            List<FFCamera> FloorPlanCamera = FFCameraAll.Where(w => !string.IsNullOrEmpty(w.ManualZoneID) && ffCameraZoneService.GetFFCameraZoneByManualZoneID(new List<string> { w.ManualZoneID }).Any(z => z.ZoneType != "Camera")).Select(w => w).ToList();
             List<string> CounterZoneIDList = FloorPlanCamera.Select(w => w.ManualZoneID).Distinct().ToList();
             CounterZoneList = ffCameraZoneService.GetFFCameraZoneByManualZoneID(CounterZoneIDList);
             var oneCounterDisplay = new HeatmapCounterHourly();
