@@ -45,6 +45,7 @@ namespace TormeTo.Controllers.Tests
             // instead) and handed its rows to the push, whose outcome the answer carries.
             Assert.StartsWith("{\"IsAPI\":true,\"PushResult\":{", answer.Content);
             Assert.EndsWith(",\"Server\":\"127.0.0.1\"}", answer.Content);
+            Assert.Equal(1, new TormeToContext().CounterHealthCheck.Count(c => c.Serial == serial));
         }
     }
 }

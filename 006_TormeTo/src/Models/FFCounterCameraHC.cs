@@ -130,8 +130,8 @@ namespace TormeTo.Models
         [NotMapped] public DateTime CounterDateTime { get => System.DateTime.TryParse(DateTime, out var d) ? d : default(System.DateTime); set => DateTime = value.ToString("yyyy-MM-dd HH:mm:ss"); }
         [NotMapped] public long lastHeartBeatTimestamp { get => Timestamp; set => Timestamp = value; }
         [NotMapped] public DateTime lastHeartBeatDateTime => new System.DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(Timestamp);
-        public DateTime operatingStartTime { get; set; }
-        public DateTime operatingEndTime { get; set; }
+        public DateTime operatingStartTime { get; set; } = new System.DateTime(1900, 1, 1, 0, 0, 0);
+        public DateTime operatingEndTime { get; set; } = new System.DateTime(1900, 1, 1, 0, 0, 0);
         public int heartBeatCount { get; set; }
         public string CounterLocalDateTime { get; set; }
         public bool Recording { get; set; }
