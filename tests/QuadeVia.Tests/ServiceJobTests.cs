@@ -178,14 +178,15 @@ namespace QuadeVia.Tests
                     c.Open();
                     new SqlCommand("CREATE TABLE FFBranches (ID bigint IDENTITY PRIMARY KEY, BranchName nvarchar(50) NOT NULL)", c).ExecuteNonQuery();
                 }
-                // The job's folder: RCCPPATH() + RccpBackup\DBBackup\<time>\ (backslashes stay in the name on Linux).
-                string backups = typeof(Service1).Assembly.Location + @"RccpBackup\DBBackup\";
-                var before = Directory.GetFiles(Path.GetDirectoryName(backups), "*", SearchOption.AllDirectories);
+                // The job's folder: RCCPPATH() + RccpBackup\DBBackup\<time>\, beside the service (backslashes
+                // stay in the name on Linux, or become folders under MONO_IOMAP).
+                string folder = Path.GetDirectoryName(typeof(Service1).Assembly.Location);
+                var before = Directory.GetFiles(folder, "*", SearchOption.AllDirectories);
 
                 new TestService().RunDBBackup();
 
-                var script = Directory.GetFiles(Path.GetDirectoryName(backups), "*", SearchOption.AllDirectories).Except(before)
-                    .Single(f => f.StartsWith(backups) && f.Contains("ServerDBBackup_"));
+                var script = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Except(before)
+                    .Single(f => f.Contains("RccpBackup") && f.Contains("ServerDBBackup_"));
                 Assert.Contains("CREATE TABLE [dbo].[FFBranches] ([ID] bigint NOT NULL, [BranchName] ", File.ReadAllText(script));
             }
             finally
