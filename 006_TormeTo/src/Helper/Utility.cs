@@ -804,6 +804,9 @@ namespace TormeTo.Helper
         {
             try
             {
+                // The callers write Windows paths; files under them are opened with the backslashes
+                // mapped (MONO_IOMAP), so the folders are made the same way.
+                dirPath = dirPath.Replace('\\', Path.DirectorySeparatorChar);
                 if (!Directory.Exists(dirPath))
                     Directory.CreateDirectory(dirPath);
                 return true;
