@@ -21,7 +21,9 @@ namespace WebHost
                 Console.Error.WriteLine("usage: mono WebHost.exe <web root> <port>");
                 return 2;
             }
-            var root = Path.GetFullPath(args[0]);
+            // As IIS gives it, the application's folder ends with a separator (the code appends names
+            // to AppDomain.CurrentDomain.BaseDirectory).
+            var root = Path.GetFullPath(args[0]).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             // The application's domain loads the host type from the web root's bin folder.
             var bin = Path.Combine(root, "bin");
             Directory.CreateDirectory(bin);
