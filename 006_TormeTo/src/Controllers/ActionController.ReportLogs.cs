@@ -48,9 +48,7 @@ namespace TormeTo.Controllers
                 if (generated == null)
                     continue;
 
-                UserGroups group = mail.UserGroupID == 0 ? null : userGroupsService.GetUserGroup(mail.UserGroupID);
-                List<string> recipients = (group != null ? group.UserGroupsEmails.Select(s => s.Email) : (mail.scheduledSingleMails ?? new List<scheduledSingleMails>()).Select(s => s.email))
-                    .Where(y => y.IsNotNullOrEmpty() && Utility.ValidEmailAddress(y)).ToList();
+                List<string> recipients = emailReportGenerationService.GetRecipientsOfEmail(mail);
 
                 ResponseVM response = ResponseVM.CreateFail(GenerateReportErrorMessage.EmptyRecipient.GetEnumDescription());
                 if (recipients.Count > 0)

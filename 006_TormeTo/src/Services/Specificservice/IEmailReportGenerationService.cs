@@ -13,5 +13,8 @@ namespace TormeTo.Services.SpecificService
         /// address, and ignoreSkip overrides skipping.
         /// </summary>
         ResponseVM GenerateEmailReportAndQueue(int sEmailId = 0, int hour = -1, string companyCode = null, DateTime? specificDate = null, string testSendTo = null, bool ignoreSkip = false);
+
+        /// <summary>The valid addresses of the mail's user group, or of its single mails when it has none.</summary>
+        System.Collections.Generic.List<string> GetRecipientsOfEmail(TormeTo.Models.ScheduledEmail mail);
     }
 }
