@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MongoDB.Driver;
+using TormeTo.Helper;
 using TormeTo.Models;
 using TormeTo.ViewModel;
 
@@ -20,7 +21,7 @@ namespace TormeTo.Services
         /// <summary>The opening periods of the given day: the whole day.</summary>
         public List<TimePeriod> GetOceanOpenTimePeriods(DateTime date)
         {
-            return new List<TimePeriod> { new TimePeriod(date.Date, date.Date.AddDays(1).AddTicks(-1)) };
+            return new List<TimePeriod> { new TimePeriod(date.BeginningOfDay(), date.EndOfDay()) };
         }
 
         /// <summary>
