@@ -56,20 +56,27 @@ namespace TormeTo.Web.Tests
             UserName = "admin" + CompanyCode.ToLowerInvariant();
             var request = "[{\"CompanyName\":\"" + CompanyCode + " Shop\",\"UserName\":\"" + UserName + "\",\"UserDisplayName\":\"Shop Admin\",\"UserEmailAddress\":\"" + UserName + "@localhost\",\"OdooPartnerId\":1}]";
             RegisterReply = Client.PostAsync(Root + "api/action/superBugMassRegisterNewCompany", new StringContent(request, Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
-            string password = null;
-            for (var i = 0; i < 100 && password == null; i++, Thread.Sleep(100))
+            var password = MailedPassword(UserName);
+            Assert.True(password != null, RegisterReply);
+            Post(Client, "Account/Login", new Dictionary<string, string> { ["UserName"] = UserName, ["Password"] = password }).EnsureSuccessStatusCode();
+        }
+
+        public string MailedPassword(string userName)
+        {
+            for (var i = 0; i < 100; i++, Thread.Sleep(100))
                 lock (mails)
                     foreach (var mail in mails)
-                        if (mail.Contains("User name: " + UserName))
-                            password = WebUtility.HtmlDecode(Regex.Match(mail, "Password: ([^<\r\n]*)").Groups[1].Value);
-            Assert.True(password != null, RegisterReply);
+                        if (mail.Contains("User name: " + userName))
+                            return WebUtility.HtmlDecode(Regex.Match(mail, "Password: ([^<\r\n]*)").Groups[1].Value);
+            return null;
+        }
 
-            var login = Client.GetStringAsync(Root + "Account/Login").Result;
-            var token = Regex.Match(login, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
-            Client.PostAsync(Root + "Account/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-            {
-                ["__RequestVerificationToken"] = token, ["UserName"] = UserName, ["Password"] = password
-            })).Result.EnsureSuccessStatusCode();
+        /// <summary>Posts the form of the page at path, with the page's anti-forgery token.</summary>
+        public static HttpResponseMessage Post(HttpClient client, string path, Dictionary<string, string> fields)
+        {
+            var page = client.GetStringAsync(Root + path).Result;
+            fields["__RequestVerificationToken"] = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            return client.PostAsync(Root + path, new FormUrlEncodedContent(fields)).Result;
         }
 
         public string Get(string path)
@@ -157,6 +164,23 @@ namespace TormeTo.Web.Tests
             var form = app.Get("FensaTix/PageAccessUser");
             Assert.Contains("<dt>Companies</dt><dd>" + app.CompanyCode + "</dd>", form);
             Assert.Contains("<form action=\"/FensaTix/SavePageAccessUserSettings\" method=\"post\">", form);
+        }
+
+        [Fact]
+        public void AdminAddsAUserWhoSignsInWithTheMailedPassword()
+        {
+            var name = "clerk" + app.CompanyCode.ToLowerInvariant();
+            var list = SignedInWebApp.Post(app.Client, "Account/UserList", new Dictionary<string, string>
+            {
+                ["job"] = "Add", ["UserName"] = name, ["Name"] = "Clerk", ["Email"] = name + "@localhost", ["UserRole"] = "user"
+            }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("<p>OK</p>", list);
+
+            // Signed in, the login form answers with a redirect to the landing page (not followed: that page's
+            // output is cached for a second whoever asks); a refused sign-in shows the form again.
+            var clerk = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false });
+            var login = SignedInWebApp.Post(clerk, "Account/Login", new Dictionary<string, string> { ["UserName"] = name, ["Password"] = app.MailedPassword(name) });
+            Assert.Equal(HttpStatusCode.Found, login.StatusCode);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web.Mvc;
 using System.Web.Security;
 using TormeTo.Enums;
@@ -8,8 +9,9 @@ using TormeTo.ViewModel;
 namespace TormeTo.Controllers
 {
     /// <summary>
-    /// Sign-in: the forms login page ([Authorize] pages send anonymous users here), sign-out, and
-    /// the page AccessFilterAttribute sends a user to when the role may not open a page.
+    /// Sign-in: the forms login page ([Authorize] pages send anonymous users here), sign-out, a
+    /// forgotten password, the page AccessFilterAttribute sends a user to when the role may not open
+    /// a page, the Users menu page and the Company page's save.
     /// </summary>
     public class AccountController : Controller
     {
@@ -52,6 +54,65 @@ namespace TormeTo.Controllers
             FormsAuthentication.SignOut();
             Session.Abandon();
             return RedirectToAction("Login");
+        }
+
+        [AllowAnonymous]
+        public ActionResult ForgotPassword()
+        {
+            return View(new ForgotViewModel());
+        }
+
+        /// <summary>A new password for the user with this user name and e-mail address, mailed by GetPassword.</summary>
+        [HttpPost]
+        [AllowAnonymous]
+        [ValidateAntiForgeryToken]
+        public ActionResult ForgotPassword(ForgotViewModel model)
+        {
+            if (ModelState.IsValid)
+                ViewBag.Message = accountService.ForgotPasswordCheckExistUser(model) == 0 ? Status.USER_NOT_EXISTS.Message
+                    : accountService.GetPassword(model) == "" ? Language.Resources.Language.Message_SentFailed : Language.Resources.Language.Message_EmailSent;
+            return View(model);
+        }
+
+        /// <summary>The Users menu page: the signed-in company's users (a superadmin's: all).</summary>
+        [Authorize]
+        [AccessFilter]
+        public ActionResult UserList()
+        {
+            var users = accountService.GetAllFFUsers();
+            return View(MyHelper.Role == "superadmin" ? users : users.Where(u => u.CompanyCode == MyHelper.CompanyCode).ToList());
+        }
+
+        /// <summary>The Users page's forms: job Add (RegisterFensaTixUser), Edit (EditFensaTixUser) or Remove (RemoveUser).</summary>
+        [HttpPost]
+        [Authorize]
+        [AccessFilter]
+        [ValidateAntiForgeryToken]
+        public ActionResult UserList(Models.AccountModels model, string job)
+        {
+            var status = job == "Remove" ? accountService.RemoveUser(new RemoveUserVM { username = model.UserName })
+                : job == "Edit" ? accountService.EditFensaTixUser(model) : accountService.RegisterFensaTixUser(model);
+            TempData["Message"] = status.Message;
+            return RedirectToAction("UserList");
+        }
+
+        /// <summary>
+        /// The Company page's form (FensaTix/ControlPanelSettingPage): the company's name, date format,
+        /// first day of week and financial week date; its other settings stay as they are.
+        /// </summary>
+        [HttpPost]
+        [Authorize]
+        [ValidateAntiForgeryToken]
+        public ActionResult CompanySetting(string companyName)
+        {
+            var company = accountService.GetFFCompany(MyHelper.CompanyCode);
+            var setting = company == null ? null : accountService.GetCompanySetting(company.ID);
+            var status = setting == null ? Status.COMPANY_NOT_EXISTS
+                : TryUpdateModel(setting, new[] { "DateFormat", "FirstDayOfWeek", "FinancialWeekDate" }) ? accountService.UpdateCompanySetting(setting) : Status.INVALID_INPUT;
+            if (status == Status.OK && !string.IsNullOrWhiteSpace(companyName) && companyName != company.CompanyName)
+                status = accountService.ChangeCompanyName(companyName);
+            TempData["Message"] = status.Message;
+            return RedirectToAction("ControlPanelSettingPage", "FensaTix");
         }
 
         /// <summary>The signed-in user's role may not open the page asked for.</summary>

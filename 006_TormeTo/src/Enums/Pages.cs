@@ -45,11 +45,13 @@ namespace TormeTo.Enums
         /// below would add null to the list.
         /// </summary>
         public static Pages
-            Dashboard = new Pages() { ID = 1001, ActionName = "CompanyOverview", ControllerName = "FensaTix", Description = Language.Resources.Language.SideBar_Dashboard, Logo = "fa-th-large", Group = "Dashboard", AdminDefault = true, UserDefault = true, ResellerDefault = false };
+            Dashboard = new Pages() { ID = 1001, ActionName = "CompanyOverview", ControllerName = "FensaTix", Description = Language.Resources.Language.SideBar_Dashboard, Logo = "fa-th-large", Group = "Dashboard", AdminDefault = true, UserDefault = true, ResellerDefault = false },
+            UserList = new Pages() { ID = 1701, ActionName = "UserList", ControllerName = "Account", Description = Language.Resources.Language.SideBar_AccountManagement, Group = "Setting", AdminDefault = true, UserDefault = false, ResellerDefault = false };
 
         public static List<Pages> PageList = new List<Pages>
         {
-            Dashboard
+            Dashboard,
+            UserList
         };
     }
 }

@@ -26,6 +26,8 @@ namespace TormeTo.Services.CompositeService
     {
         private const string OdooUserIdCookie = "SupportPortalAccessTokenOdooUserId";
         private const string PasswordCharacters = "ABCDEFGHJKLMNPQRSTUVWXYZabcdefghijkmnopqrstuvwxyz23456789";
+        /// <summary>The roles a user is added or edited with.</summary>
+        private static readonly string[] UserRoles = { "admin", "user" };
         private static readonly IMapper Mapper = new MapperConfiguration(c =>
         {
             c.CreateMap<CompanySetting, CompanySettingViewModel>();
@@ -219,10 +221,67 @@ namespace TormeTo.Services.CompositeService
         #endregion
 
         #region Users
-        /// <summary>The account model carries no fields, so there is nothing to register or change.</summary>
-        public Status RegisterFensaTixUser(AccountModels model) { return Status.INVALID_INPUT; }
-        public Status EditFensaTixUser(AccountModels model) { return Status.INVALID_INPUT; }
-        public Status UpdateUserSettings(AccountModels model) { return Status.INVALID_INPUT; }
+        /// <summary>
+        /// Adds an admin or user to the signed-in user's company (a superadmin may name another). A
+        /// model without a password gets a random one, mailed as the register-company job does.
+        /// </summary>
+        public Status RegisterFensaTixUser(AccountModels model)
+        {
+            if (model == null || string.IsNullOrWhiteSpace(model.UserName) || string.IsNullOrWhiteSpace(model.Name) || string.IsNullOrWhiteSpace(model.Email) || !UserRoles.Contains(model.UserRole))
+                return Status.INVALID_INPUT;
+            var userName = model.UserName.Trim();
+            if (userRepository.GetManyForRegister(u => u.UserName == userName).Any())
+                return Status.USER_EXISTS;
+            var company = GetCompany(MyHelper.Role == "superadmin" && !string.IsNullOrEmpty(model.CompanyCode) ? model.CompanyCode : MyHelper.CompanyCode);
+            if (company == null)
+                return Status.COMPANY_NOT_EXISTS;
+            bool mailPassword = string.IsNullOrEmpty(model.Password);
+            var user = new User
+            {
+                UserName = userName, Name = model.Name, Email = model.Email, CompanyCode = company.CompanyCode, UserRole = model.UserRole,
+                Language = model.Language, DefaultPage = model.DefaultPage
+            };
+            SetPassword(user, mailPassword ? CreateRandomPassword(10) : model.Password);
+            userRepository.Add(user);
+            unitOfWork.Commit();
+            if (mailPassword)
+                sendVerifyMail(user.Email, user.UserName, true);
+            return Status.OK;
+        }
+
+        /// <summary>A user's name, e-mail address and role.</summary>
+        public Status EditFensaTixUser(AccountModels model)
+        {
+            if (model == null || string.IsNullOrWhiteSpace(model.Name) || string.IsNullOrWhiteSpace(model.Email) || !UserRoles.Contains(model.UserRole))
+                return Status.INVALID_INPUT;
+            return ChangeUser(model.UserName, u => { u.Name = model.Name; u.Email = model.Email; u.UserRole = model.UserRole; });
+        }
+
+        /// <summary>The language and default page given, of the user named or else the signed-in user.</summary>
+        public Status UpdateUserSettings(AccountModels model)
+        {
+            if (model == null)
+                return Status.INVALID_INPUT;
+            return ChangeUser(string.IsNullOrEmpty(model.UserName) ? MyHelper.UserName : model.UserName, u =>
+            {
+                if (!string.IsNullOrEmpty(model.Language)) u.Language = model.Language;
+                if (!string.IsNullOrEmpty(model.DefaultPage)) u.DefaultPage = model.DefaultPage;
+            });
+        }
+
+        /// <summary>Changes a user of the signed-in user's company (any user for a superadmin).</summary>
+        private Status ChangeUser(string username, Action<User> change)
+        {
+            var user = GetUser(username);
+            if (user == null)
+                return Status.USER_NOT_EXISTS;
+            if (MyHelper.Role != "superadmin" && user.CompanyCode != MyHelper.CompanyCode)
+                return Status.USER_NOT_BELONG_TO_COMPANY;
+            change(user);
+            userRepository.Update(user);
+            unitOfWork.Commit();
+            return Status.OK;
+        }
 
         public User GetUser(string username)
         {
