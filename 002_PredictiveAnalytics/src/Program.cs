@@ -211,15 +211,14 @@ namespace PredictiveAnalytics
                     {
                         List<uint> originalData = new List<uint>();
                         List<uint> predictedData = new List<uint>();
-                        // This indexes the predicted list by the count of historical rows. It
-                        // assumes the prediction list is at least as long as the history.
-                        for (int i = 0; i < dailyBranchAverageListLocal.Count(); i++)
+                        for (int i = 0; i < localDailyBranchPredictedList.Count(); i++)
                         {
                             originalData.Add(dailyBranchAverageListLocal[i].AverageValue);
                             predictedData.Add(localDailyBranchPredictedList[i].AverageValue);
                         }
 
                         anomalyScoreBranch = footfallDetector.DetectFootfallAnomaly(originalData, predictedData, branch.WindowSize, outputRMSEThreshold, outputSMAPEThreshold);
+                        Console.WriteLine(" --> Anomaly score = {0}", anomalyScoreBranch);
                     }
                     // Reset after each branch so that a later branch with too little data cannot
                     // carry over this branch's results or thresholds.
