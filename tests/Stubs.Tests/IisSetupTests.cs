@@ -21,7 +21,7 @@ namespace Stubs.Tests
             Environment.SetEnvironmentVariable("IIS_APPLICATIONHOST_CONFIG", config);
             try
             {
-                var program = Type.GetType("DravoVia.Program, DravoVia", true);
+                var program = Type.GetType("DravoVia.Program, DraleRa-InstallationShield", true);
                 Func<string, MethodInfo> method = name => program.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static);
                 method("CreateAppPool").Invoke(null, new object[] { "TormeTo", false, ManagedPipelineMode.Integrated, "v4.0" });
                 method("CreateIISWebsite").Invoke(null, new object[] { "TormeTo", "", "/srv/TormeTo/", "TormeTo", "127.0.0.1:8080" });
