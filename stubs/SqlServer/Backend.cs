@@ -184,7 +184,7 @@ CREATE OR REPLACE FUNCTION public.year(timestamp) RETURNS integer LANGUAGE sql I
 CREATE OR REPLACE FUNCTION public.month(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''month'', $1)::integer';
 CREATE OR REPLACE FUNCTION public.day(timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS 'SELECT date_part(''day'', $1)::integer';
 CREATE OR REPLACE FUNCTION public.eomonth(timestamp) RETURNS date LANGUAGE sql IMMUTABLE AS 'SELECT (date_trunc(''month'', $1) + interval ''1 month -1 day'')::date';
-DROP VIEW IF EXISTS sys.databases, sys.tables, sys.procedures, sys.objects, sys.columns, sys.dm_db_partition_stats, sys.routines, sys.server_principals, sys.database_principals, sys.schemas CASCADE;
+DROP VIEW IF EXISTS sys.databases, sys.tables, sys.procedures, sys.objects, sys.columns, sys.dm_db_partition_stats, sys.routines, sys.information_schema_columns, sys.server_principals, sys.database_principals, sys.schemas CASCADE;
 CREATE VIEW sys.databases AS SELECT datname::varchar(128) AS name, oid::integer AS database_id, 0::smallint AS state FROM pg_database WHERE datallowconn;
 CREATE VIEW sys.tables AS SELECT c.relname::varchar(128) AS name, c.oid::integer AS object_id, 1 AS schema_id, 'U'::char(2) AS type
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r' AND c.relname <> '__procedures';
@@ -197,6 +197,20 @@ CREATE VIEW sys.dm_db_partition_stats AS SELECT c.oid::integer AS object_id, (pg
   FROM pg_class c JOIN pg_namespace n ON n.oid = c.relnamespace WHERE n.nspname = 'dbo' AND c.relkind = 'r';
 CREATE VIEW sys.routines AS SELECT name::varchar(128) AS specific_name, name::varchar(128) AS routine_name, 'dbo'::varchar(128) AS routine_schema,
   'PROCEDURE'::varchar(20) AS routine_type, definition AS routine_definition FROM dbo.__procedures;
+-- INFORMATION_SCHEMA.COLUMNS as SQL Server answers it: its type names, -1 for the string lengths (not kept here), defaults as (expression)
+CREATE VIEW sys.information_schema_columns AS SELECT table_catalog::varchar(128) AS table_catalog, table_schema::varchar(128) AS table_schema,
+  table_name::varchar(128) AS table_name, column_name::varchar(128) AS column_name, ordinal_position::integer AS ordinal_position,
+  (CASE WHEN column_default NOT LIKE 'nextval(%' THEN '(' || regexp_replace(column_default, '::[a-z ]+(\([0-9,]+\))?[a-z ]*', '', 'g') || ')' END)::varchar(4000) AS column_default, is_nullable::varchar(3) AS is_nullable,
+  (CASE udt_name WHEN 'int4' THEN 'int' WHEN 'int8' THEN 'bigint' WHEN 'int2' THEN 'smallint' WHEN 'bool' THEN 'bit' WHEN 'numeric' THEN 'decimal'
+    WHEN 'float8' THEN 'float' WHEN 'float4' THEN 'real' WHEN 'uuid' THEN 'uniqueidentifier' WHEN 'bytea' THEN 'varbinary' WHEN 'date' THEN 'date'
+    WHEN 'time' THEN 'time' WHEN 'timestamptz' THEN 'datetimeoffset' WHEN 'timestamp' THEN CASE datetime_precision WHEN 3 THEN 'datetime' WHEN 0 THEN 'smalldatetime'
+    ELSE 'datetime2' END ELSE 'nvarchar' END)::varchar(128) AS data_type,
+  CASE WHEN udt_name IN ('citext', 'text', 'bytea') THEN -1 END AS character_maximum_length,
+  CASE WHEN udt_name = 'numeric' THEN coalesce(numeric_precision, 18) END AS numeric_precision, CASE WHEN udt_name = 'numeric' THEN coalesce(numeric_scale, 0) END AS numeric_scale
+  FROM information_schema.columns WHERE table_schema = 'dbo' AND table_name <> '__procedures';
+CREATE OR REPLACE FUNCTION public.columnproperty(integer, text, text) RETURNS integer LANGUAGE sql STABLE AS $f$
+  SELECT CASE WHEN lower($3) = 'isidentity' THEN (SELECT (a.attidentity <> '' OR coalesce(pg_get_expr(d.adbin, d.adrelid), '') LIKE 'nextval(%')::integer
+    FROM pg_attribute a LEFT JOIN pg_attrdef d ON d.adrelid = a.attrelid AND d.adnum = a.attnum WHERE a.attrelid = $1 AND lower(a.attname) = lower($2)) END$f$;
 -- ""Name"" too: a database whose tables have a Name column spells every name so (see Names)
 CREATE VIEW sys.server_principals AS SELECT rolname::varchar(128) AS name, oid::integer AS principal_id, 'S'::char(1) AS type, rolname::varchar(128) AS ""Name"" FROM pg_roles;
 CREATE VIEW sys.database_principals AS SELECT name, principal_id, type, ""Name"" FROM sys.server_principals;

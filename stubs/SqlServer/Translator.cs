@@ -198,9 +198,12 @@ namespace SqlServerStandIn
                     }
                     continue;
                 }
-                // the stored procedures are listed by sys.routines (dbo.__procedures), not by PostgreSQL's catalog
-                if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && i + 2 < t.Count && t[i + 2].Text.Equals("ROUTINES", StringComparison.OrdinalIgnoreCase))
-                { o.Append(" sys.routines"); i += 2; continue; }
+                // the stored procedures are listed by sys.routines (dbo.__procedures), the columns with SQL Server's types by sys.information_schema_columns
+                if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && i + 2 < t.Count && (t[i + 2].Is("ROUTINES") || t[i + 2].Is("COLUMNS")))
+                { o.Append(t[i + 2].Is("ROUTINES") ? " sys.routines" : " sys.information_schema_columns"); i += 2; continue; }
+                // STRING_AGG(x, s) WITHIN GROUP (ORDER BY y): PostgreSQL takes the ORDER BY inside the call
+                if (up == "WITHIN" && next != null && next.Is("GROUP") && o.Length > 0 && o[o.Length - 1] == ')')
+                { int close = Match(t, i + 2); o.Length--; o.Append(' ').Append(Translate(t.GetRange(i + 3, close - i - 3), name, globalVar)).Append(")"); i = close; continue; }
                 if (k.Kind == TK.Quoted) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text)); continue; }
                 // words
                 if (up == "TOP")

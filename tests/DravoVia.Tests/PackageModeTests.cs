@@ -11,7 +11,7 @@ using Xunit;
 namespace DravoVia.Tests
 {
     /// <summary>
-    /// Runs DravoVia.exe under Mono the way a user does: from a RccpBackup tree laid out here,
+    /// Runs DraleRa-InstallationShield.exe (003) under Mono the way a user does: from a RccpBackup tree laid out here,
     /// with the mode and package name as arguments, then reads the ZIP it builds.
     /// </summary>
     public class PackageModeTests : IDisposable
@@ -69,7 +69,7 @@ namespace DravoVia.Tests
                 Directory.CreateDirectory(shield);
                 File.Copy(file, Path.Combine(shield, Path.GetFileName(file)));
             }
-            return Path.Combine(shield, "DravoVia.exe");
+            return Path.Combine(shield, "DraleRa-InstallationShield.exe");
         }
 
         [Fact]
@@ -87,10 +87,10 @@ namespace DravoVia.Tests
             using (ZipArchive archive = ZipFile.OpenRead(zip))
             {
                 var names = archive.Entries.Select(e => e.FullName.Replace('\\', '/')).ToList();
-                foreach (string expected in new[] { "DravoVia.exe", "Setup.bat", "FFCCPInstallerFile/Web.config", "FFCCPInstallerFile/Views/Home/Index.cshtml",
+                foreach (string expected in new[] { "DraleRa-InstallationShield.exe", "Setup.bat", "FFCCPInstallerFile/Web.config", "FFCCPInstallerFile/Views/Home/Index.cshtml",
                     "FFCCPInstallerFile/FensaTix/Superbug/QuadeVia.exe", "FFCCPInstallerFile/FensaTix/Superbug/PredictiveAnalytics/PredictiveAnalytics.exe",
                     "FFCCPInstallerFile/RccpBackup/DraleRa-ServerDatabaseBackup/DraleRa-ServerDatabaseBackup.exe",
-                    "FFCCPInstallerFile/RccpBackup/DraleRa-InstallationShield/DravoVia.exe" })
+                    "FFCCPInstallerFile/RccpBackup/DraleRa-InstallationShield/DraleRa-InstallationShield.exe" })
                 {
                     Assert.Contains(expected, names);
                 }
@@ -126,6 +126,7 @@ namespace DravoVia.Tests
                     "reportLevel int NOT NULL DEFAULT 0, IsDeleted bit NOT NULL DEFAULT 0, MetaOnly bit NOT NULL DEFAULT 0, TelerikModelName varchar(50))", connection).ExecuteNonQuery();
                 new SqlCommand("INSERT INTO Pages (pageID, ActionName, ControllerName, Description, Logo, [Group], UserDefault, AdminDefault, ResellerDefault, CompanyDefault, paramString) " +
                     "VALUES (1101, 'CompanyOverview', 'FensaTix', 'Owner''s Dashboard', NULL, 'Dashboard', 1, 1, 0, 0, 'range=7')", connection).ExecuteNonQuery();
+                new SqlCommand("CREATE TABLE Countries (ID int IDENTITY(1,1) PRIMARY KEY, CountryName nvarchar(max), CountryShortCode nvarchar(max))", connection).ExecuteNonQuery();
             }
             string forecastBin = "Fensatix/Superbug/PredictiveAnalytics/PredictiveAnalytics/bin/";
             string forecastConfig = File.ReadAllText(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_PredictiveAnalytics/App.config")));
@@ -138,13 +139,12 @@ namespace DravoVia.Tests
                 "RccpBackup/DraleRa-InstallationShield/DraleRa-InstallationShield/bin/Release/x86", connectionString);
 
             Run("mono", "\"" + exe + "\" 0", Path.GetDirectoryName(exe));
-            server.Stop();
 
             string zip = Directory.GetFiles(Path.Combine(root, "RccpBackup/InstallationShield"), "Installer-*.ZIP").Single();
             using (ZipArchive archive = ZipFile.OpenRead(zip))
             {
                 var names = archive.Entries.Select(e => e.FullName.Replace('\\', '/')).ToList();
-                foreach (string expected in new[] { "x86/DravoVia.exe", "Setup.bat", "Database/Database-Setup.txt", "Database/Database-Store-Procedure.txt", "FFCCPInstallerFile/Web.config",
+                foreach (string expected in new[] { "x86/DraleRa-InstallationShield.exe", "Setup.bat", "Database/Database-Setup.txt", "Database/Database-Store-Procedure.txt", "FFCCPInstallerFile/Web.config",
                     "FFCCPInstallerFile/Views/Home/Index.cshtml", "FFCCPInstallerFile/FensaTix/Superbug/PredictiveAnalytics/x86/PredictiveAnalytics.exe",
                     "FFCCPInstallerFile/FensaTix/Superbug/PredictiveAnalytics/x64/PredictiveAnalytics.exe.config" })
                 {
@@ -152,13 +152,26 @@ namespace DravoVia.Tests
                 }
                 Assert.Contains("DraleRa-InstallationShield.exe 3 x86", Read(archive, "Setup.bat"));
 
-                string script = Read(archive, "Database/Database-Setup.txt", Encoding.Unicode);
-                Assert.Contains("CREATE TABLE [dbo].[Pages] (", script);
-                Assert.Contains("values (1101,'CompanyOverview','FensaTix','Owner''s Dashboard','','Dashboard',1,1,0,0,'range=7')", script);
+                // the setup script replays into a new database as mode 3 runs it (GO dropped)
+                string replay = connectionString.Replace("Initial Catalog=dv_", "Initial Catalog=dvr_");
+                using (var connection = new SqlConnection(replay))
+                {
+                    connection.Open();
+                    new SqlCommand(Read(archive, "Database/Database-Setup.txt", Encoding.Unicode).Replace("GO", "")
+                        .Replace("USE TormeTo", "USE " + new SqlConnectionStringBuilder(replay).InitialCatalog), connection).ExecuteNonQuery();
+                    using (var reader = new SqlCommand("SELECT ID, pageID, Description, Logo, UserDefault, sortOrder FROM Pages", connection).ExecuteReader())
+                    {
+                        Assert.True(reader.Read());
+                        Assert.Equal("1/1101/Owner's Dashboard//True/0", string.Join("/", Enumerable.Range(0, 6).Select(reader.GetValue)));
+                        Assert.False(reader.Read());
+                    }
+                    Assert.Equal(30, (int)new SqlCommand("SELECT COUNT(*) FROM Countries", connection).ExecuteScalar());
+                }
                 string procedureScript = Read(archive, "Database/Database-Store-Procedure.txt", Encoding.Unicode);
                 Assert.Contains("CREATE PROCEDURE dbo.GetBranchDailyPrediction", procedureScript);
                 Assert.Contains("\n|||", procedureScript);
             }
+            server.Stop();
         }
 
         static string Read(ZipArchive archive, string name, Encoding encoding = null)
