@@ -42,6 +42,8 @@ namespace SqlServerStandIn
         };
         // types whose "(n)" stays: the rest drop it. Strings are citext, compared without case as SQL Server's default collation does
         static readonly HashSet<string> TypesWithArgs = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "decimal", "numeric" };
+        // string functions give text, which compares with case: their results are made citext too
+        static readonly HashSet<string> StringFunctions = new HashSet<string>("UPPER LOWER LTRIM RTRIM TRIM LEFT RIGHT SUBSTRING REPLACE CONCAT REVERSE".Split(' '));
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         { ["isnull"] = "coalesce", ["count_big"] = "count", ["sum"] = "tsql_sum", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
 
@@ -252,6 +254,7 @@ namespace SqlServerStandIn
                     }
                     if ((up == "DATEADD" || up == "DATEDIFF" || up == "DATEPART" || up == "DATENAME") && i + 2 < t.Count && t[i + 2].Kind == TK.Word)
                     { o.Append(' ').Append(up.ToLowerInvariant()).Append("('").Append(t[i + 2].Text.ToLowerInvariant()).Append("'"); i += 2; depth++; continue; }
+                    if (StringFunctions.Contains(up)) { o.Append(" CAST(").Append(k.Text); suffix[Match(t, i + 1)] = " AS citext)"; continue; }   // compared without case, as columns are
                     if (up == "COUNT" && !(Match(t, i + 1) + 1 < t.Count && t[Match(t, i + 1) + 1].Is("OVER"))) { o.Append(" CAST(count"); suffix[Match(t, i + 1)] = " AS integer)"; continue; }
                     o.Append(' ').Append(Renamed.TryGetValue(k.Text, out var rn) ? rn : k.Text);
                     continue;
