@@ -134,6 +134,7 @@ namespace PredictiveAnalytics.Tests
             Assert.Equal("/api/Action/UpdateBranchAndCounterPrediction", request[0]);
             Assert.Equal(request[1].Trim(), File.ReadAllText(Path.Combine(root, "TormeTo/RccpBackup/Tools/CPLog/data-AggregatedPredictionData.txt")).Trim());
             Assert.Contains("Hourly counter level prediction results", output);
+            Assert.Equal(2, output.Split(new[] { " --> Anomaly score = " }, StringSplitOptions.None).Length - 1);   // branch and counter
 
             JObject data = JObject.Parse(request[1]);
             Assert.Equal("predicted", (string)data["BranchList"][0]["DataPredictionStatus"]);
