@@ -187,7 +187,7 @@ namespace QuadeVia.Tests
 
                 var script = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Except(before)
                     .Single(f => f.Contains("RccpBackup") && f.Contains("ServerDBBackup_"));
-                Assert.Contains("CREATE TABLE [dbo].[FFBranches] ([ID] bigint NOT NULL, [BranchName] ", File.ReadAllText(script));
+                Assert.Contains("CREATE TABLE [dbo].[FFBranches] ([ID] bigint IDENTITY(1,1) NOT NULL, [BranchName] ", File.ReadAllText(script));
             }
             finally
             {
