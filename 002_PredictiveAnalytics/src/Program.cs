@@ -205,21 +205,20 @@ namespace PredictiveAnalytics
                     }
                     branch.LastPredictionDateTime = timestamp;
                     Console.WriteLine($"{Environment.NewLine}__________ Daily branch level prediction results for branchID: {branch.ID}__________{Environment.NewLine}");
-                    // Anomaly scoring reuses the same sufficiency rule as prediction, so it only
-                    // runs when a forecast was produced.
-                    if (isEnabledBranchDailyAnomalyDetection && dailyBranchAverageListLocal.Count >= historicalDataCountBranchDailyCorrected)
+                    // Anomaly scoring only runs when a forecast was produced (the history's count
+                    // no longer tells: the prediction drops the days off from that list).
+                    if (isEnabledBranchDailyAnomalyDetection && branch.DataPredictionStatus == "predicted")
                     {
                         List<uint> originalData = new List<uint>();
                         List<uint> predictedData = new List<uint>();
-                        // This indexes the predicted list by the count of historical rows. It
-                        // assumes the prediction list is at least as long as the history.
-                        for (int i = 0; i < dailyBranchAverageListLocal.Count(); i++)
+                        for (int i = 0; i < localDailyBranchPredictedList.Count(); i++)
                         {
                             originalData.Add(dailyBranchAverageListLocal[i].AverageValue);
                             predictedData.Add(localDailyBranchPredictedList[i].AverageValue);
                         }
 
                         anomalyScoreBranch = footfallDetector.DetectFootfallAnomaly(originalData, predictedData, branch.WindowSize, outputRMSEThreshold, outputSMAPEThreshold);
+                        Console.WriteLine(" --> Anomaly score = {0}", anomalyScoreBranch);
                     }
                     // Reset after each branch so that a later branch with too little data cannot
                     // carry over this branch's results or thresholds.

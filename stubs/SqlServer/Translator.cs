@@ -42,6 +42,8 @@ namespace SqlServerStandIn
         };
         // types whose "(n)" stays: the rest drop it. Strings are citext, compared without case as SQL Server's default collation does
         static readonly HashSet<string> TypesWithArgs = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "decimal", "numeric" };
+        // string functions give text, which compares with case: their results are made citext too
+        static readonly HashSet<string> StringFunctions = new HashSet<string>("UPPER LOWER LTRIM RTRIM TRIM LEFT RIGHT SUBSTRING REPLACE CONCAT REVERSE".Split(' '));
         static readonly Dictionary<string, string> Renamed = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
         { ["isnull"] = "coalesce", ["count_big"] = "count", ["sum"] = "tsql_sum", ["suser_sname"] = "current_user_name", ["user_name"] = "current_user_name" };
 
@@ -198,9 +200,12 @@ namespace SqlServerStandIn
                     }
                     continue;
                 }
-                // the stored procedures are listed by sys.routines (dbo.__procedures), not by PostgreSQL's catalog
-                if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && i + 2 < t.Count && t[i + 2].Text.Equals("ROUTINES", StringComparison.OrdinalIgnoreCase))
-                { o.Append(" sys.routines"); i += 2; continue; }
+                // the stored procedures are listed by sys.routines (dbo.__procedures), the columns with SQL Server's types by sys.information_schema_columns
+                if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && i + 2 < t.Count && (t[i + 2].Is("ROUTINES") || t[i + 2].Is("COLUMNS")))
+                { o.Append(t[i + 2].Is("ROUTINES") ? " sys.routines" : " sys.information_schema_columns"); i += 2; continue; }
+                // STRING_AGG(x, s) WITHIN GROUP (ORDER BY y): PostgreSQL takes the ORDER BY inside the call
+                if (up == "WITHIN" && next != null && next.Is("GROUP") && o.Length > 0 && o[o.Length - 1] == ')')
+                { int close = Match(t, i + 2); o.Length--; o.Append(' ').Append(Translate(t.GetRange(i + 3, close - i - 3), name, globalVar)).Append(")"); i = close; continue; }
                 if (k.Kind == TK.Quoted) { o.Append(' ').Append(Quote(name(k.Text) ?? k.Text)); continue; }
                 // words
                 if (up == "TOP")
@@ -249,6 +254,7 @@ namespace SqlServerStandIn
                     }
                     if ((up == "DATEADD" || up == "DATEDIFF" || up == "DATEPART" || up == "DATENAME") && i + 2 < t.Count && t[i + 2].Kind == TK.Word)
                     { o.Append(' ').Append(up.ToLowerInvariant()).Append("('").Append(t[i + 2].Text.ToLowerInvariant()).Append("'"); i += 2; depth++; continue; }
+                    if (StringFunctions.Contains(up)) { o.Append(" CAST(").Append(k.Text); suffix[Match(t, i + 1)] = " AS citext)"; continue; }   // compared without case, as columns are
                     if (up == "COUNT" && !(Match(t, i + 1) + 1 < t.Count && t[Match(t, i + 1) + 1].Is("OVER"))) { o.Append(" CAST(count"); suffix[Match(t, i + 1)] = " AS integer)"; continue; }
                     o.Append(' ').Append(Renamed.TryGetValue(k.Text, out var rn) ? rn : k.Text);
                     continue;
