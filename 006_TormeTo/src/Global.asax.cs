@@ -34,7 +34,7 @@ namespace TormeTo
             GlobalFilters.Filters.Add(new HandleErrorAttribute());
             Code52_i18n.Start();
             RegisterRoutes(RouteTable.Routes);
-            // The maps declared here (ProductController's brand details; a user's FFBranchAccess as the UserAccessVM
+            // The maps declared here (the product, brand, category and ESL tag view models; a user's FFBranchAccess as the UserAccessVM
             // whose branchIds the camera lists filter by); the other pairs the
             // controllers map are made on first use, members without a match left at their defaults.
             AutoMapper.Mapper.Initialize(cfg =>
@@ -43,6 +43,9 @@ namespace TormeTo
                 // Maps made on first use copy the members both sides have; the rest stay unset.
                 cfg.ValidateInlineMaps = false;
                 cfg.CreateMap<ViewModel.ProductBrandViewModel, Models.ProductBrand>().ReverseMap();
+                cfg.CreateMap<ViewModel.ProductViewModel, Models.Product>().ReverseMap();
+                cfg.CreateMap<ViewModel.ProductCategoryViewModel, Models.ProductCategory>().ReverseMap();
+                cfg.CreateMap<Models.EslTag, ViewModel.EslTagViewModel>().ReverseMap();
                 cfg.CreateMap<IEnumerable<Models.FFUserAccess>, ViewModel.UserAccessVM>().ConvertUsing(a => new ViewModel.UserAccessVM { branchIds = a.Select(s => s.BranchId).ToList(), branchCodes = a.Select(s => s.Branch.BranchCode).ToList() });
             });
         }

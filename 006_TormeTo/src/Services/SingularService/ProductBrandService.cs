@@ -77,7 +77,6 @@ namespace TormeTo.Services.SingularService
                 // compiled code rather than as SQL, and the whole table is read on every call.
                 IEnumerable<ProductBrand> allBrand = GetAllProductBrands().AsEnumerable();
                 var resultQuery = allBrand.Where(predicateBrand);//filter the brands
-                Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<ProductBrandViewModel, ProductBrand>().ReverseMap());
                 // Paging is applied after filtering: with Skip 20 and ItemPerPage 10 the eleventh
                 // to twentieth matching brands are returned.
                 result.ProductBrandList = Mapper.Map<List<ProductBrandViewModel>>(resultQuery
@@ -286,7 +285,6 @@ namespace TormeTo.Services.SingularService
                             x.ToUpdate = true;
                             x.TagFieldsLastUpdateDateTime = DateTime.UtcNow;
                         });
-                        Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EslTag, EslTagViewModel>().ReverseMap());
                         EslTagService.BulkUpdate(EslTagList);
                     }
                     #endregion

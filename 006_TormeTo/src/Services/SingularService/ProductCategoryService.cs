@@ -124,7 +124,6 @@ namespace TormeTo.Services.SingularService
                 IEnumerable<ProductCategory> s = GetAllProductCategories().AsEnumerable();
                 var results = s.Where(expression.Compile());
 
-                Mapper.Reset(); Mapper.Initialize(cfg => { cfg.CreateMap<ProductViewModel, Product>().ReverseMap(); cfg.CreateMap<ProductCategoryViewModel, ProductCategory>().ReverseMap(); });
 
                 output2.ProductCategoryList = Mapper.Map<List<ProductCategoryViewModel>>(results.Skip(filter.Skip).Take(filter.ItemPerPage).ToList());
 
@@ -217,7 +216,6 @@ namespace TormeTo.Services.SingularService
                             x.TagFieldsLastUpdateDateTime = DateTime.UtcNow;
                         });
 
-                        Mapper.Reset(); Mapper.Initialize(cfg => cfg.CreateMap<EslTag, EslTagViewModel>().ReverseMap());
 
                         this.EslTagService.BulkUpdate((eslTagListLinkedToProduct));
                     }

@@ -323,7 +323,6 @@ namespace TormeTo.Services.SingularService
                             x.ToUpdate = true;
                             x.TagFieldsLastUpdateDateTime = DateTime.UtcNow;
                         });
-                        AutoMapper.Mapper.Reset(); AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<EslTag, EslTagViewModel>().ReverseMap());
 
 
                         this.EslTagService.BulkUpdate(productToUpdateProductTags);
@@ -601,7 +600,6 @@ namespace TormeTo.Services.SingularService
                 var data = this.GetAllByIEnum();
 
                 var fullListWithoutPageLimit = data.AsEnumerable().Where(predicate.Compile());
-                AutoMapper.Mapper.Reset(); AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<ProductViewModel, Product>().ReverseMap());
                 response_viewModel.ProductList = AutoMapper.Mapper.Map<List<ProductViewModel>>(fullListWithoutPageLimit.Skip(filter.Skip).Take(filter.ItemPerPage).ToList());
 
 
