@@ -72,6 +72,8 @@ namespace WebHost
                 case "HTTPS": return "off";
                 case "SERVER_PROTOCOL": return GetHttpVersion();
                 case "HTTP_HOST": return Request.Headers["Host"];
+                // As IIS answers; Mono's HttpResponse then leaves the chunking of an answer without a length to HttpListener.
+                case "GATEWAY_INTERFACE": return "CGI/1.1";
                 default: return base.GetServerVariable(name);
             }
         }
@@ -99,8 +101,8 @@ namespace WebHost
                 case "content-length": Response.ContentLength64 = long.Parse(value); break;
                 case "content-type": Response.ContentType = value; break;
                 case "location": Response.RedirectLocation = value; break;
-                case "transfer-encoding": Response.SendChunked = value.IndexOf("chunked", StringComparison.OrdinalIgnoreCase) >= 0; break;
                 case "connection": Response.KeepAlive = !string.Equals(value, "close", StringComparison.OrdinalIgnoreCase); break;
+                case "transfer-encoding":
                 case "keep-alive": break;
                 default: Response.Headers.Add(name, value); break;
             }
