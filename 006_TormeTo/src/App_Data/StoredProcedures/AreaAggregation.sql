@@ -13,6 +13,13 @@ BEGIN
     JOIN dbo.FFAreas a ON a.Id = l.AreaId
     WHERE a.BranchId = @BranchId AND h.ValueDateTime >= @StartDate AND h.ValueDateTime < @endDate
     GROUP BY l.AreaId, h.ValueDateTime;
+    -- The days that have no area row yet get one (the area's thresholds and target copied), which the sums below fill.
+    INSERT INTO dbo.FFAreaDailies (AreaId, [Date], ValueIn, ValueOut, NewCustomer, ReturningCustomer, LessIntervalWifiCount, BetweenIntervalWifiCount, OverIntervalMinWifiCount, AverageDwellTime, MinDwellThreshold, MaxDwellThreshold, TargetVisitorCount)
+    SELECT s.AreaId, s.[Day], 0, 0, 0, 0, 0, 0, 0, 0, a.MinDwellThreshold, a.MaxDwellThreshold, a.TargetVisitorCount
+    FROM (SELECT DISTINCT ah.AreaId, CAST(CAST(ah.ValueDateTime AS date) AS datetime) AS [Day] FROM dbo.FFAreaHourlies ah JOIN dbo.FFAreas a ON a.Id = ah.AreaId
+          WHERE a.BranchId = @BranchId AND ah.ValueDateTime >= @StartDate AND ah.ValueDateTime < @endDate) s
+    JOIN dbo.FFAreas a ON a.Id = s.AreaId
+    WHERE NOT EXISTS (SELECT 1 FROM dbo.FFAreaDailies d WHERE d.AreaId = s.AreaId AND CAST(d.[Date] AS date) = CAST(s.[Day] AS date));
     UPDATE dbo.FFAreaDailies SET ValueIn = s.TotalIn, ValueOut = s.TotalOut
     FROM (SELECT ah.AreaId, CAST(ah.ValueDateTime AS date) AS [Day], SUM(ah.ValueIn) AS TotalIn, SUM(ah.ValueOut) AS TotalOut
           FROM dbo.FFAreaHourlies ah JOIN dbo.FFAreas a ON a.Id = ah.AreaId
