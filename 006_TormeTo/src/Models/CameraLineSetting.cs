@@ -24,6 +24,5 @@ namespace TormeTo.Models
         public virtual FFCamera Camera { get; set; }
 
         public ICollection<AreaConfigurationSetting> AreaConfigurationSettings { get; set; }
-        public long Id => ID; // a line is the report layer's checkpoint
     }
 }

@@ -323,7 +323,6 @@ namespace TormeTo.Models
         [NotMapped] public long FFBranchFBranchIDKey { get => BranchId; set => BranchId = value; }
         public long? ParentCameraID { get; set; }
         [NotMapped] public DateTime CreationTime { get => AllocationDateTime; set => AllocationDateTime = value; }
-        public ulong Id => (ulong)ID; // the report layer's name of the key
         public bool Disabled => IsDisabled;
         public CameraLineSetting findFirstActiveCheckpoint() => CameraLineSettings?.Where(l => !l.IsDeleted).OrderBy(l => l.LineNumber).FirstOrDefault();
         public string Camera_Brand { get; set; }

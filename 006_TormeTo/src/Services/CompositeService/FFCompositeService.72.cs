@@ -85,7 +85,7 @@ namespace TormeTo.Services.CompositeService
                                     DateTimeCheck = DateTime.Now.ToUniversalTime(),
                                     CompanyCode = cameras.FirstOrDefault().CompanyCode,
                                     BranchId = cameras.FirstOrDefault().BranchId,
-                                    CameraId = cameras.FirstOrDefault().Id,
+                                    CameraId = (ulong)cameras.FirstOrDefault().ID,
                                     Acknowledged = false,
                                     Type = EventConstants.EventType.HOURLY_REPORT_DOWN,
                                     HourFrom = earliestDate,
@@ -171,8 +171,8 @@ namespace TormeTo.Services.CompositeService
                 // Only the first active checkpoint of each camera is read. A camera with no active
                 // checkpoint makes findFirstActiveCheckpoint the point of failure.
                 FilterDefinition<FFCameraMinuteValue> filter = crudService.filterBuilder<FFCameraMinuteValue>().And(
-                    crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CameraId, (long)camera.Id),
-                    crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CheckpointId, camera.findFirstActiveCheckpoint().Id),
+                    crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CameraId, camera.ID),
+                    crudService.filterBuilder<FFCameraMinuteValue>().Eq(x => x.CheckpointId, camera.findFirstActiveCheckpoint().ID),
                     crudService.filterBuilder<FFCameraMinuteValue>().Gte(x => x.DateTime, timeStart),
                     crudService.filterBuilder<FFCameraMinuteValue>().Lte(x => x.DateTime, timeEnd)
                 );
@@ -370,8 +370,8 @@ namespace TormeTo.Services.CompositeService
                 { continue; }
 
                 FilterDefinition<FFCameraHourlyValue> filter = crudService.filterBuilder<FFCameraHourlyValue>().And(
-                    crudService.filterBuilder<FFCameraHourlyValue>().Eq(x => x.CameraId, (long)camera.Id),
-                    crudService.filterBuilder<FFCameraHourlyValue>().Eq(x => x.CheckpointId, camera.findFirstActiveCheckpoint().Id),
+                    crudService.filterBuilder<FFCameraHourlyValue>().Eq(x => x.CameraId, camera.ID),
+                    crudService.filterBuilder<FFCameraHourlyValue>().Eq(x => x.CheckpointId, camera.findFirstActiveCheckpoint().ID),
                     crudService.filterBuilder<FFCameraHourlyValue>().Gte(x => x.DateTime, startDate.Ticks),
                     crudService.filterBuilder<FFCameraHourlyValue>().Lte(x => x.DateTime, endDate.Ticks)
                 );
@@ -450,8 +450,8 @@ namespace TormeTo.Services.CompositeService
 
                     DayHourStatsReport dayReport = reportService.getDayReport(
                         oceanOpenTimePeriods,
-                        camera.Id,
-                        camera.findFirstActiveCheckpoint().Id,
+                        (ulong)camera.ID,
+                        camera.findFirstActiveCheckpoint().ID,
                         iterationStartDate,
                         iterationStartDate.AddDays(1).AddTicks(-1)
                     );
@@ -913,7 +913,7 @@ namespace TormeTo.Services.CompositeService
 
         public List<SummaryDailyVM> getSummaryDailySavedHourly(List<FFCamera> cameras)
         {
-            List<long> cameraListIds = cameras.Select(camera => (long)camera.Id).ToList();
+            List<long> cameraListIds = cameras.Select(camera => camera.ID).ToList();
 
             List<SummaryDailyVM> result = new List<SummaryDailyVM>();
 
@@ -943,7 +943,7 @@ namespace TormeTo.Services.CompositeService
 
         public List<SummaryDailyVM> getSummaryDailySavedMinutes(List<FFCamera> cameras)
         {
-            List<long> cameraListIds = cameras.Select(camera => (long)camera.Id).ToList();
+            List<long> cameraListIds = cameras.Select(camera => camera.ID).ToList();
 
             List<SummaryDailyVM> result = new List<SummaryDailyVM>();
 
@@ -991,7 +991,7 @@ namespace TormeTo.Services.CompositeService
         public List<FFReportSummaryDaily> getSummaryDailyResultHourly(List<FFCamera> cameras, DateTime startDate, DateTime endDate, int checkpointThreshold)
         {
             List<FFReportSummaryDaily> result = new List<FFReportSummaryDaily>();
-            List<ulong> cameraIds = cameras.Select(x => x.Id).ToList();
+            List<ulong> cameraIds = cameras.Select(x => (ulong)x.ID).ToList();
             var res = getHourlyValuesInDaily(startDate, endDate, cameraIds);
             var rr = res.Select(r => new SummaryDailyVM()
             {
@@ -1021,7 +1021,7 @@ namespace TormeTo.Services.CompositeService
         public List<FFReportSummaryDaily> getSummaryDailyResultMinutes(List<FFCamera> cameras, DateTime startDate, DateTime endDate, int checkpointThreshold)
         {
             List<FFReportSummaryDaily> result = new List<FFReportSummaryDaily>();
-            List<ulong> cameraIds = cameras.Select(x => x.Id).ToList();
+            List<ulong> cameraIds = cameras.Select(x => (ulong)x.ID).ToList();
             var res = getMinuteValuesInDaily(startDate, endDate, cameraIds);
             var rr = res.Select(r => new SummaryDailyVM()
             {
