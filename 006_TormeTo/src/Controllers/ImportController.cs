@@ -1144,7 +1144,6 @@ namespace TormeTo.Controllers
                                     .UsingJobData("dataType", autoImportSetting.dataType)
                                     .UsingJobData("frequency", autoImportSetting.frequency)
                                     .UsingJobData("importDateTime", Convert.ToString(autoImportSetting.ImportDateTime))
-                                    .WithCalendarIntervalSchedule()
                                     .ForJob(job3)
                                     .Build();
                                 scheduler.ScheduleJob(trigger3).GetAwaiter().GetResult();
@@ -1161,7 +1160,6 @@ namespace TormeTo.Controllers
                                 .UsingJobData("dataType", autoImportSetting.dataType)
                                 .UsingJobData("frequency", autoImportSetting.frequency)
                                 .UsingJobData("importDateTime", Convert.ToString(autoImportSetting.ImportDateTime))
-                                .WithCalendarIntervalSchedule()
                                 .ForJob(job3)
                                 .Build();
                                 scheduler.ScheduleJob(trigger3).GetAwaiter().GetResult();
