@@ -93,6 +93,7 @@ namespace TormeTo.Controllers
             return File(FilePath, "application/force-download", "Analytics Report-" + MyHelper.CompanyName + @"-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf");
         }
 
+        [OutputCache(Duration = 1, VaryByParam = "*")]
         public ActionResult GetDashboardList()
         {
             var userId = userService.GetUser(MyHelper.UserName).ID;
