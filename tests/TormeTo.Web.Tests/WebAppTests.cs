@@ -158,5 +158,21 @@ namespace TormeTo.Web.Tests
             Assert.Contains("<dt>Companies</dt><dd>" + app.CompanyCode + "</dd>", form);
             Assert.Contains("<form action=\"/FensaTix/SavePageAccessUserSettings\" method=\"post\">", form);
         }
+
+        [Fact]
+        public void AProductPageLeavesTheMapsMadeAtStart()
+        {
+            app.Client.PostAsync(SignedInWebApp.Root + "Product/GetBrandList", new FormUrlEncodedContent(new Dictionary<string, string> { ["Skip"] = "0", ["ItemPerPage"] = "10" })).Result.EnsureSuccessStatusCode();
+            // A new counter's heartbeat answers its settings, mapped with the configuration Global.asax made.
+            var beat = new StringContent("{\"InternalIP\":\"127.0.0.1\",\"Port\":\"80\",\"DateTime\":\"2026-12-13 19:00:00\",\"Version\":\"3.0\"}", Encoding.UTF8, "application/json");
+            Assert.Contains("\"LineOut\":55", app.Client.PostAsync(SignedInWebApp.Root + "api/Action/HeartBeat?serial=HB" + app.CompanyCode, beat).Result.Content.ReadAsStringAsync().Result);
+        }
+
+        [Fact]
+        public void AnActionTakingACounterBindsIt()
+        {
+            var reply = app.Client.PostAsync(SignedInWebApp.Root + "FensaTix/SetCounterFloorPlan", new FormUrlEncodedContent(new Dictionary<string, string> { ["ID"] = "0", ["FloorPlanID"] = "0" })).Result;
+            Assert.Contains("Counter / branch floor plan not found", reply.Content.ReadAsStringAsync().Result);
+        }
     }
 }
