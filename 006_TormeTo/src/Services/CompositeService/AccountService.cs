@@ -438,6 +438,7 @@ namespace TormeTo.Services.CompositeService
             if (setting == null)
                 return Status.COMPANY_NOT_EXISTS;
             Mapper.Map(model, setting);
+            setting.FinancialWeekDate = Utility.CheckFinancialWeekDate(setting);
             companySettingRepository.Update(setting);
             unitOfWork.Commit();
             return Status.OK;
