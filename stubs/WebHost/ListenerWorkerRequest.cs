@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 
@@ -144,5 +145,32 @@ namespace WebHost
         }
 
         public override void CloseConnection() => Response.Abort();
+
+        // Called on the request's thread as its handler starts. As ASP.NET on IIS does (Mono's System.Web
+        // sets no synchronization context), an async handler's continuations (an action after its await,
+        // MVC's end of it) run with the request's HttpContext as HttpContext.Current.
+        public override void SetEndOfSendNotification(EndOfSendNotification callback, object extraData) =>
+            SynchronizationContext.SetSynchronizationContext(new RequestSynchronizationContext(HttpContext.Current));
+    }
+
+    /// <summary>Runs a request's continuations with its HttpContext as HttpContext.Current.</summary>
+    public class RequestSynchronizationContext : SynchronizationContext
+    {
+        private readonly HttpContext http;
+
+        public RequestSynchronizationContext(HttpContext http) { this.http = http; }
+
+        public override SynchronizationContext CreateCopy() => this;
+
+        public override void Post(SendOrPostCallback d, object state) => ThreadPool.QueueUserWorkItem(_ => Send(d, state));
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            var (context, current) = (Current, HttpContext.Current);
+            SetSynchronizationContext(this);
+            HttpContext.Current = http;
+            try { d(state); }
+            finally { SetSynchronizationContext(context); HttpContext.Current = current; }
+        }
     }
 }

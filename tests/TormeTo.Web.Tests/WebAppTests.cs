@@ -147,6 +147,7 @@ namespace TormeTo.Web.Tests
             Assert.Contains(app.UserName, landing);
             var json = app.Get("FensaTix/getPageAccessUser?companyCode=" + app.CompanyCode);
             Assert.Contains("\"Username\":\"" + app.UserName + "\",\"Role\":\"admin\"", json);
+            Assert.Contains("\"IsSuccessful\":true", app.Get("FensaTix/GetAreaConfigurationSettingsByBranch?branchId=0"));
         }
 
         [Fact]
