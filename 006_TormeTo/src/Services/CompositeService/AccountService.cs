@@ -235,18 +235,26 @@ namespace TormeTo.Services.CompositeService
             var company = GetCompany(MyHelper.Role == "superadmin" && !string.IsNullOrEmpty(model.CompanyCode) ? model.CompanyCode : MyHelper.CompanyCode);
             if (company == null)
                 return Status.COMPANY_NOT_EXISTS;
-            bool mailPassword = string.IsNullOrEmpty(model.Password);
-            var user = new User
+            AddUser(new User
             {
                 UserName = userName, Name = model.Name, Email = model.Email, CompanyCode = company.CompanyCode, UserRole = model.UserRole,
                 Language = model.Language, DefaultPage = model.DefaultPage
-            };
-            SetPassword(user, mailPassword ? CreateRandomPassword(10) : model.Password);
+            }, model.Password);
+            return Status.OK;
+        }
+
+        /// <summary>
+        /// Saves a new user with the password given; without one, sendVerifyMail gives the user a random
+        /// password and mails it (the one set here only keeps the row from having none).
+        /// </summary>
+        private void AddUser(User user, string password)
+        {
+            bool mailPassword = string.IsNullOrEmpty(password);
+            SetPassword(user, mailPassword ? CreateRandomPassword(10) : password);
             userRepository.Add(user);
             unitOfWork.Commit();
             if (mailPassword)
                 sendVerifyMail(user.Email, user.UserName, true);
-            return Status.OK;
         }
 
         /// <summary>A user's name, e-mail address and role.</summary>
@@ -384,20 +392,14 @@ namespace TormeTo.Services.CompositeService
             if (!string.IsNullOrEmpty(model.FinancialWeekDate)) setting.FinancialWeekDate = model.FinancialWeekDate;
             companySettingRepository.Add(setting);
 
-            bool mailPassword = string.IsNullOrEmpty(model.Password);
             var user = new User
             {
                 UserName = model.UserName.Trim(), Name = string.IsNullOrEmpty(model.UserDisplayName) ? model.UserName.Trim() : model.UserDisplayName,
                 Email = model.EmailAddress, CompanyCode = company.CompanyCode, UserRole = string.IsNullOrEmpty(model.UserRole) ? "admin" : model.UserRole,
                 Language = model.Language
             };
-            SetPassword(user, mailPassword ? CreateRandomPassword(10) : model.Password);
-            userRepository.Add(user);
-            unitOfWork.Commit();
+            AddUser(user, model.Password);
             model.UserID = user.ID;
-
-            if (mailPassword)
-                sendVerifyMail(user.Email, user.UserName, true);
             return new CompanyCreationRequestCreationCheckingViewModel { IsCreated = true, Message = Status.OK.Message };
         }
 
