@@ -38,6 +38,10 @@ namespace TormeTo.Composite.Tests
 #pragma warning restore 618
             // Only the tables a test names are made, from EF's own script for the whole model.
             Database.SetInitializer<TormeToContext>(null);
+            // Once FFCompositeService reads HttpRuntime.AppDomainAppPath, Mono's System.Web answers the app settings
+            // here with none, so the report layer reads its MongoDB setting now, before this collection's tests,
+            // for FullReportTests run after them.
+            new TormeTo.Services.CrudService();
         }
 
         readonly System.Collections.Generic.HashSet<string> made = new System.Collections.Generic.HashSet<string>();
