@@ -86,6 +86,7 @@ namespace SqlServerStandIn
                 new NpgsqlCommand("SELECT pg_terminate_backend(pid) FROM pg_stat_activity WHERE datname = '" + db.Replace("'", "''") + "' AND pid <> pg_backend_pid()", c).ExecuteNonQuery();
                 new NpgsqlCommand("DROP DATABASE " + Translator.Quote(db), c).ExecuteNonQuery();
             }
+            NpgsqlConnection.ClearAllPools();   // idle pooled connections to it were ended above; a new database of the name must not get them
             names.TryRemove(db, out _);
             foreach (var k in known.Where(kv => kv.Value == db).Select(kv => kv.Key).ToList()) known.TryRemove(k, out _);
         }
