@@ -3,10 +3,6 @@ using System.Data.SqlClient;
 using System.IO;
 using SqlServerStandIn;
 
-// The test classes run one after another: Mono 6.8 now and then fails the first calls into an assembly
-// that two test threads load at once ("Method has zero rva").
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace SqlServer.Tests
 {
     /// <summary>Starts the SQL Server stand-in in-process on a free port of 127.0.0.1 (PostgreSQL must run: .ci/sqlserver.sh).</summary>

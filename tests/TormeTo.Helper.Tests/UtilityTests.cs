@@ -4,10 +4,6 @@ using System.IO;
 using TormeTo.Helper;
 using Xunit;
 
-// The test classes run one after another: Mono 6.8 now and then fails the first calls into an assembly
-// that two test threads load at once ("Method has zero rva").
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-
 namespace TormeTo.Helper.Tests
 {
     public class UtilityTests
