@@ -7,6 +7,7 @@ using static QuadeVia.Utility;
 using System.Dynamic;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace QuadeVia.Service
 {
@@ -314,7 +315,7 @@ namespace QuadeVia.Service
 
             public bool ValidateQuery(string query)
             {
-                if (query.ToUpper().Contains("DROP") || query.ToUpper().Contains("DELETE") || query.ToUpper().Contains("ALTER"))
+                if (Regex.IsMatch(query, @"\b(DROP|DELETE|ALTER)\b", RegexOptions.IgnoreCase))
                 {
                     throw new ArgumentException("query", "Query May Contains Delete or Drop Function");
                 }
