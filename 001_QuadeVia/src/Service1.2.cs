@@ -547,6 +547,8 @@ namespace QuadeVia
                 })
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    if (hasProxy)
+                        webClient.Proxy = proxyObject;
 
                     e.ExtraInformation = "1";
                     Utility.LogWriter(AppEnum.LogWriterName.ServerHeartbeat.ToString(), (int)AppEnum.LogWriterMode.ProcessStart, e);
@@ -685,6 +687,8 @@ namespace QuadeVia
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
 
+                        if (hasProxy)
+                            webClient.Proxy = proxyObject;
                         string url = centralServerUrl + "api/Action/PushClientServerCounterHeartBeat";
 
                         webClient.Headers.Add(HttpRequestHeader.ContentType, "application/json");
