@@ -450,7 +450,7 @@ namespace QuadeVia
                     {
                         ex.Message = "ffmpeg not found";
                         Utility.LogWriter(MethodName, 0, ex);
-                        Environment.Exit(2);
+                        return;
                     }
                 }
 
