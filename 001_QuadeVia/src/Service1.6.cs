@@ -42,7 +42,7 @@ namespace QuadeVia
                 exVM.ExtraInformation = counterHealthCheckUrl + "\n";
 
                 using (WebClient wc = new WebClientWithTimeouts { Timeout = timeout }) {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     exVM.ExtraInformation = "2";
                     Utility.LogWriter("Aggregation-daily-counter-healthcheck-aggregation", 3, exVM);
                     string userAgentHeader = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
@@ -346,7 +346,7 @@ GRANT SELECT ON SCHEMA :: [dbo] TO [tortelioServiceBackup]
                             string wcURL = centralServerUrl + @"/Api/Action/UploadDBBackup?sID=" + identification.GUID + @"&companyCode=" + ClientCompanyCode + "&md5=" + md5 + "&fileName=" + zipFileName + "&trigger=superbug";
                             exVM1.ExtraInformation = wcURL;
                             using (WebClient wc = new WebClientWithTimeouts { Timeout = timeout }) {
-                                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                                 if (hasProxy)
                                     wc.Proxy = proxyObject;
 
@@ -467,7 +467,7 @@ GRANT SELECT ON SCHEMA :: [dbo] TO [tortelioServiceBackup]
 
                 List<FFCCPBackupVM> centralServerBackupFileList = new List<FFCCPBackupVM>();
                 using (WebClient wc = new WebClientWithTimeouts { Timeout = timeout }) {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     if (hasProxy)
                         wc.Proxy = proxyObject;
                     string userAgentHeader = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
@@ -511,7 +511,9 @@ GRANT SELECT ON SCHEMA :: [dbo] TO [tortelioServiceBackup]
                         string wcURL = centralServerUrl + @"/Api/Action/UploadDBBackup?sID=" + sGUID + @"&companyCode=" + ClientCompanyCode + "&md5=" + thisFile.md5 + "&fileName=" + thisFile.backupFileName + "&trigger=superbug";
                         string zipLocation = dbzd + thisFile.backupFileName;
                         using (WebClient wc = new WebClientWithTimeouts { Timeout = timeout }) {
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                            if (hasProxy)
+                                wc.Proxy = proxyObject;
                             wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                             wc.Encoding = Encoding.UTF8;
                             try {
@@ -553,7 +555,7 @@ GRANT SELECT ON SCHEMA :: [dbo] TO [tortelioServiceBackup]
                 Utility.LogWriter("ffccp-backup-central-server-cleanup", 3, exVM);
                 List<FFCCPBackupVM> thisServerBackupFile = new List<FFCCPBackupVM>();
                 using (WebClient wc = new WebClientWithTimeouts { Timeout = timeout }) {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     if (hasProxy)
                         wc.Proxy = proxyObject;
                     string userAgentHeader = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
