@@ -46,8 +46,7 @@ namespace QuadeVia
 
                     using (client1)
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                            | SecurityProtocolType.Tls
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                             | SecurityProtocolType.Tls11
                                             | SecurityProtocolType.Tls12;
 
@@ -180,8 +179,7 @@ namespace QuadeVia
 
                                 using (WebClient client = client1)
                                 {
-                                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                                              | SecurityProtocolType.Tls
+                                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                               | SecurityProtocolType.Tls11
                                                                               | SecurityProtocolType.Tls12;
 
@@ -407,8 +405,7 @@ namespace QuadeVia
                 client.Timeout = timeout;
                 using (WebClient client1 = client)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                          | SecurityProtocolType.Tls
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
@@ -456,8 +453,7 @@ namespace QuadeVia
 
                         using (WebClient client3 = client2)
                         {
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                          | SecurityProtocolType.Tls
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
@@ -476,8 +472,7 @@ namespace QuadeVia
 
                     using (WebClient client5 = client4)
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                          | SecurityProtocolType.Tls
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
@@ -490,8 +485,7 @@ namespace QuadeVia
 
                     using (WebClient client7 = client6)
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                          | SecurityProtocolType.Tls
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
@@ -534,8 +528,7 @@ namespace QuadeVia
                 client1.Timeout = timeout;
                 using (WebClient client = client1)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                        | SecurityProtocolType.Tls
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                         | SecurityProtocolType.Tls11
                                         | SecurityProtocolType.Tls12;
 
@@ -556,8 +549,7 @@ namespace QuadeVia
 
                         using (WebClient client4 = client3)
                         {
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                | SecurityProtocolType.Tls
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                 | SecurityProtocolType.Tls11
                                                 | SecurityProtocolType.Tls12;
 
@@ -589,8 +581,7 @@ namespace QuadeVia
 
                                     using (WebClient client6 = client5)
                                     {
-                                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                           | SecurityProtocolType.Tls
+                                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                            | SecurityProtocolType.Tls11
                                                            | SecurityProtocolType.Tls12;
 
@@ -639,8 +630,7 @@ namespace QuadeVia
                 client1.Timeout = timeout;
                 using (WebClient client = client1)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                        | SecurityProtocolType.Tls
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                         | SecurityProtocolType.Tls11
                                         | SecurityProtocolType.Tls12;
 
@@ -685,8 +675,7 @@ namespace QuadeVia
                 client1.Timeout = timeout;
                 using (WebClient client = client1)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                        | SecurityProtocolType.Tls
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                         | SecurityProtocolType.Tls11
                                         | SecurityProtocolType.Tls12;
 
