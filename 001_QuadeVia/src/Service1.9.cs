@@ -440,16 +440,19 @@ namespace QuadeVia
                                     {
                                         fileUploadParamList.segment_index--;
                                         exLog.ExtraInformation += "No file uploaded.\n";
+                                        break;
                                     }
                                     else if (httpStatusCodeFlag == HttpStatusCode.InternalServerError)
                                     {
                                         fileUploadParamList.segment_index--;
                                         exLog.ExtraInformation += "Catch Exception hit in RCCP Upload Chunk.\n";
+                                        break;
                                     }
                                     else
                                     {
                                         fileUploadParamList.segment_index--;
                                         exLog.ExtraInformation += "No status code found for Upload Chunk.\n";
+                                        break;
                                     }
 
                                 }
