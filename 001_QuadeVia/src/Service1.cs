@@ -68,11 +68,10 @@ namespace QuadeVia
 
         private static ModuleConfig TriggerModuleUpdaterToRunModule;
         /// <summary>
-        /// The format uses "hh", the 12-hour field with no AM/PM marker, so "09:30" gives today's
-        /// date at 09:30 while "13:00" is rejected. A missing key or a rejected value throws while
-        /// Service1 is being constructed, before OnStart runs.
+        /// The format uses "HH", the 24-hour field, so "09:30" gives today's date at 09:30 and
+        /// "13:00" gives today's date at 13:00. A missing key takes the installer's "02:00".
         /// </summary>
-        private DateTime DailyPredictiveAnalysisStartTime = DateTime.ParseExact(ConfigurationManager.AppSettings["DailyPredictiveAnalysisStartTime"].ToString(), "hh:mm", CultureInfo.InvariantCulture);
+        private DateTime DailyPredictiveAnalysisStartTime = DateTime.ParseExact(ConfigurationManager.AppSettings["DailyPredictiveAnalysisStartTime"] ?? "02:00", "HH:mm", CultureInfo.InvariantCulture);
 
         public static bool enableVerification;
         public static bool enableVideoConversion;
