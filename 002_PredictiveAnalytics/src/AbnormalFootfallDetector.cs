@@ -31,9 +31,9 @@ namespace PredictiveAnalytics
             // series length. Otherwise the result is 0 rather than an exception.
             if (actualCountData != null && actualCountData.Count() > 0 && predictedCountData != null && predictedCountData.Count() > 0 && actualCountData.Count() == predictedCountData.Count() && windowSize > 0 && windowSize <= actualCountData.Count())
             {
-                // Window starts run from 0 to Count - windowSize - 1. For example, 10 points with
-                // a window of 3 give 7 windows.
-                int totalWindows = actualCountData.Count() - windowSize;
+                // Window starts run from 0 to Count - windowSize. For example, 10 points with
+                // a window of 3 give 8 windows.
+                int totalWindows = actualCountData.Count() - windowSize + 1;
                 int totalPassed = 0;
                 // Counts are widened to float because the ArithmeticModule error functions take
                 // float lists.
@@ -50,8 +50,8 @@ namespace PredictiveAnalytics
                         totalPassed++;
                     }
                 }
-                // This is the share of abnormal windows as a percentage. For example, 2 of 7
-                // windows gives about 28.6.
+                // This is the share of abnormal windows as a percentage. For example, 2 of 8
+                // windows gives 25.
                 return ((totalPassed * 100.0) / totalWindows);
             }
             return 0;

@@ -46,10 +46,10 @@ namespace PredictiveAnalytics.Tests
         {
             var actual = new List<uint> { 100, 100, 100, 100, 100, 100, 100, 100, 100, 100 };
             var predicted = new List<uint> { 100, 100, 100, 100, 100, 100, 100, 100, 400, 100 };
-            // Window starts run 0..6 (10 - 3 = 7 windows); only the one starting at 6 holds the
-            // outlier at 8, since start 7 is never scored.
+            // Window starts run 0..7 (10 - 3 + 1 = 8 windows); the ones starting at 6 and 7 hold
+            // the outlier at 8.
             double score = new AbnormalFootfallDetector().DetectFootfallAnomaly(actual, predicted, 3, 50, 1000);
-            Assert.Equal(100.0 / 7, score, 6);
+            Assert.Equal(200.0 / 8, score, 6);
             Assert.Equal(0, new AbnormalFootfallDetector().DetectFootfallAnomaly(actual, predicted.Take(9).ToList(), 3, 50, 1000));
         }
     }
