@@ -55,14 +55,14 @@ namespace PredictiveAnalytics.Modules
 
         public static float GetMarginOfError(float[] values, float confidenceLevel)
         {
-            if (values != null && values.Count() > 0 && confidenceLevel >= 0 && confidenceLevel <= 1)
+            if (values != null && values.Count() > 1 && confidenceLevel >= 0 && confidenceLevel <= 1)
             {
                 // For a two-sided interval the upper percentile is used: a confidence of 0.95
                 // gives p = 0.975.
                 double p = (confidenceLevel + 1d) / 2; // p is an upper percentile of student distribution
-                // The standard error divides by sqrt(n-1), not sqrt(n). With a single value, n-1
-                // is 0 degrees of freedom.
-                return (float)(StudentT.InvCDF(0, 1, values.Count() - 1, p) * (Statistics.StandardDeviation(values) / Math.Sqrt(values.Count() - 1)));
+                // The standard error divides by sqrt(n). At least two values are needed so that
+                // n-1 degrees of freedom is positive.
+                return (float)(StudentT.InvCDF(0, 1, values.Count() - 1, p) * (Statistics.StandardDeviation(values) / Math.Sqrt(values.Count())));
             }
             return 0;
         }
@@ -108,9 +108,9 @@ namespace PredictiveAnalytics.Modules
                     // least as long.
                     r += (firstList[i] - averageFirst) * (secondList[i] - averageSecond);
                 }
-                // The means are subtracted in the numerator, but the denominator uses raw sums of
-                // squares rather than centred ones.
-                r = r / (float)Math.Sqrt(GetSumOfSquares(firstList) * GetSumOfSquares(secondList)); // Correlation coefficient
+                // The means are subtracted in both the numerator and the centred sums of squares
+                // in the denominator.
+                r = r / (float)Math.Sqrt(GetSumOfSquares(firstList.Select(x => x - averageFirst).ToList()) * GetSumOfSquares(secondList.Select(x => x - averageSecond).ToList())); // Correlation coefficient
                 // This equals r²/(1-r²). For example, r = 0.5 gives 0.25/0.75 ≈ 0.333. At r = ±1
                 // it divides by zero and gives infinity.
                 return r * r / (1 - r * r); // F distribution
