@@ -92,7 +92,7 @@ namespace PredictiveAnalytics.Modules
                 }
                 
                 CountData = CountData.OrderByDescending(data => data.Date).ToList();
-                success = true;
+                success = CountData.Count() > 0;
             }
             return success;
         }
