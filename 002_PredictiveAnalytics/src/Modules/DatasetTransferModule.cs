@@ -100,7 +100,7 @@ namespace PredictiveAnalytics.Modules
                         FFBranchOperatingHour day = OperatingHours.SingleOrDefault(time => time.Day == (int)CountData[i].ValueDateTime.DayOfWeek);
                         // Only the hour is compared, and both ends are inclusive. With opening
                         // hours 09:00–21:00, readings for hours 9 to 21 are kept.
-                        if(CountData[i].AverageValue < 0 || day.isDayOff || CountData[i].ValueDateTime.Hour < day.StartTime.Hour || CountData[i].ValueDateTime.Hour > day.EndTime.Hour)
+                        if(CountData[i].AverageValue < 0 || day == null || day.isDayOff || CountData[i].ValueDateTime.Hour < day.StartTime.Hour || CountData[i].ValueDateTime.Hour > day.EndTime.Hour)
                         {
                             CountData.RemoveAt(i);
                             // Steps back so the element that moved into slot i after the removal
@@ -110,7 +110,7 @@ namespace PredictiveAnalytics.Modules
                     }
                 }
                 CountData = CountData.OrderByDescending(data => data.ValueDateTime).ToList();
-                isSuccessful = true;
+                isSuccessful = CountData.Count() > 0;
             }
             return isSuccessful;
         }
