@@ -75,7 +75,7 @@ namespace PredictiveAnalytics.Modules
 
         public static ushort GetWeekOfMonth(DateTime dateTime)
         {
-            return (ushort)(GetDayOfWeek(dateTime) / CONSTANTS.DAYS_PER_WEEK);
+            return (ushort)((dateTime.Day - 1) / CONSTANTS.DAYS_PER_WEEK);
         }
 
         public static ushort GetWeekOfYear(DateTime dateTime)
