@@ -50,7 +50,8 @@ namespace TormeTo.Code52.i18n
 
         private static string CacheCulture(string originalName, string implementedName)
         {
-            _getImplementedCultureCache.AddOrUpdate(originalName, implementedName, (_, __) => implementedName);
+            if (_cultures.Contains(originalName))
+                _getImplementedCultureCache.AddOrUpdate(originalName, implementedName, (_, __) => implementedName);
             return implementedName;
         }
 
