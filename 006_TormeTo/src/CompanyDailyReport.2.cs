@@ -221,7 +221,7 @@ namespace TormeTo
                         today2++;
                 }
 
-                if ((final_today != strDate || vWData.Count == 0 || visitorHourData.Count == 0 || branchOperatingHourList.Count == 0) && branchSpecOperatingHourList.Count == 0 || (isDayOff == true && branchSpecOperatingHourList.Count > 0))
+                if (final_today != strDate || vWData.Count == 0 || visitorHourData.Count == 0 || (branchOperatingHourList.Count == 0 && branchSpecOperatingHourList.Count == 0) || (isDayOff == true && branchSpecOperatingHourList.Count > 0))
                 {
                     reportTitle.Visible = false;
                     dayDate.Visible = false;
@@ -364,8 +364,8 @@ namespace TormeTo
 
                     int max = visitorHourData.Max(s => s.ValueIn);
                     int min = visitorHourData.Min(s => s.ValueIn);
-                    int max_lastWeek = visitorHourData_lastWeek.Max(s => s.ValueIn);
-                    int min_lastWeek = visitorHourData_lastWeek.Min(s => s.ValueIn);
+                    int max_lastWeek = visitorHourData_lastWeek.Count > 0 ? visitorHourData_lastWeek.Max(s => s.ValueIn) : max;
+                    int min_lastWeek = visitorHourData_lastWeek.Count > 0 ? visitorHourData_lastWeek.Min(s => s.ValueIn) : min;
 
                     int biggestMax = (max > max_lastWeek) ? max : max_lastWeek;
                     int smallestMin = (min < min_lastWeek) ? min : min_lastWeek;
