@@ -16,7 +16,7 @@ namespace TormeTo.Controllers
 
         public override void OnActionExecuting(ActionExecutingContext filterContext)
         {
-            if (!filterContext.HttpContext.Request.IsAjaxRequest())
+            bool isAjax = filterContext.HttpContext.Request.IsAjaxRequest();
             {
                 bool access = false;
                 List<int> pageAccesses = new List<int>();
@@ -67,7 +67,10 @@ namespace TormeTo.Controllers
 
                 if (!access)
                 {
-                    filterContext.Result = new RedirectToRouteResult(new RouteValueDictionary { { "controller", "Account" }, { "action", "Error" } });
+                    if (isAjax)
+                        filterContext.Result = new HttpStatusCodeResult(403);
+                    else
+                        filterContext.Result = new RedirectToRouteResult(new RouteValueDictionary { { "controller", "Account" }, { "action", "Error" } });
                 }
                 filterContext.Controller.ViewBag.PageAccess = pageAccesses;
             }
