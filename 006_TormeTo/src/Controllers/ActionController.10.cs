@@ -125,7 +125,10 @@ namespace TormeTo.Controllers
                     Task.Run(() =>
                     {
                         ProgramLog.Log("ProcessBrokenQueue Message: Start BrokenQueue");
-                        transactionService.ProcessBrokenQueue();
+                        using (TransactionService brokenQueueService = new TransactionService())
+                        {
+                            brokenQueueService.ProcessBrokenQueue();
+                        }
                         ProgramLog.Log("ProcessBrokenQueue Message: End BrokenQueue");
                
                     } );
@@ -977,6 +980,10 @@ namespace TormeTo.Controllers
             {
                 TormeTo.ViewModel.FFCameraViewModel returnCounter = new TormeTo.ViewModel.FFCameraViewModel();
                 returnCounter.Serial = counter.Serial;
+                if (counterHealthCheckLog.Find(f => f.Serial == counter.Serial) == null)
+                {
+                    return returnCounter;
+                }
                 returnCounter.CounterDateTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).CounterDateTime;
                 returnCounter.OperatingStartTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).operatingStartTime;
                 returnCounter.OperatingEndTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).operatingEndTime;
@@ -1086,6 +1093,11 @@ namespace TormeTo.Controllers
             {
                 TormeTo.ViewModel.FFCameraViewModel returnCounter = new TormeTo.ViewModel.FFCameraViewModel();
                 returnCounter.Serial = counter;
+                if (counterHealthCheckLog.Find(f => f.Serial == counter) == null)
+                {
+                    returnCounter.powerUsages = new List<string>();
+                    return returnCounter;
+                }
                 returnCounter.CounterDateTime = counterHealthCheckLog.Find(f => f.Serial == counter).CounterDateTime;
                 returnCounter.OperatingStartTime = counterHealthCheckLog.Find(f => f.Serial == counter).operatingStartTime;
                 returnCounter.OperatingEndTime = counterHealthCheckLog.Find(f => f.Serial == counter).operatingEndTime;
