@@ -58,7 +58,7 @@ namespace TormeTo.Controllers
 		/// Stores device settings only in UTC minutes 50 to 59 of each hour, or at any time when
 		/// forceUpdate is set; outside that window it returns OK and writes nothing.
 		/// </summary>
-		[HttpGet]
+		[HttpGet, HttpPost]
 		[BasicAuth, AllowOptions]
 		public async Task<HttpResponseMessage> ProcessITSettingList(List<ITSetting> ITSettingDataList, string serverGuid ,string resellerCompanyCode,bool forceUpdate = false)
 		{
