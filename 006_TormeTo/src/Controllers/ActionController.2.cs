@@ -120,8 +120,8 @@ namespace TormeTo.Controllers
 
                 int dupCount = 0;
                 List<FFEPosTransactionData> data = new List<FFEPosTransactionData>();
-                var minTime = listposdata.Min(m => m.Timestamp);
-                var maxTime = listposdata.Max(m => m.Timestamp);
+                var minTime = listposdata.Select(m => m.Timestamp).DefaultIfEmpty().Min();
+                var maxTime = listposdata.Select(m => m.Timestamp).DefaultIfEmpty().Max();
 
                 var branches = this.ffBranchService.GetBranches(w => w.BranchCode == "NorvaLix" || w.BranchCode == "Chaumont");
                 var branchList = branches.Select(s => s.ID).ToList();
@@ -143,7 +143,8 @@ namespace TormeTo.Controllers
                 var dupBranchCode = dups.Select(s => s.BranchCode).ToList();
                 var dupBranchId = dups.Select(s => s.BranchId).ToList();
 
-                var dupTransactions = this.ffEposTransactionDataService.GetMany(w => dupTime.Contains(w.Timestamp) && dupBranchCode.Contains(w.BranchCode) && dupBranchId.Contains(w.BranchId)).ToList();
+                var dupTransactions = this.ffEposTransactionDataService.GetMany(w => dupTime.Contains(w.Timestamp) && dupBranchCode.Contains(w.BranchCode) && dupBranchId.Contains(w.BranchId)).ToList()
+                    .Where(w => dups.Any(d => d.Timestamp == w.Timestamp && d.BranchCode == w.BranchCode && d.BranchId == w.BranchId)).ToList();
 
                 this.ffEPosTransactionDataService.BulkDeleteTransactionData2(dupTransactions);
                 this.ffEPosTransactionDataService.BulkInsertTransactionData2(listposdata);
@@ -270,8 +271,8 @@ namespace TormeTo.Controllers
                 List<FFEPosTransactionData> data2 = new List<FFEPosTransactionData>();
 
 
-                var minTime = posTransactionData.Min(m => m.Timestamp);
-                var maxTime = posTransactionData.Max(m => m.Timestamp);
+                var minTime = posTransactionData.Select(m => m.Timestamp).DefaultIfEmpty().Min();
+                var maxTime = posTransactionData.Select(m => m.Timestamp).DefaultIfEmpty().Max();
 
 
                 var branchList = posTransactionData.Select(s => s.BranchId).Distinct().ToList();
@@ -292,7 +293,8 @@ namespace TormeTo.Controllers
                 var dupBranchCode = dups.Select(s => s.BranchCode).ToList();
                 var dupBranchId = dups.Select(s => s.BranchId).ToList();
 
-                var dupTransactions = this.ffEposTransactionDataService.GetMany(w => dupTime.Contains(w.Timestamp) && dupBranchCode.Contains(w.BranchCode) && dupBranchId.Contains(w.BranchId)).ToList();
+                var dupTransactions = this.ffEposTransactionDataService.GetMany(w => dupTime.Contains(w.Timestamp) && dupBranchCode.Contains(w.BranchCode) && dupBranchId.Contains(w.BranchId)).ToList()
+                    .Where(w => dups.Any(d => d.Timestamp == w.Timestamp && d.BranchCode == w.BranchCode && d.BranchId == w.BranchId)).ToList();
                 this.ffEPosTransactionDataService.BulkDeleteTransactionData2(dupTransactions);
                 this.ffEPosTransactionDataService.BulkInsertTransactionData2(posTransactionData);
 
