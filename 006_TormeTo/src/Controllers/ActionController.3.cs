@@ -148,9 +148,9 @@ namespace TormeTo.Controllers
                 {
                     var tempHC = new FFCounterCameraHC
                     {
-                        BranchName = camera.BranchName,
-                        Code = camera.BranchCode,
-                        CompanyCode = camera.CompanyCode,
+                        BranchName = camera != null ? camera.BranchName : null,
+                        Code = camera != null ? camera.BranchCode : null,
+                        CompanyCode = camera != null ? camera.CompanyCode : null,
                         ErrorType = 0,
                         ExternalIP = ipAddress,
                         ExternalPort = "-",
@@ -173,7 +173,7 @@ namespace TormeTo.Controllers
                         Version = "-",
                         DHCP = false,
                         IsVideoUploaded = false,
-                        Serial = camera.Serial,
+                        Serial = camera != null ? camera.Serial : decoded,
                         NetworkStatus = "-",
                         DatabaseStatus = "-",
                         VoltageStatus = "-",
