@@ -34,7 +34,7 @@ namespace TormeTo.Controllers
                 bool rebootFlag = false;
 
                 FFCamera cam = ffCompositeService.GetCamera(c => c.Serial == decoded);
-                if (setting.ErrorCode == "Error")
+                if (cam != null && setting.ErrorCode == "Error")
                 {
                     FFCounterCameraHC hc = new FFCounterCameraHC();
                     hc.BranchName = cam.BranchName;
