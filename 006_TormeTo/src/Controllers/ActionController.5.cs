@@ -443,7 +443,7 @@ namespace TormeTo.Controllers
                         string fileName = fi.Name;
                         if (fileName.Contains("Update_Archive_Predictive_Analytic"))
                         {
-                            int currentRCCPZipNum = Convert.ToInt32((fileName.Split(new Char[] { '_' }))[4]);
+                            int currentRCCPZipNum = Convert.ToInt32((fileName.Split(new Char[] { '_' }))[5]);
                             if (currentRCCPZipNum > LatestZipNum)
                             {
                                 CCPVersion = fileName;
