@@ -120,6 +120,7 @@ namespace TormeTo.Controllers
                 {
                     FFCamera camera = ffCameraService.GetCamera(w => w.Serial == decoded);
                     counterHealthCheckService.CreateNewCounterHealthCheckOnDemand(camera);
+                    counterHealthCheck = counterHealthCheckService.GetCounterHealthCheck(w => w.Serial == decoded);
                 }
                 if (status == "Uploaded")
                 {
@@ -322,7 +323,8 @@ namespace TormeTo.Controllers
                                         String serialFromUploaded = fileToMove.Name.Split('_')[0];
                                         String companyCodeFromUploaded = fileToMove.Name.Split('_')[2];
 
-                                        if (fileToMove.Name.ToLower() == mp4Name.ToLower() || mp4Name.ToLower().Contains(serialFromUploaded) && mp4Name.ToLower().Contains(companyCodeFromUploaded))
+                                        if (fileToMove.Name.ToLower() == mp4Name.ToLower() || mp4Name.ToLower().Contains(serialFromUploaded) && mp4Name.ToLower().Contains(companyCodeFromUploaded)
+                                            && fileToMove.Name.Substring(fileToMove.Name.LastIndexOf('_')).ToLower() == mp4Name.Substring(mp4Name.LastIndexOf('_')).ToLower())
                                         {
                                             String mp4NameWithExportDict = counter.CompanyCode + "_" + counter.CameraName + "_" + counter.Serial + "_" + tmpVideoScheduleTime.ToString("dd-MM-yyyy HH-mm-ss") + ".mp4";
                                             String FensaTixMp4File = Utility.Root() + "Fensatix\\" + mp4NameWithExportDict;
@@ -378,6 +380,7 @@ namespace TormeTo.Controllers
                                 else
                                 {
                                     //RE-Regenerate Old
+                                    ffVideoScheduleService.CreateVideoSchedulesReturnIDs(videoSchedulesToAdd);
                                     model.CameraId = counter.ID;
                                     model.VerifiedBy = !String.IsNullOrEmpty(uploadedVerificationResult.VerifyBy) ? uploadedVerificationResult.VerifyBy : "FensaTix";
                                     model.ReportType = uploadedVerificationResult.ReportType.ReturnReportTypeInt();
