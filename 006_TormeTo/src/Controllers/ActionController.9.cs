@@ -41,6 +41,15 @@ namespace TormeTo.Controllers
             return string.IsNullOrWhiteSpace(fileName) ? "NoName" : fileName;
         }
 
+        private static bool IsFirmwareAtLeast(string version, string minimum)
+        {
+            if (version == null) return false;
+            Version current, required;
+            if (Version.TryParse(version.Trim(), out current) && Version.TryParse(minimum, out required))
+                return current >= required;
+            return string.Compare(version, minimum) >= 0;
+        }
+
         [HttpGet]
         public JsonResult GetOccupancySettings(long branch)
         {
@@ -59,7 +68,7 @@ namespace TormeTo.Controllers
                     FloorY = s.FloorY,
                     SiteFloorOrder = s.SiteFloorOrder,
                     SiteFloorPlanName = s.SiteFloorPlanName,
-                    FirmwareCompatible = string.Compare(s.CameraFirmwareVersion, "3.2.2") < 0 ? false : true,
+                    FirmwareCompatible = IsFirmwareAtLeast(s.CameraFirmwareVersion, "3.2.2"),
                     OccupancyStarted = (DateTime.UtcNow - s.OccupancyStartedAt).TotalMinutes > 15 ? (DateTime.UtcNow - s.OccupancyStartedAt).TotalHours < 24 ? true : false : false
                 }).ToList();
 
