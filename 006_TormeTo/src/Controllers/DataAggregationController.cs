@@ -44,8 +44,8 @@ namespace TormeTo.Controllers
 
                     using (TormeToContext db = new TormeToContext())
                     {
-                        SqlParameter paramStartDat = new SqlParameter("@pStartdate", Convert.ToDateTime(viewModel.FromDate));
-                        SqlParameter paramEndData = new SqlParameter("@pEndDate", Convert.ToDateTime(viewModel.ToDate));
+                        SqlParameter paramStartDat = new SqlParameter("@pStartdate", fromDate);
+                        SqlParameter paramEndData = new SqlParameter("@pEndDate", toDate);
                         if (viewModel.DataFunction == 0)
                         {
                             SqlParameter paramSourceId = new SqlParameter("@pSourceId", viewModel.SourceId);
