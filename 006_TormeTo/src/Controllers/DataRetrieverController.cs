@@ -86,7 +86,7 @@ namespace TormeTo.Controllers
 
             data.ForEach((key, value) =>
             {
-                if (value.First().ValueType == typeof(DataRetrievalDistributionVM).Name)
+                if (value.Any() && value.First().ValueType == typeof(DataRetrievalDistributionVM).Name)
                 {
                     var firstObj = value.First().Value.ParseTo<DataRetrievalDistributionVM>();
 
@@ -182,9 +182,9 @@ namespace TormeTo.Controllers
                 var result = new APIRequestResponse();
 
                 string url = "";
-                if (dataList.Count != 0)
+                if (dataList.Any(x => x.Any()))
                 {
-                    var firstObj = dataList.First().First().ParseTo<Dictionary<String, Object>>();
+                    var firstObj = dataList.SelectMany(x => x).First().ParseTo<Dictionary<String, Object>>();
                     var filter = firstObj.Select(z => new ExportViewModel(z.Key, z.Key)).ToList();
                     var widgetName = dataRetrieverTypeVMs.First().WidgetName;
                     List<object> CombineList = new List<object>();
