@@ -20,6 +20,7 @@ namespace TormeTo.Controllers
             object arg = new object();
             bool flg =
                 TormeTo.Helper.Utility.UploadFile(Request, DocumentSharingPath, "");
+            arg = new { flag = flg };
             return new JsonResult { Data = arg, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
         }
 
@@ -143,7 +144,7 @@ namespace TormeTo.Controllers
             }
         }
 
-        [System.Web.Http.HttpPost]
+        [System.Web.Mvc.HttpPost]
         public JsonResult BatchDeleteFile(List<DocumentViewModel> FileList)
         {
             try
@@ -213,7 +214,7 @@ namespace TormeTo.Controllers
         /// <summary>
         /// Change file category.
         /// </summary>
-        [System.Web.Http.HttpPost]
+        [System.Web.Mvc.HttpPost]
         public JsonResult BatchUpdateFile(List<DocumentViewModel> FileList, string c = "")
         {
             try
@@ -267,7 +268,7 @@ namespace TormeTo.Controllers
             return listOfCategory;
         }
 
-        [System.Web.Http.HttpPost]
+        [System.Web.Mvc.HttpPost]
         public JsonResult DeleteFile(string f)
         {
             var res = new ResponseVM();
@@ -296,7 +297,7 @@ namespace TormeTo.Controllers
         /// <summary>
         /// Single usage only.
         /// </summary>
-        [System.Web.Http.HttpPost]
+        [System.Web.Mvc.HttpPost]
         public JsonResult SubmitFileUpdate(DocumentViewModel fileUpdate)
         {
             bool flg = false;
