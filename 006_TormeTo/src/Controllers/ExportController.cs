@@ -52,25 +52,25 @@ namespace TormeTo.Controllers
             if (image.RawFormat.Equals(ImageFormat.Jpeg))
             {
                 extension = ".jpg";
-                contentType = @"image\jpeg";
+                contentType = @"image/jpeg";
                 imageFormat = ImageFormat.Jpeg;
             }
             if (image.RawFormat.Equals(ImageFormat.Bmp))
             {
                 extension = ".bmp";
-                contentType = @"image\bmp";
+                contentType = @"image/bmp";
                 imageFormat = ImageFormat.Bmp;
             }
             if (image.RawFormat.Equals(ImageFormat.Png))
             {
                 extension = ".png";
-                contentType = @"image\png";
+                contentType = @"image/png";
                 imageFormat = ImageFormat.Png;
             }
             if (image.RawFormat.Equals(ImageFormat.Gif))
             {
                 extension = ".gif";
-                contentType = @"image\gif";
+                contentType = @"image/gif";
                 imageFormat = ImageFormat.Gif;
             }
             // An in-memory bitmap still gets the ".bmp" extension, but imageFormat keeps MemoryBmp
@@ -78,13 +78,13 @@ namespace TormeTo.Controllers
             if (image.RawFormat.Equals(ImageFormat.MemoryBmp))
             {
                 extension = ".bmp";
-                contentType = @"image\bmp";
+                contentType = @"image/bmp";
                 imageFormat = ImageFormat.MemoryBmp;
             }
             if (image.RawFormat.Equals(ImageFormat.Tiff))
             {
                 extension = ".tif";
-                contentType = @"image\tiff";
+                contentType = @"image/tiff";
                 imageFormat = ImageFormat.Tiff;
             }
         }
