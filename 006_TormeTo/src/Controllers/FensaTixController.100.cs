@@ -44,8 +44,8 @@ namespace TormeTo.Controllers
                 var branchOperatingHours = ffBranchOperatingHourService.GetCompanyBranchOperatingHourList(allUserBranchId)
 					.Where(x => !x.isDayOff && x.Day == (int)startd.DayOfWeek);
 
-				var operatingHourEndTime	= branchOperatingHours.Max(x => x.EndTime.TimeOfDay);
-				var operatingHourStartTime	= branchOperatingHours.Min(x => x.StartTime.TimeOfDay);
+				var operatingHourEndTime	= branchOperatingHours.Count() > 0 ? branchOperatingHours.Max(x => x.EndTime.TimeOfDay) : new TimeSpan();
+				var operatingHourStartTime	= branchOperatingHours.Count() > 0 ? branchOperatingHours.Min(x => x.StartTime.TimeOfDay) : new TimeSpan();
 
 				var hourlyDataLst = ffCompositeService.GetBranchHourlyReport(startd.AddDays(-6), startd, "", 0, startd.AddDays(-6).DayOfWeek, true, company.CompanyCode);
 				var groupHourlyData = hourlyDataLst.Where(x => x.ValueDateTime.TimeOfDay >= operatingHourStartTime
@@ -235,8 +235,10 @@ namespace TormeTo.Controllers
 					response.URL = ReportStorageUrl;
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				response.statusCode = 500;
+				response.errorMessage = ex.GetExceptionDetails();
 			}
 			return response.ToJsonResult();
 		}
