@@ -30,7 +30,7 @@ namespace TormeTo.Controllers
             {
                 var startd = DateTime.ParseExact(selectedDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 Company CompanyMaster = null;
-                if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined")
+                if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined" && compCodeToPass == MyHelper.CompanyCode)
                 {
                     CompanyMaster = companyService.GetCompany(compCodeToPass);
                 }
