@@ -34,6 +34,8 @@ namespace TormeTo.Controllers
                 if (ffbranches[i].ID == branchId)
                     branchCode = ffbranches[i].BranchCode;
             }
+            if (!ffbranches.Any(b => b.ID == branchId))
+                return new JsonResult { Data = model, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
 
 
             var today = DateTime.Today;
@@ -125,9 +127,11 @@ namespace TormeTo.Controllers
             return result;
         }
 
-        [HttpGet, AllowAnonymous]
+        [HttpGet]
         public JsonResult getStoreSalesConversionHourly(long branchId, DateTime date)
         {
+            if (MyHelper.Role != "superadmin" && !ffCompositeService.GetAllBranches(MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, false).Any(b => b.ID == branchId))
+                return new JsonResult { Data = new List<EPosTransactionData>(), JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             DateTime endDate = date.AddDays(7);
             var ffbranch = ffBranchService.GetBranch(branchId);
 
