@@ -330,7 +330,7 @@ namespace TormeTo.Controllers
                 }
             }
 
-            for (var i = 0; i < thisYearWeekdayFootfall.data.Count(); i++)
+            for (var i = 0; i < thisYearWeekendFootfall.data.Count(); i++)
             {
                 if(weekendSum[i] != 0)
                 {
@@ -361,7 +361,7 @@ namespace TormeTo.Controllers
 
             if (!weekEndMatched)
             {
-                for (int i = 0; i < 24; i++)
+                for (int i = 0; i < thisYearWeekendFootfall.data.Count(); i++)
                 {
                     if (i < weekendStart || i > weekendEnd)
                     {
