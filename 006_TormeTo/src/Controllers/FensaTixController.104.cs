@@ -93,7 +93,7 @@ namespace TormeTo.Controllers
 
                 if (selectedReportRegionID.Count == 0)
                 {
-                    if (isEmail || MyHelper.Role.Equals("admin") || MyHelper.Role.Equals("superadmin"))
+                    if (MyHelper.Role.Equals("admin") || MyHelper.Role.Equals("superadmin"))
                     {
                         var companyID = companyService.GetCompanyWhere(w => w.CompanyCode.Equals(company.CompanyCode)).ID;
                         ffBranches = ffBranchService.GetBranches(w => w.CompanyId == companyID)
