@@ -21,7 +21,9 @@ namespace TormeTo.Controllers
 		[AllowAnonymous]
 		public ActionResult GetCompanyWideWeeklySalesConversionReport(string start, string end, string selectedRegionID = "")
 		{
+			// Open to the report page rendered to PDF, whose Pass token names the company; without sign-in or token there is none.
 			var selectedCompany = companyService.GetCompany(MyHelper.CompanyCode);
+			if (selectedCompany == null) return new HttpUnauthorizedResult();
 			var compSetting = companySettingService.GetCompanySetting(w => w.CompanyId == selectedCompany.ID);
 
 			DayOfWeek firstDayOfWeek = DayOfWeek.Sunday;
@@ -49,14 +51,14 @@ namespace TormeTo.Controllers
 			var compareLastWeekEnd = Utility.ConvertToTimestamp(compareEndDate.AddDays(-7));
 			var leagueDateTo = compareEndDate;
 			var year = compareStartDate.Year;
-			var financialWeek = GetFinancialWeekList(compareStartDate, compSetting);
+			var financialWeek = GetFinancialWeekList(compareStartDate, compSetting ?? new CompanySetting { FinancialWeekDate = "01/01/2000" });
 
-			compSetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(compSetting);
-			var list = new List<string>(compSetting.FinancialWeekDate.Split(new string[] { "/" }, StringSplitOptions.None));
+			if (compSetting != null) { compSetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(compSetting); }
+			var list = compSetting != null ? new List<string>(compSetting.FinancialWeekDate.Split(new string[] { "/" }, StringSplitOptions.None)) : new List<string>(financalWeekParam);
 			string startDayText = "";
 			string startMonthText = "";
 
-			if (string.Equals(compSetting.DateFormat.ToLower(), "datefirst"))
+			if (compSetting != null && string.Equals(compSetting.DateFormat.ToLower(), "datefirst"))
 			{
 				startDayText = list[0];
 				startMonthText = list[1];
