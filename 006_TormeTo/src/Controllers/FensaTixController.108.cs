@@ -435,8 +435,8 @@ namespace TormeTo.Controllers
             List<string> hourWeekend = new List<string>();
             int j = 0;
             // Only the first 24 hours starting at startd are used for hour and hourWeekend. hours
-            // and hourOnly grow until a month before endd plus one day.
-            for (DateTime date = startd; date <= endd.AddMonths(-1).AddDays(1); date = date.AddHours(1))
+            // and hourOnly cover every hour from startd to the end of endd.
+            for (DateTime date = startd; date < endd.AddDays(1); date = date.AddHours(1))
             {
                 hours.Add(date.ToString("H:00 (ddd)"));
                 hourOnly.Add(date.ToString("H:00"));
@@ -2290,7 +2290,7 @@ namespace TormeTo.Controllers
                 i_temp++;
             }
 
-            for (DateTime d = endd.AddMonths(-1).AddDays(1); d < endd.AddDays(1); d = d.AddDays(1))
+            for (DateTime d = endd.AddDays(-30); d < endd.AddDays(1); d = d.AddDays(1))
             {
                 DailyData salesDailyData = cameraTrafficDailyReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                 DailyData footfallDailyData = eposReportSummaryDailyReportResultViewModel.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
