@@ -64,6 +64,12 @@ namespace TormeTo.Controllers
             else
             {
                 firstDayOfWeek = DayOfWeek.Monday;
+                return new JsonResult()
+                {
+                    Data = 0,
+                    JsonRequestBehavior = JsonRequestBehavior.AllowGet,
+                    MaxJsonLength = Int32.MaxValue
+                };
             }
 
             workSetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(workSetting);
