@@ -110,7 +110,7 @@ namespace TormeTo.Controllers
 
                 if (allRegionSiteTags.Count == 0)
                 {
-                    if (isEmail || MyHelper.Role.Equals("admin") || MyHelper.Role.Equals("superadmin"))
+                    if (MyHelper.Role.Equals("admin") || MyHelper.Role.Equals("superadmin"))
                     {
                         var branchList = companyService.GetCompanyWhere(w => w.CompanyCode.Equals(company.CompanyCode));
                         long companyID = branchList.ID;
