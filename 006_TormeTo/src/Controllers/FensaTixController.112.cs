@@ -79,6 +79,10 @@ namespace TormeTo.Controllers
                 if (branches[i].ID == branchId)
                     branchCode = branches[i].BranchCode;
             }
+            if (branchId != 0 && !branches.Any(b => b.ID == branchId))
+            {
+                return Json(viewModel, JsonRequestBehavior.AllowGet);
+            }
 
             //------------------------Region-----------------------------------
             RegionalSiteViewModel regionalTagSites = new RegionalSiteViewModel();
@@ -280,6 +284,7 @@ namespace TormeTo.Controllers
             hoursStoresVM.branchCode.Add(branchCode);
             #endregion
 
+            List<double[]> hourlyOutsideTraffic = new List<double[]>();
             if (CurrentLYYearhourlyData.ThisYear.Count() != 0 && CurrentLYBeforeYearhourlyData.ThisYear.Count() != 0 && summaryDaily.Count != 0)
             {
                 for (DateTime d = rptStartDate; d <= rptEndDate; d = d.AddDays(1))
@@ -299,7 +304,7 @@ namespace TormeTo.Controllers
                     storeHourData.averageTurnInRate = summaryHourly.Any() ? summaryHourly.Average(v => v.TurnInRate) : 0;
 
                     List<SummaryHourlyVM> hunreds = summaryhourlyData.Where(g => g.ValueDateTime.Date == d.Date).ToList();
-                    for (int i = 0; i < minindex; i++)
+                    for (int i = 0; i < minindex && i < hunreds.Count; i++)
                     {
                         if (hunreds[i].OutsideTraffic != 0)
                         {
@@ -308,10 +313,13 @@ namespace TormeTo.Controllers
                         }
                     }
 
+                    double[] dayTraffic = new double[24];
                     foreach (var hundred in hunreds)
                     {
                         storeHourData.outsideTraffic.Add(storeHourData.isCounterOn ? hundred.OutsideTraffic : 0);
+                        dayTraffic[hundred.ValueDateTime.Hour] += storeHourData.isCounterOn ? hundred.OutsideTraffic : 0;
                     }
+                    hourlyOutsideTraffic.Add(dayTraffic);
 
                     DayOfWeek weekSaturday = DayOfWeek.Sunday;
                     DayOfWeek weekSunday = DayOfWeek.Sunday;
@@ -408,7 +416,7 @@ namespace TormeTo.Controllers
                 {
                     StoreHourData temp = hoursStoresVM.data[index];
                     List<double> avgOutsideTraffic = temp.avgOutsideTraffic;
-                    List<double> outsideTraffic = temp.outsideTraffic;
+                    double[] outsideTraffic = hourlyOutsideTraffic[index];
                     bool isDayOff = temp.operatingHours.isDayOff;
                     temp.extendedHour = 0;
                     double totalAvgOutsideTraffic = 0;
