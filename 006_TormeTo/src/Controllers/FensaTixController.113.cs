@@ -209,6 +209,8 @@ namespace TormeTo.Controllers
 
             branchIds = branchIds.Where(w => w != -1).ToList();
             branchNames = branchNames.Where(w => w != "-1").ToList();
+            storeHour.branchId = branchIds;
+            storeHour.branchName = branchNames;
 
             for (int index = 0; index < branchIds.Count(); index++)
             {
