@@ -163,7 +163,7 @@ namespace TormeTo.Controllers
                 });
             // The group total averages the per-branch averages, so each branch weighs the same no
             // matter how many active days it had.
-            var commonData = gByAll.Where(w => groupOneBranchIdList.Contains(w.BranchId));
+            var commonData = gByAll.Where(w => groupOneBranchIdList.Contains(w.BranchId)).ToList().DefaultIfEmpty(new BranchSummaryDailyReportViewModel());
             firstData.visitorTotal = (int)commonData.Average(a => a.ValueIn);
             firstData.OutsideTrafficTotal = (int)commonData.Average(a => a.OutsideTraffic);
             // This uses the truncated int averages, so it can differ slightly from averaging the
@@ -175,7 +175,7 @@ namespace TormeTo.Controllers
             firstData.SalesConversionTotal = commonData.Average(a => a.SalesConversion);
             firstData.NewCustomerRate = commonData.Average(a => a.NewCustomerRate);
 
-            var groupTwoData = gByAll.Where(w => groupTwoBranchIdList.Contains(w.BranchId));
+            var groupTwoData = gByAll.Where(w => groupTwoBranchIdList.Contains(w.BranchId)).ToList().DefaultIfEmpty(new BranchSummaryDailyReportViewModel());
             secondData.visitorTotal = (int)groupTwoData.Average(a => a.ValueIn);
             secondData.OutsideTrafficTotal = (int)groupTwoData.Average(a => a.OutsideTraffic);
             secondData.TurnInRateTotal = (int)groupTwoData.Average(a => a.OutsideTraffic) == 0 ? 0 : Math.Round(((int)groupTwoData.Average(a => a.ValueIn) * (double)1 * 100 / ((int)groupTwoData.Average(a => a.ValueIn) + (int)groupTwoData.Average(a => a.OutsideTraffic))), 2);
