@@ -96,6 +96,11 @@ namespace TormeTo.Controllers
                 }
             }
 
+            if (branchId != 0 && !branchCodeList.Contains(branchId) && !CanAccessBranch(branchId))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
+
             string[] periodOne = periodOneList.Split(',');
             string[] periodTwo = periodTwoList.Split(',');
 
@@ -156,8 +161,8 @@ namespace TormeTo.Controllers
                 ValueDateTime = s.ValueDateTime,
             });
 
-            var periodOneData = summaryReport.Where(w => periodOneDateList.Contains(w.ValueDateTime));
-            var periodTwoData = summaryReport.Where(w => periodTwoDateList.Contains(w.ValueDateTime));
+            var periodOneData = summaryReport.Where(w => periodOneDateList.Contains(w.ValueDateTime)).DefaultIfEmpty(new BranchSummaryDailyReportViewModel());
+            var periodTwoData = summaryReport.Where(w => periodTwoDateList.Contains(w.ValueDateTime)).DefaultIfEmpty(new BranchSummaryDailyReportViewModel());
 
             periodOneCharts.visitorTotal = (int)periodOneData.Average(a => a.ValueIn);
             periodOneCharts.OutsideTrafficTotal = (int)periodOneData.Average(a => a.OutsideTraffic);
@@ -249,6 +254,10 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult GetZone(long branchId)
         {
+            if (!CanAccessBranch(branchId))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
             //init result
             List<ViewModel.SummaryZoneVM> zones = new List<ViewModel.SummaryZoneVM>();
 
@@ -330,6 +339,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult SaveZone(ViewModel.SummaryZoneVM[] param, long branchId, string layoutUrl)
         {
+            if (!CanAccessBranch(branchId))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
             var floor = ffBranchFloorService.GetFFBranchFloor(f=>f.BranchId== branchId);
             if (floor == null)
             {
@@ -373,6 +386,18 @@ namespace TormeTo.Controllers
                 Data = param,
                 JsonRequestBehavior = JsonRequestBehavior.AllowGet
             };
+        }
+
+        private bool CanAccessBranch(long branchId)
+        {
+            List<Models.FFBranch> listBranches = null;
+            if (Helper.MyHelper.Role == "superadmin")
+                listBranches = ffCompositeService.GetAllBranches();
+            else if (Helper.MyHelper.Role == "demo")
+                listBranches = ffCompositeService.GetAllBranches("demo", false);
+            else
+                listBranches = ffCompositeService.GetAllBranches(Helper.MyHelper.CompanyCode, false);
+            return listBranches != null && listBranches.Any(b => b.ID == branchId);
         }
 
         [HttpPost]
