@@ -262,7 +262,7 @@ namespace TormeTo.Controllers
                 {
                     companyID = comID,
                     UserGroups = defaultGroup,
-                    notificationCat = allNotifications.Select(s => s.ID).ToList()
+                    notificationCat = toInsert
                 });
 
             }
