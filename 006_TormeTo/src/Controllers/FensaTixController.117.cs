@@ -202,6 +202,9 @@ namespace TormeTo.Controllers
 
         public void delDashboard(long id)
         {
+            var userId = userService.GetUser(MyHelper.UserName).ID;
+            if (!ffDashboardService.GetMany(w => w.ID == id && w.UserId == userId).Any())
+                return;
             IEnumerable<FFDashboardDetail> details = ffDashboardDetailService.GetMany(w => w.DashboardId == id);
             foreach (FFDashboardDetail d in details)
             {
@@ -255,10 +258,15 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult dashboardDetails(int dashboardPage)
         {
+            var userId = userService.GetUser(MyHelper.UserName).ID;
+            if (!ffDashboardService.GetMany(w => w.ID == dashboardPage && w.UserId == userId).Any())
+                return Json(new List<FFDashboardDetail>(), JsonRequestBehavior.AllowGet);
             IEnumerable<FFDashboardDetail> details = ffDashboardDetailService.GetMany(w => w.DashboardId == dashboardPage).OrderBy(s => s.SortOrder);
             foreach (var d in details) {
                 string fromDate = "";
                 string toDate = "";
+                if (d.FromDate == null)
+                    continue;
                 string[] fromDateArr = d.FromDate.Split(',');
                 string[] toDateArr = d.ToDate.Split(',');
                 for (int i = 0; i < fromDateArr.Length; i++)
@@ -277,14 +285,15 @@ namespace TormeTo.Controllers
                     }
                     else if (fromDateArr[i] == "thisWeek")
                     {
-                        var EndOfWeek = DateTime.Now.AddDays((7 - Convert.ToInt16(DateTime.Now.DayOfWeek)));
+                        int dayOfWeek = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1;
+                        var EndOfWeek = DateTime.Now.AddDays((7 - dayOfWeek));
 
                         if (EndOfWeek > DateTime.Now)
                         {
                             EndOfWeek = DateTime.Now;
                         }
 
-                        fromDate += "," + DateTime.Now.AddDays(-Convert.ToInt16(DateTime.Now.DayOfWeek) + 1).ToString("dd/MM/yyyy");
+                        fromDate += "," + DateTime.Now.AddDays(-dayOfWeek + 1).ToString("dd/MM/yyyy");
                         toDate += "," + EndOfWeek.ToString("dd/MM/yyyy");
 
                     }
@@ -297,8 +306,9 @@ namespace TormeTo.Controllers
                     else if (fromDateArr[i] == "lastWeek")
                     {
                         var date = calendar.AddWeeks(DateTime.Now, -1);
-                        var dtFirst = date.AddDays(-(int)(date.DayOfWeek) + 1);
-                        var dtLast = date.AddDays(7 - (int)(date.DayOfWeek));
+                        int lastDayOfWeek = ((int)date.DayOfWeek + 6) % 7 + 1;
+                        var dtFirst = date.AddDays(-lastDayOfWeek + 1);
+                        var dtLast = date.AddDays(7 - lastDayOfWeek);
 
                         fromDate += "," + dtFirst.ToString("dd/MM/yyyy");
                         toDate += "," + dtLast.ToString("dd/MM/yyyy");
@@ -367,6 +377,8 @@ namespace TormeTo.Controllers
             DashboardDetailsVM testing = Newtonsoft.Json.JsonConvert.DeserializeObject<DashboardDetailsVM>(data);
             var userId = userService.GetUser(MyHelper.UserName).ID;
             var addFFDashDetail = new FFDashboardDetail();
+            if (testing.DashboardID != 0 && !ffDashboardService.GetMany(w => w.ID == testing.DashboardID && w.UserId == userId).Any())
+                throw new HttpException(403, "Forbidden");
             if (testing.DashboardID == 0)
                 addFFDashDetail.DashboardId = ffDashboardService.GetFFDashboardbyUserId(userId).OrderByDescending(o => o.DateTimeCreated).FirstOrDefault().ID;
                 else
