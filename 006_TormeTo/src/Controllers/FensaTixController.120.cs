@@ -118,7 +118,11 @@ namespace TormeTo.Controllers
                 allCameras = ffCameraService.GetCameras(w => temp.Contains(w.BranchId)).ToList();
             }
             else {
-                allCameras = ffCameraService.GetCameras(w => w.BranchId == branchId).ToList();
+                User user = userService.GetUser(MyHelper.UserName);
+                if (ffCompositeService.GetUserBranches(user.UserName).Any(b => b.ID == branchId))
+                {
+                    allCameras = ffCameraService.GetCameras(w => w.BranchId == branchId).ToList();
+                }
             }
 
             IEnumerable<long> temp1 = allCameras.Select(s => s.ID);
@@ -242,9 +246,9 @@ namespace TormeTo.Controllers
                 ffServerService.UpdateFFServer(ffserver);
                 return new JsonResult { Data = new { result = true }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return new JsonResult { Data = new { result = false, message = e.Message + " | " + e.StackTrace }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+                return new JsonResult { Data = new { result = false, message = "The update could not be completed." }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
         }
 
@@ -260,9 +264,9 @@ namespace TormeTo.Controllers
                 ffServerService.UpdateFFServer(ffserver);
                 return new JsonResult { Data = new { result = true }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return new JsonResult { Data = new { result = false, message = e.Message + " | " + e.StackTrace }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+                return new JsonResult { Data = new { result = false, message = "The update could not be completed." }, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
         }
 
