@@ -131,7 +131,11 @@ namespace TormeTo.Controllers
             if (branchId != -1)
             {
                 if (pdf)
+                {
+                    if (MyHelper.Role != "superadmin" && !ffCompositeService.GetAllBranches(MyHelper.CompanyCode).Any(b => b.ID == branchId))
+                        return HttpNotFound();
                     cams = ffCameraService.GetCameras(c=>c.BranchId == branchId).ToList();
+                }
                 else
                     cams = ffCompositeService.GetAllCameras(MyHelper.CompanyCode).ToList();
             }                
@@ -268,7 +272,7 @@ namespace TormeTo.Controllers
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
             if(pdf)
             {
-                ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(pdfCompanyCode);
+                ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(MyHelper.Role == "superadmin" ? pdfCompanyCode : MyHelper.CompanyCode);
             }
             else
             {
