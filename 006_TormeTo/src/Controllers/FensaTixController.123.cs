@@ -267,6 +267,7 @@ namespace TormeTo.Controllers
                                 itSettingNew.ProxyUsername = counterITSetting.ProxyUsername;
                                 itSettingNew.ProxyPassword = counterITSetting.ProxyPassword;
                                 itSettingNew.KeyCode = keycode;
+                                itSettingNew.CounterKeyCode = keycode;
                                 itSettingNew.MTU = counterITSetting.MTU;
                                 itSettingNew.Server = counterITSetting.Server;
                                 itSettingNew.CounterReplace = 1;
