@@ -55,6 +55,10 @@ namespace TormeTo.Controllers
                 if (MyHelper.Role == "superadmin" || companyService.GetCompany(MyHelper.CompanyCode) != null)
                 {
                     var camera = ffCameraService.GetCamera(w => w.Serial == serial);
+                    if (MyHelper.Role != "superadmin" && camera.CompanyCode != MyHelper.CompanyCode)
+                    {
+                        return false;
+                    }
                     camera.CameraName = cameraName;
                     ffCameraService.UpdateCamera(camera);
                     return true;
@@ -145,7 +149,7 @@ namespace TormeTo.Controllers
                         LastOnlineMinutes = Utility.CounterLastOnlineMinute(counter.LastHeartBeat),
                         OverallAccuracyIn = latestReport.OverallAccuracyIn,
                         OverallAccuracyOut = latestReport.OverallAccuracyOut,
-                        CounterVerifiedDateTimeString = verificationReports.Count <= 0 ? Utility.ConvertToDateTime(healthCheck.ParamLastUpdatedTimestamp).ToString("yyyy-MM-dd") : Utility.ConvertToDateTime(latestReport.Timestamp).ToString("yyyy-MM-dd"),
+                        CounterVerifiedDateTimeString = verificationReports.Count <= 0 ? (healthCheck == null ? "" : Utility.ConvertToDateTime(healthCheck.ParamLastUpdatedTimestamp).ToString("yyyy-MM-dd")) : Utility.ConvertToDateTime(latestReport.Timestamp).ToString("yyyy-MM-dd"),
 
                         CameraFirmwareVersion = counter.CameraFirmwareVersion,
 
@@ -289,7 +293,7 @@ namespace TormeTo.Controllers
             {
                 var errorResponse = new
                 {
-                    ErrorMessage = ex.Message + "\n" + ex.StackTrace
+                    ErrorMessage = "Unable to retrieve counter details"
                 };
                 result = new ContentResult
                 {
