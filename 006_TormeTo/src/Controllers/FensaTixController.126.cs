@@ -278,13 +278,13 @@ namespace TormeTo.Controllers
             }
             catch (Exception ex)
             {
-                // The 500 status goes only into the body text, because the HTTP status code of the
-                // result is left at its default.
+                // The 500 status is set on the HTTP response and repeated in the JSON body.
                 response.Status = 500;
                 response.Error = ex.GetExceptionDetails();
+                Response.StatusCode = 500;
                 return new ContentResult
                 {
-                    Content = ex.Message + "\n" + ex.StackTrace + "\n From API: \n HTTP Status: " + response.Status.ToString() + "\nError Details: " + response.Error,
+                    Content = new JavaScriptSerializer().Serialize(new { Status = response.Status, Error = "An error occurred while loading data." }),
                     ContentType = "application/json"
                 };
             }
