@@ -155,7 +155,7 @@ namespace TormeTo.Controllers
                     unallocatedCounterList.OnlineCounters = counterList_Online;
                     unallocatedCounterList.OfflineCounters = counterList_Offline;
                 }
-                else if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || parentResponse.IsParentCompany)
+                else if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || (parentResponse.IsParentCompany && MyHelper.Role != "user"))
                 {
                     // A parent company sees only its child companies, not itself. A non-parent
                     // admin or demo user sees just their own company. myCompanyList is a fresh
@@ -201,7 +201,7 @@ namespace TormeTo.Controllers
                     var companyIDList = companyList.Select(s => s.ID).ToList();
 
                     // thisUser is dereferenced directly. If no user matches MyHelper.UserName, the
-                    // exception is caught below and returned as the response body.
+                    // exception is caught below and a generic error is returned.
                     var thisUser = userService.GetUser(MyHelper.UserName);
 
                     var userAccessList = ffUserAccessService.GetAllUserGrantedList(thisUser.ID).ToList();
@@ -278,11 +278,13 @@ namespace TormeTo.Controllers
             }
             catch (Exception ex)
             {
-                // On any failure, the message and stack trace are returned as the content, with
-                // the JSON content type but not as JSON.
+                // On any failure, the details are traced on the server and a generic JSON error
+                // is returned with a server error status.
+                Trace.TraceError(ex.ToString());
+                Response.StatusCode = 500;
                 result = new ContentResult
                 {
-                    Content = ex.Message + "\n" + ex.StackTrace,
+                    Content = "{\"error\":\"An error occurred while loading the counter list.\"}",
                     ContentType = "application/json"
                 };
             }
