@@ -15,7 +15,7 @@ namespace TormeTo.Controllers
 {
     public partial class FensaTixController : Controller
     {
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult BulkValidateBranch()
         {
             Company company = companyService.GetCompany(MyHelper.CompanyCode);
@@ -67,6 +67,7 @@ namespace TormeTo.Controllers
 
                         ExcelWorksheet ws = package.Workbook.Worksheets["Branch Data"];
 
+                        dt = new DataTable();
                         bool hasHeader = true; // adjust accordingly
                                                // add DataColumns to DataTable
                         foreach (ExcelRangeBase firstRowCell in ws.Cells[1, 1, 1, ws.Dimension.End.Column])
@@ -727,7 +728,7 @@ namespace TormeTo.Controllers
                                         }
 
                                         string psi = row[41].ToString();
-                                        if (isStaticIP && string.IsNullOrEmpty(psi) && psi.Split('.').Length != 4)
+                                        if (isStaticIP && (string.IsNullOrEmpty(psi) || psi.Split('.').Length != 4))
                                         {
                                             isValid = false;
                                             errDetail = "Row: " + (index + 2).ToString() + " | IT Setting | Please specific a valid store subnet mask address";
@@ -735,7 +736,7 @@ namespace TormeTo.Controllers
                                         }
 
                                         string psip = row[42].ToString();
-                                        if (isStaticIP && string.IsNullOrEmpty(psip) && psip.Split('.').Length != 4)
+                                        if (isStaticIP && (string.IsNullOrEmpty(psip) || psip.Split('.').Length != 4))
                                         {
                                             isValid = false;
                                             errDetail = "Row: " + (index + 2).ToString() + " | IT Setting | Please specific a valid store gateway address";
@@ -764,7 +765,7 @@ namespace TormeTo.Controllers
                                         }
 
                                         string prdns = row[44].ToString();
-                                        if (isStaticIP && string.IsNullOrEmpty(prdns) && prdns.Split('.').Length != 4)
+                                        if (isStaticIP && (string.IsNullOrEmpty(prdns) || prdns.Split('.').Length != 4))
                                         {
                                             isValid = false;
                                             errDetail = "Row: " + (index + 2).ToString() + " | IT Setting | Please specific a valid store primary DNS address";
@@ -772,7 +773,7 @@ namespace TormeTo.Controllers
                                         }
 
                                         string psdns = row[45].ToString();
-                                        if (isStaticIP && string.IsNullOrEmpty(psdns) && psdns.Split('.').Length != 4)
+                                        if (isStaticIP && (string.IsNullOrEmpty(psdns) || psdns.Split('.').Length != 4))
                                         {
                                             isValid = false;
                                             errDetail = "Row: " + (index + 2).ToString() + " | IT Setting | Please specific a valid store secondary DNS address";
