@@ -209,7 +209,7 @@ namespace TormeTo.Controllers
 
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
 
-            if (pdf)
+            if (pdf && (MyHelper.Role == "superadmin" || pdfCompanyCode == MyHelper.CompanyCode))
             {
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(pdfCompanyCode);
             }
