@@ -232,7 +232,7 @@ namespace TormeTo.Controllers
                 if (thisFloorPlan != null)
                 {
 
-                    long floorOrder = (floorPlanDetails.FloorOrder != -1) ? floorPlanDetails.FloorOrder : ((SameSiteFloorplanList.Count == 0) ? 0 : ((SameSiteFloorplanList.Count != 0) ? SameSiteFloorplanList.Select(s => s.Order).Distinct().First() + 1 : 0));
+                    long floorOrder = (floorPlanDetails.FloorOrder != -1) ? floorPlanDetails.FloorOrder : ((SameSiteFloorplanList.Count == 0) ? 0 : ((SameSiteFloorplanList.Count != 0) ? SameSiteFloorplanList.Select(s => s.Order).Max() + 1 : 0));
 
                     List<FFCamera> countersInFloorPlan = ffCameraService.GetCameras(w => w.FloorPlanID == thisFloorPlan.ID).ToList(); ;
                     countersInFloorPlan.ForEach(x => { x.SiteFloorPlanName = floorPlanDetails.FloorPlanName; x.SiteFloorOrder = floorOrder; });
