@@ -43,8 +43,11 @@ namespace TormeTo.Controllers
             string regionalMessageText = "";
 
             FFBranchOperatingHour firstOptDay = new FFBranchOperatingHour();
-            firstOptDay.StartTime = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day).StartTime;
-            firstOptDay.EndTime = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day).EndTime;
+            if (branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day) != null)
+            {
+                firstOptDay.StartTime = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day).StartTime;
+                firstOptDay.EndTime = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day).EndTime;
+            }
             firstOptDay.Day = (int)start.DayOfWeek;
             FFBranchOperatingHourViewModel optDay = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day);
 
@@ -83,7 +86,7 @@ namespace TormeTo.Controllers
                     }
                     else
                     {
-                        for (int i = 0; i < branchOperatingHourList.Count; i++)
+                        for (int i = 0; i < branchOperatingHourList.Count && i < tmpOperatingHoursList.Count; i++)
                         {
                             DateTime zeroTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
                             if (tmpOperatingHoursList[i].StartTime.TimeOfDay != zeroTime.TimeOfDay && tmpOperatingHoursList[i].EndTime.TimeOfDay != zeroTime.TimeOfDay)
@@ -125,7 +128,10 @@ namespace TormeTo.Controllers
             tmpHeatmapCounterHourly.CounterRasterData = new List<HeatmapDataHourly>();
             tmpHeatmapCounterHourly.CounterHourlyHeatmapData = new List<SiteCounterHourlyHeatmapData>();
 
-            tmpCameraIDList = selectedCameraInfo.OrderBy(x => x.SiteFloorOrder).ThenByDescending(x => x.IsZoneRep).Select(s => s.ID).ToList();
+            if (selectedCameraInfo.Count > 0)
+            {
+                tmpCameraIDList = selectedCameraInfo.OrderBy(x => x.SiteFloorOrder).ThenByDescending(x => x.IsZoneRep).Select(s => s.ID).ToList();
+            }
             foreach (var camID in tmpCameraIDList)
             {
                 var tmpCounterDetail = (selectedCameraInfo.Where(w => w.ID == camID).Select(s => s)).Select(s => new FFCameraViewModel
@@ -192,11 +198,11 @@ namespace TormeTo.Controllers
                     optDay = branchOperatingHourList.Find(w => (int)tmpReportStart.DayOfWeek == w.Day);
                     if (optDay.StartTime.ToString("HH:mm:ss") == "00:00:00" && optDay.EndTime.ToString("HH:mm:ss") == "00:00:00")
                     {//start and end at 0 means open 24 hours in that day
-                        thisDayCounter = tmpHeatmapCounterHourly.CounterRasterData.Where(x => x.ValueDateTimeDT.DayOfWeek == tmpReportStart.DayOfWeek).ToList();
+                        thisDayCounter = tmpHeatmapCounterHourly.CounterRasterData.Where(x => x.CameraID == counter.ID && x.ValueDateTimeDT.DayOfWeek == tmpReportStart.DayOfWeek).ToList();
                     }
                     else
                     {
-                        thisDayCounter = tmpHeatmapCounterHourly.CounterRasterData.Where(x => x.CameraID == counter.ID && x.ValueDateTimeDT.Hour >= optDay.StartTime.Hour && x.ValueDateTimeDT.Hour <= optDay.EndTime.Hour).ToList();
+                        thisDayCounter = tmpHeatmapCounterHourly.CounterRasterData.Where(x => x.CameraID == counter.ID && x.ValueDateTimeDT.Date == tmpReportStart.Date && x.ValueDateTimeDT.Hour >= optDay.StartTime.Hour && x.ValueDateTimeDT.Hour <= optDay.EndTime.Hour).ToList();
                     }
 
                     var tmpHeatmapCounter = new SummaryHourlyVM
@@ -280,13 +286,14 @@ namespace TormeTo.Controllers
                 var tmpCurrentHour = start;
                 while (tmpCurrentHour < end)
                 {
-                    var tmpCurrentHourData = tmpHeatmapCounterHourly.CounterData.Find(w => w.ValueDateTimeDT == tmpCurrentHour);
+                    var tmpCurrentHourData = tmpHeatmapCounterHourly.CounterData.Find(w => w.CameraID == counter.ID && w.ValueDateTimeDT == tmpCurrentHour);
                     if (tmpCurrentHourData == null)//No data set for this particular day
                     {
                         counterHeatmapHourly.CounterData.Add(new HeatmapDataHourly { CameraID = counter.ID, date = tmpCurrentHour.ToString("ddd dd/MM"), ValueDateTimeDT = tmpCurrentHour, ValueDateTime = tmpCurrentHour.ToString("HH:mm:ss"), Value = "", });
                     }
                     else//Day have data set
                     {
+                        optDay = branchOperatingHourList.Find(w => (int)tmpCurrentHour.DayOfWeek == w.Day);
                         if (optDay.StartTime.ToString("HH:mm:ss") != "00:00:00" && optDay.EndTime.ToString("HH:mm:ss") != "00:00:00")
                         {
                             if (tmpCurrentHour.Hour < optDay.StartTime.Hour || tmpCurrentHour.Hour > optDay.EndTime.Hour)
