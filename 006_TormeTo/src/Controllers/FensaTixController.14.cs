@@ -38,7 +38,7 @@ namespace TormeTo.Controllers
         public ActionResult ConfigureAutomateImportSetting(long companyid = 0, string frequency = "Daily", string dataType = "Sales Data")
         {
             var thisCompany = companyService.GetCompany(MyHelper.CompanyCode);
-            if (companyid != 0)
+            if (companyid != 0 && (MyHelper.Role == "superadmin" || companyid == thisCompany.ID))
             {
                 ViewBag.autoimportSetting = AutoImportSettingService.GetAutoImportSetting(w => w.CompanyId == companyid && w.frequency == frequency && w.dataType == dataType);
 
