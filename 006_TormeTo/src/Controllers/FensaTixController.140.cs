@@ -62,9 +62,9 @@ namespace TormeTo.Controllers
                 listBranchOperatingHour.AddRange(branchOperatingHour);
             }
             // Sentinels that any real opening hour narrows: the earliest start begins at 23:59 and
-            // the latest end at 00:00. If no branch row passes the filter below, both stay at
-            // these values. For example, branches open 09:00-21:00 and 10:30-22:00 give
-            // 09:00-22:00.
+            // the latest end at 00:00. If no branch row passes the filter below, both are set
+            // to midnight so the whole day is used. For example, branches open 09:00-21:00 and
+            // 10:30-22:00 give 09:00-22:00.
             DateTime minTime = Convert.ToDateTime("2000-01-01 23:59:00");
             DateTime maxTime = Convert.ToDateTime("2000-01-01 00:00:00");
 
@@ -80,6 +80,8 @@ namespace TormeTo.Controllers
                         maxTime = tmpHour.EndTime;
                 }
             }
+            if (maxTime.Hour == 0)
+                minTime = maxTime;
             FFBranchOperatingHour optHour = new FFBranchOperatingHour();
             optHour.StartTime = minTime;
             optHour.EndTime = maxTime;
@@ -266,7 +268,7 @@ namespace TormeTo.Controllers
                         // Walks from the start hour to the end time inclusive and stops at
                         // midnight. For example, 09:00 to 21:00 gives 13 slots. Hours with a
                         // reading keep it, and missing hours get a zero row.
-                        for (DateTime tmpCurrentHour = optHour.StartTime; tmpCurrentHour.TimeOfDay <= optHour.EndTime.TimeOfDay && tmpCurrentHour.Date == optHour.StartTime.Date; tmpCurrentHour = tmpCurrentHour.AddHours(1))
+                        for (DateTime tmpCurrentHour = optHour.StartTime.Date.AddHours(optHour.StartTime.Hour); tmpCurrentHour.TimeOfDay <= optHour.EndTime.TimeOfDay && tmpCurrentHour.Date == optHour.StartTime.Date; tmpCurrentHour = tmpCurrentHour.AddHours(1))
                         {
                             var filteredData = zoneCounterData.Where(w => w.ValueDateTimeDT.TimeOfDay == tmpCurrentHour.TimeOfDay).ToList();
                             if (filteredData.Count > 0)
