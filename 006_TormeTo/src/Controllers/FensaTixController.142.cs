@@ -231,12 +231,12 @@ namespace TormeTo.Controllers
                     if (getDailyData)
                     {
                         tmpOk = 6;
-                        // Rows are grouped by hour of day, and only the first row for each hour is
+                        // Rows are grouped by timestamp, and only the first row for each timestamp is
                         // kept. The lookups below then match on the exact timestamp.
-                        var tmpHourlyGroupedBranch = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime.Hour).Select(s => s.First()).ToList();
+                        var tmpHourlyGroupedBranch = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime).Select(s => s.First()).ToList();
                         // This is built from the same fetched list as the line above. The two
                         // differ only in which timestamp the lookups below search for.
-                        var tmpHourlyGroupedBranchCurrent = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime.Hour).Select(s => s.First()).ToList();
+                        var tmpHourlyGroupedBranchCurrent = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime).Select(s => s.First()).ToList();
 
                         if (tmpHourlyGroupedBranch.Count == 0)
                         {
