@@ -162,8 +162,8 @@ namespace TormeTo.Controllers
             }
 
             // These are the sentinels for a min/max search. The start begins at 23:59 and the end
-            // at 00:00, so any real hour replaces them. If nothing replaces them, the start keeps
-            // 23:59 and the end keeps 00:00.
+            // at 00:00, so any real hour replaces them. If nothing replaces them, the start is
+            // reset to 00:00 after the search, so the window reads as open all day.
             var optStart = Convert.ToDateTime("2000-01-01 23:59:00");
             var optEnd = Convert.ToDateTime("2000-01-01 00:00:00");
             foreach (var f in tmpOptHour)
@@ -177,6 +177,7 @@ namespace TormeTo.Controllers
                 if (f.StartTime.Hour < optStart.Hour) optStart = f.StartTime;
                 if (f.EndTime.Hour > optEnd.Hour) optEnd = new DateTime(f.EndTime.Year, f.EndTime.Month, f.EndTime.Day, f.EndTime.Hour, 0, 0);
             }
+            if (optEnd.Hour == 0) optStart = optEnd;
 
             // This single window covers all branches: the earliest opening and the latest closing.
             // Code below treats a 00:00 start and a 00:00 end as "open all day". Later steps may
@@ -489,13 +490,12 @@ namespace TormeTo.Controllers
                 }
 
 
-                // The upper bound is tmpEnd minus one day, which is the requested end date at
-                // midnight. The end day itself is therefore excluded. For a single-day request
-                // this window is empty.
+                // The upper bound is tmpEnd, the day after the requested end date, so the end
+                // day itself is included.
                 var isThisYear = (from x in summaryDailyResult.Where(h =>
                                   h.CameraID == camID &&
                                   h.ValueDateTimeDT >= startDt &&
-                                  h.ValueDateTimeDT < tmpEnd.AddDays(-1))
+                                  h.ValueDateTimeDT < tmpEnd)
                                   select new ZoneDataWeekly
                                   {
                                       CameraID = x.CameraID,
@@ -561,9 +561,8 @@ namespace TormeTo.Controllers
                         CounterZoneList.Find(f => f.ManualZoneID == counter.ManualZoneID) != null
                             ? CounterZoneList.Find(f => f.ManualZoneID == counter.ManualZoneID).ZoneName
                             : "";
-                    // "Open all day" means both times read 00:00. This happens only when the
-                    // min/max search left no usable hours and the start was also 00:00, since the
-                    // start sentinel is 23:59.
+                    // "Open all day" means both times read 00:00. This happens when the min/max
+                    // search left no usable hours, since the start is then reset to 00:00.
                     if (optHour.StartTime.ToString("HH:mm:ss") == "00:00:00" &&
                         optHour.EndTime.ToString("HH:mm:ss") == "00:00:00")
                     {
@@ -701,10 +700,9 @@ namespace TormeTo.Controllers
                 // zero-filled when no data is found.
                 for (var dt = startDt; dt < tmpEnd; dt = dt.AddHours(1))
                 {
-                    // The match is by hour of day only, not by date. Every day's slot for a given
-                    // hour takes the first stored row for that hour, so values repeat across days.
+                    // The match is by the exact date and hour, so each slot takes its own row.
                     var x = zoneCounterHourly.CounterHourlyData
-                        .Find(w => w.ValueDateTimeDT.Hour == dt.Hour && w.CameraID == counter.ID);
+                        .Find(w => w.ValueDateTimeDT == dt && w.CameraID == counter.ID);
                     if (x == null)
                     {
                         zoneFFCounterDetails.CounterHourlyData.Add(new ZoneDataHourly
