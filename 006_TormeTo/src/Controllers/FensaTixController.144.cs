@@ -28,13 +28,17 @@ namespace TormeTo.Controllers
     {
 
 
-        [HttpPost, ActionName("UpdateCounterRasterDetails"), AllowAnonymous]
+        [HttpPost, ActionName("UpdateCounterRasterDetails")]
         public JsonResult UpdateCounterRasterDetails([System.Web.Http.FromBody] FFCamera rasterData)
         {
             FFCamera counter = new FFCamera();
             try
             {
                 counter = ffCameraService.GetCamera(w => w.ID == rasterData.ID);
+                if (counter != null && MyHelper.Role != "superadmin" && !ffCameraService.GetCameraListByCompanyCode(MyHelper.CompanyCode).Any(c => c.ID == counter.ID))
+                {
+                    return new JsonResult { Data = 0, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+                }
                 FFCameraZone zone = ffCameraZoneService.GetFFCameraZoneWhere(w => w.ManualZoneID == counter.ManualZoneID);
                 if (counter != null)
                 {
@@ -147,7 +151,7 @@ namespace TormeTo.Controllers
                     sr.StoreID = cam.BranchCode;
                     sr.StoreName = cam.BranchName;
                     sr.TotalSensor = 1;
-                    sr.ActiveSensor = lastdata.Hours > 1 ? 0 : 1;
+                    sr.ActiveSensor = lastdata.TotalHours > 1 ? 0 : 1;
                     sr.TransDate = targetDate.ToShortDateString();
                     sr.CountIn = countValue != null ? countValue.In : 0;
                     sr.CountOut = countValue != null ? countValue.Out : 0;
@@ -168,10 +172,11 @@ namespace TormeTo.Controllers
 
                     var countValue = countValues.Find(d => d.CameraId == cam.ID);
                     store.TotalSensor += 1;
-                    store.ActiveSensor += lastdata.Hours <= 1 ? 1 : 0;
+                    store.ActiveSensor += lastdata.TotalHours <= 1 ? 1 : 0;
                     store.CountIn += countValue != null ? countValue.In : 0;
                     store.CountOut += countValue != null ? countValue.Out : 0;
-                    store.Conversion = store.TransCount * 100.0 / (store.TransCount + store.CountIn);
+                    store.Conversion = store.TransCount + store.CountIn > 0 ? (store.TransCount * 100.0 / (store.TransCount + store.CountIn)) : 0;
+                    store.Status = store.Conversion > .2 ? "Pass" : "Failed";
                 }
             }
 
