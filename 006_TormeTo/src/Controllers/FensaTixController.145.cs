@@ -74,7 +74,12 @@ namespace TormeTo.Controllers
             ViewBag.sdate = date;
             ViewBag.pdf = pdf;
             if (pdf)
-                ViewBag.day = DateTime.ParseExact(date, "dd/MM/yyyy", null).ToString("dddd");
+            {
+                DateTime day;
+                if (!DateTime.TryParseExact(date, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out day))
+                    day = DateTime.Now.AddDays(-1);
+                ViewBag.day = day.ToString("dddd");
+            }
             ViewBag.SelectedBranch = branchId;
 
             return View();
@@ -241,7 +246,7 @@ namespace TormeTo.Controllers
                 System.IO.File.Delete(godPath);
             }
 
-            var token = Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin");
+            var token = Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, MyHelper.Role);
             string path = ContentFolder + "phantomjs\\";
             string arg = @"generate_pdf.js """ + TormeToURLPDF + "FensaTix/StoreDailySalesConversionReport?pdf=" + pdf.ToString() + "&branchid=" + branchId.ToString() + "&date=" + Uri.EscapeDataString(date ?? "") + @""" """ + FensaTix + "Store Daily Sales Conversion Report\\" +  MyHelper.CompanyName + "\\" + "Store Daily Sales Conversion Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + @".pdf"" " + token + @" """ + TormeToURLPDF.Split('/')[2] + @"""";
             Utility.CheckFunctionIsStillUsing("FensaTix-GenerateStoreDailySalesConversionPDF", arg, "PhantomJSCheck");
