@@ -90,7 +90,7 @@ namespace TormeTo.Controllers
             }
             ViewBag.pdf = pdf;
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
-            if (pdf)
+            if (pdf && pdfCompanyCode == MyHelper.CompanyCode)
             {
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(pdfCompanyCode);
             }
@@ -205,7 +205,6 @@ namespace TormeTo.Controllers
             return new JsonResult { Data = charts, JsonRequestBehavior = JsonRequestBehavior.AllowGet, MaxJsonLength = Int32.MaxValue };
         }
 
-        [AllowAnonymous]
         [HttpGet]
         public ActionResult GenerateCompanyDailySalesConversionReportPDF(string start, Boolean pdf, string selectedRegionID = "")
         {
