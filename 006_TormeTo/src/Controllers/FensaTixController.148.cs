@@ -52,21 +52,21 @@ namespace TormeTo.Controllers
                                     sErrorMsg = email.SendStatus == Enums.EmailSentStatusType.Failed ? Enums.GenerateReportErrorMessage.SendFail.GetEnumDescription() : email.SendStatus.GetEnumDescription();
 
                                     if (email.SentDateTime.HasValue)
-                                        dtDateTime = TimeZoneInfo.ConvertTime(email.SentDateTime.Value, tzone1);
+                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(email.SentDateTime.Value, DateTimeKind.Utc), tzone1);
                                     else
-                                        dtDateTime = TimeZoneInfo.ConvertTime(lastGenerateLog.generateStatusDateTime, tzone1);
+                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(lastGenerateLog.generateStatusDateTime, DateTimeKind.Utc), tzone1);
                                 }
                                 else
                                 {
                                     var foundSendLog = item.SendEmailLogs.Where(x => x.sendStatusDateTime.Date == lastGenerateLog.generateStatusDateTime.Date).OrderByDescending(x => x.sendStatusDateTime).FirstOrDefault();
                                     if (foundSendLog != null)
                                     {
-                                        dtDateTime = TimeZoneInfo.ConvertTime(foundSendLog.sendStatusDateTime, tzone1);
+                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(foundSendLog.sendStatusDateTime, DateTimeKind.Utc), tzone1);
                                         sErrorMsg = foundSendLog.sendErrorLogs;
                                     }
                                     else
                                     {
-                                        dtDateTime = TimeZoneInfo.ConvertTime(lastGenerateLog.generateStatusDateTime, tzone1);
+                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(lastGenerateLog.generateStatusDateTime, DateTimeKind.Utc), tzone1);
                                         sErrorMsg = lastGenerateLog.generateErrorLogs;
                                     }
 
@@ -157,6 +157,8 @@ namespace TormeTo.Controllers
 
                     p.StartInfo.Arguments = "/Client localhost /CMD AccountDisconnect VPN1";
                     p.Start();
+                    p.StandardOutput.ReadToEnd();
+                    p.WaitForExit();
 
                     p.StartInfo.Arguments = "/Client localhost /CMD AccountList";
                     p.Start();
@@ -247,6 +249,10 @@ namespace TormeTo.Controllers
         public System.Net.HttpStatusCode toggleEmailScheduler(long id, int status)
         {
             var sEmailScheduler = scheduledEmailService.GetScheduledEmail(id);
+            if (sEmailScheduler.CompanyCode != MyHelper.CompanyCode)
+            {
+                return System.Net.HttpStatusCode.Forbidden;
+            }
             sEmailScheduler.Active = status;
             scheduledEmailService.UpdateScheduledEmail(sEmailScheduler);
 
