@@ -109,9 +109,11 @@ namespace TormeTo.Controllers
             }
             else
             {
-                // This page checks only "admin". Every other role, superadmin included, is limited
+                // This page checks "superadmin" and "admin". Every other role is limited
                 // to its granted branches.
-                if (MyHelper.Role == "admin")
+                if (MyHelper.Role == "superadmin")
+                    cameras = ffCompositeService.GetAllCameras().ToList();
+                else if (MyHelper.Role == "admin")
                 {
                     cameras = ffCompositeService.GetAllCameras(MyHelper.CompanyCode).ToList();
                 }
