@@ -65,10 +65,10 @@ namespace TormeTo.Controllers
             // from now to one day ahead in UTC. Counters with SoftEther off never reach this query
             // and get an empty address further down.
             var ffCounterCameraHCs = heartBeatCheckingService.GetHealthCheckLogs(MergedList.Where(w => w.IsSoftetherOn).Select(w => w.Serial).ToList(), DateTime.UtcNow, DateTime.UtcNow.AddDays(1), false, false, true, 0).ToList();
-            // Left-joins each health-check log to the counter with the same Serial, so a counter
-            // appears once for every log row returned. A null SoftetherIP becomes an empty string,
-            // so the JSON never carries null for the address.
-            var LatestSoftEtherList = ffCounterCameraHCs.GroupJoin(MergedList, list1 => list1.Serial, list2 => list2.Serial, (list1, temp) => new { list1, temp }).SelectMany(a => a.temp.DefaultIfEmpty(), (a, list2) => new FFCameraViewModel { BranchId = list2.BranchId, CameraName = list2.CameraName, ID = list2.ID, Serial = list2.Serial, CompanySerial = list2.CompanySerial, IsSoftetherOn = list2.IsSoftetherOn, softether = list2.softether, SoftetherIP = a.list1.SoftetherIP == null ? "" : a.list1.SoftetherIP });
+            // Left-joins each SoftEther-enabled counter to the health-check logs with the same
+            // Serial, so every such counter appears exactly once. A missing log or a null
+            // SoftetherIP becomes an empty string, so the JSON never carries null for the address.
+            var LatestSoftEtherList = MergedList.Where(w => w.IsSoftetherOn).GroupJoin(ffCounterCameraHCs, list2 => list2.Serial, list1 => list1.Serial, (list2, temp) => new { list2, temp }).Select(a => new FFCameraViewModel { BranchId = a.list2.BranchId, CameraName = a.list2.CameraName, ID = a.list2.ID, Serial = a.list2.Serial, CompanySerial = a.list2.CompanySerial, IsSoftetherOn = a.list2.IsSoftetherOn, softether = a.list2.softether, SoftetherIP = a.temp.Select(t => t.SoftetherIP).FirstOrDefault() ?? "" });
             // Counters with SoftEther off are copied with an empty SoftetherIP, so both halves of
             // the union have the same shape.
             var other = MergedList.Where(w => w.IsSoftetherOn == false).Select(s => new FFCameraViewModel { BranchId = s.BranchId, CameraName = s.CameraName, ID = s.ID, Serial = s.Serial, CompanySerial = s.CompanySerial, IsSoftetherOn = s.IsSoftetherOn, softether = s.softether, SoftetherIP = "" }).ToList();
