@@ -165,19 +165,18 @@ namespace TormeTo.Controllers
 
                     if (getSettingsCustomise == null)
                     {
-                        // When no customisation is linked to this setting, this falls back to any
-                        // customisation row of the same company, so editing one setting can
-                        // overwrite the file format of another setting in that company.
-                        getSettingsCustomise = AutoExportFileCustomisationService.GetAutoExportFileCustomisation(i => i.CompanyId == oldSettings.CompanyId);
+                        // When no customisation is linked to this setting, this falls back to a
+                        // customisation row of the same company that is not linked to any setting.
+                        getSettingsCustomise = AutoExportFileCustomisationService.GetAutoExportFileCustomisation(i => i.CompanyId == oldSettings.CompanyId && !(i.AutoExportSettingID > 0));
                     }
                     if (getSettingsCustomise == null)
                     {
-                        // A row created here gets no AutoExportSettingID, so the lookup by setting
-                        // ID above will not find it on the next save; only the company fallback
-                        // will.
+                        // A row created here is linked to this setting, so the lookup by setting
+                        // ID above finds it on the next save.
                         AutoExportFileCustomisation tempFileFormatCusto = new AutoExportFileCustomisation
                         {
                             CompanyId = company.ID,
+                            AutoExportSettingID = oldSettings.ID,
                             isCustomise = info.isCustomise,
                             isCustomiseFileName = info.isFileNameCustomise,
                             customiseFileName = info.customisedFileName,
@@ -189,6 +188,7 @@ namespace TormeTo.Controllers
                     }
                     else
                     {
+                        getSettingsCustomise.AutoExportSettingID = oldSettings.ID;
                         getSettingsCustomise.isCustomise = info.isCustomise;
                         getSettingsCustomise.isCustomiseFileName = info.isFileNameCustomise;
                         getSettingsCustomise.customiseFileName = info.customisedFileName;
