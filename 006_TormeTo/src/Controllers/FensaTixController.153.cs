@@ -283,7 +283,7 @@ namespace TormeTo.Controllers
 
 
                     // Any of these can be null when a counter has no readings in a window; the
-                    // property reads below then throw and fail the whole report.
+                    // matching table fields then keep their defaults.
                     var prevVersionWifi = prevVersionLatestRSD.Where(w => w.ID == counterDataLatest.ID).FirstOrDefault();
                     var curVersionWifi = curVersionLatestRSD.Where(w => w.ID == counterDataLatest.ID).FirstOrDefault();
 
@@ -295,23 +295,38 @@ namespace TormeTo.Controllers
                     var counterHCData = counterHCDataLatest.Where(w => w.Serial == counterDataLatest.Serial).FirstOrDefault();
 
                     //Previous
-                    table.WifiBefore = prevVersionWifi.Wifi;
-                    table.ValueInBefore = prevVersionWifi.ValueIn;
-                    table.StorageBefore = prevVersionHC.Storage;
-                    table.MemoryBefore = prevVersionHC.Memory;
+                    if (prevVersionWifi != null)
+                    {
+                        table.WifiBefore = prevVersionWifi.Wifi;
+                        table.ValueInBefore = prevVersionWifi.ValueIn;
+                    }
+                    if (prevVersionHC != null)
+                    {
+                        table.StorageBefore = prevVersionHC.Storage;
+                        table.MemoryBefore = prevVersionHC.Memory;
+                    }
 
                     //Current
-                    table.WifiAfter = curVersionWifi.Wifi;
-                    table.ValueInAfter = curVersionWifi.ValueIn;
-                    table.StorageAfter = curVersionHC.Storage;
-                    table.MemoryAfter = curVersionHC.Memory;
+                    if (curVersionWifi != null)
+                    {
+                        table.WifiAfter = curVersionWifi.Wifi;
+                        table.ValueInAfter = curVersionWifi.ValueIn;
+                    }
+                    if (curVersionHC != null)
+                    {
+                        table.StorageAfter = curVersionHC.Storage;
+                        table.MemoryAfter = curVersionHC.Memory;
+                    }
 
                     table.RebootCount = counterHCData.RebootCount;
                     table.RasPiNotRunningCount = counterHCData.RasPiNotRunningCount;
                     table.WifiNotRunningCount = counterHCData.WifiNotRunningCount;
 
                     //Miscellaneous
-                    table.CameraError = curVersionHC.CameraError;
+                    if (curVersionHC != null)
+                    {
+                        table.CameraError = curVersionHC.CameraError;
+                    }
                     table.CameraFirmwareVersion = counterHCData.CameraFirmwareVersion;
 
                     tList.data.Add(table);
