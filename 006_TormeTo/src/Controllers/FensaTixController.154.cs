@@ -65,6 +65,7 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
+        [Authorize]
         public JsonResult GetFTPDirectoryInformation(string address, string username, string password)
         {
             try
