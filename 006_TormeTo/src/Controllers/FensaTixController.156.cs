@@ -106,7 +106,7 @@ namespace TormeTo.Controllers
 
                 var allBranchID = cameras.Select(s => s.BranchId);
                 long latestCompanyId = -1;
-                if (companyCode != "") latestCompanyId = companyService.GetCompany(companyCode).ID;
+                if (companyCode != "" && MyHelper.Role == "superadmin") latestCompanyId = companyService.GetCompany(companyCode).ID;
                 else latestCompanyId = companyService.GetCompany(MyHelper.CompanyCode).ID;
 
                 switch (analyticsDataLevel)
@@ -318,7 +318,7 @@ namespace TormeTo.Controllers
                     {
                         datetimeString = Helper.Analytics.Analytics_Week + " " + Utility.GetWeekCount(dt, fiscalMonth, fiscalDay, firstdayofweek).ToString() + " (" + Utility.GetFirstDayOfWeekDate(dt, firstdayofweek).ToString(shortDateFormat) + ")";
                         var findTmp = data.Find(f => f.DatetimeParse == dt.ToString(shortDateFormat));
-                        if (findTmp == null) data.Add(new AnalyticsDataNew() { Name = btitle, Datetime = dt.ToString(datetimeString), DatetimeParse = dt.ToString(shortDateFormat), fullDatetime = dt.ToString("dd/MM/yyyy HH:mm"), realDatetime = Utility.GetFirstDayOfWeekDate(dt, firstdayofweek), Count = 1, Time = Time });
+                        if (findTmp == null) data.Add(new AnalyticsDataNew() { Name = btitle, Datetime = datetimeString, DatetimeParse = dt.ToString(shortDateFormat), fullDatetime = dt.ToString("dd/MM/yyyy HH:mm"), realDatetime = Utility.GetFirstDayOfWeekDate(dt, firstdayofweek), Count = 1, Time = Time });
                     }
                 }
 
@@ -359,7 +359,7 @@ namespace TormeTo.Controllers
             }
             catch (Exception e)
             {
-                dynamic obj = new { isSuccess = false, message = e.Message + " | " + e.StackTrace };
+                dynamic obj = new { isSuccess = false, message = "An error occurred while loading analytics data." };
                 var jsonResult = new JsonResult { Data = obj, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
                 return jsonResult;
             }
