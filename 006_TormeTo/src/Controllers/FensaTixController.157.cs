@@ -34,6 +34,10 @@ namespace TormeTo.Controllers
                 {
                     return true;
                 }
+                else if (Convert.ToInt32(currentVersionSplit[0]) != Convert.ToInt32(latestVersionSplit[0]))
+                {
+                    return Convert.ToInt32(currentVersionSplit[0]) > Convert.ToInt32(latestVersionSplit[0]);
+                }
                 else if (Convert.ToInt32(currentVersionSplit[1]) > Convert.ToInt32(latestVersionSplit[1]))
                 {
                     return true;
@@ -170,7 +174,7 @@ namespace TormeTo.Controllers
                     CompanyName = MyHelper.CompanyName,
                     TotalSites = branchLists.Count(),
                     TotalAreas = s.Sum(g => g.AreaCount)
-                }).FirstOrDefault();
+                }).FirstOrDefault() ?? new CompanyViewModel() { CompanyName = MyHelper.CompanyName };
 
             t.Branches = branchLists;
             return View(t);
@@ -214,6 +218,10 @@ namespace TormeTo.Controllers
             List<AreaConfigurationSettingViewModel> result = new List<AreaConfigurationSettingViewModel>();
             try
             {
+                if (!ffCompositeService.IsUserAuthorized("areaConfig", 0, branchId, 0))
+                {
+                    throw new UnauthorizedAccessException();
+                }
 
                 var cameras = ffCameraService.GetAllCamerasByBranchId(branchId);
                 var MainEntrance = CreateMainEntranceArea(branchId, cameras);
@@ -307,7 +315,7 @@ namespace TormeTo.Controllers
                 //add in data
                 await ffCompositeService.SaveNewAreaConfigurationSettings(areaConfig, area);
 
-                NewAreaId = areaService.Get(o => o.BranchId == area.BranchId && o.Name == area.Name).Id;
+                NewAreaId = areaService.GetMany(o => o.BranchId == area.BranchId && o.Name == area.Name).OrderByDescending(o => o.Id).First().Id;
                 VisitorCapacity vc = new VisitorCapacity()
                 {
                     TypeID = NewAreaId,
@@ -350,6 +358,12 @@ namespace TormeTo.Controllers
             string ErrorMessage = "";
             try
             {
+                if (!ffCompositeService.IsUserAuthorized("areaConfig", 0, branchId, 0)
+                    || areaService.Get(o => o.Id == childAreaId && o.BranchId == branchId) == null
+                    || (parentAreaId > 0 && areaService.Get(o => o.Id == parentAreaId && o.BranchId == branchId) == null))
+                {
+                    throw new UnauthorizedAccessException();
+                }
                 /*
                  *  parentAreaId == 0 -> create new parent area and assign to child area
                  *  parentAreaId == -1 -> this childArea will no longer belong to any parent area. Usually happen when we take out the child area
