@@ -177,7 +177,7 @@ namespace TormeTo.Controllers
 				CompanyName = MyHelper.CompanyName,
 				TotalSites = branchLists.Count(),
 				TotalZones = s.Sum(g => g.ZoneCount)
-			}).FirstOrDefault();
+			}).FirstOrDefault() ?? new CompanyViewModel { CompanyName = MyHelper.CompanyName };
 			model.Branches = branchLists;
 			return View(model);
 		}
@@ -188,6 +188,10 @@ namespace TormeTo.Controllers
 
             try
             {
+                if (MyHelper.Role != "superadmin" && !ffBranchService.GetBranches(w => w.ID == branchId && w.Company.CompanyCode == MyHelper.CompanyCode).Any())
+                {
+                    return RedirectToAction("ZoneConfiguration", new { aiq = DataSourceHandling.Unauthorized });
+                }
                 if (ModelState.IsValid)
                 {
                     string FloorPlanURL = "";
@@ -263,7 +267,16 @@ namespace TormeTo.Controllers
 
             var allocatedZoneVMs = zones.Where(w => w.FloorId == id).ToList();
 
-            var unAllocatedZoneVMs = zones.Where(w => !w.FloorId.HasValue).ToList();
+            var floorBranchId = floorPlan.BranchId;
+            var unAllocatedZoneVMs = zoneService.GetMany(w => w.BranchId == floorBranchId && w.BranchFloorId == null && !w.IsDeleted).Select(s => new FFZoneViewModel
+            {
+                ID = s.ID,
+                Name = s.Name,
+                XAxis = s.XAxis,
+                YAxis = s.YAxis,
+                IsEntrance = s.IsEntrance,
+                FloorId = s.BranchFloorId
+            }).ToList();
 
             var FFCameras = ffCameraService.GetCameras(w => w.BranchId == floorPlan.BranchId && w.IsRemovedFromSite == 0)
                 .OrderBy(o => o.CameraName)
@@ -324,6 +337,10 @@ namespace TormeTo.Controllers
         {
             try
             {
+                if (!ffCompositeService.IsUserAuthorized("branchFloor", 0, branchFloor.ID, 0))
+                {
+                    return Json(new { aiq = DataSourceHandling.Unauthorized });
+                }
                 FFBranchFloor b = ffBranchFloorService.GetFFBranchFloor(w => w.ID == branchFloor.ID);
                 if (System.IO.File.Exists(this.Server.MapPath(b.LayoutURL)))
                 {
@@ -345,6 +362,13 @@ namespace TormeTo.Controllers
         {
             try
             {
+                var zoneIds = zones.Where(w => w.Stats == "Old").Select(s => (long)s.Id).Distinct().ToList();
+                var branchIds = zones.Select(s => (long)s.BranchId).Distinct().ToList();
+                if (MyHelper.Role != "superadmin" && (zoneService.GetMany(w => zoneIds.Contains(w.ID) && w.Branch.Company.CompanyCode == MyHelper.CompanyCode).Count() != zoneIds.Count
+                    || ffBranchService.GetBranches(w => branchIds.Contains(w.ID) && w.Company.CompanyCode == MyHelper.CompanyCode).Count() != branchIds.Count))
+                {
+                    return Json(new { aiq = DataSourceHandling.Unauthorized });
+                }
                 var createZones = zones.Where(w => w.Stats == "New").Select(s => new FFZone
                 {
                     BranchFloorId = s.FloorPlan,
