@@ -99,14 +99,14 @@ namespace TormeTo.Controllers
 
             if (branchId == 0 || selectedDate == null)
             {
-                return Json(new { status = DataSourceHandling.Invalid });
+                return Json(new { status = DataSourceHandling.Invalid }, JsonRequestBehavior.AllowGet);
             }
 
             var dataExist = ffZoneDailyService.GetMany(w => w.ID == branchId).Count > 0 ? true : false;
 
             if (!dataExist)
             {
-                return Json(new { status = DataSourceHandling.Invalid });
+                return Json(new { status = DataSourceHandling.Invalid }, JsonRequestBehavior.AllowGet);
             }
 
             DateTime today;
