@@ -246,7 +246,8 @@ namespace TormeTo.Controllers
             }
             catch (Exception e)
             {
-                var obj = new DatatableApiViewModel<string>(e.Message + "<br />" + e.StackTrace);
+                Trace.TraceError(e.ToString());
+                var obj = new DatatableApiViewModel<string>("An error occurred while loading the counter report list.");
                 return new ContentResult { Content = serializer.Serialize(obj), ContentType = "application/json" };
 
             }
@@ -255,16 +256,16 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Delete(FFVideoScheduleViewModel  model)
         {
-            var val = Session["droplistnum"].ToString();
+            var val = Session["droplistnum"] as string;
             Session["droplistnum"] = val;
 
-            var val2 = Session["indexlist"].ToString();
+            var val2 = Session["indexlist"] as string;
             Session["indexlist"] = val2;
 
             apiActionService.DeleteAction(b => b.FFVideoScheduleId == model.VerificationReport.id2);
             ffVideoScheduleService.DeleteAction(c => c.ID == model.VerificationReport.id2);
 
-            return RedirectToAction("ViewSchedule", "FensaTix", new { val, val2 });
+            return RedirectToAction("ViewSchedule", "FensaTix", new { MenuId = val, indexlist = val2 });
         }
     }
 }
