@@ -166,7 +166,7 @@ namespace TormeTo.Controllers
                 ViewBag.day = DateTime.ParseExact(date, "dd/MM/yyyy", null).ToString("dddd");
             ViewBag.pdf = pdf;
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
-            if (pdf)
+            if (pdf && (Request.IsLocal || MyHelper.Role == "superadmin"))
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(pdfCompanyCode);
             else
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(MyHelper.CompanyCode);
