@@ -275,8 +275,9 @@ namespace TormeTo.Controllers
                     firstDayOfWeek = DayOfWeek.Monday;
                 }
 
-                companySetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(companySetting);
-                ViewModel.FinancialYearVM financialStartEnd = Utility.GetFinancialWeekList(endDate, companySetting);
+                if (companySetting != null)
+                    companySetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(companySetting);
+                ViewModel.FinancialYearVM financialStartEnd = companySetting != null ? Utility.GetFinancialWeekList(endDate, companySetting) : null;
 
                 var dailyRawDataGet = await ffCompositeService.GetBranchSummaryReportAsync(startDate, endDate, "", 0, false, true, MyHelper.CompanyCode, MyHelper.Role);
                 var dailyRawData = dailyRawDataGet.ToList();
@@ -334,7 +335,10 @@ namespace TormeTo.Controllers
             result.MarketingTrackerReport = marketingTrackerReportService.Get(ID);
             var company = companyService.GetCompany(MyHelper.CompanyCode);
             if (!(company.ID == result.MarketingTrackerReport.companyID))
+            {
                 result.reasonError = "Report does not belong to this company";
+                return new HttpStatusCodeResult(HttpStatusCode.Forbidden, result.reasonError);
+            }
 
             var frontCamBranches =  ffBranchService.GetBranches(w => w.CompanyId == result.MarketingTrackerReport.companyID).ToList();
             result.branches = frontCamBranches;
