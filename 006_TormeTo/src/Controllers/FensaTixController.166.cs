@@ -231,8 +231,8 @@ namespace TormeTo.Controllers
                     },
                     lastCampaign = new tableLastCampaign()
                     {
-                        VisitorCount = Utility.calculatePercentageChanges(Convert.ToDouble(prevCampaignData.Sum(s => s.ValueIn)), Convert.ToDouble(thisBranch.Sum(s => s.ValueIn))),
-                        SalesValue = Utility.calculatePercentageChanges(Convert.ToDouble(prevCampaignData.Sum(s => s.SalesAmount)), Convert.ToDouble(thisBranch.Sum(s => s.SalesAmount))),
+                        VisitorCount = Utility.calculatePercentageChanges(Convert.ToDouble(prevCampaignData.Where(w => w.BranchId == b.ID).Sum(s => s.ValueIn)), Convert.ToDouble(thisBranch.Sum(s => s.ValueIn))),
+                        SalesValue = Utility.calculatePercentageChanges(Convert.ToDouble(prevCampaignData.Where(w => w.BranchId == b.ID).Sum(s => s.SalesAmount)), Convert.ToDouble(thisBranch.Sum(s => s.SalesAmount))),
                         SalesConv = Utility.calculatePercentageChanges(SalesConvPrev, ReturningRateThis)
                     }
                 });
