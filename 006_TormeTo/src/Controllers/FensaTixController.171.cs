@@ -198,7 +198,8 @@ namespace TormeTo.Controllers {
             {
                 var text = System.IO.File.ReadAllText(file);
                 text = text.Replace(@"\""", "\'");
-                var seriesColorPart = text.Substring(text.IndexOf("series.color"));
+                var seriesColorIndex = text.IndexOf("series.color");
+                var seriesColorPart = seriesColorIndex >= 0 ? text.Substring(seriesColorIndex) : string.Empty;
                 text = HttpUtility.HtmlDecode(text);
 
                 newList.Add(text);
@@ -225,7 +226,7 @@ namespace TormeTo.Controllers {
                 using (var rng = System.Security.Cryptography.RandomNumberGenerator.Create())
                     rng.GetBytes(randomBytes);
                 var UniqKey = "rep" + (BitConverter.ToInt32(randomBytes, 0) & int.MaxValue);
-                var contentText = HttpUtility.UrlDecode(html);
+                var contentText = HttpUtility.UrlDecode(html).Replace("@", "@@");
                 var pathPrefix = RCCPPATH + "\\Views\\extReport\\d" + year + "\\" + MyHelper.CompanyCode + "\\";
                 var contentPath = pathPrefix + "\\Report\\";
                 var chartPath = pathPrefix + "\\chart\\";
