@@ -40,6 +40,11 @@ namespace TormeTo.Controllers
         public JsonResult loadAndSavePageSettings(string data = "", int status = 0, int oldPID = 0)
         {
             pageInfo res = new pageInfo();
+            if ((status == 1 || status == 3 || status == 4) && !string.Equals(Request.HttpMethod, "POST", StringComparison.OrdinalIgnoreCase))
+            {
+                Response.StatusCode = (int)HttpStatusCode.MethodNotAllowed;
+                return new JsonResult { Data = res, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+            }
             if (status == 0)
             {
                 List<Pages> p = pagesService.GetAllPages(true).OrderBy(o => o.pageID).ToList();
