@@ -37,7 +37,7 @@ namespace TormeTo.Controllers.Tests
             var result = (JsonResult)MvcApplication.container.GetInstance<FensaTixController>().API_GetLast7DayHeatMapReport(branchId.ToString());
 
             var days = (List<HeatMapReport7Day>)result.Data;
-            Assert.Equal(6, days.Count);
+            Assert.Equal(7, days.Count);
             Assert.Equal(day.ToString("dd/MM/yyyy"), days[0].Day);
             var item = Assert.Single(days[0].Items);
             Assert.Equal("(HM1)Heat St", item.CameraName);

@@ -212,6 +212,8 @@ namespace TormeTo.Controllers
             {
                 Name = get_hc_data.Name,
                 DateTime = get_hc_data.DateTime,
+                DateTimeConverted = get_hc_data.DateTimeConverted,
+                CameraId = get_hc_data.CameraId,
                 Temp = get_hc_data.Temp,
                 Raspicam = Convert.ToBoolean(get_hc_data.Raspicam),
                 Memory = get_hc_data.Memory,
@@ -519,12 +521,12 @@ namespace TormeTo.Controllers
                         try
                         {
                             // Single throws when the hour is missing or duplicated. The fallback
-                            // moves closing to hour 22 and leaves beforeclosingvalue null. The
-                            // changed closingtime also carries into later groups.
+                            // uses the two hours before, for this group only.
                             closingvalue = countergroup.Single(s => s.ValueDateTime.Hour == closingtime);
                             beforeclosingvalue = countergroup.Single(s => s.ValueDateTime.Hour == closingtime - 1);
                         }
-                        catch { closingtime = 22; closingvalue = countergroup.Single(s => s.ValueDateTime.Hour == closingtime); }
+                        catch { var fallbackclosing = closingtime - 1; closingvalue = countergroup.FirstOrDefault(s => s.ValueDateTime.Hour == fallbackclosing); beforeclosingvalue = countergroup.FirstOrDefault(s => s.ValueDateTime.Hour == fallbackclosing - 1); }
+                        if (closingvalue == null) continue;
 
                         foreach (var hourlydata in countergroup.Where(x => isWithinStaffIncrementTime(x.ValueDateTime.Hour, Convert.ToInt32(openingvalue.Timing), Convert.ToInt32(closingvalue.Timing))))
                         {
@@ -581,8 +583,8 @@ namespace TormeTo.Controllers
         {
             List<HeatMapReport7Day> Week_List = new List<HeatMapReport7Day>();
             DateTime dt = DateTime.Now.AddDays(-1);
-            // This evaluates to 6, so the report covers yesterday and the five days before it.
-            var numdays = (int)Math.Ceiling((dt - dt.AddDays(-6)).TotalDays);
+            // This evaluates to 7, so the report covers yesterday and the six days before it.
+            var numdays = (int)Math.Ceiling((dt - dt.AddDays(-7)).TotalDays);
 
             for (var k = 0; k < numdays; k++)
             {
