@@ -628,7 +628,7 @@ namespace TormeTo.Controllers
             }
 
             var dailyData = new List<DailyData>();
-            for (var i = 0.0; i < totalDays; i++)
+            for (var i = 0.0; i <= totalDays; i++)
             {
                 var dbFrom = newStart.Date;
                 var dbTo = newStart.AddDays(1).Date.AddSeconds(-1);
@@ -676,7 +676,7 @@ namespace TormeTo.Controllers
         {
             var totalMonths = (endDate.Year - startDate.Year) * 12 + endDate.Month - startDate.Month;
 
-            if (endDate.Year - startDate.Year == 0)
+            if (endDate.Year - startDate.Year >= 0)
             {
                 totalMonths += 1;
             }
