@@ -118,7 +118,8 @@ namespace TormeTo.Controllers
             }
             catch (Exception ex)
             {
-
+                Response.StatusCode = 500;
+                return new JsonResult { Data = false, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
 
 
@@ -140,13 +141,13 @@ namespace TormeTo.Controllers
             double accurracyIN = 0;
             if (Convert.ToInt32(sys_countin) > Convert.ToInt32(ml_countin))
                 accurracyIN =  (double)(Convert.ToDecimal(ml_countin) / Convert.ToDecimal(sys_countin)) * 100.0;
-            else
+            else if (Convert.ToInt32(ml_countin) != 0)
                 accurracyIN = (double)(Convert.ToDecimal(sys_countin) / Convert.ToDecimal(ml_countin)) * 100.0;
 
             double accurracyOUT = 0;
             if (Convert.ToInt32(sys_countout) > Convert.ToInt32(ml_countout))
                 accurracyOUT = (double)(Convert.ToDecimal(ml_countout) / Convert.ToDecimal(sys_countout)) * 100.0;
-            else
+            else if (Convert.ToInt32(ml_countout) != 0)
                 accurracyOUT = (double)(Convert.ToDecimal(sys_countout) / Convert.ToDecimal(ml_countout)) * 100.0;
 
             ffVideoScheduleService.VerificationStudyPost(
