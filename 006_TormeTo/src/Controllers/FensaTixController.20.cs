@@ -95,7 +95,7 @@ namespace TormeTo.Controllers
                                         // stored system counts are scaled instead. The text "null"
                                         // is what a JSON null produces, so it is treated like
                                         // empty content.
-                                        if (strSyncCloud.IsNotNullOrEmpty() && strSyncCloud != "null" && !(@CounterHealthCheckDetail.UsageType ?? "").ToLower().Contains("queue"))
+                                        if (strSyncCloud.IsNotNullOrEmpty() && strSyncCloud != "null" && !(@CounterHealthCheckDetail?.UsageType ?? "").ToLower().Contains("queue"))
                                         {
                                             var tmpVSTVM = (VideoScheduleTXTViewModel)
                                                         JsonConvert.DeserializeObject(strSyncCloud, typeof(VideoScheduleTXTViewModel));
