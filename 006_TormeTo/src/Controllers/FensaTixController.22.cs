@@ -212,6 +212,7 @@ namespace TormeTo.Controllers
                         var systemCountOut = 0;
                         var systemCountIn = 0;
                         var fName = item.FileName;
+                        var systemCountsScaled = !string.IsNullOrEmpty(fName) && !fName.Contains(".zip");
                         // Zip entries and entries with no file name skip the count recalculation
                         // and keep their stored system counts.
                         if (!string.IsNullOrEmpty(fName) && !fName.Contains(".zip"))
@@ -273,7 +274,7 @@ namespace TormeTo.Controllers
                                 }
                                 catch (Exception e)
                                 {
-
+                                    systemCountsScaled = false;
                                 }
                             }
                             else
@@ -311,7 +312,7 @@ namespace TormeTo.Controllers
                                     }
                                     catch (Exception ex)
                                     {
-
+                                        systemCountsScaled = false;
                                     }
                                 }
                                 else
@@ -332,10 +333,10 @@ namespace TormeTo.Controllers
                         // accuracy step, so both sides of the comparison use the same factor.
                         // Moving this below the accuracy lines would compare scaled system counts
                         // with unscaled manual ones.
-                        item.ManualCountIn = ((fensaTix.CameraScalingFactor == 0) ? (Convert.ToInt32(item.ManualCountIn)) :
+                        item.ManualCountIn = ((fensaTix.CameraScalingFactor == 0 || !systemCountsScaled) ? (Convert.ToInt32(item.ManualCountIn)) :
                             (Convert.ToInt32(Math.Floor((Convert.ToInt32(item.ManualCountIn) * fensaTix.CameraScalingFactor)))));
 
-                        item.ManualCountOut = ((fensaTix.CameraScalingFactor == 0) ? (Convert.ToInt32(item.ManualCountOut)) :
+                        item.ManualCountOut = ((fensaTix.CameraScalingFactor == 0 || !systemCountsScaled) ? (Convert.ToInt32(item.ManualCountOut)) :
                             (Convert.ToInt32(Math.Floor((Convert.ToInt32(item.ManualCountOut) * fensaTix.CameraScalingFactor)))));
 
 
