@@ -87,7 +87,7 @@ namespace TormeTo.Controllers
                             isDayOff = s.isDayOff,
                             StartTime = s.StartTime,
                             EndTime = s.EndTime,
-                            StringDate = s.Date.ToString(thisCompany.Setting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy"),
+                            StringDate = s.Date.ToString(thisCompany.Setting == null || thisCompany.Setting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy"),
                             StringStartTime = s.StartTime.ToString("HH:mm"),
                             StringEndTime = s.EndTime.ToString("HH:mm"),
                             Comment = s.Comment,
