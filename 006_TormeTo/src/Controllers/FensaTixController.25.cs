@@ -82,7 +82,9 @@ namespace TormeTo.Controllers
                             }).ToList();
 
                         // Special dates are sorted by their DateTime value, not by the
-                        // "dd/MM/yyyy" string, so 02/01/2024 comes after 31/12/2023.
+                        // formatted date string (e.g. "dd/MM/yyyy"), so 02/01/2024 comes after 31/12/2023.
+                        var specDateSetting = companySettingService.GetCompanySetting(w => w.CompanyId == thisCompany.ID);
+                        var specDateFormat = (specDateSetting == null || specDateSetting.DateFormat == "dateFirst") ? "dd/MM/yyyy" : "MM/dd/yyyy";
                         siteSpecOpeningHours = ffBranchSpecialOperatingHourService.GetSiteSpecialOperatingHour(branchID)
                             .Select(s => new FFBranchSpecialOperatingHourViewModel
                             {
@@ -92,7 +94,7 @@ namespace TormeTo.Controllers
                                 isDayOff = s.isDayOff,
                                 StartTime = s.StartTime,
                                 EndTime = s.EndTime,
-                                StringDate = s.Date.ToString("dd/MM/yyyy"),
+                                StringDate = s.Date.ToString(specDateFormat),
                                 StringStartTime = s.StartTime.ToString("HH:mm"),
                                 StringEndTime = s.EndTime.ToString("HH:mm"),
                                 Comment = s.Comment
