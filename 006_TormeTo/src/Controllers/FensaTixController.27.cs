@@ -91,7 +91,7 @@ namespace TormeTo.Controllers
 
                                 try
                                 {
-                                    dateTime = DateTime.Parse(newLine[0], CultureInfo.CreateSpecificCulture("en-US"));
+                                    dateTime = DateTime.Parse(newLine[valueDateTimeIndex >= 0 ? valueDateTimeIndex : 0], CultureInfo.CreateSpecificCulture("en-US"));
                                 }
                                 catch
                                 {
@@ -489,6 +489,7 @@ namespace TormeTo.Controllers
                                 {
                                     return new HttpStatusCodeResult(400, "No data found in the CSV file. Please upload a valid CSV file.");
                                 }
+                                if (Flist.Count > 0)
                                 try
                                 {
                                     List<FFEPosTransactionData> refreshdataEOD = new List<FFEPosTransactionData>();
@@ -499,12 +500,12 @@ namespace TormeTo.Controllers
                                     List<long> branchList = branches.Select(s => s.ID).ToList();
 
                                     var combinedList = ffEPosTransactionDataService.GetMany(w => branchList.Contains(w.BranchId) && w.Timestamp >= minTime && w.Timestamp <= maxTime);
-                                    var keysInBoth = combinedList.Select(s => new { s.Timestamp, s.BranchCode, s.BranchId }).Intersect(Flist.Select(ss => new { ss.Timestamp, ss.BranchCode, ss.BranchId }));
+                                    var keysInBoth = combinedList.Select(s => new { s.Timestamp, s.BranchCode, s.BranchId }).Intersect(Flist.Select(ss => new { ss.Timestamp, ss.BranchCode, ss.BranchId })).ToList();
                                     var dupTime = keysInBoth.Select(s => s.Timestamp).ToList();
                                     var dupBranchCode = keysInBoth.Select(s => s.BranchCode).ToList();
                                     var dupBranchId = keysInBoth.Select(s => s.BranchId).ToList();
 
-                                    var result = ffEPosTransactionDataService.GetMany(w => dupTime.Contains(w.Timestamp) && dupBranchCode.Contains(w.BranchCode) && dupBranchId.Contains(w.BranchId)).ToList();
+                                    var result = combinedList.Where(w => keysInBoth.Contains(new { w.Timestamp, w.BranchCode, w.BranchId })).ToList();
                                     ffEPosTransactionDataService.BulkDeleteTransactionData2(result);
 
                                     ffEPosTransactionDataService.BulkInsertTransactionData2(Flist);
@@ -632,6 +633,7 @@ namespace TormeTo.Controllers
                                 {
                                     return new HttpStatusCodeResult(400, "No data found in the CSV file. Please upload a valid CSV file.");
                                 }
+                                if (Flist.Count > 0)
                                 try
                                 {
                                     List<FFEPosTransactionData> refreshdataEOD = new List<FFEPosTransactionData>();
@@ -642,12 +644,12 @@ namespace TormeTo.Controllers
                                     List<long> branchList = branches.Select(s => s.ID).ToList();
 
                                     var combinedList = ffEPosTransactionDataService.GetMany(w => branchList.Contains(w.BranchId) && w.Timestamp >= minTime && w.Timestamp <= maxTime);
-                                    var keysInBoth = combinedList.Select(s => new { s.Timestamp, s.BranchCode, s.BranchId }).Intersect(Flist.Select(ss => new { ss.Timestamp, ss.BranchCode, ss.BranchId }));
+                                    var keysInBoth = combinedList.Select(s => new { s.Timestamp, s.BranchCode, s.BranchId }).Intersect(Flist.Select(ss => new { ss.Timestamp, ss.BranchCode, ss.BranchId })).ToList();
                                     var dupTime = keysInBoth.Select(s => s.Timestamp).ToList();
                                     var dupBranchCode = keysInBoth.Select(s => s.BranchCode).ToList();
                                     var dupBranchId = keysInBoth.Select(s => s.BranchId).ToList();
 
-                                    var result = ffEPosTransactionDataService.GetMany(w => dupTime.Contains(w.Timestamp) && dupBranchCode.Contains(w.BranchCode) && dupBranchId.Contains(w.BranchId)).ToList();
+                                    var result = combinedList.Where(w => keysInBoth.Contains(new { w.Timestamp, w.BranchCode, w.BranchId })).ToList();
                                     ffEPosTransactionDataService.BulkDeleteTransactionData2(result);
 
                                     ffEPosTransactionDataService.BulkInsertTransactionData2(Flist);
