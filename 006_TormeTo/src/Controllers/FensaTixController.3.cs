@@ -46,7 +46,7 @@ namespace TormeTo.Controllers
                 }).ToList();                  
             }
             else { // only show data if existed
-                var userCompany = companyService.GetCompany((companyCode == "") ? MyHelper.CompanyCode : companyCode);
+                var userCompany = companyService.GetCompany((companyCode == "" || MyHelper.Role == "admin" || MyHelper.Role == "demo") ? MyHelper.CompanyCode : companyCode);
 
                 switch (MyHelper.Role)
                 {
@@ -107,7 +107,7 @@ namespace TormeTo.Controllers
                 int weeklyVisitors = weeklyList.Where(w => w.ValueDateTime > startd.AddDays(-7) && w.ValueDateTime <= startd).Sum(x => x.ValueIn);
 
                 // Average (all branches) visitor in footfall camera
-                int avgVisitor = (thisWeekVisitors == 0) ? 0 : thisWeekVisitors / availableBranchesCameraIds.Count;
+                int avgVisitor = (thisWeekVisitors == 0 || availableBranchesCameraIds.Count == 0) ? 0 : thisWeekVisitors / availableBranchesCameraIds.Count;
 
                 // Today changed of visitor footfall
                 double weeklyVisitorDifference = (lastWeekVisitors == 0) ? 0 : Math.Round(((double)(thisWeekVisitors - lastWeekVisitors) / lastWeekVisitors) * 100, 2);
@@ -208,7 +208,7 @@ namespace TormeTo.Controllers
                     DateTime tDate = Convert.ToDateTime(tStr);
 
                     // fill up values
-                    for (DateTime d = startd.AddDays(-6); d < startd; d = d.AddDays(1))
+                    for (DateTime d = startd.AddDays(-6); d <= startd; d = d.AddDays(1))
                     {
                         DateTime tempDateTime = new DateTime(d.Year, d.Month, d.Day, tDate.Hour, tDate.Minute, 0);
                         if (newHourlyReport.Find(x => x.dateTime == tempDateTime) == null)
