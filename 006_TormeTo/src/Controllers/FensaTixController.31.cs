@@ -105,7 +105,7 @@ namespace TormeTo.Controllers
             {
                 long userID = userService.GetUser(MyHelper.UserName).ID;
                 long tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
                 FFEmailReport m = new FFEmailReport
                 {
                     ReportId = 10,//Store Daily Report
@@ -461,7 +461,7 @@ namespace TormeTo.Controllers
             {
                 long userID = userService.GetUser(MyHelper.UserName).ID;
                 long tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
                 FFEmailReport m = new FFEmailReport
                 {
                     ReportId = 12,//Store Sales Conversion Report
