@@ -185,9 +185,9 @@ namespace TormeTo.Controllers
                 long tempstuffId = userService.GetUser(MyHelper.UserName).ID;
                 long tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
 
-                // The recurring entry uses the first branch matched for the company, not the
-                // BranchId argument. GetBranch returning null makes tempBranch.ID throw.
-                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                // The recurring entry uses the company branch matching the BranchId argument.
+                // GetBranch returning null makes tempBranch.ID throw.
+                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
                 FFEmailReport fFEmailReport = new FFEmailReport()
                 {
                     ReportId = 22,
@@ -210,7 +210,7 @@ namespace TormeTo.Controllers
 
         /// <summary>
         /// Same flow as the mall report, with the site opening and closing report and ReportId 2
-        /// for the recurring entry. BranchId only goes into the page URL, not into the recurring
+        /// for the recurring entry. BranchId goes into the page URL and into the recurring
         /// entry.
         /// </summary>
         public bool manualSendStoreHourReportEmail(string recipient, string subject, string body, long BranchId, bool recurring, bool isTelerik = false, string telerikData = "")
@@ -222,9 +222,8 @@ namespace TormeTo.Controllers
 
                 string generateData = ContentFolder + "phantomjs\\";
 
-                // BranchId is appended after a second "?", so the page receives it as part of the
-                // indexlist value text, not as a separate query key.
-                string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/StoreHourReport?MenuId=0&indexlist=13?branchId=" + BranchId + "\" \""
+                // BranchId is appended as a separate query key.
+                string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/StoreHourReport?MenuId=0&indexlist=13&branchId=" + BranchId + "\" \""
                     + FensaTix + @"Site Opening and Closing Report\" + MyHelper.CompanyName + @"\Site Opening and Closing Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + AccessToken +
                     " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
@@ -311,7 +310,7 @@ namespace TormeTo.Controllers
             {
                 long tempstuffId = userService.GetUser(MyHelper.UserName).ID;
                 long tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
 
                 //Set email is recurring
                 FFEmailReport fFEmailReport = new FFEmailReport()
@@ -347,10 +346,9 @@ namespace TormeTo.Controllers
                 string generateData = ContentFolder + "phantomjs\\";
 
                 // date and selectedRegionID are escaped before going into the query string. A null
-                // date becomes empty, but a null selectedRegionID makes EscapeDataString throw
-                // before any rendering.
+                // date or selectedRegionID becomes empty.
                 string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyStoreHourReport?selectedDate=" + Uri.EscapeDataString(date ?? "")
-                    + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \""
+                    + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \""
                     + FensaTix + @"Company Opening and Closing Report\" + MyHelper.CompanyName + @"\Company Opening and Closing Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + AccessToken
                     + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
@@ -577,9 +575,8 @@ namespace TormeTo.Controllers
 
             string generateData = ContentFolder + "phantomjs\\";
 
-            // As in the store hour report, branchId follows a second "?" and so becomes part of
-            // the indexlist value text.
-            string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/StoreTimeComparisonReport?MenuId=0&indexlist=8?branchId=" + BranchId + "\" \""
+            // As in the store hour report, branchId is appended as a separate query key.
+            string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/StoreTimeComparisonReport?MenuId=0&indexlist=8&branchId=" + BranchId + "\" \""
                 + FensaTix + @"Time Comparison Report\" + MyHelper.CompanyName + @"\Time Comparison Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + AccessToken +
                 " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
