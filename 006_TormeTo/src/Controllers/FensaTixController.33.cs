@@ -49,6 +49,8 @@ namespace TormeTo.Controllers
             try
             {
                 path = FensaTix + "Store Cross Shopper Report\\" + MyHelper.CompanyName + "\\Store Cross Shopper Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
+                if (!System.IO.File.Exists(path))
+                    return false;
 
                 if (System.IO.File.Exists(path))
                 {
@@ -103,7 +105,7 @@ namespace TormeTo.Controllers
             {
                 var tempId1 = userService.GetUser(MyHelper.UserName).ID;
                 var tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                var branch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                var branch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
 
                 //update email report table 
                 var report = new FFEmailReport() { ReportId = 10, CreatedDateTime = DateTime.Now, CompanyCode = MyHelper.CompanyCode, BranchId = branch.ID, UserId = (Int32)tempId1, Email = recipient, BranchName = branch.BranchName };
@@ -206,7 +208,7 @@ namespace TormeTo.Controllers
             {
                 var tempId1 = userService.GetUser(MyHelper.UserName).ID;
                 var tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                var branch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                var branch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
 
                 //update email report table 
                 var report = new FFEmailReport() { ReportId = 10, CreatedDateTime = DateTime.Now, CompanyCode = MyHelper.CompanyCode, BranchId = branch.ID, UserId = (Int32)tempId1, Email = recipient, BranchName = branch.BranchName };
