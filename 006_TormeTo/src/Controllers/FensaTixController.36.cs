@@ -90,7 +90,7 @@ namespace TormeTo.Controllers
         #region Update FensaTix pi
         #region Firmware Apply Stage
         [HttpPost]
-        [AllowAnonymous]
+        [Authorize]
         public ActionResult UploadUpdatePi(FFCameraVersionViewModel model, HttpPostedFileBase file, FirmwareStageViewModel firmwareStageViewModel)
         {
             int Status = 0;
@@ -228,7 +228,7 @@ namespace TormeTo.Controllers
                                 else
                                 {
                                     int id = 1;
-                                    while (firmwareStage.MaxAPICall != 0)
+                                    while (firmwareStage.MaxAPICall != 0 && FirmwareStageCounterPickList.Count != 0)
                                     {
                                         int index = ran.Next(FirmwareStageCounterPickList.Count);
                                         FirmwareStageCounterPickList[index].id = id;
