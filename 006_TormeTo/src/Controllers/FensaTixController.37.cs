@@ -24,7 +24,7 @@ namespace TormeTo.Controllers
     {
 
         [HttpPost]
-        [AllowAnonymous]
+        [Authorize]
         public ActionResult UploadUpdateSoftPatch(SoftPatchVersionViewModel model, HttpPostedFileBase file, PatchStageViewModel patchStageViewModel)
         {
             int status = 0;
@@ -205,7 +205,7 @@ namespace TormeTo.Controllers
         }
 
         [HttpPost]
-        [AllowAnonymous]
+        [Authorize]
         public ActionResult UploadUpdateCommissionTools(CommissionVersionModel model, HttpPostedFileBase file)
         {
             int status = 0;
