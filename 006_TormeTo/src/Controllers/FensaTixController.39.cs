@@ -127,7 +127,7 @@ namespace TormeTo.Controllers
                     ValueIn = valuein,
                     ValueOut = valueout,
                     Day = 0,
-                    Code = camcodes[cm],
+                    Code = camcodes[cm % camcodes.Length],
                     Color = "black",
                     StartDate = startDate,
                     EndDate = endDate,
