@@ -19,7 +19,7 @@ namespace TormeTo.Controllers
         public JsonResult ReturningCustomersDataNewMTD(long branchId, DateTime startDate, DateTime endDate)
         {
 
-            startDate = new DateTime(DateTime.Now.Year, endDate.Month < DateTime.Now.Month ? DateTime.Now.Month - 1 : DateTime.Now.Month, 1);
+            startDate = new DateTime(endDate.Year, endDate.Month, 1);
             var start = startDate;
             var end = endDate;
             var relativePath = "Fensatix\\csv\\" + branchId + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_ReturningCustomer";
@@ -41,7 +41,7 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult ReturningCustomersDataNewLMTD(long branchId, DateTime startDate, DateTime endDate)
         {
-            startDate = new DateTime(DateTime.Now.Year, endDate.Month < DateTime.Now.Month ? DateTime.Now.Month - 1 : DateTime.Now.Month, 1);
+            startDate = new DateTime(endDate.Year, endDate.Month, 1);
             var start = startDate.AddYears(-1);
             var end = endDate.AddYears(-1);
             var relativePath = "Fensatix\\csv\\" + branchId + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_ReturningCustomer";
