@@ -97,7 +97,7 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public ActionResult storeWeeklyStaffPlanningReport(int branchId = -1, string status="null")
         {
             List<FFCamera> cmrList = null;
