@@ -19,7 +19,6 @@ namespace TormeTo.Controllers
     {
 
         [HttpGet]
-        [AllowAnonymous]
         public ActionResult StoreDailyReport(int branchId = -1, string date = "", bool pdf = false)
         {
 
@@ -115,7 +114,6 @@ namespace TormeTo.Controllers
 
         //=========  Predictive Analytics ============
         [HttpGet]
-        [AllowAnonymous]
         public ActionResult storeDailyPredictiveAnalytics(int branchId = -1, string status = "null")
         {
             List<FFCamera> list = null;
