@@ -306,6 +306,9 @@ namespace TormeTo.Controllers
         {
             List<FFBranchViewModel> branchVM = null;
 
+            if (MyHelper.Role != "superadmin")
+                id = MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode;
+
             branchVM = Mapper.Map<List<FFBranchViewModel>>
                 (ffCompositeService.GetAllBranches(id));
 
