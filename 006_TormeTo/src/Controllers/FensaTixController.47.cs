@@ -159,11 +159,11 @@ namespace TormeTo.Controllers {
             Rectangle cropArea;
             if(img.Width < maxWidth)
             {
-                cropArea = new Rectangle(0, 0, image.Width, maxHeight);
+                cropArea = new Rectangle(0, 0, image.Width, Math.Min(img.Height, maxHeight));
             }
             else
             {
-                cropArea = new Rectangle(0, 0, maxWidth, maxHeight);
+                cropArea = new Rectangle(0, 0, maxWidth, Math.Min(img.Height, maxHeight));
             }
             Bitmap bmpCrop = img.Clone(cropArea,
             img.PixelFormat);
