@@ -72,7 +72,7 @@ namespace TormeTo.Controllers
 
         }
          [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public ActionResult ControlPanelSettingPage()
         {
         Session["passcode"]="failed";
