@@ -174,7 +174,7 @@ namespace TormeTo.Controllers
                     var updatectrl = new UpdateControl();
                     updatectrl.Control = "Tuner assignment (manual)";
                     var reason = "Reason: Marked as " + actionString + " in method Fensatix/UpdateCounterAction | " + DateTime.UtcNow.ToString("yyyy-MMM-dd HH:mm");
-                    updatectrl.Value = ffcamera.Serial + " | " + reason;
+                    updatectrl.Value = chc.Serial + " | " + reason;
                     updateControlService.CreateNewUpdateControl(updatectrl);
                 }
             }
@@ -253,7 +253,7 @@ namespace TormeTo.Controllers
                 {
                     foreach (var file in fileList)
                     {
-                        string filepath = backupbasepath + file;
+                        string filepath = backupbasepath + Path.GetFileName(file.Replace('\\', '/'));
                         if (System.IO.File.Exists(filepath))
                         {
                             System.IO.File.Delete(filepath);
@@ -278,7 +278,6 @@ namespace TormeTo.Controllers
             return result.ToJsonResult();
         }
 
-        [AllowAnonymous]
         [HttpPost]
         public JsonResult UpdateCounterHC(string serial, string data, string dataType = "", string serverGUID_bID = "",
             UpdateCounterHealthCheckParam UpdateCounterHealthCheckParam = null, string selectorTunerName = "")
@@ -627,7 +626,7 @@ namespace TormeTo.Controllers
                         {
                             ffCamerasettingservice.UpdateCameraSetting(camerasetting);
                         }
-                        else if (dataType == "VerificationAction" || dataType == "VerificationProblem" || dataType == "ReverifyWithTuner")
+                        else if (dataType == "VerificationAction" || dataType == "VerificationProblem" || dataType == "ReverifyWithTuner" || dataType == "RMARequestStatus")
                         {
                             ffCameraService.UpdateCamera(ffcamera);
                             counterHealthCheckService.UpdateCounterHealthCheck(chc);
