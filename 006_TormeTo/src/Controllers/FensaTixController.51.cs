@@ -120,9 +120,9 @@ namespace TormeTo.Controllers
                     JsonRequestBehavior = JsonRequestBehavior.AllowGet
                 };
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                var data = new { success = false, msg = e.Message + " | " + e.StackTrace };
+                var data = new { success = false, msg = "Unable to load the change log." };
                 return new JsonResult()
                 {
                     Data = data,
@@ -340,11 +340,11 @@ namespace TormeTo.Controllers
         {
             List<long> ids = new List<long>();
 
+            endDate = endDate.AddDays(1);
             if (branchId > 0)
             {
                 CacheRecentView("Weekly Standard Report", branchId, null, null, null);
 
-                endDate = endDate.AddDays(1);
                 var cams = ffCompositeService.GetAllCamerasByBranchId(branchId);
                 foreach (var cam in cams)
                 {
