@@ -192,7 +192,7 @@ namespace TormeTo.Controllers
 
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
             
-            if (pdf)
+            if (pdf && MyHelper.Role == "superadmin")
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(pdfCompanyCode);
             else
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(MyHelper.CompanyCode);
