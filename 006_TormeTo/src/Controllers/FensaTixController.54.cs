@@ -139,7 +139,7 @@ namespace TormeTo.Controllers
 
             using (var writer = new StreamWriter(path))
                 foreach (var item in items)
-                    writer.WriteLine(string.Join(", ", item));
+                    writer.WriteLine(string.Join(", ", props.Select(p => StringToCSVCell(Convert.ToString(p.GetValue(item, null))))));
 
         }
 
