@@ -134,7 +134,7 @@ namespace TormeTo.Controllers
             }
             catch (Exception ex)
             {
-                var authResponse = new { success = false, data = ex.Message + " | " + ex.StackTrace };
+                var authResponse = new { success = false, data = "An error occurred while loading sites." };
 
                 return new JsonResult { Data = authResponse, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
 
