@@ -290,36 +290,36 @@ namespace TormeTo.Controllers
                                             CompanyName = s.FirstOrDefault().CompanyName,
                                             CompanyCode = s.FirstOrDefault().CompanyCode,
                                             CompanySitesCount = s.Select(v => v.BranchId).Distinct().Count(),
-                                            DataAvailable_CompanySiteCount = CounterList.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true).GroupBy(g => g.BranchId).ToList().Count,
-                                            DataAvailable_CompanyCounterCount = CounterList.Where(w => w.IsSiteOnline == true && w.IsVerified == true).ToList().Count,
+                                            DataAvailable_CompanySiteCount = s.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true).GroupBy(g => g.BranchId).ToList().Count,
+                                            DataAvailable_CompanyCounterCount = s.Where(w => w.IsSiteOnline == true && w.IsVerified == true).ToList().Count,
 
                                             CompanyCountersCount = s.Select(v => v.Serial).Distinct().Count(),
 
-                                            AggregatedSiteCount = CounterList.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true).GroupBy(g => g.BranchId).ToList().Count
-                                                                    - CounterList.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true && (w.CustomerDataIssueCategory.Contains("NOT ACCURATE") || w.CustomerDataIssueCategory.Contains("MISSING DATA") || w.CustomerDataIssueCategory.Contains("SALES CONVERSION ISSUE"))).GroupBy(g => g.BranchId).ToList().Count,
-                                            AggregatedSiteWithAccuracyIssueCount = CounterList.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true && (w.CustomerDataIssueCategory.Contains("NOT ACCURATE") || w.CustomerDataIssueCategory.Contains("MISSING DATA") || w.CustomerDataIssueCategory.Contains("SALES CONVERSION ISSUE"))).GroupBy(g => g.BranchId).ToList().Count,
-                                            NotAggregatedOfflineSiteCount = CounterList.Where(w => w.IsSiteOnline == false).GroupBy(g => g.BranchId).ToList().Count,
-                                            NotAggregatedVerifyingSiteCount = CounterList.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == false).GroupBy(g => g.BranchId).ToList().Count,
+                                            AggregatedSiteCount = s.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true).GroupBy(g => g.BranchId).ToList().Count
+                                                                    - s.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true && (w.CustomerDataIssueCategory.Contains("NOT ACCURATE") || w.CustomerDataIssueCategory.Contains("MISSING DATA") || w.CustomerDataIssueCategory.Contains("SALES CONVERSION ISSUE"))).GroupBy(g => g.BranchId).ToList().Count,
+                                            AggregatedSiteWithAccuracyIssueCount = s.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == true && (w.CustomerDataIssueCategory.Contains("NOT ACCURATE") || w.CustomerDataIssueCategory.Contains("MISSING DATA") || w.CustomerDataIssueCategory.Contains("SALES CONVERSION ISSUE"))).GroupBy(g => g.BranchId).ToList().Count,
+                                            NotAggregatedOfflineSiteCount = s.Where(w => w.IsSiteOnline == false).GroupBy(g => g.BranchId).ToList().Count,
+                                            NotAggregatedVerifyingSiteCount = s.Where(w => w.IsSiteOnline == true && w.IsSiteVerified == false).GroupBy(g => g.BranchId).ToList().Count,
 
-                                            CompanyDataIntegrity_Offline_DeviceIsWorkingCount = CounterList.Where(w => w.CounterLED == 1).ToList().Count,
-                                            CompanyDataIntegrity_Offline_NetworkIssueCount = CounterList.Where(w => w.CounterLED == 2).ToList().Count,
-                                            CompanyDataIntegrity_Offline_CableIssueCount = CounterList.Where(w => w.CounterLED == 3).ToList().Count,
-                                            CompanyDataIntegrity_Offline_DeviceCannotBootupCount = CounterList.Where(w => w.CounterLED == 4).ToList().Count,
-                                            CompanyDataIntegrity_Offline_NotInUseCount = CounterList.Where(w => w.CounterLED == 5).ToList().Count,
-                                            CompanyDataIntegrity_Offline_Offline_NoLightCount = CounterList.Where(w => w.CounterLED == 6 && w.IsOnline == false).ToList().Count,
+                                            CompanyDataIntegrity_Offline_DeviceIsWorkingCount = s.Where(w => w.CounterLED == 1).ToList().Count,
+                                            CompanyDataIntegrity_Offline_NetworkIssueCount = s.Where(w => w.CounterLED == 2).ToList().Count,
+                                            CompanyDataIntegrity_Offline_CableIssueCount = s.Where(w => w.CounterLED == 3).ToList().Count,
+                                            CompanyDataIntegrity_Offline_DeviceCannotBootupCount = s.Where(w => w.CounterLED == 4).ToList().Count,
+                                            CompanyDataIntegrity_Offline_NotInUseCount = s.Where(w => w.CounterLED == 5).ToList().Count,
+                                            CompanyDataIntegrity_Offline_Offline_NoLightCount = s.Where(w => w.CounterLED == 6 && w.IsOnline == false).ToList().Count,
 
-                                            CompanyDataIntegrity_AccuracyIssue_PendingCustomerFeedBackCount = CounterList.Where(w => w.CounterLED == 0 && w.IsOnline == false).ToList().Count,
-                                            CompanyDataIntegrity_AccuracyIssue_CustomerToResolveCount = CounterList.Where(w => w.IsSiteOnline == true && (w.FFCDataIssueCategory.Contains("CUSTOMER IT TO RESOLVE") || w.FFCDataIssueCategory.Contains("OPERATION TO RESOLVE")) && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
-                                            CompanyDataIntegrity_AccuracyIssue_SiteVisitRequiredCount = CounterList.Where(w => w.IsSiteOnline == true && w.FFCDataIssueCategory.Contains("SITE VISIT REQUIRED") && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
-                                            CompanyDataIntegrity_AccuracyIssue_FFCInvestigatingCount = CounterList.Where(w => w.IsSiteOnline == true && w.FFCDataIssueCategory.Contains("FFC INVESTIGATING") && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
-                                            CompanyDataIntegrity_AccuracyIssue_CannotImproveFurtherCount = CounterList.Where(w => w.IsSiteOnline == true && w.FFCDataIssueCategory.Contains("CANNOT IMPROVE FURTHER") && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_PendingCustomerFeedBackCount = s.Where(w => w.CounterLED == 0 && w.IsOnline == false).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_CustomerToResolveCount = s.Where(w => w.IsSiteOnline == true && (w.FFCDataIssueCategory.Contains("CUSTOMER IT TO RESOLVE") || w.FFCDataIssueCategory.Contains("OPERATION TO RESOLVE")) && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_SiteVisitRequiredCount = s.Where(w => w.IsSiteOnline == true && w.FFCDataIssueCategory.Contains("SITE VISIT REQUIRED") && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_FFCInvestigatingCount = s.Where(w => w.IsSiteOnline == true && w.FFCDataIssueCategory.Contains("FFC INVESTIGATING") && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_CannotImproveFurtherCount = s.Where(w => w.IsSiteOnline == true && w.FFCDataIssueCategory.Contains("CANNOT IMPROVE FURTHER") && !string.IsNullOrEmpty(w.CustomerDataIssueCategory)).ToList().Count,
 
-                                            CompanyDataIntegrity_AccuracyIssue_NotAccurate = CounterList.Where(w => w.IsSiteOnline == true && w.CustomerDataIssueCategory.Contains("NOT ACCURATE") && String.IsNullOrEmpty(w.FFCDataIssueCategory)).ToList().Count,
-                                            CompanyDataIntegrity_AccuracyIssue_MissingData = CounterList.Where(w => w.IsSiteOnline == true && w.CustomerDataIssueCategory.Contains("MISSING DATA") && String.IsNullOrEmpty(w.FFCDataIssueCategory)).ToList().Count,
-                                            CompanyDataIntegrity_AccuracyIssue_SalesConversionIssue = CounterList.Where(w => w.IsSiteOnline == true && w.CustomerDataIssueCategory.Contains("SALES CONVERSION ISSUE") && String.IsNullOrEmpty(w.FFCDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_NotAccurate = s.Where(w => w.IsSiteOnline == true && w.CustomerDataIssueCategory.Contains("NOT ACCURATE") && String.IsNullOrEmpty(w.FFCDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_MissingData = s.Where(w => w.IsSiteOnline == true && w.CustomerDataIssueCategory.Contains("MISSING DATA") && String.IsNullOrEmpty(w.FFCDataIssueCategory)).ToList().Count,
+                                            CompanyDataIntegrity_AccuracyIssue_SalesConversionIssue = s.Where(w => w.IsSiteOnline == true && w.CustomerDataIssueCategory.Contains("SALES CONVERSION ISSUE") && String.IsNullOrEmpty(w.FFCDataIssueCategory)).ToList().Count,
 
-                                            CompanyDataIntegrity_Tuning_TuningInProgress = CounterList.Where(w => w.IsOnline == true && w.IsVerified == false && (w.CounterCameraType == "3DPi" || w.CounterCameraType == "3DMax" || w.CounterCameraType == "Pi")).ToList().Count,
-                                            CompanyDataIntegrity_Tuning_ReTuningInProgress = CounterList.Where(w => w.IsOnline == true && w.Reverify == "1" && (w.CounterCameraType == "3DPi" || w.CounterCameraType == "3DMax" || w.CounterCameraType == "Pi")).ToList().Count
+                                            CompanyDataIntegrity_Tuning_TuningInProgress = s.Where(w => w.IsOnline == true && w.IsVerified == false && (w.CounterCameraType == "3DPi" || w.CounterCameraType == "3DMax" || w.CounterCameraType == "Pi")).ToList().Count,
+                                            CompanyDataIntegrity_Tuning_ReTuningInProgress = s.Where(w => w.IsOnline == true && w.Reverify == "1" && (w.CounterCameraType == "3DPi" || w.CounterCameraType == "3DMax" || w.CounterCameraType == "Pi")).ToList().Count
                                         }).ToList();
 
             List<TormeTo.ViewModel.FFCameraViewModel> NotOnlineList = new List<TormeTo.ViewModel.FFCameraViewModel>();
