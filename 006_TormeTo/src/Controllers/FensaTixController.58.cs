@@ -20,9 +20,9 @@ namespace TormeTo.Controllers
                 long selectedCalibrationId = 0;
                 bool bFound = false;
 
-                // Matches on a substring of the serial, so a short fragment can match several
-                // cameras; only the one returned here is checked.
-                var ffCamera = ffCameraService.GetCamera(c => c.Serial.Contains(s));
+                // Matches the whole serial, so only the camera with exactly this serial is
+                // checked.
+                var ffCamera = ffCameraService.GetCamera(c => c.Serial == s);
 
                 if (ffCamera != null)
                 {
