@@ -50,7 +50,7 @@ namespace TormeTo.Controllers
             var comp = companyService.ThisCompany();
             var response = companyService.CheckParentCompanyResponse(comp);
             ViewBag.CheckParentCompanyResponse = response;
-            ViewBag.isParentCompany = response.IsParentCompany;
+            ViewBag.isParentCompany = response != null && response.IsParentCompany;
             if (response != null && response.IsParentCompany)
             {
                 ViewBag.CompanyList = response.ChildCompanyList;
