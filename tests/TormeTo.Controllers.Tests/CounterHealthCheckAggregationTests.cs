@@ -41,7 +41,7 @@ namespace TormeTo.Controllers.Tests
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var answer = container.GetInstance<FensaTixController>().GetCounterHealthCheckAnalytic(server: "http://127.0.0.1/", isAPI: true);
 
-            // The whole aggregation ran (an error answers its progress step and the exception
+            // The whole aggregation ran (an error answers the step it reached
             // instead) and handed its rows to the push, whose outcome the answer carries.
             Assert.StartsWith("{\"IsAPI\":true,\"PushResult\":{", answer.Content);
             Assert.EndsWith(",\"Server\":\"127.0.0.1\"}", answer.Content);

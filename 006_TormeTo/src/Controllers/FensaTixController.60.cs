@@ -374,7 +374,7 @@ namespace TormeTo.Controllers
 
                             progressCounter = 17;
                             int MissingHourlyDataCount = 0;
-                            var dayOperatingHour = BranchOperatingHourList.Find(a => a.Day == Convert.ToInt32(DateTime.UtcNow.DayOfWeek));
+                            var dayOperatingHour = BranchOperatingHourList.Find(a => a.FFBranchIDKey == counter.FFBranchFBranchIDKey && a.Day == Convert.ToInt32(start.DayOfWeek));
                             bool SiteIsOff = dayOperatingHour != null && dayOperatingHour.isDayOff; // day off, then report missing ignore
 
                             int MissingWiFiHourlyDataCount = 0;
@@ -407,9 +407,9 @@ namespace TormeTo.Controllers
 
                                 DateTime defaultDateTimeLower = new DateTime(1900, 1, 1, 0, 0, 0);
                                 DateTime defaultDateTimeHigher = new DateTime(3000, 12, 31, 23, 59, 59);
-                                DateTime reportDateTime = counterVerificationReport.ReportDateTime;
+                                DateTime reportDateTime = counterVerificationReport != null ? counterVerificationReport.ReportDateTime : defaultCounterDateTime;
                                 DateTime tmpForPractical = (reportDateTime >= defaultDateTimeLower && reportDateTime <= defaultDateTimeHigher) ? reportDateTime : (reportDateTime > defaultDateTimeHigher) ? defaultDateTimeHigher : (reportDateTime < defaultDateTimeLower) ? defaultDateTimeLower : defaultDateTimeHigher;
-                                counter.CounterFirstVerifiedDatetime = (counter.CounterFirstVerifiedDatetime == defaultCounterDateTime || counter.CounterFirstVerifiedDatetime == referenceDate || counter.CounterFirstVerifiedDatetime == defaultDate) ? tmpForPractical : defaultCounterDateTime;
+                                counter.CounterFirstVerifiedDatetime = (counter.CounterFirstVerifiedDatetime == defaultCounterDateTime || counter.CounterFirstVerifiedDatetime == referenceDate || counter.CounterFirstVerifiedDatetime == defaultDate) ? tmpForPractical : counter.CounterFirstVerifiedDatetime;
 
                                 List<long> sameSiteCounterIDList = CounterList.Where(z => z.FFBranchFBranchIDKey == counter.FFBranchFBranchIDKey).Select(w => w.FFCameraIDKey).ToList();
                                 List<string> sameSiteCounterSerialList = CounterList.Where(z => z.FFBranchFBranchIDKey == counter.FFBranchFBranchIDKey).Select(w => w.Serial).ToList();
@@ -535,6 +535,7 @@ namespace TormeTo.Controllers
                                         List<long> diffValue = new List<long>();
 
                                         verifiedDailyTotalList = CHList.Select(a => a.TotalValue).ToList();
+                                        detectedDailyTotalList = CHList.Select(a => Convert.ToInt32(a.AverageValueIn + a.AverageValueOut)).ToList();
 
                                         if (verifiedDailyTotalList.Sum() != 0 && detectedDailyTotalList.Sum() != 0)
                                         {
@@ -554,7 +555,7 @@ namespace TormeTo.Controllers
                             bool siteHasStepChange = false;
                             if ((VerificationIsOffByDefineRealCounterDateTime && !SiteIsOff && (counter.CounterCameraType == "3DPi" || counter.CounterCameraType == "3DMax" || counter.CounterCameraType == "Pi")) && BranchSummaryDailyReportList.Count != 0)
                             {
-                                var prsDailyAvgList = BranchSummaryDailyReportList.Where(a => a.Date >= startTimestamp && a.ValueIn >= 0 && a.ValueOut >= 0 && a.BranchId == counter.FFBranchFBranchIDKey).Select(a => new BranchDailyAverageViewModel()
+                                var prsDailyAvgList = BranchSummaryDailyReportList.Where(a => a.Date >= start30days && a.ValueIn >= 0 && a.ValueOut >= 0 && a.BranchId == counter.FFBranchFBranchIDKey).Select(a => new BranchDailyAverageViewModel()
                                 {
                                     ValueIn = a.ValueIn,
                                     ValueOut = a.ValueOut,
@@ -741,7 +742,7 @@ namespace TormeTo.Controllers
                 string errorContent = progressCounter.ToString() + "\n\n: " + ee + "\n\n" + errorMsg;
                 ContentResult con = new ContentResult
                 {
-                    Content = errorContent,
+                    Content = "Counter health check aggregation failed at step " + progressCounter.ToString() + ".",
                     ContentType = "application/json",
                 };
 
