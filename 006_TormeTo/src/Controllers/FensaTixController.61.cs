@@ -43,9 +43,9 @@ namespace TormeTo.Controllers
             }
             catch (Exception e)
             {
-                // The reply is not JSON despite its content type: it is the step reached (0 before
-                // the query, 1 after) followed by the exception text.
-                return new ContentResult { Content = (step).ToString() + ": " + e.ToString(), ContentType = "application/json" };
+                // The reply is a JSON object giving the step reached (0 before the query, 1 after)
+                // and a generic error text.
+                return new ContentResult { Content = new JavaScriptSerializer().Serialize(new { step = step, error = "Request failed." }), ContentType = "application/json" };
             }
         }
 
@@ -78,7 +78,7 @@ namespace TormeTo.Controllers
             }
             catch (Exception e)
             {
-                return new ContentResult { Content = (step).ToString() + ": " + e.ToString(), ContentType = "application/json" };
+                return new ContentResult { Content = new JavaScriptSerializer().Serialize(new { step = step, error = "Request failed." }), ContentType = "application/json" };
             }
         }
 
