@@ -130,6 +130,7 @@ namespace TormeTo.Controllers
         [AllowAnonymous]
         public ActionResult EffectivenessReport(int branchId = -1, string startDate = null, string endDate = null, string cStartDate = null, string cEndDate = null, bool pdf = false)
         {
+            if (string.IsNullOrEmpty(MyHelper.UserName)) { return View("~/Views/Account/Login.cshtml"); }
             if (!pdf)
             {
                 var userCPI = new UserCPI();
@@ -152,7 +153,7 @@ namespace TormeTo.Controllers
             List<FFCamera> listi = null;
 
             if (branchId != -1)
-                listi = ffCameraService.GetCameras(c => c.BranchId == branchId).ToList();
+                listi = MyHelper.Role == "superadmin" ? ffCameraService.GetCameras(c => c.BranchId == branchId).ToList() : ffCompositeService.GetAllCameras(MyHelper.CompanyCode).Where(c => c.BranchId == branchId).ToList();
             else if (MyHelper.Role == "superadmin")
                 listi = ffCompositeService.GetAllCameras().ToList();
             else
@@ -179,7 +180,7 @@ namespace TormeTo.Controllers
             ViewBag.Stores = branchs;
 
             ViewBag.DatePicker = true;
-            ViewBag.SelectedBranch = -1;
+            ViewBag.SelectedBranch = branchId;
 
             return View();
         }
