@@ -68,8 +68,8 @@ namespace PredictiveAnalytics.Modules
         /// <summary>
         /// Removes negative counts and days whose weekday is marked as a day off, then sorts newest
         /// first. The lookup compares Day with the System.DayOfWeek number (Sunday = 0), and
-        /// SingleOrDefault throws if two entries share a Day. Without operating hours, nothing is
-        /// removed but the list is still sorted.
+        /// SingleOrDefault throws if two entries share a Day; a weekday with no entry counts as a
+        /// day off. Without operating hours, nothing is removed but the list is still sorted.
         /// </summary>
         bool FilterCountData()
         {
@@ -81,7 +81,7 @@ namespace PredictiveAnalytics.Modules
                     for (int i = 0; i < CountData.Count(); i++ )
                     {
                         if (CountData[i].AverageValue < 0 ||
-                            OperatingHours.SingleOrDefault(x => x.Day == ((int)DateTimeModule.ConvertToDateTime(CountData[i].Date).DayOfWeek)).isDayOff)
+                            OperatingHours.SingleOrDefault(x => x.Day == ((int)DateTimeModule.ConvertToDateTime(CountData[i].Date).DayOfWeek))?.isDayOff != false)
                         {
                             CountData.RemoveAt(i);
                             // Step back so the element shifted into slot i by RemoveAt is also
