@@ -190,9 +190,10 @@ namespace PredictiveAnalytics
                                 // the extractor must return them in the same order.
                                 prediction.Date = epochClockList[index];
                                 // This expects at most one operating-hour entry per weekday;
-                                // SingleOrDefault throws when there are duplicates. A day off
-                                // forces zero whatever the model predicted.
-                                if (DailyBranchFeatureExtractor.OperatingHours != null && DailyBranchFeatureExtractor.OperatingHours.SingleOrDefault(time => time.Day == (int)DateTimeModule.ConvertToDateTime(epochClockList[index]).DayOfWeek).isDayOff)
+                                // SingleOrDefault throws when there are duplicates. A day off,
+                                // or a weekday with no entry, forces zero whatever the model
+                                // predicted.
+                                if (DailyBranchFeatureExtractor.OperatingHours != null && DailyBranchFeatureExtractor.OperatingHours.SingleOrDefault(time => time.Day == (int)DateTimeModule.ConvertToDateTime(epochClockList[index]).DayOfWeek)?.isDayOff != false)
                                 {
                                     prediction.AverageValue = 0;
                                 }
@@ -260,7 +261,7 @@ namespace PredictiveAnalytics
                                 if (HourlyCounterFeatureExtractor.OperatingHours != null)
                                 {
                                     FFBranchOperatingHour dayOpeningHour = HourlyCounterFeatureExtractor.OperatingHours.SingleOrDefault(time => time.Day == (int)dateTimeList[index].DayOfWeek);
-                                    if (!dayOpeningHour.isDayOff)
+                                    if (dayOpeningHour != null && !dayOpeningHour.isDayOff)
                                     {
                                         // Only the opening hour is compared, so any slot in the
                                         // starting hour counts as open.
