@@ -177,7 +177,7 @@ namespace QuadeVia
                 var clientServerReturnVM = new List<CentralServerReturnClientServerVM>();
                 using (var wc = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     var json = wc.DownloadString(strUrl);
                     clientServerReturnVM = JsonConvert.DeserializeObject<List<CentralServerReturnClientServerVM>>(json);
@@ -283,7 +283,7 @@ namespace QuadeVia
                         {
                             using (var wc = new WebClientWithTimeouts() { Timeout = timeout })
                             {
-                                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                                 var remoteUploadUrl = centralServerUrl + "Api/Action/UploadRemoteToggleCountingSerialList";
                                 wc.UploadFile(remoteUploadUrl, remoteControlFullfileName);
@@ -390,7 +390,7 @@ namespace QuadeVia
             {
                 using (var wc = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     var UserAgentHeader = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2; .NET CLR 1.0.3705;)";
                     wc.Headers.Add(HttpRequestHeader.UserAgent, UserAgentHeader);
