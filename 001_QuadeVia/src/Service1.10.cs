@@ -53,7 +53,7 @@ namespace QuadeVia
                     Utility.NewLogWriter(methodName, 3, exeception, LogDirectory);
                     using (var wc = new Service1.WebClientWithTimeouts() { Timeout = Service1.timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                         wc.Encoding = UTF8Encoding.UTF8;
                         var installRetailCamModuleDBString = wc.DownloadString(Service1.localUrl + "/Api/Action/InstallRetailCamModuleDB");
@@ -97,7 +97,7 @@ namespace QuadeVia
                     Utility.NewLogWriter(methodName, 3, exeception, LogDirectory);
                     using (var wc = new Service1.WebClientWithTimeouts() { Timeout = Service1.timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                         wc.Encoding = UTF8Encoding.UTF8;
                         var shouldInstallRetailCamModule = wc.DownloadString(Service1.centralServerUrl + "/Api/Action/ShouldInstallRetailCamModule?ServerGUID=" + Service1.identification.GUID);
