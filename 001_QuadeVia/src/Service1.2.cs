@@ -538,7 +538,7 @@ namespace QuadeVia
                     
                 }
 
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
 
                 using (var webClient = new WebClientWithTimeouts
@@ -546,7 +546,7 @@ namespace QuadeVia
                     Timeout = timeout
                 })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     if (hasProxy)
                         webClient.Proxy = proxyObject;
 
@@ -605,11 +605,11 @@ namespace QuadeVia
                 proc.FileName = "cmd";
                 proc.Arguments = "/C shutdown -f -r";  // keyword "-f" is to force restart, as some software might be open
 
-                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                 using (WebClient webClient = new WebClient())
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     string url = centralServerUrl + "Api/Action/CheckServerRebootCommand?sId=" + serverGuid;
 
@@ -684,7 +684,7 @@ namespace QuadeVia
                         Timeout = timeout
                     })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
 
                         if (hasProxy)
@@ -732,7 +732,7 @@ namespace QuadeVia
                     Timeout = timeout
                 })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     //call super bug sql script (single command, no need kvp)
                     string script = "EXEC SB_CounterRecentHealthCheck";
@@ -777,7 +777,7 @@ namespace QuadeVia
                     Timeout = timeout
                 })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     if (!VariableExtension.VariableExtension.IsNullOrEmpty(identification.GUID))
                     {
