@@ -113,8 +113,7 @@ namespace QuadeVia
                             // The client with the required timeouts to download the file
                             wc.Timeout = timeout;
 
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                                   | SecurityProtocolType.Tls
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                    | SecurityProtocolType.Tls11
                                                                    | SecurityProtocolType.Tls12;
 
@@ -241,8 +240,7 @@ namespace QuadeVia
                         // The client with the required timeouts to download the file
                         wc.Timeout = timeout;
 
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                               | SecurityProtocolType.Tls
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                | SecurityProtocolType.Tls11
                                                                | SecurityProtocolType.Tls12;
 
