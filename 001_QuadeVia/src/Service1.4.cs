@@ -178,8 +178,7 @@ namespace QuadeVia
                                                 // also applies to every later request the service
                                                 // makes, not only this client. It has to be set
                                                 // before the request is sent.
-                                                ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                                                           | SecurityProtocolType.Tls
+                                                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                                            | SecurityProtocolType.Tls11
                                                                                            | SecurityProtocolType.Tls12;
                                                 ProcessChunkFileVM processChunkFileVM = new ProcessChunkFileVM();
@@ -261,8 +260,7 @@ namespace QuadeVia
                                         };
                                         using (WebClient client = webClient)
                                         {
-                                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                                                       | SecurityProtocolType.Tls
+                                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                                        | SecurityProtocolType.Tls11
                                                                                        | SecurityProtocolType.Tls12;
                                             ProcessChunkFileVM processChunkFileVM = new ProcessChunkFileVM();
@@ -376,8 +374,7 @@ namespace QuadeVia
                 };
                 using (WebClient client = webClient)
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3
-                                                               | SecurityProtocolType.Tls
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                | SecurityProtocolType.Tls11
                                                                | SecurityProtocolType.Tls12;
                     string URL = localUrl + "api/Action/CleanRecording?trigger=superbug";
