@@ -72,7 +72,7 @@ namespace QuadeVia
                 {
                     using (var client = new WebClientWithTimeouts { Timeout = timeout } )
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         var innerLog = new ExceptionVM();
 
                         try
@@ -104,7 +104,7 @@ namespace QuadeVia
                     {
                         using (var client = new WebClientWithTimeouts { Timeout = timeout })
                         {
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                             var innerLog = new ExceptionVM();
                             var url = localUrl + "api/Action/SaveReportSB?trigger=superbug";
 
@@ -197,7 +197,7 @@ namespace QuadeVia
 
                 using (WebClientWithTimeouts wc = new WebClientWithTimeouts { Timeout = timeout } )
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                     wc.Encoding = Encoding.UTF8;
                     string url = localUrl + "api/Action/GetVerificationStatuses?trigger=superbug";
@@ -217,7 +217,7 @@ namespace QuadeVia
                                     {
                                         using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout })
                                         {
-                                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                                             string resulturl = centralServerUrl + "api/Action/InsertCameraVerificationStatuses?trigger=superbug";
                                             var data = JsonConvert.SerializeObject(statuses.result);
 
@@ -242,7 +242,7 @@ namespace QuadeVia
                                             {
                                                 using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout })
                                                 {
-                                                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                                                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                                                     string resulturl = centralServerUrl + "api/Action/UploadVerificationThumbnail?serial=" + status.Serial + "&trigger=superbug";
 
                                                     wc.Headers.Add(HttpRequestHeader.ContentType, "application/json");
@@ -317,7 +317,7 @@ namespace QuadeVia
 
                         using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout })
                         {
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                             ex.Message += "Get report file: " + reportFullPath + "\n";
                             Utility.LogWriter(MethodName, 3, ex);
@@ -342,7 +342,7 @@ namespace QuadeVia
 
                         using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout })
                         {
-                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                             ex.Message += "UploadVerificationReportSB: " + uploadFullPath + "\n";
                             Utility.LogWriter(MethodName, 3, ex);
@@ -362,7 +362,7 @@ namespace QuadeVia
                             {
                                 using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout })
                                 {
-                                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                                     ex.Message += "Uploading: " + reportFullPath + ".pdf\n";
                                     Utility.LogWriter(MethodName, 3, ex);
 
@@ -606,7 +606,7 @@ namespace QuadeVia
                 GenerateAllServerBranchResponse result = new GenerateAllServerBranchResponse();
                 using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout } )
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     string url = localUrl + "/Api/Action/GenerateAllActiveBranchListFile";
 
                     var resultjson = client.DownloadString(url);
@@ -621,7 +621,7 @@ namespace QuadeVia
                     UploadClientServerBranchFileResponse finalResult = new UploadClientServerBranchFileResponse();
                     using (WebClientWithTimeouts finalClient = new WebClientWithTimeouts { Timeout = timeout } )
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                         if (System.IO.File.Exists(result.BranchListFilePath))
                         {
@@ -663,7 +663,7 @@ namespace QuadeVia
                 Utility.LogWriter("IT-setting", 3, ex);
                 using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout } )
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     List<QuadeVia.ViewModel.ITSetting> data = SQLService.GetModelsFromRCCP<QuadeVia.ViewModel.ITSetting>();
 
@@ -712,7 +712,7 @@ namespace QuadeVia
                 Utility.LogWriter("counter-health-check-analytic", 3, ex);
                 using (WebClientWithTimeouts client = new WebClientWithTimeouts { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     //fix data first
                     var query = @"update ffcameras set resellercompanycode=@rc where resellercompanycode is null; SELECT * FROM CounterHealthChecks c where c.Server != 'http://central-counter.example'";
 
