@@ -43,7 +43,7 @@ namespace QuadeVia
 
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     if (hasProxy)
                     {
                         client.Proxy = myProxy;
@@ -185,7 +185,7 @@ namespace QuadeVia
                     Utility.NewLogWriter(logAction + "-redownload", (int)LogAction.Started, edVM, UpdateService.LogDirectory);
                     using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         if (hasProxy)
                         {
                             client.Proxy = myProxy;
@@ -224,7 +224,7 @@ namespace QuadeVia
                 {
                     using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         if (hasProxy)
                         {
                             client.Proxy = myProxy;
@@ -386,7 +386,7 @@ namespace QuadeVia
             {
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     string response = client.DownloadString(URL);
                     intValue = Convert.ToInt32(response);
                 }
@@ -414,7 +414,7 @@ namespace QuadeVia
                 GenerateAllServerCompanyResponse myOBJ = new GenerateAllServerCompanyResponse();
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     string generateCompanyListFileUrl = localUrl + "/Api/Action/GenerateAllActiveCompanyListFile";
                     string response = client.DownloadString(generateCompanyListFileUrl);
 #pragma warning disable CS0618 // Type or member is obsolete
@@ -429,7 +429,7 @@ namespace QuadeVia
 
                     using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         if (File.Exists(myOBJ.CompanyListFilePath))
                         {
                             string url = centralServerUrl + "Api/Action/UploadClientServerCompanyList";
@@ -470,7 +470,7 @@ namespace QuadeVia
                 GenerateAllServerUserResponse myOBJ = new GenerateAllServerUserResponse();
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     string generateUserListFileUrl = localUrl + "/Api/Action/GenerateAllActiveUserListFile";
                     string response = client.DownloadString(generateUserListFileUrl);
 #pragma warning disable CS0618 // Type or member is obsolete
@@ -485,7 +485,7 @@ namespace QuadeVia
                     ServicePointManager.Expect100Continue = false;
                     using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         if (File.Exists(myOBJ.UserListFilePath))
                         {
                             string url = centralServerUrl + "Api/Action/UploadClientServerUserList";
@@ -520,7 +520,7 @@ namespace QuadeVia
                 GenerateCounterAllocationHistoryResponse myOBJ = new GenerateCounterAllocationHistoryResponse();
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     string generateCompanyListFileUrl = localUrl + "/Api/Action/GenerateCounterAllocationHistoryFile";
                     string response = client.DownloadString(generateCompanyListFileUrl);
 #pragma warning disable CS0618 // Type or member is obsolete
@@ -534,7 +534,7 @@ namespace QuadeVia
                     UploadClientServerUserFileResponse res = new UploadClientServerUserFileResponse();
                     using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                     {
-                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                        ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                         if (File.Exists(myOBJ.CounterAllocationHistoryFilePath))
                         {
                             string url = centralServerUrl + "Api/Action/UploadClientServerCounterHistoryList";
@@ -634,7 +634,7 @@ namespace QuadeVia
                 Utility.LogWriter(logAction, (int)LogAction.Started, edVM);
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                     client.Headers.Add(HttpRequestHeader.ContentType, "application/json");
                     client.Encoding = System.Text.Encoding.UTF8;
 
@@ -687,7 +687,7 @@ namespace QuadeVia
 
                 using (var client = new WebClientWithTimeouts() { Timeout = timeout })
                 {
-                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+                    ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
                     string url = centralServerUrl + "Api/Action/SyncDataIssueSupportData?sID=" + identification.GUID;
                     Utility.WriteToFile("data-CustomerFeedback", new JavaScriptSerializer().Serialize(listFeedback_Local_Branch).ToString(), "txt");
