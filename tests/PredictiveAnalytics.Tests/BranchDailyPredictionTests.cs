@@ -42,6 +42,24 @@ namespace PredictiveAnalytics.Tests
         }
 
         [Fact]
+        public void BranchDailyForecastIsEmptyWhenEveryCountFallsOnADayOff()
+        {
+            double rmse = 0, smape = 0;
+            var sundays = History(7).Where(r => new DateTime(1970, 1, 1).AddSeconds(r.Date).DayOfWeek == DayOfWeek.Sunday).ToList();
+            Assert.Empty(new PredictiveAnalyzer(1).PredictDailyBranch(sundays, Hours(7), Start, 7, 3, 7, ref rmse, ref smape));
+        }
+
+        [Fact]
+        public void BranchDailyForecastTakesAWeekdayWithoutOperatingHoursAsClosed()
+        {
+            double rmse = 0, smape = 0;
+            var hours = Hours(7).Where(h => h.Day != (int)DayOfWeek.Sunday).ToList();
+            var predictions = new PredictiveAnalyzer(1).PredictDailyBranch(History(7), hours, Start, 7, 3, 7, ref rmse, ref smape);
+            Assert.Equal(7, predictions.Count);
+            Assert.Equal(0u, predictions.Single(p => new DateTime(1970, 1, 1).AddSeconds(p.Date).DayOfWeek == DayOfWeek.Sunday).AverageValue);
+        }
+
+        [Fact]
         public void AnomalyScoreIsTheShareOfWindowsOverEitherThreshold()
         {
             var actual = new List<uint> { 100, 100, 100, 100, 100, 100, 100, 100, 100, 100 };
