@@ -338,7 +338,8 @@ namespace TormeTo.Controllers
                                     {
                                         String serialFromUploaded = fileToMove.Name.Split('_')[0];
                                         String companyCodeFromUploaded = fileToMove.Name.Split('_')[2];
-                                        if (fileToMove.Name.ToLower() == jpgName.ToLower() || mp4Name.ToLower().Contains(serialFromUploaded) && mp4Name.ToLower().Contains(companyCodeFromUploaded))
+                                        if (fileToMove.Name.ToLower() == jpgName.ToLower() || mp4Name.ToLower().Contains(serialFromUploaded) && mp4Name.ToLower().Contains(companyCodeFromUploaded)
+                                            && fileToMove.Name.Substring(fileToMove.Name.LastIndexOf('_')).ToLower() == jpgName.Substring(jpgName.LastIndexOf('_')).ToLower())
                                         {
                                             var FensaTixJpgFile = Utility.Root() + "Fensatix\\" + counter.CompanyCode + "_" + counter.CameraName + "_" + counter.Serial + "_" + tmpVideoScheduleTime.ToString("dd-MM-yyyy HH-mm-ss") + ".jpg";
                                             Utility.DeleteIfExist(FensaTixJpgFile);
