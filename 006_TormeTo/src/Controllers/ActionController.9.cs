@@ -41,7 +41,7 @@ namespace TormeTo.Controllers
             return string.IsNullOrWhiteSpace(fileName) ? "NoName" : fileName;
         }
 
-        private static bool IsFirmwareAtLeast(string version, string minimum)
+        internal static bool IsFirmwareAtLeast(string version, string minimum)
         {
             if (version == null) return false;
             Version current, required;

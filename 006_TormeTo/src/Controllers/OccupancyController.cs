@@ -133,7 +133,7 @@ namespace TormeTo.Controllers
                     FloorY = s.FloorY,
                     SiteFloorOrder = s.SiteFloorOrder,
                     SiteFloorPlanName = s.SiteFloorPlanName,
-                    FirmwareCompatible = (string.Compare(s.CameraFirmwareVersion, "3.2.2") >= 0 ? true : false),
+                    FirmwareCompatible = ActionController.IsFirmwareAtLeast(s.CameraFirmwareVersion, "3.2.2"),
                     OccupancyStarted = ((DateTime.UtcNow - s.OccupancyStartedAt).TotalMinutes > 15 && (DateTime.UtcNow - s.OccupancyStartedAt).TotalHours < 24 ? true : false),
                     InverseInOut = (configSettings != null && configSettings.ContainsKey(s.ID)) ? (configSettings[s.ID].CameraLineSetting.LineNumber == 1 ? false : true) : false,
                     LastHeartBeat = s.LastHeartBeat
@@ -265,7 +265,7 @@ namespace TormeTo.Controllers
             {
                 Serial = x.Serial,
                 LastHeartBeat = x.LastHeartBeat,
-                FirmwareCompatible = (string.Compare(x.CameraFirmwareVersion, "3.2.2") >= 0)
+                FirmwareCompatible = ActionController.IsFirmwareAtLeast(x.CameraFirmwareVersion, "3.2.2")
             })
             .ToJsonResult();
         }
