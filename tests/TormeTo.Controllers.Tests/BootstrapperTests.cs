@@ -106,6 +106,22 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void A_counter_without_any_health_check_still_comes_back_from_GetHealthCheckData()
+        {
+            var container = Started.Value;
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            BeginRequest();
+            container.GetInstance<IFFCameraService>().CreateCamera(new FFCamera { Serial = "HC-NEW", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow });
+
+            BeginRequest();
+            var response = container.GetInstance<ActionController>().GetHealthCheckData(new List<string> { "HC-NEW" });
+
+            var counter = Assert.Single(Newtonsoft.Json.Linq.JArray.Parse(response.Content.ReadAsStringAsync().Result));
+            Assert.Equal("HC-NEW", (string)counter["Serial"]);
+        }
+
+        [Fact]
         public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
         {
             Started.Value.GetHashCode();
