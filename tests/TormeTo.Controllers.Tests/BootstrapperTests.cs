@@ -122,6 +122,39 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Norvanor_sales_import_keeps_a_stored_hour_the_file_does_not_bring_again()
+        {
+            var container = Started.Value;
+            BeginRequest();
+            string code = "NV" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            container.GetInstance<TormeTo.Services.CompositeService.IAccountService>().RegisterNewCompanyServiceForSuperBug(new TormeTo.ViewModel.RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Norvanor", UserName = "nv-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = container.GetInstance<IUserService>().GetUser("nv-" + code);
+            long a = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code + "A", BranchName = "A St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            long b = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code + "B", BranchName = "B St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            long ten = TormeTo.Helper.Utility.ConvertToTimestamp(new DateTime(2024, 3, 12, 10, 0, 0)), eleven = ten + 3600;
+            var context = container.GetInstance<TormeTo.Databases.TormeToContext>();
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = a, BranchCode = code + "A", Timestamp = ten, TransactionCount = 1 });
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = b, BranchCode = code + "B", Timestamp = eleven, TransactionCount = 1 });
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = a, BranchCode = code + "A", Timestamp = eleven, TransactionCount = 7 });
+            context.SaveChanges();
+            // The till export drops its files in Fensatix\NorvanorCSV under the web root (the test's base folder here).
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fensatix", "NorvanorCSV");
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, code + ".csv"), new[] { "StoreCode,DateTime,TotalTransactionQty,TotalTransactionValue", code + "A,12/03/2024 10:00:00,2,20", code + "B,12/03/2024 11:00:00,3,30" });
+
+            BeginRequest();
+            var controller = container.GetInstance<ActionController>();
+            controller.Request = new System.Net.Http.HttpRequestMessage();
+            controller.ScheduleEposTransactionforNorvanor();
+
+            // Branch A's 11:00 hour is not in the file, so the import leaves it as stored.
+            var kept = new TormeTo.Databases.TormeToContext().ffEPosTransactionData.Where(t => t.BranchId == a && t.Timestamp == eleven).Select(t => t.TransactionCount).ToList();
+            Assert.Equal(new[] { 7 }, kept);
+        }
+
+        [Fact]
         public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
         {
             Started.Value.GetHashCode();
