@@ -63,7 +63,7 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult ReturningCustomersDataNewYTD(long branchId, DateTime startDate, DateTime endDate)
         {
-            startDate = new DateTime(DateTime.Now.Year, 1, 1);
+            startDate = new DateTime(endDate.Year, 1, 1);
             var start = startDate;
             var end = endDate;
             var relativePath = "Fensatix\\csv\\" + branchId + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_ReturningCustomer";
@@ -85,7 +85,7 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult ReturningCustomersDataNewLYTD(long branchId, DateTime startDate, DateTime endDate)
         {
-            startDate = new DateTime(DateTime.Now.Year, 1, 1);
+            startDate = new DateTime(endDate.Year, 1, 1);
             var start = startDate.AddYears(-1);
             var end = endDate.AddYears(-1);
             var relativePath = "Fensatix\\csv\\" + branchId + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_ReturningCustomer";
