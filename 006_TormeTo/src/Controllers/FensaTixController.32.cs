@@ -566,7 +566,7 @@ namespace TormeTo.Controllers
 
         /// <summary>
         /// Time comparison report for one branch, always rendered with PhantomJS. The recurring
-        /// entry uses ReportId 11 and the company's first branch, not BranchId.
+        /// entry uses ReportId 11 and the company branch matching BranchId.
         /// </summary>
         public bool manualSendStoreTimeComparisonReportEmail(string recipient, string subject, string body,
            long BranchId, bool recurring)
@@ -655,7 +655,7 @@ namespace TormeTo.Controllers
             {
                 long tempstuffId = userService.GetUser(MyHelper.UserName).ID;
                 long tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                FFBranch tempBranch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
 
                 FFEmailReport fFEmailReport = new FFEmailReport()
                 {
