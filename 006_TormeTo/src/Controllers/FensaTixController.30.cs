@@ -520,7 +520,7 @@ namespace TormeTo.Controllers
                     long userID = userService.GetUser(MyHelper.UserName).ID;
                     //create email report record
                     long tempId = companyService.GetCompany(MyHelper.CompanyCode).ID;
-                    FFBranch branch = ffBranchService.GetBranch(w => w.CompanyId == tempId);
+                    FFBranch branch = ffBranchService.GetBranch(w => w.CompanyId == tempId && w.ID == BranchId);
                     FFEmailReport email = new FFEmailReport()
                     {
                         ReportId = 2,
