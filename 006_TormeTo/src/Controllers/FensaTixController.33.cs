@@ -154,6 +154,8 @@ namespace TormeTo.Controllers
 
             try
             {
+                if (!System.IO.File.Exists(path))
+                    return false;
 
                 if (System.IO.File.Exists(path))
                 {
