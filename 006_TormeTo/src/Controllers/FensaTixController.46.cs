@@ -77,7 +77,7 @@ namespace TormeTo.Controllers
 
             ViewBag.pdf = pdf;
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
-            if (pdf)
+            if (pdf && Request.IsAuthenticated)
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(pdfCompanyCode);
             else
                 ViewBag.RegionalTagList = ffCompositeService.GetRegionalTagList(MyHelper.CompanyCode);
