@@ -91,5 +91,59 @@ namespace TormeTo.Controllers.Tests
                 new object[] { (string)counter["CameraName"], (string)counter["BranchName"], (string)counter["FFDateString"], (string)counter["CreatedBy"] });
             Assert.Equal(branch.ID, (long)Assert.Single(json["branchList"])["ID"]);
         }
+
+        private class CsvFile : HttpPostedFileBase
+        {
+            private readonly string text;
+            public CsvFile(string text) { this.text = text; }
+            public override string FileName { get { return "sales.csv"; } }
+            public override int ContentLength { get { return text.Length; } }
+            public override void SaveAs(string filename) { File.WriteAllText(filename, text); }
+        }
+
+        private class UploadServer : HttpServerUtilityBase
+        {
+            public override string MapPath(string path) { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "upload" + Guid.NewGuid().ToString("N"))).FullName; }
+        }
+
+        private class UploadContext : HttpContextBase
+        {
+            public override HttpServerUtilityBase Server { get { return new UploadServer(); } }
+        }
+
+        [Fact]
+        public void Sales_import_replaces_only_the_uploaded_branch_and_time_pairs()
+        {
+            string code = "SI" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var at = new DateTime(2024, 1, 1);
+            long t1 = Utility.ConvertToTimestamp(new DateTime(2024, 3, 12, 10, 0, 0)), t2 = Utility.ConvertToTimestamp(new DateTime(2024, 3, 12, 11, 0, 0));
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Till Co", UpdatedDateTime = at };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var branches = container.GetInstance<IFFBranchService>();
+            long a = branches.CreateNewBranch(new FFBranch { BranchName = "A St", BranchCode = code + "A", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            long b = branches.CreateNewBranch(new FFBranch { BranchName = "B St", BranchCode = code + "B", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            var tills = container.GetInstance<IFFEPosTransactionDataService>();
+            tills.BulkInsertTransactionData2(new List<FFEPosTransactionData>
+            {
+                new FFEPosTransactionData { BranchId = a, BranchCode = code + "A", Timestamp = t1, TransactionCount = 1 },
+                new FFEPosTransactionData { BranchId = b, BranchCode = code + "B", Timestamp = t2, TransactionCount = 1 },
+                new FFEPosTransactionData { BranchId = a, BranchCode = code + "A", Timestamp = t2, TransactionCount = 7 }
+            });
+
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin|Till Co"), new string[0]);
+            var controller = container.GetInstance<FensaTixController>();
+            controller.ControllerContext = new ControllerContext(new UploadContext(), new System.Web.Routing.RouteData(), controller);
+            var csv = new CsvFile("store,time,qty,value\n" + code + "A,2024-03-12 10:00,3,30\n" + code + "B,2024-03-12 11:00,4,40\n");
+            Assert.IsType<JsonResult>(controller.UploadImportSetting(csv, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+                "0", "1", "2", "3", "2", 11, null, "ffcFormat"));
+
+            var stored = tills.GetMany(w => w.BranchId == a || w.BranchId == b).OrderBy(w => w.Timestamp).ThenBy(w => w.BranchCode);
+            Assert.Equal(new[] { "A 3", "A 7", "B 4" }, stored.Select(w => w.BranchCode.Substring(code.Length) + " " + w.TransactionCount));
+        }
 }
 }
