@@ -117,9 +117,9 @@ namespace TormeTo.Services.CompositeService
                 areaService.Insert(newParentAreaData);
                 areaService.Commit();
 
-                // The new parent's Id is found again by branch and name after the commit, so it
-                // depends on that pair matching the row just inserted.
-                var newParentAreaId = areaService.Get(w => w.BranchId == branchId && w.Name == parentAreaName).Id;
+                // The new parent's Id is found again by branch and name after the commit; the
+                // newest row with that pair is the one just inserted.
+                var newParentAreaId = areaService.GetMany(w => w.BranchId == branchId && w.Name == parentAreaName).OrderByDescending(o => o.Id).First().Id;
                 return newParentAreaId;
             });
 
