@@ -86,7 +86,10 @@ namespace TormeTo.Controllers
             ViewBag.date = date;
             if (pdf)
             {
-                ViewBag.day = DateTime.ParseExact(date, "dd/MM/yyyy", null).ToString("dddd");
+                DateTime day;
+                if (!DateTime.TryParseExact(date, "dd/MM/yyyy", null, System.Globalization.DateTimeStyles.None, out day))
+                    day = DateTime.Now.AddDays(-1);
+                ViewBag.day = day.ToString("dddd");
             }
             ViewBag.pdf = pdf;
             ViewBag.regionID = Uri.EscapeDataString(selectedRegionID);
