@@ -145,5 +145,20 @@ namespace TormeTo.Controllers.Tests
             var stored = tills.GetMany(w => w.BranchId == a || w.BranchId == b).OrderBy(w => w.Timestamp).ThenBy(w => w.BranchCode);
             Assert.Equal(new[] { "A 3", "A 7", "B 4" }, stored.Select(w => w.BranchCode.Substring(code.Length) + " " + w.TransactionCount));
         }
+
+        [Fact]
+        public void Store_daily_sales_conversion_pdf_page_without_a_date_shows_yesterday()
+        {
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+
+            var controller = container.GetInstance<FensaTixController>();
+            controller.ViewEngineCollection = new ViewEngineCollection();
+
+            var result = (ViewResult)controller.StoreDailySalesConversionReport(1, "", true);
+
+            Assert.Equal(DateTime.Now.AddDays(-1).ToString("dddd"), result.ViewData["day"]);
+        }
+
 }
 }
