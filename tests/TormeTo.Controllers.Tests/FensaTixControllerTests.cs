@@ -160,5 +160,18 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(DateTime.Now.AddDays(-1).ToString("dddd"), result.ViewData["day"]);
         }
 
+        [Fact]
+        public void Zone_daily_report_without_a_date_answers_invalid_to_a_get()
+        {
+            var body = new StringWriter();
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(body));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var controller = container.GetInstance<FensaTixController>();
+            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new System.Web.Routing.RouteData(), controller);
+
+            controller.GetZoneDailyReport(0, null, "dateFirst").ExecuteResult(controller.ControllerContext);
+
+            Assert.Contains("\"status\"", body.ToString());
+        }
 }
 }
