@@ -50,6 +50,7 @@ namespace TormeTo.Controllers
                 }
                 else
                 {
+                    var scaledVideos = new List<FFVideoSchedule>();
                     try
                     {
                         int tmpCount = 0;
@@ -122,6 +123,7 @@ namespace TormeTo.Controllers
                                         item.FFVideoSchedule.SystemCountIn = model.ffcamera.CameraScalingFactor == 0 ? Convert.ToInt16(item.FFVideoSchedule.SystemCountIn) : Convert.ToInt16(Math.Floor(item.FFVideoSchedule.SystemCountIn * model.ffcamera.CameraScalingFactor));
                                         item.FFVideoSchedule.SystemCountOut = model.ffcamera.CameraScalingFactor == 0 ? Convert.ToInt16(item.FFVideoSchedule.SystemCountOut) : Convert.ToInt16(Math.Floor(item.FFVideoSchedule.SystemCountOut * model.ffcamera.CameraScalingFactor));
                                         }
+                                        scaledVideos.Add(item.FFVideoSchedule);
 
                                         if (mediaListingTXT.mediaExist)
                                         {
@@ -220,10 +222,11 @@ namespace TormeTo.Controllers
                         // when the factor was zero.
                         model.ffcamera.CameraScalingFactor = model.ffcamera.CameraScalingFactor == 0 ? 1 : model.ffcamera.CameraScalingFactor;
                         // Manual counts are scaled and floored like the system counts, so both
-                        // sides are compared at the same scale. For example, 37 * 0.5 = 18.5
-                        // becomes 18. Convert.ToInt16 throws above 32767.
-                        model.VerificationStudyReportVideo.ForEach(e => e.FFVideoSchedule.ManualCountIn = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountIn * model.ffcamera.CameraScalingFactor)));
-                        model.VerificationStudyReportVideo.ForEach(e => e.FFVideoSchedule.ManualCountOut = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountOut * model.ffcamera.CameraScalingFactor)));
+                        // sides are compared at the same scale; videos whose system counts were
+                        // not scaled (zip, no file, read error) keep their manual counts. For
+                        // example, 37 * 0.5 = 18.5 becomes 18. Convert.ToInt16 throws above 32767.
+                        model.VerificationStudyReportVideo.Where(e => scaledVideos.Contains(e.FFVideoSchedule)).ToList().ForEach(e => e.FFVideoSchedule.ManualCountIn = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountIn * model.ffcamera.CameraScalingFactor)));
+                        model.VerificationStudyReportVideo.Where(e => scaledVideos.Contains(e.FFVideoSchedule)).ToList().ForEach(e => e.FFVideoSchedule.ManualCountOut = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountOut * model.ffcamera.CameraScalingFactor)));
 
                         double tmpIn = 0;
                         double tmpError = 0;
