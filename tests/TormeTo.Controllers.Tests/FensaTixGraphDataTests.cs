@@ -57,5 +57,35 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(new[] { "Mar 47" }, data["MonthlyData"].Select(m => (string)m["Month"] + " " + (double)m["Data"]));
             Assert.Equal(new[] { "05 Mar 42", "06 Mar 5" }, data["DailyData"].Where(d => (double)d["Data"] > 0).Select(d => (string)d["Date"] + " " + (double)d["Data"]));
         }
+
+        [Fact]
+        public void Graph_data_for_a_single_day_holds_that_day()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var at = new DateTime(2024, 3, 5, 10, 0, 0);
+            long branchId = 1760000 + new Random().Next(100000);
+            var context = container.GetInstance<TormeToContext>();
+            var camera = new FFCamera
+            {
+                BranchId = branchId, Serial = "GS-" + branchId, DateUpdated = at, UpdatedDateTime = at, FirmwareUgradedDateTime = at,
+                FirmwareUpgradedLocalDateTime = at, PatchUpgradedDateTime = at, PatchUpgradedLocalDateTime = at, AllocationDateTime = at,
+                LastPredictionDateTime = at, CounterFirstAllocationDateTime = at, CounterWarrantyExpiryDateTime = at, OccupancyStartedAt = at
+            };
+            context.ffCamera.Add(camera);
+            context.SaveChanges();
+            context.ffCameraHourlyValue.Add(new FFCameraHourlyValue { CameraId = camera.ID, ValueDateTime = at, ValueTimestamp = at, ValueIn = 30 });
+            context.SaveChanges();
+
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            var controller = container.GetInstance<FensaTixController>();
+            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
+            var result = controller.GetGraphData(new List<long> { branchId }, null, new DateTime(2024, 3, 5), new DateTime(2024, 3, 5));
+
+            var data = JObject.FromObject(result.Data)["data"];
+            Assert.Equal(new[] { "05 Mar 30" }, data["DailyData"].Select(d => (string)d["Date"] + " " + (double)d["Data"]));
+        }
     }
 }
