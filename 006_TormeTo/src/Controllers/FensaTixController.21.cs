@@ -179,8 +179,8 @@ namespace TormeTo.Controllers
 
         public ActionResult DeleteVerifyStudyReport0(FFVerificationStudyReportViewModel model)
         {
-            string MenuId = Session["droplistnum"].ToString();
-            string indexlist = Session["indexlist"].ToString();
+            string MenuId = Session["droplistnum"] as string;
+            string indexlist = Session["indexlist"] as string;
             using (var scope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted }))
             {
                 try
@@ -207,8 +207,8 @@ namespace TormeTo.Controllers
         // GET: DeleteVerifyStudyReport
         public ActionResult DeleteVerifyStudyReport(int verificationStudyReportID, int verificationFFCameraID)
         {
-            string MenuId = Session["droplistnum"].ToString();
-            string indexlist = Session["indexlist"].ToString();
+            string MenuId = Session["droplistnum"] as string;
+            string indexlist = Session["indexlist"] as string;
             using (var scope = new TransactionScope(TransactionScopeOption.Required,
                 new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadCommitted }))
             {
@@ -236,8 +236,8 @@ namespace TormeTo.Controllers
         [HttpGet]
         public ActionResult DeleteVerifyingVideo(int id, string name, long cameraId, int status, string companycode)
         {
-            string MenuId = Session["droplistnum"].ToString();
-            string indexlist = Session["indexlist"].ToString();
+            string MenuId = Session["droplistnum"] as string;
+            string indexlist = Session["indexlist"] as string;
             if (status == (int)VerificationStatus.Verifying)
             {
                 ffVideoStudyReportVideoService.DeleteAction(s => s.FFVideoScheduleId == id);
