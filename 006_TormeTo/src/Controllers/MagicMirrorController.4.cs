@@ -23,9 +23,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult DeleteVoucher(string imageName)
         {
-            string menuId = Session["droplistnum"].ToString();
+            string menuId = Session["droplistnum"] as string;
             Session["droplistnum"] = menuId;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Session["indexlist"] as string;
             Session["indexlist"] = indexlist;
 
             var customization = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
@@ -56,7 +56,7 @@ namespace TormeTo.Controllers
                 }
             }
 
-            return RedirectToAction("Voucher", "MagicMirror", new { droplistnum = menuId, indexlist = indexlist });
+            return RedirectToAction("Voucher", "MagicMirror", new { MenuId = menuId, indexlist = indexlist });
         }
         [HttpPost]
         public ActionResult Voucher(HttpPostedFileBase Voucher)
