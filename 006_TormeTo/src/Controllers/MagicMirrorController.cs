@@ -73,9 +73,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult DeleteVideo(string videoName)
         {                
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Session["droplistnum"] as string;
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Session["indexlist"] as string;
             Session["indexlist"] = indexlist;
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
@@ -231,9 +231,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Delete(string imageName)
         {
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Session["droplistnum"] as string;
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Session["indexlist"] as string;
             Session["indexlist"] = indexlist;
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
