@@ -315,7 +315,7 @@ namespace TormeTo.Services.CompositeService
                                 if (item.isDeleted != 1)
                                 {
                                     string stringToParse = item.StringDate != null ? item.StringDate : item.Date;
-                                    DateTime dateForCheck = DateTime.ParseExact(stringToParse, branch_toAdd.Company.Setting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy", null);
+                                    DateTime dateForCheck = DateTime.ParseExact(stringToParse, branch_toAdd.Company.Setting == null || branch_toAdd.Company.Setting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy", null);
                                     if (item.StartTime.Count() > 1)
                                     {
                                         List<FFBranchSpecialOperatingHour> opList = new List<FFBranchSpecialOperatingHour>();
