@@ -137,7 +137,7 @@ namespace TormeTo.Controllers
                     unallocatedCounterList.OnlineCounters = onlineCounterList;
                     unallocatedCounterList.OfflineCounters = offlineCounterList;
                 }
-                else if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || parentCompanyResponse.IsParentCompany)
+                else if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || (parentCompanyResponse.IsParentCompany && MyHelper.Role != "user"))
                 {
                     // An admin or demo user from a company that is not a parent sees only their
                     // own company. A parent company sees its child companies.
