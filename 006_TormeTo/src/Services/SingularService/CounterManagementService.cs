@@ -340,7 +340,7 @@ namespace TormeTo.Services.SingularService {
                     ParentCompanyViewModel isParentCompanyRes = companyService.CheckParentCompanyResponse(thisCompany);
                     // Admin, demo and parent-company callers see sites of their own company, or of
                     // all child companies when the caller is a parent.
-                    if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || isParentCompanyRes.IsParentCompany == true) {
+                    if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || (isParentCompanyRes.IsParentCompany == true && MyHelper.Role != "user")) {
                         // A parent company is replaced by its children. The parent itself is not
                         // added to the list.
                         List<Company> companies = !isParentCompanyRes.IsParentCompany == true ? new List<Company>() { thisCompany } : isParentCompanyRes.ChildCompanyList;
@@ -629,7 +629,7 @@ namespace TormeTo.Services.SingularService {
                                                                                                                         : -1;
                     });
                 } else {
-                    if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || isParentCompanyRes.IsParentCompany == true) {
+                    if (MyHelper.Role == "admin" || MyHelper.Role == "demo" || (isParentCompanyRes.IsParentCompany == true && MyHelper.Role != "user")) {
                         // Non-superadmins are scoped by company code, not by ID. A role that is
                         // none of admin, demo or user, and is not a parent company, leaves the
                         // code list empty and gets no counters.
