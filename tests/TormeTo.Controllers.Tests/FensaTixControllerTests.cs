@@ -173,5 +173,28 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Contains("\"status\"", body.ToString());
         }
+
+        [Fact]
+        public void Dashboard_details_list_a_widget_added_from_a_counter_without_dates()
+        {
+            string name = "dd" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<IUserService>().CreateUser(new User { UserName = name, Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = name, UserRole = "admin" });
+            Func<FensaTixController> signedIn = () =>
+            {
+                BeginRequest();
+                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(name + "|QA|" + name + "|qa@localhost|admin"), new string[0]);
+                return container.GetInstance<FensaTixController>();
+            };
+            long dashboardId = signedIn().AddNewDashboard("Doors");
+            signedIn().addDashboardbyCam(1, "counterDaily", "Doors", "today");
+
+            var details = (IEnumerable<FFDashboardDetail>)signedIn().dashboardDetails((int)dashboardId).Data;
+
+            var detail = Assert.Single(details);
+            Assert.Equal("counterDaily", detail.BranchCode);
+            Assert.Null(detail.FromDate);
+        }
 }
 }
