@@ -269,7 +269,7 @@ namespace TormeTo.Controllers
             catch (Exception ex)
             {
 
-                var jsonResult = new { success = false, message = ex.Message + " | " + ex.StackTrace };
+                var jsonResult = new { success = false, message = "An error occurred while loading companies." };
 
                 return new JsonResult
                 {
@@ -403,7 +403,7 @@ namespace TormeTo.Controllers
             catch (Exception ex)
             {
 
-                var jsonResult = new { success = false, message = ex.Message + " | " + ex.StackTrace };
+                var jsonResult = new { success = false, message = "An error occurred while loading sites." };
 
                 return new JsonResult
                 {
