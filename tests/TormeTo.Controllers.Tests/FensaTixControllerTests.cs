@@ -196,5 +196,34 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal("counterDaily", detail.BranchCode);
             Assert.Null(detail.FromDate);
         }
+
+        [Fact]
+        public void Ignoring_a_counter_with_a_health_check_but_no_camera_record_is_saved()
+        {
+            string serial = "IG" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<ICounterHealthCheckService>().CreateCounterHealthCheck(new CounterHealthCheck { Serial = serial });
+
+            BeginRequest();
+            var result = container.GetInstance<FensaTixController>().UpdateCounterAction(serial, "ignore");
+
+            Assert.Equal(UpdateResult.Success, (UpdateResult)JObject.FromObject(result.Data)["result"].ToObject<int>());
+            Assert.Equal("ignore", new TormeTo.Databases.TormeToContext().CounterHealthCheck.Single(c => c.Serial == serial).Verification_Try);
+        }
+
+        [Fact]
+        public void Csv_lines_carry_each_item_s_property_values()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "items" + Guid.NewGuid().ToString("N") + ".csv");
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+
+            container.GetInstance<FensaTixController>().WriteCSV(new[] { new FFCameraVersion { CameraType = "Pi", Version = "3.2.1" } }, path);
+
+            string line = Assert.Single(File.ReadAllLines(path));
+            Assert.Contains("Pi", line.Split(new[] { ", " }, StringSplitOptions.None));
+            Assert.Contains("3.2.1", line.Split(new[] { ", " }, StringSplitOptions.None));
+        }
 }
 }
