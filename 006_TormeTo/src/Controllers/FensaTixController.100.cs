@@ -30,7 +30,7 @@ namespace TormeTo.Controllers
 				DateTime startd = DateTime.ParseExact(selectedDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
 				Company company;
-				if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined")
+				if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined" && compCodeToPass == MyHelper.CompanyCode)
 				{
 					company = companyService.GetCompany(compCodeToPass);
 				}
@@ -135,7 +135,7 @@ namespace TormeTo.Controllers
 				DateTime selectedD = DateTime.ParseExact(selectedDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
 				Company company;
-				if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined")
+				if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined" && compCodeToPass == MyHelper.CompanyCode)
 				{
 					company = companyService.GetCompany(compCodeToPass);
 				}
