@@ -188,7 +188,7 @@ namespace TormeTo.Controllers
             DateTime dataStartDate = inputDate.AddMonths(1).AddDays(-1);//end
             DateTime dateEndDate = inputDate.AddYears(-1).AddMonths(-11);//start
             Company thisCompany;
-            if (compCodeToPass != null && compCodeToPass!="" && compCodeToPass!="undefined")
+            if (compCodeToPass != null && compCodeToPass!="" && compCodeToPass!="undefined" && compCodeToPass == MyHelper.CompanyCode)
             {
                 thisCompany = companyService.GetCompany(compCodeToPass);
 
