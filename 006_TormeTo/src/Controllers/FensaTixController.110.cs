@@ -53,6 +53,7 @@ namespace TormeTo.Controllers
             else
             {
                 firstWeekDay = DayOfWeek.Monday;
+                return new JsonResult { Data = 0, JsonRequestBehavior = JsonRequestBehavior.AllowGet, MaxJsonLength = Int32.MaxValue };
             }
             setting.FinancialWeekDate = Utility.CheckFinancialWeekDate(setting);
             List<string> financialWeeks = new List<string>(setting.FinancialWeekDate.Split(new string[] { "/" }, StringSplitOptions.None));
