@@ -225,5 +225,30 @@ namespace TormeTo.Controllers.Tests
             Assert.Contains("Pi", line.Split(new[] { ", " }, StringSplitOptions.None));
             Assert.Contains("3.2.1", line.Split(new[] { ", " }, StringSplitOptions.None));
         }
+
+        [Fact]
+        public void Store_comparison_of_stores_without_visitor_rows_gives_zero_totals()
+        {
+            string code = "SC" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var at = new DateTime(2024, 1, 1);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Quiet Retail", UpdatedDateTime = at };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var branches = container.GetInstance<IFFBranchService>();
+            long one = branches.CreateNewBranch(new FFBranch { BranchCode = code + "1", BranchName = "North St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            long two = branches.CreateNewBranch(new FFBranch { BranchCode = code + "2", BranchName = "South St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var charts = (List<TormeTo.ViewModel.ChartViewModel>)container.GetInstance<FensaTixController>()
+                .GetStoreComparisonReport("04/03/2024", "10/03/2024", one.ToString(), two.ToString()).Data;
+
+            var series = charts[0].series;
+            Assert.Equal(0, ((TormeTo.ViewModel.SeriesVM<int>)series[0]).visitorTotal);
+            Assert.Equal(0, ((TormeTo.ViewModel.SeriesVM<int>)series[1]).visitorTotal);
+        }
 }
 }
