@@ -250,5 +250,20 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(0, ((TormeTo.ViewModel.SeriesVM<int>)series[0]).visitorTotal);
             Assert.Equal(0, ((TormeTo.ViewModel.SeriesVM<int>)series[1]).visitorTotal);
         }
+
+        [Fact]
+        public void Company_weekly_sales_conversion_report_answers_for_a_company_without_settings()
+        {
+            string code = "WS" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<ICompanyService>().CreateCompany(new Company { CompanyCode = code, CompanyName = "Plain Retail", UpdatedDateTime = new DateTime(2024, 1, 1) });
+
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var result = (JsonResult)container.GetInstance<FensaTixController>().GetCompanyWideWeeklySalesConversionReport("04/03/2024", "10/03/2024");
+
+            Assert.Equal(0, result.Data);
+        }
 }
 }
