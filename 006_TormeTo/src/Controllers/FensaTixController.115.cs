@@ -225,13 +225,7 @@ namespace TormeTo.Controllers
         #endregion
 
         public ActionResult SetZoneAnalytic() {
-            List<Models.FFBranch> listBranches = null;
-            if (Helper.MyHelper.Role == "superadmin")
-                listBranches = ffCompositeService.GetAllBranches();
-            else if (Helper.MyHelper.Role == "demo")
-                listBranches = ffCompositeService.GetAllBranches("demo", false);
-            else
-                listBranches = ffCompositeService.GetAllBranches(Helper.MyHelper.CompanyCode, false);
+            List<Models.FFBranch> listBranches = AccessibleBranches();
 
             List<string> branches = new List<string>();
             foreach (var branch in listBranches)
@@ -388,15 +382,23 @@ namespace TormeTo.Controllers
             };
         }
 
+        /// <summary>
+        /// The branches the signed-in role may pick: every branch for superadmin, the demo
+        /// branches for demo, else the company's own.
+        /// </summary>
+        private List<Models.FFBranch> AccessibleBranches()
+        {
+            if (Helper.MyHelper.Role == "superadmin")
+                return ffCompositeService.GetAllBranches();
+            else if (Helper.MyHelper.Role == "demo")
+                return ffCompositeService.GetAllBranches("demo", false);
+            else
+                return ffCompositeService.GetAllBranches(Helper.MyHelper.CompanyCode, false);
+        }
+
         private bool CanAccessBranch(long branchId)
         {
-            List<Models.FFBranch> listBranches = null;
-            if (Helper.MyHelper.Role == "superadmin")
-                listBranches = ffCompositeService.GetAllBranches();
-            else if (Helper.MyHelper.Role == "demo")
-                listBranches = ffCompositeService.GetAllBranches("demo", false);
-            else
-                listBranches = ffCompositeService.GetAllBranches(Helper.MyHelper.CompanyCode, false);
+            List<Models.FFBranch> listBranches = AccessibleBranches();
             return listBranches != null && listBranches.Any(b => b.ID == branchId);
         }
 
