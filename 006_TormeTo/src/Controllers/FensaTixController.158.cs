@@ -255,7 +255,9 @@ namespace TormeTo.Controllers
             }
 
 
-            List<FFZoneViewModel> zones = zoneService.GetMany(w => w.BranchFloorId == id && !w.IsDeleted).Select(s => new FFZoneViewModel
+            // This floor's zones and the branch's zones on no floor, read together.
+            var floorBranchId = floorPlan.BranchId;
+            List<FFZoneViewModel> branchZones = zoneService.GetMany(w => (w.BranchFloorId == id || (w.BranchId == floorBranchId && w.BranchFloorId == null)) && !w.IsDeleted).Select(s => new FFZoneViewModel
             {
                 ID = s.ID,
                 Name = s.Name,
@@ -264,19 +266,11 @@ namespace TormeTo.Controllers
                 IsEntrance = s.IsEntrance,
                 FloorId = s.BranchFloorId
             }).ToList();
+            List<FFZoneViewModel> zones = branchZones.Where(w => w.FloorId == id).ToList();
 
             var allocatedZoneVMs = zones.Where(w => w.FloorId == id).ToList();
 
-            var floorBranchId = floorPlan.BranchId;
-            var unAllocatedZoneVMs = zoneService.GetMany(w => w.BranchId == floorBranchId && w.BranchFloorId == null && !w.IsDeleted).Select(s => new FFZoneViewModel
-            {
-                ID = s.ID,
-                Name = s.Name,
-                XAxis = s.XAxis,
-                YAxis = s.YAxis,
-                IsEntrance = s.IsEntrance,
-                FloorId = s.BranchFloorId
-            }).ToList();
+            var unAllocatedZoneVMs = branchZones.Where(w => !w.FloorId.HasValue).ToList();
 
             var FFCameras = ffCameraService.GetCameras(w => w.BranchId == floorPlan.BranchId && w.IsRemovedFromSite == 0)
                 .OrderBy(o => o.CameraName)
