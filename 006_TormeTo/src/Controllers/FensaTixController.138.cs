@@ -42,14 +42,14 @@ namespace TormeTo.Controllers
 
             string regionalMessageText = "";
 
+            FFBranchOperatingHourViewModel optDay = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day);
             FFBranchOperatingHour firstOptDay = new FFBranchOperatingHour();
-            if (branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day) != null)
+            if (optDay != null)
             {
-                firstOptDay.StartTime = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day).StartTime;
-                firstOptDay.EndTime = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day).EndTime;
+                firstOptDay.StartTime = optDay.StartTime;
+                firstOptDay.EndTime = optDay.EndTime;
             }
             firstOptDay.Day = (int)start.DayOfWeek;
-            FFBranchOperatingHourViewModel optDay = branchOperatingHourList.Find(w => (int)start.DayOfWeek == w.Day);
 
             // Determine selected region or branch and if not both -1 then all data by company element
             List<FFCamera> selectedCamerasList = new List<FFCamera>();
