@@ -169,6 +169,8 @@ namespace TormeTo.Controllers
         public bool createPDFHTMLWeeklyStandard(string htmlLocation, string pageTitle)
         {
             bool status = false;
+            StreamReader sr = null;
+            FileStream fs = null;
             try
             {
                 string htmlTemplate = string.Empty;
@@ -181,8 +183,8 @@ namespace TormeTo.Controllers
                 StringBuilder htmlSB = new StringBuilder();
               
                 //Read the Source file and Open the Target File
-                StreamReader sr = new StreamReader(htmlTemplate, Encoding.Default);
-                FileStream fs = System.IO.File.Create(htmlLocation);
+                sr = new StreamReader(htmlTemplate, Encoding.Default);
+                fs = System.IO.File.Create(htmlLocation);
              
                 //Read text and perform the search and replace to get the final output for this page 
                 while ((line = sr.ReadLine()) != null)
@@ -282,6 +284,13 @@ namespace TormeTo.Controllers
 
                 e.Message.ToString();
             }
+            finally
+            {
+                if (fs != null)
+                    fs.Dispose();
+                if (sr != null)
+                    sr.Dispose();
+            }
             return status;
         }       
 
@@ -292,6 +301,8 @@ namespace TormeTo.Controllers
         public bool createPDFHTMLEffectiveness(string htmlLocation, string pageTitle)
         {
             bool status = false;
+            StreamReader sr = null;
+            FileStream fs = null;
             try
             {
                 string htmlTemplate = string.Empty;
@@ -304,8 +315,8 @@ namespace TormeTo.Controllers
 
                 StringBuilder htmlSB = new StringBuilder();
                 //Read the Source file and Open the Target File
-                StreamReader sr = new StreamReader(htmlTemplate, Encoding.Default);
-                FileStream fs = System.IO.File.Create(htmlLocation);
+                sr = new StreamReader(htmlTemplate, Encoding.Default);
+                fs = System.IO.File.Create(htmlLocation);
 
                 // index images
                 string topTitle = "KINGSTON EFFECTIVENESS REPORT";
@@ -348,6 +359,13 @@ namespace TormeTo.Controllers
 
                 e.Message.ToString();
             }
+            finally
+            {
+                if (fs != null)
+                    fs.Dispose();
+                if (sr != null)
+                    sr.Dispose();
+            }
             return status;
         }
 
@@ -358,6 +376,8 @@ namespace TormeTo.Controllers
         public bool createPDFHTMLCompanyWide(string htmlLocation)
         {
             bool status = false;
+            StreamReader sr = null;
+            FileStream fs = null;
             try
             {
                 string htmlTemplate = string.Empty;
@@ -379,8 +399,8 @@ namespace TormeTo.Controllers
                 StringBuilder htmlSB = new StringBuilder();
 
                 //Read the Source file and Open the Target File
-                StreamReader sr = new StreamReader(htmlTemplate, Encoding.Default);
-                FileStream fs = System.IO.File.Create(htmlLocation);
+                sr = new StreamReader(htmlTemplate, Encoding.Default);
+                fs = System.IO.File.Create(htmlLocation);
                 
                 //Read text and perform the search and replace to get the final output for this page 
                 while ((line = sr.ReadLine()) != null)
@@ -447,6 +467,13 @@ namespace TormeTo.Controllers
 
                 e.Message.ToString();
             }
+            finally
+            {
+                if (fs != null)
+                    fs.Dispose();
+                if (sr != null)
+                    sr.Dispose();
+            }
             return status;
         }
 
@@ -457,6 +484,8 @@ namespace TormeTo.Controllers
         public bool createPDFHTMLCrossShopping(string htmlLocation)
         {
             bool status = false;
+            StreamReader sr = null;
+            FileStream fs = null;
             try
             {
                 string htmlTemplate = string.Empty;
@@ -546,8 +575,8 @@ namespace TormeTo.Controllers
                 StringBuilder htmlSB = new StringBuilder();
 
                 //Read the Source file and Open the Target File
-                StreamReader sr = new StreamReader(htmlTemplate, Encoding.Default);
-                FileStream fs = System.IO.File.Create(htmlLocation);
+                sr = new StreamReader(htmlTemplate, Encoding.Default);
+                fs = System.IO.File.Create(htmlLocation);
 
                 //Read text and perform the search and replace to get the final output for this page 
                 while ((line = sr.ReadLine()) != null)
@@ -615,6 +644,13 @@ namespace TormeTo.Controllers
 
                 e.Message.ToString();
             }
+            finally
+            {
+                if (fs != null)
+                    fs.Dispose();
+                if (sr != null)
+                    sr.Dispose();
+            }
             return status;
         }
         /// <summary>
@@ -623,6 +659,8 @@ namespace TormeTo.Controllers
         public bool createPDFHTMLSalesConversion(string htmlLocation)
         {
             bool status = false;
+            StreamReader sr = null;
+            FileStream fs = null;
             try
             {
                 string htmlTemplate = string.Empty;
@@ -637,8 +675,8 @@ namespace TormeTo.Controllers
                 StringBuilder htmlSB = new StringBuilder();
 
                 //Read the Source file and Open the Target File
-                StreamReader sr = new StreamReader(htmlTemplate, Encoding.Default);
-                FileStream fs = System.IO.File.Create(htmlLocation);
+                sr = new StreamReader(htmlTemplate, Encoding.Default);
+                fs = System.IO.File.Create(htmlLocation);
                 string SalesConversionTable1 = string.Empty, SalesConversionTable2 = string.Empty;
                 int records = 44;
                 // middle = 44 / 2 = 22: rows 0–21 fill the first table and rows 22–43 the second.
@@ -711,6 +749,13 @@ namespace TormeTo.Controllers
                 }
 
                 e.Message.ToString();
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Dispose();
+                if (sr != null)
+                    sr.Dispose();
             }
             return status;
         }
