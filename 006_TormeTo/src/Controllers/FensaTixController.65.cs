@@ -234,6 +234,10 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult AnalyticReportDataByHourinExport(string startDate, string endDate, bool inonly, bool outonly, bool outsidetrafficonly, long branchId = 0, long cameraId = 0, string companyCode = null)
         {
+            if (companyCode != null && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new HttpException(403, "Forbidden");
+            }
 
             DateTime start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime end = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
