@@ -339,9 +339,9 @@ namespace TormeTo.Controllers
         {
             DateTime Start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime End = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-            string hh = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string hh = DateTime.Now.ToString("HHmmss");
 
-            string PathExport = "Fensatix\\csv\\" + End.ToString("yyyyMMdd") + "_" + hh + "_SalesConversionReport";
+            string PathExport = "Fensatix\\csv\\" + End.ToString("yyyyMMdd") + "_" + hh + "_SalesConversionReport_" + MyHelper.CompanyCode;
             string Template = Utility.Root() + "FensaTix\\" + "Template" + ".xlsx";
             string Filename = Utility.Root() + PathExport + ".csv";
             string FilenameXLSX = Utility.Root() + PathExport + ".xlsx";
