@@ -72,7 +72,7 @@ namespace TormeTo.Controllers
 
             SeriesVM<double> turnInRateSeries = new SeriesVM<double>
             {
-                data = datas.GroupBy(s => s.ValueDateTime).Select(s => s.ToList().Count > 0 ? ((double)s.Sum(o => o.ValueOut) / s.Sum(o => o.ValueIn) * 100) : 0).ToList(),
+                data = datas.GroupBy(s => s.ValueDateTime).Select(s => s.Sum(o => o.ValueIn) != 0 ? ((double)s.Sum(o => o.ValueOut) / s.Sum(o => o.ValueIn) * 100) : 0).ToList(),
                 name = "Turn In Rate",
                 type = ChartType.LINE,
                 color = "",
@@ -165,7 +165,7 @@ namespace TormeTo.Controllers
 
             SeriesVM<double> turnInRateSeries = new SeriesVM<double>
             {
-                data = datas.GroupBy(s => s.ValueDateTime).Select(s => s.ToList().Count > 0 ? ((double)s.Sum(o => o.ValueOut) / s.Sum(o => o.ValueIn) * 100) : 0).ToList(),
+                data = datas.GroupBy(s => s.ValueDateTime).Select(s => s.Sum(o => o.ValueIn) != 0 ? ((double)s.Sum(o => o.ValueOut) / s.Sum(o => o.ValueIn) * 100) : 0).ToList(),
                 name = "Turn In Rate",
                 type = ChartType.LINE,
                 color = "",
