@@ -61,10 +61,9 @@ namespace TormeTo.Controllers
             // it. A single day such as 05/03/2024 to 05/03/2024 therefore spans exactly 86400
             // seconds.
             DateTime eDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            // Hour, minute and second are joined without padding, so 1:02:03 and 10:2:3 both give
-            // "123". Two requests for the same dates can then land on the same file name and
-            // overwrite each other.
-            var periodtime = System.DateTime.Now.Hour.ToString() + System.DateTime.Now.Minute.ToString() + System.DateTime.Now.Second.ToString();
+            // Hour, minute and second are padded and a new Guid is added, so each request gets a
+            // file name of its own.
+            var periodtime = System.DateTime.Now.ToString("HHmmss") + "_" + Guid.NewGuid().ToString("N");
             var link = "Fensatix\\csv\\" + sDate.ToString("yyyyMMdd") + "_" + eDate.ToString("yyyyMMdd") + "_" + periodtime + "_OutsideTraffic";
             var fullpath = Utility.Root() + link + ".csv";
             var fullpex = Utility.Root() + link + ".xlsx";
@@ -181,8 +180,7 @@ namespace TormeTo.Controllers
         }
         /// <summary>
         /// Works like the daily action, but the data comes from AnalyticReportDataByWeek and uses
-        /// the week view model. Its files get the same name pattern, suffix included, so the daily
-        /// and weekly exports for equal dates and second share one path.
+        /// the week view model. Its files are named from the dates, the time and the same suffix.
         /// </summary>
         [System.Web.Mvc.HttpGet]
         public JsonResult AnalyticOutsideTrafficDataByWeek(string startDate, string endDate, bool outsideTraffic, long branchId = 0, long cameraId = 0)
