@@ -70,7 +70,7 @@ namespace TormeTo.Controllers
             return View("CustomDashboard");
         }
 
-        [AllowAnonymous]
+        [Authorize]
         [HttpGet]
         public JsonResult ExportCustomDashboard(int type = 0, string url = "")
         {
@@ -108,6 +108,7 @@ namespace TormeTo.Controllers
                         start.WorkingDirectory = pjsLocation;
 
                         Process p = Process.Start(start);
+                        p.WaitForExit(120000);
 
                         if (p.HasExited == false)//kill it if is running
                         {
@@ -134,7 +135,7 @@ namespace TormeTo.Controllers
             return innerAPIResponse.ToJsonResult();
         }
 
-        [AllowAnonymous]
+        [Authorize]
         [HttpGet]
         public ActionResult GenerateCustomDashboardPDF(string URL = "")
         {
