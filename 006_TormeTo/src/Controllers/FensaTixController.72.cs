@@ -296,7 +296,7 @@ namespace TormeTo.Controllers
             var compName = MyHelper.CompanyName;
             comment = "  " + comment;
 
-            var pdffile = filePath.Split('.')[0] + "-commentadded.pdf";
+            var pdffile = System.IO.Path.ChangeExtension(filePath, null) + "-commentadded.pdf";
             var reader = new PdfReader(filePath);
             var noPages = reader.NumberOfPages;
             PdfStamper stamper = new PdfStamper(reader, new FileStream(pdffile, FileMode.Create));
