@@ -30,7 +30,7 @@ namespace TormeTo.Controllers
                       "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "");
 
 
-            var tempFolder = Utility.GetDirectoryLocation("ExportPDF", "Company Weekly Report", "");
+            var tempFolder = Utility.GetDirectoryLocation("Export PDF", "Company Weekly Report", "");
             var fileName = "Company Weekly Report" + "-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
 
             var Url = Utility.generatePDFSlimerjs(tempFolder, fileName, url, "", 0);
@@ -83,6 +83,8 @@ namespace TormeTo.Controllers
             processStartInfo3.WorkingDirectory = tempPath;
 
             Process process = Process.Start(processStartInfo3);
+            process.WaitForExit(120000);
+            if (!process.HasExited) process.Kill(); // used to kill the pdf generator when execution is more than 2 minutes
 
             string Url = FensaTix + "Custom Report\\" + MyHelper.CompanyName + "\\Custom Report-" + MyHelper.CompanyName + "-" +
                         DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
@@ -114,7 +116,7 @@ namespace TormeTo.Controllers
             var accesstoken = Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0); // store access token for service caller (phantomjs)
             string tempPath = ContentFolder + @"phantomjs\";
 
-            var args3 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/companyDailyReport?date=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" +
+            var args3 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/companyDailyReport?date=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \"" +
                 "" + FensaTix + "Company Daily Report\\" + MyHelper.CompanyName + "\\" +
                 "Company Daily Report-" + MyHelper.CompanyName + "-" +
                 DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf" + "\" " + accesstoken + " \""
@@ -178,7 +180,8 @@ namespace TormeTo.Controllers
             process.WaitForExit(120000);
             if (!process.HasExited) process.Kill(); // used to kill the pdf generator when execution is more than 2 minutes
 
-            return Json(args3, JsonRequestBehavior.AllowGet);
+            return Json("Store Daily Report-" + MyHelper.CompanyName + "-" +
+                        DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf", JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet]
@@ -230,7 +233,7 @@ namespace TormeTo.Controllers
             var accesstoken = Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0); // store access token for service caller (phantomjs)
             string tempPath = ContentFolder + @"phantomjs\";
 
-            var args3 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/Overview?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" +
+            var args3 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/Overview?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \"" +
                 "" + FensaTix + "OverviewReport\\" + MyHelper.CompanyName + "\\" +
                 "OverviewReport-" + MyHelper.CompanyName + "-" +
                 DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf" + "\" " + accesstoken + " \""
@@ -243,6 +246,8 @@ namespace TormeTo.Controllers
             processStartInfo3.UseShellExecute = false;
             processStartInfo3.WorkingDirectory = tempPath;
             Process process = Process.Start(processStartInfo3);
+            process.WaitForExit(120000);
+            if (!process.HasExited) process.Kill(); // used to kill the pdf generator when execution is more than 2 minutes
 
             string Url = FensaTix + "OverviewReport\\" + MyHelper.CompanyName + "\\OverviewReport-" + MyHelper.CompanyName + "-" +
                         DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
