@@ -40,7 +40,7 @@ namespace TormeTo.Controllers
             #endregion
 
             var downloadLink = FensaTix + "Store Weekly Report\\" + MyHelper.CompanyName + "\\Store Weekly Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
-            return new JsonResult { Data = argument, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+            return new JsonResult { Data = "Store Weekly Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf", JsonRequestBehavior = JsonRequestBehavior.AllowGet };
 
         }
 
@@ -79,7 +79,7 @@ namespace TormeTo.Controllers
 
             var downloadLink = FensaTix + "Health Check Report\\" + MyHelper.CompanyName + "\\Health Check Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
             var port = Request.Url.Port.ToString();
-            return new JsonResult { Data = argument, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
+            return new JsonResult { Data = "Health Check Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf", JsonRequestBehavior = JsonRequestBehavior.AllowGet };
         }
 
         [Authorize]
