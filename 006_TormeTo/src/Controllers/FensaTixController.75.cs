@@ -195,6 +195,8 @@ namespace TormeTo.Controllers
 
             System.Diagnostics.Process generatePDFProc;
             generatePDFProc = System.Diagnostics.Process.Start(procStartInfo);
+            generatePDFProc.WaitForExit(120000);//2 mins
+            if (!generatePDFProc.HasExited) generatePDFProc.Kill();
 
             string path2 = FensaTix + "Accuracy Report\\" + MyHelper.CompanyName + "\\Accuracy Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
 
