@@ -79,7 +79,7 @@ namespace TormeTo.Controllers
                     short todayWeekDay = Convert.ToInt16(ConvertToDateTime(item.Date).DayOfWeek);
                     var todayOptHour = branchOpt.Find(w => w.Day == todayWeekDay);
 
-                    var tmpResult = hourlyResult.FindAll(
+                    var tmpResult = todayOptHour == null ? new List<FFCameraHourlyValue>() : hourlyResult.FindAll(
                         f => f.Day == todayWeekDay
                         && ConvertToDateTime(item.Date).ToString("dd/MM/yyyy") == f.ValueDateTime.ToString("dd/MM/yyyy")
                         && (f.ValueDateTime.Hour >= todayOptHour.StartTime.Hour)
@@ -109,7 +109,7 @@ namespace TormeTo.Controllers
                 var result =
                     ffCameraHourlyValueService.GetMany(w => w.CameraId == cameraId && w.ValueDateTime >= startStamp && w.ValueDateTime < endStamp).ToList();
 
-                if (result.Count < 24 && DateTime.Now.DayOfYear > start.DayOfYear && cameraId != -1)
+                if (result.Count < 24 && DateTime.Today > start.Date && cameraId != -1)
                 {
                     var tempObj = new FFCameraHourlyValue();
                     for (var i = aha; i <= ahi; i = i.AddHours(1))
@@ -210,9 +210,9 @@ namespace TormeTo.Controllers
                 DateTime start = DateTime.ParseExact(startdate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 DateTime end = DateTime.ParseExact(enddate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                 long startStamp = Utility.ConvertToTimestamp(start);
-                long endStamp = Utility.ConvertToTimestamp(end);
+                long endStamp = Utility.ConvertToTimestamp(end.AddDays(1));
 
-                var result = ffCameraHourlyValueService.GetMany(w => w.CameraId == cameraId && w.Timestamp >= startStamp && w.Timestamp <= endStamp).ToList();
+                var result = ffCameraHourlyValueService.GetMany(w => w.CameraId == cameraId && w.Timestamp >= startStamp && w.Timestamp < endStamp).ToList();
 
                 ViewBag.result = result;
             }
