@@ -23,6 +23,11 @@ namespace TormeTo.Controllers
         {
             int message = 1;
 
+            if (MyHelper.Role != "superadmin" && !ffCameraService.GetAllCameras(MyHelper.CompanyCode).Any(c => c.ID == CamId))
+            {
+                return Json(new { message = 0 }, JsonRequestBehavior.AllowGet);
+            }
+
             if (startdate == "" && enddate == "") //input all camera data that don't have PatchStatus
             {
                 var ffCameraHourlyValue = ffCameraHourlyValueService.GetMany(w => w.CameraId == CamId).ToList();
@@ -43,11 +48,11 @@ namespace TormeTo.Controllers
                 DateTime enddate_DT = DateTime.ParseExact(enddate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
                 long startStamp = Utility.ConvertToTimestamp(startdate_DT);
-                long endStamp = Utility.ConvertToTimestamp(enddate_DT);
+                long endStamp = Utility.ConvertToTimestamp(enddate_DT.AddDays(1));
 
                 #endregion
 
-                var ffCameraHourlyValue = ffCameraHourlyValueService.GetMany(w => w.CameraId == CamId && w.Timestamp >= startStamp && w.Timestamp <= endStamp).ToList();
+                var ffCameraHourlyValue = ffCameraHourlyValueService.GetMany(w => w.CameraId == CamId && w.Timestamp >= startStamp && w.Timestamp < endStamp).ToList();
                 foreach (FFCameraHourlyValue cameraHourlyValue in ffCameraHourlyValue)
                 {
                     //input all camera data that don't have PatchStatus
@@ -108,11 +113,19 @@ namespace TormeTo.Controllers
 
 
                 //Location Data
-                long siteTagBranchID = siteTagService.GetSiteTag(w => w.tagName == selectedRegionID).branchID;
-                long tmpCompanyID = ffBranchService.GetBranch(w => w.ID == siteTagBranchID).CompanyId;
-                companyData = companyService.GetCompanyWhere(w => w.ID == tmpCompanyID);
-                BranchLocationDetails = ffCompositeService.GetBranchLocationInfo(out countryAbbr, companyData);
-                ViewBag.CountryAbbr = countryAbbr;
+                var siteTag = siteTagService.GetSiteTag(w => w.tagName == selectedRegionID);
+                var ownCamera = ffCameras.FirstOrDefault();
+                if (siteTag != null && ownCamera != null)
+                {
+                    long siteTagBranchID = siteTag.branchID;
+                    long tmpCompanyID = ffBranchService.GetBranch(w => w.ID == siteTagBranchID).CompanyId;
+                    if (tmpCompanyID == ffBranchService.GetBranch(w => w.ID == ownCamera.BranchId).CompanyId)
+                    {
+                        companyData = companyService.GetCompanyWhere(w => w.ID == tmpCompanyID);
+                        BranchLocationDetails = ffCompositeService.GetBranchLocationInfo(out countryAbbr, companyData);
+                        ViewBag.CountryAbbr = countryAbbr;
+                    }
+                }
             }
 
             ViewBag.BranchLocationDetails = BranchLocationDetails;
@@ -199,7 +212,7 @@ namespace TormeTo.Controllers
                 ViewBag.AverageFootFall = data.Sum(a => a.ValueIn);
                 ViewBag.AverageLastWeekFootfall = data.Sum(a => a.ValueIn - a.DifferenceCount);
                 ViewBag.AverageTurnInRate = data.Average(a => a.TurnInRate);
-                ViewBag.AverageLastWeekTurnInRate = data.Average(a => a.DifferenceTurnInRate);
+                ViewBag.AverageLastWeekTurnInRate = data.Average(a => a.DifferenceTurnInRate > 0 ? ((a.TurnInRate * 100) / (a.DifferenceTurnInRate)) : 0);
             }
             else
             {
