@@ -78,7 +78,7 @@ namespace TormeTo.Controllers
             {
                 chosenDate = DateTime.Now.AddDays(-1);
                 DateNow = DateTime.Now.AddDays(0);
-                DateLastYear = DateTime.Now.AddYears(-1);
+                DateLastYear = DateTime.Now.AddDays(-7);
             }
             else
             {
