@@ -88,11 +88,16 @@ namespace TormeTo.Controllers
                 ffCameras = ffCameraService.GetAllCameras(MyHelper.CompanyCode);
 
                 //lets find which company we are trying to view for
-                var siteTagBranchID = siteTagService.GetSiteTag(w => w.tagName == selectedRegionID).branchID;
-                var tmpCompanyID = ffBranchService.GetBranch(w => w.ID == siteTagBranchID).CompanyId;
-                whichCompany = companyService.GetCompanyWhere(w => w.ID == tmpCompanyID);
+                var siteTag = siteTagService.GetSiteTag(w => w.tagName == selectedRegionID);
+                title = "gb";
+                if (siteTag != null && ffCameras.Any(c => c.BranchId == siteTag.branchID))
+                {
+                    var siteTagBranchID = siteTag.branchID;
+                    var tmpCompanyID = ffBranchService.GetBranch(w => w.ID == siteTagBranchID).CompanyId;
+                    whichCompany = companyService.GetCompanyWhere(w => w.ID == tmpCompanyID);
 
-                branchLoationsList = ffCompositeService.GetBranchLocationInfo(out title, whichCompany);
+                    branchLoationsList = ffCompositeService.GetBranchLocationInfo(out title, whichCompany);
+                }
 
                 ViewBag.CountryAbbr = title;
             }
@@ -201,7 +206,7 @@ namespace TormeTo.Controllers
 
 
         [HttpPost]
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult WeeklyComparisonReport(long[] branchID, string selectedDate)
         {
             DateTime passDate = DateTime.ParseExact(selectedDate, "d/M/yyyy", CultureInfo.InvariantCulture);
