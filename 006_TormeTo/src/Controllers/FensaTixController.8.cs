@@ -78,7 +78,8 @@ namespace TormeTo.Controllers
 				if (reportId != 0)
 				{
 					var updateReport = customReportService.GetCustomReport(w => w.ID == reportId);
-					if (!VariableExtension.IsNull(updateReport))
+					var reportWidgets = customDashboardWidgetService.GetCustomDashboardWidgets(w => w.ReportId == reportId).ToList();
+					if (!VariableExtension.IsNull(updateReport) && reportWidgets.Count > 0 && reportWidgets.All(w => w.UserID == loggedInUser.ID))
 					{
 						updateReport.ReportName = reportName;
 						customReportService.UpdateCustomReport(updateReport);
@@ -88,14 +89,13 @@ namespace TormeTo.Controllers
 
 				var widgetIDList = widgetListDetail.Select(s => s.ID).ToList();
 				var widgetList = customDashboardWidgetService.GetCustomDashboardWidgets(w => widgetIDList.Contains(w.ID)).ToList();
-				var resultUserID = widgetList.GroupBy(g => g.UserID).Select(s => s.FirstOrDefault().UserID).ToList().FirstOrDefault();
 
 				if (widgetList.Count == 0)
 				{
 					result.statusCode = 500;
 					result.errorMessage = "Widget not found in database";
 				}
-				else if (resultUserID != loggedInUser.ID)
+				else if (widgetList.Any(w => w.UserID != loggedInUser.ID))
 				{
 					result.statusCode = 500;
 					result.errorMessage = "Unauthorized user to remove widget";
