@@ -175,7 +175,7 @@ namespace TormeTo.Controllers
                 dataAllAverageCamera.Add(averageCamera);
             }
 
-            var tmp = dataAllAverageCamera.OrderBy(o => o.averageTurnInRate).ToList();
+            var tmp = dataAllAverageCamera.OrderByDescending(o => o.averageTurnInRate).ToList();
 
             var ranking = new StoreFrontConvertionDataRanking();
             ranking.average = dataAllAverageCamera.Average(a => a.averageTurnInRate);
@@ -183,12 +183,12 @@ namespace TormeTo.Controllers
             ranking.highest = dataAllAverageCamera.Max(m => m.averageTurnInRate);
             ranking.lowest = dataAllAverageCamera.Min(m => m.averageTurnInRate);
             ranking.totalBranch = dataAllAverageCamera.Count();
-            for (int i = 0; i < dataAllAverageCamera.Count; i++)
+            for (int i = 0; i < tmp.Count; i++)
             {
-                if (dataAllAverageCamera[i].camera == camera)
+                if (tmp[i].camera == camera)
                 {
                     ranking.ranking = i + 1;
-                    ranking.thisStore = dataAllAverageCamera[i].averageTurnInRate;
+                    ranking.thisStore = tmp[i].averageTurnInRate;
                 }
             }
 
