@@ -16,7 +16,7 @@ namespace TormeTo.Controllers
     public partial class FensaTixController : Controller
     {
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult EPostTransactionDataLast7Days(long branchId, DateTime date)
         {
             var branch = ffBranchService.GetBranch(branchId);
@@ -88,7 +88,8 @@ namespace TormeTo.Controllers
 
             var transactionDatas = ffEPosTransactionDataService.GetEPosTransactionData(branchId,startDate.AddMonths(-1), startDate);
             var date = startDate.AddMonths(-1);
-            var counting = ffCameraHourlyValueService.GetCameraHourlyValues(c => ids.Contains(c.CameraId) && c.ValueDateTime > date && c.ValueDateTime <= startDate);
+            var counting = ffCameraHourlyValueService.GetCameraHourlyValues(c => ids.Contains(c.CameraId) && c.ValueDateTime > date && c.ValueDateTime <= startDate)
+                .GroupBy(c => c.Timestamp).Select(g => new { Timestamp = g.Key, ValueIn = g.Sum(c => c.ValueIn) });
 
             var transData = new List<EPosTransactionData>();
             foreach (var dataOut in counting.Join(transactionDatas, d => d.Timestamp, t => t.Timestamp, (d, t) => new { d, t }))
