@@ -65,6 +65,8 @@ namespace TormeTo.Controllers
             }
             else
             {
+                if (pdf && pdfCompanyCode != MyHelper.CompanyCode)
+                    return new HttpStatusCodeResult(HttpStatusCode.Forbidden);
                 if (pdf)
                 {
                     ffCameras = ffCameraService.GetAllCameras(pdfCompanyCode, null);
@@ -73,7 +75,8 @@ namespace TormeTo.Controllers
 
                     if (selectedRegionID != "")
                     {
-                        branches = siteTagService.GetSiteTags(w => w.tagName == selectedRegionID).Select(s => s.branchID).ToList();
+                        List<long> companyBranchIds = ffBranchService.GetBranches(w => w.CompanyId == tmpCompany.ID).Select(s => s.ID).ToList();
+                        branches = siteTagService.GetSiteTags(w => w.tagName == selectedRegionID).Select(s => s.branchID).Where(b => companyBranchIds.Contains(b)).ToList();
                     }
                     else
                     {
@@ -214,7 +217,7 @@ namespace TormeTo.Controllers
             return 0;
         }
 
-        [AllowAnonymous]
+        [Authorize]
         public ContentResult UpdateCentralServer()
         {
             JavaScriptSerializer serializer = new JavaScriptSerializer();
@@ -234,7 +237,7 @@ namespace TormeTo.Controllers
             }
             catch (Exception ex)
             {
-                var _temp = new { success = false, error = ex.ToString() };
+                var _temp = new { success = false, error = "Update failed." };
                 ContentResult cResult = new ContentResult { Content = serializer.Serialize(_temp), ContentType = "application/json" };
 
                 return cResult;
