@@ -97,6 +97,10 @@ namespace TormeTo.Controllers
         {
             try
             {
+                if (!(MyHelper.UserName == "rootadmin" && MyHelper.Role == "superadmin"))
+                {
+                    return Json(new ig<string, Status>("", Status.UpdateFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                }
                 var f = productLineManagementService.GetProductLineManagement(w => w.ID == featureID);
                 f.featureRequestVersion = version;
                 f.requestStatus = status;
@@ -118,6 +122,10 @@ namespace TormeTo.Controllers
         {
             try
             {
+                if (!(MyHelper.UserName == "rootadmin" && MyHelper.Role == "superadmin"))
+                {
+                    return Json(new ig<string, Status>("", Status.DeleteFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                }
                 productLineManagementService.DeleteProductLineManagement(f);
                 return Json(new ig<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
             }
@@ -261,6 +269,7 @@ namespace TormeTo.Controllers
             }
         }
 
+        [HttpPost]
         public JsonResult DeleteSalesLead(int f)
         {
             try
