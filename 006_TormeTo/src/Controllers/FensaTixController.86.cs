@@ -90,8 +90,13 @@ namespace TormeTo.Controllers
             try
             {
                 var returnMerchandiseAuthorisationObject = returnMerchandiseAuthorisationService.GetReturnMerchandiseAuthorisation(w => w.ID == returnMerchandiseAuthorisationID);
+                var user = userService.GetUser(MyHelper.UserName);
+                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && returnMerchandiseAuthorisationObject.ResellerID != user.ID)
+                {
+                    return Json(new { Message = "", Code = Status.UpdateReturnMerchandiseAuthorisationFailed }, JsonRequestBehavior.AllowGet);
+                }
                 returnMerchandiseAuthorisationObject.RMAStatus = returnMerchandiseAuthorisationStatus;
-                if (fensaTixRemarks != "")
+                if (!string.IsNullOrEmpty(fensaTixRemarks))
                 {
                     returnMerchandiseAuthorisationObject.FensaTixRemarks = fensaTixRemarks;
                 }
@@ -110,6 +115,11 @@ namespace TormeTo.Controllers
         {
             try
             {
+                var user = userService.GetUser(MyHelper.UserName);
+                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && returnMerchandiseAuthorisationService.GetReturnMerchandiseAuthorisation(w => w.ID == returnMerchandiseAuthorisationID).ResellerID != user.ID)
+                {
+                    return Json(new { Message = "", Code = Status.DeleteReturnMerchandiseAuthorisationFailed }, JsonRequestBehavior.AllowGet);
+                }
                 returnMerchandiseAuthorisationService.DeleteReturnMerchandiseAuthorisation(returnMerchandiseAuthorisationID);
                 return Json(new { Message = "", Code = Status.OK }, JsonRequestBehavior.AllowGet);
             }
@@ -148,8 +158,13 @@ namespace TormeTo.Controllers
             try
             {
                 var projectTrackerObject = projectTrackerService.GetProjectTracker(w => w.ID == projectTrackerID);
+                var user = userService.GetUser(MyHelper.UserName);
+                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && projectTrackerObject.ResellerID != user.ID)
+                {
+                    return Json(new { Message = "", Code = Status.UpdateProjectTrackerFailed }, JsonRequestBehavior.AllowGet);
+                }
                 projectTrackerObject.IssueStatus = projectTrackerStatus;
-                if (issueRemarks != "")
+                if (!string.IsNullOrEmpty(issueRemarks))
                 {
                     projectTrackerObject.IssueRemarks = issueRemarks;
                 }
@@ -168,6 +183,11 @@ namespace TormeTo.Controllers
         {
             try
             {
+                var user = userService.GetUser(MyHelper.UserName);
+                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && projectTrackerService.GetProjectTracker(w => w.ID == projectTrackerID).ResellerID != user.ID)
+                {
+                    return Json(new { Message = "", Code = Status.DeleteProjectTrackerFailed }, JsonRequestBehavior.AllowGet);
+                }
                 projectTrackerService.DeleteProjectTracker(projectTrackerID);
                 return Json(new { Message = "", Code = Status.OK }, JsonRequestBehavior.AllowGet);
             }
