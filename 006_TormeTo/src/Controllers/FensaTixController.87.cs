@@ -242,6 +242,8 @@ namespace TormeTo.Controllers
                 if (branch[i].ID == branchId)
                     branchCode = branch[i].BranchCode;
             }
+            if (MyHelper.Role != "superadmin" && !branch.Any(b => b.ID == branchId))
+                return new JsonResult { Data = returnData, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             //end
 
             //for tv
