@@ -85,6 +85,8 @@ namespace TormeTo.Controllers
                         }
                     }
                 }
+                if (branchId != 0 && branchId != -1 && (!branches.Any(g => g.ID == branchId) || !userAccesses.Any(g => g.BranchId == branchId)))
+                    branchId = 0;
             }
 
             var startDate = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
@@ -114,8 +116,19 @@ namespace TormeTo.Controllers
                     SiteIDList = regionalTag.SiteIDList;
                 }
 
-                summaryDailyReport = ffCompositeService.GetBranchSummaryReport(startDate, endDate, "", 0, false, true);
-                lastYearSummaryDailyReport = ffCompositeService.GetBranchSummaryReport(lastYearStartDate, lastYearEndDate, "", 0, false, true);
+                if (isAdd)
+                {
+                    foreach (var siteId in SiteIDList)
+                    {
+                        summaryDailyReport.AddRange(ffCompositeService.GetBranchSummaryReport(startDate, endDate, "", siteId, false, true));
+                        lastYearSummaryDailyReport.AddRange(ffCompositeService.GetBranchSummaryReport(lastYearStartDate, lastYearEndDate, "", siteId, false, true));
+                    }
+                }
+                else
+                {
+                    summaryDailyReport = ffCompositeService.GetBranchSummaryReport(startDate, endDate, "", 0, false, true);
+                    lastYearSummaryDailyReport = ffCompositeService.GetBranchSummaryReport(lastYearStartDate, lastYearEndDate, "", 0, false, true);
+                }
             }
 
 
@@ -151,7 +164,7 @@ namespace TormeTo.Controllers
                     - (d.Sum(v => v.OutsideTraffic) > 0 ? (d.Sum(v => v.FifteenMinWifiCount) + d.Sum(v => v.ThirteenMinWifiCount) + d.Sum(v => v.OverWifiCount) > 0 ? (int)(d.Sum(v => v.OverWifiCount) * 1.0 / (d.Sum(v => v.FifteenMinWifiCount) + d.Sum(v => v.ThirteenMinWifiCount) + d.Sum(v => v.OverWifiCount)) * d.Sum(v => v.ValueIn)) : 0) : 0),
                 Between15Till30mins = d.Sum(v => v.OutsideTraffic) > 0 ? (d.Sum(v => v.FifteenMinWifiCount) + d.Sum(v => v.ThirteenMinWifiCount) + d.Sum(v => v.OverWifiCount)> 0 ? (int)(d.Sum(v => v.ThirteenMinWifiCount) * 1.0 / (d.Sum(v => v.FifteenMinWifiCount) + d.Sum(v => v.ThirteenMinWifiCount) + d.Sum(v => v.OverWifiCount)) * d.Sum(v => v.ValueIn)) : 0) : 0 ,
                 LargerThan30mins = d.Sum(v => v.OutsideTraffic) > 0 ? (d.Sum(v => v.FifteenMinWifiCount) + d.Sum(v => v.ThirteenMinWifiCount) + d.Sum(v => v.OverWifiCount) > 0 ? (int)(d.Sum(v => v.OverWifiCount) * 1.0 / (d.Sum(v => v.FifteenMinWifiCount) + d.Sum(v => v.ThirteenMinWifiCount) + d.Sum(v => v.OverWifiCount)) * d.Sum(v => v.ValueIn)) : 0) : 0 ,
-                AverageVisitDuration = d.Average(v => v.AverageVisitDuration / 60.0),
+                AverageVisitDuration = d.Average(v => v.AverageVisitDuration),
                 NewCustomer = d.Sum(v => v.OutsideTraffic) > 0 ?(d.Sum(v => v.NewCustomer) + d.Sum(v => v.WeeklyCustomer) > 0 ? (int)(d.Sum(v => v.NewCustomer) * 1.0 / (d.Sum(v => v.NewCustomer) + d.Sum(v => v.WeeklyCustomer)) * d.Sum(v => v.ValueIn)):0):0,
                 WeeklyCustomer = d.Sum(v => v.OutsideTraffic) > 0 ? (d.Sum(v => v.NewCustomer) + d.Sum(v => v.WeeklyCustomer) > 0 ? (int)(d.Sum(v => v.WeeklyCustomer) * 1.0 / (d.Sum(v => v.NewCustomer) + d.Sum(v => v.WeeklyCustomer)) * d.Sum(v => v.ValueIn)):0) :0,
               }
