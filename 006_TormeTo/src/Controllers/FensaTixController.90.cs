@@ -53,6 +53,8 @@ namespace TormeTo.Controllers {
                 if (branches[index].ID == branchId)
                     siteCodeFilter = branches[index].BranchCode;
             }
+            if (branchId != 0 && !branches.Any(b => b.ID == branchId))
+                throw new HttpException(403, "Forbidden");
             RegionalSiteViewModel regionalTagSiteIdList = new RegionalSiteViewModel();
             List<long> siteIdsInRegion = new List<long>();
             bool isFilterByRegion = false;
