@@ -58,7 +58,7 @@ namespace TormeTo.Controllers
             // When next year is a leap year and the start is 29 February, this year ends two days
             // early so the next year can begin on 29 February. For example, a start of 1 Mar 2023
             // gives 1 Mar 2024 minus 2 days, which is 28 Feb 2024.
-            var financialYearEndDate = ((year + 1) % 4 == 0 && WeekDate.Month == 2 && WeekDate.Day == 29) ? fistartFinal.FinancialStartDate.AddYears(1).AddDays(-2) : fistartFinal.FinancialStartDate.AddYears(1).AddDays(-1);
+            var financialYearEndDate = ((year + 1) % 4 == 0 && WeekDate.Month == 2 && WeekDate.Day == 29) ? fistartFinal.FinancialStartDate.AddYears(1).AddDays(-2) : (year % 4 == 0 && WeekDate.Month == 2 && WeekDate.Day == 29) ? fistartFinal.FinancialStartDate.AddYears(1) : fistartFinal.FinancialStartDate.AddYears(1).AddDays(-1);
             fistartFinal.FinancialEndDate = financialYearEndDate;
             // Last year always ends the day before this year starts.
             var lastYearfinancialYearEndDate = fistartFinal.FinancialStartDate.AddDays(-1);
