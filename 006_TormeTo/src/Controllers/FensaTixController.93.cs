@@ -982,8 +982,6 @@ namespace TormeTo.Controllers
                     {
                         salesVolumeHourly.data.Add(0);
                         footfallHourly.data.Add(0);
-                        salesVolumeHourly.data.Add(0);
-                        footfallHourly.data.Add(0);
                     }
                 }
 
@@ -1094,7 +1092,7 @@ namespace TormeTo.Controllers
                     lastYearAverageVisitDurationDaily.count++;
                     lastYearAverageVisitDurationDaily.total += lastYearVisitDurationValue;
                 }
-                if (lastWeekVisitDurationValue == 0 || lastYearThisWeekVisitDurationValue == 0)
+                if (thisWeekVisitDurationValue == 0 || lastYearThisWeekVisitDurationValue == 0)
                     conversionRateTrafficLastWeek.data.Add("0");
                 else if (thisWeekVisitDurationValue >= lastYearThisWeekVisitDurationValue)
                     conversionRateTrafficLastWeek.data.Add("+ " + Math.Round(thisWeekVisitDurationValue - lastYearThisWeekVisitDurationValue, 2).ToString() + "%");
@@ -1180,7 +1178,7 @@ namespace TormeTo.Controllers
                 outsideTrafficChangeLastWeek.total = 0;
 
             lastWeekTrunInRateInThisWeekDaily.total = lastWeekTrunInRateInThisWeekDaily.data.Sum() > 0 ? Math.Round(lastWeekFootfallInThisWeekDaily.total * 100 / (lastYearOutsideTrafficDaily.total + lastWeekFootfallInThisWeekDaily.total), 2) : 0;
-            turnInRateThisWeek.total = turnInRateThisWeek.data.Count == 0 ? 0 : Math.Round(thisWeekFootfall.total * 100 / (thisWeekFootfall.total + thisWeekOusideTrafficDaily.total), 2);
+            turnInRateThisWeek.total = turnInRateThisWeek.data.Count == 0 ? 0 : thisWeekFootfall.total == 0 ? 0 : Math.Round(thisWeekFootfall.total * 100 / (thisWeekFootfall.total + thisWeekOusideTrafficDaily.total), 2);
             if (turnInRateThisWeek.total != 0 && lastWeekTrunInRateInThisWeekDaily.total != 0)
                 conversionRateFootfallLastWeek.total = Math.Round(turnInRateThisWeek.total - lastWeekTrunInRateInThisWeekDaily.total, 2);
             else
