@@ -59,14 +59,14 @@ namespace TormeTo.Controllers
                 fstDayOfWeek = DayOfWeek.Monday;
             }
 
-            tmp.FinancialWeekDate = Utility.CheckFinancialWeekDate(tmp);
+            if (tmp != null) tmp.FinancialWeekDate = Utility.CheckFinancialWeekDate(tmp);
             // The financial week date is split on "/" and the company's DateFormat decides which
             // part is the day. For example, "1/4" with "datefirst" gives day 1 and month 4, while
             // the other format gives day 4 and month 1.
-            List<string> stringList = new List<string>(tmp.FinancialWeekDate.Split(new string[] { @"/" }, StringSplitOptions.None));
+            List<string> stringList = new List<string>(tmp != null ? tmp.FinancialWeekDate.Split(new string[] { @"/" }, StringSplitOptions.None) : financialWeekDate);
             string tmp_datefirst = "";
             string tmp_monthfirst = "";
-            if (string.Equals(tmp.DateFormat.ToLower(), "datefirst"))
+            if (tmp != null && string.Equals(tmp.DateFormat.ToLower(), "datefirst"))
             {
                 tmp_datefirst = stringList[0];
                 tmp_monthfirst = stringList[1];
@@ -101,7 +101,7 @@ namespace TormeTo.Controllers
 
                 // The baseline bounds come from the financial year that contains startd. They
                 // replace the calendar-year values assigned just above.
-                FinancialYearVM fiscalYear = GetFinancialWeekList(startd, tmp);
+                FinancialYearVM fiscalYear = GetFinancialWeekList(startd, tmp ?? new CompanySetting { FinancialWeekDate = "01/01/2000" });
                 baselineStart = fiscalYear.LastYear.FinancialStartDate;
                 baselineEnd = fiscalYear.ThisYear.FinancialEndDate;
                 // The daily query starts on the first day of endd's month two years earlier, so an
