@@ -245,7 +245,9 @@ namespace TormeTo.Controllers
                 if (Is24HourOpen) hourList.Add(time.ToString("H:00"));
                 else
                 {
-                    if (time.Hour >= todaysOperatingHour.StartTime.Hour && time.Hour <= todaysOperatingHour.EndTime.Hour)
+                    if (todaysOperatingHour.StartTime.Hour <= todaysOperatingHour.EndTime.Hour
+                        ? (time.Hour >= todaysOperatingHour.StartTime.Hour && time.Hour <= todaysOperatingHour.EndTime.Hour)
+                        : (time.Hour >= todaysOperatingHour.StartTime.Hour || time.Hour <= todaysOperatingHour.EndTime.Hour))
                     {
                         if (todaysOperatingHour.StartTime.Minute != 0) hourList.Add(time.ToString("H:")+todaysOperatingHour.StartTime.Minute.ToString());
                         else hourList.Add(time.ToString("H:00"));
@@ -291,7 +293,9 @@ namespace TormeTo.Controllers
             {
                 for (int a = 0; a < 24; a++)
                 {
-                    if (a < todaysOperatingHour.StartTime.Hour || a > todaysOperatingHour.EndTime.Hour)
+                    if (todaysOperatingHour.StartTime.Hour <= todaysOperatingHour.EndTime.Hour
+                        ? (a < todaysOperatingHour.StartTime.Hour || a > todaysOperatingHour.EndTime.Hour)
+                        : (a < todaysOperatingHour.StartTime.Hour && a > todaysOperatingHour.EndTime.Hour))
                     {
                         thisweekhourlyvisitorcount.data[a] = -1;
                         thisweekoutsidetraffic.data[a] = -1;
