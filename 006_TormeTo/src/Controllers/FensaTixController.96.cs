@@ -341,8 +341,8 @@ namespace TormeTo.Controllers
                     {
                         fileLocation = returnUploadFolderPath + filename,
                         errorMsg = "Unsuccessful Upload Floor Plan. ",
-                        Status = Status.OK,
-                        isSuccessful = true
+                        Status = Status.UploadFailed,
+                        isSuccessful = false
                     }, JsonRequestBehavior.AllowGet);
                 }
             }
