@@ -60,7 +60,7 @@ namespace TormeTo.Controllers
                         fullySpecial = true;
                     }
                 }
-                if ((listSpecialHourArr.Count != 0 && !fullySpecial) || (companyOperatingHour != null && !companyOperatingHour.isDayOff && listSpecialHourArr.Count == 0))
+                if ((listSpecialHourArr != null && listSpecialHourArr.Count != 0 && !fullySpecial) || (companyOperatingHour != null && !companyOperatingHour.isDayOff && (listSpecialHourArr == null || listSpecialHourArr.Count == 0)))
                 {
                     //found eligible operating date
                     check = true;
@@ -114,6 +114,13 @@ namespace TormeTo.Controllers
                 if ((specialOperatingHour == null && operatingHour != null && !operatingHour.isDayOff) || specialOperatingHour != null && !specialOperatingHour.isDayOff)
                 {
                     //found eligible operating date
+                    check = true;
+                }
+                else if (!ffBranchOperatingHourService.GetStoreOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).Any(x => !x.isDayOff)
+                    && !ffBranchSpecialOperatingHourService.GetSiteSpecialOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).Any(x => !x.isDayOff && x.Date.Date < operatingDate.Date))
+                {
+                    //no eligible operating date remains, fall back to the starting date
+                    operatingDate = DateTime.ParseExact(startd, "MM/dd/yyyy", culture);
                     check = true;
                 }
                 else
