@@ -34,7 +34,7 @@ namespace TormeTo.Controllers
             bool isFilteredByRegion = false;
             // Only a non-empty region ID switches on region filtering. Otherwise siteidlists stays
             // empty.
-            if (selectedRegionID != "")
+            if (!string.IsNullOrEmpty(selectedRegionID))
             {
                 isFilteredByRegion = true;
                 regionalsitemodel = ffCompositeService.GetRegionalTagSiteIDList(company.ID, selectedRegionID);
