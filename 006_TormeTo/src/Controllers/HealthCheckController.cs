@@ -30,7 +30,7 @@ namespace TormeTo.Controllers
         /// With ipp = -1 the whole list is fetched and returned only as an export. Any other ipp
         /// returns one page of data and no export.
         /// </summary>
-        [AllowAnonymous]
+        [Authorize]
         [HttpPost]
         public ContentResult GetIssueTrackerList(string st = "", string filter = "", double tmz = 0, int p = 1, int ipp = -1, int sort = 0, GetCounterHealthCheckListParamObject IssueTrackerParam = null, string ExportCompanyName = null)
         {
