@@ -18,9 +18,9 @@ namespace TormeTo.Controllers
             HttpPostedFileBase productCSV)
         {
             //sessions for save session menu and index
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Convert.ToString(Session["droplistnum"]);
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Convert.ToString(Session["indexlist"]);
             Session["indexlist"] = indexlist;
             // --
 
@@ -290,7 +290,7 @@ namespace TormeTo.Controllers
 
             // uploadnya images
             MMBranch mmBranch = mmBranchService.GetMany(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
-            if (mmBranch == null)
+            if (mmBranch == null || emailTemplate_Logo == null)
                 return RedirectToAction("EditMasterCopy", "MagicMirror", new {droplistnum, indexlist});
             string logoimage = "logo.png";
 
@@ -331,7 +331,7 @@ namespace TormeTo.Controllers
 
             // uploadnya images
             MMBranch mmBranch = mmBranchService.GetMany(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
-            if (mmBranch == null)
+            if (mmBranch == null || emailTemplate_Watermark == null)
                 return RedirectToAction("EditMasterCopy", "MagicMirror", new {droplistnum, indexlist});
             string watermarkimage = "watermark.png";
 
@@ -372,7 +372,7 @@ namespace TormeTo.Controllers
 
             // uploadnya images
             MMBranch mmBranch = mmBranchService.GetMany(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
-            if (mmBranch == null)
+            if (mmBranch == null || emailTemplate_Promotion == null)
                 return RedirectToAction("EditMasterCopy", "MagicMirror", new { droplistnum, indexlist });
             string promotionimage = "promotion.png";
 
