@@ -15,7 +15,8 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Test_SinglePhoto(string branchId, string companyCode, string ios, string av, string tv, string aeMode)
         {
-            TcpClient tcpClient = new TcpClient("203.0.113.10", 4443);
+            using (TcpClient tcpClient = new TcpClient("203.0.113.10", 4443))
+            {
             NetworkStream stream = tcpClient.GetStream();
             StreamReader Reader = new StreamReader(stream);
             StreamWriter Writer = new StreamWriter(stream);
@@ -29,7 +30,7 @@ namespace TormeTo.Controllers
             Writer.Flush();
 
             // Blocks until the kiosk service replies with a full line; the reply is returned to
-            // the page as is, and the connection is closed only when it is "OK".
+            // the page as is, and the connection is closed when the request ends.
             string s = Reader.ReadLine();
             if (s == "OK") tcpClient.Close();
 
@@ -37,6 +38,7 @@ namespace TormeTo.Controllers
             Writer = null;
            
             return Json(s,JsonRequestBehavior.AllowGet);
+            }
         }
 
         public ActionResult PhotoBooth(int id)
@@ -113,9 +115,10 @@ namespace TormeTo.Controllers
                 mmUploadTaskService.UpdateTaskStatus(MyHelper.CompanyCode, "Pending", "Updating");
 
                 // Only branches whose MagicMirrorVersion parses below the latest task version are
-                // flagged; double.Parse throws on a null or non-numeric version, failing the whole
-                // request.
-                foreach (var branch in mmBranches.Where(v=>double.Parse(v.MagicMirrorVersion)<version))
+                // flagged; a null or non-numeric version is skipped. Only the company's own branches
+                // are compared.
+                double branchVersion;
+                foreach (var branch in mmBranches.Where(v=>v.CompanyCode == MyHelper.CompanyCode && double.TryParse(v.MagicMirrorVersion, out branchVersion) && branchVersion<version).ToList())
                 {
                     //update branch version status
                     branch.MagicMirrorVersionStatus = "updating";
