@@ -97,7 +97,7 @@ namespace TormeTo.Controllers
                     simposePath = path + "logo.png";
                     item.SaveAs(simposePath);
 
-                    pathCompanyLogo = @"C:\Projects\RetailCam\TormeTo\TormeTo\CompanyLogo\";
+                    pathCompanyLogo = Server.MapPath("~/CompanyLogo/");
                     CreateFolderIfNeeded(pathCompanyLogo);
                     relativePath = pathCompanyLogo + MyHelper.CompanyName + ".png";
                     item.SaveAs(relativePath);
