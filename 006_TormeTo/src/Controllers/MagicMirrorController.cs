@@ -366,6 +366,9 @@ namespace TormeTo.Controllers
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
 
             string fileName = Path.GetFileName(photoFrame.FileName);
+            string extension = (Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
+            if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
+                return RedirectToAction("PhotoFrame", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\" + "PhotoFrames\\");
 
             photoFrame.SaveAs(path + fileName);
@@ -494,7 +497,7 @@ namespace TormeTo.Controllers
                 foreach (var item in model)
                 {
                     if(item.Message == "OK")
-                        HealthCheckContent = HealthCheckContent + "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"C:\\Projects\\RetailCam\\TormeTo\\TormeTo\\Images\\tick.png\" /></td></tr>";
+                        HealthCheckContent = HealthCheckContent + "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + Server.MapPath("~/Images/tick.png") + "\" /></td></tr>";
                     else
                         HealthCheckContent = HealthCheckContent + "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\">" + item.Message + "</td></tr>";
                 }
@@ -537,6 +540,9 @@ namespace TormeTo.Controllers
         [HttpGet]
         public ActionResult GetImageFromUrl(string aURL)
         {
+            Uri target;
+            if (!Uri.TryCreate(aURL, UriKind.Absolute, out target) || !string.Equals(target.Host, new Uri(magicMirrorTemplateURL).Host, StringComparison.OrdinalIgnoreCase))
+                return new HttpStatusCodeResult(HttpStatusCode.BadRequest);
             string fileName = aURL.Substring(aURL.IndexOf("Temp") + 5);
             Stream stream = null;
             var request = (HttpWebRequest)WebRequest.Create(aURL);
