@@ -358,6 +358,10 @@ namespace TormeTo.Controllers
 
                         // Get save path (C:\inetpub\wwwroot....)
                         string fileName = Path.GetFileName(file.FileName);
+                        string[] allowedLogoExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp" };
+                        if (!allowedLogoExtensions.Contains(Path.GetExtension(fileName).ToLowerInvariant()))
+                            throw new InvalidOperationException("Unsupported logo file type");
+                        fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
                         string savePath = thisFolderPath + fileName;
 
                         // Save to the company's product directory
@@ -587,7 +591,7 @@ namespace TormeTo.Controllers
                 long companyId = companyService.GetCompany(MyHelper.CompanyCode).ID;
                 Product product = new Product
                 {
-                    Id = new Guid(),
+                    Id = Guid.NewGuid(),
                     Name = newProductViewModel.Name,
                     Price = newProductViewModel.Price,
                     ProductSerial = newProductViewModel.ProductSerial,
@@ -789,7 +793,7 @@ namespace TormeTo.Controllers
 
                             Product newProduct = new Product
                             {
-                                Id = new Guid(),
+                                Id = Guid.NewGuid(),
                                 ProductSerial = splitData[0],
                                 Name = splitData[1],
                                 Price = double.Parse(splitData[2]),
@@ -919,7 +923,7 @@ namespace TormeTo.Controllers
                 long companyId = companyService.GetCompany(MyHelper.CompanyCode).ID;
                 ProductCategory productCategory = new ProductCategory
                 {
-                    Id = new Guid(),
+                    Id = Guid.NewGuid(),
                     Name = productCategoryViewModel.Name,
                     CompanyId = companyId
                 };
