@@ -147,8 +147,11 @@ namespace TormeTo.Controllers
                 GraphicsPath path = new GraphicsPath();
                 path.AddArc((width + left - (width - right)) / 2 - (radius - left), yfirst, (radius - left) * 2, radius, 0f, -180f);
                 path.AddArc((width + left - (width - right)) / 2 - (radius - left), ylast, (radius - left) * 2, radius, 0f, -180f);
-                g.Clip = new Region(path);
-                g.FillRegion(br, g.Clip);
+                Region region = new Region(path);
+                g.Clip = region;
+                g.FillRegion(br, region);
+                region.Dispose();
+                path.Dispose();
             }
             else if (radius > 0)
             {
@@ -157,19 +160,27 @@ namespace TormeTo.Controllers
                 GraphicsPath path = new GraphicsPath();
                 path.AddArc((width + left - (width - right)) / 2 - (radius - left), yfirst - radius, (radius - left) * 2, radius, 0f, 180f);
                 path.AddArc((width + left - (width - right)) / 2 - (radius - left), ylast - radius, (radius - left) * 2, radius, 0f, 180f);
-                g.Clip = new Region(path);
-                g.FillRegion(br, g.Clip);
+                Region region = new Region(path);
+                g.Clip = region;
+                g.FillRegion(br, region);
+                region.Dispose();
+                path.Dispose();
             }
             g.ResetClip();
             LinearGradientBrush bl = new LinearGradientBrush(new Point(0, left), new Point(top, bottom), Color.FromArgb(120, 0, 0, 0), Color.FromArgb(120, 0, 0, 0));
             LinearGradientBrush bl2 = new LinearGradientBrush(new Point(right, width), new Point(top, bottom), Color.FromArgb(120, 0, 0, 0), Color.FromArgb(120, 0, 0, 0));
             g.FillRectangle(bl, 0, top, left, bottom - top);
             g.FillRectangle(bl2, right, top, width - right, bottom - top);
+            g.Dispose();
+            br.Dispose();
+            bl.Dispose();
+            bl2.Dispose();
             using (MemoryStream stream = new MemoryStream())
             {
                 drawarea.MakeTransparent(Color.White);
                 Image img = drawarea;
                 img.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                drawarea.Dispose();
                 return File(stream.GetBuffer(), "image/png");
             }
 
