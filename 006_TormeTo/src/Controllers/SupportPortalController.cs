@@ -39,7 +39,7 @@ namespace TormeTo.Controllers
 
             string url = Utility.GetProjectURL(0);
             string parameter = "t=" + Server.UrlEncode(supportPortalAccessTokenViewModel.AccessToken.ToString()) + "&r=" + Server.UrlEncode(url);
-            parameter += !ti.IsNullOrEmpty() ? "&ti=" + ti : !rti.IsNullOrEmpty() ? "&rti=" + rti : "";
+            parameter += !ti.IsNullOrEmpty() ? "&ti=" + Server.UrlEncode(ti) : !rti.IsNullOrEmpty() ? "&rti=" + Server.UrlEncode(rti) : "";
             string supportportalurl = Utility.GetProjectURL(2);
             if (!MyHelper.IsMeta)
             {
