@@ -18,7 +18,7 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public object TestMethod()
         {
             DataRetrieverTypeVM data = new DataRetrieverTypeVM()
