@@ -46,10 +46,10 @@ namespace TormeTo
                     // is read as month first, so "03/05/2024" becomes 5 March with dateFirst and 3
                     // March otherwise. ParseExact throws on a mismatch, and the catch below
                     // handles it.
-                    selectedDate = DateTime.ParseExact(selectedTelerikDate, "dd/MM/yyyy", cul);	// do back end format check of input date string
+                    selectedDate = DateTime.ParseExact(selectedTelerikDate, new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, cul, System.Globalization.DateTimeStyles.None);	// do back end format check of input date string
                 }
                 else {																		// if it's not first date then it's second date (mm/dd/yyyy) then do this.
-                    selectedDate = DateTime.ParseExact(selectedTelerikDate, "MM/dd/yyyy", cul); // do back end format check of input date string
+                    selectedDate = DateTime.ParseExact(selectedTelerikDate, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, cul, System.Globalization.DateTimeStyles.None); // do back end format check of input date string
                     dateFormatChoice = 2;
                 }
                 DayOfWeek day = selectedDate.DayOfWeek;
