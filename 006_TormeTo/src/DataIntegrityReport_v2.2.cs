@@ -200,12 +200,11 @@ namespace TormeTo {
                 dayDate.Value = "Weekly Report " + maxDate.AddDays(-15).Date.ToString("dd/MM/yyyy") + "-" + maxDate.AddDays(-1).Date.ToString("dd/MM/yyyy");
                 siteDetail14DaysTextbox.Value = Helper.DataIntegrityReportViewer.DataIntegrityReportViewer_SiteDetailForTheLast14Days;
                 siteHourly7DaysTextbox.Value = Helper.DataIntegrityReportViewer.DataIntegrityReportViewer_SiteHourlyForTheLast7Days;
-                var endDay = DateTime.UtcNow;
+                var endDay = maxDate;
                 
                 #region by Day or Date
 
-                // This window is based on the current UTC time, not on maxDate, so for a past Date
-                // parameter the daily chart and the table cover different days.
+                // This window ends the day before maxDate, matching the period in the heading.
                 var retBranchSummDaily = repoFFCompositeService.GetBranchSummaryReport(endDay.AddDays(-15), endDay.AddDays(-1), "", Convert.ToInt64(branchid), false, false, "", "");
 
                 // Max and Min throw on an empty sequence, so a branch with no rows in this window
@@ -312,14 +311,13 @@ namespace TormeTo {
                 var highTemperatureDt = incidentLogData.Where(s => s.Type == "High Temperature");
                 var lowStorageDt = incidentLogData.Where(s => s.Category == "Storage Module");
 
-                // This yields a single summary row holding all three counts, but only when at
-                // least one reboot exists; otherwise it is null and the counts are not shown.
-                var getCounterReboot = counterRebootDt.Select(s => new IncidentLogVM()
+                // This yields a single summary row holding all three counts.
+                var getCounterReboot = new IncidentLogVM()
                 {
                     getCounterRebootCount = counterRebootDt.Count(),
                     getHighTemperatureCount = highTemperatureDt.Count(),
                     lowStorageCount = lowStorageDt.Count()
-                }).FirstOrDefault<IncidentLogVM>();
+                };
 
                 var getIssueLog = (from j in incidentLogData
                                    select new IncidentLogVM()
