@@ -70,7 +70,8 @@ namespace TormeTo
                 Thread.CurrentThread.CurrentCulture = cultureInfo;
 
                 var company = companyService.GetCompany(companyCode);
-                CompanySetting companysetting = companySettingService.GetCompanySetting(w => w.CompanyId == company.ID);
+                long companyLookupId = company != null ? company.ID : 0;
+                CompanySetting companysetting = companySettingService.GetCompanySetting(w => company == null || w.CompanyId == companyLookupId);
 
                 if (companyCode != "") companyId = companyService.GetCompany(companyCode).ID;
                 else companyId = companysetting.CompanyId;
@@ -310,7 +311,7 @@ namespace TormeTo
                             valueIn = (System.DateTime.Compare(financialStartEnd52Weeks.FinancialEndDate, MTR.endDate) > 0 ? wperiod_report.Where(w => w.ValueDateTime >= MTR.startDate && w.ValueDateTime <= MTR.endDate).Sum(s => s.ValueIn) : 0),
                             salesAmount = (System.DateTime.Compare(financialStartEnd52Weeks.FinancialEndDate, MTR.endDate) > 0 ? wperiod_report.Where(w => w.ValueDateTime >= MTR.startDate && w.ValueDateTime <= MTR.endDate).Sum(s => s.SalesAmount) : 0),
                             salesBy = 0,
-                            salesConversion = (System.DateTime.Compare(financialStartEnd52Weeks.FinancialEndDate, MTR.endDate) > 0 ? wperiod_report.Where(w => w.ValueDateTime >= MTR.startDate && w.ValueDateTime <= MTR.endDate).Average(s => s.SalesConversion) : 0),
+                            salesConversion = (System.DateTime.Compare(financialStartEnd52Weeks.FinancialEndDate, MTR.endDate) > 0 ? wperiod_report.Where(w => w.ValueDateTime >= MTR.startDate && w.ValueDateTime <= MTR.endDate).Select(s => s.SalesConversion).DefaultIfEmpty().Average() : 0),
                             salesConversionBy = 0,
                             markerColorCode = markerColorCode
                         });
@@ -346,8 +347,8 @@ namespace TormeTo
                             valueIn = endResult2.Sum(s => s.ValueIn),
                             salesAmount = endResult2.Sum(s => s.SalesAmount),
                             salesBy = (startDateBefore2.Sum(s => s.SalesAmount) == 0 ? 0 : (((endDateAfter2.Sum(s => s.SalesAmount) - startDateBefore2.Sum(s => s.SalesAmount)) / startDateBefore2.Sum(s => s.SalesAmount)))),
-                            salesConversion = endResult2.Average(s => s.SalesConversion),
-                            salesConversionBy = (startDateBefore2.Sum(s => s.SalesConversion) == 0 ? 0 : (((endDateAfter2.Average(s => s.SalesConversion) - startDateBefore2.Average(s => s.SalesConversion)) / startDateBefore2.Average(s => s.SalesConversion)))),
+                            salesConversion = endResult2.Select(s => s.SalesConversion).DefaultIfEmpty().Average(),
+                            salesConversionBy = (startDateBefore2.Sum(s => s.SalesConversion) == 0 ? 0 : (((endDateAfter2.Select(s => s.SalesConversion).DefaultIfEmpty().Average() - startDateBefore2.Average(s => s.SalesConversion)) / startDateBefore2.Average(s => s.SalesConversion)))),
                             markerColorCode = markerColorCode
                         });
 
@@ -509,8 +510,10 @@ namespace TormeTo
                             List<AreaDailyViewModel> tempData = areaData.Where(s => s.ParentAreaId == areaId).ToList();
                             // Looks up the dwell thresholds for the current parent area among this
                             // month's rows.
-                            int tempMin = dwellList.Where(s => s.ParentAreaId == areaId).FirstOrDefault().MinDwellThreshold;
-                            int tempMax = dwellList.Where(s => s.ParentAreaId == areaId).FirstOrDefault().MaxDwellThreshold;
+                            var dwell = dwellList.Where(s => s.ParentAreaId == areaId).FirstOrDefault();
+                            if (dwell == null) continue;
+                            int tempMin = dwell.MinDwellThreshold;
+                            int tempMax = dwell.MaxDwellThreshold;
                             // Area 89 gets the queue table layout, and every other area gets the
                             // normal summary table.
                             areaSummary_panel.Items.AddRange(new ReportItemBase[] { (areaId != 89) ? AreaSummaryTable(tempData, counterStart, distanceToSubTitle, tempMin, tempMax) : AreaSummaryTable_Queue(tempData, counterStart, distanceToSubTitle, tempMin, tempMax) }); // generate a table for each individual parent area
