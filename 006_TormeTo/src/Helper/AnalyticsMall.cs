@@ -192,7 +192,7 @@ namespace TormeTo.Helper
         }
         public static string AnalyticsMall_TotalTransactionCount
         {
-            get { return Language.Resources.Language.Metrics_TotalTransactionValue; }
+            get { return Language.Resources.Language.Metrics_TransactionCount; }
         }
         public static string AnalyticsMall_Metrics
         {
