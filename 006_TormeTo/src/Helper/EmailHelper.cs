@@ -153,7 +153,7 @@ namespace TormeTo.Helper
                 }
                 catch (SmtpException smtpex)
                 {
-                    if (model.SMTPUseSSL == SSLType.Auto)
+                    if (model.SMTPUseSSL == SSLType.Auto && !model.SMTPRequiredAuthentication)
                     {
                         model.SMTPUseSSL = SSLType.None;
                         reponse = SendEmailNormal(model, mail);
