@@ -26,6 +26,9 @@ public static partial class VariableExtension
         // number, leaving fi null.
         System.Reflection.FieldInfo fi = value.GetType().GetField(value.ToString());
 
+        if (fi == null)
+            return value.ToString();
+
         DescriptionAttribute[] attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
         if (attributes != null && attributes.Length > 0)
@@ -251,7 +254,7 @@ public static partial class VariableExtension
 
     public static string ReturnOnlyDomain(this string value)
     {
-        value = (value ?? "").Replace("http://", "").Replace("https://", "").Replace("/", "");
+        value = (value ?? "").Replace("http://", "").Replace("https://", "").Split('/')[0];
 
         return value;
     }
@@ -346,9 +349,9 @@ public static partial class VariableExtension
         { 
             var lst = Utility.ReadJson<List<Dictionary<string, object>>>(Utility.ConvertModelToString(item));
 
-            // Select is deferred, so a missing key or bad conversion throws when the result is
-            // enumerated, outside this try block, rather than returning null.
-            return  lst.Select(x => (T)Convert.ChangeType(x[propertyName], typeof(T)));
+            // ToList runs the conversion here, so a missing key or bad conversion is caught
+            // below and null is returned.
+            return  lst.Select(x => (T)Convert.ChangeType(x[propertyName], typeof(T))).ToList();
 
         }
         catch (Exception)
