@@ -352,6 +352,7 @@ namespace TormeTo.Models
             this.percentageBeamOnePixelThreshold = "0.2";
             this.percentageBeamTwoPixelThreshold = "0.2";
             this.countListSizeLimit = "50";
+            this.outListSizeLimit = "50";
             this.brightnessBeamFlag = "0";
             this.deltaDequeBeamOne = "10";
             this.deltaDequeBeamTwo = "10";
