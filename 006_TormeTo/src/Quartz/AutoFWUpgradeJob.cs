@@ -26,6 +26,7 @@ namespace TormeTo.Quartz
         private readonly IFFCameraVersionService fFCameraVersionService;
         private readonly IFFCameraService fFCameraService;
         private readonly IFFCameraSettingService fFCameraSettingService;
+        private static readonly ILog log = LogManager.GetLogger(typeof(AutoFWUpgradeJob));
         private string FensaTix = ConfigurationManager.AppSettings["FensaTix"];
         private string isLocalDebug = ConfigurationManager.AppSettings["IsLocalDebug"];
 
@@ -75,8 +76,10 @@ namespace TormeTo.Quartz
                             List<FFCamera> OutDatedfirmware2D = new List<FFCamera>();
                             List<FFCamera> OutDatedfirmware = new List<FFCamera>();
                             Company company = companies.Where(c => c.ID== companysetting.CompanyId).FirstOrDefault();
-                            // Throws if no company matches the setting's CompanyId. The outer
-                            // catch then ends the whole run, so later companies are not processed.
+                            // A setting whose CompanyId matches no company is skipped, so later
+                            // companies are still processed.
+                            if (company == null)
+                                continue;
                             List<FFCamera> companyCamera = fFCameraService.GetCameras(c => c.CompanyCode == company.CompanyCode).ToList();
                             if (companyCamera != null)
                             {
@@ -124,7 +127,7 @@ namespace TormeTo.Quartz
             }
             catch (Exception ex)
             {
-
+                log.Error("Automatic firmware upgrade run failed.", ex);
             }
         }
 
@@ -142,9 +145,12 @@ namespace TormeTo.Quartz
 
                 foreach (FFCamera cameraVersionOutDated in cameras)
                 {
+                    try
+                    {
                     string[] outdatedVersion = cameraVersionOutDated.CameraFirmwareVersion.Split('.');
                     // Only the second and third dot segments are compared and the first is never
-                    // read. A version with fewer than three segments throws here.
+                    // read. A version with fewer than three segments throws here, and that camera is
+                    // skipped.
                     if (Convert.ToInt32(outdatedVersion[1]) > Convert.ToInt32(formateCameraVersion[1]))
                     {
                         continue;
@@ -188,6 +194,11 @@ namespace TormeTo.Quartz
                     else
                     {
                         OutDatedfirmware.Add(cameraVersionOutDated);
+                    }
+                    }
+                    catch (Exception)
+                    {
+                        continue;
                     }
 
                 }
