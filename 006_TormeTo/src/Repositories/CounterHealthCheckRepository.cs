@@ -978,7 +978,7 @@ namespace TormeTo.Repositories
                     counterCameraType = s.CounterCameraHC.CounterCameraType,
                     verificationTuner = s.CounterCameraHC.Verification_Tuner,
                     isCounterDisabled = s.CounterCameraHC.IsCounterDisabled,
-                    action = ((s.CounterCameraHC.LastHeartBeatDateTime.AddHours(Convert.ToDouble(s.CounterCameraHC.CounterTimeZoneOffset.Substring(3))) - DateTime.Now).TotalDays) > 60 ? "ignore" : s.Camera.Action,
+                    action = ((DateTime.Now - s.CounterCameraHC.LastHeartBeatDateTime.AddHours(Convert.ToDouble(s.CounterCameraHC.CounterTimeZoneOffset.Substring(3)))).TotalDays) > 60 ? "ignore" : s.Camera.Action,
                     reverifyStartTimestamp = s.CounterCameraHC.ReverifyStartTimestamp,
                     reverify = s.CounterCameraHC.Reverify,
                     Verification_ProblemStatement = s.CounterCameraHC.Verification_ProblemStatement,
@@ -1085,7 +1085,7 @@ namespace TormeTo.Repositories
                     counterCertifiedDatetime = s.CounterCameraHC.CounterVerifiedDateTime,
                     reverifyStartTimestamp = s.CounterCameraHC.ReverifyStartTimestamp,
                     Verification_ProblemStatement = s.CounterCameraHC.Verification_ProblemStatement,
-                    action = ((s.CounterCameraHC.LastHeartBeatDateTime.AddHours(Convert.ToDouble(s.CounterCameraHC.CounterTimeZoneOffset.Substring(3))) - DateTime.Now).TotalDays) > 60 ? "ignore" : s.Camera.Action,
+                    action = ((DateTime.Now - s.CounterCameraHC.LastHeartBeatDateTime.AddHours(Convert.ToDouble(s.CounterCameraHC.CounterTimeZoneOffset.Substring(3)))).TotalDays) > 60 ? "ignore" : s.Camera.Action,
                 }).ToList();
             }
             return g;
@@ -1136,7 +1136,7 @@ namespace TormeTo.Repositories
                     counterCertifiedDatetime = s.CounterCameraHC.CounterVerifiedDateTime,
                     reverifyStartTimestamp = s.CounterCameraHC.ReverifyStartTimestamp,
                     Verification_ProblemStatement = s.CounterCameraHC.Verification_ProblemStatement,
-                    action = ((s.CounterCameraHC.LastHeartBeatDateTime.AddHours(Convert.ToDouble(s.CounterCameraHC.CounterTimeZoneOffset.Substring(3))) - DateTime.Now).TotalDays) > 60 ? "ignore" : s.Camera.Action,
+                    action = ((DateTime.Now - s.CounterCameraHC.LastHeartBeatDateTime.AddHours(Convert.ToDouble(s.CounterCameraHC.CounterTimeZoneOffset.Substring(3)))).TotalDays) > 60 ? "ignore" : s.Camera.Action,
                 }).ToList();
             }
             return z;
