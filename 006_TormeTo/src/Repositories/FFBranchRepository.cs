@@ -50,7 +50,7 @@ namespace TormeTo.Repositories
                 if (ffhc != null)
                 {
                     branchHealthCheckVM.CameraName = ffhc.Name;
-                    branchHealthCheckVM.DateTime = ffhc.Timestamp.ConvertToDateTime().ToString("dd MMM yyyy hh:mm");
+                    branchHealthCheckVM.DateTime = ffhc.Timestamp.ConvertToDateTime().ToString("dd MMM yyyy HH:mm");
                     branchHealthCheckVM.ErrorType = ffhc.ErrorType;
                     branchHealthCheckVM.Message = ffhc.Message;
                     branchHealthCheckVM.Timestamp = ffhc.Timestamp;
@@ -106,7 +106,7 @@ namespace TormeTo.Repositories
                     if (ffhc != null)
                     {
                         branchHealthCheckVM.CameraName = ffhc.Name;
-                        branchHealthCheckVM.DateTime = ffhc.Timestamp.ConvertToDateTime().ToString("dd MMM yyyy hh:mm");
+                        branchHealthCheckVM.DateTime = ffhc.Timestamp.ConvertToDateTime().ToString("dd MMM yyyy HH:mm");
                         branchHealthCheckVM.ErrorType = ffhc.ErrorType;
                         branchHealthCheckVM.Message = ffhc.Message;
                         branchHealthCheckVM.Timestamp = ffhc.Timestamp;
