@@ -73,9 +73,10 @@ namespace TormeTo.Repositories
 
             var customerData = this.DbSet.Where(d => System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) >= startDate && System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) <= endDate && cameraIds.Contains(d.CameraId)).ToList();
 
-            // This groups by camera only, so each camera yields one entry. Its date is taken from
-            // the first record in the group, and its visitors span the whole requested range.
-            var visitData = customerData.GroupBy(g => new { g.CameraId }).Select(a => new { cameraId = a.FirstOrDefault().CameraId, date = a.FirstOrDefault().ValueDateTime.Date, visitor = a.Select(ag => ag.MAC).Distinct() }).ToList();
+            // This groups by camera and calendar day, so each camera yields one entry per day. Its
+            // date is taken from the first record in the group, and its visitors are that day's
+            // distinct MACs.
+            var visitData = customerData.GroupBy(g => new { g.CameraId, Date = g.ValueDateTime.Date }).Select(a => new { cameraId = a.FirstOrDefault().CameraId, date = a.FirstOrDefault().ValueDateTime.Date, visitor = a.Select(ag => ag.MAC).Distinct() }).ToList();
 
             foreach (var item in visitData)
             {
