@@ -36,16 +36,16 @@ namespace TormeTo.Repositories
 
         public List<StoreFrontConversionData> GetStoreFrontConversionData(long cameraId, DateTime startDate, DateTime endDate)
         {
-            // The end date is pushed forward one day before the day-level comparison below, so
-            // readings from the day after endDate are also returned; the daily and branch queries
-            // do not do this. For example, 1 to 3 March returns rows dated 1 to 4 March.
+            // The end date is pushed forward one day and compared as an exclusive bound at day
+            // level below, so readings up to and including endDate are returned, as in the daily
+            // and branch queries. For example, 1 to 3 March returns rows dated 1 to 3 March.
             endDate = endDate.AddDays(1);
 
             // Only intervals with both a wifi reading and a counting reading at exactly the same
             // camera and timestamp are included; an unmatched reading on either side is dropped.
             List<StoreFrontConversionData> models = (from w in dbset
                                                      join c in dataContext.ffCameraCountingValue on new { w.CameraId, w.ValueDateTime } equals new { c.CameraId, c.ValueDateTime }
-                                                     where w.CameraId == cameraId && DbFunctions.TruncateTime(w.ValueDateTime) >= DbFunctions.TruncateTime(startDate) && DbFunctions.TruncateTime(w.ValueDateTime) <= DbFunctions.TruncateTime(endDate)
+                                                     where w.CameraId == cameraId && DbFunctions.TruncateTime(w.ValueDateTime) >= DbFunctions.TruncateTime(startDate) && DbFunctions.TruncateTime(w.ValueDateTime) < DbFunctions.TruncateTime(endDate)
                                                      select new
                                                      {
                                                          CameraId = w.CameraId,
