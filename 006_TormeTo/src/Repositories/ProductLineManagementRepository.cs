@@ -25,9 +25,9 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<ProductLineManagement> GetProductLineManagementByBranchID(long branchID)
         {
-            // The projection runs in the database and fills new entities, so the results are not
-            // tracked by the context.
-            var productLineManagementList = gwl.Where(st => st.companyID == branchID).Select(pl => new ProductLineManagement
+            // The filter runs in the database and the projection fills new entities in memory, so the
+            // results are not tracked by the context.
+            var productLineManagementList = gwl.Where(st => st.companyID == branchID).AsEnumerable().Select(pl => new ProductLineManagement
             {
                 ID = pl.ID,
                 featureRequestMessage = pl.featureRequestMessage,
