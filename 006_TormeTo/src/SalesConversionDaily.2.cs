@@ -49,15 +49,15 @@ namespace TormeTo
                 System.DayOfWeek dow = dateS.DayOfWeek;
                 string dayName = provider.DateTimeFormat.GetDayName(dow);
                 var companyInfo = daService.GetCompany(CompanyCode);
-                // companyInfo is dereferenced here before the empty-CompanyCode check below, so an
-                // unknown code fails at this point.
-                var companySetting = companySettingService.GetCompanySetting(w => w.CompanyId == companyInfo.ID);
+                // The company setting is only looked up when the company is found; otherwise
+                // companyId stays 0.
+                var companySetting = companyInfo != null ? companySettingService.GetCompanySetting(w => w.CompanyId == companyInfo.ID) : null;
                 long companyId = 0;
-                if (CompanyCode != "")
+                if (CompanyCode != "" && companyInfo != null)
                 {
                     companyId = daService.GetCompany(CompanyCode).ID;
                 }
-                else
+                else if (companySetting != null)
                 {
                     companyId = companySetting.CompanyId;
                 }
