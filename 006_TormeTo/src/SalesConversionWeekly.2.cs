@@ -504,9 +504,11 @@ namespace TormeTo {
 
                 string weekDate = CompanyService.GetCompany(companyId).Setting.FinancialWeekDate;
                 // FinancialWeekDate is read as day in characters 0–1 and month in characters 3–4,
-                // for example "01/04" gives 1 April. The year is always the current calendar year,
-                // not the report's year.
-                DateTime fiscalStart = new DateTime(DateTime.Now.Year, Convert.ToInt32(weekDate.Substring(3, 2)), Convert.ToInt32(weekDate.Substring(0, 2)));
+                // for example "01/04" gives 1 April. The year is the report end date's year, moved
+                // back one year when that start would fall after the end date.
+                DateTime fiscalStart = new DateTime(end.Year, Convert.ToInt32(weekDate.Substring(3, 2)), Convert.ToInt32(weekDate.Substring(0, 2)));
+                if (fiscalStart > end)
+                    fiscalStart = fiscalStart.AddYears(-1);
 
                 if (dateFormat == "dateFirst")
                 {
