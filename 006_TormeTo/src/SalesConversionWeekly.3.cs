@@ -171,10 +171,14 @@ namespace TormeTo
 
                     financialStartDateCurrent22 = financialStartDateCurrent22.AddDays(result1);
                     // When the start was pulled back 4 or more days, it is pushed forward a week
-                    // instead.
+                    // instead; when pushed forward 4 or more days, it is pulled back a week.
                     if (result1 * -1 >= 4)
                     {
                         financialStartDateCurrent22 = financialStartDateCurrent22.AddDays(7);
+                    }
+                    else if (result1 >= 4)
+                    {
+                        financialStartDateCurrent22 = financialStartDateCurrent22.AddDays(-7);
                     }
 
                     financialyearLast.FinancialStartDate = financialStartDateCurrent22;
