@@ -65,8 +65,8 @@ namespace TormeTo.Services.CompositeService
                 activityModel.activityName = activity.Name;
                 // Formatted in the same pattern the caller sends, so the times can be sent back as
                 // input.
-                activityModel.startTime = activity.startDate.ToString("dd/MM/yyyy HH:mm");
-                activityModel.endTime = activity.endDate.ToString("dd/MM/yyyy HH:mm");
+                activityModel.startTime = activity.startDate.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
+                activityModel.endTime = activity.endDate.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture);
                 activityModel.visitorCount = visitorsInActivityPeriod;
                 mainviewModel.activityList.Add(activityModel);
 
