@@ -62,8 +62,9 @@ namespace TormeTo.Services.CompositeService {
                     FFVideoScheduleAPI ffVideoSchedule = ModelConverter.FFVideoScheduleToAPI(item.FFVideoSchedule);
                     obj.FFVideoSchedules.Add(ffVideoSchedule);
                 }
-                // Sets the flag on the loaded entity only; no update call follows here.
+                // Sets the flag on the loaded entity and persists it.
                 item.isRead = true;
+                apiActionService.UpdateAction(item);
             }
             obj.Status = Enums.Status.OK;
             return obj;
