@@ -56,9 +56,9 @@ namespace TormeTo.Services.CompositeService
             FFBranchOperatingHour dayoffCheck = null;
             FFBranchSpecialOperatingHour specialCheck = null;
 
-            // Readings are handled newest first, and at most 100 are processed per call. The
-            // quarter-hour and hourly sums below depend on this order.
-            counting.data = counting.data.OrderByDescending(o => o.timestamp).Take(100).ToList();
+            // The newest 100 readings are kept and handled oldest first. The quarter-hour and
+            // hourly sums below depend on this order.
+            counting.data = counting.data.OrderByDescending(o => o.timestamp).Take(100).OrderBy(o => o.timestamp).ToList();
 
             // Camera timestamps are shifted by the camera's own hour offset. All lookups and
             // stored ValueDateTime values use this shifted local time.
@@ -208,8 +208,8 @@ namespace TormeTo.Services.CompositeService
                             // Stops at the first reading later than the server clock shifted by
                             // (camera offset minus server UTC hours). Example: offset 7 on a UTC+7
                             // server without daylight saving compares against DateTime.Now itself.
-                            // Because readings come newest first, a future reading ends the whole
-                            // batch.
+                            // Because readings come oldest first, a future reading ends the batch
+                            // and only it and later readings are skipped.
                             if (tempDate > DateTime.Now.AddHours(Offsets - TimeType))
                             {
                                 break;
@@ -392,6 +392,8 @@ namespace TormeTo.Services.CompositeService
                                     hourly.ValueTimestamp = DateTime.Now;
                                     hourly.Day = (int)anHourEarlier.DayOfWeek;
                                     hourly.OutsideTraffic = hour;
+                                    ffCameraHourlyValueService.CreateCameraHourlyValueBulk(hourly);
+                                    existsHourlyValue.Add(hourly);
                                 }
                                 hour = 0;
                         }
@@ -448,7 +450,7 @@ namespace TormeTo.Services.CompositeService
                     // Matching is done on the reading's hour rounded down, so any reading within
                     // the same hour updates the same row.
                     DateTime forCon1 = new DateTime(tempDate.Year, tempDate.Month, tempDate.Day, tempDate.Hour, 0, 0);
-                    FFCameraHeatValue exist = existsHourlyValue.Find(w => w.CameraId == ffCamera.ID && w.ValueDateTime == forCon1);
+                    FFCameraHeatValue exist = existsHourlyValue.Find(w => w.CameraId == ffCamera.ID && w.ValueDateTime >= forCon1 && w.ValueDateTime < forCon1.AddHours(1));
                     if (exist == null)
                     {
                         FFCameraHeatValue value = new FFCameraHeatValue();
@@ -524,7 +526,7 @@ namespace TormeTo.Services.CompositeService
                             DateTime forCon1 = new DateTime(tempDate.Year, tempDate.Month, tempDate.Day, tempDate.Hour, 0, 0);
                             // Matched by camera and the reading's hour rounded down; a new row
                             // keeps the unrounded local time.
-                            FFCameraHourlyValue exist = existsHourlyValue.Find(w => w.CameraId == ffCamera.ID && w.ValueDateTime == forCon1);
+                            FFCameraHourlyValue exist = existsHourlyValue.Find(w => w.CameraId == ffCamera.ID && w.ValueDateTime >= forCon1 && w.ValueDateTime < forCon1.AddHours(1));
                             if (exist != null)
                             {
                                 exist.HeatMapAvgDwell = item.avgdwell;
