@@ -62,13 +62,13 @@ namespace TormeTo.Services.CompositeService
                         try
                         {
                             var tempTime = Helper.Utility.ConvertToDateTime(item.timestamp).AddHours(timeOffset);
-                            // Existing rows are matched on the start of the hour, so a reading at
-                            // 10:47 after the offset is matched against a row stored at 10:00.
+                            // Existing rows are matched anywhere within the hour, so a reading at
+                            // 10:47 after the offset is matched against a row stored at 10:05.
                             var tempDate2 = new DateTime(tempTime.Year, tempTime.Month, tempTime.Day, tempTime.Hour, 0, 0);
 
                             // Only rows loaded into currentList for the window above can be
                             // matched here; any reading without a match becomes an insert.
-                            FFCameraHeatValue existingCameraHeat = currentList.Find(w => w.CameraId == ffCamera.ID && w.ValueDateTime == tempDate2);
+                            FFCameraHeatValue existingCameraHeat = currentList.Find(w => w.CameraId == ffCamera.ID && w.ValueDateTime >= tempDate2 && w.ValueDateTime < tempDate2.AddHours(1));
                             if (existingCameraHeat != null)
                             {
                                 existingCameraHeat.HeatMapAvgDwell = item.avgdwell;
