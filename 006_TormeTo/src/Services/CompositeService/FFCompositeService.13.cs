@@ -66,9 +66,9 @@ namespace TormeTo.Services.CompositeService
                 return true;
             });
 
-            // These bounds are the raw LocalTime values, not the rounded hours, so they limit
-            // which stored rows are read.
-            DateTime mergedFirstDate = mergedCounting.FirstOrDefault().LocalTime;
+            // The lower bound is the first reading's rounded hour and the upper bound is the raw
+            // last LocalTime, so they limit which stored rows are read.
+            DateTime mergedFirstDate = newCounting.FirstOrDefault().ValueDateTime;
             DateTime mergedLastDate = mergedCounting.LastOrDefault().LocalTime;
 
             // The read, update and insert share one ReadCommitted transaction. Nothing is
@@ -152,7 +152,7 @@ namespace TormeTo.Services.CompositeService
                         catch (Exception ex)
                         {
                             Helper.Utility.log4netUniqueIdentifier(ex);
-                            counting.data.Where(w => dataUpdateTimeList.Contains(w.LocalTime)).All(a => { a.status = 1; return true; });
+                            counting.data.Where(w => dataUpdateTimeList.Contains(new DateTime(w.LocalTime.Year, w.LocalTime.Month, w.LocalTime.Day, w.LocalTime.Hour, 0, 0))).All(a => { a.status = 1; return true; });
                         }
                     }
 
@@ -169,7 +169,7 @@ namespace TormeTo.Services.CompositeService
                         catch (Exception ex)
                         {
                             Helper.Utility.log4netUniqueIdentifier(ex);
-                            counting.data.Where(w => dataInsertTimeList.Contains(w.LocalTime)).All(a => { a.status = 1; return true; });
+                            counting.data.Where(w => dataInsertTimeList.Contains(new DateTime(w.LocalTime.Year, w.LocalTime.Month, w.LocalTime.Day, w.LocalTime.Hour, 0, 0))).All(a => { a.status = 1; return true; });
                         }
                     }
                     // This is reached even when a batch failed inside its own try, so any work
@@ -231,7 +231,7 @@ namespace TormeTo.Services.CompositeService
                 return true;
             });
 
-            DateTime mergedFirstDate = mergedCounting.FirstOrDefault().LocalTime;
+            DateTime mergedFirstDate = newCounting.FirstOrDefault().ValueDateTime;
             DateTime mergedLastDate = mergedCounting.LastOrDefault().LocalTime;
 
             // All reads and writes for this list run in one ReadCommitted transaction that commits
@@ -306,7 +306,7 @@ namespace TormeTo.Services.CompositeService
                         catch (Exception ex)
                         {
                             Helper.Utility.log4netUniqueIdentifier(ex);
-                            data.Where(w => dataUpdateTimeList.Contains(w.LocalTime)).All(a => { a.status = 1; return true; });
+                            data.Where(w => dataUpdateTimeList.Contains(new DateTime(w.LocalTime.Year, w.LocalTime.Month, w.LocalTime.Day, w.LocalTime.Hour, 0, 0))).All(a => { a.status = 1; return true; });
                         }
                     }
 
@@ -321,7 +321,7 @@ namespace TormeTo.Services.CompositeService
                         catch (Exception ex)
                         {
                             Helper.Utility.log4netUniqueIdentifier(ex);
-                            data.Where(w => dataInsertTimeList.Contains(w.LocalTime)).All(a => { a.status = 1; return true; });
+                            data.Where(w => dataInsertTimeList.Contains(new DateTime(w.LocalTime.Year, w.LocalTime.Month, w.LocalTime.Day, w.LocalTime.Hour, 0, 0))).All(a => { a.status = 1; return true; });
                         }
                     }
 
