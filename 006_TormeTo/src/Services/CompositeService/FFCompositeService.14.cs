@@ -87,8 +87,8 @@ namespace TormeTo.Services.CompositeService
 
                           ValueIn = exist.ValueIn > count.ValueIn ? exist.ValueIn : count.ValueIn,
                           ValueOut = exist.ValueOut > count.ValueOut ? exist.ValueOut : count.ValueOut,
-                          ValueIn2 = exist.ValueIn2 > count.ValueIn ? exist.ValueIn2 : count.ValueIn,
-                          ValueOut2 = exist.ValueOut2 > count.ValueOut ? exist.ValueOut2 : count.ValueOut,
+                          ValueIn2 = exist.ValueIn2 > count.ValueIn2 ? exist.ValueIn2 : count.ValueIn2,
+                          ValueOut2 = exist.ValueOut2 > count.ValueOut2 ? exist.ValueOut2 : count.ValueOut2,
 
                           Day = exist.Day,
 
