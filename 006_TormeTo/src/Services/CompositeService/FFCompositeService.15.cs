@@ -165,8 +165,8 @@ namespace TormeTo.Services.CompositeService
                     Day = (int)s.LocalTime.DayOfWeek
                 }).ToList();
 
-                // First throws on an empty list. The outer catch handles this, logs it, and leaves
-                // status true.
+                // First throws on an empty list. The outer catch handles this, logs it, and sets
+                // status false.
                 DateTime startTime = bulkCounter.OrderBy(o => o.ValueDateTime).First().ValueDateTime;
                 DateTime endTime = bulkCounter.OrderByDescending(o => o.ValueDateTime).First().ValueDateTime;
 
@@ -265,8 +265,9 @@ namespace TormeTo.Services.CompositeService
             catch (Exception ex)
             {
                 Utility.WriteExceptionLog(ex, new object[] { ffcamera.ID, data.cameraData.Serial, data.data.FirstOrDefault(), data.data.LastOrDefault() });
-                // When any exception reaches this point, every reading is set to status 0.
-                data.data.All(a => { a.status = 0; return true; });
+                // When any exception reaches this point, every reading is set to status 1.
+                data.data.All(a => { a.status = 1; return true; });
+                status = false;
             }
             return status;
         }
