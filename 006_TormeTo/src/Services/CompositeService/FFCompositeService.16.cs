@@ -168,7 +168,7 @@ namespace TormeTo.Services.CompositeService
                             // Status 0 marks success and 1 marks failure. A failed bulk write is
                             // logged and flagged rather than rethrown, so the rest of the
                             // transaction can still complete.
-                            counting.data.Where((WifiHourlyValue w) => localDateList.Contains(w.timestamp)).All(delegate (WifiHourlyValue a)
+                            counting.data.Where((WifiHourlyValue w) => localDateList.Contains(Utility.ConvertToTimestamp(w.LocalTime))).All(delegate (WifiHourlyValue a)
                             {
                                 a.status = 0;
                                 return true;
@@ -177,7 +177,7 @@ namespace TormeTo.Services.CompositeService
                         catch (Exception ex)
                         {
                             Utility.log4netUniqueIdentifier(ex);
-                            counting.data.Where((WifiHourlyValue w) => localDateList.Contains(w.timestamp)).All(delegate (WifiHourlyValue a)
+                            counting.data.Where((WifiHourlyValue w) => localDateList.Contains(Utility.ConvertToTimestamp(w.LocalTime))).All(delegate (WifiHourlyValue a)
                             {
                                 a.status = 1;
                                 return true;
@@ -191,7 +191,7 @@ namespace TormeTo.Services.CompositeService
                             // Only days without a stored row are inserted, so the same camera and
                             // date is never written twice in one call.
                             ffReportSummaryDailyService.BulkInsert(source);
-                            counting.data.Where((WifiHourlyValue w) => !localDateList.Contains(w.timestamp)).All(delegate (WifiHourlyValue a)
+                            counting.data.Where((WifiHourlyValue w) => !localDateList.Contains(Utility.ConvertToTimestamp(w.LocalTime))).All(delegate (WifiHourlyValue a)
                             {
                                 a.status = 0;
                                 return true;
@@ -200,7 +200,7 @@ namespace TormeTo.Services.CompositeService
                         catch (Exception ex2)
                         {
                             Utility.log4netUniqueIdentifier(ex2);
-                            counting.data.Where((WifiHourlyValue w) => !localDateList.Contains(w.timestamp)).All(delegate (WifiHourlyValue a)
+                            counting.data.Where((WifiHourlyValue w) => !localDateList.Contains(Utility.ConvertToTimestamp(w.LocalTime))).All(delegate (WifiHourlyValue a)
                             {
                                 a.status = 1;
                                 return true;
