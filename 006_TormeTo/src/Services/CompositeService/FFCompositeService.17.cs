@@ -30,8 +30,8 @@ namespace TormeTo.Services.CompositeService
             // weekday.
             if (specialHour.Where(w => w.Date == dataDateTime.Date).Count() == 0)
             {
-                // If no row matches, FirstOrDefault yields null and the next property access
-                // throws.
+                // If no row matches, FirstOrDefault yields null and the day has no opening
+                // window.
                 startTime2 = operatingHour.Where(w => w.Day == (int)dataDateTime.DayOfWeek).Select(s => new FFBranchOperatingHourViewModel { BranchId = s.BranchId, Day = s.Day, StartTime = s.StartTime, EndTime = s.EndTime }).FirstOrDefault();
             }
             else
@@ -39,17 +39,20 @@ namespace TormeTo.Services.CompositeService
                 startTime2 = specialHour.Where(w => w.Date == dataDateTime.Date).Select(s => new FFBranchOperatingHourViewModel { BranchId = s.BranchId, Day = (int)s.Date.DayOfWeek, StartTime = s.StartTime, EndTime = s.EndTime }).FirstOrDefault();
             }
 
-            startTime2.StartTime = new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day) + startTime2.StartTime.TimeOfDay;
-            // An end time-of-day earlier than the start means the window crosses midnight, so the
-            // end is placed on the next calendar day. Example: 20:00 to 02:00 on the 5th becomes
-            // 5th 20:00 to 6th 02:00.
-            if (startTime2.EndTime.TimeOfDay < startTime2.StartTime.TimeOfDay)
+            if (startTime2 != null)
             {
-                startTime2.EndTime = new DateTime(dataDateTime.AddDays(1).Year, dataDateTime.AddDays(1).Month, dataDateTime.AddDays(1).Day) + startTime2.EndTime.TimeOfDay;
-            }
-            else
-            {
-                startTime2.EndTime = new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day) + startTime2.EndTime.TimeOfDay;
+                startTime2.StartTime = new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day) + startTime2.StartTime.TimeOfDay;
+                // An end time-of-day earlier than the start means the window crosses midnight, so the
+                // end is placed on the next calendar day. Example: 20:00 to 02:00 on the 5th becomes
+                // 5th 20:00 to 6th 02:00.
+                if (startTime2.EndTime.TimeOfDay < startTime2.StartTime.TimeOfDay)
+                {
+                    startTime2.EndTime = new DateTime(dataDateTime.AddDays(1).Year, dataDateTime.AddDays(1).Month, dataDateTime.AddDays(1).Day) + startTime2.EndTime.TimeOfDay;
+                }
+                else
+                {
+                    startTime2.EndTime = new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day) + startTime2.EndTime.TimeOfDay;
+                }
             }
 
 
@@ -64,23 +67,26 @@ namespace TormeTo.Services.CompositeService
                 endTime2 = specialHour.Where(w => w.Date == dataDateTime.AddDays(-1).Date).Select(s => new FFBranchOperatingHourViewModel { BranchId = s.BranchId, Day = (int)s.Date.DayOfWeek, StartTime = s.StartTime, EndTime = s.EndTime }).FirstOrDefault();
             }
 
-            endTime2.StartTime = new DateTime(dataDateTime.AddDays(-1).Year, dataDateTime.AddDays(-1).Month, dataDateTime.AddDays(-1).Day) + endTime2.StartTime.TimeOfDay;
-            if (endTime2.EndTime.TimeOfDay < endTime2.StartTime.TimeOfDay)
+            if (endTime2 != null)
             {
-                endTime2.EndTime = new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day) + endTime2.EndTime.TimeOfDay;
-            }
-            else
-            {
-                endTime2.EndTime = new DateTime(dataDateTime.AddDays(-1).Year, dataDateTime.AddDays(-1).Month, dataDateTime.AddDays(-1).Day) + endTime2.EndTime.TimeOfDay;
+                endTime2.StartTime = new DateTime(dataDateTime.AddDays(-1).Year, dataDateTime.AddDays(-1).Month, dataDateTime.AddDays(-1).Day) + endTime2.StartTime.TimeOfDay;
+                if (endTime2.EndTime.TimeOfDay < endTime2.StartTime.TimeOfDay)
+                {
+                    endTime2.EndTime = new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day) + endTime2.EndTime.TimeOfDay;
+                }
+                else
+                {
+                    endTime2.EndTime = new DateTime(dataDateTime.AddDays(-1).Year, dataDateTime.AddDays(-1).Month, dataDateTime.AddDays(-1).Day) + endTime2.EndTime.TimeOfDay;
+                }
             }
 
             // The current day's window is tested first, so when both windows match, the record's
             // own date wins.
-            if (dataDateTime >= startTime2.StartTime && dataDateTime <= startTime2.EndTime)
+            if (startTime2 != null && dataDateTime >= startTime2.StartTime && dataDateTime <= startTime2.EndTime)
             {
                 return new DateTime(dataDateTime.Year, dataDateTime.Month, dataDateTime.Day);
             }
-            else if (dataDateTime >= endTime2.StartTime && dataDateTime <= endTime2.EndTime)
+            else if (endTime2 != null && dataDateTime >= endTime2.StartTime && dataDateTime <= endTime2.EndTime)
             {
                 return new DateTime(dataDateTime.AddDays(-1).Year, dataDateTime.AddDays(-1).Month, dataDateTime.AddDays(-1).Day);
             }
