@@ -159,7 +159,7 @@ namespace TormeTo.Services.CompositeService
                 if (findFrom.Count > 1)
                 {
                     found = true;
-                    dayOperatingHour = findFrom.Find(f => valueDateTime.Hour >= f.StartTime.Hour && valueDateTime.Hour < f.EndTime.Hour);
+                    dayOperatingHour = findFrom.Find(f => valueDateTime.Hour >= f.StartTime.Hour && valueDateTime.Hour < f.EndTime.Hour) ?? new FFBranchOperatingHourViewModel();
                 }
                 else if (findFrom.Count == 1)
                 {
@@ -235,7 +235,7 @@ namespace TormeTo.Services.CompositeService
                 var sTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dayOperatingHour.StartTime.Hour, 0, 0);
                 var eTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dayOperatingHour.EndTime.Hour, dayOperatingHour.EndTime.Minute, 0);
 
-                if (dateTime >= sTime && dateTime < eTime)
+                if (eTime < sTime ? (dateTime >= sTime || dateTime < eTime) : (dateTime >= sTime && dateTime < eTime))
                     status = "Open";
                 else
                     status = "Closed";
@@ -377,7 +377,8 @@ namespace TormeTo.Services.CompositeService
                             ffCameraCountingValueService.UpdateCameraCountingValueBulk(i);
                         }
 
-                        var hourly = ffCameraHourlyValueService.GetCameraHourlyValues(v => v.CameraId == model.camId && v.ValueDateTime >= startDate && v.ValueDateTime <= endDate);
+                        DateTime hourlyEndDate = endDate.AddDays(1);
+                        var hourly = ffCameraHourlyValueService.GetCameraHourlyValues(v => v.CameraId == model.camId && v.ValueDateTime >= startDate && v.ValueDateTime < hourlyEndDate);
                         foreach (var j in hourly)
                         {
                             j.ValueIn = 0;
