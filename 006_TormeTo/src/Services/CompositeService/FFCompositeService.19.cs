@@ -106,8 +106,9 @@ namespace TormeTo.Services.CompositeService
                         else
                             ffCameraWifiThresValueService.CreateCameraWifiThresValue(newWifiThresValue);
 
-                        // Every MAC entry is inserted as a new row with no duplicate lookup, so
-                        // resending the same reading adds its devices again.
+                        // MAC entries are inserted as new rows only with a new reading, so
+                        // resending the same reading does not add its devices again.
+                        if (wifiThresValue == null)
                         foreach (WifiDoor macAddress in k.mac_address)
                         {
                             var customerValue = new FFCameraCustomerValue();
