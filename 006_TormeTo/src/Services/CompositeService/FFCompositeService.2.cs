@@ -70,7 +70,7 @@ namespace TormeTo.Services.CompositeService
                             budget = MTR.Budget,
                             isResultReady = false,
                             isOngoing = DateTime.Compare(endDate, MTR.endDate) > 0 ? false : true,
-                            salesConversion = DateTime.Compare(endDate, MTR.endDate) > 0 ? baselineAndCampaignData.Where(w => (w.ValueDateTime >= MTR.startDate && w.ValueDateTime <= MTR.endDate)).Sum(s => s.SalesConversion) : 0,
+                            salesConversion = DateTime.Compare(endDate, MTR.endDate) > 0 ? baselineAndCampaignData.Where(w => (w.ValueDateTime >= MTR.startDate && w.ValueDateTime <= MTR.endDate)).Select(s => s.SalesConversion).DefaultIfEmpty(0).Average() : 0,
                             salesBy = 0,
                             footfallBy = 0,
                             creationDate = MTR.creationDate,
@@ -104,7 +104,7 @@ namespace TormeTo.Services.CompositeService
                             budget = MTR.Budget,
                             isResultReady = true,
                             isOngoing = false,
-                            salesConversion = campaignData.Average(s => s.SalesConversion),
+                            salesConversion = campaignData.Select(s => s.SalesConversion).DefaultIfEmpty(0).Average(),
                             salesBy = baselineData.Sum(s => s.SalesAmount) != 0 ? (postCampaignData.Sum(s => s.SalesAmount) - baselineData.Sum(s => s.SalesAmount)) / baselineData.Sum(s => s.SalesAmount) : 0,
                             footfallBy = baselineData.Sum(s => s.ValueIn) != 0 ? (double)(postCampaignData.Sum(s => s.ValueIn) - baselineData.Sum(s => s.ValueIn)) / baselineData.Sum(s => s.ValueIn) : 0,
                             creationDate = MTR.creationDate,
@@ -167,6 +167,7 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception e)
                 {
                     scope.Dispose();
+                    throw;
                 }
             }
         }
