@@ -89,6 +89,7 @@ namespace TormeTo.Services.CompositeService
                 var valueModel = new FFCameraCountingValueDayViewModel3()
                 {
                     Date = item.Date,
+                    DateString = item.DateString,
                     New = item.New,
                     VisitedLastMonth = item.VisitedLastMonth,
                     VisitedLastWeek = item.VisitedLastWeek,
