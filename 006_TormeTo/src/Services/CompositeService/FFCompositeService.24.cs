@@ -40,12 +40,12 @@ namespace TormeTo.Services.CompositeService
             TimeSpan t;
             DateTime FromDateLastYear;
             DateTime ToDateLastYear;
-            // For this company the current period runs from June 14 of this year up to yesterday.
+            // For this company the current period runs from the most recent June 14 up to yesterday.
             // t includes the time of day, so the start is today's midnight minus a fractional
             // number of days. All other companies use the whole calendar year.
             if (MyHelper.CompanyName == "Valraro")
             {
-                t = DateTime.Now - new DateTime(DateTime.Now.Year, 6, 14);
+                t = DateTime.Now - new DateTime(DateTime.Now < new DateTime(DateTime.Now.Year, 6, 14) ? DateTime.Now.Year - 1 : DateTime.Now.Year, 6, 14);
                 FromDateLastYear = DateTime.Now.Date.AddDays(-t.TotalDays);
                 ToDateLastYear = DateTime.Now.Date.AddDays(-1);
             }
