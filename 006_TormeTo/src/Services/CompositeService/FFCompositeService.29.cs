@@ -55,7 +55,7 @@ namespace TormeTo.Services.CompositeService
         public StoreFrontConversionCombine GetDailyCounting(long branchId, System.DateTime startDate,
             System.DateTime endDate)
         {
-            // First() below throws if the branch has no cameras.
+            // BranchName is left null if the branch has no cameras.
             var q = ffCameraService.GetCameras(b => b.BranchId == branchId).ToList();
             StoreFrontConversionCombine ret = new StoreFrontConversionCombine();
             ret.StoreFrontConversion = new List<StoreFrontConversionData3>();
@@ -63,7 +63,7 @@ namespace TormeTo.Services.CompositeService
             ret.Countings = new List<FFCameraCountingValueDayViewModel>();
             ret.Countings.Add(new FFCameraCountingValueDayViewModel
             {
-                BranchName = q.First().BranchName
+                BranchName = q.FirstOrDefault()?.BranchName
             });
 
             List<long> cameraIds = new List<long>();
