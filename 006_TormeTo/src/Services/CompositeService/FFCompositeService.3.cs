@@ -158,7 +158,7 @@ namespace TormeTo.Services.CompositeService
                 ResellerCompanyCode = s.ResellerCompanyCode,
                 IssueCategory = s.IssueCategory,
 
-                SiteCountersCount = tmpRawCounterList.Where(w => w.BranchId == s.BranchId).ToList().Count,
+                SiteCountersCount = tmpCounterAndCompanyList.CounterList.Where(w => w.BranchId == s.BranchId).ToList().Count,
 
                 AllocationDateTime = s.AllocationDateTime,
                 CounterFirstAllocationDateTime = s.CounterFirstAllocationDateTime,
