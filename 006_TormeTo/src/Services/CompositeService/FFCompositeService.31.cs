@@ -230,16 +230,17 @@ namespace TormeTo.Services.CompositeService
                                 fd.NewCustomer = counte.NewCustomer;
                                 fd.WeeklyCustomer = counte.WeeklyCustomer;
                                 fd.MonthlyCustomer = counte.MonthlyCustomer;
+                                fd.OutsideTraffic = counte.OutsideTraffic;
                                 allcounting.Add(fd);
                             }
                             else
                             {
                                 find.ValueIn += counte.ValueIn;
-                                find.TurnInRate += counte.TurnInRate;
+                                find.OutsideTraffic += counte.OutsideTraffic;
                                 find.NewCustomer += counte.NewCustomer;
                                 find.WeeklyCustomer += counte.WeeklyCustomer;
                                 find.MonthlyCustomer += counte.MonthlyCustomer;
-                                find.TurnInRate += counte.TurnInRate;
+                                find.TurnInRate = find.OutsideTraffic > 0 ? 100.0d * find.ValueIn / find.OutsideTraffic : 0.0d;
                             }
                         }
 
