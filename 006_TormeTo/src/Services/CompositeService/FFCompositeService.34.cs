@@ -37,9 +37,10 @@ namespace TormeTo.Services.CompositeService
             if (Helper.MyHelper.CompanyName == "Valraro")
             {
                 DateTime tsStart = new DateTime(DateTime.Now.Year, 6, 14);
+                if (tsStart > DateTime.Now) tsStart = tsStart.AddYears(-1);
                 TimeSpan t = (DateTime.Now - tsStart);
                 // Non-Valraro companies start on 1 January instead. For Valraro, the start is
-                // derived from the time elapsed since 14 June of the current year, so the week
+                // derived from the time elapsed since the most recent 14 June, so the week
                 // numbers must come from CustomWeek with the same mid-June basis.
                 start = DateTime.Now.Date.AddDays(-t.TotalDays);
             }
@@ -203,6 +204,7 @@ namespace TormeTo.Services.CompositeService
             if (Helper.MyHelper.CompanyName == "Valraro")
             {
                 DateTime tsStart = new DateTime(DateTime.Now.Year, 6, 14);
+                if (tsStart > DateTime.Now) tsStart = tsStart.AddYears(-1);
                 TimeSpan t = (DateTime.Now - tsStart);
                 // This is the same mid-June start rule as in the branch version. Both methods must
                 // change together, or the branch view and the camera view will disagree.
@@ -237,6 +239,7 @@ namespace TormeTo.Services.CompositeService
                     // This uses the calendar, rule and first weekday set above. The fill loop
                     // below must use the same three, or the padding will not match the data weeks.
                     week = cul.GetWeekOfYear(tempDay, cwr, firstDayOfWeek);
+                    if (week >= 52 && tempDay.Month == 1) week = 1;
                 }
 
 
