@@ -164,6 +164,7 @@ namespace TormeTo.Services.CompositeService
           tmp.ValueIn = tmp.ValueIn + item.ValueIn;
           tmp.ValueOut = tmp.ValueOut + item.ValueOut;
           tmp.OutsideTraffic = tmp.OutsideTraffic + item.OutsideTraffic;
+          tmp.TurnInRate = tmp.OutsideTraffic > 0 ? (100.0 * (double)tmp.ValueIn) / (double)tmp.OutsideTraffic : 0;
         }
       }
 
@@ -245,6 +246,7 @@ namespace TormeTo.Services.CompositeService
           tmp.ValueIn = tmp.ValueIn + item.ValueIn;
           tmp.ValueOut = tmp.ValueOut + item.ValueOut;
           tmp.OutsideTraffic = tmp.OutsideTraffic + item.OutsideTraffic;
+          tmp.TurnInRate = tmp.OutsideTraffic > 0 ? (100.0 * (double)tmp.ValueIn) / (double)tmp.OutsideTraffic : 0;
         }
       }
       // Any month with no data gets an all-zero entry so each list covers all twelve month keys
