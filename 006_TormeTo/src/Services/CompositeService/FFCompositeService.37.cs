@@ -18,6 +18,10 @@ namespace TormeTo.Services.CompositeService
             var viewModel = new FFStatisticViewModel();
             viewModel.Cameras = new List<FFStatisticCameraViewModel>();
             List<long> cameraIds = new List<long>();
+            if (cameras.Count == 0)
+            {
+                return viewModel;
+            }
             foreach (var camera in cameras)
             {
                 cameraIds.Add(camera.ID);
@@ -29,8 +33,9 @@ namespace TormeTo.Services.CompositeService
             // The window depends on DayOfWeek, where Sunday is 0. On a Wednesday (3), the start is
             // today minus 16 days and the end is today minus 10 days. That gives Monday through
             // Sunday of the week before last.
-            DateTime reportStartAt = DateTime.Now.Date.AddDays(-14 - (int)DateTime.Now.DayOfWeek + 1);
-            DateTime reportEndAt = DateTime.Now.Date.AddDays(-7 - (int)DateTime.Now.DayOfWeek);
+            int daysSinceMonday = ((int)DateTime.Now.DayOfWeek + 6) % 7;
+            DateTime reportStartAt = DateTime.Now.Date.AddDays(-14 - daysSinceMonday);
+            DateTime reportEndAt = DateTime.Now.Date.AddDays(-8 - daysSinceMonday);
 
             // This earlier week is what fills LastWeek7Days and LastWeekTotal further down.
             var cameraCounting = ffReportSummaryDailyService.GetCounting(cameraIds, reportStartAt, reportEndAt);
@@ -109,8 +114,8 @@ namespace TormeTo.Services.CompositeService
                 if (cameraViewModel == null)
                 {
                     cameraRowViewModel = new FFStatisticCameraViewModel();
-                    // First throws when the branch has no cameras. The method therefore expects at
-                    // least one camera for the given branch.
+                    // First throws when the branch has no cameras. The method therefore returns early
+                    // when the given branch has no camera.
                     cameraRowViewModel.Camera = (Mapper.Map<FFCameraViewModel>(cameras.First(c => c.BranchId == branchId)));
                     cameraRowViewModel.LastWeek7Days = new List<FFCameraCountingValueDayViewModel>();
                     cameraRowViewModel.ThisWeek7Days = new List<FFCameraCountingValueDayViewModel>();
