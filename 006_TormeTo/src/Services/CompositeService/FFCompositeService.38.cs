@@ -23,14 +23,17 @@ namespace TormeTo.Services.CompositeService
             {
                 cameraIds.Add(item.ID);
             }
+            if (cameraIds.Count == 0)
+                return model;
             
             // sdate is the Monday of the week before last. DayOfWeek counts Sunday as 0, so a
-            // Sunday is treated as the last day of its own week. On a Wednesday (3) the offset is
+            // Sunday is counted as 7 and treated as the last day of its own week. On a Wednesday (3) the offset is
             // -14-3+1 = -16, which lands on a Monday.
-            DateTime sdate = DateTime.Now.Date.AddDays(-14 - ((int)DateTime.Now.DayOfWeek) + 1);
+            int dayOfWeek = DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Now.DayOfWeek;
+            DateTime sdate = DateTime.Now.Date.AddDays(-14 - dayOfWeek + 1);
             // edate is the Sunday that closes the sdate week (-7-3 = -10 on a Wednesday), so the
             // range is exactly seven days.
-            DateTime edate = DateTime.Now.Date.AddDays(-7 - ((int)DateTime.Now.DayOfWeek));
+            DateTime edate = DateTime.Now.Date.AddDays(-7 - dayOfWeek);
 
             // AddYears keeps the calendar date rather than the weekday, so the year-earlier range
             // need not start on a Monday.
@@ -105,7 +108,7 @@ namespace TormeTo.Services.CompositeService
                 if (cameraNewModel == null)
                 {
                     newModel = new FFStatisticCameraViewModel();
-                    // First throws InvalidOperationException if the branch has no camera.
+                    // A branch with no camera has returned an empty model above, so First finds one.
                     newModel.Camera = Mapper.Map<FFCameraViewModel>(cameras.First(c => c.BranchId == branchId));
                     newModel.LastWeek7Days = new List<FFCameraCountingValueDayViewModel>();
                     newModel.ThisWeek7Days = new List<FFCameraCountingValueDayViewModel>();
@@ -207,7 +210,7 @@ namespace TormeTo.Services.CompositeService
                    BranchName = s.First().CameraName,
                    ValueIn = s.Sum(v => v.ValueIn),
                    OutsideTraffic = s.Sum(v => v.OutsideTraffic),
-                   TurnInRate = Math.Round(s.Sum(v => v.TurnInRate), 2),
+                   TurnInRate = s.Sum(v => v.OutsideTraffic) > 0 ? Math.Round((double)s.Sum(v => v.ValueIn) / s.Sum(v => v.OutsideTraffic) * 100, 2) : 0,
                    AverageVisitor = s.Sum(v => v.FifteenMinWifiCount),
                    ReturningCustomerLastWeek = s.Sum(v => v.WeeklyCustomer)
                }).ToList();
@@ -280,8 +283,8 @@ namespace TormeTo.Services.CompositeService
                         wocvm.storesCrossShopping.Add(c.CrossShopping);
                         wocvm.storesOutsideTraffic.Add(c.OutsideTraffic);
                         wocvm.storesReturningCustomerLastWeek.Add(c.ReturningCustomerLastWeek);
-                        // TurnInRate here is the rounded sum of per-camera rates, not a ratio of
-                        // the summed counts.
+                        // TurnInRate here is the rounded ratio of the summed counts, not a sum of
+                        // per-camera rates.
                         wocvm.storesTurnInRate.Add(c.TurnInRate);
                     }
                     co.WeekOverallData.Add(wocvm);
