@@ -34,10 +34,10 @@ namespace TormeTo.Services.CompositeService
                 // midnight can give cameras different weeks.
                 var now = DateTime.Now.Date;
                 // DayOfWeek counts Sunday as 0. On a Wednesday (3) this is -2, so start is that
-                // week's Monday. On a Sunday it is +1, so start is the next day.
-                int thisWeekStart = (int)DayOfWeek.Monday - (int)now.DayOfWeek;
+                // week's Monday. On a Sunday it is -6, so start is the Monday before.
+                int thisWeekStart = -(((int)now.DayOfWeek + 6) % 7);
                 // With Wednesday as today this is +4, which is six days after start.
-                int thisWeekEnd = 0 - (int)now.DayOfWeek + 7;
+                int thisWeekEnd = thisWeekStart + 6;
 
                 var start = now.AddDays(thisWeekStart);
                 var end = now.AddDays(thisWeekEnd);
@@ -103,8 +103,8 @@ namespace TormeTo.Services.CompositeService
                 item.ThisWeek7Days = new List<FFCameraCountingValueDayViewModel>();
 
                 var now = DateTime.Now.Date;
-                int thisWeekStart = (int)DayOfWeek.Monday - (int)now.DayOfWeek;
-                int thisWeekEnd = 0 - (int)now.DayOfWeek + 7;
+                int thisWeekStart = -(((int)now.DayOfWeek + 6) % 7);
+                int thisWeekEnd = thisWeekStart + 6;
 
                 var start = now.AddDays(thisWeekStart);
                 var end = now.AddDays(thisWeekEnd);
