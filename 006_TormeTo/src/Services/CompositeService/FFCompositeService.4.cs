@@ -296,12 +296,14 @@ namespace TormeTo.Services.CompositeService
                     }
                     else
                     {
-                        // The retrieval status and retrieval time are set only when a row is
-                        // created, not when an existing one is updated.
+                        // The retrieval status and retrieval time are set both when a row is
+                        // created and when an existing one is updated.
                         tempSchedule.Timestamp = tempVideoSchedule.Timestamp;
                         tempSchedule.FileName = tempVideoSchedule.FileName;
                         tempSchedule.CompanyCode = tempVideoSchedule.CompanyCode;
                         tempSchedule.Status = tempVideoSchedule.Status;
+                        tempSchedule.VideoScheduleRetrivalStatus = tempVideoSchedule.VideoScheduleRetrivalStatus;
+                        tempSchedule.VideoScheduleRetrievalDateTime = tempVideoSchedule.VideoScheduleRetrievalDateTime;
 
                         ffVideoScheduleService.UpdateVideoSchedule(tempSchedule);
                     }
@@ -331,6 +333,7 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception ex)
                 {
                     scope.Dispose();
+                    throw;
                 }
             }
         }
@@ -454,6 +457,7 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception ex)
                 {
                     scope.Dispose();
+                    throw;
                 }
             }
         }
