@@ -87,10 +87,12 @@ namespace TormeTo.Services.CompositeService
 
             // For this company the period starts on 14 June of the current year. With today at 20
             // June, diff is 6 days plus the time of day, so startDate becomes 14 June; on 10 June
-            // it becomes 14 June with a negative diff, after endDate.
+            // it becomes 14 June of the previous year.
             if(MyHelper.CompanyName == "Valraro")
             {
                 lastDateOfYear = new DateTime(DateTime.Now.Year, 6, 14);
+                if (lastDateOfYear > DateTime.Now.Date)
+                    lastDateOfYear = lastDateOfYear.AddYears(-1);
                 diff = DateTime.Now - lastDateOfYear;
 
                 startDate = DateTime.Now.Date.AddDays(-diff.TotalDays);
