@@ -36,9 +36,11 @@ namespace TormeTo.Services.CompositeService
             DateTime lastDayOfWeek;
             if (MyHelper.CompanyName == "Valraro")
             {
-                // When MyHelper.CompanyName matches this special case, the period starts from 14
-                // June of the current year instead of 1 January.
+                // When MyHelper.CompanyName matches this special case, the period starts from the
+                // most recent 14 June instead of 1 January.
                 var financeWeekDate = new DateTime(DateTime.Now.Year, 6, 14);
+                if (DateTime.Now < financeWeekDate)
+                    financeWeekDate = financeWeekDate.AddYears(-1);
                 var financeDaysDiff = DateTime.Now - financeWeekDate;
 
                 // Today minus the days elapsed since 14 June. For example, on 20 June the start is
@@ -95,6 +97,8 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     week = cal.GetWeekOfYear(date, emyCWR, emyFirstDOW);
+                    if (date.Month == 1 && week > 50)
+                        week = 1;
                 }
                 // Find or add: each week number appears once, and later days in the same week add
                 // to its totals.
@@ -125,6 +129,8 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     week = cal.GetWeekOfYear(date, emyCWR, emyFirstDOW);
+                    if (date.Month == 1 && week > 50)
+                        week = 1;
                 }
                 var existWeek = reportList[1].Find(f => f.Week == week);
                 if (existWeek == null)
