@@ -129,7 +129,7 @@ namespace TormeTo.Services.CompositeService
                     search.ValueIn += counting.ValueIn;
                     search.ValueOut += counting.ValueOut;
                     search.OutsideTraffic += counting.OutsideTraffic;
-                    search.TurnInRate += counting.TurnInRate;
+                    search.TurnInRate = search.OutsideTraffic > 0 ? (100.0 * search.ValueIn / search.OutsideTraffic) : 0.0;
                 }
             }
 
@@ -176,7 +176,7 @@ namespace TormeTo.Services.CompositeService
                     search.ValueIn += counting.ValueIn;
                     search.ValueOut += counting.ValueOut;
                     search.OutsideTraffic += counting.OutsideTraffic;
-                    search.TurnInRate += counting.TurnInRate;
+                    search.TurnInRate = search.OutsideTraffic > 0 ? (100.0 * search.ValueIn / search.OutsideTraffic) : 0.0;
                 }
             }
 
