@@ -104,15 +104,15 @@ namespace TormeTo.Services.CompositeService
                         string minute = "";
                         if (DataDate1 != null)
                         {
-                            if (DataDate1.BaseUtcOffset.Minutes == 30)
+                            if (Math.Abs(DataDate1.BaseUtcOffset.Minutes) == 30)
                             {
                                 minute = "5";
                             }
-                            else if (DataDate1.BaseUtcOffset.Minutes == 15)
+                            else if (Math.Abs(DataDate1.BaseUtcOffset.Minutes) == 15)
                             {
                                 minute = "25";
                             }
-                            else if (DataDate1.BaseUtcOffset.Minutes == 45)
+                            else if (Math.Abs(DataDate1.BaseUtcOffset.Minutes) == 45)
                             {
                                 minute = "75";
                             }
@@ -357,12 +357,14 @@ namespace TormeTo.Services.CompositeService
                                                     opList[i].StartTime = tRange.Start;
                                                     opList[i].EndTime = tRange.End;
                                                     isCombine = true;
+                                                    opList.RemoveAt(j);
+                                                    j = i;
                                                 }
 
                                             }
                                             sortOpList.Add(opList[i]);
                                         }
-                                        if (isCombine == false)
+                                        if (opList.Count > sortOpList.Count)
                                         {
                                             sortOpList.Add(opList[opList.Count - 1]);
                                         }
@@ -382,7 +384,7 @@ namespace TormeTo.Services.CompositeService
                                         op.BranchId = (long)someDate;
                                         op.isDayOff = item.isDayOff;
                                         op.StartTime = StartTime;
-                                        op.EndTime = EndTime;
+                                        op.EndTime = StartTime > EndTime ? EndTime.AddDays(1) : EndTime;
                                         op.Date = dateForCheck;
                                         op.Comment = item.Comment;
                                         ffBranchSpecialOperatingHourService.CreateBranchSpecialOperatingHour(op);
