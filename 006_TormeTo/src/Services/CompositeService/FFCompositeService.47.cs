@@ -152,15 +152,15 @@ namespace TormeTo.Services.CompositeService
                         String offsetM = "";
                         if (timezone != null)
                         {
-                            if (timezone.BaseUtcOffset.Minutes == 30)
+                            if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 30)
                             {
                                 offsetM = "5";
                             }
-                            else if (timezone.BaseUtcOffset.Minutes == 15)
+                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 15)
                             {
                                 offsetM = "25";
                             }
-                            else if (timezone.BaseUtcOffset.Minutes == 45)
+                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 45)
                             {
                                 offsetM = "75";
                             }
