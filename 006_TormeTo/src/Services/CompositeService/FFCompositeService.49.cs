@@ -245,15 +245,15 @@ namespace TormeTo.Services.CompositeService
                             // Fractional offsets are written as decimal hours, for example +5:30
                             // becomes "tmz+5.5". The parsing below truncates the fraction, so only
                             // whole hours move the clock.
-                            if (timezone.BaseUtcOffset.Minutes == 30)
+                            if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 30)
                             {
                                 minutes = "5";
                             }
-                            else if (timezone.BaseUtcOffset.Minutes == 15)
+                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 15)
                             {
                                 minutes = "25";
                             }
-                            else if (timezone.BaseUtcOffset.Minutes == 45)
+                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 45)
                             {
                                 minutes = "75";
                             }
