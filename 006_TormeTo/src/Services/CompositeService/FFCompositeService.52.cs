@@ -99,10 +99,9 @@ namespace TormeTo.Services.CompositeService
                     FVList.AllFileSize = FVList.AllFileSize + new_log_txt_size.Length;
                 }
 
-                // The thumbnail name here is built from the .txt name, for example "abc.txt.jpg",
-                // while the move and size steps below use "abc.jpg"; the two can refer to
-                // different files.
-                var TmpLogJpgFileName = TmpLogTxtFileName + ".jpg";
+                // The thumbnail name is built from the video's base name, for example "abc.jpg",
+                // matching the move and size steps below.
+                var TmpLogJpgFileName = FileNameWithoutExtension + ".jpg";
                 FVV.VideoThumbnailFileName = TmpLogJpgFileName;
                 FVV.VideoThumbnailFilePath = CurrentDirectory + TmpLogJpgFileName;
                 if (File.Exists(CurrentDirectory + TmpLogJpgFileName))
