@@ -100,6 +100,8 @@ namespace TormeTo.Services.CompositeService
         public int UpdateCameraDetailsFromOtherServer(FFCamera updateCameraDetails)
         {
             var existingCameraDetails = ffCameraService.GetCamera(s => s.Serial == updateCameraDetails.Serial);
+            if (existingCameraDetails == null)
+                return (int)ErrorCode.SUCCESS;
             var cameraServer = existingCameraDetails.Server;
 
 
