@@ -188,7 +188,8 @@ namespace TormeTo.Services.CompositeService
 
         /// <summary>
         /// Operating hours are collected once per camera. Cameras in the same branch add that
-        /// branch's hours again, so the filter below may add the same rows more than once.
+        /// branch's hours again, so the filter below may add the same rows more than once;
+        /// the totals read only the distinct rows.
         /// </summary>
         public List<FFCameraCountingValueHourViewModel> AnalyticReportDataByHour(List<long> ids, DateTime start, DateTime end)
         {
@@ -217,13 +218,14 @@ namespace TormeTo.Services.CompositeService
                 }
             }
 
-            var togetherValue = togetherValue1.GroupBy(w => w.ValueDateTime).Select(s => new FFCameraHourlyValue()
+            var togetherValue = togetherValue1.Distinct().GroupBy(w => w.ValueDateTime).Select(s => new FFCameraHourlyValue()
             {
                 ValueIn = s.Sum(w => w.ValueIn),
                 ValueOut = s.Sum(w => w.ValueOut),
                 OutsideTraffic = s.Sum(w => w.OutsideTraffic),
                 ValueDateTime = s.First().ValueDateTime,
-                Day = s.First().Day
+                Day = s.First().Day,
+                CameraId = s.First().CameraId
             }).ToList();
             for (DateTime i = start; i < end; i = i.AddHours(1))
             {
@@ -253,7 +255,7 @@ namespace TormeTo.Services.CompositeService
                 Day = s.First().Day,
                 CameraId = s.First().CameraId
             }).ToList();
-            // Hours with no camera data get a zero row with CameraId 0, so the result holds
+            // Hours with no camera data get a zero row with CameraId 0, so this list holds
             // exactly one row per hour from start up to end.
             for (DateTime i = start; i < end; i = i.AddHours(1))
             {
@@ -276,7 +278,7 @@ namespace TormeTo.Services.CompositeService
             // The result is sorted by time before mapping, so callers receive hours in order.
             etogetherValue = etogetherValue.OrderBy(w => w.ValueDateTime).ToList();
 
-            var finalModelDatas = AutoMapper.Mapper.Map<List<FFCameraCountingValueHourViewModel>>(etogetherValue);
+            var finalModelDatas = AutoMapper.Mapper.Map<List<FFCameraCountingValueHourViewModel>>(togetherValue);
 
             return finalModelDatas;
         }
