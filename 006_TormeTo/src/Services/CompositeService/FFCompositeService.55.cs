@@ -162,8 +162,8 @@ namespace TormeTo.Services.CompositeService
                 BranchName = s.First().BranchName,
                 WeeklyCustomer = s.Sum(w => w.WeeklyCustomer),
                 MonthlyCustomer = s.Sum(w => w.MonthlyCustomer),
-                RealNewCustomer = s.Sum(a => a.NewCustomer) + s.Sum(b => b.WeeklyCustomer) + s.Sum(c => c.MonthlyCustomer) == 0 ? 0 : Math.Round((double)s.Sum(w => w.ValueIn)  * s.Sum(v => v.NewCustomer )/ ( s.Sum(x => x.WeeklyCustomer) + s.Sum(y => y.MonthlyCustomer) + s.Sum(z => z.ValueIn)),0)  ,
-                RealReturningCustomer = s.Sum(a => a.NewCustomer) + s.Sum(b => b.WeeklyCustomer) + s.Sum(c => c.MonthlyCustomer) == 0 ? 0 : Math.Round(s.Sum(w => (double)w.ValueIn * (w.WeeklyCustomer + w.MonthlyCustomer)) / (s.Sum(x => x.WeeklyCustomer) + s.Sum(y => y.MonthlyCustomer) + s.Sum(z => z.ValueIn)),0) 
+                RealNewCustomer = s.Sum(a => a.NewCustomer) + s.Sum(b => b.WeeklyCustomer) + s.Sum(c => c.MonthlyCustomer) == 0 ? 0 : Math.Round((double)s.Sum(w => w.ValueIn)  * s.Sum(v => v.NewCustomer )/ ( s.Sum(x => x.WeeklyCustomer) + s.Sum(y => y.MonthlyCustomer) + s.Sum(z => z.NewCustomer)),0)  ,
+                RealReturningCustomer = s.Sum(a => a.NewCustomer) + s.Sum(b => b.WeeklyCustomer) + s.Sum(c => c.MonthlyCustomer) == 0 ? 0 : Math.Round((double)s.Sum(w => w.ValueIn) * (s.Sum(x => x.WeeklyCustomer) + s.Sum(y => y.MonthlyCustomer)) / (s.Sum(x => x.WeeklyCustomer) + s.Sum(y => y.MonthlyCustomer) + s.Sum(z => z.NewCustomer)),0) 
             }).ToList();
 
 
