@@ -97,9 +97,8 @@ namespace TormeTo.Services.CompositeService
             {
                 // Weeks come from Utility.CustomWeek with 6 as its second argument for this
                 // company only; every other company uses Utility.GetWeekOfYear. Grouping reads
-                // ffCameraHourlyValue, so the operating-hour filtering into workingHours does not
-                // affect the result.
-                test = ffCameraHourlyValue.GroupBy(w => Utility.CustomWeek(w.ValueDateTime, 6)).Select(s => new FFCameraCountingValueWeekViewModel
+                // the distinct rows of workingHours, so only hours inside operating hours count.
+                test = workingHours.Distinct().GroupBy(w => Utility.CustomWeek(w.ValueDateTime, 6)).Select(s => new FFCameraCountingValueWeekViewModel
                 {
                     ValueIn = s.Sum(w => w.ValueIn),
                     ValueOut = s.Sum(w => w.ValueOut),
@@ -114,7 +113,7 @@ namespace TormeTo.Services.CompositeService
             }
             else
             {
-                test = ffCameraHourlyValue.GroupBy(w => Utility.GetWeekOfYear(w.ValueDateTime)).Select(s => new FFCameraCountingValueWeekViewModel
+                test = workingHours.Distinct().GroupBy(w => Utility.GetWeekOfYear(w.ValueDateTime)).Select(s => new FFCameraCountingValueWeekViewModel
                 {
                     ValueIn = s.Sum(w => w.ValueIn),
                     ValueOut = s.Sum(w => w.ValueOut),
@@ -156,7 +155,7 @@ namespace TormeTo.Services.CompositeService
             }
             if (MyHelper.CompanyCode == "Valraro")
             {
-                var test = ffCameraHourlyValue.GroupBy(w => Utility.CustomWeek(w.ValueDateTime, 6)).Select(s => new FFCameraCountingValueWeekViewModel
+                var test = workingHours.Distinct().GroupBy(w => Utility.CustomWeek(w.ValueDateTime, 6)).Select(s => new FFCameraCountingValueWeekViewModel
                 {
                     ValueIn = s.Sum(w => w.ValueIn),
                     ValueOut = s.Sum(w => w.ValueOut),
@@ -168,7 +167,7 @@ namespace TormeTo.Services.CompositeService
             }
             else
             {
-                var test = ffCameraHourlyValue.GroupBy(w => Utility.GetWeekOfYear(w.ValueDateTime)).Select(s => new FFCameraCountingValueWeekViewModel
+                var test = workingHours.Distinct().GroupBy(w => Utility.GetWeekOfYear(w.ValueDateTime)).Select(s => new FFCameraCountingValueWeekViewModel
                 {
                     ValueIn = s.Sum(w => w.ValueIn),
                     ValueOut = s.Sum(w => w.ValueOut),
