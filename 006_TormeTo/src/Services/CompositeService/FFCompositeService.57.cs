@@ -236,6 +236,10 @@ namespace TormeTo.Services.CompositeService
                             catch (Exception)
                             {
                                 retryCount++;
+                                if (retryCount >= 20)
+                                {
+                                    throw;
+                                }
                             }
                         } while (!IsUpdateSuccess && retryCount < 20);
                         #endregion
@@ -290,14 +294,14 @@ namespace TormeTo.Services.CompositeService
                 var process = Process.Start(processInfo);
 
 
-                if (waitForExit)
-                {
-                    process.WaitForExit();
-                }
-
                 if (readOutput)
                 {
                     outputString = process.StandardOutput.ReadToEnd();
+                }
+
+                if (waitForExit)
+                {
+                    process.WaitForExit();
                 }
                 process.Close();
             }
