@@ -32,24 +32,25 @@ namespace TormeTo.Services.CompositeService
             int year = selectStartDate.Year;
             if (companySetting != null)
             {
-                // FinancialWeekDate is split on '/'. For this comparison part [1] is always read
-                // as the month and part [0] as the day, whatever DateFormat says. If
+                // FinancialWeekDate is split on '/'. As below, DateFormat decides which part is
+                // read as the month and which as the day. If
                 // selectStartDate falls before that day and month, the financial year began in the
-                // previous calendar year. For example, "01/04" with a selectStartDate of 15 Feb
+                // previous calendar year. For example, "01/04" with "dateFirst" and a selectStartDate of 15 Feb
                 // 2024 gives month 2 < 4, so year becomes 2023.
-                if (selectStartDate.Month < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]))
+                int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
+                if (selectStartDate.Month < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
                 {
                     //new year
                     year--;
                 }
-                else if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]))
+                else if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
                 {
-                    if (selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]))
+                    if (selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1 - monthPart]))
                     {
                         year--;
                     }
                 }
-                // Only here does DateFormat decide which part is the month: "dateFirst" reads
+                // Here too DateFormat decides which part is the month: "dateFirst" reads
                 // "dd/MM", anything else reads "MM/dd". With "01/04" and "dateFirst" the result is
                 // 1 Apr; with any other format it is 4 Jan. A value that does not split into two
                 // numeric parts makes Convert.ToInt32 or the index throw, and an impossible day or
@@ -337,10 +338,10 @@ namespace TormeTo.Services.CompositeService
                     // Each sales group can be attached to at most one footfall row.
                     if (thisWeekSalesGroupBranches[a].Timestamp != 0)
                     {
-                        // Only the calendar date is compared here, not BranchId. The first
-                        // footfall row in list order for that date takes the first unused sales
-                        // group for the same date.
-                        if (Utility.ConvertToDateTime(lastWeekDailys.Timestamp).Date == Utility.ConvertToDateTime(thisWeekSalesGroupBranches[a].Timestamp).Date)
+                        // BranchId and the calendar date are compared here. Each footfall row
+                        // takes the first unused sales group for the same branch and the same
+                        // date.
+                        if (lastWeekDailys.BranchId == thisWeekSalesGroupBranches[a].BranchId && Utility.ConvertToDateTime(lastWeekDailys.Timestamp).Date == Utility.ConvertToDateTime(thisWeekSalesGroupBranches[a].Timestamp).Date)
                         {
                             int salesCount = thisWeekSalesGroupBranches[a].TransactionCount;
                             // Conversion is sales per 100 visitors, rounded to 2 decimals. For
@@ -381,7 +382,7 @@ namespace TormeTo.Services.CompositeService
                                                      }).ToList();
             var lastMonthWeekDailys = new DailyData();
 
-            // Same matching as the week above: date only, first unused sales group wins, and zero
+            // Same matching as the week above: branch and date, first unused sales group wins, and zero
             // footfall gives zero conversion.
             for (int row = 0; row < lastWeekFootfallGroupBranches.Count(); row++)
             {
@@ -393,7 +394,7 @@ namespace TormeTo.Services.CompositeService
                 {
                     if (lastWeekSalesGroupBranches[b].Timestamp != 0)
                     {
-                        if (Utility.ConvertToDateTime(lastMonthWeekDailys.Timestamp).Date == Utility.ConvertToDateTime(lastWeekSalesGroupBranches[b].Timestamp).Date)
+                        if (lastMonthWeekDailys.BranchId == lastWeekSalesGroupBranches[b].BranchId && Utility.ConvertToDateTime(lastMonthWeekDailys.Timestamp).Date == Utility.ConvertToDateTime(lastWeekSalesGroupBranches[b].Timestamp).Date)
                         {
                             var salesCount = lastWeekSalesGroupBranches[b].TransactionCount;
                             lastMonthWeekDailys.SalesConversion = lastWeekFootfallGroupBranches[row].ValueIn == 0 ? 0 : Math.Round(salesCount * 100.0 / lastWeekFootfallGroupBranches[row].ValueIn, 2);
@@ -459,9 +460,9 @@ namespace TormeTo.Services.CompositeService
                 }
                 fourWeekDays.Add(lastWeekDay);
             }
-            // Date is the "dd MMM" string, so within a branch the rows are ordered as text, not by
-            // time. For example, "02 Jun" sorts before "28 May".
-            vm.FourWeeksDay = fourWeekDays.OrderBy(o => o.BranchId).ThenBy(o => o.Date).ToList();
+            // Within a branch the rows are ordered by Timestamp, so they run in time order even
+            // when the window spans two months.
+            vm.FourWeeksDay = fourWeekDays.OrderBy(o => o.BranchId).ThenBy(o => o.Timestamp).ToList();
 
             //This month daily totals
             var thisMonthDays = new List<DailyData>();
