@@ -198,7 +198,8 @@ namespace TormeTo.Services.CompositeService
 															 .FirstOrDefault();
 					// The thumbnail comes from the schedule with the highest ID, taken as the most
 					// recent job.
-					item.ThumbnailPath = AppDomain.CurrentDomain.BaseDirectory + "FensaTix\\" + ffVideoScheduleStudy.FileName + ".jpg";
+					if (ffVideoScheduleStudy != null)
+						item.ThumbnailPath = AppDomain.CurrentDomain.BaseDirectory + "FensaTix\\" + ffVideoScheduleStudy.FileName + ".jpg";
 				}
 				else
 				{
