@@ -176,6 +176,7 @@ namespace TormeTo.Services.CompositeService
             }
             catch (Exception)
             {
+                throw;
 
             }
         }
