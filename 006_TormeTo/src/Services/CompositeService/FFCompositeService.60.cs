@@ -209,6 +209,7 @@ namespace TormeTo.Services.CompositeService
                                 // Changing it here raises the bar for any later report with the
                                 // same serial in this batch.
                                 existingModel.LastHeartBeat = CounterHealthCheckData[i].LastHeartBeat;                               
+                                existingModel.UTCLastHeartBeatDateTime = ((CounterHealthCheckData[i].UTCLastHeartBeatDateTime < MinDate) || (CounterHealthCheckData[i].UTCLastHeartBeatDateTime > MaxDate)) ? MinDate : CounterHealthCheckData[i].UTCLastHeartBeatDateTime;
                                 existingModel.IsOnline = CounterHealthCheckData[i].IsOnline;
                                 existingModel.InOutDiscrepancyCount = CounterHealthCheckData[i].InOutDiscrepancyCount;
                                 existingModel.BigInOutDiscrepancyCount = CounterHealthCheckData[i].BigInOutDiscrepancyCount;
