@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -147,7 +148,20 @@ namespace TormeTo.Web.Tests
             Assert.Contains(app.UserName, landing);
             var json = app.Get("FensaTix/getPageAccessUser?companyCode=" + app.CompanyCode);
             Assert.Contains("\"Username\":\"" + app.UserName + "\",\"Role\":\"admin\"", json);
-            Assert.Contains("\"IsSuccessful\":true", app.Get("FensaTix/GetAreaConfigurationSettingsByBranch?branchId=0"));
+            // the area configuration of a site of the admin's company
+            long branchId;
+            System.Data.Entity.Database.SetInitializer<TormeTo.Databases.TormeToContext>(null);
+            using (var db = new TormeTo.Databases.TormeToContext())
+            {
+                db.Database.Connection.ConnectionString = "Data Source=127.0.0.1,14330;Initial Catalog=TormeTo;User ID=sa;Password=x";
+                var at = DateTime.UtcNow;
+                var branch = new TormeTo.Models.FFBranch { BranchCode = "S1", BranchName = "First Site", CompanyId = db.company.Single(c => c.CompanyCode == app.CompanyCode).ID,
+                    UserId = db.user.Single(u => u.UserName == app.UserName).ID, UpdatedDateTime = at, deleteDate = at, BranchInstallationDatetime = at, LastPredictionDateTime = at };
+                db.ffBranch.Add(branch);
+                db.SaveChanges();
+                branchId = branch.ID;
+            }
+            Assert.Contains("\"IsSuccessful\":true", app.Get("FensaTix/GetAreaConfigurationSettingsByBranch?branchId=" + branchId));
         }
 
         [Fact]

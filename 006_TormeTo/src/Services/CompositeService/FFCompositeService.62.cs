@@ -250,8 +250,8 @@ namespace TormeTo.Services.CompositeService
                                 var currentCompany = companyService.GetCompanyWhere(w => w.CompanyCode == MyHelper.CompanyCode);
                                 if (currentCompany != null)
                                 {
-                                    var areaConfig = areaConfigService.GetMany(w => w.Area.Branch.Company.CompanyCode == currentCompany.CompanyCode && w.Area.BranchId == branchID);
-                                    if (areaConfig != null)
+                                    var areaBranch = ffBranchService.GetBranch(w => w.CompanyId == currentCompany.ID && w.ID == branchID);
+                                    if (areaBranch != null)
                                     {
                                         result = true;
                                     }
