@@ -368,7 +368,7 @@ namespace TormeTo.Services.CompositeService
                     // empty values.
                     if (model.isCounting)
                     {
-                        var counting = ffCameraCountingValueService.GetCounting(model.camId, startDate, endDate);
+                        var counting = ffCameraCountingValueService.GetCounting(model.camId, startDate, endDate.AddDays(1));
                         foreach (var i in counting)
                         {
                             i.ValueIn = 0;
@@ -390,7 +390,7 @@ namespace TormeTo.Services.CompositeService
 
                     if (model.isWiFi)
                     {
-                        var wifi = ffCameraWifiValueService.GetWifi(model.camId, startDate, endDate);
+                        var wifi = ffCameraWifiValueService.GetWifi(model.camId, startDate, endDate.AddDays(1));
                         foreach (var k in wifi)
                         {
                             k.Value = 0;
