@@ -633,8 +633,9 @@ namespace TormeTo.Services.CompositeService
                         else
                             ffCameraWifiThresValueService.CreateCameraWifiThresValue(addWifiThres);
 
-                        // Customer rows are created for every reading, including updated ones.
-                        // Re-sending a packet therefore adds its MACs again.
+                        // Customer rows are created only with a new reading, so re-sending a
+                        // packet does not add its MACs again.
+                        if (checkWifiThres == null)
                         foreach (string mac in item.mac_address)
                         {
                             var addCustomer = new FFCameraCustomerValue();
