@@ -32,8 +32,8 @@ namespace TormeTo.Services.CompositeService
             FFBranchOperatingHourViewModel prevDayOperatingHour = new FFBranchOperatingHourViewModel();
 
             // A special hour for the exact date takes precedence over the weekly hour for that
-            // weekday. Either list must have an entry for both the value's date and the day
-            // before, because the result of FirstOrDefault is dereferenced without a check.
+            // weekday. A date with no entry in either list gets an empty window, so the value
+            // falls back to its own calendar date.
             if (specialHour.Where(w => w.Date == valueDateTime.Date).Count() == 0)
             {
                 dayOperatingHour = operatingHour.Where(w => w.Day == (int)valueDateTime.DayOfWeek).Select(s => new FFBranchOperatingHourViewModel
@@ -42,7 +42,7 @@ namespace TormeTo.Services.CompositeService
                     Day = s.Day,
                     StartTime = s.StartTime,
                     EndTime = s.EndTime
-                }).FirstOrDefault();
+                }).FirstOrDefault() ?? new FFBranchOperatingHourViewModel();
             }
             else
             {
@@ -52,7 +52,7 @@ namespace TormeTo.Services.CompositeService
                     Day = (int)s.Date.DayOfWeek,
                     StartTime = s.StartTime,
                     EndTime = s.EndTime
-                }).FirstOrDefault();
+                }).FirstOrDefault() ?? new FFBranchOperatingHourViewModel();
             }
             // Only the time of day from the stored hour is kept. It is re-anchored to the date
             // being evaluated, because the stored date part has no meaning here.
@@ -82,7 +82,7 @@ namespace TormeTo.Services.CompositeService
                     Day = s.Day,
                     StartTime = s.StartTime,
                     EndTime = s.EndTime
-                }).FirstOrDefault();
+                }).FirstOrDefault() ?? new FFBranchOperatingHourViewModel();
             }
             else
             {
@@ -92,7 +92,7 @@ namespace TormeTo.Services.CompositeService
                     Day = (int)s.Date.DayOfWeek,
                     StartTime = s.StartTime,
                     EndTime = s.EndTime
-                }).FirstOrDefault();
+                }).FirstOrDefault() ?? new FFBranchOperatingHourViewModel();
             }
             prevDayOperatingHour.StartTime = new DateTime(valueDateTime.AddDays(-1).Year, valueDateTime.AddDays(-1).Month, valueDateTime.AddDays(-1).Day) + prevDayOperatingHour.StartTime.TimeOfDay;
 
@@ -220,9 +220,9 @@ namespace TormeTo.Services.CompositeService
         private string AssignOperatingStatus(DateTime dateTime, List<FFBranchOperatingHour> operatingHour, List<FFBranchSpecialOperatingHour> specialHour)
         {
             string status = "Open";
-            // Only the weekly hours are used here; special hours are not consulted. The weekday
-            // must have an entry, otherwise isDayOff is read from null.
-            var dayOperatingHour = operatingHour.Where(w => w.Day == (int)dateTime.DayOfWeek).FirstOrDefault();
+            // Only the weekly hours are used here; special hours are not consulted. A weekday
+            // with no entry has an empty window, so it counts as closed.
+            var dayOperatingHour = operatingHour.Where(w => w.Day == (int)dateTime.DayOfWeek).FirstOrDefault() ?? new FFBranchOperatingHour();
 
             if (dayOperatingHour.isDayOff)
             {
