@@ -82,6 +82,7 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     week = Helper.Utility.GetWeekOfYear(tempDay);
+                    if (week >= 52 && tempDay.Month == 1) week = 1;
                 }
 
                 // This is a linear search per day over at most about 53 weeks. It adds the day to
@@ -116,6 +117,7 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     week = Helper.Utility.GetWeekOfYear(tempDay);
+                    if (week >= 52 && tempDay.Month == 1) week = 1;
                 }
                 var dictionaryElement = returnModel[1].Find(f => f.Week == week);
                 if (dictionaryElement == null)
@@ -270,6 +272,7 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     week = cul.GetWeekOfYear(tempDay, cwr, firstDayOfWeek);
+                    if (week >= 52 && tempDay.Month == 1) week = 1;
                 }
 
                 var dictionaryElement = returnModel[1].Find(f => f.Week == week);
