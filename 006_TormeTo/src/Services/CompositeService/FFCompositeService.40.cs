@@ -150,8 +150,10 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     // Uses ISO-style weeks: the week starts on Monday and week 1 is the first week
-                    // with at least four days in the year. Late-December dates can fall in week 1.
+                    // with at least four days in the year. Early-January days before it count as week 1.
                     week = myCal.GetWeekOfYear(date, myCWR, myFirstDOW);
+                    if (date.Month == 1 && week > 50)
+                        week = 1;
                 }
                
 
@@ -185,6 +187,8 @@ namespace TormeTo.Services.CompositeService
                 else
                 {
                     week = myCal.GetWeekOfYear(date, myCWR, myFirstDOW);
+                    if (date.Month == 1 && week > 50)
+                        week = 1;
                 }
 
                 var model = values[1].Find(f => f.Week == week);
