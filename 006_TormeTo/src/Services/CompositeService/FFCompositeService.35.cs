@@ -38,6 +38,7 @@ namespace TormeTo.Services.CompositeService
       if (MyHelper.CompanyName == "Valraro")
       {
         DateTime start = new System.DateTime(DateTime.Now.Year, 06, 14);
+        if (start > DateTime.Now) start = start.AddYears(-1);
         TimeSpan diff = DateTime.Now - start;
         firstDate = DateTime.Now.Date.AddDays(-diff.TotalDays);
         // In this branch the window ends yesterday, so today's incomplete day is not counted.
