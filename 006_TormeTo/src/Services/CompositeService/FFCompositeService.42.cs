@@ -38,6 +38,7 @@ namespace TormeTo.Services.CompositeService
             if (MyHelper.CompanyName == "Valraro")
             {
                 DateTime d = new DateTime(DateTime.Now.Year, 6, 14);
+                if (d > DateTime.Now) d = d.AddYears(-1);
                 TimeSpan span = DateTime.Now - d;
                 startCurrent = DateTime.Now.Date.AddDays(-span.TotalDays);
                 endCurrent = DateTime.Now.Date.AddDays(-1);
