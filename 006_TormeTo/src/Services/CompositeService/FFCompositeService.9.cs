@@ -251,14 +251,12 @@ namespace TormeTo.Services.CompositeService
                         string minutemark = "";
 
                         // Maps the minute part of the offset to the digits after the dot: 30
-                        // becomes "5", 15 becomes "25", 45 becomes "75". For a negative offset
-                        // TimeSpan.Minutes is negative (-30 for -3:30), so none of these branches
-                        // match and minutemark stays empty.
-                        if (tz.BaseUtcOffset.Minutes == 30)
+                        // becomes "5", 15 becomes "25", 45 becomes "75", for negative offsets too.
+                        if (Math.Abs(tz.BaseUtcOffset.Minutes) == 30)
                             minutemark = "5";
-                        else if (tz.BaseUtcOffset.Minutes == 15)
+                        else if (Math.Abs(tz.BaseUtcOffset.Minutes) == 15)
                             minutemark = "25";
-                        else if (tz.BaseUtcOffset.Minutes == 45)
+                        else if (Math.Abs(tz.BaseUtcOffset.Minutes) == 45)
                             minutemark = "75";
 
                         // Builds a "tmz" offset string with the fractional hour as digits after a
