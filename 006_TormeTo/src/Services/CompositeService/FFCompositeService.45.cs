@@ -401,11 +401,11 @@
                               // Quarter-hour minutes are written as decimal fractions: 30 becomes
                               // .5, 15 becomes .25 and 45 becomes .75. Example: UTC+5:30 gives
                               // tmz+5.5, UTC+5:45 gives tmz+5.75, and UTC+1 gives tmz+1.
-                              if (tzInfo != null && tzInfo.BaseUtcOffset.Minutes == 30) {
+                              if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 30) {
                                   min = "5";
-                              } else if (tzInfo != null && tzInfo.BaseUtcOffset.Minutes == 15) {
+                              } else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 15) {
                                   min = "25";
-                              } else if (tzInfo != null && tzInfo.BaseUtcOffset.Minutes == 45) {
+                              } else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 45) {
                                   min = "75";
                               }
                               // An unknown zone name falls back to tmz+0. Only the base offset is
@@ -476,15 +476,15 @@
                           {
                               var tzInfo = Utility.OlsonTimeZoneToTimeZoneInfo(branchCamera.Timezone);
                               var min = "";
-                              if (tzInfo != null && tzInfo.BaseUtcOffset.Minutes == 30)
+                              if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 30)
                               {
                                   min = "5";
                               }
-                              else if (tzInfo != null && tzInfo.BaseUtcOffset.Minutes == 15)
+                              else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 15)
                               {
                                   min = "25";
                               }
-                              else if (tzInfo != null && tzInfo.BaseUtcOffset.Minutes == 45)
+                              else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 45)
                               {
                                   min = "75";
                               }
