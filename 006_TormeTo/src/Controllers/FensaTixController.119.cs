@@ -518,15 +518,15 @@ namespace TormeTo.Controllers
                 string newname = "";
                 if (InformService != null)
                 {
-                    if (InformService.BaseUtcOffset.Minutes == 30)
+                    if (Math.Abs(InformService.BaseUtcOffset.Minutes) == 30)
                     {
                         newname = "5";
                     }
-                    else if (InformService.BaseUtcOffset.Minutes == 15)
+                    else if (Math.Abs(InformService.BaseUtcOffset.Minutes) == 15)
                     {
                         newname = "25";
                     }
-                    else if (InformService.BaseUtcOffset.Minutes == 45)
+                    else if (Math.Abs(InformService.BaseUtcOffset.Minutes) == 45)
                     {
                         newname = "75";
                     }
