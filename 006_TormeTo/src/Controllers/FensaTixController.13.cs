@@ -161,15 +161,15 @@ namespace TormeTo.Controllers
                                 string os = "";
                                 if (t != null)
                                 {
-                                    if (t.BaseUtcOffset.Minutes == 30)
+                                    if (Math.Abs(t.BaseUtcOffset.Minutes) == 30)
                                     {
                                         os = "5";
                                     }
-                                    else if (t.BaseUtcOffset.Minutes == 15)
+                                    else if (Math.Abs(t.BaseUtcOffset.Minutes) == 15)
                                     {
                                         os = "25";
                                     }
-                                    else if (t.BaseUtcOffset.Minutes == 45)
+                                    else if (Math.Abs(t.BaseUtcOffset.Minutes) == 45)
                                     {
                                         os = "75";
                                     }
