@@ -169,7 +169,7 @@ namespace TormeTo.Services.CompositeService
                 BranchName = s.First().CameraName,
                 ValueIn = s.Sum(v => v.ValueIn),
 				OutsideTraffic = s.Sum(v => v.OutsideTraffic),
-				TurnInRate = Math.Round(s.Sum(v => v.TurnInRate), 2),
+				TurnInRate = s.Sum(v => v.OutsideTraffic) > 0 ? Math.Round((double)s.Sum(v => v.ValueIn) / s.Sum(v => v.OutsideTraffic) * 100, 2) : 0,
 				AverageVisitor = s.Sum(v => v.FifteenMinWifiCount),
                 ReturningCustomerLastWeek = s.Sum(v => v.WeeklyCustomer)
             }).ToList();
