@@ -23,12 +23,13 @@ namespace TormeTo.Services.CompositeService
             {
                 cameraIds.Add(bc.ID);
             }
-            // Both windows run Monday to Sunday, given that DayOfWeek counts Sunday as 0. On a
+            // Both windows run Monday to Sunday, with Sunday counted as the last day of its week. On a
             // Wednesday (3), ft is today minus 16 and tt is today minus 10. Adding 7 gives minus 9
-            // to minus 3, which is the last full week. On a Sunday (0), the later window is minus
-            // 6 to 0, so it ends today.
-            DateTime ft = DateTime.Now.Date.AddDays(-14 - (int)DateTime.Now.DayOfWeek + 1);
-            DateTime tt = DateTime.Now.Date.AddDays(-7 - (int)DateTime.Now.DayOfWeek);
+            // to minus 3, which is the last full week. On a Sunday, the later window is minus
+            // 13 to minus 7.
+            int daysSinceMonday = ((int)DateTime.Now.DayOfWeek + 6) % 7;
+            DateTime ft = DateTime.Now.Date.AddDays(-14 - daysSinceMonday);
+            DateTime tt = DateTime.Now.Date.AddDays(-8 - daysSinceMonday);
             List<FFReportSummaryDaily> linedata = ffReportSummaryDailyService.GetCounting(cameraIds, ft, tt);
             List<FFReportSummaryDaily> linedata2 = ffReportSummaryDailyService.GetCounting(cameraIds, ft.AddDays(7), tt.AddDays(7));
             // Merges duplicate rows for the same camera and day into one by summing the counts.
