@@ -22,11 +22,12 @@ namespace TormeTo.Services.CompositeService
             {
                 listCamId.Add(item.ID);
             }
-            // From Monday to Monday three weeks back, then Sunday six days later. DayOfWeek counts
-            // Sunday as 0, so on a Wednesday (3) the range is today-23 to today-17. On a Sunday
-            // (0) it is today-20 to today-14. The range always spans seven days.
-            var from = DateTime.Now.Date.AddDays(-21 - ((int)DateTime.Now.DayOfWeek - 1));
-            var to = DateTime.Now.Date.AddDays(-14 - (int)DateTime.Now.DayOfWeek);
+            // From Monday to Monday three weeks back, then Sunday six days later. Sunday counts as
+            // the last day of its week, so on a Wednesday (3) the range is today-23 to today-17. On
+            // a Sunday it is today-27 to today-21. The range always spans seven days.
+            int daysSinceMonday = ((int)DateTime.Now.DayOfWeek + 6) % 7;
+            var from = DateTime.Now.Date.AddDays(-21 - daysSinceMonday);
+            var to = DateTime.Now.Date.AddDays(-15 - daysSinceMonday);
             var listData1 = ffReportSummaryDailyService.GetCounting(listCamId, from, to);
             // The second week is the same range shifted forward seven days.
             var listData2 = ffReportSummaryDailyService.GetCounting(listCamId, from.AddDays(7), to.AddDays(7));
