@@ -26,6 +26,8 @@ namespace TormeTo.Services.CompositeService
             {
                 listCameras.Add(cam.ID);
             }
+            if (listCameras.Count == 0)
+                return result;
 
             // Both dates must be in dd/MM/yyyy form or ParseExact throws a FormatException; an end
             // before the start gives no filled days.
@@ -110,8 +112,7 @@ namespace TormeTo.Services.CompositeService
                 if (f == null)
                 {
                     camera = new FFStatisticCameraViewModel();
-                    // First throws if the branch has no cameras, so a branch with none fails here
-                    // instead of producing an empty report.
+                    // A branch with no cameras has returned an empty report above, so First finds one.
                     camera.Camera = AutoMapper.Mapper.Map<FFCameraViewModel>(cameras.First(c => c.BranchId == branchId));
                     camera.LastWeek7Days = new List<FFCameraCountingValueDayViewModel>();
                     camera.ThisWeek7Days = new List<FFCameraCountingValueDayViewModel>();
