@@ -22,6 +22,8 @@ namespace TormeTo.Services.CompositeService
             {
                 listCamId.Add(item.ID);
             }
+            if (listCamId.Count == 0)
+                return model;
             // From Monday to Monday three weeks back, then Sunday six days later. Sunday counts as
             // the last day of its week, so on a Wednesday (3) the range is today-23 to today-17. On
             // a Sunday it is today-27 to today-21. The range always spans seven days.
@@ -96,7 +98,7 @@ namespace TormeTo.Services.CompositeService
                 if (findCam == null)
                 {
                     camViewModel = new ViewModel.FFStatisticCameraViewModel();
-                    // First throws InvalidOperationException when the branch has no cameras.
+                    // A branch with no cameras has returned an empty model above, so First finds one.
                     camViewModel.Camera = AutoMapper.Mapper.Map<ViewModel.FFCameraViewModel>(listCamera.First(c => c.BranchId == branchId));
                     camViewModel.LastWeek7Days = new List<ViewModel.FFCameraCountingValueDayViewModel>();
                     camViewModel.ThisWeek7Days = new List<ViewModel.FFCameraCountingValueDayViewModel>();
