@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using TormeTo.Databases;
+using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
@@ -46,6 +47,30 @@ namespace TormeTo.Composite.Tests
                 Assert.Empty(statistics.Cameras);
                 Assert.Equal(0, statistics.ThisWeekTotal);
                 Assert.Equal(0, statistics.LastWeekTotal);
+            }
+        }
+
+        [Fact]
+        public void MonthlyTurnInRateIsTheRateOfTheMonthsSums()
+        {
+            var day1 = new DateTime(DateTime.Now.Year, 1, 2);
+            using (var ctx = new TormeToContext())
+            {
+                var camera = new FFCamera { Serial = "MR-1", BranchId = 9100, DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                ctx.ffCamera.Add(camera);
+                ctx.SaveChanges();
+                ctx.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = 9100, CompanyId = 1, Date = Utility.ConvertToTimestamp(day1), ValueIn = 10, ValueOut = 10, OutsideTraffic = 100, TurnInRate = 10 });
+                ctx.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = 9100, CompanyId = 1, Date = Utility.ConvertToTimestamp(day1.AddDays(1)), ValueIn = 30, ValueOut = 30, OutsideTraffic = 100, TurnInRate = 30 });
+                ctx.SaveChanges();
+            }
+
+            using (var db = new DatabaseFactory())
+            {
+                var january = Service(db).GetMonthlyCounting(9100)[1].Single(m => m.Month == "001");
+
+                Assert.Equal(40, january.ValueIn);
+                Assert.Equal(200, january.OutsideTraffic);
+                Assert.Equal(20.0, january.TurnInRate, 6);
             }
         }
     }
