@@ -23,7 +23,8 @@ namespace TormeTo.Controllers
 
             var cameraIds = ffCameraService.GetCameras(c => c.BranchId == branchId).Select(c => c.ID).ToList();
             var transactionDatas = ffEPosTransactionDataService.GetEPosTransactionData(branchId, date.AddDays(-6), date);
-            var countingLites = ffReportSummaryDailyService.GetCountingLite(cameraIds, date.AddDays(-6), date);
+            var countingLites = ffReportSummaryDailyService.GetCountingLite(cameraIds, date.AddDays(-6), date)
+                .GroupBy(c => c.Date).Select(g => new { Date = g.Key, ValueIn = g.Sum(c => c.ValueIn) });
 
 
             var transactionGroups = transactionDatas.GroupBy(t => new { TimeOnly = t.Timestamp.ConvertToDateTime().Date });
@@ -53,7 +54,8 @@ namespace TormeTo.Controllers
             }
 
             var transactionDatasV7days = ffEPosTransactionDataService.GetEPosTransactionData(branchId, date.AddDays(-13), date.AddDays(-7));
-            var countingLitesV7days = ffReportSummaryDailyService.GetCountingLite(cameraIds, date.AddDays(-13), date.AddDays(-7));
+            var countingLitesV7days = ffReportSummaryDailyService.GetCountingLite(cameraIds, date.AddDays(-13), date.AddDays(-7))
+                .GroupBy(c => c.Date).Select(g => new { Date = g.Key, ValueIn = g.Sum(c => c.ValueIn) });
             var transactionGroupsV7days = transactionDatasV7days.GroupBy(t => new { TimeOnly = t.Timestamp.ConvertToDateTime().Date });
 
             var transDataV7days = new List<EPosTransactionData>();
