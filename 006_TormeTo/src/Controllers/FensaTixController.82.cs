@@ -80,7 +80,7 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
-        [AllowAnonymous]
+        [Authorize]
         public JsonResult EPosTransactionDataLast30(int target, long branchId, DateTime startDate)
         {
             startDate = startDate.AddDays(1);
