@@ -242,7 +242,7 @@ namespace TormeTo.Controllers
                 if(MyHelper.UserName == "rootadmin" && MyHelper.Role == "superadmin")
                 {
                     sl.SalesLeadStatus = salesLeadObject.SalesLeadStatus;
-                    if(salesLeadObject.FensaTixRemarks != "")
+                    if(!string.IsNullOrEmpty(salesLeadObject.FensaTixRemarks))
                     {
                         sl.FensaTixRemarks = salesLeadObject.FensaTixRemarks;
                     }
