@@ -265,5 +265,43 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(0, result.Data);
         }
+
+        [Fact]
+        public void Store_summary_report_answers_for_a_company_without_settings()
+        {
+            string code = "SS" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<ICompanyService>().CreateCompany(new Company { CompanyCode = code, CompanyName = "Plain Retail", UpdatedDateTime = new DateTime(2024, 1, 1) });
+
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var result = container.GetInstance<FensaTixController>().GetStoreSummaryReport2("04/03/2024", "10/03/2024");
+
+            Assert.Equal(0, result.Data);
+        }
+
+        [Fact]
+        public void Site_operating_date_of_a_branch_without_operating_hours_is_the_given_date()
+        {
+            string code = "OD" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "New Retail", UpdatedDateTime = new DateTime(2024, 1, 1) };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "New St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = new DateTime(2024, 1, 1) });
+
+            BeginRequest();
+            var context = HttpContext.Current;
+            var controller = container.GetInstance<FensaTixController>();
+            JsonResult result = null;
+            var call = new System.Threading.Thread(() => { HttpContext.Current = context; result = controller.GetSiteOperatingDate(branchId, "03/12/2024", "DD/MM/YYYY"); }) { IsBackground = true };
+            call.Start();
+
+            Assert.True(call.Join(TimeSpan.FromSeconds(60)), "no answer within a minute");
+            Assert.Equal("12/03/2024", (string)JObject.FromObject(result.Data)["operatingDate"]);
+        }
 }
 }
