@@ -303,5 +303,30 @@ namespace TormeTo.Controllers.Tests
             Assert.True(call.Join(TimeSpan.FromSeconds(60)), "no answer within a minute");
             Assert.Equal("12/03/2024", (string)JObject.FromObject(result.Data)["operatingDate"]);
         }
+
+        [Fact]
+        public void Store_daily_report_of_a_branch_open_past_midnight_lists_its_open_hours()
+        {
+            string code = "MN" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var at = new DateTime(2024, 1, 1);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Night Co", UpdatedDateTime = at };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Night St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            var context = container.GetInstance<TormeTo.Databases.TormeToContext>();
+            context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 1, StartTime = at.AddHours(18), EndTime = at.AddHours(2) });
+            context.SaveChanges();
+
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var charts = (List<TormeTo.ViewModel.ChartViewModel>)container.GetInstance<FensaTixController>().GetStoreDailyReport("04/03/2024", "", branchId).Data;
+
+            Assert.Equal(new[] { "0:00", "1:00", "2:00", "18:00", "19:00", "20:00", "21:00", "22:00", "23:00" }, charts[0].categories);
+        }
 }
 }
