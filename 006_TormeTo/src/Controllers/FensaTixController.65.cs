@@ -31,7 +31,7 @@ namespace TormeTo.Controllers
             DateTime start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime end = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-            string name = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string name = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
 
             List<int> getOperatingHours = new List<int>();
 
@@ -242,7 +242,7 @@ namespace TormeTo.Controllers
             DateTime start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime end = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-            string name = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string name = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
 
             #region FileName
 
@@ -414,7 +414,7 @@ namespace TormeTo.Controllers
             DateTime start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime end = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
 
-            string name = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string name = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
 
             long getOperatingHours;
 
