@@ -42,7 +42,7 @@ namespace TormeTo.Controllers
             var d2 = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture); //Convert enddate to datetime
 
             //Create folder and file path to dwonloth the excel
-            var postfix = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            var postfix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string folderBasePath = "Fensatix\\csv\\" + d2.ToString("yyyyMMdd") + "_" + postfix + "_" + "StaffDataReport";
 
             //Define the path of csv and xlxs files
@@ -137,7 +137,7 @@ namespace TormeTo.Controllers
 
 
             //Create folder and file path to dwonloth the excel
-            var postfix = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            var postfix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string folderBasePath = "Fensatix\\csv\\" + d1.ToString("yyyyMMdd") + "_" + d2.ToString("yyyyMMdd") + "_" + postfix + "_" + "ReportByWeek";
             string csvpath = Helper.Utility.Root() + folderBasePath + ".csv";
             string xlpath = Helper.Utility.Root() + folderBasePath + ".xlsx";
@@ -305,7 +305,7 @@ namespace TormeTo.Controllers
 
 
             //Create folder and file path to dwonloth the excel
-            var postfix = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            var postfix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string folderBasePath = "Fensatix\\csv\\" + d1.ToString("yyyyMMdd") + "_" + d2.ToString("yyyyMMdd") + "_" + postfix + "_" + "TurnInRate";
             string csvpath = Helper.Utility.Root() + folderBasePath + ".csv";
             string xlpath = Helper.Utility.Root() + folderBasePath + ".xlsx";
