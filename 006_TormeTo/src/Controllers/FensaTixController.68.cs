@@ -31,7 +31,7 @@ namespace TormeTo.Controllers
             DateTime StartDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             DateTime EndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1);
 
-            string Guid = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string Guid = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             long From = Utility.ConvertToTimestamp(StartDate);
             long To = Utility.ConvertToTimestamp(EndDate);
 
@@ -124,7 +124,7 @@ namespace TormeTo.Controllers
             DateTime StartDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             DateTime EndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1);
 
-            string Guid = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string Guid = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             long From = Utility.ConvertToTimestamp(StartDate);
             long To = Utility.ConvertToTimestamp(EndDate);
 
@@ -217,7 +217,7 @@ namespace TormeTo.Controllers
             DateTime StartDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             DateTime EndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddDays(1);
 
-            string Guid = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string Guid = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
 
             string path = "Fensatix\\csv\\" + StartDate.ToString("yyyyMMdd") + "_" + EndDate.ToString("yyyyMMdd") + "_" + Guid + "_OutsideTraffic";
             string exportPath = Utility.Root() + path + ".csv";
