@@ -26,7 +26,7 @@ namespace TormeTo.Controllers
             // end on the 3rd gives an end of the 4th, a span of 3 days. Queries pass it back with
             // AddDays(-1), so the service receives the inclusive end date the user chose.
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TotalSalesVolume";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
@@ -118,7 +118,7 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TotalSalesVol";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
@@ -202,7 +202,7 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
@@ -291,7 +291,7 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
@@ -387,7 +387,7 @@ namespace TormeTo.Controllers
             {
                 var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                 var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-                string x0 = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+                string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
                 string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
                 string path = Utility.Root() + link + ".csv";
                 string path2 = Utility.Root() + link + ".xlsx";
@@ -478,7 +478,7 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
