@@ -26,7 +26,7 @@ namespace TormeTo.Controllers
         {
             DateTime sDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime eDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string time = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string time = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string relativeDirectory = @"Fensatix\csv\" + sDate.ToString("yyyyMMdd") + "_" + eDate.ToString("yyyyMMdd") + "_" + time + "_TurnInRate";
             string text = Utility.Root() + relativeDirectory + ".csv";
             string excel = Utility.Root() + relativeDirectory + ".xlsx";
@@ -137,7 +137,7 @@ namespace TormeTo.Controllers
         {
             DateTime sDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime eDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string time = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string time = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string relativeDirectory = @"Fensatix\csv\" + sDate.ToString("yyyyMMdd") + "_" + eDate.ToString("yyyyMMdd") + "_" + time + "_TurnInRate";
             string text = Utility.Root() + relativeDirectory + ".csv";
             string excel = Utility.Root() + relativeDirectory + ".xlsx";
@@ -248,7 +248,7 @@ namespace TormeTo.Controllers
         {
             DateTime sDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime eDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string time = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string time = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
             string relativeDirectory = @"Fensatix\csv\" + sDate.ToString("yyyyMMdd") + "_" + eDate.ToString("yyyyMMdd") + "_" + time + "_TurnInRate";
             string text = Utility.Root() + relativeDirectory + ".csv";
             string excel = Utility.Root() + relativeDirectory + ".xlsx";
