@@ -188,7 +188,7 @@ namespace TormeTo.Controllers
             DateTime sDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             // The end date is inclusive here as well, so one day is added.
             DateTime eDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            var periodtime = System.DateTime.Now.Hour.ToString() + System.DateTime.Now.Minute.ToString() + System.DateTime.Now.Second.ToString();
+            var periodtime = System.DateTime.Now.ToString("HHmmss") + "_" + Guid.NewGuid().ToString("N");
             var link = "Fensatix\\csv\\" + sDate.ToString("yyyyMMdd") + "_" + eDate.ToString("yyyyMMdd") + "_" + periodtime + "_OutsideTraffic";
             var fullpath = Utility.Root() + link + ".csv";
             var fullpex = Utility.Root() + link + ".xlsx";
