@@ -35,7 +35,7 @@ namespace TormeTo.Controllers
             DateTime Start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime End = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-            string hh = DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
+            string hh = DateTime.Now.ToString("HHmmss");
 
             bool ShowOutValue = false;
 
