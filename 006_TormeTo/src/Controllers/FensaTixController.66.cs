@@ -32,6 +32,10 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult AnalyticReportDataByDayinExport(string startDate, string endDate, bool inonly, bool outonly, bool outsidetrafficonly, bool turninrate, bool dwelltime, bool returningandnewcustomer, long branchId = 0, long cameraId = 0, string companyCode = "null", bool Schedule = false)
         {
+            if (companyCode != null && companyCode != "null" && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new HttpException(403, "Forbidden");
+            }
             DateTime Start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime End = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
@@ -337,6 +341,10 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult getSalesConversionDatainExport(string startDate, string endDate, long branchId = 0, long cameraId = 0, string companyCode = null, string selectedRegionID = "")
         {
+            if (companyCode != null && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase))
+            {
+                throw new HttpException(403, "Forbidden");
+            }
             DateTime Start = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime End = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             string hh = DateTime.Now.ToString("HHmmss");
