@@ -63,12 +63,15 @@ namespace TormeTo.Controllers
             {
                 ffCameras = ffCameraService.GetAllCameras(MyHelper.CompanyCode);
                 var siteTag = siteTagService.GetSiteTag(w => w.tagName == selectedRegionID);
-                long branchID = siteTag.branchID;
-                var branch = ffBranchService.GetBranch(w => w.ID == branchID);
-                long tmpCompanyID = branch.CompanyId;
-                defaultCompany = companyService.GetCompanyWhere(w => w.ID == tmpCompanyID);
-                locations = ffCompositeService.GetBranchLocationInfo(out BranchList, defaultCompany);
-                ViewBag.CountryAbbr = BranchList;
+                if (siteTag != null && ffCameras.Any(c => c.BranchId == siteTag.branchID))
+                {
+                    long branchID = siteTag.branchID;
+                    var branch = ffBranchService.GetBranch(w => w.ID == branchID);
+                    long tmpCompanyID = branch.CompanyId;
+                    defaultCompany = companyService.GetCompanyWhere(w => w.ID == tmpCompanyID);
+                    locations = ffCompositeService.GetBranchLocationInfo(out BranchList, defaultCompany);
+                    ViewBag.CountryAbbr = BranchList;
+                }
             }
             ViewBag.BranchLocationDetails = locations;
             DateTime chosenDate = DateTime.Now;
