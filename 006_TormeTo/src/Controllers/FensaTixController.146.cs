@@ -220,7 +220,7 @@ namespace TormeTo.Controllers
 
             string workingDirectory = ContentFolder + "phantomjs\\";//the base folder where our script file lives.
 
-            string argument = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyWideDailySalesConversionReport?date=" + Uri.EscapeDataString(start ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID)
+            string argument = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyWideDailySalesConversionReport?date=" + Uri.EscapeDataString(start ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID)
                 + "\" \"" + FensaTix + "Company Daily Sales Conversion Report\\" + MyHelper.CompanyName + "\\Company Daily Sales Conversion Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + decryptedParameter + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
             Utility.CheckFunctionIsStillUsing("FensaTix-GenerateCompanyDailySalesConversionReportPDF", argument, "PhantomJSCheck");
