@@ -336,7 +336,7 @@ namespace TormeTo.Controllers
 
                 string phantomjsFolder = ContentFolder + "phantomjs\\";
 
-                string argument1 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/companyDailyReport?date=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Company Daily Report\\" + MyHelper.CompanyName + "\\Company Daily Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + tzAddToken + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
+                string argument1 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/companyDailyReport?date=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Company Daily Report\\" + MyHelper.CompanyName + "\\Company Daily Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + tzAddToken + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
                 //Log File Being Used
                 Utility.CheckFunctionIsStillUsing("FensaTix-manualSendDailyReportEmail", argument1, "PhantomJSCheck");
