@@ -294,7 +294,7 @@ namespace TormeTo.Controllers
             var folder = string.Format("{0}phantomjs\\", ContentFolder);
 
             string _args = string.Concat("generate_pdf.js \"", TormeToURLPDF, "FensaTix/CompanyWideSalesConversionReport?start=", Uri.EscapeDataString(start ?? ""), "&end=", Uri.EscapeDataString(end ?? ""), 
-                "&pdf=", pdf.ToString(), "&pdfCompanyCode=", MyHelper.CompanyCode, "&selectedRegionID=", Uri.EscapeDataString(selectedRegionID), "\" \"",
+                "&pdf=", pdf.ToString(), "&pdfCompanyCode=", Uri.EscapeDataString(MyHelper.CompanyCode), "&selectedRegionID=", Uri.EscapeDataString(selectedRegionID), "\" \"",
                 this.FensaTix, "Company Sales Conversion Report\\", MyHelper.CompanyName, "\\Company Sales Conversion Report-", MyHelper.CompanyName, "-", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"),
                 ".pdf\" ", encrypt, " \"", TormeToURLPDF.Split('/')[2], "\"");
             Utility.CheckFunctionIsStillUsing("FensaTix-manualSendCompanySalesConversionReportEmail", _args, "PhantomJSCheck");
