@@ -348,7 +348,7 @@ namespace TormeTo.Controllers
                 // date and selectedRegionID are escaped before going into the query string. A null
                 // date or selectedRegionID becomes empty.
                 string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyStoreHourReport?selectedDate=" + Uri.EscapeDataString(date ?? "")
-                    + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \""
+                    + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \""
                     + FensaTix + @"Company Opening and Closing Report\" + MyHelper.CompanyName + @"\Company Opening and Closing Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + AccessToken
                     + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
