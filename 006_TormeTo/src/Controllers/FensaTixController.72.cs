@@ -351,7 +351,7 @@ namespace TormeTo.Controllers
             var path2 = ContentFolder + "phantomjs\\";
 
             var cmdargs = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyWideSalesConversionReport?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") +
-                          "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" +
+                          "&pdf=" + pdf + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" +
                           FensaTix + "Company Sales Conversion Report\\" + MyHelper.CompanyName
                           + "\\Company Sales Conversion Report-" + MyHelper.CompanyName + "-"
                           + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + encrypttext +
