@@ -116,7 +116,7 @@ namespace TormeTo.Controllers
             var accesstoken = Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0); // store access token for service caller (phantomjs)
             string tempPath = ContentFolder + @"phantomjs\";
 
-            var args3 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/companyDailyReport?date=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \"" +
+            var args3 = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/companyDailyReport?date=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID ?? "") + "\" \"" +
                 "" + FensaTix + "Company Daily Report\\" + MyHelper.CompanyName + "\\" +
                 "Company Daily Report-" + MyHelper.CompanyName + "-" +
                 DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf" + "\" " + accesstoken + " \""
