@@ -176,7 +176,7 @@ namespace TormeTo.Controllers
             string path = ContentFolder + "phantomjs\\";
 
             #region Generate PDF
-            string argument = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/Statistics?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Dashboard Report\\" + MyHelper.CompanyName + "\\Dashboard Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + token + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
+            string argument = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/Statistics?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Dashboard Report\\" + MyHelper.CompanyName + "\\Dashboard Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + token + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
             Utility.CheckFunctionIsStillUsing("FensaTix-GenerateDashboardPDF", argument, "PhantomJSCheck");
 
@@ -213,7 +213,7 @@ namespace TormeTo.Controllers
             string path = ContentFolder + "phantomjs\\";
 
             #region Generate PDF
-            string argument = "generate_pdf.js \"" + TormeToURLPDF + "/FensaTix/CompanySalesConversionSummary?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Company Sales Conversion Summary Report\\" + MyHelper.CompanyName + "\\Company Sales Conversion Summary Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + token + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
+            string argument = "generate_pdf.js \"" + TormeToURLPDF + "/FensaTix/CompanySalesConversionSummary?start=" + Uri.EscapeDataString(start ?? "") + "&end=" + Uri.EscapeDataString(end ?? "") + "&pdf=" + pdf.ToString() + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Company Sales Conversion Summary Report\\" + MyHelper.CompanyName + "\\Company Sales Conversion Summary Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + token + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
             Utility.CheckFunctionIsStillUsing("FensaTix-GenerateCompanySalesConversionSummaryPDF", argument, "PhantomJSCheck");
 
