@@ -85,7 +85,7 @@ namespace TormeTo.Controllers
             var myToken = Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
             string path = ContentFolder + "phantomjs\\";
 
-            var arg = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyStoreHourReport?selectedDate=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + MyHelper.CompanyCode + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Company Opening and Closing Report\\" + MyHelper.CompanyName + "\\Company Opening and Closing Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + myToken + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
+            var arg = "generate_pdf.js \"" + TormeToURLPDF + "FensaTix/CompanyStoreHourReport?selectedDate=" + Uri.EscapeDataString(date ?? "") + "&pdf=" + pdf + "&pdfCompanyCode=" + Uri.EscapeDataString(MyHelper.CompanyCode) + "&selectedRegionID=" + Uri.EscapeDataString(selectedRegionID) + "\" \"" + FensaTix + "Company Opening and Closing Report\\" + MyHelper.CompanyName + "\\Company Opening and Closing Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf\" " + myToken + " \"" + TormeToURLPDF.Split('/')[2] + "\"";
 
             Utility.CheckFunctionIsStillUsing("FensaTix-GenerateCompanyStoreHourReportPDF", arg, "PhantomJSCheck");
 
