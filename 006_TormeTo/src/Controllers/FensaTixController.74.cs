@@ -37,6 +37,8 @@ namespace TormeTo.Controllers
             start.UseShellExecute = false;
             start.WorkingDirectory = path;
             System.Diagnostics.Process p = System.Diagnostics.Process.Start(start);
+            p.WaitForExit(120000);
+            if (!p.HasExited) p.Kill();
             #endregion
 
             var downloadLink = FensaTix + "Store Weekly Report\\" + MyHelper.CompanyName + "\\Store Weekly Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
@@ -75,6 +77,8 @@ namespace TormeTo.Controllers
             start.UseShellExecute = false;
             start.WorkingDirectory = path;
             System.Diagnostics.Process p = System.Diagnostics.Process.Start(start);
+            p.WaitForExit(120000);
+            if (!p.HasExited) p.Kill();
             #endregion
 
             var downloadLink = FensaTix + "Health Check Report\\" + MyHelper.CompanyName + "\\Health Check Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
@@ -185,6 +189,8 @@ namespace TormeTo.Controllers
             startInfo.UseShellExecute = false;
             startInfo.WorkingDirectory = path;
             System.Diagnostics.Process p = System.Diagnostics.Process.Start(startInfo);
+            p.WaitForExit(120000);
+            if (!p.HasExited) p.Kill();
             #endregion
 
             var downloadLink = FensaTix + "Dashboard Report\\" + MyHelper.CompanyName + "\\Dashboard Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
@@ -222,6 +228,8 @@ namespace TormeTo.Controllers
             startInfo.UseShellExecute = false;
             startInfo.WorkingDirectory = path;
             System.Diagnostics.Process p = System.Diagnostics.Process.Start(startInfo);
+            p.WaitForExit(120000);
+            if (!p.HasExited) p.Kill();
             #endregion
 
             var downloadLink = FensaTix + "Company Sales Conversion Summary Report\\" + MyHelper.CompanyName + "\\Company Sales Conversion Summary Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
