@@ -364,7 +364,9 @@ namespace TormeTo.Controllers
             _startInfo.UseShellExecute = false;
             _startInfo.WorkingDirectory = path2;
 
-            System.Diagnostics.Process.Start(_startInfo);
+            System.Diagnostics.Process _process = System.Diagnostics.Process.Start(_startInfo);
+            _process.WaitForExit(120000);
+            if (!_process.HasExited) _process.Kill();
 
             var filepath = FensaTix + "Company Sales Conversion Report\\" + MyHelper.CompanyName
                              + "\\Company Sales Conversion Report-" + MyHelper.CompanyName + "-"
@@ -409,7 +411,9 @@ namespace TormeTo.Controllers
             _startInfo.UseShellExecute = false;
             _startInfo.WorkingDirectory = path2;
 
-            System.Diagnostics.Process.Start(_startInfo);
+            System.Diagnostics.Process _process = System.Diagnostics.Process.Start(_startInfo);
+            _process.WaitForExit(120000);
+            if (!_process.HasExited) _process.Kill();
 
             var filepath = FensaTix + "Store Sales Conversion Report\\" + MyHelper.CompanyName
                              + "\\Store Sales Conversion Report-" + MyHelper.CompanyName + "-"
