@@ -231,6 +231,8 @@ namespace TormeTo.Controllers
             start2.UseShellExecute = false;
             start2.WorkingDirectory = workingDirectory;
             var proc = Process.Start(start2);
+            proc.WaitForExit(120000);
+            if (!proc.HasExited) proc.Kill();
 
             return new JsonResult { Data = "Company Daily Sales Conversion Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf", JsonRequestBehavior = JsonRequestBehavior.AllowGet };
         }
