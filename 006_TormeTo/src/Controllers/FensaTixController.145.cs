@@ -256,10 +256,12 @@ namespace TormeTo.Controllers
             start.UseShellExecute = false;
             start.WorkingDirectory = path;
             System.Diagnostics.Process process = System.Diagnostics.Process.Start(start);
+            process.WaitForExit(120000);
+            if (!process.HasExited) process.Kill();
 
             return new JsonResult
             {
-                Data = arg,
+                Data = "Store Daily Sales Conversion Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf",
                 JsonRequestBehavior = JsonRequestBehavior.AllowGet
             };
         }
