@@ -114,7 +114,7 @@ namespace TormeTo.Controllers
                 else
                 {
                     var areaConfig = areaConfigurationService.GetMany(x => x.AreaId == area);
-                    configSettings = areaConfig.GroupBy(x => x.CameraLineSetting.CameraId).ToDictionary(x => x.Key, y => y.FirstOrDefault(x => x.IsInLine));
+                    configSettings = areaConfig.Where(x => x.IsInLine).GroupBy(x => x.CameraLineSetting.CameraId).ToDictionary(x => x.Key, y => y.First());
                     camList = configSettings.Select(x => x.Value.CameraLineSetting.Camera);
                     level = DataRetrievalLevel.Area;
                     level_id = area;
