@@ -283,9 +283,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Email_templateLogo(HttpPostedFileBase emailTemplate_Logo)
         {
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Convert.ToString(Session["droplistnum"]);
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Convert.ToString(Session["indexlist"]);
             Session["indexlist"] = indexlist;
 
             // uploadnya images
@@ -324,9 +324,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Email_templateWatermark(HttpPostedFileBase emailTemplate_Watermark)
         {
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Convert.ToString(Session["droplistnum"]);
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Convert.ToString(Session["indexlist"]);
             Session["indexlist"] = indexlist;
 
             // uploadnya images
@@ -365,9 +365,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Email_templatePromotion(HttpPostedFileBase emailTemplate_Promotion)
         {
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Convert.ToString(Session["droplistnum"]);
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Convert.ToString(Session["indexlist"]);
             Session["indexlist"] = indexlist;
 
             // uploadnya images
