@@ -194,9 +194,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Video(HttpPostedFileBase video)
         {
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Session["droplistnum"] as string;
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Session["indexlist"] as string;
             Session["indexlist"] = indexlist;
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
@@ -358,9 +358,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult PhotoFrame(HttpPostedFileBase photoFrame)
         {
-            string droplistnum = Session["droplistnum"].ToString();
+            string droplistnum = Session["droplistnum"] as string;
             Session["droplistnum"] = droplistnum;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Session["indexlist"] as string;
             Session["indexlist"] = indexlist;
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
