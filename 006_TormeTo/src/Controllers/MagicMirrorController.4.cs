@@ -61,9 +61,9 @@ namespace TormeTo.Controllers
         [HttpPost]
         public ActionResult Voucher(HttpPostedFileBase Voucher)
         {
-            string menuId = Session["droplistnum"].ToString();
+            string menuId = Session["droplistnum"] as string;
             Session["droplistnum"] = menuId;
-            string indexlist = Session["indexlist"].ToString();
+            string indexlist = Session["indexlist"] as string;
             Session["indexlist"] = indexlist;
 
             var customization = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
