@@ -201,6 +201,8 @@ namespace TormeTo.Controllers
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
 
+            if (video == null)
+                return RedirectToAction("Video", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string fileName = Path.GetFileName(video.FileName);
             string path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\" + "Videos\\");           
 
@@ -365,6 +367,8 @@ namespace TormeTo.Controllers
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
 
+            if (photoFrame == null)
+                return RedirectToAction("PhotoFrame", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string fileName = Path.GetFileName(photoFrame.FileName);
             string extension = (Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
             if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
