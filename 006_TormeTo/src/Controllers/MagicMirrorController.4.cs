@@ -68,6 +68,8 @@ namespace TormeTo.Controllers
 
             var customization = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
 
+            if (Voucher == null)
+                return RedirectToAction("Voucher", "MagicMirror", new { droplistnum = menuId, indexlist = indexlist });
             var fileName = Path.GetFileName(Voucher.FileName);
             var path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\Vouchers\\");
             Voucher.SaveAs(path + fileName);
