@@ -543,6 +543,9 @@ namespace TormeTo.Controllers
 
                         // Get save path (C:\inetpub\wwwroot....)
                         string fileName = Path.GetFileName(file.FileName);
+                        string[] allowedLogoExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp" };
+                        if (!allowedLogoExtensions.Contains(Path.GetExtension(fileName).ToLowerInvariant()))
+                            throw new InvalidOperationException("Unsupported logo file type");
                         string savePath = thisFolderPath + fileName;
 
                         // Save to the company's product directory
