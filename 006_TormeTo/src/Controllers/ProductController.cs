@@ -546,6 +546,7 @@ namespace TormeTo.Controllers
                         string[] allowedLogoExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp" };
                         if (!allowedLogoExtensions.Contains(Path.GetExtension(fileName).ToLowerInvariant()))
                             throw new InvalidOperationException("Unsupported logo file type");
+                        fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
                         string savePath = thisFolderPath + fileName;
 
                         // Save to the company's product directory
