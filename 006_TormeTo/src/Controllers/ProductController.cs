@@ -292,6 +292,8 @@ namespace TormeTo.Controllers
                 String pathServer = MyHelper.CompanyCode + "/";
                 DirectoryInfo di = Directory.CreateDirectory(path);
 
+                if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(Path.GetExtension(qqfile.FileName).ToLowerInvariant()))
+                    throw new InvalidOperationException("Unsupported logo file type");
                 // Stored filename with GUID
                 String nameGuid = Guid.NewGuid().ToString().Replace("-", string.Empty).Substring(0, 8) + Path.GetFileName(qqfile.FileName);
                 path = path + nameGuid;
