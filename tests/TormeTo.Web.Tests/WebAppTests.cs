@@ -208,6 +208,17 @@ namespace TormeTo.Web.Tests
         }
 
         [Fact]
+        public void AdminCreatesTwoProducts()
+        {
+            // Each product gets its own id: a second one is not refused as a repeat of the first.
+            foreach (var serial in new[] { "P1", "P2" })
+            {
+                var reply = app.Client.PostAsync(SignedInWebApp.Root + "Product/Create", new FormUrlEncodedContent(new Dictionary<string, string> { ["Name"] = "Item " + serial, ["Price"] = "1.5", ["ProductSerial"] = serial + app.CompanyCode })).Result;
+                Assert.Contains("\"isSuccess\":true", reply.Content.ReadAsStringAsync().Result);
+            }
+        }
+
+        [Fact]
         public void AnActionTakingACounterBindsIt()
         {
             var reply = app.Client.PostAsync(SignedInWebApp.Root + "FensaTix/SetCounterFloorPlan", new FormUrlEncodedContent(new Dictionary<string, string> { ["ID"] = "0", ["FloorPlanID"] = "0" })).Result;
