@@ -109,8 +109,8 @@ namespace TormeTo.Services.CompositeService
                 .Select(s => new ActivityViewModel()
                 {
                     activityName = s.Name,
-                    startTime = s.startDate.ToString("dd/MM/yyyy HH:mm"),
-                    endTime = s.endDate.ToString("dd/MM/yyyy HH:mm"),
+                    startTime = s.startDate.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture),
+                    endTime = s.endDate.ToString("dd/MM/yyyy HH:mm", CultureInfo.InvariantCulture),
                 })
                 .ToList();
             return viewmodel;
