@@ -95,7 +95,7 @@ namespace TormeTo.Helper
         }
         public static string Analytics_TotalTransactionCount
         {
-            get { return Language.Resources.Language.Metrics_TotalTransactionValue; }
+            get { return Language.Resources.Language.Metrics_TransactionCount; }
         }
         public static string Analytics_Metrics
         {
