@@ -551,9 +551,11 @@ namespace TormeTo
                     // 0–1 and the month at 3–4. A shorter string throws, and an impossible date
                     // throws in the DateTime constructor.
                     var finanicalWeekDate = _companyService.GetCompany(companyID).Setting.FinancialWeekDate;
-                    // The year is always the current clock year, not the report's year. For
-                    // example, a setting of "01/04" gives 1 April of the current year.
-                    var todayFiscalDate = new DateTime(DateTime.Now.Year, Convert.ToInt32(finanicalWeekDate.Substring(3, 2)), Convert.ToInt32(finanicalWeekDate.Substring(0, 2)));
+                    // The year is the report end date's year, moved back one year when that start
+                    // would fall after the end date. For example, a setting of "01/04" gives 1 April.
+                    var todayFiscalDate = new DateTime(endd.Year, Convert.ToInt32(finanicalWeekDate.Substring(3, 2)), Convert.ToInt32(finanicalWeekDate.Substring(0, 2)));
+                    if (todayFiscalDate > endd)
+                        todayFiscalDate = todayFiscalDate.AddYears(-1);
 
                     if (dateFormat == "dateFirst")
                     {
