@@ -409,9 +409,11 @@ namespace TormeTo
                     //Branch Financial Date Setting
                     string getBranchFinancialDateSetting = companyService.GetCompany(companyId).Setting.FinancialWeekDate;
                     // FinancialWeekDate is read with the day in characters 0-1 and the month in
-                    // characters 3-4, e.g. "05/04/..." gives 5 April. The current year is used,
-                    // not the stored one.
-                    DateTime getBranchFinancialDate = new DateTime(DateTime.Now.Year, Convert.ToInt32(getBranchFinancialDateSetting.Substring(3, 2)), Convert.ToInt32(getBranchFinancialDateSetting.Substring(0, 2)));
+                    // characters 3-4, e.g. "05/04/..." gives 5 April. The year is the report end
+                    // date's year, moved back one year when that start would fall after the end date.
+                    DateTime getBranchFinancialDate = new DateTime(currentEnd.Year, Convert.ToInt32(getBranchFinancialDateSetting.Substring(3, 2)), Convert.ToInt32(getBranchFinancialDateSetting.Substring(0, 2)));
+                    if (getBranchFinancialDate > currentEnd)
+                        getBranchFinancialDate = getBranchFinancialDate.AddYears(-1);
                     // Link dates follow the same dateFirst choice as the report parameters, so the
                     // target page parses them the same way.
                     if (dateFormat == "dateFirst")
