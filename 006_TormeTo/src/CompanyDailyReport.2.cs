@@ -60,11 +60,11 @@ namespace TormeTo
                 DateTime today = new DateTime();
                 if (dateFormatParm == "dateFirst")
                 {
-                    today = DateTime.ParseExact(strDate, "dd/MM/yyyy", cultureInfo);
+                    today = DateTime.ParseExact(strDate, new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, cultureInfo, DateTimeStyles.None);
                 }
                 else
                 {
-                    today = DateTime.ParseExact(strDate, "MM/dd/yyyy", cultureInfo);
+                    today = DateTime.ParseExact(strDate, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, cultureInfo, DateTimeStyles.None);
                     dateFormat = 2;
                 }
 
