@@ -76,9 +76,9 @@ namespace TormeTo {
                 if(dateFormat == "dateFirst") {
                     // ParseExact throws on any other layout, and the catch below then only logs,
                     // so the report renders with no data bound.
-                    maxDate = DateTime.ParseExact(Date.ToString(), "dd/MM/yyyy", culture);
+                    maxDate = DateTime.ParseExact(Date.ToString(), new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, culture, System.Globalization.DateTimeStyles.None);
                 } else {
-                    maxDate = DateTime.ParseExact(Date.ToString(), "MM/dd/yyyy", culture);
+                    maxDate = DateTime.ParseExact(Date.ToString(), new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, System.Globalization.DateTimeStyles.None);
                 }
 
                 // This value is not read again below; the windows that follow are each computed
