@@ -49,11 +49,11 @@ namespace TormeTo
                 DateTime selectedDate = new DateTime();
                 if (dateFormat == "dateFirst")
                 {
-                    selectedDate = DateTime.ParseExact(date, "dd/MM/yyyy", provider);
+                    selectedDate = DateTime.ParseExact(date, new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, provider, DateTimeStyles.None);
                 }
                 else
                 {
-                    selectedDate = DateTime.ParseExact(date, "MM/dd/yyyy", provider);
+                    selectedDate = DateTime.ParseExact(date, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, provider, DateTimeStyles.None);
                     reportSelectedDateReturnFormat = 2;
                 }
 
