@@ -39,11 +39,11 @@ namespace TormeTo
                 // format.
                 if (dateFormate == "dateFirst")
                 {
-                    dateS = DateTime.ParseExact(Date, "dd/MM/yyyy", provider);
+                    dateS = DateTime.ParseExact(Date, new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, provider, System.Globalization.DateTimeStyles.None);
                 }
                 else
                 {
-                    dateS = DateTime.ParseExact(Date, "MM/dd/yyyy", provider);
+                    dateS = DateTime.ParseExact(Date, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, provider, System.Globalization.DateTimeStyles.None);
                     dateFormat = 2;
                 }
                 System.DayOfWeek dow = dateS.DayOfWeek;
