@@ -63,11 +63,11 @@ namespace TormeTo
                 // links.
                 if (dateFormat == "dateFirst")
                 {
-                    dt = DateTime.ParseExact(date, "dd/MM/yyyy", culture);
+                    dt = DateTime.ParseExact(date, new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, culture, System.Globalization.DateTimeStyles.None);
                 }
                 else
                 {
-                    dt = DateTime.ParseExact(date, "MM/dd/yyyy", culture);
+                    dt = DateTime.ParseExact(date, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, System.Globalization.DateTimeStyles.None);
                     DateFormat = 2;
                 }
                 var dow = dt.DayOfWeek;
