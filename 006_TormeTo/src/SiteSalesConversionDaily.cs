@@ -151,12 +151,12 @@ namespace TormeTo
                 // pattern throws FormatException, which the catch below logs.
                 if (dateFormat == "dateFirst" )
                 {
-                startDate = DateTime.ParseExact(Date, "dd/MM/yyyy", culture);
+                startDate = DateTime.ParseExact(Date, new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, culture, DateTimeStyles.None);
 
                 }
                 else
                 {
-                startDate = DateTime.ParseExact(Date, "MM/dd/yyyy", culture);
+                startDate = DateTime.ParseExact(Date, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, DateTimeStyles.None);
                 numDateFormat = 2;
 
                 }
