@@ -107,11 +107,11 @@ namespace TormeTo
                 //Check date
                 if (dateFormat == "dateFirst")
                 {
-                    maxDate = DateTime.ParseExact(date.ToString(), "dd/MM/yyyy", ci);
+                    maxDate = DateTime.ParseExact(date.ToString(), new[] { "dd'/'MM'/'yyyy", "dd/MM/yyyy" }, ci, DateTimeStyles.None);
                 }
                 else
                 {
-                    maxDate = DateTime.ParseExact(date.ToString(), "MM/dd/yyyy", ci);
+                    maxDate = DateTime.ParseExact(date.ToString(), new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, ci, DateTimeStyles.None);
                 }
                 // startdate is 70 days before the requested date.
                 startdate = maxDate.AddDays(-70);
