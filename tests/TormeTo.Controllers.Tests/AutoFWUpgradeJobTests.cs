@@ -20,5 +20,17 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(new[] { "1.3.20", "1.4.9", "1.4.12b" }, outdated);
         }
+
+        [Fact]
+        public void checkCameraVersion_goes_on_past_a_camera_with_a_short_firmware_version()
+        {
+            var job = new AutoFWUpgradeJob(null, null, null, null, null);
+            var cameras = new[] { "1.3.20", "1.4", "1.4.9" }
+                .Select((v, i) => new FFCamera { ID = i, CameraFirmwareVersion = v }).ToList();
+
+            var outdated = job.checkCameraVersion(cameras, "1.4.12c").Select(c => c.CameraFirmwareVersion);
+
+            Assert.Equal(new[] { "1.3.20", "1.4.9" }, outdated);
+        }
     }
 }
