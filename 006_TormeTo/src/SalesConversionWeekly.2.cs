@@ -46,14 +46,15 @@ namespace TormeTo {
 
                 #region Define Date
 
-                // GetCompany is called with the code before the empty-code check further down. The
-                // company setting lookup depends on the ID returned here.
+                // GetCompany is called with the code before the empty-code check further down. With
+                // no company found, the setting lookup takes the first company setting.
                 Models.Company company = CompanyService.GetCompany(companyCode);
 
                 string fontName = Helper.Utility.Telerik_GetDefaultFontName();
                 // companySetting may be null. The first-day-of-week choice below handles that case
                 // and falls back to Monday.
-                Models.CompanySetting companySetting = CompanySettingService.GetCompanySetting(w => w.CompanyId == company.ID);
+                long companyLookupId = company != null ? company.ID : 0;
+                Models.CompanySetting companySetting = CompanySettingService.GetCompanySetting(w => company == null || w.CompanyId == companyLookupId);
                 long companyId = 0;
                 // An empty company code falls back to the setting's company. The company is
                 // fetched a second time here, although the one loaded above is the same record.
