@@ -42,17 +42,17 @@ namespace TormeTo.Services.SingularService
             // selectStartDate's year.
             if (companySetting != null)
             {
-                // FinancialWeekDate is split on '/' as a two-part day and month value. This
-                // comparison always reads part [1] as the month and part [0] as the day, whatever
-                // DateFormat says. For example, with "01/07" and selectStartDate 15 Mar 2024, 3 <
-                // 7 gives yearEnd 2023.
-                if (selectStartDate.Month < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]))
+                // FinancialWeekDate is split on '/' as a two-part day and month value. As below,
+                // DateFormat decides which part is the month and which the day. For example, with
+                // "01/07", "dateFirst" and selectStartDate 15 Mar 2024, 3 < 7 gives yearEnd 2023.
+                int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
+                if (selectStartDate.Month < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
                 {
                     // The selected date falls before this year's financial start, so the financial
                     // year began in the previous calendar year.
                     yearEnd--;
                 }
-                else if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]) && selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]))
+                else if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]) && selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1 - monthPart]))
                 {
                     yearEnd--;
                 }
