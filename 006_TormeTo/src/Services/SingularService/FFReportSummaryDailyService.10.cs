@@ -26,16 +26,17 @@ namespace TormeTo.Services.SingularService
             int selectedYear = selectStartDate.Year;
             if (companySetting != null)
             {
-                // FinancialWeekDate is split on '/'; part [1] is compared as the month and part
-                // [0] as the day. selectedYear steps back one year when selectStartDate falls
-                // before that day and month in its own calendar year. For example, with "01/04"
+                // FinancialWeekDate is split on '/'; as below, DateFormat decides which part is
+                // the month and which the day. selectedYear steps back one year when selectStartDate falls
+                // before that day and month in its own calendar year. For example, with "01/04", "dateFirst"
                 // and a start of 10 Feb 2024, month 2 is less than 4, so selectedYear becomes
                 // 2023.
-                if (selectStartDate.Month >= Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]))
+                int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
+                if (selectStartDate.Month >= Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
                 {
                     // Same month as the configured start but an earlier day still belongs to the
-                    // previous financial year. With "15/04", 10 Apr 2024 gives selectedYear 2023.
-                    if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]) && selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]))
+                    // previous financial year. With "15/04" and "dateFirst", 10 Apr 2024 gives selectedYear 2023.
+                    if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]) && selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1 - monthPart]))
                     {
                         selectedYear--;
                     }
