@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Databases;
+using TormeTo.Helper;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
@@ -12,9 +13,10 @@ using Xunit;
 namespace TormeTo.Composite.Tests
 {
     /// <summary>
-    /// The hourly analytic report (FensaTix hourly charts and exports of a branch's counters):
+    /// The analytic reports of a branch's counters (FensaTix hourly charts and daily exports):
     /// FFCompositeService.AnalyticReportDataByHour over the camera, operating-hour and hourly value
-    /// services, on the SQL Server stand-in.
+    /// services, and AnalyticReportDataByDayinExport over the daily summaries, on the SQL Server
+    /// stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class AnalyticHourlyTests
@@ -23,7 +25,7 @@ namespace TormeTo.Composite.Tests
         public AnalyticHourlyTests(ServerFixture f)
         {
             this.f = f;
-            f.CreateTables("FFCameras", "FFBranchOperatingHours", "FFCameraHourlyValues");
+            f.CreateTables("FFCameras", "FFBranchOperatingHours", "FFCameraHourlyValues", "FFReportSummaryDailies");
         }
 
         static T Dated<T>(T row)
@@ -76,6 +78,36 @@ namespace TormeTo.Composite.Tests
                 Assert.Equal(24, hours.Count);
                 Assert.Equal(0, hours.Single(h => h.ValueDateTime == monday.AddHours(8)).ValueIn);
                 Assert.Equal(5 + 3, hours.Single(h => h.ValueDateTime == monday.AddHours(10)).ValueIn);
+            }
+        }
+
+        [Fact]
+        public void ADaysNewAndReturningVisitorsShareItsVisitors()
+        {
+            var monday = new DateTime(2024, 3, 4);
+            var day = Utility.ConvertToTimestamp(monday);
+            using (var db = new TormeToContext())
+            {
+                // two counters of branch 3 on one day: 100 visitors, 4 new and 4 returning customers
+                db.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = 31, BranchId = 3, Date = day, ValueIn = 60, NewCustomer = 3, WeeklyCustomer = 1 });
+                db.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = 32, BranchId = 3, Date = day, ValueIn = 40, NewCustomer = 1, MonthlyCustomer = 3 });
+                db.SaveChanges();
+            }
+
+            AutoMapper.Mapper.Reset();
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            using (var db = new DatabaseFactory())
+            {
+                var ctor = typeof(FFCompositeService).GetConstructors().Single();
+                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters()
+                    .Select(p => p.ParameterType == typeof(IFFReportSummaryDailyRepository) ? new FFReportSummaryDailyRepository(db) : null).ToArray());
+
+                var days = service.AnalyticReportDataByDayinExport(new List<long> { 31, 32 }, monday, monday.AddDays(1));
+
+                var row = days.Single();
+                Assert.Equal(100, row.ValueIn);
+                Assert.Equal(50, row.RealNewCustomer);
+                Assert.Equal(50, row.RealReturningCustomer);
             }
         }
     }
