@@ -486,6 +486,8 @@ namespace TormeTo.Controllers
         public bool createPDFHTML(string htmlLocation, List<MMHealthCheck> model)
         {
             bool result = false;
+            StreamReader sr = null;
+            FileStream f1 = null;
 
             try
             {
@@ -513,8 +515,8 @@ namespace TormeTo.Controllers
                     System.IO.File.Delete(htmlLocation);
 
                 var sb = new System.Text.StringBuilder();
-                var sr = new StreamReader(link, System.Text.Encoding.Default);
-                var f1 = System.IO.File.Create(htmlLocation);
+                sr = new StreamReader(link, System.Text.Encoding.Default);
+                f1 = System.IO.File.Create(htmlLocation);
                 string line;
 
                 while ((line = sr.ReadLine()) != null)
@@ -536,6 +538,13 @@ namespace TormeTo.Controllers
             catch (Exception ex)
             {
                 ex.Message.ToString();
+            }
+            finally
+            {
+                if (f1 != null)
+                    f1.Dispose();
+                if (sr != null)
+                    sr.Dispose();
             }
 
             return result;
