@@ -26,7 +26,7 @@ namespace TormeTo.Controllers
 
             var culture = new CultureInfo(MyHelper.Language);
             var check = false;
-            var operatingDate = DateTime.ParseExact(startd, "MM/dd/yyyy", culture);
+            var operatingDate = DateTime.ParseExact(startd, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, DateTimeStyles.None);
             var startingDateCtr = 0;
             while (!check && startingDateCtr < 7)
             {
@@ -75,7 +75,7 @@ namespace TormeTo.Controllers
             if (startingDateCtr < 7)
                 dateString = operatingDate.ToString(dateFormatString);
             else
-                dateString = DateTime.ParseExact(startd, "MM/dd/yyyy", culture).ToString();
+                dateString = DateTime.ParseExact(startd, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, DateTimeStyles.None).ToString();
  
             var jsonObj = new { operatingDate = dateString, dayOfWeek = operatingDate.DayOfWeek };
             return new JsonResult
@@ -97,7 +97,7 @@ namespace TormeTo.Controllers
 
             var culture = new CultureInfo(MyHelper.Language);
             var check = false;
-            var operatingDate = DateTime.ParseExact(startd, "MM/dd/yyyy", culture);
+            var operatingDate = DateTime.ParseExact(startd, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, DateTimeStyles.None);
      
             while (!check)
             {
@@ -120,7 +120,7 @@ namespace TormeTo.Controllers
                     && !ffBranchSpecialOperatingHourService.GetSiteSpecialOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).Any(x => !x.isDayOff && x.Date.Date < operatingDate.Date))
                 {
                     //no eligible operating date remains, fall back to the starting date
-                    operatingDate = DateTime.ParseExact(startd, "MM/dd/yyyy", culture);
+                    operatingDate = DateTime.ParseExact(startd, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, DateTimeStyles.None);
                     check = true;
                 }
                 else
