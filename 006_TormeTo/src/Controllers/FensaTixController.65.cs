@@ -231,10 +231,17 @@ namespace TormeTo.Controllers
         }
 
 
+        /// <summary>Whether a requested company code names a company other than the signed-in user's
+        /// (a demo user's is "demo"); a superadmin reads every company, and no code means the user's own.</summary>
+        private bool IsAnotherCompanyCode(string companyCode)
+        {
+            return companyCode != null && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase);
+        }
+
         [HttpGet]
         public JsonResult AnalyticReportDataByHourinExport(string startDate, string endDate, bool inonly, bool outonly, bool outsidetrafficonly, long branchId = 0, long cameraId = 0, string companyCode = null)
         {
-            if (companyCode != null && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase))
+            if (IsAnotherCompanyCode(companyCode))
             {
                 throw new HttpException(403, "Forbidden");
             }

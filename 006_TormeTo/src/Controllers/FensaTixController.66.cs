@@ -32,7 +32,7 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult AnalyticReportDataByDayinExport(string startDate, string endDate, bool inonly, bool outonly, bool outsidetrafficonly, bool turninrate, bool dwelltime, bool returningandnewcustomer, long branchId = 0, long cameraId = 0, string companyCode = "null", bool Schedule = false)
         {
-            if (companyCode != null && companyCode != "null" && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase))
+            if (companyCode != "null" && IsAnotherCompanyCode(companyCode))
             {
                 throw new HttpException(403, "Forbidden");
             }
@@ -341,7 +341,7 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult getSalesConversionDatainExport(string startDate, string endDate, long branchId = 0, long cameraId = 0, string companyCode = null, string selectedRegionID = "")
         {
-            if (companyCode != null && MyHelper.Role != "superadmin" && !string.Equals(companyCode, MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, StringComparison.OrdinalIgnoreCase))
+            if (IsAnotherCompanyCode(companyCode))
             {
                 throw new HttpException(403, "Forbidden");
             }
