@@ -28,7 +28,7 @@ namespace TormeTo.Controllers
             else
             {
                 ReturnMerchandiseAuthorisation rmaItem = returnMerchandiseAuthorisationService.GetReturnMerchandiseAuthorisation(w => w.ID == rmaID);
-                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta")
+                if (!SeesEveryReseller())
                 {
                     if (rmaItem.ResellerID == user.ID)// restrict if it is not your own rma item
                     {
@@ -84,14 +84,20 @@ namespace TormeTo.Controllers
             }
 
         }
+        /// <summary>Whether the signed-in user sees and changes every reseller's records (a superadmin, or
+        /// the user "meta"); any other user only the records of which it is the reseller.</summary>
+        private bool SeesEveryReseller()
+        {
+            return MyHelper.Role == "superadmin" || MyHelper.UserName == "meta";
+        }
+
         [HttpPost]
         public JsonResult UpdateReturnMerchandiseAuthorisation(int returnMerchandiseAuthorisationID, string returnMerchandiseAuthorisationStatus, string fensaTixRemarks)
         {
             try
             {
                 var returnMerchandiseAuthorisationObject = returnMerchandiseAuthorisationService.GetReturnMerchandiseAuthorisation(w => w.ID == returnMerchandiseAuthorisationID);
-                var user = userService.GetUser(MyHelper.UserName);
-                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && returnMerchandiseAuthorisationObject.ResellerID != user.ID)
+                if (!SeesEveryReseller() && returnMerchandiseAuthorisationObject.ResellerID != userService.GetUser(MyHelper.UserName).ID)
                 {
                     return Json(new { Message = "", Code = Status.UpdateReturnMerchandiseAuthorisationFailed }, JsonRequestBehavior.AllowGet);
                 }
@@ -115,8 +121,7 @@ namespace TormeTo.Controllers
         {
             try
             {
-                var user = userService.GetUser(MyHelper.UserName);
-                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && returnMerchandiseAuthorisationService.GetReturnMerchandiseAuthorisation(w => w.ID == returnMerchandiseAuthorisationID).ResellerID != user.ID)
+                if (!SeesEveryReseller() && returnMerchandiseAuthorisationService.GetReturnMerchandiseAuthorisation(w => w.ID == returnMerchandiseAuthorisationID).ResellerID != userService.GetUser(MyHelper.UserName).ID)
                 {
                     return Json(new { Message = "", Code = Status.DeleteReturnMerchandiseAuthorisationFailed }, JsonRequestBehavior.AllowGet);
                 }
@@ -158,8 +163,7 @@ namespace TormeTo.Controllers
             try
             {
                 var projectTrackerObject = projectTrackerService.GetProjectTracker(w => w.ID == projectTrackerID);
-                var user = userService.GetUser(MyHelper.UserName);
-                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && projectTrackerObject.ResellerID != user.ID)
+                if (!SeesEveryReseller() && projectTrackerObject.ResellerID != userService.GetUser(MyHelper.UserName).ID)
                 {
                     return Json(new { Message = "", Code = Status.UpdateProjectTrackerFailed }, JsonRequestBehavior.AllowGet);
                 }
@@ -183,8 +187,7 @@ namespace TormeTo.Controllers
         {
             try
             {
-                var user = userService.GetUser(MyHelper.UserName);
-                if (MyHelper.Role != "superadmin" && MyHelper.UserName != "meta" && projectTrackerService.GetProjectTracker(w => w.ID == projectTrackerID).ResellerID != user.ID)
+                if (!SeesEveryReseller() && projectTrackerService.GetProjectTracker(w => w.ID == projectTrackerID).ResellerID != userService.GetUser(MyHelper.UserName).ID)
                 {
                     return Json(new { Message = "", Code = Status.DeleteProjectTrackerFailed }, JsonRequestBehavior.AllowGet);
                 }
