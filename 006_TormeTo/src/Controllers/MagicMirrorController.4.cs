@@ -71,7 +71,7 @@ namespace TormeTo.Controllers
             if (Voucher == null)
                 return RedirectToAction("Voucher", "MagicMirror", new { droplistnum = menuId, indexlist = indexlist });
             var fileName = Path.GetFileName(Voucher.FileName);
-            if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains((Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant()))
+            if (!Utility.IsImageFileName(fileName))
                 return RedirectToAction("Voucher", "MagicMirror", new { droplistnum = menuId, indexlist = indexlist });
             var path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\Vouchers\\");
             Voucher.SaveAs(path + fileName);

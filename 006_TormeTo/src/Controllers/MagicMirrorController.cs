@@ -370,8 +370,7 @@ namespace TormeTo.Controllers
             if (photoFrame == null)
                 return RedirectToAction("PhotoFrame", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string fileName = Path.GetFileName(photoFrame.FileName);
-            string extension = (Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
-            if (!new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(extension))
+            if (!Utility.IsImageFileName(fileName))
                 return RedirectToAction("PhotoFrame", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\" + "PhotoFrames\\");
 

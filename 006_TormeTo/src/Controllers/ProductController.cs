@@ -292,7 +292,7 @@ namespace TormeTo.Controllers
                 String pathServer = MyHelper.CompanyCode + "/";
                 DirectoryInfo di = Directory.CreateDirectory(path);
 
-                if (!new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" }.Contains(Path.GetExtension(qqfile.FileName).ToLowerInvariant()))
+                if (!Utility.IsImageFileName(qqfile.FileName))
                     throw new InvalidOperationException("Unsupported logo file type");
                 // Stored filename with GUID
                 String nameGuid = Guid.NewGuid().ToString().Replace("-", string.Empty).Substring(0, 8) + Path.GetFileName(qqfile.FileName);
@@ -360,8 +360,7 @@ namespace TormeTo.Controllers
 
                         // Get save path (C:\inetpub\wwwroot....)
                         string fileName = Path.GetFileName(file.FileName);
-                        string[] allowedLogoExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp" };
-                        if (!allowedLogoExtensions.Contains(Path.GetExtension(fileName).ToLowerInvariant()))
+                        if (!Utility.IsImageFileName(fileName))
                             throw new InvalidOperationException("Unsupported logo file type");
                         fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
                         string savePath = thisFolderPath + fileName;
@@ -545,8 +544,7 @@ namespace TormeTo.Controllers
 
                         // Get save path (C:\inetpub\wwwroot....)
                         string fileName = Path.GetFileName(file.FileName);
-                        string[] allowedLogoExtensions = { ".png", ".jpg", ".jpeg", ".gif", ".bmp" };
-                        if (!allowedLogoExtensions.Contains(Path.GetExtension(fileName).ToLowerInvariant()))
+                        if (!Utility.IsImageFileName(fileName))
                             throw new InvalidOperationException("Unsupported logo file type");
                         fileName = Guid.NewGuid().ToString("N") + "_" + fileName;
                         string savePath = thisFolderPath + fileName;

@@ -403,6 +403,13 @@ namespace TormeTo.Helper
             return DateTime.Parse(monthYear, getCultureInfo(language));
         }
 
+        /// <summary>Whether a file name ends in one of the image types the uploads take (.jpg, .jpeg,
+        /// .png, .gif, .bmp), in any letter case.</summary>
+        public static bool IsImageFileName(string fileName)
+        {
+            return new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains((Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant());
+        }
+
         public static bool IsCounterOnline(long lastHeartBeat, long thresholdMinutes = 60)
         {
             return CounterLastOnlineMinute(lastHeartBeat) <= thresholdMinutes;
