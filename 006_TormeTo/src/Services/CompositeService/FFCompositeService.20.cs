@@ -77,9 +77,9 @@ namespace TormeTo.Services.CompositeService
 
             DateTime date = DateTime.Now.Date;
             var monday = -35;
-            var start = date.AddDays(monday + 7 - ((int)DateTime.Now.DayOfWeek + 6) % 7);
+            var start = Utility.GetFirstDayOfWeekDate(date, DayOfWeek.Monday).AddDays(monday + 7);
             date = DateTime.Now.Date;
-            var sundayAgo4Weeks = date.AddDays(-22 - ((int)DateTime.Now.DayOfWeek + 6) % 7);
+            var sundayAgo4Weeks = Utility.GetFirstDayOfWeekDate(date, DayOfWeek.Monday).AddDays(-22);
             DateTime end = sundayAgo4Weeks.AddDays(1);
 
             var footWeeksAgo7Days = ffCameraHourlyValueService.GetCameraHourlyValues(v => camIds.Contains(v.CameraId) && v.ValueDateTime >= start && v.ValueDateTime < end).GroupBy(g => new { g.CameraId, g.ValueDateTime.Date }).Select(s => new SummaryDailyVM

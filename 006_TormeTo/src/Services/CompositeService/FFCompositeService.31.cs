@@ -27,9 +27,9 @@ namespace TormeTo.Services.CompositeService
             // Wednesday (3), ft is today minus 16 and tt is today minus 10. Adding 7 gives minus 9
             // to minus 3, which is the last full week. On a Sunday, the later window is minus
             // 13 to minus 7.
-            int daysSinceMonday = ((int)DateTime.Now.DayOfWeek + 6) % 7;
-            DateTime ft = DateTime.Now.Date.AddDays(-14 - daysSinceMonday);
-            DateTime tt = DateTime.Now.Date.AddDays(-8 - daysSinceMonday);
+            DateTime thisMonday = Utility.GetFirstDayOfWeekDate(DateTime.Now, DayOfWeek.Monday);
+            DateTime ft = thisMonday.AddDays(-14);
+            DateTime tt = thisMonday.AddDays(-8);
             List<FFReportSummaryDaily> linedata = ffReportSummaryDailyService.GetCounting(cameraIds, ft, tt);
             List<FFReportSummaryDaily> linedata2 = ffReportSummaryDailyService.GetCounting(cameraIds, ft.AddDays(7), tt.AddDays(7));
             // Merges duplicate rows for the same camera and day into one by summing the counts.

@@ -27,9 +27,9 @@ namespace TormeTo.Services.CompositeService
             // From Monday to Monday three weeks back, then Sunday six days later. Sunday counts as
             // the last day of its week, so on a Wednesday (3) the range is today-23 to today-17. On
             // a Sunday it is today-27 to today-21. The range always spans seven days.
-            int daysSinceMonday = ((int)DateTime.Now.DayOfWeek + 6) % 7;
-            var from = DateTime.Now.Date.AddDays(-21 - daysSinceMonday);
-            var to = DateTime.Now.Date.AddDays(-15 - daysSinceMonday);
+            var thisMonday = TormeTo.Helper.Utility.GetFirstDayOfWeekDate(DateTime.Now, DayOfWeek.Monday);
+            var from = thisMonday.AddDays(-21);
+            var to = thisMonday.AddDays(-15);
             var listData1 = ffReportSummaryDailyService.GetCounting(listCamId, from, to);
             // The second week is the same range shifted forward seven days.
             var listData2 = ffReportSummaryDailyService.GetCounting(listCamId, from.AddDays(7), to.AddDays(7));

@@ -33,9 +33,9 @@ namespace TormeTo.Services.CompositeService
             // The window depends on DayOfWeek, where Sunday is 0. On a Wednesday (3), the start is
             // today minus 16 days and the end is today minus 10 days. That gives Monday through
             // Sunday of the week before last.
-            int daysSinceMonday = ((int)DateTime.Now.DayOfWeek + 6) % 7;
-            DateTime reportStartAt = DateTime.Now.Date.AddDays(-14 - daysSinceMonday);
-            DateTime reportEndAt = DateTime.Now.Date.AddDays(-8 - daysSinceMonday);
+            DateTime thisMonday = Utility.GetFirstDayOfWeekDate(DateTime.Now, DayOfWeek.Monday);
+            DateTime reportStartAt = thisMonday.AddDays(-14);
+            DateTime reportEndAt = thisMonday.AddDays(-8);
 
             // This earlier week is what fills LastWeek7Days and LastWeekTotal further down.
             var cameraCounting = ffReportSummaryDailyService.GetCounting(cameraIds, reportStartAt, reportEndAt);

@@ -26,14 +26,13 @@ namespace TormeTo.Services.CompositeService
             if (cameraIds.Count == 0)
                 return model;
             
-            // sdate is the Monday of the week before last. DayOfWeek counts Sunday as 0, so a
-            // Sunday is counted as 7 and treated as the last day of its own week. On a Wednesday (3) the offset is
-            // -14-3+1 = -16, which lands on a Monday.
-            int dayOfWeek = DateTime.Now.DayOfWeek == DayOfWeek.Sunday ? 7 : (int)DateTime.Now.DayOfWeek;
-            DateTime sdate = DateTime.Now.Date.AddDays(-14 - dayOfWeek + 1);
-            // edate is the Sunday that closes the sdate week (-7-3 = -10 on a Wednesday), so the
+            // sdate is the Monday of the week before last, a Sunday being the last day of its own
+            // week; on a Wednesday it is today minus 16.
+            DateTime thisMonday = Utility.GetFirstDayOfWeekDate(DateTime.Now, DayOfWeek.Monday);
+            DateTime sdate = thisMonday.AddDays(-14);
+            // edate is the Sunday that closes the sdate week (today minus 10 on a Wednesday), so the
             // range is exactly seven days.
-            DateTime edate = DateTime.Now.Date.AddDays(-7 - dayOfWeek);
+            DateTime edate = thisMonday.AddDays(-8);
 
             // AddYears keeps the calendar date rather than the weekday, so the year-earlier range
             // need not start on a Monday.

@@ -33,14 +33,10 @@ namespace TormeTo.Services.CompositeService
                 // The week bounds are worked out again for each camera, so a run that crosses
                 // midnight can give cameras different weeks.
                 var now = DateTime.Now.Date;
-                // DayOfWeek counts Sunday as 0. On a Wednesday (3) this is -2, so start is that
-                // week's Monday. On a Sunday it is -6, so start is the Monday before.
-                int thisWeekStart = -(((int)now.DayOfWeek + 6) % 7);
-                // With Wednesday as today this is +4, which is six days after start.
-                int thisWeekEnd = thisWeekStart + 6;
-
-                var start = now.AddDays(thisWeekStart);
-                var end = now.AddDays(thisWeekEnd);
+                // start is this week's Monday (on a Sunday, the Monday before) and end the Sunday
+                // six days after it.
+                var start = Utility.GetFirstDayOfWeekDate(now, DayOfWeek.Monday);
+                var end = start.AddDays(6);
 
                 // With start as Monday M, counting1 asks for M-14 to M-7 and counting2 for M-7 to
                 // M. Whether the end day is included depends on GetCounting.
@@ -103,11 +99,8 @@ namespace TormeTo.Services.CompositeService
                 item.ThisWeek7Days = new List<FFCameraCountingValueDayViewModel>();
 
                 var now = DateTime.Now.Date;
-                int thisWeekStart = -(((int)now.DayOfWeek + 6) % 7);
-                int thisWeekEnd = thisWeekStart + 6;
-
-                var start = now.AddDays(thisWeekStart);
-                var end = now.AddDays(thisWeekEnd);
+                var start = Utility.GetFirstDayOfWeekDate(now, DayOfWeek.Monday);
+                var end = start.AddDays(6);
 
                 var counting1 = ffCameraCountingValueService.GetCounting(camera.ID, start.AddDays(-14), end.AddDays(-13)).GroupBy(g => new { g.ValueDateTime.Date });
                 var counting2 = ffCameraCountingValueService.GetCounting(camera.ID, start.AddDays(-7), end.AddDays(-6)).GroupBy(g => new { g.ValueDateTime.Date });
