@@ -314,7 +314,7 @@ namespace TormeTo.Services.CompositeService
             var reportVM = new List<BranchSummaryHourlyReportViewModel>();
 
             if (endDateTime != null)
-                reportVM = GetBranchSummaryWeeklyReportsHourly(startDateTime, endDateTime ?? System.DateTime.Today, siteRegionTag, branchId, firstDayOfWeek.Value, scReport, comCode, userRole);
+                reportVM = GetBranchSummaryWeeklyReportsHourly(startDateTime, endDateTime ?? System.DateTime.Today, siteRegionTag, branchId, firstDayOfWeek ?? DayOfWeek.Monday, scReport, comCode, userRole);
             else
                 reportVM = GetBranchSummaryDailyReportsHourly(startDateTime, siteRegionTag, branchId, scReport, comCode, userRole);
 
@@ -413,9 +413,11 @@ namespace TormeTo.Services.CompositeService
         {
 
             long dateVar = selectedDate.ConvertToTimestamp();
-            // The filter on UpdatedDateTime uses exact equality, so only cameras whose timestamp
-            // equals selectedDate exactly are matched. dateVar is never used.
-            var cameras = ffCameraService.GetCameras(w => w.UpdatedDateTime == selectedDate && w.CameraFirmwareVersion == firmwareVersion)
+            // The filter on UpdatedDateTime matches any time on the calendar day of selectedDate.
+            // dateVar is never used.
+            DateTime dayStart = selectedDate.Date;
+            DateTime dayEnd = dayStart.AddDays(1);
+            var cameras = ffCameraService.GetCameras(w => w.UpdatedDateTime >= dayStart && w.UpdatedDateTime < dayEnd && w.CameraFirmwareVersion == firmwareVersion)
                 .Select(s => s.ID);
             // The counting window spans 14 days on either side of selectedDate.
             long startDate = selectedDate.AddDays(-14).ConvertToTimestamp();
