@@ -56,7 +56,8 @@ namespace TormeTo.Services.CompositeService
                 if (info.period == 0)
                 {
                     //hourly
-                    cameraHourlyValues = ffCameraHourlyValueService.GetMany(w => info.id.Contains(w.CameraId) && w.ValueDateTime >= startdate && w.ValueDateTime <= enddate).OrderBy(o => o.CameraId).OrderBy(o => o.ValueDateTime).ToList();
+                    DateTime hourlyEnd = enddate.AddDays(1);
+                    cameraHourlyValues = ffCameraHourlyValueService.GetMany(w => info.id.Contains(w.CameraId) && w.ValueDateTime >= startdate && w.ValueDateTime < hourlyEnd).OrderBy(o => o.CameraId).OrderBy(o => o.ValueDateTime).ToList();
 
                     foreach (var item in cameraHourlyValues)
                     {
@@ -92,9 +93,9 @@ namespace TormeTo.Services.CompositeService
                             OutsideTraffic = item.OutsideTraffic,
                             TurnInRate = item.TurnInRate,
                             AvgVisitDuration = Math.Round((item.AverageDwellTime / 60.0), 2),
-                            NewCustomer = Math.Round(item.ValueIn * (item.NewCustomer / ((item.NewCustomer + item.WeeklyCustomer) * 1.0)), MidpointRounding.AwayFromZero),
-                            ReturningCustomer = Math.Round(item.ValueIn * (item.WeeklyCustomer / ((item.WeeklyCustomer + item.NewCustomer) * 1.0)), MidpointRounding.AwayFromZero),
-                            ZoneID = cams.Find(f => f.ID == item.CameraId).ZoneId.ToString() == "0" ? "None" : cams.Find(f => f.ID == item.CameraId).ZoneId.ToString(),
+                            NewCustomer = (item.NewCustomer + item.WeeklyCustomer) == 0 ? 0 : Math.Round(item.ValueIn * (item.NewCustomer / ((item.NewCustomer + item.WeeklyCustomer) * 1.0)), MidpointRounding.AwayFromZero),
+                            ReturningCustomer = (item.WeeklyCustomer + item.NewCustomer) == 0 ? 0 : Math.Round(item.ValueIn * (item.WeeklyCustomer / ((item.WeeklyCustomer + item.NewCustomer) * 1.0)), MidpointRounding.AwayFromZero),
+                            ZoneID = cams.Find(f => f.ID == item.CameraId) == null ? "" : cams.Find(f => f.ID == item.CameraId).ZoneId.ToString() == "0" ? "None" : cams.Find(f => f.ID == item.CameraId).ZoneId.ToString(),
 
                         });
                     }
@@ -105,7 +106,7 @@ namespace TormeTo.Services.CompositeService
             {
                 //branch level
                 dataLevel = 1;
-                List<FFCamera> xcams = ffCameraService.GetCameras(w => (info.id.FirstOrDefault() != -1 ? info.id.Contains(w.BranchId) : w.CompanyCode == Helper.MyHelper.CompanyCode)).ToList();
+                List<FFCamera> xcams = ffCameraService.GetCameras(w => (info.id.FirstOrDefault() != -1 ? info.id.Contains(w.BranchId) : w.CompanyCode == (Helper.MyHelper.CompanyCode != "" ? Helper.MyHelper.CompanyCode : comCode))).ToList();
 
                 List<long> branchs = xcams.Select(s => s.BranchId).ToList();
 
