@@ -40,7 +40,7 @@ namespace TormeTo.Services.CompositeService
             // Keeps a camera only if one of its verification reports is at least 14 days older
             // than its last update. For example, an update on the 30th keeps a report from the
             // 10th but not one from the 20th.
-            var verifiedCameras = vvr.Join(cameraList, veriReport => veriReport.FFCameraId, cam => cam.ID, (vr, cam) => new { CamID = vr.FFCameraId, vr.ReportDateTime, cam.UpdatedDateTime }).Where(x => x.ReportDateTime <= x.UpdatedDateTime.AddDays(-14)).Select(x => x.CamID).ToList();
+            var verifiedCameras = vvr.Join(cameraList, veriReport => veriReport.FFCameraId, cam => cam.ID, (vr, cam) => new { CamID = vr.FFCameraId, vr.ReportDateTime, cam.UpdatedDateTime }).Where(x => x.ReportDateTime <= x.UpdatedDateTime.AddDays(-14)).Select(x => x.CamID).Distinct().ToList();
             var cameraVersionList = ffCameraVersionService.GetAllCameraVersion().Where(x => x.ID >= 154 && x.CameraType.Equals("3DPi"));
             // Cameras are matched to versions by the firmware version string. The result has one
             // row per version and update date, and NumberOfCamera is how many joined rows fall in
@@ -102,13 +102,15 @@ namespace TormeTo.Services.CompositeService
             var ffBranchOperatingHourVM = ffBranchOperatingHourService.GetCompanyBranchOperatingHourList(branchIds).Where(x => x.isDayOff == false && x.Day == dayOfWeek);
             // Takes the earliest opening and the latest closing across all branches, so the list
             // covers the union of their hours.
+            if (!ffBranchOperatingHourVM.Any())
+                return returnList;
             var maxTime = ffBranchOperatingHourVM.Max(x => x.EndTime.TimeOfDay);
             var minTime = ffBranchOperatingHourVM.Min(x => x.StartTime.TimeOfDay);
             // The date 1970-01-01 only carries the time of day. Comparisons and formatting use
             // just the hour and minute.
             var minDateTime = new DateTime(1970, 1, 1, minTime.Hours, minTime.Minutes, 0);
             var maxDateTime = new DateTime(1970, 1, 1, maxTime.Hours, maxTime.Minutes, 0);
-            if (ffBranchOperatingHourVM != null || ffBranchOperatingHourVM.Count() > 0)
+            if (ffBranchOperatingHourVM != null && ffBranchOperatingHourVM.Count() > 0)
             {
                 var IsDayOff = ffBranchOperatingHourVM.First().isDayOff;
                 if (IsDayOff == false)
@@ -410,9 +412,10 @@ namespace TormeTo.Services.CompositeService
             foreach (string line in lines)
             {
                 // Splitting into at most 9 fields keeps a file name that contains spaces whole in
-                // split[8]. This assumes each listing line has at least 9 space-separated fields,
-                // otherwise split[8] throws.
+                // split[8]. Lines with fewer than 9 space-separated fields are skipped.
                 string[] split = line.Split(new char[] { ' ' }, 9, StringSplitOptions.RemoveEmptyEntries);
+                if (split.Length < 9)
+                    continue;
                 string _name = split[8];
                 // Only entries whose name contains "Backup_" are sized and returned.
                 if (_name.Contains("Backup_"))
