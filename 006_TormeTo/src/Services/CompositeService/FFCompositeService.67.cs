@@ -39,9 +39,10 @@ namespace TormeTo.Services.CompositeService
                     .Select(s => new FFBranchOperatingHour()
                     {
                         StartTime = selectedDate.AddHours(s.Min(g => g.StartTime.Hour)),
-                        EndTime = selectedDate.AddHours(s.Max(g => g.EndTime.Hour)).AddMinutes(s.Max(g => g.EndTime.Minute))
+                        EndTime = selectedDate.AddMinutes(s.Max(g => g.EndTime.Hour * 60 + g.EndTime.Minute))
                     }).FirstOrDefault()
                 : ffBranchOperatingHourService.GetBranchOperatingHour(w => w.BranchId == storeId && w.Day == (int)selectedDate.DayOfWeek).FirstOrDefault();
+            if (branchOperatingHour == null) return new List<FFCameraHourlyValue>();
             // A reading is kept from the start hour up to, but not including, the end time; with
             // an end of 21:30, the 21:00 reading is kept and 22:00 is not.
             var tempRs = cameraHourlyRaw.Where(w =>
@@ -126,6 +127,7 @@ namespace TormeTo.Services.CompositeService
                 w => w.Zone.BranchId == branchId && w.Zone.BranchFloorId != null && w.ValueDateTime >= today && w.ValueDateTime < tmr);
 
             var branchOperatingHour = ffBranchOperatingHourService.GetBranchOperatingHour(w => w.BranchId == branchId && w.Day == (int)today.DayOfWeek).FirstOrDefault();
+            if (branchOperatingHour == null) return result;
 
             var branchHourlyRaws = _branchSummaryHourlyReportService.GetMany(
                 w => w.BranchId == branchId && w.ValueDateTime >= today && w.ValueDateTime < tmr)
@@ -145,7 +147,7 @@ namespace TormeTo.Services.CompositeService
                         ZoneID = zone.ID,
                         ValueDateTime = branchHour.ValueDateTime,
                         OutsideTraffic = zoneHourlyRaw == null ? 0
-                            : branchHour.ValueIn == 0 ? zoneHourlyRaw.OutsideTraffic
+                            : branchHour.ValueIn == 0 || zoneHourlyRaw.OutsideTraffic == 0 ? zoneHourlyRaw.OutsideTraffic
                             : (zoneHourlyRaw.OutsideTraffic * branchHour.ValueIn)
                                 / zoneHourlyRaws.Where(w => w.ValueDateTime == branchHour.ValueDateTime).Sum(s => s.OutsideTraffic)
                     });
@@ -162,7 +164,7 @@ namespace TormeTo.Services.CompositeService
             {
                 ValueDateTime = s.ValueDateTime,
                 ZoneId = s.ZoneID,
-                OutsideTraffic = s.OutsideTraffic
+                OutsideTraffic = s.OutsideTraffic == 0 ? s.OutsideTraffic : s.OutsideTraffic
                     * branchDailyData.Where(w => w.Key == today).Sum(x => x.Sum(o => o.ValueIn))
                         / zoneDailyData.Sum(x => x.OutsideTraffic)
             }).ToList();
