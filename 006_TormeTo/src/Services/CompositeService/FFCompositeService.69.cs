@@ -257,9 +257,9 @@ namespace TormeTo.Services.CompositeService
                         System.IO.File.Delete(Path.Combine(tobemovePath, fileNameOri));
                     }
 
-                    // The target is always named ".zip" whatever the uploaded extension is, while
-                    // the schedule check below still uses the real extension.
-                    var fileName = cam.Serial + "_OfflineSim_" + mediaDateTime + ".zip";
+                    // The target keeps the uploaded extension, and the schedule check below uses
+                    // the same extension.
+                    var fileName = cam.Serial + "_OfflineSim_" + mediaDateTime + file_extensionOri;
                     EnsurePlainFileName(fileName);
                     if (System.IO.File.Exists(Path.Combine(tobemovePath, fileName)))
                     {
