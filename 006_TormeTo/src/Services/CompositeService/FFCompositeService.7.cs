@@ -177,9 +177,10 @@ namespace TormeTo.Services.CompositeService
                     }
                     catch (Exception)
                     {
-                        // A failed save is swallowed. The scope ends without Complete, so the
-                        // transaction rolls back and the caller is not told.
+                        // The scope ends without Complete, so the transaction rolls back and the
+                        // error is passed on to the caller.
                         scope.Dispose();
+                        throw;
                     }
                 }
                 else
@@ -204,6 +205,7 @@ namespace TormeTo.Services.CompositeService
                     catch (Exception)
                     {
                         scope.Dispose();
+                        throw;
                     }
                 }
             }
@@ -226,8 +228,8 @@ namespace TormeTo.Services.CompositeService
                     var tempVideoSchedule = new FFVideoSchedule();
                     tempVideoSchedule.Duration = 30;
                     // The last three characters (the seconds part, such as "-ss") are cut off so
-                    // the time parses to the minute. The trimmed string is also used in the
-                    // conversion lookup below.
+                    // the time parses to the minute. Only the schedule time uses the trimmed
+                    // string.
                     videoDateTime = videoDateTime.Substring(0, videoDateTime.Length - 3);
                     tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm", CultureInfo.InvariantCulture);
                     tempVideoSchedule.FFCamera = camera;
@@ -260,10 +262,9 @@ namespace TormeTo.Services.CompositeService
                     }
                     if (needConvert)
                     {
-                        // The lookup searches by file name plus the time, but a new record is
-                        // stored with the bare file name. Later calls for the same file therefore
-                        // do not find that record.
-                        var videoConvert = videoConversionService.GetVideoConversion(w => w.FileName == fileName + "_" + videoDateTime);
+                        // The lookup searches by the bare file name, the same name a new record is
+                        // stored with.
+                        var videoConvert = videoConversionService.GetVideoConversion(w => w.FileName == fileName);
                         if (videoConvert == null)
                         {
                             VideoConversion videoDate = new VideoConversion
@@ -289,6 +290,7 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception)
                 {
                     scope.Dispose();
+                    throw;
                 }
             }
         }
@@ -341,6 +343,7 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception)
                 {
                     scope.Dispose();
+                    throw;
                 }
             }
         }
