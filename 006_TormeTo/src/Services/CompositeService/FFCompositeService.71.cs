@@ -134,12 +134,12 @@ namespace TormeTo.Services.CompositeService
                          .ThenByDescending(o => o.DateTimeEntry)
                          .ToList();
 
-            // Rows arrive sorted by serial, then newest first. Grouping on serial plus day of
-            // month therefore makes FirstOrDefault pick each serial's latest entry of that day.
+            // Rows arrive sorted by serial, then newest first. Grouping on serial plus calendar
+            // date therefore makes FirstOrDefault pick each serial's latest entry of that day.
             // Entries outside the start and end dates are dropped first.
             var reduceResult = result
                   .Where(w => w.DateTimeEntry.Date >= startDate.Date && w.DateTimeEntry.Date <= endDate.Date)
-                  .GroupBy(g => new { g.Serial, g.DateTimeEntry.Day })
+                  .GroupBy(g => new { g.Serial, g.DateTimeEntry.Date })
                   .Select(s => new FirmwareUpgradeAnalysisReportViewModel()
                   {
                       DateTimeEntry = s.FirstOrDefault().DateTimeEntry,
