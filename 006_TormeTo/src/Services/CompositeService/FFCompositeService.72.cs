@@ -71,6 +71,8 @@ namespace TormeTo.Services.CompositeService
                         {
                             generateMissingReport.earliestDatetime = new DateTime(FlowFinderReportProcessor.getLocalCampaignTime(earliestDate, checkpointThreshold));
                             generateMissingReport.lastDatetime = new DateTime(FlowFinderReportProcessor.getLocalCampaignTime(lastDate, checkpointThreshold));
+                            CrudService crudService = new CrudService(false);
+                            FFCore.InsertAll(GenerateMissingReport.GetAllProps(), crudService, new List<GenerateMissingReport>() { generateMissingReport });
                         }
 
 
@@ -211,7 +213,7 @@ namespace TormeTo.Services.CompositeService
                     reportLine.Period = currentTimePeriod == null ? ReportConstants.TimePeriod.Off : ReportConstants.TimePeriod.On;
                 });
 
-                result = localResult;
+                result.AddRange(localResult);
             }
 
             return result;
@@ -399,7 +401,7 @@ namespace TormeTo.Services.CompositeService
                     reportLine.Period = currentTimePeriod == null ? ReportConstants.TimePeriod.Off : ReportConstants.TimePeriod.On;
                 });
 
-                result = localResult;
+                result.AddRange(localResult);
             }
 
             return result;
@@ -465,7 +467,7 @@ namespace TormeTo.Services.CompositeService
                     iterationStartDate = iterationStartDate.AddDays(1);
                 }
 
-                result = resultLocal;
+                result.AddRange(resultLocal);
             }
 
             return result;
