@@ -140,13 +140,13 @@ namespace TormeTo.Services.CompositeService
                 #endregion
 
                 #region summaryList aggregation
-                // Rows are grouped per branch and ValueDateTime, so the counts of all cameras in
-                // one branch at the same timestamp are summed into a single row. That row takes
+                // Rows are grouped per branch, camera and ValueDateTime, so each camera's counts
+                // at the same timestamp are summed into a single row. That row takes
                 // its CameraId and BranchId from the first row of the group. The first row's
                 // camera must be in sourceList, because Find returns null when it is not.
                 var tmpSummaryDailyAfterAggregationMergingVerificationReport = summaryList
                     .OrderBy(o => o.BranchId)
-                    .GroupBy(d => new { d.BranchId, d.ValueDateTime })
+                    .GroupBy(d => new { d.BranchId, d.CameraId, d.ValueDateTime })
                     .Select(s => new SummaryDailyVM
                     {
                         BranchId = RawCounterList.Find(f => f.ID == s.FirstOrDefault().CameraId).BranchId,
@@ -183,11 +183,9 @@ namespace TormeTo.Services.CompositeService
 
                         var defaultUTCDateTime = DateTime.UtcNow;
 
-                        // The date is taken from the UTC day before the 8 hours are added, so the
-                        // time-of-day part is dropped. At 17:00 UTC this string still shows the
-                        // UTC date, even though local time is already past midnight.
+                        // The date is taken after the 8 hours are added, so at 17:00 UTC this
+                        // string already shows the local date past midnight.
                         var stringActualDateMalaysia = defaultUTCDateTime
-                                                        .Date
                                                         .AddHours(8)
                                                         .ToString("yyyy-MM-dd");
 
@@ -259,7 +257,7 @@ namespace TormeTo.Services.CompositeService
                                 CounterVerificationReportList[i].SampleSizeIn = sampleSizeIn;
                                 CounterVerificationReportList[i].SampleSizeOut = sampleSizeOut;
                                 // Each aggregated row is one distinct ValueDateTime for the
-                                // branch, so RunInDays counts those rows. For daily summaries,
+                                // camera, so RunInDays counts those rows. For daily summaries,
                                 // that is one per day.
                                 CounterVerificationReportList[i].RunInDays = tmpFF2SummaryDailyAfterAggregationMergingVerificationReport.Count;
 
