@@ -142,8 +142,10 @@ namespace TormeTo.Services.CompositeService
         public FFCameraSettingViewModel GetCameraSettingPi(string companyCode, string cameraName)
         {
             FFCamera camera = ffCameraService.GetCamera(w => w.CompanyCode == companyCode && w.CameraName == cameraName);
-            // Unlike the branch-aware overload below, a camera that is not found is not checked
-            // here and dereferencing it throws.
+            // Like the branch-aware overload below, a camera that is not found yields an empty
+            // settings model.
+            if (camera == null)
+                return new FFCameraSettingViewModel();
             FFCameraSettingViewModel model = AutoMapper.Mapper.Map<FFCameraSettingViewModel>(camera.CameraSetting);
             return model;
         }
