@@ -74,7 +74,7 @@ namespace TormeTo.Services.CompositeService
                     {
                         // For this branch, files from related folders found by customer identifier
                         // are appended to the session's Temp files.
-                        List<FileInfo> relatedFiles = Utility.getRelatedFolders(magicMirrorPhotoPath + "\\" + model.EmailImageFolderName, model.CustomerIdentifier).Where(f => !files.Any(ef => ef == f)).ToList<FileInfo>();
+                        List<FileInfo> relatedFiles = Utility.getRelatedFolders(magicMirrorPhotoPath + "\\" + model.EmailImageFolderName, model.CustomerIdentifier).Where(f => !files.Any(ef => string.Equals(ef.FullName, f.FullName, StringComparison.OrdinalIgnoreCase))).ToList<FileInfo>();
                         files.AddRange(relatedFiles);
                     }
 
@@ -222,9 +222,9 @@ namespace TormeTo.Services.CompositeService
 
                 mmWebPhotoGalleryService.CreateMMWebPhotoGallery(mmwebphotogallery);
                 mmwebphotogallery = null;
-            } catch (Exception ex)
+            } catch (Exception)
             {
-                ex.Message.ToString();
+                throw;
             };
         }
 
@@ -261,9 +261,9 @@ namespace TormeTo.Services.CompositeService
 
                 mmFacebookPhotoGalleryService.CreateMMFacebookPhotoGallery(mmfacebookphotogallery);
                 mmfacebookphotogallery = null;
-            } catch (Exception ex)
+            } catch (Exception)
             {
-                ex.Message.ToString();
+                throw;
             };
         }
 
