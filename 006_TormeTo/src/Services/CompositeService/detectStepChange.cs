@@ -32,13 +32,13 @@ namespace TormeTo.Services.CompositeService
                 double median = medianDeviationOfMean(humanCount);
                // The averaging weight and the two threshold multipliers are set here from the skew
                // of the counts.
-               if (skew<=1 || skew>=-1 )
+               if (skew<=1 && skew>=-1 )
                 {
                     modeOfAveragingFilter = 1.0;
                     thresholdUpperLimit =10;
                     thresholdLowerLimit = 5;
                 }
-               else if ( skew<-1 || skew>=-1.5 || skew>1 || skew<=1.5)
+               else if ( (skew<-1 && skew>=-1.5) || (skew>1 && skew<=1.5))
                 {
                     modeOfAveragingFilter = (double)0.5;
                     thresholdUpperLimit = 5;
@@ -77,11 +77,11 @@ namespace TormeTo.Services.CompositeService
                     stepMagnitude.Add(0);
 
                 // The average is taken over the padded list and then rescaled. For example, with
-                // 10 frames and a first-half sum S, the average is S/15, and after scaling by 10/6
-                // the seed mean is S/9.
+                // 10 frames and a first-half sum S, the average is S/15, and after scaling by 15/5
+                // the seed mean is S/5.
                 double tempMean = tempHumanCount.Average();
                 //to ignore first range of values normalization
-                tempMean = tempMean * numberOfFrames / (sensitivenessLight + 1);
+                tempMean = tempMean * (numberOfFrames + sensitivenessLight) / sensitivenessLight;
                 detectStepFilteredHumanCountMean[sensitivenessLight] = tempMean;
 
                 double tempStandardDeviation = StandardDeviation(tempHumanCount.GetRange(0, sensitivenessLight));
