@@ -149,7 +149,7 @@ namespace TormeTo.Services.SingularService
                         x.AllocationSource = (ClientServerCounterAllocationHistoryList.Find(f => f.CounterAllocationHistoryId == x.CounterAllocationHistoryId)).AllocationSource;
                     });
                     #endregion
-                    List<AllCounterAllocationHistory> AllCounterAllocationHistory_delete = CentralServerCounterAllocationHistoryListGross.Where(w => !CentralServerCounterAllocationHistoryIdList.Contains(w.CounterAllocationHistoryId)).ToList();
+                    List<AllCounterAllocationHistory> AllCounterAllocationHistory_delete = CentralServerCounterAllocationHistoryListGross.Where(w => !ClientServerCounterAllocationHistoryIdList.Contains(w.CounterAllocationHistoryId)).ToList();
 
                     #region ALLOCATION_HISTORY - Async Not Working. Manual Implementation
                     // Runs create, then update, then delete, and each step commits separately. If
