@@ -126,8 +126,9 @@ namespace TormeTo.Services.SingularService.CodeInjectionService
 
                 using (var pro = Process.Start(returnObj.psi))
                 {
+                    var outputTask = pro.StandardOutput.ReadToEndAsync();
                     returnObj.errors += "\n" + pro.StandardError.ReadToEnd();
-                    returnObj.results += pro.StandardOutput.ReadToEnd(); // get the output
+                    returnObj.results += outputTask.Result; // get the output
                 };
 
                 //from content example
@@ -145,10 +146,12 @@ namespace TormeTo.Services.SingularService.CodeInjectionService
                 };
                 var returnObj2 = pythonRunner(runnerObj);
 
+                if (!returnObj2.psi.FileName.IsNullOrEmpty())
                 using (var pro = Process.Start(returnObj2.psi))
                 {
+                    var outputTask2 = pro.StandardOutput.ReadToEndAsync();
                     returnObj2.errors += "\n" + pro.StandardError.ReadToEnd();
-                    returnObj2.results += pro.StandardOutput.ReadToEnd(); // get the output
+                    returnObj2.results += outputTask2.Result; // get the output
 
                     if (returnObj2.temporaryGeneratedPythonCodePath.IsNotNullOrEmpty())
                     {
