@@ -153,10 +153,14 @@ namespace TormeTo.Services.SingularService
                 {
                     if (company.CompanyCode != cameraByResellerCompanyCode[i].CompanyCode)
                     {
-                        // GetCompany excludes deleted companies, so a null can be added here when
+                        // GetCompany excludes deleted companies, so nothing is added here when
                         // a camera points at a deleted or missing company.
-                        company = GetCompany(cameraByResellerCompanyCode[i].CompanyCode);
-                        companyList.Add(company);
+                        var found = GetCompany(cameraByResellerCompanyCode[i].CompanyCode);
+                        if (found != null)
+                        {
+                            company = found;
+                            companyList.Add(company);
+                        }
                     }
                 }
 
