@@ -213,8 +213,8 @@ namespace TormeTo.Services.SingularService
                         (w.Serial ?? "").ToLower().Contains(st) ||
                         (w.CompanySerial ?? "").ToLower().Contains(st) ||
                         (w.Server ?? "").ToLower().Contains(st) ||
-                        (w.CameraFirmwareVersion ?? "").ToLower().Contains(st)) ||
-                        (w.ProactiveInternalNote ?? "").ToLower().Contains(st)
+                        (w.CameraFirmwareVersion ?? "").ToLower().Contains(st) ||
+                        (w.ProactiveInternalNote ?? "").ToLower().Contains(st))
                         , ref TotalCounterCount, ref TotalPageNumberCount, filter, skipItem, itemPerPage, sort,
                         CounterHealthCheckList2, true, IssueTrackerParam).ToList();
                     }
@@ -418,7 +418,7 @@ namespace TormeTo.Services.SingularService
                                                         !(s.FFCDataIssueCategory ?? "").Contains("SITE VISIT REQUIRED") ? 0 : 2 : 1,
                     HCAction = s.HCAction,
                     IsOnline = IsClient ? Utility.IsCounterOnline((FFCameraList.Find(f => f.Serial == s.Serial)).LastHeartBeat, counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID) != null ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold > 0 ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold * 60 : 1440 : 1440) : Utility.IsCounterOnline(Utility.ConvertToTimestamp(s.LastHeartBeatDateTime),
-                    counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID) != null ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold > 0 ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold : 1440: 1440),
+                    counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID) != null ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold > 0 ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold * 60 : 1440: 1440),
                     ServerGUID = s.ServerGUID,
                     CompanyCountersCount = !IsClient ? GroupedCompanyCounterList.Find(f => f.ServerGUID == s.ServerGUID && f.CompanyID == s.CompanyID) != null ? GroupedCompanyCounterList.Find(f => f.ServerGUID == s.ServerGUID && f.CompanyID == s.CompanyID).CounterCount : 0 :
                                                       GroupedCompanyCounterList.Find(f => f.CompanyID == s.CompanyID) != null ? GroupedCompanyCounterList.Find(f => f.CompanyID == s.CompanyID).CounterCount : 0,
