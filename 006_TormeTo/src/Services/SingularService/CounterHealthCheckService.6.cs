@@ -39,10 +39,9 @@ namespace TormeTo.Services.SingularService
 
                     CounterHealthCheckList.ForEach(x => {
 
-                        // Find returns the first row of the branch, i.e. the newest timestamp; the
-                        // timestamp test is on x, so rows whose own timestamp is 0 keep their
-                        // values and are not filled from the branch.
-                        var chkbulkitem = CounterHealthCheckList.Find(f => f.BranchID == x.BranchID && x.CustomerDataIssueCommentTimestamp != 0);
+                        // Find returns the first row of the branch with a non-zero timestamp, i.e.
+                        // the newest comment; rows whose own timestamp is 0 are filled from it.
+                        var chkbulkitem = CounterHealthCheckList.Find(f => f.BranchID == x.BranchID && f.CustomerDataIssueCommentTimestamp != 0);
 
                         if (chkbulkitem != null)
                         {
@@ -58,7 +57,7 @@ namespace TormeTo.Services.SingularService
                     CounterHealthCheckList.ForEach(x =>
                     {
 
-                        var chkbulkitem = CounterHealthCheckList.Find(f => f.BranchID == x.BranchID && x.FFCDataIssueCommentTimestamp != 0);
+                        var chkbulkitem = CounterHealthCheckList.Find(f => f.BranchID == x.BranchID && f.FFCDataIssueCommentTimestamp != 0);
 
                         if (chkbulkitem != null)
                         {
@@ -199,9 +198,8 @@ namespace TormeTo.Services.SingularService
                 // with three rows needs two calls to get to one.
                 var duplicatedIDList = prePurgeList.Where(w => w.RowCount > 1).Select(s => s.ID).ToList();
                 var deleteSameCounterHealthCheckList = GetCounterHealthChecks(where: w => duplicatedIDList.Contains(w.ID)).ToList();
-                // The delete runs only when more than one row is selected, so a call that finds a
-                // single duplicated serial deletes nothing.
-                if (deleteSameCounterHealthCheckList.Count > 1)
+                // The delete runs whenever at least one row is selected.
+                if (deleteSameCounterHealthCheckList.Count > 0)
                 {
                     DeleteCounterHealthChecks(deleteSameCounterHealthCheckList);
                 }
