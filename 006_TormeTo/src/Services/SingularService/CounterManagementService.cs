@@ -278,10 +278,9 @@ namespace TormeTo.Services.SingularService {
                     // "undefined" is rejected together with null and empty, so a GUID that arrives
                     // as the literal text "undefined" is refused.
                     if (!superadmincompanyIDList.IsNull() && serverGUID != null && serverGUID != "" && serverGUID != "undefined" && superadmincompanyIDList.Count >= 1) {
-                        // For superadmins, the page is cut with Skip and Take before the search
-                        // predicate runs. A search therefore filters only the current page, not
-                        // all branches.
-                        branchVMList = allServerBranchService.GetAllServerBranchs(w => w.CompanyCode.ToLower() != "rma1234" && w.ServerGUID == serverGUID &&  superadmincompanyIDList.Contains(w.CompanyID)).AsQueryable().OrderBy(o => o.CompanyID).ThenBy(o => o.BranchName).Skip(Filter.Skip).Take(Filter.ItemPerPage).Select(s => new FFBranchViewModel() {
+                        // For superadmins, the page is cut with Skip and Take here when not
+                        // searching. A search takes all branches and is paged after the predicate.
+                        branchVMList = allServerBranchService.GetAllServerBranchs(w => w.CompanyCode.ToLower() != "rma1234" && w.ServerGUID == serverGUID &&  superadmincompanyIDList.Contains(w.CompanyID)).AsQueryable().OrderBy(o => o.CompanyID).ThenBy(o => o.BranchName).Skip(isSearch ? 0 : Filter.Skip).Take(isSearch ? int.MaxValue : Filter.ItemPerPage).Select(s => new FFBranchViewModel() {
                             CompanyName = s.CompanyName,
                             CompanyCode = s.CompanyCode,
                             CompanyId = s.CompanyID,
@@ -311,6 +310,7 @@ namespace TormeTo.Services.SingularService {
                             goto end;
                         }
 
+                        branchVMList = isSearch ? branchVMList.Skip(Filter.Skip).Take(Filter.ItemPerPage).ToList() : branchVMList;
                         branchIDList = branchVMList.Select(s => s.ID).ToList();
 
                         var counterLists = counterHealthCheckService.GetCounterHealthChecks(w => branchIDList.Contains(w.BranchID) && w.ServerGUID == serverGUID).ToList();
@@ -361,7 +361,7 @@ namespace TormeTo.Services.SingularService {
                             ID = s.ID,
                             IDString = s.ID.ToString(),
                             BranchCode = s.BranchCode,
-                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName
+                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode
                         }).OrderBy(o => o.BranchName).ToList();
 
                         branchList = isSearch ? branchList.Where(predBranchViewModel).ToList() : branchList;
@@ -404,12 +404,13 @@ namespace TormeTo.Services.SingularService {
                         List<long> userAccessedBranchIDList = FFUserAccessList.Select(s => s.BranchId).ToList();
 
                         branchList = branchservice.GetBranches(w => userAccessedBranchIDList.Contains(w.ID) && w.ID != 0 && w.IsDeleted != true).Select(s => new FFBranchViewModel() {
+                            CompanyName = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName,
                             BranchName = s.BranchName,
                             CompanyId = s.CompanyId,
                             ID = s.ID,
                             IDString = s.ID.ToString(),
                             BranchCode = s.BranchCode,
-                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName
+                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode
                         }).OrderBy(o => o.BranchName).ToList();
 
                         branchList = isSearch ? branchList.Where(predBranchViewModel).ToList() : branchList;
