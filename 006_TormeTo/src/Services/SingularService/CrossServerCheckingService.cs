@@ -80,7 +80,7 @@ namespace TormeTo.Services.SingularService
                 {
                     if (filePath.Contains("mp4"))
                     {
-                        responseBoolean = checkMediaExist(currentDomain, filePath, "");
+                        responseBoolean = checkMediaExist(currentDomain, filePath, server);
                         if (responseBoolean)
                         {
                             return server;
@@ -106,8 +106,10 @@ namespace TormeTo.Services.SingularService
             {
                 string uri = fileServerAddress + "/" + filePath;
                 var request = (HttpWebRequest)WebRequest.Create(uri);
-                var webResponse = (HttpWebResponse)request.GetResponse();
-                response = webResponse.StatusDescription == "OK" ? true : false;
+                using (var webResponse = (HttpWebResponse)request.GetResponse())
+                {
+                    response = webResponse.StatusDescription == "OK" ? true : false;
+                }
             }
             catch (Exception e)
             {
@@ -173,14 +175,21 @@ namespace TormeTo.Services.SingularService
                     }
                     foreach (string server in this.serverlist)
                     {
-                        var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
-                        var webResponse = (HttpWebResponse)request.GetResponse();
-                        Stream responseStream = webResponse.GetResponseStream();
-                        StreamReader reader = new StreamReader(responseStream);
-                        responseText = reader.ReadToEnd();
-                        if (responseText.IsNotNullOrEmpty())
+                        try
                         {
-                            break;
+                            var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
+                            var webResponse = (HttpWebResponse)request.GetResponse();
+                            Stream responseStream = webResponse.GetResponseStream();
+                            StreamReader reader = new StreamReader(responseStream);
+                            responseText = reader.ReadToEnd();
+                            if (responseText.IsNotNullOrEmpty())
+                            {
+                                break;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+
                         }
                     }
                 }
@@ -262,12 +271,19 @@ namespace TormeTo.Services.SingularService
                     
                     foreach (string server in this.serverlist)
                     {
-                        var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
-                        var webResponse = (HttpWebResponse)request.GetResponse();
-                        if (webResponse.StatusDescription == "OK")
+                        try
                         {
-                            responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
-                            break;
+                            var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
+                            var webResponse = (HttpWebResponse)request.GetResponse();
+                            if (webResponse.StatusDescription == "OK")
+                            {
+                                responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
+                                break;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+
                         }
                     }
                 }
@@ -666,11 +682,11 @@ namespace TormeTo.Services.SingularService
                     var responseText = reader.ReadToEnd();
                     if (responseText.IsNotNullOrEmpty())
                     {
-                        output.shortTxtExist = true;
-                        output.shortTxtPath = url;
-                        output.shortTxtLocatedDomain = locatedDomain;
-                        output.shortTxtContent = responseText;
-                        output.shortTxtContentJson = Utility.FormatJson(responseText);
+                        output.txtExist = true;
+                        output.txtPath = url;
+                        output.txtLocatedDomain = locatedDomain;
+                        output.txtContent = responseText;
+                        output.txtContentJson = Utility.FormatJson(responseText);
                     }
                 }
                 catch (Exception e)
@@ -719,10 +735,9 @@ namespace TormeTo.Services.SingularService
                     var webResponse = (HttpWebResponse)request.GetResponse();
                     if (webResponse.StatusDescription == "OK")
                     {
-                        output.mediaExist = true;
-                        output.mediaPath = url + "_short";
-                        output.mediaLocatedDomain = locatedDomain;
-                        output.mediaLastModified = webResponse.LastModified;
+                        output.shortExist = true;
+                        output.shortPath = url + "_short";
+                        output.shortLocatedDomain = locatedDomain;
                     }
                 }
                 catch (Exception e)
