@@ -74,7 +74,11 @@ namespace TormeTo.Services.SingularService
 
                 // The report must be saved before its ID is read below. Until the insert commits,
                 // ID holds no store-generated value to assign to the widgets.
-                CreateCustomReport(newReport);
+                DatabaseResponse createResponse = CreateCustomReport(newReport);
+                if (!createResponse.isSuccessful)
+                {
+                    return createResponse;
+                }
                 SaveCustomReport();
 
                 // Only widgets whose ID is in WidgetIdList are moved. Unknown ids are ignored, and
