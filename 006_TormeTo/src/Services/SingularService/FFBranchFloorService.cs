@@ -291,9 +291,9 @@ namespace TormeTo.Services.SingularService
                     camera.ResetHeatmapFloorplanDetails();
                 }
 
-                // This call is not awaited, so the camera update may still be running when the
-                // floor is deleted and the result is returned.
-                ffCameraService.UpdateCameraListAsync(datalist);
+                // This call is waited on, so the camera update finishes before the floor is
+                // deleted and the result is returned.
+                ffCameraService.UpdateCameraListAsync(datalist).GetAwaiter().GetResult();
 
                 DeleteFFBranchFloorById(branchFloor.ID);
                 result.IsSuccessful = true;
