@@ -110,7 +110,7 @@ namespace TormeTo.Services.SingularService
                         ValueInDiff = (resultDataLY == null || resultDataLY.ValueIn == 0) ? 0 : ((resultData == null || resultData.ValueIn == 0) ? 0 : Math.Round(((resultData.ValueIn - resultDataLY.ValueIn) * 100.0d / resultDataLY.ValueIn), 2)),
                         OutsideTraffic = resultData == null ? 0 : resultData.OutsideTraffic,
                         LastWeekOutsideTraffic = resultDataLY == null ? 0 : resultDataLY.OutsideTraffic,
-                        OutsideTrafficDiff = resultDataLY == null ? 100 : (resultData == null ? -100 : Math.Round((resultData.OutsideTraffic - resultDataLY.OutsideTraffic) * 100.0d / resultDataLY.OutsideTraffic, 2)),
+                        OutsideTrafficDiff = (resultDataLY == null || resultDataLY.OutsideTraffic == 0) ? 100 : (resultData == null ? -100 : Math.Round((resultData.OutsideTraffic - resultDataLY.OutsideTraffic) * 100.0d / resultDataLY.OutsideTraffic, 2)),
                         TurnInRate = resultData == null ? 0 : resultData.TurnInRate,
                         LastTurnInRate = resultDataLY == null ? 0 : resultDataLY.TurnInRate,
                         TurnInRateDiff = resultDataLY == null ? (resultData == null ? 0 : resultData.TurnInRate) : (resultData == null ? resultDataLY.TurnInRate * -1 : Math.Round(resultData.TurnInRate - resultDataLY.TurnInRate, 2)),
