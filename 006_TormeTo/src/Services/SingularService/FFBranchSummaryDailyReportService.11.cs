@@ -33,7 +33,7 @@ namespace TormeTo.Services.SingularService
             }
 
            // Result is reordered by branch name.
-           return data.OrderBy(o=>o.BranchName).ToList();
+           return data?.OrderBy(o=>o.BranchName).ToList() ?? new List<BranchSummaryDailyReportViewModel>();
         }
     }
 }
