@@ -49,8 +49,8 @@ namespace TormeTo.Services.SingularService
             // Stores at zero conversion are skipped, so the lowest is the smallest non-zero value,
             // or 0 if none exists.
             dailyLeagueRawData.LowestSalesConversion = result2.Where(w => w.SalesConversion != 0).Select(s => s.SalesConversion).LastOrDefault();
-            // Average throws when no store has data in the week.
-            dailyLeagueRawData.AverageSalesConversion = result2.Average(a => a.SalesConversion);
+            // Average is 0 when no store has data in the week.
+            dailyLeagueRawData.AverageSalesConversion = result2.Select(a => a.SalesConversion).DefaultIfEmpty().Average();
             dailyLeagueRawData.Rank = result2.Where(w => w.BranchId == selectedBranch).Select(s => s.Rank).FirstOrDefault();
             dailyLeagueRawData.TotalNumberOfStores = result2.Count();
 
