@@ -50,7 +50,7 @@ namespace TormeTo.Services.SingularService
                     BranchId = s.Key,
                     BranchName = s.FirstOrDefault().BranchName,
                     BranchCode = s.FirstOrDefault().BranchCode,
-                    TurnInRate = s.Sum(g => g.ValueIn) == 0 ? 0 : (s.Sum(g => g.ValueIn) > s.Sum(g => g.OutsideTraffic) ? 100 : (Math.Round(((s.Sum(g => g.ValueIn) * 100d) / (s.Sum(g => g.ValueIn) + s.Sum(g => g.OutsideTraffic))), 2))),
+                    TurnInRate = s.Sum(g => g.ValueIn) == 0 ? 0 : (Math.Round(((s.Sum(g => g.ValueIn) * 100d) / (s.Sum(g => g.ValueIn) + s.Sum(g => g.OutsideTraffic))), 2)),
                     SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.TransactionCount) > s.Sum(g => g.ValueIn) ? 100 : (Math.Round(((s.Sum(g => g.TransactionCount) * 100d) / s.Sum(g => g.ValueIn)), 2)))
                 }).ToList();
             // OrderBy is stable, so on a tie the branch grouped first wins.
