@@ -194,8 +194,11 @@ namespace TormeTo.Services.SingularService
         {
             // The anchor is the latest stored date for the branch, not counting rows whose
             // PatchStatus is "predict".
-            DateTime maxDate = Utility.ConvertToDateTime(_branchSummaryDailyReportRepository.GetMany(w =>
-                w.BranchId == branchId && w.PatchStatus != "predict").Max(m => m.Date));
+            var storedRows = _branchSummaryDailyReportRepository.GetMany(w =>
+                w.BranchId == branchId && w.PatchStatus != "predict");
+            if (!storedRows.Any())
+                return new List<BranchSummaryDailyReportViewModel>();
+            DateTime maxDate = Utility.ConvertToDateTime(storedRows.Max(m => m.Date));
             // The window runs from 13 days before to 14 days after the anchor, inclusive. That is
             // 28 days, which is the count checked below.
             DateTime startDate = maxDate.AddDays(-13);
