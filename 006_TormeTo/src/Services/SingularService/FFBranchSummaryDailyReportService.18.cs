@@ -14,10 +14,10 @@ namespace TormeTo.Services.SingularService
             result.ValueIn = thisMonthlyTrendData == null ? 0 : thisMonthlyTrendData.Sum(x => x.ValueIn);
             // This is the percent change against last month, rounded to two places. For example,
             // 1200 against 1000 gives 20.
-            result.ValueInDiff = (thisMonthlyTrendData == null ? 0 : (lastMonthlyTrendData == null || lastMonthlyTrendData.Count <= 0) ? 0 : Math.Round((double)(thisMonthlyTrendData.Sum(x => x.ValueIn) - lastMonthlyTrendData.Sum(x => x.ValueIn)) * 100 / lastMonthlyTrendData.Sum(x => x.ValueIn), 2));
-            result.VisitDuration = thisMonthlyTrendData == null ? 0 : Math.Round(thisMonthlyTrendData.Average(x => x.AverageVisitDuration), 2);
+            result.ValueInDiff = (thisMonthlyTrendData == null ? 0 : (lastMonthlyTrendData == null || lastMonthlyTrendData.Count <= 0 || lastMonthlyTrendData.Sum(x => x.ValueIn) == 0) ? 0 : Math.Round((double)(thisMonthlyTrendData.Sum(x => x.ValueIn) - lastMonthlyTrendData.Sum(x => x.ValueIn)) * 100 / lastMonthlyTrendData.Sum(x => x.ValueIn), 2));
+            result.VisitDuration = (thisMonthlyTrendData == null || thisMonthlyTrendData.Count <= 0) ? 0 : Math.Round(thisMonthlyTrendData.Average(x => x.AverageVisitDuration), 2);
             // The change is reported as 100 when last month's average duration is zero.
-            result.VisitDurationDiff = (thisMonthlyTrendData == null ? 0 : (lastMonthlyTrendData == null || lastMonthlyTrendData.Count <= 0) ? 0 : lastMonthlyTrendData.Average(a => a.AverageVisitDuration) != 0 ? Math.Round((((thisMonthlyTrendData.Average(x => x.AverageVisitDuration) - lastMonthlyTrendData.Average(x => x.AverageVisitDuration)) * 100) / lastMonthlyTrendData.Average(x => x.AverageVisitDuration)), 2) : 100);
+            result.VisitDurationDiff = ((thisMonthlyTrendData == null || thisMonthlyTrendData.Count <= 0) ? 0 : (lastMonthlyTrendData == null || lastMonthlyTrendData.Count <= 0) ? 0 : lastMonthlyTrendData.Average(a => a.AverageVisitDuration) != 0 ? Math.Round((((thisMonthlyTrendData.Average(x => x.AverageVisitDuration) - lastMonthlyTrendData.Average(x => x.AverageVisitDuration)) * 100) / lastMonthlyTrendData.Average(x => x.AverageVisitDuration)), 2) : 100);
 
             // This is the share of weekly customers among weekly plus new customers. For example,
             // 30 weekly and 70 new gives 30.
@@ -27,7 +27,7 @@ namespace TormeTo.Services.SingularService
             // This is a difference in percentage points, not a relative change. It is 0 when last
             // month had no rate and this month has no visitors or no outside traffic.
             result.ReturningRateDiff = (lastMonthlyNewAndWeeklyCustomer == 0 && ((result.ValueIn == 0) || (thisMonthlyTrendData.Sum(s => s.OutsideTraffic) == 0))) ? 0 : Math.Round(thisMonthlyNewAndWeeklyCustomer - lastMonthlyNewAndWeeklyCustomer, 2);
-            result.HighestStoreVisitorCount = thisMonthlyTrendData == null ? 0 : thisMonthlyTrendData.Max(m => m.ValueIn);
+            result.HighestStoreVisitorCount = (thisMonthlyTrendData == null || thisMonthlyTrendData.Count <= 0) ? 0 : thisMonthlyTrendData.Max(m => m.ValueIn);
             // If several days tie for the highest count, the first one in list order is used.
             var date = thisMonthlyTrendData == null ? new DateTime() : thisMonthlyTrendData.Where(w => w.ValueIn == result.HighestStoreVisitorCount).Select(s => s.ValueDateTime).FirstOrDefault();
             string ordinalString = "th";
