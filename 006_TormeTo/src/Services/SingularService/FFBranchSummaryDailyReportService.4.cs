@@ -347,9 +347,9 @@ namespace TormeTo.Services.SingularService
                 // 14.0 this week gives 1.5.
                 var Difference = new BranchSummaryDailyReportViewModel
                 {
-                    OutsideTrafficDiff = Math.Round((double)(thisAndLastWeeklyData[1].OutsideTraffic - thisAndLastWeeklyData[0].OutsideTraffic) / thisAndLastWeeklyData[0].OutsideTraffic * 100, 2),
+                    OutsideTrafficDiff = thisAndLastWeeklyData[0].OutsideTraffic == 0 ? 0 : Math.Round((double)(thisAndLastWeeklyData[1].OutsideTraffic - thisAndLastWeeklyData[0].OutsideTraffic) / thisAndLastWeeklyData[0].OutsideTraffic * 100, 2),
                     TurnInRateDiff = Math.Round(thisAndLastWeeklyData[1].TurnInRate - thisAndLastWeeklyData[0].TurnInRate, 2),
-                    ValueInDiff = Math.Round((double)(thisAndLastWeeklyData[1].ValueIn - thisAndLastWeeklyData[0].ValueIn) / thisAndLastWeeklyData[0].ValueIn * 100, 2),
+                    ValueInDiff = thisAndLastWeeklyData[0].ValueIn == 0 ? 0 : Math.Round((double)(thisAndLastWeeklyData[1].ValueIn - thisAndLastWeeklyData[0].ValueIn) / thisAndLastWeeklyData[0].ValueIn * 100, 2),
                     SalesConversionDiff = Math.Round(thisAndLastWeeklyData[1].SalesConversion - thisAndLastWeeklyData[0].SalesConversion, 2)
                 };
                 return Difference;
