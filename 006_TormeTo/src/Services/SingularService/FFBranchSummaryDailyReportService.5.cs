@@ -18,7 +18,7 @@ namespace TormeTo.Services.SingularService
                 {
                     Date = s.Key,
                     TurnInRate = s.Sum(x => x.OutsideTraffic) == 0 ? 100 : Math.Round((Convert.ToDouble(s.Sum(x => x.ValueIn * 100)) / Convert.ToDouble((s.Sum(x => x.ValueIn) + s.Sum(x => x.OutsideTraffic)))), 2),
-                    SalesConversion = s.Sum(x => x.TransactionCount) ==0 ? 0 : s.Sum(x => x.ValueIn) == 0 || (s.Sum(x => x.TransactionCount) / s.Sum(x => x.ValueIn)) > 1 ? 100 : Math.Round(Convert.ToDouble(s.Sum(x => x.TransactionCount) * 100) / Convert.ToDouble(s.Sum(x => x.ValueIn)), 2),
+                    SalesConversion = s.Sum(x => x.TransactionCount) ==0 ? 0 : s.Sum(x => x.ValueIn) == 0 || (Convert.ToDouble(s.Sum(x => x.TransactionCount)) / Convert.ToDouble(s.Sum(x => x.ValueIn))) > 1 ? 100 : Math.Round(Convert.ToDouble(s.Sum(x => x.TransactionCount) * 100) / Convert.ToDouble(s.Sum(x => x.ValueIn)), 2),
                     OutsideTraffic = s.Sum(x => x.OutsideTraffic),
                     ValueIn = s.Sum(x => x.ValueIn)
                 }).ToList();
