@@ -41,6 +41,16 @@ namespace TormeTo.Services.SingularService
 
             // This window covers the selected week, ending on lastDateOfSelectedWeek.
             var thisWeekRawData = rawData.Where(w => w.ValueDateTime.Date <= lastDateOfSelectedWeek && (w.ValueDateTime) >= lastDateOfSelectedWeek.AddDays(-6)).ToList();
+            if (thisWeekRawData.Count == 0)
+            {
+                return new BranchSummaryDailyReportViewModel()
+                {
+                    LastWeekOutsideTraffic = summaryGroupedLastWeek == null ? 0 : summaryGroupedLastWeek.OutsideTraffic,
+                    LastWeekTurnInRate = summaryGroupedLastWeek == null ? 0 : summaryGroupedLastWeek.TurnInRate,
+                    LastWeekValueIn = summaryGroupedLastWeek == null ? 0 : summaryGroupedLastWeek.ValueIn,
+                    LastWeekSalesConversion = summaryGroupedLastWeek == null ? 0 : summaryGroupedLastWeek.SalesConversion,
+                };
+            }
             var summaryGroup = thisWeekRawData
                                   .Select(s => new BranchSummaryDailyReportViewModel()
                                   {
