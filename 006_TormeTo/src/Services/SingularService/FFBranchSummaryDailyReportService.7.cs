@@ -106,7 +106,7 @@ namespace TormeTo.Services.SingularService
                                                100d)/calculateOnLastWeekSameDayDate.ValueIn),2),
                 SalesConversionDiff = calculateOnSelectedDate.SalesConversion==0 && calculateOnLastWeekSameDayDate.SalesConversion==0 ? 0:
                                       calculateOnLastWeekSameDayDate.SalesConversion == 0
-                                         ? 100
+                                         ? Math.Round(calculateOnSelectedDate.SalesConversion, 2)
                                          : Math.Round(
                                              calculateOnSelectedDate.SalesConversion -
                                                calculateOnLastWeekSameDayDate.SalesConversion, 2),
