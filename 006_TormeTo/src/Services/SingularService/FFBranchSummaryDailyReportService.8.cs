@@ -127,7 +127,7 @@ namespace TormeTo.Services.SingularService
                     AverageVisitDuration = d.Where(v => v.AverageVisitDuration > 0).Count()==0 ? 0 : d.Where(v => v.AverageVisitDuration > 0).Average(v => v.AverageVisitDuration),
                     TransactionCount = d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0),
                     SalesAmount = d.Sum(v => v.AggregationStatus == 2 ? v.SalesAmount : 0),
-                    AverageAmount = d.Sum(v => v.AggregationStatus == 2 ? v.SalesAmount : 0) / d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0),
+                    AverageAmount = d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0) == 0 ? 0 : d.Sum(v => v.AggregationStatus == 2 ? v.SalesAmount : 0) / d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0),
                     SalesConversion = d.Sum(v => v.AggregationStatus == 2 ? v.ValueIn : 0) == 0 ? 0 : Math.Round((double)(d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0) / (double)d.Sum(v => v.AggregationStatus == 2 ? v.ValueIn : 0) * 100.0), 2),
                     CoverageDays = d.Count(c => c.AggregationStatus == 2),
 
@@ -193,7 +193,7 @@ namespace TormeTo.Services.SingularService
                 AverageVisitDuration = d.Where(v => v.AverageVisitDuration > 0).Count()==0 ? 0 : d.Where(v => v.AverageVisitDuration > 0).Average(v => v.AverageVisitDuration),
                 TransactionCount = d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0),
                 SalesAmount = d.Sum(v => v.AggregationStatus == 2 ? v.SalesAmount : 0),
-                AverageAmount = d.Sum(v => v.AggregationStatus == 2 ? v.SalesAmount : 0) / d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0),
+                AverageAmount = d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0) == 0 ? 0 : d.Sum(v => v.AggregationStatus == 2 ? v.SalesAmount : 0) / d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0),
                 SalesConversion = d.Sum(v => v.AggregationStatus == 2 ? v.ValueIn : 0) == 0 ? 0 : Math.Round((double)(d.Sum(v => v.AggregationStatus == 2 ? v.TransactionCount : 0) / (double)d.Sum(v => v.AggregationStatus == 2 ? v.ValueIn : 0) * 100.0), 2),
                 CoverageDays = d.Count(c => c.AggregationStatus == 2),
             }
