@@ -23,21 +23,22 @@ namespace TormeTo.Services.SingularService
             var lastWeekStartDate = startDate.AddDays(-7);
 
 
-            // Both week filters end at day 6 with an inclusive <=. If the timestamps carry a time
-            // of day, only rows at or before that exact moment on day 6 are included.
+            // Both week filters end before day 7 with an exclusive <, so every row of day 6,
+            // whatever its time of day, is included.
             var lastWeekData = from lw in hourlyData
-                               where lw.ValueDateTime >= lastWeekStartDate && lw.ValueDateTime <= lastWeekStartDate.AddDays(6)
+                               where lw.ValueDateTime >= lastWeekStartDate && lw.ValueDateTime < lastWeekStartDate.AddDays(7)
                                group lw by lw.ValueDateTime.Hour;
 
             var thisWeekData = from tw in hourlyData
-                               where tw.ValueDateTime >= startDate && tw.ValueDateTime <= startDate.AddDays(6)
+                               where tw.ValueDateTime >= startDate && tw.ValueDateTime < startDate.AddDays(7)
                                group tw by tw.ValueDateTime.Hour;
 
-            // This is an inner join, so an hour that appears in only one of the weeks is dropped
-            // here. It is then added back as an all-zero row by the loop below. The lastWeek ==
-            // null checks never fire, because a join never yields a null group.
+            // This is a left join, so an hour with no rows last week keeps this week's averages
+            // and gets a null lastWeek, handled by the lastWeek == null checks. An hour with no
+            // rows this week is added back as an all-zero row by the loop below.
             var viewModel = (from thisWeek in thisWeekData
-                             join lastWeek in lastWeekData on thisWeek.Key equals lastWeek.Key
+                             join lwg in lastWeekData on thisWeek.Key equals lwg.Key into lastWeekGroup
+                             from lastWeek in lastWeekGroup.DefaultIfEmpty()
                              select new BranchSummaryHourlyReportViewModel
                              {
                                  // Timestamp keeps the numeric hour for sorting and matching. Hour
