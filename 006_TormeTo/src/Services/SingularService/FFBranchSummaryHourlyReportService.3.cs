@@ -40,26 +40,30 @@ namespace TormeTo.Services.SingularService
 
                 List<long> branchIds = rawData.Select(s => s.BranchId).ToList();
                 // Company-wide hours span the earliest opening to the latest closing among the
-                // listed branches for that day. Min and Max throw if no branch has hours for that
-                // day.
+                // listed branches for that day. operatingHour stays null if no branch has hours for
+                // that day.
                 var rawOperatingHours = _branchOperatingHourRepository.GetBranchOperatingHourByBranchIds(branchIds).Where(w => w.Day == selectedDay);
-                TimeSpan startTimeSpan = rawOperatingHours.Min(x => x.StartTime.TimeOfDay);
-                TimeSpan endTimeSpan = rawOperatingHours.Max(x => x.EndTime.TimeOfDay);
-
-                operatingHour = new FFBranchOperatingHourViewModel
+                if (rawOperatingHours.Any())
                 {
-                    StartTime = new DateTime(1970, 01, 01, startTimeSpan.Hours, startTimeSpan.Minutes, 00),
-                    EndTime = new DateTime(1970, 01, 01, endTimeSpan.Hours, endTimeSpan.Minutes, 00)
-                };
+                    TimeSpan startTimeSpan = rawOperatingHours.Min(x => x.StartTime.TimeOfDay);
+                    TimeSpan endTimeSpan = rawOperatingHours.Max(x => x.EndTime.TimeOfDay);
+
+                    operatingHour = new FFBranchOperatingHourViewModel
+                    {
+                        StartTime = new DateTime(1970, 01, 01, startTimeSpan.Hours, startTimeSpan.Minutes, 00),
+                        EndTime = new DateTime(1970, 01, 01, endTimeSpan.Hours, endTimeSpan.Minutes, 00)
+                    };
+                }
             }
             else
             {
-                // FirstOrDefault can yield null here, and the next statement would then throw.
+                // FirstOrDefault can yield null here when the branch has no hours for that day.
                 operatingHour = _branchOperatingHourRepository.GetBranchOperatingHourByBranchId(rawData.Select(s => s.BranchId).FirstOrDefault()).Where(w => w.Day == selectedDay).FirstOrDefault();
             }
 
             // Rounds the opening time down to the whole hour, e.g. 09:45 becomes 09:00.
-            operatingHour.StartTime = operatingHour.StartTime.Minute > 0 ? operatingHour.StartTime.AddMinutes(0 - operatingHour.StartTime.Minute) : operatingHour.StartTime;
+            if (operatingHour != null)
+                operatingHour.StartTime = operatingHour.StartTime.Minute > 0 ? operatingHour.StartTime.AddMinutes(0 - operatingHour.StartTime.Minute) : operatingHour.StartTime;
 
             var result = rawData.GroupBy(g => g.ValueDateTime).Select(s => new BranchSummaryHourlyReportViewModel
             {
