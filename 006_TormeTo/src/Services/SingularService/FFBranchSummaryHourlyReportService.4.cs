@@ -88,13 +88,13 @@ namespace TormeTo.Services.SingularService
             List<BranchSummaryHourlyReportViewModel> processedData = new List<BranchSummaryHourlyReportViewModel>();
             if (rawData.Count > 0)
             {
-                // Needs at least one operating-hour entry whenever rawData is not empty, because
-                // FirstOrDefault would otherwise give null here.
+                // With no operating-hour entries no extra hour is added, and the join below gives
+                // no rows.
                 int selectedDay = rawData.FirstOrDefault().Day;
                 // When opening is not on the hour, the row for the partly open hour is kept.
                 // Example: opening at 9:30 moves the 9:00 row to 10:00, which passes the start
                 // check. The minutes come from the first entry only and apply to every branch.
-                int addExtraHourStartTime = operatingHours.FirstOrDefault().StartTime.TimeOfDay.Minutes > 0 ? 1 : 0;
+                int addExtraHourStartTime = operatingHours.Count > 0 && operatingHours.FirstOrDefault().StartTime.TimeOfDay.Minutes > 0 ? 1 : 0;
                 // The inner join drops rows whose branch and day have no operating hours. The end
                 // time is exclusive.
                 processedData = rawData.Join(operatingHours.Where(o => rawData.Select(s => s.BranchId).Contains(o.BranchId))
