@@ -18,7 +18,7 @@ namespace TormeTo.Services.SingularService
             // startDate.
             var thisWeekList = hourlyRawData.Where(w => w.ValueDateTime >= startDate && w.ValueDateTime <= startDate.AddDays(6).AddHours(23)).GroupBy(g => g.ValueDateTime);
 
-            // Only when there is no data at all for last week is every hour of this week kept,
+            // When there is no data at all for last week, every hour of this week is kept,
             // with all "Last" values set to zero.
             if (lastWeekList.Count() == 0)
             {
@@ -39,7 +39,7 @@ namespace TormeTo.Services.SingularService
                     obj.TurnInRate = thisWeek.Sum(s => s.ValueIn) == 0 ? 0 : Math.Round(((double)thisWeek.Sum(s => s.ValueIn)) / (thisWeek.Sum(s => s.ValueIn) + thisWeek.Sum(s => s.OutsideTraffic)) * 100, 2);
                     obj.LastTurnInRate = 0;
 
-                    obj.SalesConversion = thisWeek.Sum(s => s.ValueIn) == 0 ? 0 : thisWeek.Sum(s => s.TransactionCount) / thisWeek.Sum(s => s.ValueIn);
+                    obj.SalesConversion = thisWeek.Sum(s => s.ValueIn) == 0 ? 0 : Math.Round(((double)thisWeek.Sum(s => s.TransactionCount)) / thisWeek.Sum(s => s.ValueIn) * 100, 2);
                     obj.LastSalesConversion = 0;
 
                     return obj;
@@ -47,12 +47,13 @@ namespace TormeTo.Services.SingularService
                 return singlePeriod.ToList();
             }
 
-            // Inner join on weekday and hour only, so minutes are ignored. An hour with no
-            // matching hour last week is left out of the result. If one side has several
+            // Left join on weekday and hour only, so minutes are ignored. An hour with no
+            // matching hour last week is kept with zero "Last" values. If one side has several
             // timestamps in the same hour, each pairing gives its own row.
             var query = from thisWeek in thisWeekList
-                        join lastWeek in lastWeekList
-                            on new { a = thisWeek.Key.DayOfWeek, b = thisWeek.Key.Hour } equals new { a = lastWeek.Key.DayOfWeek, b = lastWeek.Key.Hour }
+                        join lastWeekItem in lastWeekList
+                            on new { a = thisWeek.Key.DayOfWeek, b = thisWeek.Key.Hour } equals new { a = lastWeekItem.Key.DayOfWeek, b = lastWeekItem.Key.Hour } into lastWeekGroup
+                        from lastWeek in lastWeekGroup.DefaultIfEmpty()
                         select new
                         {
                             thisWeek,
@@ -79,8 +80,8 @@ namespace TormeTo.Services.SingularService
                 obj.TurnInRate = item.thisWeek.Sum(s => s.ValueIn) == 0 ? 0 : Math.Round(((double)item.thisWeek.Sum(s => s.ValueIn)) / (item.thisWeek.Sum(s => s.ValueIn) + item.thisWeek.Sum(s => s.OutsideTraffic)) * 100, 2);
                 obj.LastTurnInRate = item.lastWeek == null ? 0 : item.lastWeek.Sum(s => s.ValueIn) == 0 ? 0 : Math.Round(((double)item.lastWeek.Sum(s => s.ValueIn)) / (item.lastWeek.Sum(s => s.ValueIn) + item.lastWeek.Sum(s => s.OutsideTraffic)) * 100, 2);
 
-                obj.SalesConversion = item.thisWeek.Sum(s => s.ValueIn) == 0 ? 0 : item.thisWeek.Sum(s => s.TransactionCount) / item.thisWeek.Sum(s => s.ValueIn);
-                obj.LastSalesConversion = item.lastWeek == null ? 0 : item.lastWeek.Sum(s => s.ValueIn) == 0 ? 0 : item.lastWeek.Sum(s => s.TransactionCount) / item.lastWeek.Sum(s => s.ValueIn);
+                obj.SalesConversion = item.thisWeek.Sum(s => s.ValueIn) == 0 ? 0 : Math.Round(((double)item.thisWeek.Sum(s => s.TransactionCount)) / item.thisWeek.Sum(s => s.ValueIn) * 100, 2);
+                obj.LastSalesConversion = item.lastWeek == null ? 0 : item.lastWeek.Sum(s => s.ValueIn) == 0 ? 0 : Math.Round(((double)item.lastWeek.Sum(s => s.TransactionCount)) / item.lastWeek.Sum(s => s.ValueIn) * 100, 2);
                 return obj;
             });
 
