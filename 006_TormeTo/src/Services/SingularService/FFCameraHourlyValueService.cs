@@ -719,10 +719,10 @@ namespace TormeTo.Services.SingularService
                 {
                     var td = tblTransData[j];
 
-                    // A transaction is matched on branch, day of month and hour only. Every
+                    // A transaction is matched on branch, calendar date and hour only. Every
                     // counter row of that branch in that hour receives the full transaction sum
                     // for the hour.
-                    if (td.BranchId == cdSingle.BranchId && td.ValueDateTime.Day == cdSingle.ValueDateTime.Day  && td.ValueDateTime.Hour == cdSingle.ValueDateTime.Hour)
+                    if (td.BranchId == cdSingle.BranchId && td.ValueDateTime.Date == cdSingle.ValueDateTime.Date  && td.ValueDateTime.Hour == cdSingle.ValueDateTime.Hour)
                     {
                         dataSum = dataSum + td.TransactionCount;
                         tblTransData[j].Timestamp = 0;
@@ -809,10 +809,10 @@ namespace TormeTo.Services.SingularService
             FFBranchOperatingHourViewModel op = new FFBranchOperatingHourViewModel();
             if (BranchOperatingHour.Count > 0)
             {
-                op = BranchOperatingHour[0];
-                // Only the first operating-hour entry is consulted. The narrow window applies only
-                // when that entry is for the requested weekday and neither its start hour nor its
-                // end hour is 0.
+                op = BranchOperatingHour.FirstOrDefault(o => o.Day == day) ?? BranchOperatingHour[0];
+                // The entry for the requested weekday is consulted, else the first entry. The
+                // narrow window applies only when that entry is for the requested weekday and
+                // neither its start hour nor its end hour is 0.
                 if (op.StartTime.Hour != 0 && op.EndTime.Hour != 0 && op.Day == day)
                 {
                     tempsummary.AddRange(result.Where(v => v.Day == op.Day && v.ValueDateTime.Hour >= op.StartTime.Hour && v.ValueDateTime.Hour < op.EndTime.Hour && !op.isDayOff));
@@ -832,7 +832,7 @@ namespace TormeTo.Services.SingularService
             if (result.Count > 0)
                 result.Remove(result.Last());
 
-            var x = result;
+            var x = (BranchOperatingHour.Count > 0 && op.Day == day) ? tempsummary : result;
             IEnumerable<long> camsExceeded1000 = x.Select(s => s.CameraId).Distinct();
 
             foreach (long cId in camsExceeded1000)
