@@ -24,13 +24,13 @@ namespace TormeTo.Services.SingularService
         }
 
         /// <summary>
-        /// Only branchId is used in the filter and cameraId is ignored, so this returns whatever
-        /// single camera the repository's Get yields for that branch.
+        /// Filters on both branchId and cameraId, so this returns the requested camera within
+        /// that branch.
         /// </summary>
         public FFCamera GetCameraById(int branchId, int cameraId)
         {
-            // Filters on BranchId alone; callers passing a camera id get no narrowing by it.
-            return ffCameraRepository.Get(w => w.BranchId == branchId);
+            // Filters on BranchId and camera ID together.
+            return ffCameraRepository.Get(w => w.BranchId == branchId && w.ID == cameraId);
         }
 
         public FFCamera GetCameraById(long cameraId)
