@@ -67,12 +67,12 @@ namespace TormeTo.Services.SingularService
         }
         public List<OverallComparisonViewModelCombine> GetCrossShoppingData2(List<long> branchId, DateTime startDate, DateTime endDate )
         {
-            // Unlike the other queries, endDate itself is excluded here, yet the gap filling below
-            // runs through endDate inclusive.
+            // Like the other queries, endDate itself is included here, matching the gap filling
+            // below that runs through endDate inclusive.
             var data = ffCrossShopperRepository.GetMany(r => 
                                                     branchId.Contains(r.BranchId)
                                                     && r.ValueDateTime >= startDate
-                                                    && r.ValueDateTime < endDate).ToList();
+                                                    && r.ValueDateTime <= endDate).ToList();
 
             var valueList = new List<OverallComparisonViewModel>();
                 var ppditList = new List<OverallComparisonViewModelCombine>();
