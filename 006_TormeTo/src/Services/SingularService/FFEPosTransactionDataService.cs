@@ -131,20 +131,19 @@ namespace TormeTo.Services.SingularService
                 var removeMin = new DateTime(date.Year, date.Month, date.Day, 0, 0, 0);
                 var timeStampremoveMin = Utility.ConvertToTimestamp(removeMin);
                 // Day is matched against the DayOfWeek number, so Sunday is 0 and Saturday is 6.
-                // If no operating-hour row matches, bO is null and the time check below throws.
+                // If no operating-hour row matches, bO is null and the record is skipped.
                 var bO = sOD.Find(f => f.BranchId == ts.BranchId && f.Day == Convert.ToInt32(date.DayOfWeek));
                 var datevalid = lstSETS.Find(ts2 => ts2.Timestamp == timeStampremoveMin);
                 // The check is inclusive at both ends and uses the full time of day, so a record
                 // exactly at the closing time is kept.
-                if (date.TimeOfDay >= bO.StartTime.TimeOfDay && date.TimeOfDay <= bO.EndTime.TimeOfDay)
+                if (bO != null && date.TimeOfDay >= bO.StartTime.TimeOfDay && date.TimeOfDay <= bO.EndTime.TimeOfDay)
                 {
                     if (datevalid != null)
                     {
                         datevalid.TransactionCount += ts.TransactionCount;
                         datevalid.SalesAmount += ts.SalesAmount;
-                        // AverageAmount is added up across records in the bucket, so three records
-                        // averaging 10 each give 30, not 10.
-                        datevalid.AverageAmount += ts.AverageAmount;
+                        // AverageAmount is worked out again from the bucket's totals.
+                        datevalid.AverageAmount = datevalid.TransactionCount == 0 ? 0 : datevalid.SalesAmount / datevalid.TransactionCount;
 
                     }
                     else
@@ -195,7 +194,7 @@ namespace TormeTo.Services.SingularService
                     {
                         datevalid.TransactionCount += ts.TransactionCount;
                         datevalid.SalesAmount += ts.SalesAmount;
-                        datevalid.AverageAmount += ts.AverageAmount;
+                        datevalid.AverageAmount = datevalid.TransactionCount == 0 ? 0 : datevalid.SalesAmount / datevalid.TransactionCount;
 
                     }
                     else
@@ -210,7 +209,7 @@ namespace TormeTo.Services.SingularService
                             SalesAmount = ts.SalesAmount,
                             AverageAmount = ts.AverageAmount,
                             BranchId = branchId,
-                            ValueDateTime = date,
+                            ValueDateTime = removeMin,
                             BranchCode = ts.BranchCode,
                             PatchStatus = ts.PatchStatus,
                             weekdays = Convert.ToInt32(weeks)
@@ -243,10 +242,8 @@ namespace TormeTo.Services.SingularService
                 }
                 lstSETS = hourlyBus;
             }
-            // Gap filling matches on ValueDateTime, but each bucket stores the record's own time,
-            // not the hour start. A bucket whose first record is at 09:20 therefore does not match
-            // 09:00, and a zero row for 09:00 is added beside it. The filled zero rows also ignore
-            // the weekday filter, so every hour in the range appears.
+            // Gap filling matches on ValueDateTime, which each bucket holds as its hour start. The
+            // filled zero rows ignore the weekday filter, so every hour in the range appears.
             for (var increment = startDate; increment <= endDate; increment = increment.AddHours(1))
             {
                 var timestampo = lstSETS.Find(v => v.ValueDateTime == increment);
@@ -537,10 +534,10 @@ namespace TormeTo.Services.SingularService
                 var removeMin = new DateTime(date.Year, date.Month, date.Day, date.Hour, 0, 0);
                 var timeStampremoveMin = Utility.ConvertToTimestamp(removeMin);
                 var bO = branchHourly.Find(f => f.BranchId == ts.BranchId && f.Day == ts.weekdays);
-                // Only whole hours are compared. A row at 17:45 passes when the branch closes at
-                // 17:30, because both are hour 17. A missing operating-hour row for that branch
-                // and weekday leaves bO null, and this line then throws.
-                if (ts.ValueDateTime.Hour >= bO.StartTime.Hour && ts.ValueDateTime.Hour <= bO.EndTime.Hour)
+                // The full time of day is compared, inclusive at both ends. A missing
+                // operating-hour row for that branch and weekday leaves bO null, and the record is
+                // skipped.
+                if (bO != null && ts.ValueDateTime.TimeOfDay >= bO.StartTime.TimeOfDay && ts.ValueDateTime.TimeOfDay <= bO.EndTime.TimeOfDay)
                 {
                     // ts comes from a projection of vm, so it is never null here. Both branches
                     // produce the same hourly row, one per source record; rows in the same hour
@@ -640,22 +637,21 @@ namespace TormeTo.Services.SingularService
             #region
 
             long thisYeaStartTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr, 1, 1));
-            // The end bound is midnight at the start of 31 December. With the inclusive check
-            // below, data later on 31 Dec falls outside both years, and only a row exactly at
-            // midnight is kept.
-            long thisYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr, 12, 31));
+            // The end bound is midnight at the start of 1 January of the next year and is
+            // exclusive, so all of 31 December is kept.
+            long thisYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr + 1, 1, 1));
 
             long LastYearStartTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr, 1, 1));
-            long LastYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr, 12, 31));
+            long LastYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr + 1, 1, 1));
 
-            var d1 = data.Where(d => d.Timestamp >= LastYearStartTimestamp && d.Timestamp <= LastYearEndTimestamp);
+            var d1 = data.Where(d => d.Timestamp >= LastYearStartTimestamp && d.Timestamp < LastYearEndTimestamp);
             // d2 has no upper bound by itself; g2 caps it at thisYearEndTimestamp.
             var d2 = data.Where(d => d.Timestamp >= thisYeaStartTimestamp);
 
-            var g1 = d1.Where(w => w.Timestamp >= LastYearStartTimestamp && w.Timestamp <= LastYearEndTimestamp)
+            var g1 = d1.Where(w => w.Timestamp >= LastYearStartTimestamp && w.Timestamp < LastYearEndTimestamp)
                 .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month);
 
-            var g2 = d2.Where(w => w.Timestamp >= thisYeaStartTimestamp && w.Timestamp <= thisYearEndTimestamp)
+            var g2 = d2.Where(w => w.Timestamp >= thisYeaStartTimestamp && w.Timestamp < thisYearEndTimestamp)
                 .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month)
                 .OrderBy(o => o.LastOrDefault().Timestamp);
 
@@ -666,7 +662,7 @@ namespace TormeTo.Services.SingularService
                 Month = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).OrderBy(o => o.Timestamp).ToList();
 
             vm.ThisYear = g2.Select(d => new MonthlyData
@@ -676,7 +672,7 @@ namespace TormeTo.Services.SingularService
                 Month = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).ToString("MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).OrderBy(o => o.Timestamp).ToList();
             #endregion
 
@@ -707,18 +703,18 @@ namespace TormeTo.Services.SingularService
             #region
 
             long thisYeaStartTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr, 1, 1));
-            long thisYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr, 12, 31));
+            long thisYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr + 1, 1, 1));
 
             long LastYearStartTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr, 1, 1));
-            long LastYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr, 12, 31));
+            long LastYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr + 1, 1, 1));
 
-            var d1 = data.Where(d => d.Timestamp >= LastYearStartTimestamp && d.Timestamp <= LastYearEndTimestamp);
+            var d1 = data.Where(d => d.Timestamp >= LastYearStartTimestamp && d.Timestamp < LastYearEndTimestamp);
             var d2 = data.Where(d => d.Timestamp >= thisYeaStartTimestamp);
 
-            var g1 = d1.Where(w => w.Timestamp >= LastYearStartTimestamp && w.Timestamp <= LastYearEndTimestamp)
+            var g1 = d1.Where(w => w.Timestamp >= LastYearStartTimestamp && w.Timestamp < LastYearEndTimestamp)
                 .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month);
 
-            var g2 = d2.Where(w => w.Timestamp >= thisYeaStartTimestamp && w.Timestamp <= thisYearEndTimestamp)
+            var g2 = d2.Where(w => w.Timestamp >= thisYeaStartTimestamp && w.Timestamp < thisYearEndTimestamp)
                 .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month)
                 .OrderBy(o => o.LastOrDefault().Timestamp);
 
@@ -729,7 +725,7 @@ namespace TormeTo.Services.SingularService
                 Month = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).OrderBy(o => o.Timestamp).ToList();
 
             vm.ThisYear = g2.Select(d => new MonthlyData
@@ -739,7 +735,7 @@ namespace TormeTo.Services.SingularService
                 Month = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).ToString("MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).OrderBy(o => o.Timestamp).ToList();
             #endregion
 
@@ -792,7 +788,7 @@ namespace TormeTo.Services.SingularService
                 WeekString = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new WeeklyData
@@ -803,7 +799,7 @@ namespace TormeTo.Services.SingularService
                 WeekString = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
             #endregion
 
@@ -848,7 +844,7 @@ namespace TormeTo.Services.SingularService
                 WeekString = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new WeeklyData
@@ -859,7 +855,7 @@ namespace TormeTo.Services.SingularService
                 WeekString = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
             #endregion
 
@@ -887,11 +883,9 @@ namespace TormeTo.Services.SingularService
             var d1 = data.Where(d => d.Timestamp >= lastYearLast21DaysTimestamp && d.Timestamp < lastYearNext21DaysTimestamp);
             var d2 = data.Where(d => d.Timestamp >= thisYearLast21DaysTimestamp && d.Timestamp < thisYearNext21DaysTimestamp);
 
-            // Grouping is by day of month only. In a 42-day window, days from two months share one
-            // key, so for example 5 Mar and 5 Apr are summed together under whichever row comes
-            // first.
-            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Day);
-            var g2 = d2.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Day);
+            // Grouping is by calendar date, so each day in the 42-day window gets its own entry.
+            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Date);
+            var g2 = d2.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Date);
 
             vm.LastYear = g1.Select(d => new DailyData
             {
@@ -899,7 +893,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new DailyData
@@ -908,7 +902,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
@@ -958,7 +952,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
@@ -993,7 +987,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new DailyData
@@ -1002,7 +996,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
@@ -1027,7 +1021,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
@@ -1055,7 +1049,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
@@ -1075,9 +1069,8 @@ namespace TormeTo.Services.SingularService
 
             var d2 = data.Where(d => d.Timestamp >= ThisMonthFirstDayTimestamp && d.Timestamp < TodayTimestamp);
 
-            // Grouping by day of month across the whole year adds every month's day N into one
-            // entry. For example, 3 Jan and 3 Feb are summed together, giving at most 31 entries.
-            var g1 = d2.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Day);
+            // Grouping is by calendar date, so each day of the year gets its own entry.
+            var g1 = d2.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Date);
 
             vm.ThisYear = g1.Select(d => new DailyData
             {
@@ -1085,7 +1078,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
@@ -1095,12 +1088,11 @@ namespace TormeTo.Services.SingularService
         {
             HourlyDataViewModel vm = new HourlyDataViewModel();
             // Groups by the raw Timestamp. Padded zero rows all carry Timestamp 0 and so collapse
-            // into one group. The label format assumes Timestamp supports ToString with a date
-            // pattern.
+            // into one group. The label is formatted from ValueDateTime.
             var hData = data.GroupBy(d => d.Timestamp);
             vm.ThisYear = hData.Select(d => new HourlyData
             {
-                ValueDateTime = d.FirstOrDefault().Timestamp.ToString("H:00 (ddd)"),
+                ValueDateTime = d.FirstOrDefault().ValueDateTime.ToString("H:00 (ddd)"),
                 Timestamp = d.FirstOrDefault().Timestamp,
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 Date = d.FirstOrDefault().ValueDateTime
@@ -1119,7 +1111,7 @@ namespace TormeTo.Services.SingularService
             var hData = data.GroupBy(d => d.ValueDateTime);
             vm.ThisYear = hData.Select(d => new HourlyData
             {
-                ValueDateTime = d.FirstOrDefault().Timestamp.ToString("H:00 (ddd)"),
+                ValueDateTime = d.FirstOrDefault().ValueDateTime.ToString("H:00 (ddd)"),
                 Timestamp = d.FirstOrDefault().Timestamp,
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 Date = d.FirstOrDefault().ValueDateTime
@@ -1135,7 +1127,7 @@ namespace TormeTo.Services.SingularService
             var hData = data.GroupBy(d => d.ValueDateTime);
             vm.ThisYear = hData.Select(d => new HourlyData
             {
-                ValueDateTime = d.FirstOrDefault().Timestamp.ToString("H:00 (ddd)"),
+                ValueDateTime = d.FirstOrDefault().ValueDateTime.ToString("H:00 (ddd)"),
                 Timestamp = d.FirstOrDefault().Timestamp,
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 Date = d.FirstOrDefault().ValueDateTime
@@ -1173,7 +1165,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             vm.ThisWeek = g2.Select(d => new DailyData
@@ -1182,7 +1174,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.AverageAmount)
+                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
             }).ToList();
 
             return vm;
