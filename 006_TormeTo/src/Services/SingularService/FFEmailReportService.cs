@@ -114,10 +114,8 @@ namespace TormeTo.Services.SingularService
         
         public List<FFEmailReport> GetEmailSchedulerList(string companyId)
         {
-            // companyId is the string being searched, so a row matches when its CompanyCode occurs
-            // anywhere inside companyId. A list such as "AB,CD" therefore returns rows for both
-            // codes, and for any code that is a substring of it. A null companyId throws.
-            return this.FFEmailReportRepository.GetMany(r => companyId.Contains(r.CompanyCode)).ToList();
+            // A row matches when its CompanyCode equals companyId.
+            return this.FFEmailReportRepository.GetMany(r => r.CompanyCode == companyId).ToList();
         }
     }
 }
