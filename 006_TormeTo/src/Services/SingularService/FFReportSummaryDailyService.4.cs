@@ -21,6 +21,8 @@ namespace TormeTo.Services.SingularService
             {
                 cameraList = this.ffCameraRepository.GetMany(w => w.CompanyCode != "New" && w.BranchId > 0).ToList();
                 cameraIdList = cameraList.Select(c => c.ID).ToList();
+                branchList = this.ffbranchRepository.GetMany(b => b.ID > 0).ToList();
+                branchIdList = branchList.Select(s => s.ID).ToList();
             }
             else if (MyHelper.Role == "reseller")
             {
@@ -157,6 +159,7 @@ namespace TormeTo.Services.SingularService
                             totalCount = totalCount + hourlyData.TransactionCount;
                             //remove data
                             SalesConversionHourly[j].Timestamp = 0;
+                            SalesConversionHourly[j].TransactionCount = 0;
                     }
                 }
 
