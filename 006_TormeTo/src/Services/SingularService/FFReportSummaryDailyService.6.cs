@@ -70,23 +70,21 @@ namespace TormeTo.Services.SingularService
                 WeeklyCustomer = d.WeeklyCustomer,
                 MonthlyCustomer = d.MonthlyCustomer
             }).OrderByDescending(o => o.ValueIn).ToList();
-            // The camera id is read from the freshly created view model, not from the input rows.
-            var cameraId = vm.CameraId;
-            var camera = ffCameraRepository.GetById(cameraId);
-            if (camera != null)
+            // Each camera of the input rows is checked; a Wi-Fi counter zeroes its own branch.
+            var wifiBranchIds = data.GroupBy(d => d.CameraId).Where(g => { var camera = ffCameraRepository.GetById(g.Key); return camera != null && camera.CounterCameraType == "wifi"; }).Select(g => g.First().BranchId).ToList();
+            if (wifiBranchIds.Count > 0)
             {
                 // Entry counts from Wi-Fi counters are zeroed in both lists, since each list holds
                 // its own objects.
-                if (camera.CounterCameraType == "wifi")
                 {
                     // Select is used only for its side effect; ToList forces it to run, and
                     // without it no value would change.
-                    vm.ThisWeekByBranch.Select(c =>
+                    vm.ThisWeekByBranch.Where(c => wifiBranchIds.Contains(c.BranchId)).Select(c =>
                         {
                             c.ValueIn = 0;
                             return c;
                         }).ToList();
-                    vm.ThisWeekByBranchOrderByFootFallCount.Select(c =>
+                    vm.ThisWeekByBranchOrderByFootFallCount.Where(c => wifiBranchIds.Contains(c.BranchId)).Select(c =>
                     {
                         c.ValueIn = 0;
                         return c;
