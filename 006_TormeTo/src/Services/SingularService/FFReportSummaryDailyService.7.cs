@@ -55,7 +55,7 @@ namespace TormeTo.Services.SingularService
                             : 0, 2),
                     OutsideTraffic = c.Sum(s => s.OutsideTraffic),
                     AverageVisitDuration = c.Count(s => s.ValueIn != 0 && s.AverageVisitDuration != 0) != 0
-                        ? c.Average(a => a.AverageVisitDuration)
+                        ? c.Where(s => s.ValueIn != 0 && s.AverageVisitDuration != 0).Average(a => a.AverageVisitDuration)
                         : 0,
                     NewCustomer = c.Sum(s => s.OutsideTraffic) > 0
                         ? c.Sum(s => s.NewCustomer) +
@@ -102,7 +102,7 @@ namespace TormeTo.Services.SingularService
                             : 0, 2),
                     OutsideTraffic = c.Sum(s => s.OutsideTraffic),
                     AverageVisitDuration = c.Count(s => s.ValueIn != 0 && s.AverageVisitDuration != 0) != 0
-                        ? c.Average(a => a.AverageVisitDuration)
+                        ? c.Where(s => s.ValueIn != 0 && s.AverageVisitDuration != 0).Average(a => a.AverageVisitDuration)
                         : 0,
                     NewCustomer = c.Sum(s => s.OutsideTraffic) > 0
                         ? c.Sum(s => s.NewCustomer) +
