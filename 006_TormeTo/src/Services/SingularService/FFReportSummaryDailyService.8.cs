@@ -98,15 +98,12 @@ namespace TormeTo.Services.SingularService
                 MonthlyCustomer = d.MonthlyCustomer
             }).ToList();
 
-            // Only the camera with result.CameraId decides the Wi-Fi rule for every branch in both
-            // weeks.
-            var tempCamera = ffCameraRepository.GetById(result.CameraId);
-            if (tempCamera != null && tempCamera.CounterCameraType == "wifi")
+            // Each entry's own camera decides the Wi-Fi rule for that entry in both weeks.
             {
                 // The Select runs only because ToList forces it. It mutates the DailyData objects
                 // already in the lists, so entries read as 0 for Wi-Fi counters.
-                result.ThisWeekByBranch.Select(c => { c.ValueIn = 0; return c; }).ToList();
-                result.LastWeekByBranch.Select(c => { c.ValueIn = 0; return c; }).ToList();
+                result.ThisWeekByBranch.Select(c => { var tempCamera = ffCameraRepository.GetById(c.CameraId); if (tempCamera != null && tempCamera.CounterCameraType == "wifi") c.ValueIn = 0; return c; }).ToList();
+                result.LastWeekByBranch.Select(c => { var tempCamera = ffCameraRepository.GetById(c.CameraId); if (tempCamera != null && tempCamera.CounterCameraType == "wifi") c.ValueIn = 0; return c; }).ToList();
             }
             return result;
         }
