@@ -351,8 +351,7 @@ namespace TormeTo.Services.SingularService
         }
 
         /// <summary>
-        /// When the camera is Wi-Fi and no record exists for that date, item is null and setting
-        /// ValueIn throws.
+        /// When no record exists for that date, null is returned.
         /// </summary>
         public FFReportSummaryDaily getIdbyCameraIdandDate(long cameraId, long date)
         {
@@ -361,7 +360,7 @@ namespace TormeTo.Services.SingularService
             var cam = this.ffCameraRepository.GetById(cameraId);
             if (cam != null)
             {
-                if (cam.CounterCameraType == "wifi")
+                if (item != null && cam.CounterCameraType == "wifi")
                 {
                     item.ValueIn = 0;
                 }
