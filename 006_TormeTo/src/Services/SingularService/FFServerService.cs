@@ -33,15 +33,14 @@ namespace TormeTo.Services.SingularService
 
         public List<FFServer> GetAllResellerServers(string companyCode)
         {
-            // Contains is a substring match, so code "AB" also returns servers whose reseller code
-            // is "XAB1". GetFFServerList matches a code exactly.
-            return FFServerRepository.GetMany(w => w.ResellerCompanyCode.Contains(companyCode)).ToList();
+            // Exact match on the reseller company code, as GetFFServerList does for the owning code.
+            return FFServerRepository.GetMany(w => w.ResellerCompanyCode == companyCode).ToList();
 
         }
 
         public List<FFServer> GetFFServerList(string companyCode)
         {
-            // Exact match on the owning company code, unlike the reseller lookup above.
+            // Exact match on the owning company code.
             return FFServerRepository.GetMany(w => w.CompanyCode == companyCode).ToList();
 
         }
