@@ -129,10 +129,10 @@ namespace TormeTo.Services.SingularService
 
         public IEnumerable<FFVideoSchedule> GetVideoSchedule(long ffVideoScheduleId, int status)
         {
-            // The status parameter is compared to 4 on its own, not to the row's Status, so this
-            // returns the schedule with the given ID only when the caller passes 4, and nothing
+            // The status parameter is compared to the row's Status, so this returns the schedule
+            // with the given ID only when its stored status matches, and nothing
             // otherwise.
-            var tempData = ffVideoScheduleRepository.GetMany(m => m.ID == ffVideoScheduleId && status == 4);
+            var tempData = ffVideoScheduleRepository.GetMany(m => m.ID == ffVideoScheduleId && m.Status == status);
             return tempData;
 
         }
