@@ -319,8 +319,7 @@ namespace TormeTo.Services.SingularService
                     }
 
                     // Rows for the same branch and key with no ServerGuid are collected here and
-                    // deleted at the end. This also covers rows that may have just been updated or
-                    // inserted in this pass.
+                    // deleted at the end. Rows updated in this pass are kept.
                     var avai_itstring = GetITSettings(w => ClientServerITSettingList.Contains(w.BranchCode + "_" + w.KeyCode) && string.IsNullOrEmpty(w.ServerGuid)).ToList();
 
                     var CentralServerITSettingList = CentraliTSetting.Select(s => s.BranchCode + "_" + s.KeyCode).ToList();
@@ -380,7 +379,7 @@ namespace TormeTo.Services.SingularService
                     CreateITSettingList(notavailablelist);
                     UpdateITSettingList(availablelist);
                     DeleteITSettings(deletelist);
-                    DeleteITSettings(avai_itstring);
+                    DeleteITSettings(avai_itstring.Where(w => !availablelist.Any(a => a.ID == w.ID)).ToList());
                 }
                 catch (Exception e)
                 {
