@@ -29,9 +29,9 @@ namespace TormeTo.Services.SingularService
         public Pages GetPage(Expression<Func<Pages, bool>> where, bool getDeleted = false)
         {
             Pages Pages = pagesRepository.Get(where);
-            // Pages is dereferenced here, so a where that matches nothing throws unless getDeleted
-            // is true.
-            if (!getDeleted)
+            // Pages is dereferenced here only when a match was found, so a where that matches
+            // nothing returns null.
+            if (!getDeleted && Pages != null)
                 Pages = Pages.IsDeleted ? null : Pages;
             return Pages;
         }
