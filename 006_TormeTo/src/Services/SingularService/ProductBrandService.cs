@@ -93,9 +93,9 @@ namespace TormeTo.Services.SingularService
                     // Only the part after the last slash is kept, so "logos/a/b.png" shows as
                     // "b.png".
                     x.LogoFileName = !x.LogoPath.IsNullOrEmpty() ? x.LogoPath.Split('/')[x.LogoPath.Split('/').Count() - 1] : "-";
-                    // The flag is set only when more than one product uses the brand; a single
-                    // linked product leaves it false.
-                    x.linkedToProduct = productService.GetAll(w => w.ProductBrandId == x.Id && w.CompanyId == x.CompanyId).Count() > 1 ? true : false;
+                    // The flag is set when at least one product uses the brand; no linked
+                    // product leaves it false.
+                    x.linkedToProduct = productService.GetAll(w => w.ProductBrandId == x.Id && w.CompanyId == x.CompanyId).Count() > 0 ? true : false;
                     // The user name comes from the brand's last action log; a missing log or user
                     // shows "-".
                     ESLActionLog lastActionLog = !x.ESLActionLogID.IsNull() ? EslActionLogService.GetOne(w => w.ID == x.ESLActionLogID) : null;
