@@ -178,7 +178,7 @@ namespace TormeTo.Services.SingularService
                 if (existing.Name != productCategoryToUpdate.Name) {
 
                     temp = "";
-                    temp += "<span>&#8226;</span><b> Category Name: </b>" + existing.Name + " <i class='fa fa-arrow-right' aria-hidden='true'></i> " + productCategoryToUpdate.Name + "<br>";
+                    temp += "<span>&#8226;</span><b> Category Name: </b>" + System.Net.WebUtility.HtmlEncode(existing.Name) + " <i class='fa fa-arrow-right' aria-hidden='true'></i> " + System.Net.WebUtility.HtmlEncode(productCategoryToUpdate.Name) + "<br>";
 
                     existing.Name = productCategoryToUpdate.Name;
                     existing.LastUpdateDateTime = productCategoryToUpdate.LastUpdateDateTime;
@@ -270,7 +270,7 @@ namespace TormeTo.Services.SingularService
                     ActionID = 1,
                     UserID = User.ID.ToInt(),
                     OccurredDateTime = DateTime.UtcNow,
-                    ActionDetails = "<span>&#8226;</span><b> Category Name: </b>" + productCategoryToCreate.Name + "<br>",
+                    ActionDetails = "<span>&#8226;</span><b> Category Name: </b>" + System.Net.WebUtility.HtmlEncode(productCategoryToCreate.Name) + "<br>",
                 };
 
                 EslActionLogService.Create(EslActionLogs);
