@@ -211,7 +211,7 @@ namespace TormeTo.Services.SingularService
                 || existing.ProductPromotionHeader != productToUpdate.ProductPromotionHeader
                 || existing.ProductSerial != productToUpdate.ProductSerial
                 || existing.QRCodeLink != productToUpdate.QRCodeLink ||
-                !productToUpdate.ProductCategoryId.IsNull() && existing.ProductCategoryId != Guid.Parse(productToUpdate.ProductCategoryId.ToString().ToUpper())
+                existing.ProductCategoryId != productToUpdate.ProductCategoryId
                 )
                 {
                     #region ActionLog
@@ -237,7 +237,7 @@ namespace TormeTo.Services.SingularService
                         changeBrand = true;
                         oldBrandName = existing.ProductBrand.IsNull() ? "" : existing.ProductBrand.BrandName;
                     }
-                    if (!productToUpdate.ProductCategoryId.IsNull() && existing.ProductCategoryId != Guid.Parse(productToUpdate.ProductCategoryId.ToString().ToUpper()))
+                    if (existing.ProductCategoryId != productToUpdate.ProductCategoryId)
                     {
                         changeCat = true;
                         oldCatName = existing.ProductCategory.IsNull() ? "" : existing.ProductCategory.Name;
