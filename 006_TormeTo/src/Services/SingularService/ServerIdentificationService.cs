@@ -49,11 +49,11 @@ namespace TormeTo.Services.SingularService
         }
 
         /// <summary>
-        /// Adds a new row instead of updating, so each heartbeat inserts a record.
+        /// Updates the existing row, so each heartbeat refreshes the same record.
         /// </summary>
         public void UpdateServerHeartBeat(ServerIdentification model)
         {
-            ServerIdentificationRepository.Add(model);
+            ServerIdentificationRepository.Update(model);
             SaveServerIdentification();
         }
 
