@@ -142,6 +142,10 @@ namespace TormeTo.Services.SpecificService
                 // query is enumerated (the Count below and the final ToList), so the caller's list
                 // stays rebased to the last date asked for.
                 x.EndTime = curFormattedDate.AddHours(x.EndTime.Hour).AddMinutes(x.EndTime.Minute);
+                if (x.EndTime < x.StartTime)
+                {
+                    x.EndTime = x.EndTime.AddDays(1);
+                }
 
                 //Check Special Date comes with recurrence
                 if (x.isRecurrence)
@@ -396,7 +400,11 @@ namespace TormeTo.Services.SpecificService
 
 
                     //Assign Special Operating Hour
-                    specialHour = branch.SpecialOperatingHours.Where(w => w.Date.Month >= CameraHourlyInBranch.First().ValueDateTime.Month && w.Date.Month <= CameraHourlyInBranch.Last().ValueDateTime.Month)
+                    int firstMonth = CameraHourlyInBranch.First().ValueDateTime.Month;
+                    int lastMonth = CameraHourlyInBranch.Last().ValueDateTime.Month;
+                    specialHour = branch.SpecialOperatingHours.Where(w => firstMonth <= lastMonth
+                        ? (w.Date.Month >= firstMonth && w.Date.Month <= lastMonth)
+                        : (w.Date.Month >= firstMonth || w.Date.Month <= lastMonth))
                          .Select(s => new FFBranchOperatingHourViewModel
                          {
                              Day = (int)s.Date.DayOfWeek,
