@@ -67,10 +67,9 @@ namespace TormeTo.Services.SpecificService
 
                     dataToObtain.IDs.ForEach((string id) =>
                     {
-                        // The indexer throws KeyNotFoundException when a branch has no regular
-                        // operating hours. Special hours are optional and default to an empty
+                        // Regular and special hours are optional and default to an empty
                         // list.
-                        List<FFBranchOperatingHourViewModel> OperatingHour = BranchToOperatingHours[id.ParseTo<long>()];
+                        List<FFBranchOperatingHourViewModel> OperatingHour = BranchToOperatingHours.ContainsKey(id.ParseTo<long>()) ? BranchToOperatingHours[id.ParseTo<long>()] : new List<FFBranchOperatingHourViewModel>();
                         List<FFBranchOperatingHourViewModel> SpecialOperatingHour = BranchToSpecialOperatingHours.ContainsKey(id.ParseTo<long>()) ? BranchToSpecialOperatingHours[id.ParseTo<long>()] : new List<FFBranchOperatingHourViewModel>();
 
                         IDDateToOperatingHour.Add(id, new Dictionary<DateTime, List<FFBranchOperatingHourViewModel>>());
@@ -106,11 +105,13 @@ namespace TormeTo.Services.SpecificService
 
                         dataToObtain.IDs.ForEach((string id) =>
                         {
-                            // Two lookups here can throw. One fails if the ID matched no area or
-                            // camera. The other fails if that ID's branch has no regular operating
+                            // Hours default to an empty list if the ID matched no area or
+                            // camera, or if that ID's branch has no stored operating
                             // hours.
-                            List<FFBranchOperatingHourViewModel> OperatingHour = BranchToOperatingHours[idsToBranchId[id.ParseTo<long>()]];
-                            List<FFBranchOperatingHourViewModel> SpecialOperatingHour = BranchToSpecialOperatingHours.ContainsKey(idsToBranchId[id.ParseTo<long>()]) ? BranchToSpecialOperatingHours[idsToBranchId[id.ParseTo<long>()]] : new List<FFBranchOperatingHourViewModel>();
+                            long branchId;
+                            bool knownId = idsToBranchId.TryGetValue(id.ParseTo<long>(), out branchId);
+                            List<FFBranchOperatingHourViewModel> OperatingHour = knownId && BranchToOperatingHours.ContainsKey(branchId) ? BranchToOperatingHours[branchId] : new List<FFBranchOperatingHourViewModel>();
+                            List<FFBranchOperatingHourViewModel> SpecialOperatingHour = knownId && BranchToSpecialOperatingHours.ContainsKey(branchId) ? BranchToSpecialOperatingHours[branchId] : new List<FFBranchOperatingHourViewModel>();
                             IDDateToOperatingHour.Add(id, new Dictionary<DateTime, List<FFBranchOperatingHourViewModel>>());
 
                             DateTimeList.ForEach((DateTime date) =>
