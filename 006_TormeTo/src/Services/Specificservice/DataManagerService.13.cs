@@ -130,9 +130,9 @@ namespace TormeTo.Services.SpecificService
                     break;
                 case MetricCode.SM03A:
                     returnData.DailyTarget = conversionEngagementRate;
-                    // Unlike the SM03T total, this per-row value is a plain ratio with no factor
-                    // of 100, so 50 over 200 gives 0.25.
-                    returnData.Data = GetSalesData(dataToObtain).Select(s => Math.Round((double)s.TransactionCount / s.ValueIn, 2));
+                    // Like the SM03T total, this per-row value is a percentage, so 50 over 200
+                    // gives 25.00.
+                    returnData.Data = GetSalesData(dataToObtain).Select(s => Math.Round((double)s.TransactionCount / s.ValueIn * 100, 2));
                     break;
                 case MetricCode.SM04T:
                     returnData.DailyTarget = conversionCaptureRate;
