@@ -259,13 +259,18 @@ namespace TormeTo.Services.SpecificService
                             response.Data = retOccupancy;
                             // Clearing the output folder after success means the next run cannot
                             // pick up an old response.json or output.txt. When the script reports
-                            // failure, the files are left in place and no error is set here.
+                            // failure, the files are left in place and an error is set below.
                             DirectoryInfo dir = new DirectoryInfo(processContentPath);
 
                             foreach (FileInfo file in dir.EnumerateFiles())
                             {
                                 file.Delete();
                             }
+                        }
+                        else
+                        {
+                            response.IsSuccess = false;
+                            response.Error = "Sandbox process failed";
                         }
                     }
                     else
