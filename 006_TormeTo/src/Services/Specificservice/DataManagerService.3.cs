@@ -207,6 +207,9 @@ namespace TormeTo.Services.SpecificService
 
                     //QM03AVGL
                     case MetricCode.QM03AVGL:
+                        dataToObtain.StartDateTime = Utility.ConvertUtcToTimeZone(DateTime.UtcNow.AddMinutes(-15),
+                            dataToObtain.TimeZoneInfo);
+                        dataToObtain.EndDateTime = Utility.ConvertUtcToTimeZone(DateTime.UtcNow, dataToObtain.TimeZoneInfo);
                         returnData.Threshold1 = QM03_T1;
                         returnData.Threshold2 = QM03_T2;
                         returnData.Data = AverageQueueWaitTime();
@@ -680,8 +683,8 @@ namespace TormeTo.Services.SpecificService
                 ).Count(x => x.TotalObjectCount <= QM01_T2);
             }
 
-            // Averages the Duration of the QueueWait events in the current window. QM03AVGL and
-            // QM08L both call this with dataToObtain left as the caller sent it.
+            // Averages the Duration of the QueueWait events in the current window. QM03AVGL sets
+            // its 15-minute window first; QM08L calls this with dataToObtain left as the caller sent it.
             double AverageQueueWaitTime()
             {
                 // The average is rounded with ToDecimalPlace's default, the same rounding the
