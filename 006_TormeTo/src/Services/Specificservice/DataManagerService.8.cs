@@ -34,9 +34,9 @@ namespace TormeTo.Services.SpecificService
                 + "endDate=" + dataToObtain.EndDateTime.ToDefaultString(), true);
 
             // Keeps only events whose local start falls inside an operating-hour window, inclusive
-            // at both ends. Only the first entry of IDToDateToOperatingHour is consulted, so every
-            // entity is filtered against the hours of that first entry.
-            data = data.Where(tempData => dataToObtain.IDToDateToOperatingHour.First().Value.Any(x => x.Value.Any(y=> tempData.EventStartLocalTime >= y.StartTime && tempData.EventStartLocalTime <= y.EndTime))).ToList();
+            // at both ends, of at least one entity mapped to the event's serial. Each entity's copy
+            // is checked again against that entity's own hours below.
+            data = data.Where(tempData => IDNameSerial[tempData.CameraSerial].Any(e => dataToObtain.IDToDateToOperatingHour.Any(h => h.Key.ToString() == e.ID.ToString() && h.Value.Any(x => x.Value.Any(y => tempData.EventStartLocalTime >= y.StartTime && tempData.EventStartLocalTime <= y.EndTime))))).ToList();
 
             // The caller's predicate runs after the opening-hours filter and before per-entity
             // duplication, so it sees each event once with its camera-level values.
@@ -49,7 +49,7 @@ namespace TormeTo.Services.SpecificService
                 // The indexer throws KeyNotFoundException if the service returns a serial that was
                 // not in the requested list.
                 List<TempDataInfoViewModel> tempData = IDNameSerial[x.CameraSerial];
-                IEnumerable<CameraEventLog> EventLogs = tempData.Select(y => 
+                IEnumerable<CameraEventLog> EventLogs = tempData.Where(e => dataToObtain.IDToDateToOperatingHour.Any(h => h.Key.ToString() == e.ID.ToString() && h.Value.Any(o => o.Value.Any(w => x.EventStartLocalTime >= w.StartTime && x.EventStartLocalTime <= w.EndTime)))).Select(y => 
                 {
                     // Each entity gets its own parsed copy so the entity fields and any in/out
                     // swap do not leak between entities sharing the event.
