@@ -102,12 +102,12 @@ namespace TormeTo.Services.SpecificService
                     var areaIDAndName = ffAreaService.GetMany(x => dataToObtain.IDs.Contains(x.Id.ToString())).ToDictionary(x => x.Id, x => new { Id = x.Id, Name = x.Name });
                     if (dataToObtain.MetricCodeEnum == MetricCode.SO03L || dataToObtain.MetricCodeEnum == MetricCode.SO04L)
                     {
-                        // Keyed by camera id, so a camera linked to two of the chosen areas makes
-                        // ToDictionary throw, and a link whose area is not in areaIDAndName throws
-                        // on the lookup.
-                        var areaCameraLinks = areaCameraLinkService.GetMany(x => dataToObtain.IDs.Contains(x.AreaId.ToString())).ToDictionary(x => x.CameraId, x => new { Id = areaIDAndName[x.AreaId].Id, Name = areaIDAndName[x.AreaId].Name });
+                        // Grouped by camera id, so a camera linked to several of the chosen areas
+                        // gets one entry per area, and a link whose area is not in areaIDAndName
+                        // throws on the lookup.
+                        var areaCameraLinks = areaCameraLinkService.GetMany(x => dataToObtain.IDs.Contains(x.AreaId.ToString())).ToLookup(x => x.CameraId, x => new { Id = areaIDAndName[x.AreaId].Id, Name = areaIDAndName[x.AreaId].Name });
                         var cameraIds = areaCameraLinks.Select(x => x.Key);
-                        retrievedCameras = ffCameraService.GetCameras(x => cameraIds.Contains(x.ID)).Select(x => new TempDataInfoViewModel(areaCameraLinks[x.ID].Id.ToString(), areaCameraLinks[x.ID].Name, x.Serial, x.ID)).ToList();
+                        retrievedCameras = ffCameraService.GetCameras(x => cameraIds.Contains(x.ID)).SelectMany(x => areaCameraLinks[x.ID].Select(a => new TempDataInfoViewModel(a.Id.ToString(), a.Name, x.Serial, x.ID))).ToList();
                     }
                     else
                     {
