@@ -241,9 +241,11 @@ namespace TormeTo.Services.SpecificService
                                                 })
                                                 .ToList();
 
-                        // DefaultVal always uses the peak-spot thresholds, even for FH05DIS, where
-                        // Threshold1 and Threshold2 hold the normal-spot values set above.
-                        output.DefaultVal = new DataRetrievalDistributionVM(peakSpotLowPeformingThreshold, peakSpotHighPeformingThreshold);
+                        // DefaultVal uses the same thresholds that Threshold1 and Threshold2 hold
+                        // from above.
+                        output.DefaultVal = dataToObtain.MetricCodeEnum == MetricCode.PE04DIS
+                            ? new DataRetrievalDistributionVM(peakSpotLowPeformingThreshold, peakSpotHighPeformingThreshold)
+                            : new DataRetrievalDistributionVM(normSpotLowPeformingThreshold, normSpotHighPeformingThreshold);
                         #endregion FH05DIS & PE04DIS
                         break;
                     case MetricCode.FH06T:
