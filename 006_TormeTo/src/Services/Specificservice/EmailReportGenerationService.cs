@@ -155,7 +155,7 @@ namespace TormeTo.Services.SpecificService
                         string skipGenerateAndSendres = null;
                         // Weekday and month-day checks apply only to normal runs; a test send or
                         // ignoreSkip always generates.
-                        if (testSendTo.IsNullOrEmpty() && !ignoreSkip)
+                        if (testSendTo.IsNullOrEmpty() && !ignoreSkip && report != null)
                         {
                             if (report.frequency.ToLower() == "weekly")
                             {
@@ -209,6 +209,7 @@ namespace TormeTo.Services.SpecificService
                         }
                         else
                         {
+                            response = new ResponseVM();
                             response.IsSuccessful = skipGenerateAndSend;
                             response.ErrorMessage = skipGenerateAndSendres;
                         }
@@ -491,7 +492,7 @@ namespace TormeTo.Services.SpecificService
                     { "comname", (isTelerikReport) ? thisCompany.CompanyName.Replace("&","[amp]"): thisCompany.CompanyName},                                    // parameter 10
                     { "langreplace", userForGeneration.Language},                                  // parameter 11
                     { "bName", bName },
-                    { "monthreplace", DateTime.Now.AddMonths(-1).ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture)},
+                    { "monthreplace", CompanyLocalDateTime.AddMonths(-1).ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture)},
                     { "eDate", eDate},
                     { "sDate", sDate},
                     { "weekVal", weekVal.ToString()},
