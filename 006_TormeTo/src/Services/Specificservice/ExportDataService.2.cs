@@ -93,15 +93,20 @@ namespace TormeTo.Services.SpecificService
                             }
                             else if(dailyType == "1")
                             {
-                                // On the multi-format path, fromdate and todate must be in MM/yyyy
-                                // form, or ParseExact throws FormatException.
-                                DateTime SelectedMonth = DateTime.ParseExact(info.fromdate, "MM/yyyy", CultureInfo.InvariantCulture);
-                                DateTime SelectedMonthEnd = DateTime.ParseExact(info.todate, "MM/yyyy", CultureInfo.InvariantCulture);
+                                // On the multi-format path, fromdate and todate must be full
+                                // dd/MM/yyyy dates, or ParseExact throws FormatException.
+                                DateTime SelectedMonth = DateTime.ParseExact(info.fromdate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+                                DateTime SelectedMonthEnd = DateTime.ParseExact(info.todate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                                 dt.Columns.Add("Company", typeof(string));
                                 dt.Columns.Add("Site", typeof(string));
                                 dt.Columns.Add("Counter", typeof(string));
                                 dt.Columns.Add("BranchId", typeof(Int64));
                                 dt.Columns.Add("BranchCode", typeof(string));
+                                for (DateTime date = SelectedMonth; date < SelectedMonthEnd.AddDays(1); date = date.AddDays(1))
+                                {
+                                    string day = date.ToString(info.dateformat);
+                                    dt.Columns.Add(day.ToString(), typeof(string));
+                                }
                             }
                         }
                         else if (info.period == 2)
@@ -164,7 +169,7 @@ namespace TormeTo.Services.SpecificService
                                 dtValue = DateTime.ParseExact(DataToExport[i].DateTime, info.dateformat + " " + info.timeformat, CultureInfo.InvariantCulture);
                                 dt.Rows.Add(DataToExport[i].Company, DataToExport[i].Site, DataToExport[i].Counter, DataToExport[i].BranchId, DataToExport[i].branchCode, dtValue, DataToExport[i].ValueIn, DataToExport[i].ValueOut, DataToExport[i].OutsideTraffic, DataToExport[i].TurnInRate, DataToExport[i].SalesConversion, DataToExport[i].VerificationStatus);
                             }
-                            else if (info.period == 1)
+                            else if (info.period == 1 && dailyType == "0")
                             {
                                 // Period 1 strings carry only a date, so they are parsed with
                                 // dateformat alone.
@@ -187,6 +192,22 @@ namespace TormeTo.Services.SpecificService
                             }
                         }
 
+                        if (info.period == 1 && dailyType == "1")
+                        {
+                            // One row per distinct branch in first-seen order; day cells hold ValueIn.
+                            List<long> distinctBranchId = DataToExport.Select(w => (long)w.BranchId).Distinct().ToList();
+                            for (int i = 0; i < distinctBranchId.Count(); i++)
+                            {
+                                List<ExportedData> dataList = DataToExport.Where(w => w.BranchId == distinctBranchId[i]).ToList();
+                                dt.Rows.Add(dataList[0].Company, dataList[0].Site, dataList[0].Counter, distinctBranchId[i], dataList[0].branchCode);
+                                for (int day = 0; day < dataList.Count(); day++)
+                                {
+                                    int ColumnIndex = dt.Columns[dataList[day].DateTime].Ordinal;
+                                    dt.Rows[i][ColumnIndex] = dataList[day].ValueIn;
+                                }
+                            }
+                        }
+
                         // ExcelPackage opens xlsPath if the file already exists. Worksheets.Add
                         // throws if that workbook already has a sheet named "Countings".
                         using (var xlPck = new ExcelPackage(new FileInfo(xlsPath)))
@@ -200,12 +221,13 @@ namespace TormeTo.Services.SpecificService
                                 COLINDEX = 5;
                             }
                             // Periods 0 and 4 carry a time of day, so their column gets date plus
-                            // time format. The other periods get the date pattern alone. The
+                            // time format. Period 1 gets the date pattern alone; periods 2 and 3
+                            // have no date column. The
                             // pattern is the same .NET-style string used for parsing and is handed
                             // to Excel as a number format.
                             if (info.period == 0 || info.period == 4)
                                 worksheet.Column(COLINDEX).Style.Numberformat.Format = info.dateformat + " " + info.timeformat;
-                            else
+                            else if (info.period == 1)
                                 worksheet.Column(COLINDEX).Style.Numberformat.Format = info.dateformat;
                             // The number format is set on the column before loading;
                             // LoadFromDataTable writes the values and keeps that column style. The
@@ -598,10 +620,11 @@ namespace TormeTo.Services.SpecificService
                             COLINDEX = 5;
                         }
                         // Periods 0 and 4 carry a time of day, so their column gets date plus time
-                        // format. The other periods get the date pattern alone.
+                        // format. Period 1 gets the date pattern alone; periods 2 and 3 have no
+                        // date column.
                         if (info.period == 0 || info.period == 4)
                             worksheet.Column(COLINDEX).Style.Numberformat.Format = info.dateformat + " " + info.timeformat;
-                        else
+                        else if (info.period == 1)
                             worksheet.Column(COLINDEX).Style.Numberformat.Format = info.dateformat;
                         // The true argument writes the DataTable column names as header row 1,
                         // including the generated day headers in the dailyType "1" grid.
