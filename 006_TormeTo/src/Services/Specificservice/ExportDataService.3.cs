@@ -207,9 +207,9 @@ namespace TormeTo.Services.SpecificService
                     else if (item.ToLower() == "excel")
                     {
                         // The multi-type path splits the header on the configured delimiter.
-                        // However, the tag names inside it are always comma-joined, so with
-                        // another delimiter, several tags stay in one entry.
-                        List<string> ExportParameter = columns.Split(delimeter).ToList();
+                        // The tag names inside it are always comma-joined, so each entry is
+                        // split on commas as well to keep every "Tag" separate.
+                        List<string> ExportParameter = columns.TrimEnd(delimeter).Split(delimeter).SelectMany(p => p.Split(',')).ToList();
                         int tagNumber = 1;
                         foreach (var parameter in ExportParameter)
                         {
@@ -319,10 +319,9 @@ namespace TormeTo.Services.SpecificService
                                         break;
                                     case "Tag":
                                         var tag = "";
-                                        // When SiteTags is non-empty, it must have at least as
-                                        // many entries as there are Tag columns, or the index runs
-                                        // past its end.
-                                        if (DataToExport[i].SiteTags.Count() > 0)
+                                        // Missing SiteTags, or an index past the last tag, leaves
+                                        // the tag empty.
+                                        if (DataToExport[i].SiteTags != null && id < DataToExport[i].SiteTags.Count())
                                         {
                                             tag = DataToExport[i].SiteTags[id].ToString();
                                         }
@@ -331,16 +330,25 @@ namespace TormeTo.Services.SpecificService
                                         row[j] = string.IsNullOrEmpty(tag) ? " - " : tag.ToString();
                                         id++;
                                         break;
+                                    case "VisitDuration(<15mins)":
+                                        row[j] = DataToExport[i].LessThanFifteen.ToString();
+                                        break;
+                                    case "VisitDuration(15-30mins)":
+                                        row[j] = DataToExport[i].LessThanThirty.ToString();
+                                        break;
+                                    case "VisitDuration(>30mins)":
+                                        row[j] = DataToExport[i].OverThirty.ToString();
+                                        break;
                                     default:
                                         // Any other header entry is read by reflection, so its
                                         // name must equal a public property of ExportedData. A
-                                        // property value of null throws on ToString here.
+                                        // property value of null becomes an empty string.
                                         var property = DataToExport[i].GetType().GetProperty(parameter);
                                         var theValue = property.GetValue(DataToExport[i]);
                                         // Values are stored as strings, and DataTable converts
                                         // them to the column's type on Rows.Add. A string that
                                         // does not fit that type throws.
-                                        row[j] = theValue.ToString();
+                                        row[j] = theValue == null ? "" : theValue.ToString();
                                         break;
                                 }
                             }
@@ -606,6 +614,15 @@ namespace TormeTo.Services.SpecificService
                                     }
                                     row[j] = string.IsNullOrEmpty(tag) ? " - " : tag.ToString();
                                     id++;
+                                    break;
+                                case "VisitDuration(<15mins)":
+                                    row[j] = DataToExport[i].LessThanFifteen.ToString();
+                                    break;
+                                case "VisitDuration(15-30mins)":
+                                    row[j] = DataToExport[i].LessThanThirty.ToString();
+                                    break;
+                                case "VisitDuration(>30mins)":
+                                    row[j] = DataToExport[i].OverThirty.ToString();
                                     break;
                                 default:
                                     var property = DataToExport[i].GetType().GetProperty(parameter);
