@@ -107,11 +107,10 @@ namespace TormeTo.Services.SpecificService
                     var selectedBranchDateTimezone = Utility.OlsonTimeZoneToTimeZoneInfo(selectedBranch.Timezone);
                     var selectedBranchTimezone = selectedBranchDateTimezone.StandardName;
                     var todayOperatingHourData = operatinghour.Find(w => w.Day == todayDaytime);
-                    // sDate is the previous full hour placed on today's date. At 14:05 it is today
-                    // 13:00. At 00:05 only the hour 23 is taken, so sDate becomes today 23:00, not
-                    // yesterday's.
+                    // sDate is the previous full hour placed on its own date. At 14:05 it is today
+                    // 13:00. At 00:05 it is yesterday 23:00.
                     var Datetoget = StartDateTimeConvertToBranchTimeZone.AddHours(-1);
-                    var DatetoUse = StartDateTimeConvertToBranchTimeZone.Date;
+                    var DatetoUse = Datetoget.Date;
                     TimeSpan timeSpan = new TimeSpan(Datetoget.Hour, 0, 0);
                     var sDate = DatetoUse + timeSpan;
                     var todaystartdate = new TimeSpan(0, 0, 0);
@@ -119,8 +118,8 @@ namespace TormeTo.Services.SpecificService
                     var todayenddate = new TimeSpan(23, 0, 0);
                     var todayOperatingHourEndDateTime = DatetoUse + todayenddate;
                     var cameraHourlyValue = ffCameraHourlyValueService.GetCameraHourlyValue(w => w.CameraId == cam.ID && w.ValueDateTime == sDate);
-                    // The cumulative totals sum every hourly row from today's midnight up to and
-                    // including sDate.
+                    // The cumulative totals sum every hourly row from the midnight of sDate's day
+                    // up to and including sDate.
                     var cameraHourlyValueCountingList = ffCameraHourlyValueService.GetCountingList(w => w.CameraId == cam.ID && w.ValueDateTime >= todayOperatingHourStartDateTime && w.ValueDateTime <= todayOperatingHourEndDateTime && w.ValueDateTime <= sDate).ToList();
                     var ValueIn = 0;
                     var ValueOut = 0;
@@ -371,7 +370,7 @@ namespace TormeTo.Services.SpecificService
                             // The date and time formats come from the company's auto export
                             // setting and are applied to the server clock.
                             var AutoExportSetting = autoExportSettingService.GetAutoExportSetting(w => w.CompanyId == company.ID);
-                            csvFilename = s.customiseFileName.Replace("@companycode", company.CompanyName).Replace("@filenamedateformat", System.DateTime.Now.ToString(AutoExportSetting.DateFormat)).Replace("@filenametimeformat", System.DateTime.Now.ToString(AutoExportSetting.TimeFormat));
+                            defaultFilename = s.customiseFileName.Replace("@companycode", company.CompanyName).Replace("@filenamedateformat", System.DateTime.Now.ToString(AutoExportSetting.DateFormat)).Replace("@filenametimeformat", System.DateTime.Now.ToString(AutoExportSetting.TimeFormat));
                         }
                     }
                 }
