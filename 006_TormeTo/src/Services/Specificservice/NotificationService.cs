@@ -843,11 +843,11 @@ namespace TormeTo.Services.SpecificService
                         try
                         {
                             // The page builder takes minutes. The default 1440 equals one day. In
-                            // mode 1 the value passed is initialThreshold, which is in seconds.
+                            // mode 1 the value passed is initialThreshold converted from seconds.
                             var offlineThreshold = 1440;
                             if (schedule.notificationMode == 1)
                             {
-                                offlineThreshold = initialThreshold;
+                                offlineThreshold = initialThreshold / 60;
                             }
 
                             offlineCounterHtmlPage = GetOfflineCameraPages(schedule.Company.CompanyCode, offlineThreshold);
@@ -931,8 +931,8 @@ namespace TormeTo.Services.SpecificService
 
         /// <summary>
         /// Builds the HTML table of offline counters for a company's first admin user.
-        /// offlineThresholdMin is the silence limit, used as minutes for IsOnline. The final row
-        /// filter compares the same value against seconds.
+        /// offlineThresholdMin is the silence limit, used as minutes for IsOnline and the final row
+        /// filter.
         /// </summary>
         public string GetOfflineCameraPages(string companyCode, int offlineThresholdMin = 1440)
         {
@@ -1114,7 +1114,7 @@ namespace TormeTo.Services.SpecificService
             // company, reseller, branch and counter name. Heartbeat order survives only among rows
             // equal on all of those. IssueCategory and Action come from non-null camera fields, so
             // Contains does not throw.
-            CounterHealthCheckList3 = Result2.Where(w => w.IsCounterDisabled == false && !w.IssueCategory.Contains("ignore") && !w.IssueCategory.Contains("swappedcounter") && !w.IssueCategory.Contains("underrefit") && w.Action != "ignore" && today.Subtract(TormeTo.Helper.Utility.ConvertToDateTime(w.LastHeartBeat)).TotalSeconds > onlineTimeFrame).OrderBy(o => o.LastHeartBeatDateTime).OrderBy(o => o.CompanyName).ThenBy(o => o.ResellerCompanyCode).ThenBy(o => o.BranchName).ThenBy(o => o.CameraName).ToList();
+            CounterHealthCheckList3 = Result2.Where(w => w.IsCounterDisabled == false && !w.IssueCategory.Contains("ignore") && !w.IssueCategory.Contains("swappedcounter") && !w.IssueCategory.Contains("underrefit") && w.Action != "ignore" && today.Subtract(TormeTo.Helper.Utility.ConvertToDateTime(w.LastHeartBeat)).TotalMinutes > onlineTimeFrame).OrderBy(o => o.LastHeartBeatDateTime).OrderBy(o => o.CompanyName).ThenBy(o => o.ResellerCompanyCode).ThenBy(o => o.BranchName).ThenBy(o => o.CameraName).ToList();
 
             var ReportTable = "<thead><tr style='background-color:#C4C4C4;'>" +
                        "<th>LastHeartBeat<br />Status</th>" +
