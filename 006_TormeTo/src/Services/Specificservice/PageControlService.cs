@@ -53,7 +53,7 @@ namespace TormeTo.Services.SpecificService
 
                 // The next index is taken from every page carrying that prefix, not just pages in
                 // this group, so indexes stay unique within the prefix.
-                IEnumerable<int> IDs = allPages.Where(x => x.pageID.ToString().Substring(0, 2) == GroupID).Select(s => s.pageID.ToString().Substring(2, 2)).Select(s => Convert.ToInt32(s));
+                IEnumerable<int> IDs = allPages.Where(x => x.pageID.ToString().Substring(0, 2) == GroupID).Select(s => s.pageID.ToString().Substring(2)).Select(s => Convert.ToInt32(s));
                 int IDValue = IDs.Max() + 1;
                 ID = IDValue.ToString();
 
