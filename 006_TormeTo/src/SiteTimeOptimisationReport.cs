@@ -314,16 +314,16 @@ namespace TormeTo
                     oSuggested.Value = StoreHourReport.StoreHourReport_Suggested;
                     // Yesterday's pair of series is scaled by its own divisor, so bar heights and
                     // axis labels stay readable when counts run into thousands or millions.
-                    var maxTotalInYesterday = hourlyTrendGraphDataYesterday.SeriesT[0].data.Max();
-                    var minTotalInYesterday = hourlyTrendGraphDataYesterday.SeriesT[0].data.Min();
+                    var maxTotalInYesterday = hourlyTrendGraphDataYesterday.SeriesT[0].data?.Max() ?? 0;
+                    var minTotalInYesterday = hourlyTrendGraphDataYesterday.SeriesT[0].data?.Min() ?? 0;
                     var denominatorInYesterday = TelerikUtility.CheckValueDenominator(minTotalInYesterday, maxTotalInYesterday);
                     var denominatedLabelInYesterday = TelerikUtility.DenominatedStringFormat(denominatorInYesterday);
-                    var maxOutsideTrafficInYesterday = hourlyTrendGraphDataYesterday.SeriesT[1].data.Max();
-                    var minOutsideTrafficInYesterday = hourlyTrendGraphDataYesterday.SeriesT[1].data.Min();
+                    var maxOutsideTrafficInYesterday = hourlyTrendGraphDataYesterday.SeriesT[1].data?.Max() ?? 0;
+                    var minOutsideTrafficInYesterday = hourlyTrendGraphDataYesterday.SeriesT[1].data?.Min() ?? 0;
                     var denominatorOutsideTrafficInYesterday = TelerikUtility.CheckValueDenominator(minOutsideTrafficInYesterday, maxOutsideTrafficInYesterday);
                     var denominatedLabelOutsideTrafficInYesterday = TelerikUtility.DenominatedStringFormat(denominatorOutsideTrafficInYesterday);
                     List<BranchSummaryHourlyReportViewModel> yesterdayHourlyData = new List<BranchSummaryHourlyReportViewModel>();
-                    for (int i = 0; i < hourlyTrendGraphDataYesterday.categories.Count; i++)
+                    for (int i = 0; i < hourlyTrendGraphDataYesterday.categories.Count && i < (hourlyTrendGraphDataYesterday.SeriesT[0].data?.Count ?? 0) && i < (hourlyTrendGraphDataYesterday.SeriesT[1].data?.Count ?? 0); i++)
                     {
                         // Each hour keeps the raw counts for labels and the divided doubles for
                         // plotting, so ValueInDouble * denominator == ValueIn.
@@ -383,7 +383,7 @@ namespace TormeTo
                             denominatorOutsideTraffic = 1000;
                         }
                         List<BranchSummaryHourlyReportViewModel> lastWeekData = new List<BranchSummaryHourlyReportViewModel>();
-                        for (int i = 0; i < hourlyTrendGraphDataToday.categories.Count; i++)
+                        for (int i = 0; i < hourlyTrendGraphDataToday.categories.Count && i < hourlyTrendGraphDataToday.SeriesT[0].data.Count; i++)
                         {
                             lastWeekData.Add(new BranchSummaryHourlyReportViewModel
                             {
@@ -401,7 +401,10 @@ namespace TormeTo
 
                     }
 
-                    TelerikUtility.PlotBarAreaGraph_2YAxisLabel<List<BranchSummaryHourlyReportViewModel>>(weekdayTrendOutsideTraffic.ToString(), weekdayTrendOutsideTraffic, yesterdayHourlyData, "=Fields.Hour", StoreHourReport.StoreHourReport_Hour, "=Fields.ValueInDouble", StoreHourReport.StoreHourReport_NoofVisitor, "=Fields.OutsideTrafficDouble", StoreHourReport.StoreHourReport_OutsideTraffic, fontName, denominatedLabelInYesterday, denominatedLabelOutsideTrafficInYesterday, 270);
+                    if (hourlyTrendGraphDataYesterday.valueIn != null && hourlyTrendGraphDataYesterday.outsideTraffic != null)
+                        TelerikUtility.PlotBarAreaGraph_2YAxisLabel<List<BranchSummaryHourlyReportViewModel>>(weekdayTrendOutsideTraffic.ToString(), weekdayTrendOutsideTraffic, yesterdayHourlyData, "=Fields.Hour", StoreHourReport.StoreHourReport_Hour, "=Fields.ValueInDouble", StoreHourReport.StoreHourReport_NoofVisitor, "=Fields.OutsideTrafficDouble", StoreHourReport.StoreHourReport_OutsideTraffic, fontName, denominatedLabelInYesterday, denominatedLabelOutsideTrafficInYesterday, 270);
+                    else
+                        weekdayTrendOutsideTraffic.Visible = false;
 
 
                     var linkEODReport = new Telerik.Reporting.NavigateToUrlAction();
@@ -546,6 +549,7 @@ namespace TormeTo
                     // outsideTraffic is later indexed by hour of day
                     // (outsideTraffic[getStoreOpeningTime.Hour] and the like), so its layout must
                     // line up with hours 0-23 for those lookups to mean that hour.
+                    storehourList.outsideTraffic.Clear();
                     foreach (var s in getCurrentHourlyFootfall)
                     {
                         storehourList.outsideTraffic.Add((double)(storehourList.isCounterOn ? s.OutsideTraffic : 0));
