@@ -186,9 +186,11 @@ namespace TormeTo
                 int moreCross = firstElement.CrossMoreCustomer;
 
                 List<Object> typeOfCrossShopperList = new List<object>();
-                // Each bucket is divided by totalCustomerCrossShop. When that total is 0, the
-                // result is NaN. In the example 50/100, 30/100, 15/100 and 5/100, the table and
-                // pie show 50, 30, 15 and 5 percent.
+                // Each bucket is divided by totalCustomerCrossShop. When that total is 0, it is
+                // taken as 1, so every bucket shows 0. In the example 50/100, 30/100, 15/100 and
+                // 5/100, the table and pie show 50, 30, 15 and 5 percent.
+                if (totalCustomerCrossShop == 0)
+                    totalCustomerCrossShop = 1;
                 if (oneCross >= 0)
                     typeOfCrossShopperList.Add(new { CrossShopperType = "1 " + StoreCrossShopReportViewer.StoreCrossShopReportViewer_Site, CrossShopperPercentage = Math.Round((double)oneCross / totalCustomerCrossShop * 100, 2), CrossShopLabel = "1 " + StoreCrossShopReportViewer.StoreCrossShopReportViewer_Site + " : " + Math.Round(((double)oneCross / totalCustomerCrossShop * 100), 2).ToString() + " %" });
                 if(twoCross >= 0)
