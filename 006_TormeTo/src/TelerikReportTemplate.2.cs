@@ -484,10 +484,10 @@ namespace TormeTo
                         // back one day, and a Sunday (0) gives +1 and moves forward to Monday.
                         int weekdiffminus = firstday - weekdaydiff;
                         startThisFinancialYear = startThisFinancialYear.AddDays(weekdiffminus);
-                        if (weekdiffminus < 0) weekdiffminus *= -1;
-                        // When the offset was four days or more in either direction, the start is
-                        // pulled back a further week. For example, a Saturday candidate with
-                        // Monday as the first day moves -5 and then another -7.
+                        if (weekdiffminus <= -4) startThisFinancialYear = startThisFinancialYear.AddDays(7);
+                        // When the offset was four days or more, the start is moved a week the
+                        // other way. For example, a Saturday candidate with Monday as the first
+                        // day moves -5 and then +7.
                         if (weekdiffminus >= 4)
                         {
                             startThisFinancialYear = startThisFinancialYear.AddDays(-7);
@@ -503,7 +503,7 @@ namespace TormeTo
                     int firstday1 = (int)(firstDayOfWeek == DayOfWeek.Sunday ? (DayOfWeek)7 : firstDayOfWeek);
                     int weekdiff = firstday1 - dayweek;
                     startlastyear = startlastyear.AddDays(weekdiff);
-                    if (weekdiff < 0) weekdiff *= -1;
+                    if (weekdiff <= -4) startlastyear = startlastyear.AddDays(7);
                     if (weekdiff >= 4)
                     {
                         startlastyear = startlastyear.AddDays(-7);
@@ -534,9 +534,9 @@ namespace TormeTo
                     DateTime forwardyear = Utility.GetFinancialYearEndDate(tempEnd, firstDayOfWeek);
 
                     // The iteration at index 0 does nothing, so the year ranges only advance for
-                    // later indexes. With a diff of 2.5, indexes 0 and 1 run and the range
-                    // advances once.
-                    for (double index = 0; index < (diff - 1); index++)
+                    // later indexes. The loop runs until the reached year ends on or after the
+                    // date.
+                    for (double index = 0; passedDateTime > forwardyear; index++)
                     {
                         if (index > 0)
                         {
