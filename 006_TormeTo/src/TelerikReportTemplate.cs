@@ -302,9 +302,8 @@ namespace TormeTo
 
             module1MainValue.Value = m1MValue.ToString() == "" ? "-" : m1MValue.ToString();
             module7MainValue.Value = m7MValue.ToString() == "" ? "-" : m7MValue.ToString();
-            // An empty sub value shows "-", but the picture box below still calls double.Parse on
-            // the same value. An empty or non-numeric value therefore throws there and skips the
-            // tables and charts.
+            // An empty sub value shows "-" and leaves the picture box unset. A non-numeric value
+            // throws in double.Parse and skips the tables and charts.
             module7SubValue.Value = m7SubValue.ToString() == "" ? "-" : CheckSalesConversionOverview(double.Parse(m7SubValue.ToString()));
             reportTitle.Value = (reportTitleParam.ToString() == "" ? TelerikReportTemplateViewer.TelerikReportTemplate_MainTitle : reportTitleParam.ToString());
 
@@ -353,7 +352,8 @@ namespace TormeTo
             dayDate.Value = CompanySalesConversionWeeklyReportViewer.CompanySalesConversionWeeklyReportViewer_ReportPeriod + ": " + dateParam + " - " + endDateParam + " (" + CompanySalesConversionWeeklyReportViewer.CompanySalesConversionWeeklyReportViewer_Week
                 + " " + weekParam + ")";
 
-            module7PicBox.Value = GetDiffImage(double.Parse(m7SubValue.ToString()));
+            if (m7SubValue.ToString() != "")
+                module7PicBox.Value = GetDiffImage(double.Parse(m7SubValue.ToString()));
 
 
 
@@ -434,7 +434,7 @@ namespace TormeTo
                 "=Fields.Week", "Week",
                 "=Fields.LargerThan30mins", "=Fields.Between15Till30mins", "=Fields.LessThan15mins",
                 "Visit Duration",
-                "> 60 mins",
+                "> 30 mins",
                 "15 - 30 mins",
                 "< 15 mins",
                 defaultFontName, "{0:## ##0}");
