@@ -367,10 +367,10 @@ namespace TormeTo
                 }
 
                 //BranchSumarry Graph
-                int maxIn = results.Max(s => s.ValueIn);
-                int minIn = results.Min(s => s.ValueIn);
-                int maxOut = results.Min(s => s.ValueOut);
-                int minOut = results.Min(s => s.ValueOut);
+                int maxIn = results.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
+                int minIn = results.Select(s => s.ValueIn).DefaultIfEmpty(0).Min();
+                int maxOut = results.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
+                int minOut = results.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
 
                 int largestValue = maxIn > maxOut ? maxIn : maxOut;
                 int smallestValue = minIn < minOut ? minIn : minOut;
@@ -395,10 +395,10 @@ namespace TormeTo
 
 
                 //BranchHourly
-                maxIn = filteredSummaryHourlyResult.Max(s => s.ValueIn);
-                minIn = filteredSummaryHourlyResult.Min(s => s.ValueIn);
-                maxOut = filteredSummaryHourlyResult.Min(s => s.ValueOut);
-                minOut = filteredSummaryHourlyResult.Min(s => s.ValueOut);
+                maxIn = filteredSummaryHourlyResult.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
+                minIn = filteredSummaryHourlyResult.Select(s => s.ValueIn).DefaultIfEmpty(0).Min();
+                maxOut = filteredSummaryHourlyResult.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
+                minOut = filteredSummaryHourlyResult.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
 
                 largestValue = maxIn > maxOut ? maxIn : maxOut;
                 smallestValue = minIn < minOut ? minIn : minOut;
@@ -524,10 +524,10 @@ namespace TormeTo
                     l2count += 0.2;
 
                     #region Counter Daily Table + Graph
-                    maxIn = counterDailySummary.Max(s => s.ValueIn);
-                    minIn = counterDailySummary.Min(s => s.ValueIn);
-                    maxOut = counterDailySummary.Min(s => s.ValueOut);
-                    minOut = counterDailySummary.Min(s => s.ValueOut);
+                    maxIn = counterDailySummary.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
+                    minIn = counterDailySummary.Select(s => s.ValueIn).DefaultIfEmpty(0).Min();
+                    maxOut = counterDailySummary.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
+                    minOut = counterDailySummary.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
 
                     largestValue = maxIn > maxOut ? maxIn : maxOut;
                     smallestValue = minIn < minOut ? minIn : minOut;
@@ -538,7 +538,7 @@ namespace TormeTo
                     // The lower bound is exclusive, so the window covers days maxDate-118 through
                     // maxDate.
                     List<SummaryDailyVM> counterDailyValues = counterDailySummary
-                    .Where(s => s.ValueDateTime > maxDate.AddDays(-119) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
+                    .Where(s => s.CameraId == camIds[i] && s.ValueDateTime > maxDate.AddDays(-119) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
                     .Select(s => new SummaryDailyVM
                     {
                         CameraId = s.CameraId,
@@ -562,10 +562,10 @@ namespace TormeTo
                     #endregion
 
                     #region Counter Hourly Table + Graph
-                    maxIn = filteredCounterHourlySummary.Max(s => s.ValueIn);
-                    minIn = filteredCounterHourlySummary.Min(s => s.ValueIn);
-                    maxOut = filteredCounterHourlySummary.Min(s => s.ValueOut);
-                    minOut = filteredCounterHourlySummary.Min(s => s.ValueOut);
+                    maxIn = filteredCounterHourlySummary.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
+                    minIn = filteredCounterHourlySummary.Select(s => s.ValueIn).DefaultIfEmpty(0).Min();
+                    maxOut = filteredCounterHourlySummary.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
+                    minOut = filteredCounterHourlySummary.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
 
                     largestValue = maxIn > maxOut ? maxIn : maxOut;
                     smallestValue = minIn < minOut ? minIn : minOut;
@@ -574,7 +574,7 @@ namespace TormeTo
                     denominatedString = TelerikUtility.DenominatedStringFormat(denominator);
 
                     List<SummaryHourlyVM> counterHourlyValues = filteredCounterHourlySummary
-                    .Where(s => s.ValueDateTime > maxDate.AddDays(-7) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
+                    .Where(s => s.CameraId == camIds[i] && s.ValueDateTime > maxDate.AddDays(-7) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
                     .Select(s => new SummaryHourlyVM
                     {
                         CameraId = s.CameraId,
@@ -599,7 +599,7 @@ namespace TormeTo
                     //Plot Graph
 
                     List<SummaryHourlyVM> powerLogAllValues = counterHourlySummary
-                    .Where(s => s.ValueDateTime > maxDate.AddDays(-7) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
+                    .Where(s => s.CameraId == camIds[i] && s.ValueDateTime > maxDate.AddDays(-7) && s.ValueDateTime <= maxDate).OrderBy(s => s.ValueDateTime)
                     .Select(s => new SummaryHourlyVM
                     {
                         ValueDateTimeString = s.ValueDateTime.ToString("dd/MM hh:mm"),
