@@ -35,7 +35,7 @@ namespace TormeTo.ViewModel
             // The list is ordered by the offset shown in the display name, from -12:00 up to
             // +14:00. Dropdowns built from it keep that order unless the caller sorts it again.
             var listtimezones = new List<TimeZoneViewModel>() {
-                new TimeZoneViewModel("Etc/GMT-12", "(GMT -12:00) International Date Line West"),
+                new TimeZoneViewModel("Etc/GMT+12", "(GMT -12:00) International Date Line West"),
                 new TimeZoneViewModel("Etc/GMT-11", "(GMT -11:00) Coordinated Universal Time -11"),
                 new TimeZoneViewModel("Pacific/Fakaofo", "(GMT -10:00) Hawaii"),
                 new TimeZoneViewModel("America/Anchorage", "(GMT -9:00) Alaska"),
@@ -45,9 +45,9 @@ namespace TormeTo.ViewModel
                 new TimeZoneViewModel("America/Chihuahua", "(GMT -7:00) Chihuahua, La Paz, Mazatlan"),
                 new TimeZoneViewModel("America/Boise", "(GMT -7:00) Mountain Time (US & Canada)"),
                 new TimeZoneViewModel("America/Regina", "(GMT -6:00) Central America"),
-                new TimeZoneViewModel("America/Regina", "(GMT -6:00) Central Time (US & Canada)"),
+                new TimeZoneViewModel("America/Chicago", "(GMT -6:00) Central Time (US & Canada)"),
                 new TimeZoneViewModel("America/Mexico_City", "(GMT -6:00) Guadalajara, Mexico City, Monterrey"),
-                new TimeZoneViewModel("America/Mexico_City", "(GMT -6:00) Saskatchewan"),
+                new TimeZoneViewModel("America/Regina", "(GMT -6:00) Saskatchewan"),
                 new TimeZoneViewModel("America/Bogota", "(GMT -5:00) Bogota, Lima, Quito, Rio Branco"),
                 new TimeZoneViewModel("America/Detroit", "(GMT -5:00) Eastern Time (US & Canada)"),
                 new TimeZoneViewModel("America/Indianapolis", "(GMT -5:00) Indiana (East)"),
@@ -136,7 +136,7 @@ namespace TormeTo.ViewModel
                 new TimeZoneViewModel("Pacific/Guadalcanal", "(GMT +11:00) Solomon Is, New Caledonia"),
                 new TimeZoneViewModel("Asia/Anadyr", "(GMT +12:00) Anadyr, Petropavlovsk-Kamchatsky (RTZ 11)"),
                 new TimeZoneViewModel("Pacific/Auckland", "(GMT +12:00) Auckland, Wellington"),
-                new TimeZoneViewModel("Etc/GMT+12", "(GMT +12:00) Coordinated Universal Time +12"),
+                new TimeZoneViewModel("Etc/GMT-12", "(GMT +12:00) Coordinated Universal Time +12"),
                 new TimeZoneViewModel("Pacific/Fiji", "(GMT +12:00) Fiji"),
                 new TimeZoneViewModel("Pacific/Tongatapu", "(GMT +13:00) Nuku'alofa"),
                 new TimeZoneViewModel("Pacific/Apia", "(GMT +13:00) Samoa"),
