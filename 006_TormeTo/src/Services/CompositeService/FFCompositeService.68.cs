@@ -459,7 +459,7 @@ namespace TormeTo.Services.CompositeService
                     foreach (var file in files)
                     {
                         SortedFile sortedFile = new SortedFile();
-                        var chunkSplit = file.Split('_');
+                        var chunkSplit = Path.GetFileName(file).Split('_');
                         sortedFile.FileName = file;
                         // The chunk order is the third underscore part up to its first dot. For
                         // example, "a_b_7.part" has order 7. Convert.ToInt16 limits the order to
@@ -486,7 +486,7 @@ namespace TormeTo.Services.CompositeService
                             }
                             catch (IOException ex)
                             {
-
+                                throw;
                             }
                         }
                     }
