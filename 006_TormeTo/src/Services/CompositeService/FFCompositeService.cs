@@ -334,10 +334,7 @@ namespace TormeTo.Services.CompositeService
                 IEnumerable<BranchSummaryHourlyReportViewModel>  rep;
                 if (endDateTime != null)
                 {
-                    // firstDayOfWeek.Value is read whenever endDateTime is set, so callers asking
-                    // for a range must also pass firstDayOfWeek. A null there throws
-                    // InvalidOperationException, which surfaces from the awaited task.
-                    rep = GetBranchSummaryWeeklyReportsHourly(startDateTime, endDateTime ?? DateTime.Today, siteRegionTag, branchId, firstDayOfWeek.Value,scReport, comCode, userRole);
+                    rep = GetBranchSummaryWeeklyReportsHourly(startDateTime, endDateTime ?? DateTime.Today, siteRegionTag, branchId, firstDayOfWeek ?? DayOfWeek.Monday,scReport, comCode, userRole);
                 }
                 else
                 {
