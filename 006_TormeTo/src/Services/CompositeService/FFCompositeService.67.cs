@@ -185,7 +185,7 @@ namespace TormeTo.Services.CompositeService
                     {
                         ValueDateTime = s.ValueDateTime,
                         ZoneId = s.ZoneID,
-                        OutsideTraffic = s.OutsideTraffic
+                        OutsideTraffic = s.OutsideTraffic == 0 ? s.OutsideTraffic : s.OutsideTraffic
                     * branchDailyData.Where(w => w.Key == date).Sum(x => x.Sum(o => o.ValueIn))
                         / zoneDailyData.Where(w => w.ValueDateTime == date).Sum(xx => xx.OutsideTraffic)
                     }).ToList());
