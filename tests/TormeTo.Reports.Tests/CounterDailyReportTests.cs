@@ -135,5 +135,48 @@ namespace TormeTo.Reports.Tests
             foreach (var other in new[] { "901", "902", "903", "904", "Other Shop" })
                 Assert.DoesNotContain(other, pdf);
         }
+
+        [Fact]
+        public void WithAllCountersTheDayEndsWhenTheLastBranchCloses()
+        {
+            using (var db = new TormeToContext())
+            {
+                var script = ((IObjectContextAdapter)db).ObjectContext.CreateDatabaseScript();
+                foreach (var t in new[] { "Companies", "FFBranches", "FFCameras", "FFCameraHourlyValues", "FFBranchOperatingHours" })
+                    db.Database.ExecuteSqlCommand(Regex.Match(script, @"create table \[dbo\]\.\[" + t + @"\] \(.*?\);", RegexOptions.Singleline | RegexOptions.IgnoreCase).Value);
+                Insert(db, script, "Companies", "CompanyCode, CompanyName", "'SHOPCO', 'Shop Co'");
+                Insert(db, script, "FFBranches", "CompanyId, BranchName", "1, 'High Street'");
+                Insert(db, script, "FFBranches", "CompanyId, BranchName", "1, 'Station'");
+                Insert(db, script, "FFCameras", "BranchId, CameraName, CompanySerial, CompanyCode", "1, 'Front Door', 'CS-1', 'SHOPCO'");
+                Action<DateTime, int> hourly = (at, valueIn) =>
+                    Insert(db, script, "FFCameraHourlyValues", "CameraId, ValueDateTime, ValueTimestamp, ValueIn", "1, @p0, @p0, @p1", at, valueIn);
+                // Monday 4 March 2024; one branch closes at 21:00, the other at 20:45.
+                hourly(new DateTime(2024, 3, 4, 20, 0, 0), 1234);
+                hourly(new DateTime(2024, 3, 4, 21, 0, 0), 9051);
+                Insert(db, script, "FFBranchOperatingHours", "BranchId, Day, StartTime, EndTime", "1, 1, @p0, @p1",
+                    new DateTime(2024, 1, 1, 10, 0, 0), new DateTime(2024, 1, 1, 21, 0, 0));
+                Insert(db, script, "FFBranchOperatingHours", "BranchId, Day, StartTime, EndTime", "2, 1, @p0, @p1",
+                    new DateTime(2024, 1, 1, 10, 0, 0), new DateTime(2024, 1, 1, 20, 45, 0));
+            }
+            DependencyResolver.SetResolver(new SimpleInjectorDependencyResolver(RequestContainer()));
+
+            var reportSource = new Telerik.Reporting.TypeReportSource { TypeName = typeof(CounterDailyReport).AssemblyQualifiedName };
+            reportSource.Parameters.Add("CompanyCode", "SHOPCO");
+            reportSource.Parameters.Add("CompanyName", "Shop Co");
+            reportSource.Parameters.Add("Region", "");
+            reportSource.Parameters.Add("Language", "en-GB");
+            reportSource.Parameters.Add("dateFormat", "dateFirst");
+            reportSource.Parameters.Add("BranchID", 0L);
+            reportSource.Parameters.Add("Stores", "");
+            reportSource.Parameters.Add("Date", "04/03/2024");
+            reportSource.Parameters.Add("endDate", "04/03/2024");
+            var result = new Telerik.Reporting.Processing.ReportProcessor().RenderReport("PDF", reportSource, new System.Collections.Hashtable());
+
+            var pdf = Encoding.GetEncoding(1252).GetString(result.DocumentBytes);
+            Assert.False(result.HasErrors, pdf);
+            Assert.Contains("(Front Door | 1,234", pdf);
+            // The 21:00 hour is after every branch has closed.
+            Assert.DoesNotContain("9,051", pdf);
+        }
     }
 }
