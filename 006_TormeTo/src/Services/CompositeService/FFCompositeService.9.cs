@@ -277,6 +277,7 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception ex)
                 {
                     txscope.Dispose();
+                    throw;
                 }
             }
         }
