@@ -58,5 +58,37 @@ namespace TormeTo.Composite.Tests
                 mongo.Stop();
             }
         }
+
+        [Fact]
+        public void EachCameraKeepsItsDailyRowsWhenSeveralAreAsked()
+        {
+            var mongo = new WireServer(14396, new Store());
+            mongo.Start();
+            try
+            {
+                new CrudService();
+                var day1 = new DateTime(2024, 5, 6);
+                new MongoClient("mongodb://127.0.0.1:14396").GetDatabase("footfallcounter").GetCollection<FFCameraHourlyValue>("FFCameraHourlyValue").InsertMany(new[]
+                {
+                    new FFCameraHourlyValue { CameraId = 51, CheckpointId = 18, ValueDateTime = day1.AddHours(10), ValueIn = 5, ValueOut = 4, OutsideTraffic = 20 },
+                    new FFCameraHourlyValue { CameraId = 52, CheckpointId = 19, ValueDateTime = day1.AddHours(11), ValueIn = 50, ValueOut = 40, OutsideTraffic = 200 },
+                });
+                var cameras = new List<FFCamera>
+                {
+                    new FFCamera { ID = 51, CameraLineSettings = new List<CameraLineSetting> { new CameraLineSetting { ID = 18, LineNumber = 1 } } },
+                    new FFCamera { ID = 52, CameraLineSettings = new List<CameraLineSetting> { new CameraLineSetting { ID = 19, LineNumber = 1 } } },
+                };
+                var ctor = typeof(FFCompositeService).GetConstructors().Single();
+                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => (object)null).ToArray());
+
+                var report = service.GetFullReportByTimeFrame(day1, day1.AddHours(12), 8, 0, 0, "daily", cameras);
+
+                Assert.Equal(new[] { 5, 50 }, report.Daily.ReportSummary.Select(d => d.ValueIn));
+            }
+            finally
+            {
+                mongo.Stop();
+            }
+        }
     }
 }
