@@ -70,5 +70,51 @@ namespace TormeTo.Composite.Tests
             Assert.Equal(Utility.ConvertToTimestamp(now.AddDays(-3)), report.Timestamp);
             Assert.Equal(new[] { 120, 118, 2 }, new[] { report.SampleSizeIn, report.SampleSizeOut, report.RunInDays });
         }
+
+        [Fact]
+        public void EachCounterOfABranchGetsItsOwnDaysCounted()
+        {
+            var now = DateTime.UtcNow;
+            long companyId;
+            var cameraIds = new List<long>();
+            using (var db = new TormeToContext())
+            {
+                var company = new Company { CompanyCode = "M002", CompanyName = "Merge Two", UpdatedDateTime = now };
+                db.company.Add(company);
+                db.SaveChanges();
+                companyId = company.ID;
+                db.CompanySetting.Add(new CompanySetting { CompanyId = companyId, FirstDayOfWeek = "Monday" });
+                foreach (var serial in new[] { "00000000MERGE201", "00000000MERGE202" })
+                {
+                    var camera = new FFCamera { Serial = serial, CompanyCode = "M002", BranchId = 9 };
+                    foreach (var p in typeof(FFCamera).GetProperties().Where(p => p.PropertyType == typeof(DateTime) && p.CanWrite))
+                        p.SetValue(camera, new DateTime(2000, 1, 1));
+                    db.ffCamera.Add(camera);
+                    db.SaveChanges();
+                    cameraIds.Add(camera.ID);
+                    db.ffVerificationStudyReport.Add(new FFVerificationStudyReport { FFCameraId = camera.ID, CompanyCode = "M002", CreatedBy = "tester", Timestamp = Utility.ConvertToTimestamp(now.AddDays(-3)) });
+                }
+                db.SaveChanges();
+            }
+
+            var today = now.AddHours(8).Date;
+            Func<long, int, int, SummaryDailyVM> day = (cameraId, daysAgo, valueIn) => new SummaryDailyVM
+            {
+                CameraId = cameraId, BranchId = 9, ValueDateTime = today.AddDays(-daysAgo),
+                Date = Utility.ConvertToTimestamp(today.AddDays(-daysAgo)), ValueIn = valueIn, ValueOut = valueIn - 1
+            };
+            var counters = cameraIds.Select(id => new FFCameraViewModel { ID = id, CompanyCode = "M002", BranchId = 9 }).ToList();
+            var result = new List<FFCameraViewModel>();
+            var updated = new List<FFCameraViewModel>();
+            var service = (FFCompositeService)typeof(FFCompositeService).GetConstructors().Single().Invoke(
+                typeof(FFCompositeService).GetConstructors().Single().GetParameters().Select(p => (object)null).ToArray());
+
+            service.MergeVerificationReportResult(companyId, counters, 9, true, result,
+                new List<SummaryDailyVM> { day(cameraIds[0], 2, 100), day(cameraIds[1], 2, 30), day(cameraIds[0], 1, 20), day(cameraIds[1], 1, 5) }, updated);
+
+            Assert.Equal(counters, updated);
+            var reports = counters[0].VerificationStudyReportVM.OrderBy(r => r.FFCameraId).ToList();
+            Assert.Equal(new[] { 120, 2, 35, 2 }, new[] { reports[0].SampleSizeIn, reports[0].RunInDays, reports[1].SampleSizeIn, reports[1].RunInDays });
+        }
     }
 }
