@@ -168,7 +168,7 @@ namespace TormeTo.Controllers
                         CompanyName = s.CompanyName,
                         ID = s.ID,
                         IDString = s.ID.ToString(),
-                        counterOfflineThresholdMin = companyHCThreshold.Find(f => f.CompanyId == s.ID) != null ? (companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold > 0 ? companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold : 1440) : 1440,
+                        counterOfflineThresholdMin = companyHCThreshold.Find(f => f.CompanyId == s.ID) != null ? (companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold > 0 ? companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold * 60 : 1440) : 1440,
                     })
                         .OrderBy(o => o.CompanyName).ToList();
 
@@ -195,7 +195,7 @@ namespace TormeTo.Controllers
                             CompanyName = s.CompanyName,
                             ID = s.ID,
                             IDString = s.ID.ToString(),
-                            counterOfflineThresholdMin = companyHCThreshold.Find(f => f.CompanyId == s.ID) != null ? (companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold > 0 ? companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold : 1440) : 1440,
+                            counterOfflineThresholdMin = companyHCThreshold.Find(f => f.CompanyId == s.ID) != null ? (companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold > 0 ? companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold * 60 : 1440) : 1440,
                         })
                         .OrderBy(o => o.CompanyName).ToList();
                     var companyIDList = companyList.Select(s => s.ID).ToList();
