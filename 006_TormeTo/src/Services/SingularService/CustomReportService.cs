@@ -118,7 +118,11 @@ namespace TormeTo.Services.SingularService
                     CreatorUserID = userService.ThisUser().ID
                 };
 
-                CreateCustomReport(newReport);
+                DatabaseResponse createResponse = CreateCustomReport(newReport);
+                if (!createResponse.isSuccessful)
+                {
+                    return createResponse;
+                }
                 SaveCustomReport();
                 // The id is captured after the save, so every widget added below points at the
                 // stored report.
