@@ -24,7 +24,12 @@ namespace TormeTo.Controllers
             var response = new APIRequestResponse();
             try
             {
-                customReportService.ProcessCustomReportCreation(param);
+                var createResult = customReportService.ProcessCustomReportCreation(param);
+                if (!createResult.isSuccessful)
+                {
+                    response.statusCode = 500;
+                    response.errorMessage = createResult.errorMessage;
+                }
                 var user = userService.GetUser(MyHelper.UserName);
                 // Page access is refreshed so that the new report shows up in the user's pages
                 // without signing in again.
@@ -48,7 +53,13 @@ namespace TormeTo.Controllers
             {
                 // Only the Data of the service result is passed on, and it is set on the response
                 // only after the access refresh succeeds. If anything throws, Data stays unset.
-                var returnData = customReportService.ProcessCustomMetricsReportCreation(param).Data;
+                var createResult = customReportService.ProcessCustomMetricsReportCreation(param);
+                if (!createResult.isSuccessful)
+                {
+                    response.statusCode = 500;
+                    response.errorMessage = createResult.errorMessage;
+                }
+                var returnData = createResult.Data;
                 var user = userService.GetUser(MyHelper.UserName);
                 PageControlService.GetAndSetPageAccess(user);
                 response.Data = returnData;
