@@ -967,8 +967,8 @@ namespace TormeTo.Services.SingularService
 
             var lastYearEndDate = endDate.AddYears(-1);
             // The window covers the 30 days before endDate plus endDate itself, 31 days in all.
-            // The same span applies to last year. Grouping by day of month still merges days
-            // sharing a number when the span crosses months.
+            // The same span applies to last year. Grouping is by calendar date, so each day gets
+            // its own entry.
             var lastYearLast21DaysTimestamp = Utility.ConvertToTimestamp(lastYearEndDate.AddDays(-30));
             var lastYearNext21DaysTimestamp = Utility.ConvertToTimestamp(lastYearEndDate.AddDays(+1));
 
@@ -978,8 +978,8 @@ namespace TormeTo.Services.SingularService
             var d1 = data.Where(d => d.Timestamp >= lastYearLast21DaysTimestamp && d.Timestamp < lastYearNext21DaysTimestamp);
             var d2 = data.Where(d => d.Timestamp >= thisYearLast21DaysTimestamp && d.Timestamp < thisYearNext21DaysTimestamp);
 
-            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Day);
-            var g2 = d2.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Day);
+            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Date);
+            var g2 = d2.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Date);
 
             vm.LastYear = g1.Select(d => new DailyData
             {
@@ -1007,12 +1007,12 @@ namespace TormeTo.Services.SingularService
             DailyDataViewModel vm = new DailyDataViewModel();
             var start = Utility.ConvertToTimestamp(SD);
             var end= Utility.ConvertToTimestamp(ED);
-            // Both ends are inclusive and taken at the exact times given. A range longer than one
-            // month merges days that share a day-of-month number.
+            // Both ends are inclusive and taken at the exact times given. Grouping is by calendar
+            // date, so each day gets its own entry.
             var d1 = data.Where(d => d.Timestamp >=start && d.Timestamp <= end);
 
 
-            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Day);
+            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Date);
 
 
             vm.ThisYear = g1.Select(d => new DailyData
