@@ -777,9 +777,9 @@ namespace TormeTo.Services.SingularService
             // Weeks are numbered by GetWeekCount from the financial year's start month and day and
             // firstDayOfWeek. Rows are grouped by that number, so a given week keeps the same key
             // across both years.
-            var Lastweekgroup = d1.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart) && w.Timestamp <= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekEnd)).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
+            var Lastweekgroup = d1.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
 
-            var g2 = d2.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart) && w.Timestamp <= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekEnd)).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
+            var g2 = d2.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
             vm.LastYear = Lastweekgroup.Select(d => new WeeklyData
             {
                 Timestamp = d.FirstOrDefault().Timestamp,
@@ -832,9 +832,9 @@ namespace TormeTo.Services.SingularService
             var d1 = data.Where(d => d.Timestamp >= LastYearTimestamp && d.Timestamp < thisYearTimestamp);
             var d2 = data.Where(d => d.Timestamp >= thisYearTimestamp);
 
-            var Lastweekgroup = d1.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart) && w.Timestamp <= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekEnd)).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
+            var Lastweekgroup = d1.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
 
-            var g2 = d2.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart) && w.Timestamp <= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekEnd)).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
+            var g2 = d2.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
 
             vm.LastYear = Lastweekgroup.Select(d => new WeeklyData
             {
