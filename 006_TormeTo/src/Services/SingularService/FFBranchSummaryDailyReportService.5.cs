@@ -40,10 +40,10 @@ namespace TormeTo.Services.SingularService
             // returns null.
             return data.Select(s => new BranchSummaryDailyReportViewModel
             {
-                OutsideTrafficDiff = Math.Round(((data.Select(t => t.OutsideTraffic).FirstOrDefault() - data.Select(l => l.OutsideTraffic).LastOrDefault()) * 100.00) / (data.Select(l => l.OutsideTraffic).LastOrDefault()), 2),
+                OutsideTrafficDiff = data.Select(l => l.OutsideTraffic).LastOrDefault() == 0 ? 0 : Math.Round(((data.Select(t => t.OutsideTraffic).FirstOrDefault() - data.Select(l => l.OutsideTraffic).LastOrDefault()) * 100.00) / (data.Select(l => l.OutsideTraffic).LastOrDefault()), 2),
                 TurnInRateDiff = (data.Select(t => t.TurnInRate).FirstOrDefault() -
                               data.Select(l => l.TurnInRate).LastOrDefault()),
-                ValueInDiff =Math.Round(((data.Select(t => t.ValueIn).FirstOrDefault() -
+                ValueInDiff = data.Select(l => l.ValueIn).LastOrDefault() == 0 ? 0 : Math.Round(((data.Select(t => t.ValueIn).FirstOrDefault() -
                                      data.Select(l => l.ValueIn).LastOrDefault()) * 100.00) / (data.Select(l => l.ValueIn).LastOrDefault()), 2),
                 SalesConversionDiff = (data.Select(t => t.SalesConversion).FirstOrDefault() -
                                        data.Select(l => l.SalesConversion).LastOrDefault())
