@@ -68,7 +68,7 @@ namespace TormeTo.Services.SingularService
             var result = rawData.GroupBy(g => g.ValueDateTime).Select(s => new BranchSummaryHourlyReportViewModel
             {
                 ValueIn = s.Sum(g => g.ValueIn),
-                SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.ValueIn) == 0 ? 0 : s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round(s.Sum(g => g.TransactionCount) * 100.0 / s.Sum(g => g.ValueIn), 2)),
+                SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.ValueIn) == 0 ? 0 : (double)s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round(s.Sum(g => g.TransactionCount) * 100.0 / s.Sum(g => g.ValueIn), 2)),
                 OutsideTraffic = s.Sum(g => g.OutsideTraffic),
                 TransactionCount = s.Sum(g => g.TransactionCount),
                 TurnInRate = s.Sum(g => g.ValueIn) == 0 ? 0 : s.Sum(g => g.OutsideTraffic) == 0 ? 100 : s.Sum(g => g.ValueIn) / (s.Sum(g => g.ValueIn) + s.Sum(g => g.OutsideTraffic)) > 1 ? 100 : Math.Round(s.Sum(g => g.ValueIn) * 100.0 / (s.Sum(g => g.ValueIn) + s.Sum(g => g.OutsideTraffic)), 2),
@@ -116,7 +116,7 @@ namespace TormeTo.Services.SingularService
                     TransactionCount = s.Sum(x => x.TransactionCount),
                     OutsideTraffic = s.Sum(x => x.OutsideTraffic),
                     TurnInRate = s.Sum(x => x.ValueIn) == 0 ? 0 : s.Sum(x => x.OutsideTraffic) == 0 ? 100 : Math.Round(s.Sum(x => x.ValueIn) * 100.0 / (s.Sum(x => x.ValueIn) + s.Sum(x => x.OutsideTraffic)), 2),
-                    SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.ValueIn) == 0 ? 0 : s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round(s.Sum(g => g.TransactionCount) * 100.0 / s.Sum(g => g.ValueIn), 2))
+                    SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.ValueIn) == 0 ? 0 : (double)s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round(s.Sum(g => g.TransactionCount) * 100.0 / s.Sum(g => g.ValueIn), 2))
                 }).ToList();
 
             return result;
