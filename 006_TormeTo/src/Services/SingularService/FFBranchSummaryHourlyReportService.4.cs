@@ -22,7 +22,7 @@ namespace TormeTo.Services.SingularService
                             {
                                 Hour = s.Key + ":00",
                                 ValueIn = s.Sum(x => x.ValueIn),
-                                SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : s.Sum(g => g.ValueIn) == 0 ? 0 : s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round((double)s.Sum(g => g.TransactionCount) * 100 / s.Sum(g => g.ValueIn), 2),
+                                SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : s.Sum(g => g.ValueIn) == 0 ? 0 : (double)s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round((double)s.Sum(g => g.TransactionCount) * 100 / s.Sum(g => g.ValueIn), 2),
                                 OutsideTraffic = s.Sum(x => x.OutsideTraffic),
                                 TurnInRate = s.Sum(x => x.ValueIn) == 0 ? 0 : s.Sum(x => x.OutsideTraffic) == 0 ? 100 : Math.Round((double)s.Sum(x => x.ValueIn) * 100 / (s.Sum(x => x.ValueIn) + (double)s.Sum(x => x.OutsideTraffic)), 2),
                                 TransactionCount = s.Sum(x => x.TransactionCount),
