@@ -273,11 +273,9 @@ namespace TormeTo
                         };
                         hour.ValueIn = s.Sum(x => x.ValueIn);
                         // Sales conversion is transactions per 100 visitors, capped at 100 and 0
-                        // when either sum is 0. The cap test uses integer division, so it trips
-                        // only when transactions reach at least twice the visitors. For example,
-                        // 30 transactions and 200 in gives 15.00, and 500 transactions and 200 in
-                        // gives 100.
-                        hour.SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.ValueIn) == 0 ? 0 : (s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round((s.Sum(g => g.TransactionCount) * 100 / (double)s.Sum(g => g.ValueIn)), 2)));
+                        // when either sum is 0. For example, 30 transactions and 200 in gives
+                        // 15.00, and 300 transactions and 200 in gives 100.
+                        hour.SalesConversion = s.Sum(g => g.TransactionCount) == 0 ? 0 : (s.Sum(g => g.ValueIn) == 0 ? 0 : ((double)s.Sum(g => g.TransactionCount) / s.Sum(g => g.ValueIn) > 1 ? 100 : Math.Round((s.Sum(g => g.TransactionCount) * 100 / (double)s.Sum(g => g.ValueIn)), 2)));
                         hour.OutsideTraffic = s.Sum(x => x.OutsideTraffic);
                         // Turn-in rate is the share of passers-by who entered: in / (in + outside)
                         // × 100. For example, 40 in and 160 outside gives 20.00. It is 0 when
