@@ -12,8 +12,8 @@ namespace TormeTo.Services.SingularService
     {
         /// <summary>
         /// Builds per-branch totals for two seven-day windows, one starting at lastWeekStart and
-        /// one at thisWeekStart. If the camera at dailyTrend.CameraId is a wifi counter, entry
-        /// counts in both lists are set to 0.
+        /// one at thisWeekStart. Entry counts of an entry whose camera is a wifi counter are set
+        /// to 0.
         /// </summary>
         public LastWeekAndThisWeekDailyDataViewModel CompanyCompareLastWeekAndThisWeekTrend(
             List<SummaryDailyVM> data, DateTime lastWeekStart, DateTime thisWeekStart)
@@ -167,10 +167,7 @@ namespace TormeTo.Services.SingularService
                     MonthlyCustomer = d.MonthlyCustomer
                 })
                 .ToList();
-            // The camera type is looked up only for dailyTrend.CameraId. The wifi rule then
-            // applies to every branch in both lists.
-            if (ffCameraRepository.GetById(dailyTrend.CameraId) is FFCamera camera)
-                if (camera.CounterCameraType == "wifi")
+            // Each entry's own camera decides the wifi rule for that entry in both lists.
                 {
                     // Select is lazy. The ToList call is what actually runs the lambda, so
                     // removing it would leave ValueIn unchanged. The items are the same objects
@@ -180,7 +177,8 @@ namespace TormeTo.Services.SingularService
                         // Wifi counters report no entries. Entry counts are zeroed after the
                         // customer split has been computed, so the split values stay as
                         // calculated.
-                        c.ValueIn = 0;
+                        if (ffCameraRepository.GetById(c.CameraId) is FFCamera camera && camera.CounterCameraType == "wifi")
+                            c.ValueIn = 0;
                         return c;
                     }).ToList();
 
@@ -189,7 +187,8 @@ namespace TormeTo.Services.SingularService
                     // lambda to run.
                     dailyTrend.LastWeekByBranch.Select(c =>
                     {
-                        c.ValueIn = 0;
+                        if (ffCameraRepository.GetById(c.CameraId) is FFCamera camera && camera.CounterCameraType == "wifi")
+                            c.ValueIn = 0;
                         return c;
                     }).ToList();
                 }
