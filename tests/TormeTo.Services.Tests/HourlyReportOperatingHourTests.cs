@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using TormeTo.Infrastructure;
+using TormeTo.Repositories;
+using TormeTo.Services.SingularService;
+using TormeTo.ViewModel;
+using Xunit;
+
+namespace TormeTo.Services.Tests
+{
+    /// <summary>
+    /// The hourly report of a day, through FFBranchSummaryHourlyReportService on the SQL Server
+    /// stand-in, for a branch that has counts that day but no operating hours stored for it.
+    /// </summary>
+    [Collection("stand-ins on fixed ports")]
+    public class HourlyReportOperatingHourTests
+    {
+        private static List<BranchSummaryHourlyReportViewModel> OneHour()
+        {
+            // Tuesday 12 Mar 2024, 10:00, for a branch without operating hours.
+            return new List<BranchSummaryHourlyReportViewModel>
+            {
+                new BranchSummaryHourlyReportViewModel { BranchId = 424242, Day = 2, ValueDateTime = new DateTime(2024, 3, 12, 10, 0, 0), ValueIn = 5, OutsideTraffic = 15 }
+            };
+        }
+
+        [Fact]
+        public void DayOfABranchWithoutOperatingHoursIsReported()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var service = new FFBranchSummaryHourlyReportService(new FFBranchSummaryHourlyReportRepository(factory), new UnitOfWork(factory), new FFBranchOperatingHourRepository(factory));
+
+                Assert.Empty(service.GetDataWithinOperatingHour(OneHour(), true));
+
+                var companyWide = service.GetDataInOperatingHour(OneHour(), true);
+                Assert.Equal(5, Assert.Single(companyWide).ValueIn);
+
+                var branch = service.GetDataInOperatingHour(OneHour());
+                Assert.Equal(25.0, Assert.Single(branch).TurnInRate);
+            }
+        }
+    }
+}
