@@ -75,5 +75,31 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(210, byBranch.ThisYear.Single(b => b.BranchId == branchId).ValueIn);
             }
         }
+
+        [Fact]
+        public void WifiCounterDayWithoutSummaryIsLookedUpAsMissing()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+                var cameras = new FFCameraService(new FFCameraRepository(factory), unitOfWork);
+                var daily = DailyService(factory, unitOfWork);
+
+                var user = new User { UserName = "wifitrend", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Wifi", Email = "wifi@localhost", CompanyCode = "WIFICO", UserRole = "admin" };
+                users.CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = "WIFICO", CompanyName = "Wifi Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                long companyId = companies.GetCompany("WIFICO").ID;
+                long branchId = branches.CreateNewBranch(new FFBranch { BranchCode = "W1", BranchName = "High Street", CompanyId = companyId, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                var camera = new FFCamera { CameraName = "Wifi", Serial = "WIFI-0001", BranchId = branchId, CompanyCode = "WIFICO", CounterCameraType = "wifi", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                cameras.CreateCamera(camera);
+                daily.CreateFFReportSummaryDaily(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = companyId, Date = Helper.Utility.ConvertToTimestamp(LastWeek), ValueIn = 10, ValueOut = 10, OutsideTraffic = 90 });
+
+                Assert.Equal(0, daily.getIdbyCameraIdandDate(camera.ID, Helper.Utility.ConvertToTimestamp(LastWeek)).ValueIn);
+                Assert.Null(daily.getIdbyCameraIdandDate(camera.ID, Helper.Utility.ConvertToTimestamp(ThisWeek)));
+            }
+        }
     }
 }
