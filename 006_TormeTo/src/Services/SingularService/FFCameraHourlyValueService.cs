@@ -719,13 +719,14 @@ namespace TormeTo.Services.SingularService
                 {
                     var td = tblTransData[j];
 
-                    // A transaction is matched on branch, calendar date and hour only. Every
-                    // counter row of that branch in that hour receives the full transaction sum
-                    // for the hour.
+                    // A transaction is matched on branch, calendar date and hour only. The first
+                    // counter row of that branch in that hour receives the transaction sum for the
+                    // hour; the used transactions are zeroed, so later counter rows receive none.
                     if (td.BranchId == cdSingle.BranchId && td.ValueDateTime.Date == cdSingle.ValueDateTime.Date  && td.ValueDateTime.Hour == cdSingle.ValueDateTime.Hour)
                     {
                         dataSum = dataSum + td.TransactionCount;
                         tblTransData[j].Timestamp = 0;
+                        tblTransData[j].TransactionCount = 0;
                     }
                 }
 
