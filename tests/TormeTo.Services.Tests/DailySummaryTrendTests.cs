@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
 using TormeTo.Services.SingularService;
+using TormeTo.ViewModel;
 using Xunit;
 
 namespace TormeTo.Services.Tests
@@ -73,6 +75,42 @@ namespace TormeTo.Services.Tests
                 var byBranch = daily.CalculateByCameraId(rows, LastWeek, ThisWeek);
                 Assert.Equal(70, byBranch.LastYear.Single(b => b.BranchId == branchId).ValueIn);
                 Assert.Equal(210, byBranch.ThisYear.Single(b => b.BranchId == branchId).ValueIn);
+            }
+        }
+
+        [Fact]
+        public void CompanyBranchListZeroesEntriesOfTheWifiCounterBranchOnly()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+                var cameras = new FFCameraService(new FFCameraRepository(factory), unitOfWork);
+                var daily = DailyService(factory, unitOfWork);
+
+                var user = new User { UserName = "mixed", Password = "N/A", Salt = "N/A", PasswordHashed = "N/A", Name = "Mixed", Email = "mixed@localhost", CompanyCode = "MIXEDCO", UserRole = "admin" };
+                users.CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = "MIXEDCO", CompanyName = "Mixed Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                long companyId = companies.GetCompany("MIXEDCO").ID;
+                long doorBranchId = branches.CreateNewBranch(new FFBranch { BranchCode = "M1", BranchName = "Market Square", CompanyId = companyId, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                long wifiBranchId = branches.CreateNewBranch(new FFBranch { BranchCode = "M2", BranchName = "Harbour", CompanyId = companyId, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                var door = new FFCamera { CameraName = "Door", Serial = "MIXED-0001", BranchId = doorBranchId, CompanyCode = "MIXEDCO", CounterCameraType = "door", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                cameras.CreateCamera(door);
+                var wifi = new FFCamera { CameraName = "Wifi", Serial = "MIXED-0002", BranchId = wifiBranchId, CompanyCode = "MIXEDCO", CounterCameraType = "wifi", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                cameras.CreateCamera(wifi);
+
+                var rows = new List<SummaryDailyVM>
+                {
+                    new SummaryDailyVM { CameraId = door.ID, BranchId = doorBranchId, BranchName = "Market Square", Date = Helper.Utility.ConvertToTimestamp(ThisWeek), ValueIn = 30, OutsideTraffic = 70 },
+                    new SummaryDailyVM { CameraId = wifi.ID, BranchId = wifiBranchId, BranchName = "Harbour", Date = Helper.Utility.ConvertToTimestamp(ThisWeek), ValueIn = 40, OutsideTraffic = 60 }
+                };
+
+                var result = daily.companyAllBranches(rows, ThisWeek, ThisWeek.AddDays(7));
+                Assert.Equal(30, result.ThisWeekByBranch.Single(b => b.BranchId == doorBranchId).ValueIn);
+                Assert.Equal(0, result.ThisWeekByBranch.Single(b => b.BranchId == wifiBranchId).ValueIn);
+                Assert.Equal(0, result.ThisWeekByBranchOrderByFootFallCount.Single(b => b.BranchId == wifiBranchId).ValueIn);
             }
         }
 
