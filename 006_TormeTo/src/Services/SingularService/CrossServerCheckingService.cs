@@ -158,10 +158,11 @@ namespace TormeTo.Services.SingularService
                     {
                         request = (HttpWebRequest)WebRequest.Create(selectedDomain + "/" + filePath);
                     }
-                    var webResponse = (HttpWebResponse)request.GetResponse();
-                    Stream responseStream = webResponse.GetResponseStream();
-                    StreamReader reader = new StreamReader(responseStream);
-                    responseText = reader.ReadToEnd();
+                    using (var webResponse = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                    {
+                        responseText = reader.ReadToEnd();
+                    }
                 }
                 else
                 {
@@ -178,10 +179,11 @@ namespace TormeTo.Services.SingularService
                         try
                         {
                             var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
-                            var webResponse = (HttpWebResponse)request.GetResponse();
-                            Stream responseStream = webResponse.GetResponseStream();
-                            StreamReader reader = new StreamReader(responseStream);
-                            responseText = reader.ReadToEnd();
+                            using (var webResponse = (HttpWebResponse)request.GetResponse())
+                            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                            {
+                                responseText = reader.ReadToEnd();
+                            }
                             if (responseText.IsNotNullOrEmpty())
                             {
                                 break;
@@ -263,8 +265,10 @@ namespace TormeTo.Services.SingularService
                         request = (HttpWebRequest)WebRequest.Create(selectedDomain + "/" + filePath);
                     }
 
-                    var webResponse = (HttpWebResponse)request.GetResponse();
-                    responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
+                    using (var webResponse = (HttpWebResponse)request.GetResponse())
+                    {
+                        responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
+                    }
                 }
                 else 
                 {
@@ -274,11 +278,13 @@ namespace TormeTo.Services.SingularService
                         try
                         {
                             var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
-                            var webResponse = (HttpWebResponse)request.GetResponse();
-                            if (webResponse.StatusDescription == "OK")
+                            using (var webResponse = (HttpWebResponse)request.GetResponse())
                             {
-                                responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
-                                break;
+                                if (webResponse.StatusDescription == "OK")
+                                {
+                                    responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
+                                    break;
+                                }
                             }
                         }
                         catch (Exception ex)
@@ -349,10 +355,11 @@ namespace TormeTo.Services.SingularService
                         {
                             //if fileserver not match, no die and go on to others..
                             var request = (HttpWebRequest)WebRequest.Create(fileServerAddress + filePath);
-                            var webResponse = (HttpWebResponse)request.GetResponse();
-                            Stream responseStream = webResponse.GetResponseStream();
-                            StreamReader reader = new StreamReader(responseStream);
-                            responseText = reader.ReadToEnd();
+                            using (var webResponse = (HttpWebResponse)request.GetResponse())
+                            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                            {
+                                responseText = reader.ReadToEnd();
+                            }
                             if (responseText.IsNotNullOrEmpty())
                             {
                                 output.txtExist = true;
@@ -375,10 +382,11 @@ namespace TormeTo.Services.SingularService
                             {
                                 //if fileserver not match, no die and go on to others..
                                 var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + filePath);
-                                var webResponse = (HttpWebResponse)request.GetResponse();
-                                Stream responseStream = webResponse.GetResponseStream();
-                                StreamReader reader = new StreamReader(responseStream);
-                                responseText = reader.ReadToEnd();
+                                using (var webResponse = (HttpWebResponse)request.GetResponse())
+                                using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                                {
+                                    responseText = reader.ReadToEnd();
+                                }
                                 if (responseText.IsNotNullOrEmpty())
                                 {
                                     output.txtExist = true;
@@ -462,13 +470,15 @@ namespace TormeTo.Services.SingularService
                             {
                                 //if fileserver not match, no die and go on to others..
                                 var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + filePath);
-                                var webResponse = (HttpWebResponse)request.GetResponse();
-                                if (webResponse.StatusDescription == "OK")
+                                using (var webResponse = (HttpWebResponse)request.GetResponse())
                                 {
-                                    output.mediaExist = true;
-                                    output.mediaLocatedDomain = server;
-                                    output.mediaLastModified = webResponse.LastModified;
-                                    break;
+                                    if (webResponse.StatusDescription == "OK")
+                                    {
+                                        output.mediaExist = true;
+                                        output.mediaLocatedDomain = server;
+                                        output.mediaLastModified = webResponse.LastModified;
+                                        break;
+                                    }
                                 }
                             }
                             catch (Exception e)
@@ -532,12 +542,14 @@ namespace TormeTo.Services.SingularService
                             {
                                 //if fileserver not match, no die and go on to others..
                                 var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + filePath);
-                                var webResponse = (HttpWebResponse)request.GetResponse();
-                                if (webResponse.StatusDescription == "OK")
+                                using (var webResponse = (HttpWebResponse)request.GetResponse())
                                 {
-                                    output.shortExist = true;
-                                    output.shortLocatedDomain = server;
-                                    break;
+                                    if (webResponse.StatusDescription == "OK")
+                                    {
+                                        output.shortExist = true;
+                                        output.shortLocatedDomain = server;
+                                        break;
+                                    }
                                 }
                             }
                             catch (Exception e)
@@ -583,10 +595,11 @@ namespace TormeTo.Services.SingularService
                         {
                             //if fileserver not match, no die and go on to others..
                             var request = (HttpWebRequest)WebRequest.Create(fileServerAddress + filePath);
-                            var webResponse = (HttpWebResponse)request.GetResponse();
-                            Stream responseStream = webResponse.GetResponseStream();
-                            StreamReader reader = new StreamReader(responseStream);
-                            responseText = reader.ReadToEnd();
+                            using (var webResponse = (HttpWebResponse)request.GetResponse())
+                            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                            {
+                                responseText = reader.ReadToEnd();
+                            }
                             if (responseText.IsNotNullOrEmpty())
                             {
                                 output.shortTxtExist = true;
@@ -610,10 +623,11 @@ namespace TormeTo.Services.SingularService
                             {
                                 //if fileserver not match, no die and go on to others..
                                 var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + filePath);
-                                var webResponse = (HttpWebResponse)request.GetResponse();
-                                Stream responseStream = webResponse.GetResponseStream();
-                                StreamReader reader = new StreamReader(responseStream);
-                                responseText = reader.ReadToEnd();
+                                using (var webResponse = (HttpWebResponse)request.GetResponse())
+                                using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                                {
+                                    responseText = reader.ReadToEnd();
+                                }
                                 if (responseText.IsNotNullOrEmpty())
                                 {
                                     output.shortTxtExist = true;
@@ -676,10 +690,12 @@ namespace TormeTo.Services.SingularService
                 try
                 {
                     var request = (HttpWebRequest)WebRequest.Create(url + ".txt");
-                    var webResponse = (HttpWebResponse)request.GetResponse();
-                    Stream responseStream = webResponse.GetResponseStream();
-                    StreamReader reader = new StreamReader(responseStream);
-                    var responseText = reader.ReadToEnd();
+                    string responseText;
+                    using (var webResponse = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                    {
+                        responseText = reader.ReadToEnd();
+                    }
                     if (responseText.IsNotNullOrEmpty())
                     {
                         output.txtExist = true;
@@ -705,15 +721,15 @@ namespace TormeTo.Services.SingularService
                     }
 
                     var request = (HttpWebRequest)WebRequest.Create(url + mediaExt);
-                    var webResponse = (HttpWebResponse)request.GetResponse();
-
-
-                    if (webResponse.StatusDescription == "OK")
+                    using (var webResponse = (HttpWebResponse)request.GetResponse())
                     {
-                        output.mediaExist = true;
-                        output.mediaPath = url;
-                        output.mediaLocatedDomain = locatedDomain;
-                        output.mediaLastModified = webResponse.LastModified;
+                        if (webResponse.StatusDescription == "OK")
+                        {
+                            output.mediaExist = true;
+                            output.mediaPath = url;
+                            output.mediaLocatedDomain = locatedDomain;
+                            output.mediaLastModified = webResponse.LastModified;
+                        }
                     }
 
                 }
@@ -732,12 +748,14 @@ namespace TormeTo.Services.SingularService
                     }
 
                     var request = (HttpWebRequest)WebRequest.Create(url + "_short" + mediaExt);
-                    var webResponse = (HttpWebResponse)request.GetResponse();
-                    if (webResponse.StatusDescription == "OK")
+                    using (var webResponse = (HttpWebResponse)request.GetResponse())
                     {
-                        output.shortExist = true;
-                        output.shortPath = url + "_short";
-                        output.shortLocatedDomain = locatedDomain;
+                        if (webResponse.StatusDescription == "OK")
+                        {
+                            output.shortExist = true;
+                            output.shortPath = url + "_short";
+                            output.shortLocatedDomain = locatedDomain;
+                        }
                     }
                 }
                 catch (Exception e)
@@ -751,10 +769,12 @@ namespace TormeTo.Services.SingularService
                 try
                 {
                     var request = (HttpWebRequest)WebRequest.Create(url + "_short.txt");
-                    var webResponse = (HttpWebResponse)request.GetResponse();
-                    Stream responseStream = webResponse.GetResponseStream();
-                    StreamReader reader = new StreamReader(responseStream);
-                    var responseText = reader.ReadToEnd();
+                    string responseText;
+                    using (var webResponse = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+                    {
+                        responseText = reader.ReadToEnd();
+                    }
                     if (responseText.IsNotNullOrEmpty())
                     {
                         output.shortTxtExist = true;
