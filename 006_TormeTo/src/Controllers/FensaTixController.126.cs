@@ -64,8 +64,8 @@ namespace TormeTo.Controllers
                         counterOfflineThresholdMin = 1440
                     }).OrderBy(o => o.CompanyName).ToList();
                     List<long> companyIDList = companyList.Select(s => s.ID).ToList();
-                    // CompanyCode on the site view model holds the company name, not the code. It
-                    // is empty when the site's company is not in companyList.
+                    // CompanyCode on the site view model is empty when the site's company is not
+                    // in companyList.
                     branchList = ffBranchService.GetBranches(w => companyIDList.Contains(w.CompanyId) && w.ID != 0 && w.IsDeleted != true).Select(s => new FFBranchViewModel
                     {
                         BranchName = s.BranchName,
@@ -73,7 +73,7 @@ namespace TormeTo.Controllers
                         ID = s.ID,
                         IDString = s.ID.ToString(),
                         BranchCode = s.BranchCode,
-                        CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName
+                        CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode
                     }).OrderBy(o => o.BranchName).ThenBy(o => o.BranchCode).ToList();
                     branchIDList = branchList.Select(s => s.ID).ToList();
                     // This list has values only for the user named "meta". Devices whose external
@@ -157,7 +157,7 @@ namespace TormeTo.Controllers
                         ID = s.ID,
                         IDString = s.ID.ToString(),
                         BranchCode = s.BranchCode,
-                        CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName
+                        CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode
                     }).OrderBy(o => o.BranchName).ThenBy(o => o.BranchCode).ToList();
                     branchIDList = branchList.Select(s => s.ID).ToList();
                 }
@@ -184,7 +184,7 @@ namespace TormeTo.Controllers
                         ID = s.ID,
                         IDString = s.ID.ToString(),
                         BranchCode = s.BranchCode,
-                        CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName
+                        CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode
                     }).OrderBy(o => o.BranchName).ThenBy(o => o.BranchCode).ToList();
                     branchIDList = branchList.Select(s => s.ID).ToList();
                 }
