@@ -77,8 +77,7 @@ namespace TormeTo.Controllers
 
                     var companyIDList = companyList.Select(s => s.ID).ToList();
 
-                    // CompanyCode is filled with the company name, not the code, and is empty when
-                    // the company is not in companyList.
+                    // CompanyCode is empty when the company is not in companyList.
                     branchList = ffBranchService.GetBranches(w => companyIDList.Contains(w.CompanyId) && w.ID != 0 && w.IsDeleted != true)
                         .Select(s => new FFBranchViewModel()
                         {
@@ -87,7 +86,7 @@ namespace TormeTo.Controllers
                             ID = s.ID,
                             IDString = s.ID.ToString(),
                             BranchCode = s.BranchCode,
-                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName,
+                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode,
                         }).OrderBy(o => o.BranchName).ThenBy(o => o.BranchCode).ToList();
                     branchIDList = branchList.Select(s => s.ID).ToList();
                     // The address list is only loaded for the office_operator user. Everyone else
@@ -182,7 +181,7 @@ namespace TormeTo.Controllers
                             ID = s.ID,
                             IDString = s.ID.ToString(),
                             BranchCode = s.BranchCode,
-                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName,
+                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode,
                         }).OrderBy(o => o.BranchName).ThenBy(o => o.BranchCode).ToList();
                     branchIDList = branchList.Select(s => s.ID).ToList();
                 }
@@ -219,7 +218,7 @@ namespace TormeTo.Controllers
                             ID = s.ID,
                             IDString = s.ID.ToString(),
                             BranchCode = s.BranchCode,
-                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName,
+                            CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyCode,
                         }).OrderBy(o => o.BranchName).ThenBy(o => o.BranchCode).ToList();
                     branchIDList = branchList.Select(s => s.ID).ToList();
                 }
