@@ -20,8 +20,8 @@ namespace TormeTo.Services.SpecificService
         #region Private
         /// <summary>
         /// Returns one view model per queue record within the requested local date range and inside
-        /// the first entry's operating hours, each counted as one object so later grouping can sum
-        /// counts.
+        /// the operating hours of its camera's entities, each counted as one object so later
+        /// grouping can sum counts.
         /// </summary>
         private List<queueCountingViewModel> GetRawQueueCounting(DataRetrieverTypeVM dataToObtain, Func<queueCounting, bool> queueChecker = null)
         {
@@ -38,12 +38,11 @@ namespace TormeTo.Services.SpecificService
 
             results = queueCountingService.GetqueueCountingMany(x => IDs.Contains(x.cameraID.ToString()) && x.timestamp >= startDateTimestamp && x.timestamp <= endDateTimestamp).ToList();
 
-            // Operating hours are read only from the first entry of IDToDateToOperatingHour, so
-            // every camera is filtered against that one schedule. A reading is kept if its local
-            // time falls inside any window, with both edges inclusive. An empty dictionary makes
-            // First() throw.
+            // Each reading is filtered against the operating hours of the entities mapped to its
+            // camera. A reading is kept if its local time falls inside any of those windows, with
+            // both edges inclusive.
             results = results.Where(tempData =>
-                dataToObtain.IDToDateToOperatingHour.First().Value
+                dataToObtain.IDToDateToOperatingHour.Where(h => IDNameSerial[tempData.cameraID.ToString()].Any(e => e.ID == h.Key)).SelectMany(h => h.Value)
                 .Any(x => x.Value.Any(y => ((long)tempData.timestamp).ConvertToDateTime().ConvertUtcToTimeZone(dataToObtain.TimeZoneInfo) >= y.StartTime
                                  && ((long)tempData.timestamp).ConvertToDateTime().ConvertUtcToTimeZone(dataToObtain.TimeZoneInfo) <= y.EndTime))
                 ).ToList();
@@ -154,7 +153,7 @@ namespace TormeTo.Services.SpecificService
             // Uses LocalDateTime as sent by the server, without conversion, so the server's values
             // must already be in branch time for the comparison to hold.
             results = results.Where(tempData =>
-                dataToObtain.IDToDateToOperatingHour.First().Value
+                dataToObtain.IDToDateToOperatingHour.Where(h => IDNameSerial[tempData.CameraSerial].Any(e => e.ID == h.Key)).SelectMany(h => h.Value)
                 .Any(x => x.Value.Any(y => tempData.LocalDateTime >= y.StartTime
                                  && tempData.LocalDateTime <= y.EndTime))
                 ).ToList();
@@ -230,7 +229,7 @@ namespace TormeTo.Services.SpecificService
             results = Utility.GetModelFromAPICall<List<CameraSpaceCountingVM>>(apiServer + "/action/GetLatestCameraOccupancy?serials=" + string.Join(",", IDNameSerial.Keys), true);
 
             results = results.Where(tempData =>
-                dataToObtain.IDToDateToOperatingHour.First().Value
+                dataToObtain.IDToDateToOperatingHour.Where(h => IDNameSerial[tempData.CameraSerial].Any(e => e.ID == h.Key)).SelectMany(h => h.Value)
                     .Any(x => x.Value.Any(y => tempData.LocalDateTime >= y.StartTime
                                      && tempData.LocalDateTime <= y.EndTime))
                 ).ToList();
