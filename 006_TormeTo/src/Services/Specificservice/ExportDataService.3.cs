@@ -500,10 +500,10 @@ namespace TormeTo.Services.SpecificService
                 }
                 else if (info.exportType.ToLower() == "excel")
                 {
-                    // Unlike the multi-type path, this splits on a comma after trimming a trailing
-                    // one, which keeps the expanded "Tag" entries separate whatever the configured
-                    // delimiter is.
-                    List<string> ExportParameter = columns.TrimEnd(',').Split(',').ToList();
+                    // The header is split on the configured delimiter after trimming a trailing
+                    // one, and each entry on commas as well, which keeps the expanded "Tag"
+                    // entries separate whatever the configured delimiter is.
+                    List<string> ExportParameter = columns.TrimEnd(',', delimeter).Split(delimeter).SelectMany(p => p.Split(',')).ToList();
                     int tagNumber = 1;
                     foreach (var parameter in ExportParameter)
                     {
