@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using OfficeOpenXml;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
 using TormeTo.Repositories;
@@ -61,6 +62,30 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(3, lines.Length);
                 Assert.StartsWith("ExpCo,Quay,Front," + branchId + ",E1,2024-05-06,12,11,88,", lines[1]);
                 Assert.StartsWith("ExpCo,Quay,Front," + branchId + ",E1,2024-05-07,0,0,0,", lines[2]);
+            }
+        }
+
+        [Fact]
+        public void DailyGridIsWrittenToExcelWhenSeveralFormatsAreAsked()
+        {
+            // Excel and CSV in one export of two days as a branch-by-day grid, with the full
+            // from/to dates the single-format grid takes.
+            string folder = Path.Combine(Path.GetTempPath(), "export-grid-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            var info = new ExportInfo { period = 1, exportType = "excel,csv", fromdate = "06/05/2024", todate = "07/05/2024", dateformat = "yyyy-MM-dd", timeformat = "HH:mm" };
+            var rows = new[] { "2024-05-06", "2024-05-07" }.Select((day, i) => new ExportedData { Company = "ExpCo", Site = "Quay", Counter = "Front", BranchId = 7, branchCode = "E1", DateTime = day, ValueIn = 12 + i }).ToList();
+            var export = new ExportDataService(null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            export.DefaultWriteIntoFile(Path.Combine(folder, "grid.csv"), info, rows, Path.Combine(folder, "grid.txt"), Path.Combine(folder, "grid.xlsx"), "1");
+
+            using (var excel = new ExcelPackage(new FileInfo(Path.Combine(folder, "grid.xlsx"))))
+            {
+                var sheet = excel.Workbook.Worksheets["Countings"];
+                Assert.Equal("2024-05-06", sheet.Cells[1, 6].Text);
+                Assert.Equal("2024-05-07", sheet.Cells[1, 7].Text);
+                Assert.Equal("Quay", sheet.Cells[2, 2].Text);
+                Assert.Equal("12", sheet.Cells[2, 6].Text);
+                Assert.Equal("13", sheet.Cells[2, 7].Text);
             }
         }
     }
