@@ -56,5 +56,46 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(30, threshold1().Data);
             }
         }
+
+        [Fact]
+        public void BranchWithoutOperatingHoursStillGetsItsThreshold()
+        {
+            Directory.CreateDirectory(Helper.Utility.Root() + "Content");
+            File.WriteAllText(Helper.Utility.Root() + "Content\\MetricCodeJSON.json", "[]");
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+                var operatingHours = new CompositeOperatingHourService(null, branches,
+                    new FFBranchOperatingHourArchiveService(new FFBranchOperatingHourArchiveRepository(factory), unitOfWork),
+                    new FFBranchSpecialOperatingHourService(new FFBranchSpecialOperatingHourRepository(factory), unitOfWork));
+                var thresholds = new MetricThresholdConfigurationService(new MetricThresholdConfigurationRepository(factory), unitOfWork);
+                var capacities = new VisitorCapacityService(new VisitorCapacityRepository(factory), unitOfWork);
+
+                // A new branch, before any operating hours are saved for it.
+                var user = new User { UserName = "hours", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Hours", Email = "hours@localhost", CompanyCode = "HRSCO", UserRole = "admin" };
+                users.CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = "HRSCO", CompanyName = "HrsCo", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                long branchId = branches.CreateNewBranch(new FFBranch { BranchCode = "H1", BranchName = "Dock", CompanyId = companies.GetCompany("HRSCO").ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+
+                var dataManager = new DataManagerService(null, null, null, null, null, null, null, null, null, null, null, null, branches, null, operatingHours, null, null, null, null, null, null,
+                    thresholds, null, null, null, null, capacities, null, null);
+                var answer = dataManager.GetData(new DataRetrieverTypeVM
+                {
+                    MetricCode = MetricCode.SO01_T1.ToString(),
+                    DataLevel = DataRetrievalLevel.Branch,
+                    ObtainLevel = DataRetrievalLevel.Branch,
+                    DataInterval = DataRetrievalInterval.Daily,
+                    IDs = new List<string> { branchId.ToString() },
+                    StartDateTime = new DateTime(2024, 6, 3),
+                    EndDateTime = new DateTime(2024, 6, 3)
+                });
+
+                Assert.Null(answer.Message);
+                Assert.Equal(50, answer.Data);
+            }
+        }
     }
 }
