@@ -884,7 +884,7 @@ namespace TormeTo
                         var fwd = fwday == DayOfWeek.Sunday ? 7 : (int)fwday;
                         var fyMargine = fwd - fyEnd;
                         newNextYearStartDate = newNextYearStartDate.AddDays(fyMargine);
-                        if (fyMargine < 0) fyMargine *= -1;
+                        if (fyMargine <= -4) newNextYearStartDate = newNextYearStartDate.AddDays(7);
                         // Each stepped year start moves to the configured weekday. A move of 4 or
                         // more days is taken a week the other way, so the start stays within 3
                         // days of the calendar date.
@@ -901,7 +901,7 @@ namespace TormeTo
                     var fwdt = fwday == DayOfWeek.Sunday ? 7 : (int)fwday;
                     var fyMargint = fwdt - fyEndt;
                     newFyStart = newFyStart.AddDays(fyMargint);
-                    if (fyMargint < 0) fyMargint *= -1;
+                    if (fyMargint <= -4) newFyStart = newFyStart.AddDays(7);
                     if (fyMargint >= 4)
                     {
                         newFyStart = newFyStart.AddDays(-7);
@@ -915,13 +915,13 @@ namespace TormeTo
                 }
                 else if (passedDateTime > nextYearEndDate)
                 {
-                    // Forward case: the loop runs about dayDifference - 1 times and skips its
-                    // first pass, so each year after that moves the pair one financial year later.
+                    // Forward case: the loop skips its first pass, and each pass after that moves
+                    // the pair one financial year later until the reached year ends on or after the date.
                     dayDifference = (double)(Convert.ToDecimal((passedDateTime - nextYearStartDate).TotalDays) / 365.25m);
                     DateTime NewFyStart = new DateTime();
                     var newNextYearStartDate = nextYearEndDate.AddDays(1);
                     DateTime newNextYearEndDate = Utility.GetFinancialYearEndDate(newNextYearStartDate, fwday);
-                    for (double b = 0; b < dayDifference - 1; b++)
+                    for (double b = 0; passedDateTime > newNextYearEndDate; b++)
                     {
                         if (b > 0)
                         {
