@@ -253,12 +253,12 @@ namespace TormeTo.Services.CompositeService
                         result2 = nextYearFinancialEndDateTemp.AddDays(-1);
                         nextYearFinancialEndDateTemp = result2.AddMonths(-12).AddDays(1);
                         // Sunday is counted as 0 for the date but as 7 for the target day. When
-                        // the shift is 4 or more days, a further week is taken off.
+                        // the shift is 4 or more days, the date is moved a week the other way.
                         var p1 = (int)(((int)nextYearFinancialEndDateTemp.DayOfWeek == 0) ? DayOfWeek.Sunday : nextYearFinancialEndDateTemp.DayOfWeek);
                         var p2 = (int)(((int)firstDayOfweek == 0) ? (DayOfWeek)7 : firstDayOfweek);
                         var daydiff = p2 - p1;
                         nextYearFinancialEndDateTemp = nextYearFinancialEndDateTemp.AddDays(daydiff);
-                        if (daydiff < 0) daydiff *= -1;
+                        if (daydiff <= -4) nextYearFinancialEndDateTemp = nextYearFinancialEndDateTemp.AddDays(7);
                         if (daydiff >= 4)
                         {
                             nextYearFinancialEndDateTemp = nextYearFinancialEndDateTemp.AddDays(-7);
@@ -273,7 +273,7 @@ namespace TormeTo.Services.CompositeService
                     var p2start = (int)(((int)firstDayOfweek == 0) ? (DayOfWeek)7 : firstDayOfweek);
                     var daydiffstart = p2start - p1start;
                     startOfThisFiscalYear = startOfThisFiscalYear.AddDays(daydiffstart);
-                    if (daydiffstart < 0) daydiffstart *= -1;
+                    if (daydiffstart <= -4) startOfThisFiscalYear = startOfThisFiscalYear.AddDays(7);
                     if (daydiffstart >= 4)
                     {
                         startOfThisFiscalYear = startOfThisFiscalYear.AddDays(-7);
@@ -291,16 +291,16 @@ namespace TormeTo.Services.CompositeService
                 {
                     if (passedDateTime > nextYearFinancialEndDate)
                     {
-                        // Going forward, the loop only advances from its second pass on, so the
-                        // year reached lags the raw count. finEndDate becomes this year's start
-                        // and temp becomes its end.
+                        // Going forward, the loop only advances from its second pass on, and runs
+                        // until the year reached ends on or after the date. finEndDate becomes
+                        // this year's start and temp becomes its end.
                         totalYearsPassed = Convert.ToDouble(Convert.ToDecimal((passedDateTime - nextYearFinancialStartDate).TotalDays) / 365.25m);
                         DateTime nextYearFinancialEndDateTemp = new DateTime();
                         DateTime finStartDate = new DateTime();
                         DateTime finEndDate = nextYearFinancialEndDate.AddDays(1);
                         DateTime temp = Utility.GetFinancialYearEndDate(finEndDate, firstDayOfweek);
 
-                        for (double i = 0; i < totalYearsPassed - 1; i++)
+                        for (double i = 0; passedDateTime > temp; i++)
                         {
                             if (i > 0)
                             {
