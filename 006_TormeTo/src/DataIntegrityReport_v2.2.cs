@@ -207,13 +207,12 @@ namespace TormeTo {
                 // This window ends the day before maxDate, matching the period in the heading.
                 var retBranchSummDaily = repoFFCompositeService.GetBranchSummaryReport(endDay.AddDays(-15), endDay.AddDays(-1), "", Convert.ToInt64(branchid), false, false, "", "");
 
-                // Max and Min throw on an empty sequence, so a branch with no rows in this window
-                // ends in the catch block with the report left unbound.
-                var fr = retBranchSummDaily.Max(s => s.ValueIn);
-                var to = retBranchSummDaily.Min(s => s.ValueIn);
+                // A branch with no rows in this window counts as 0 for Max and Min.
+                var fr = retBranchSummDaily.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
+                var to = retBranchSummDaily.Select(s => s.ValueIn).DefaultIfEmpty(0).Min();
 
-                var frOut = retBranchSummDaily.Max(s => s.ValueOut);
-                var toOut = retBranchSummDaily.Min(s => s.ValueOut);
+                var frOut = retBranchSummDaily.Select(s => s.ValueOut).DefaultIfEmpty(0).Max();
+                var toOut = retBranchSummDaily.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
 
                 // The axis scale comes from the widest span over both series, so In and Out share
                 // one denominator and stay comparable.
@@ -239,13 +238,12 @@ namespace TormeTo {
                 #endregion
 
                 #region by Hour
-                // The Max and Min calls throw on empty input here too, which ends the rest of the
-                // report, including the tables.
-                fr = retBranchSummaryReportHourly.Max(s => s.ValueIn);
-                to = retBranchSummaryReportHourly.Min(s => s.ValueIn);
+                // Empty input counts as 0 here too.
+                fr = retBranchSummaryReportHourly.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
+                to = retBranchSummaryReportHourly.Select(s => s.ValueIn).DefaultIfEmpty(0).Min();
 
-                frOut = retBranchSummaryReportHourly.Max(s => s.ValueOut);
-                toOut = retBranchSummaryReportHourly.Min(s => s.ValueOut);
+                frOut = retBranchSummaryReportHourly.Select(s => s.ValueOut).DefaultIfEmpty(0).Max();
+                toOut = retBranchSummaryReportHourly.Select(s => s.ValueOut).DefaultIfEmpty(0).Min();
 
                 frFinal = fr > frOut ? fr : frOut;
                 toFinal = to < toOut ? to : toOut;
