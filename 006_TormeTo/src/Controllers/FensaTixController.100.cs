@@ -29,15 +29,7 @@ namespace TormeTo.Controllers
 			{
 				DateTime startd = DateTime.ParseExact(selectedDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-				Company company;
-				if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined" && compCodeToPass == MyHelper.CompanyCode)
-				{
-					company = companyService.GetCompany(compCodeToPass);
-				}
-				else
-				{ 
-					company = companyService.GetCompany(MyHelper.CompanyCode);
-				}
+				Company company = companyService.GetCompany(MyHelper.CompanyCode);
 				var AllUserAccessLst = ffUserAccessService.GetThisUserGrantedList(MyHelper.UserName).ToList();
 
 				var allUserBranchId = AllUserAccessLst.Count > 0 ? AllUserAccessLst.Select(s => s.BranchId).ToList() : ffBranchService.GetAllBranches(company.ID).Select(s => s.ID).ToList();
@@ -134,15 +126,7 @@ namespace TormeTo.Controllers
 			{
 				DateTime selectedD = DateTime.ParseExact(selectedDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
 
-				Company company;
-				if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined" && compCodeToPass == MyHelper.CompanyCode)
-				{
-					company = companyService.GetCompany(compCodeToPass);
-				}
-				else
-				{ 
-					company = companyService.GetCompany(MyHelper.CompanyCode);
-				}
+				Company company = companyService.GetCompany(MyHelper.CompanyCode);
 
 				var AllUserAccessLst = ffUserAccessService.GetThisUserGrantedList(MyHelper.UserName).ToList();
 				 

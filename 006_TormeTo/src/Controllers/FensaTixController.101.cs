@@ -29,15 +29,7 @@ namespace TormeTo.Controllers
             try
             {
                 var startd = DateTime.ParseExact(selectedDate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-                Company CompanyMaster = null;
-                if (compCodeToPass != null && compCodeToPass != "" && compCodeToPass != "undefined" && compCodeToPass == MyHelper.CompanyCode)
-                {
-                    CompanyMaster = companyService.GetCompany(compCodeToPass);
-                }
-                else
-                {
-                    CompanyMaster = companyService.GetCompany(MyHelper.CompanyCode);
-                }
+                Company CompanyMaster = companyService.GetCompany(MyHelper.CompanyCode);
 
                 var DailyBranchSummaryList = ffCompositeService.GetBranchSummaryReport(startd.AddDays(-13), startd.AddDays(1), "", 0, false, true, CompanyMaster.CompanyCode);
 

@@ -187,16 +187,7 @@ namespace TormeTo.Controllers
             DateTime inputDate = Utility.parseMonthYearStringToDateTime(selectedMonth, MyHelper.Language);
             DateTime dataStartDate = inputDate.AddMonths(1).AddDays(-1);//end
             DateTime dateEndDate = inputDate.AddYears(-1).AddMonths(-11);//start
-            Company thisCompany;
-            if (compCodeToPass != null && compCodeToPass!="" && compCodeToPass!="undefined" && compCodeToPass == MyHelper.CompanyCode)
-            {
-                thisCompany = companyService.GetCompany(compCodeToPass);
-
-            }
-            else
-            {
-                thisCompany = companyService.GetCompany(MyHelper.CompanyCode);
-            }
+            Company thisCompany = companyService.GetCompany(MyHelper.CompanyCode);
             try
             {
                     result = await customDashboardService.GetCompanyMonthlyFootfallDailyData(
