@@ -980,39 +980,40 @@ namespace TormeTo.Controllers
             {
                 TormeTo.ViewModel.FFCameraViewModel returnCounter = new TormeTo.ViewModel.FFCameraViewModel();
                 returnCounter.Serial = counter.Serial;
-                if (counterHealthCheckLog.Find(f => f.Serial == counter.Serial) == null)
+                var hcLog = counterHealthCheckLog.Find(f => f.Serial == counter.Serial);
+                if (hcLog == null)
                 {
                     return returnCounter;
                 }
-                returnCounter.CounterDateTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).CounterDateTime;
-                returnCounter.OperatingStartTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).operatingStartTime;
-                returnCounter.OperatingEndTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).operatingEndTime;
+                returnCounter.CounterDateTime = hcLog.CounterDateTime;
+                returnCounter.OperatingStartTime = hcLog.operatingStartTime;
+                returnCounter.OperatingEndTime = hcLog.operatingEndTime;
 
-                returnCounter.isOutOfOperatingHour = (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).CounterDateTime.TimeOfDay >= counterHealthCheckLog.Find(f => f.Serial == counter.Serial).operatingStartTime.TimeOfDay && counterHealthCheckLog.Find(f => f.Serial == counter.Serial).CounterDateTime.TimeOfDay <= counterHealthCheckLog.Find(f => f.Serial == counter.Serial).operatingEndTime.TimeOfDay) ? "0" : "1";
-                returnCounter.LastHeartBeatDateTime = Utility.DeOutOfRangeDateTime(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).lastHeartBeatDateTime);
-                returnCounter.LastHeartBeat = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).lastHeartBeatTimestamp;
-                returnCounter.CounterLocalDateTime = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).CounterLocalDateTime;
-                returnCounter.isSafeMode = (!String.IsNullOrEmpty(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).DatabaseStatus) && counterHealthCheckLog.Find(f => f.Serial == counter.Serial).DatabaseStatus.ToLower() == "safemode") ? "1" : "0";
-                returnCounter.DatabaseStatus = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).DatabaseStatus);
-                returnCounter.hasCameraError = (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).cameraError != null &&
-                    (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).cameraError.ToLower() == "no data received from sensor" ||
-                    counterHealthCheckLog.Find(f => f.Serial == counter.Serial).cameraError.ToLower() == "received unexpected camera control callback event" ||
-                    counterHealthCheckLog.Find(f => f.Serial == counter.Serial).cameraError.ToLower() == "failed to detect camera")) ? "1" : "0";
+                returnCounter.isOutOfOperatingHour = (hcLog.CounterDateTime.TimeOfDay >= hcLog.operatingStartTime.TimeOfDay && hcLog.CounterDateTime.TimeOfDay <= hcLog.operatingEndTime.TimeOfDay) ? "0" : "1";
+                returnCounter.LastHeartBeatDateTime = Utility.DeOutOfRangeDateTime(hcLog.lastHeartBeatDateTime);
+                returnCounter.LastHeartBeat = hcLog.lastHeartBeatTimestamp;
+                returnCounter.CounterLocalDateTime = hcLog.CounterLocalDateTime;
+                returnCounter.isSafeMode = (!String.IsNullOrEmpty(hcLog.DatabaseStatus) && hcLog.DatabaseStatus.ToLower() == "safemode") ? "1" : "0";
+                returnCounter.DatabaseStatus = Utility.NoNull(hcLog.DatabaseStatus);
+                returnCounter.hasCameraError = (hcLog.cameraError != null &&
+                    (hcLog.cameraError.ToLower() == "no data received from sensor" ||
+                    hcLog.cameraError.ToLower() == "received unexpected camera control callback event" ||
+                    hcLog.cameraError.ToLower() == "failed to detect camera")) ? "1" : "0";
 
-                returnCounter.isCountingProgrammingRunning = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Raspicam ? "1" : "0";
-                returnCounter.isLowMemoryString = (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Memory != 0 && counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Memory * 0.000128 < 10) ? "1" : "0";
-                returnCounter.MemorySize = Math.Round(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Memory * 0.000128).ToString() ?? "";
-                returnCounter.isLowInStorageString = (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Storage != 0 && counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Storage / 1000000 < 100) ? "1" : "0";
-                returnCounter.StorageSize = (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Storage / 1000000).ToString() ?? "";
-                returnCounter.hasCountingData = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).CountingData ? "1" : "0";
-                returnCounter.hasWiFiData = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).WifiData ? "1" : "0";
-                returnCounter.isVideoUploaded = counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Recording && !counterHealthCheckLog.Find(f => f.Serial == counter.Serial).IsVideoUploaded ? "0" : "1";
-                returnCounter.isHighTemperatureString = (counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Temp != "-" && Convert.ToDouble(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Temp) >= (70.0)) ? "1" : "0";
-                returnCounter.temperature = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Temp);
-                returnCounter.softether = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).Softether);
-                returnCounter.lastBootDateTime = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).LastBoot);
-                returnCounter.networkStatus = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).NetworkStatus);
-                returnCounter.voltageStatus = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter.Serial).VoltageStatus);
+                returnCounter.isCountingProgrammingRunning = hcLog.Raspicam ? "1" : "0";
+                returnCounter.isLowMemoryString = (hcLog.Memory != 0 && hcLog.Memory * 0.000128 < 10) ? "1" : "0";
+                returnCounter.MemorySize = Math.Round(hcLog.Memory * 0.000128).ToString() ?? "";
+                returnCounter.isLowInStorageString = (hcLog.Storage != 0 && hcLog.Storage / 1000000 < 100) ? "1" : "0";
+                returnCounter.StorageSize = (hcLog.Storage / 1000000).ToString() ?? "";
+                returnCounter.hasCountingData = hcLog.CountingData ? "1" : "0";
+                returnCounter.hasWiFiData = hcLog.WifiData ? "1" : "0";
+                returnCounter.isVideoUploaded = hcLog.Recording && !hcLog.IsVideoUploaded ? "0" : "1";
+                returnCounter.isHighTemperatureString = (hcLog.Temp != "-" && Convert.ToDouble(hcLog.Temp) >= (70.0)) ? "1" : "0";
+                returnCounter.temperature = Utility.NoNull(hcLog.Temp);
+                returnCounter.softether = Utility.NoNull(hcLog.Softether);
+                returnCounter.lastBootDateTime = Utility.NoNull(hcLog.LastBoot);
+                returnCounter.networkStatus = Utility.NoNull(hcLog.NetworkStatus);
+                returnCounter.voltageStatus = Utility.NoNull(hcLog.VoltageStatus);
                 return returnCounter;
             }).ToList();
         }
@@ -1093,71 +1094,72 @@ namespace TormeTo.Controllers
             {
                 TormeTo.ViewModel.FFCameraViewModel returnCounter = new TormeTo.ViewModel.FFCameraViewModel();
                 returnCounter.Serial = counter;
-                if (counterHealthCheckLog.Find(f => f.Serial == counter) == null)
+                var hcLog = counterHealthCheckLog.Find(f => f.Serial == counter);
+                if (hcLog == null)
                 {
                     returnCounter.powerUsages = new List<string>();
                     return returnCounter;
                 }
-                returnCounter.CounterDateTime = counterHealthCheckLog.Find(f => f.Serial == counter).CounterDateTime;
-                returnCounter.OperatingStartTime = counterHealthCheckLog.Find(f => f.Serial == counter).operatingStartTime;
-                returnCounter.OperatingEndTime = counterHealthCheckLog.Find(f => f.Serial == counter).operatingEndTime;
+                returnCounter.CounterDateTime = hcLog.CounterDateTime;
+                returnCounter.OperatingStartTime = hcLog.operatingStartTime;
+                returnCounter.OperatingEndTime = hcLog.operatingEndTime;
 
-                ProgramLog.Log("AASSSSS " + counterHealthCheckLog.Find(f => f.Serial == counter).CounterDateTime);
+                ProgramLog.Log("AASSSSS " + hcLog.CounterDateTime);
 
 
-                returnCounter.isOutOfOperatingHour = (counterHealthCheckLog.Find(f => f.Serial == counter).CounterDateTime.TimeOfDay >= counterHealthCheckLog.Find(f => f.Serial == counter).operatingStartTime.TimeOfDay && counterHealthCheckLog.Find(f => f.Serial == counter).CounterDateTime.TimeOfDay <= counterHealthCheckLog.Find(f => f.Serial == counter).operatingEndTime.TimeOfDay) ? "0" : "1";
-                returnCounter.LastHeartBeatDateTime = Utility.DeOutOfRangeDateTime(counterHealthCheckLog.Find(f => f.Serial == counter).lastHeartBeatDateTime);
-                returnCounter.LastHeartBeat = counterHealthCheckLog.Find(f => f.Serial == counter).lastHeartBeatTimestamp;
-                returnCounter.CounterLocalDateTime = counterHealthCheckLog.Find(f => f.Serial == counter).CounterLocalDateTime;
+                returnCounter.isOutOfOperatingHour = (hcLog.CounterDateTime.TimeOfDay >= hcLog.operatingStartTime.TimeOfDay && hcLog.CounterDateTime.TimeOfDay <= hcLog.operatingEndTime.TimeOfDay) ? "0" : "1";
+                returnCounter.LastHeartBeatDateTime = Utility.DeOutOfRangeDateTime(hcLog.lastHeartBeatDateTime);
+                returnCounter.LastHeartBeat = hcLog.lastHeartBeatTimestamp;
+                returnCounter.CounterLocalDateTime = hcLog.CounterLocalDateTime;
 
-                returnCounter.isSafeMode = (!String.IsNullOrEmpty(counterHealthCheckLog.Find(f => f.Serial == counter).DatabaseStatus) && counterHealthCheckLog.Find(f => f.Serial == counter).DatabaseStatus.ToLower() == "safemode") ? "1" : "0";
-                returnCounter.DatabaseStatus = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).DatabaseStatus);
-                returnCounter.hasCameraError = (counterHealthCheckLog.Find(f => f.Serial == counter).cameraError == null ||
-                    (counterHealthCheckLog.Find(f => f.Serial == counter).cameraError.ToLower() != "no data received from sensor" &&
-                    counterHealthCheckLog.Find(f => f.Serial == counter).cameraError.ToLower() != "received unexpected camera control callback event" &&
-                    counterHealthCheckLog.Find(f => f.Serial == counter).cameraError.ToLower() != "failed to detect camera")) ? "0" : "1";
+                returnCounter.isSafeMode = (!String.IsNullOrEmpty(hcLog.DatabaseStatus) && hcLog.DatabaseStatus.ToLower() == "safemode") ? "1" : "0";
+                returnCounter.DatabaseStatus = Utility.NoNull(hcLog.DatabaseStatus);
+                returnCounter.hasCameraError = (hcLog.cameraError == null ||
+                    (hcLog.cameraError.ToLower() != "no data received from sensor" &&
+                    hcLog.cameraError.ToLower() != "received unexpected camera control callback event" &&
+                    hcLog.cameraError.ToLower() != "failed to detect camera")) ? "0" : "1";
 
-                returnCounter.isCountingProgrammingRunning = counterHealthCheckLog.Find(f => f.Serial == counter).Raspicam ? "1" : "0";
-                returnCounter.isLowMemoryString = (counterHealthCheckLog.Find(f => f.Serial == counter).Memory == 0 || counterHealthCheckLog.Find(f => f.Serial == counter).Memory * 0.000128 >= 10) ? "0" : "1";
-                returnCounter.MemorySize = Math.Round(counterHealthCheckLog.Find(f => f.Serial == counter).Memory * 0.000128).ToString() ?? "";
-                returnCounter.isLowInStorageString = (counterHealthCheckLog.Find(f => f.Serial == counter).Storage == 0 || counterHealthCheckLog.Find(f => f.Serial == counter).Storage / 1000000 >= 100) ? "0" : "1";
-                returnCounter.StorageSize = (counterHealthCheckLog.Find(f => f.Serial == counter).Storage / 1000000).ToString() ?? "";
-                returnCounter.hasCountingData = counterHealthCheckLog.Find(f => f.Serial == counter).CountingData ? "1" : "0";
-                returnCounter.hasWiFiData = counterHealthCheckLog.Find(f => f.Serial == counter).WifiData ? "1" : "0";
-                returnCounter.isVideoUploaded = (counterHealthCheckLog.Find(f => f.Serial == counter).Recording && !counterHealthCheckLog.Find(f => f.Serial == counter).IsVideoUploaded) ? "0" : "1";
+                returnCounter.isCountingProgrammingRunning = hcLog.Raspicam ? "1" : "0";
+                returnCounter.isLowMemoryString = (hcLog.Memory == 0 || hcLog.Memory * 0.000128 >= 10) ? "0" : "1";
+                returnCounter.MemorySize = Math.Round(hcLog.Memory * 0.000128).ToString() ?? "";
+                returnCounter.isLowInStorageString = (hcLog.Storage == 0 || hcLog.Storage / 1000000 >= 100) ? "0" : "1";
+                returnCounter.StorageSize = (hcLog.Storage / 1000000).ToString() ?? "";
+                returnCounter.hasCountingData = hcLog.CountingData ? "1" : "0";
+                returnCounter.hasWiFiData = hcLog.WifiData ? "1" : "0";
+                returnCounter.isVideoUploaded = (hcLog.Recording && !hcLog.IsVideoUploaded) ? "0" : "1";
                 ProgramLog.Log("isVideoUploaded : " + returnCounter.isVideoUploaded);
                 ProgramLog.Log("isVideoUploaded : " + returnCounter.isVideoUploaded);
                 ProgramLog.Log("isVideoUploaded : " + returnCounter.isVideoUploaded);
                 ProgramLog.Log("isVideoUploaded : " + returnCounter.isVideoUploaded);
                 ProgramLog.Log("isVideoUploaded : " + returnCounter.isVideoUploaded);
                 ProgramLog.Log("isVideoUploaded : " + returnCounter.isVideoUploaded);
-                returnCounter.hasSftpStatus = counterHealthCheckLog.Find(f => f.Serial == counter).SftpStatus;
-                returnCounter.isHighTemperatureString = (counterHealthCheckLog.Find(f => f.Serial == counter).Temp != "-" && Convert.ToDouble(counterHealthCheckLog.Find(f => f.Serial == counter).Temp) >= (70.0)) ? "1" : "0";
-                returnCounter.temperature = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).Temp);
-                returnCounter.softether = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).Softether);
-                returnCounter.lastBootDateTime = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).LastBoot);
-                returnCounter.networkStatus = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).NetworkStatus);
-                returnCounter.voltageStatus = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).VoltageStatus);
-                returnCounter.cameraSSID = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).CameraSSID);
-                returnCounter.cameraIP = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).CameraIP);
-                returnCounter.cameraMAC = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).CameraMAC);
-                returnCounter.cameraGateway = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).CameraGateway);
-                if (counterHealthCheckLog.Find(f => f.Serial == counter).CameraGIP != "no camera")
+                returnCounter.hasSftpStatus = hcLog.SftpStatus;
+                returnCounter.isHighTemperatureString = (hcLog.Temp != "-" && Convert.ToDouble(hcLog.Temp) >= (70.0)) ? "1" : "0";
+                returnCounter.temperature = Utility.NoNull(hcLog.Temp);
+                returnCounter.softether = Utility.NoNull(hcLog.Softether);
+                returnCounter.lastBootDateTime = Utility.NoNull(hcLog.LastBoot);
+                returnCounter.networkStatus = Utility.NoNull(hcLog.NetworkStatus);
+                returnCounter.voltageStatus = Utility.NoNull(hcLog.VoltageStatus);
+                returnCounter.cameraSSID = Utility.NoNull(hcLog.CameraSSID);
+                returnCounter.cameraIP = Utility.NoNull(hcLog.CameraIP);
+                returnCounter.cameraMAC = Utility.NoNull(hcLog.CameraMAC);
+                returnCounter.cameraGateway = Utility.NoNull(hcLog.CameraGateway);
+                if (hcLog.CameraGIP != "no camera")
                 {
-                    returnCounter.cameraGIP = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).CameraGIP).Substring(1);
+                    returnCounter.cameraGIP = Utility.NoNull(hcLog.CameraGIP).Substring(1);
                 }
                 else
                 {
-                    returnCounter.cameraGIP = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).CameraGIP);
+                    returnCounter.cameraGIP = Utility.NoNull(hcLog.CameraGIP);
                 }
-                returnCounter.cField3 = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).BackupCounter);
-                returnCounter.cField4 = Utility.NoNull(counterHealthCheckLog.Find(f => f.Serial == counter).UploadVideoLog);
+                returnCounter.cField3 = Utility.NoNull(hcLog.BackupCounter);
+                returnCounter.cField4 = Utility.NoNull(hcLog.UploadVideoLog);
 
                 //PowerUsage Enhancement
                 returnCounter.powerUsages = new List<string>();
-                if (counterHealthCheckLog.Find(f => f.Serial == counter).PowerUsage != null)
+                if (hcLog.PowerUsage != null)
                 {
-                    string powerusages = counterHealthCheckLog.Find(f => f.Serial == counter).PowerUsage.ToString();
+                    string powerusages = hcLog.PowerUsage.ToString();
                     ProgramLog.Log("powerusages:" + powerusages, this.Request);
                     if (powerusages != "-" && !string.IsNullOrEmpty(powerusages) && !string.IsNullOrWhiteSpace(powerusages))
                     {
