@@ -349,11 +349,11 @@ namespace TormeTo.Controllers
                                 }
 
                                 ffVideoScheduleService.UpdateVideoScheduleList(ffVideoScheduleList);
+                                List<long> createdVideoScheduleIDList = ffVideoScheduleService.CreateVideoSchedulesReturnIDs(videoSchedulesToAdd);
                                 //RE-Regenerate New
                                 if (isTriggerFromOfflineSimHelper)
                                 {
                                     long verificationSummReportlID = 0;
-                                    List<long> createdVideoScheduleIDList = ffVideoScheduleService.CreateVideoSchedulesReturnIDs(videoSchedulesToAdd);
                                     ids.AddRange(createdVideoScheduleIDList);
                                     ids.AddRange(relevantVideoSchedule.Select(s => s.ID).ToList());
 
@@ -381,7 +381,6 @@ namespace TormeTo.Controllers
                                 else
                                 {
                                     //RE-Regenerate Old
-                                    ffVideoScheduleService.CreateVideoSchedulesReturnIDs(videoSchedulesToAdd);
                                     model.CameraId = counter.ID;
                                     model.VerifiedBy = !String.IsNullOrEmpty(uploadedVerificationResult.VerifyBy) ? uploadedVerificationResult.VerifyBy : "FensaTix";
                                     model.ReportType = uploadedVerificationResult.ReportType.ReturnReportTypeInt();
