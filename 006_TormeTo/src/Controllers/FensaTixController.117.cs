@@ -285,15 +285,15 @@ namespace TormeTo.Controllers
                     }
                     else if (fromDateArr[i] == "thisWeek")
                     {
-                        int dayOfWeek = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1;
-                        var EndOfWeek = DateTime.Now.AddDays((7 - dayOfWeek));
+                        var weekStart = Utility.GetFirstDayOfWeekDate(DateTime.Now, DayOfWeek.Monday);
+                        var EndOfWeek = weekStart.AddDays(6);
 
                         if (EndOfWeek > DateTime.Now)
                         {
                             EndOfWeek = DateTime.Now;
                         }
 
-                        fromDate += "," + DateTime.Now.AddDays(-dayOfWeek + 1).ToString("dd/MM/yyyy");
+                        fromDate += "," + weekStart.ToString("dd/MM/yyyy");
                         toDate += "," + EndOfWeek.ToString("dd/MM/yyyy");
 
                     }
@@ -306,9 +306,8 @@ namespace TormeTo.Controllers
                     else if (fromDateArr[i] == "lastWeek")
                     {
                         var date = calendar.AddWeeks(DateTime.Now, -1);
-                        int lastDayOfWeek = ((int)date.DayOfWeek + 6) % 7 + 1;
-                        var dtFirst = date.AddDays(-lastDayOfWeek + 1);
-                        var dtLast = date.AddDays(7 - lastDayOfWeek);
+                        var dtFirst = Utility.GetFirstDayOfWeekDate(date, DayOfWeek.Monday);
+                        var dtLast = dtFirst.AddDays(6);
 
                         fromDate += "," + dtFirst.ToString("dd/MM/yyyy");
                         toDate += "," + dtLast.ToString("dd/MM/yyyy");
