@@ -130,7 +130,7 @@ namespace TormeTo.Controllers
         [HttpGet]
         public JsonResult getStoreSalesConversionHourly(long branchId, DateTime date)
         {
-            if (MyHelper.Role != "superadmin" && !ffCompositeService.GetAllBranches(MyHelper.Role == "demo" ? "demo" : MyHelper.CompanyCode, false).Any(b => b.ID == branchId))
+            if (MyHelper.Role != "superadmin" && !CanAccessBranch(branchId))
                 return new JsonResult { Data = new List<EPosTransactionData>(), JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             DateTime endDate = date.AddDays(7);
             var ffbranch = ffBranchService.GetBranch(branchId);
