@@ -27,13 +27,6 @@ namespace TormeTo.Controllers
             else
                 ffbranches = ffCompositeService.GetAllBranches(MyHelper.CompanyCode, false).ToList();
 
-            string branchCode = "";
-            for (int i = 0; i < ffbranches.Count; i++)
-            {
-
-                if (ffbranches[i].ID == branchId)
-                    branchCode = ffbranches[i].BranchCode;
-            }
             if (!ffbranches.Any(b => b.ID == branchId))
                 return new JsonResult { Data = model, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
 
