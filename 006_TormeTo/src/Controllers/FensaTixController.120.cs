@@ -118,8 +118,7 @@ namespace TormeTo.Controllers
                 allCameras = ffCameraService.GetCameras(w => temp.Contains(w.BranchId)).ToList();
             }
             else {
-                User user = userService.GetUser(MyHelper.UserName);
-                if (ffCompositeService.GetUserBranches(user.UserName).Any(b => b.ID == branchId))
+                if (ffCompositeService.GetUserBranches(MyHelper.UserName).Any(b => b.ID == branchId))
                 {
                     allCameras = ffCameraService.GetCameras(w => w.BranchId == branchId).ToList();
                 }
