@@ -63,7 +63,6 @@ namespace TormeTo.Controllers
             }
             else
             {
-                firstDayOfWeek = DayOfWeek.Monday;
                 return new JsonResult()
                 {
                     Data = 0,

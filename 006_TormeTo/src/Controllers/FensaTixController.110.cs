@@ -52,7 +52,6 @@ namespace TormeTo.Controllers
             }
             else
             {
-                firstWeekDay = DayOfWeek.Monday;
                 return new JsonResult { Data = 0, JsonRequestBehavior = JsonRequestBehavior.AllowGet, MaxJsonLength = Int32.MaxValue };
             }
             setting.FinancialWeekDate = Utility.CheckFinancialWeekDate(setting);
