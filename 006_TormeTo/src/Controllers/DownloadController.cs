@@ -17,10 +17,9 @@ namespace TormeTo.Controllers
         [System.Web.Http.HttpPost]
         public JsonResult UploadFile(string ResellerID = "")
         {
-            object arg = new object();
             bool flg =
                 TormeTo.Helper.Utility.UploadFile(Request, DocumentSharingPath, "");
-            arg = new { flag = flg };
+            object arg = new { flag = flg };
             return new JsonResult { Data = arg, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
         }
 
