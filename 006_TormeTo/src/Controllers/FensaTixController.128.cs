@@ -56,6 +56,13 @@ namespace TormeTo.Controllers
                 // The threshold settings are loaded once and searched in memory for each company
                 // below.
                 var companyHCThreshold = companySetting.Select(s => new { s.CompanyId, s.hcHourThreshold }).ToList();
+                // A company's offline threshold in minutes: its hcHourThreshold hours, or 1440 when it has
+                // no setting or a threshold of 0 or less.
+                Func<long, long> offlineThresholdMin = id =>
+                {
+                    var threshold = companyHCThreshold.Find(f => f.CompanyId == id);
+                    return threshold != null && threshold.hcHourThreshold > 0 ? threshold.hcHourThreshold * 60 : 1440;
+                };
 
                 var thisComp = companyService.ThisCompany(null);
                 var parentResponse = companyService.CheckParentCompanyResponse(thisComp);
@@ -167,7 +174,7 @@ namespace TormeTo.Controllers
                         CompanyName = s.CompanyName,
                         ID = s.ID,
                         IDString = s.ID.ToString(),
-                        counterOfflineThresholdMin = companyHCThreshold.Find(f => f.CompanyId == s.ID) != null ? (companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold > 0 ? companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold * 60 : 1440) : 1440,
+                        counterOfflineThresholdMin = offlineThresholdMin(s.ID),
                     })
                         .OrderBy(o => o.CompanyName).ToList();
 
@@ -194,7 +201,7 @@ namespace TormeTo.Controllers
                             CompanyName = s.CompanyName,
                             ID = s.ID,
                             IDString = s.ID.ToString(),
-                            counterOfflineThresholdMin = companyHCThreshold.Find(f => f.CompanyId == s.ID) != null ? (companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold > 0 ? companyHCThreshold.Find(f => f.CompanyId == s.ID).hcHourThreshold * 60 : 1440) : 1440,
+                            counterOfflineThresholdMin = offlineThresholdMin(s.ID),
                         })
                         .OrderBy(o => o.CompanyName).ToList();
                     var companyIDList = companyList.Select(s => s.ID).ToList();
