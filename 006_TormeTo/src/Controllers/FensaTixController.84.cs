@@ -73,14 +73,14 @@ namespace TormeTo.Controllers
                     List<long> branches = new List<long>();
                     tmpCompany = companyService.GetCompany(pdfCompanyCode);
 
+                    List<long> companyBranchIds = ffBranchService.GetBranches(w => w.CompanyId == tmpCompany.ID).Select(s => s.ID).ToList();
                     if (selectedRegionID != "")
                     {
-                        List<long> companyBranchIds = ffBranchService.GetBranches(w => w.CompanyId == tmpCompany.ID).Select(s => s.ID).ToList();
                         branches = siteTagService.GetSiteTags(w => w.tagName == selectedRegionID).Select(s => s.branchID).Where(b => companyBranchIds.Contains(b)).ToList();
                     }
                     else
                     {
-                        branches = ffBranchService.GetBranches(w => w.CompanyId == tmpCompany.ID).Select(s => s.ID).ToList();
+                        branches = companyBranchIds;
                     }
                     branchLocationDetails = ffCompositeService.GetBranchLocationInfo(branches, out countryAbbr);
                 }
