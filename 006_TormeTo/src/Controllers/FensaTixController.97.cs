@@ -109,15 +109,17 @@ namespace TormeTo.Controllers
                     (operatingDate.DayOfWeek.ToString() == "Saturday" ? 6 : 7)))));
 
                 var compareDate = operatingDate.ToString("MM/dd/yyyy");
-                var specialOperatingHour = ffBranchSpecialOperatingHourService.GetSiteSpecialOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).FirstOrDefault(x => x.Date.ToString("MM/dd/yyyy") == compareDate);
-                var operatingHour = ffBranchOperatingHourService.GetStoreOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).FirstOrDefault(x => x.Day == dayOfWeekNum);
+                var specialOperatingHours = ffBranchSpecialOperatingHourService.GetSiteSpecialOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId)));
+                var specialOperatingHour = specialOperatingHours.FirstOrDefault(x => x.Date.ToString("MM/dd/yyyy") == compareDate);
+                var storeOperatingHours = ffBranchOperatingHourService.GetStoreOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId)));
+                var operatingHour = storeOperatingHours.FirstOrDefault(x => x.Day == dayOfWeekNum);
                 if ((specialOperatingHour == null && operatingHour != null && !operatingHour.isDayOff) || specialOperatingHour != null && !specialOperatingHour.isDayOff)
                 {
                     //found eligible operating date
                     check = true;
                 }
-                else if (!ffBranchOperatingHourService.GetStoreOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).Any(x => !x.isDayOff)
-                    && !ffBranchSpecialOperatingHourService.GetSiteSpecialOperatingHour(Convert.ToInt64(Convert.ToDecimal(BranchId))).Any(x => !x.isDayOff && x.Date.Date < operatingDate.Date))
+                else if (!storeOperatingHours.Any(x => !x.isDayOff)
+                    && !specialOperatingHours.Any(x => !x.isDayOff && x.Date.Date < operatingDate.Date))
                 {
                     //no eligible operating date remains, fall back to the starting date
                     operatingDate = DateTime.ParseExact(startd, new[] { "MM'/'dd'/'yyyy", "MM/dd/yyyy" }, culture, DateTimeStyles.None);
