@@ -239,15 +239,18 @@ namespace TormeTo.Controllers
             List<string> hourList = new List<string>();
             bool Is24HourOpen = (todaysOperatingHour.StartTime.Hour != todaysOperatingHour.EndTime.Hour && !todaysOperatingHour.isDayOff) ? false : true;
             int siteCount = ffCameraService.GetAllCamerasByBranchId(branchId).Count();
+            // An hour is open when it lies between the start and end hours, inclusive; a window whose
+            // start hour is after its end hour runs past midnight.
+            Func<int, bool> isOpenHour = h => todaysOperatingHour.StartTime.Hour <= todaysOperatingHour.EndTime.Hour
+                ? (h >= todaysOperatingHour.StartTime.Hour && h <= todaysOperatingHour.EndTime.Hour)
+                : (h >= todaysOperatingHour.StartTime.Hour || h <= todaysOperatingHour.EndTime.Hour);
             //Add Category time
             for (DateTime time = startd; time < startd.AddDays(1); time = time.AddHours(1))
             {
                 if (Is24HourOpen) hourList.Add(time.ToString("H:00"));
                 else
                 {
-                    if (todaysOperatingHour.StartTime.Hour <= todaysOperatingHour.EndTime.Hour
-                        ? (time.Hour >= todaysOperatingHour.StartTime.Hour && time.Hour <= todaysOperatingHour.EndTime.Hour)
-                        : (time.Hour >= todaysOperatingHour.StartTime.Hour || time.Hour <= todaysOperatingHour.EndTime.Hour))
+                    if (isOpenHour(time.Hour))
                     {
                         if (todaysOperatingHour.StartTime.Minute != 0) hourList.Add(time.ToString("H:")+todaysOperatingHour.StartTime.Minute.ToString());
                         else hourList.Add(time.ToString("H:00"));
@@ -293,9 +296,7 @@ namespace TormeTo.Controllers
             {
                 for (int a = 0; a < 24; a++)
                 {
-                    if (todaysOperatingHour.StartTime.Hour <= todaysOperatingHour.EndTime.Hour
-                        ? (a < todaysOperatingHour.StartTime.Hour || a > todaysOperatingHour.EndTime.Hour)
-                        : (a < todaysOperatingHour.StartTime.Hour && a > todaysOperatingHour.EndTime.Hour))
+                    if (!isOpenHour(a))
                     {
                         thisweekhourlyvisitorcount.data[a] = -1;
                         thisweekoutsidetraffic.data[a] = -1;
