@@ -32,7 +32,6 @@ namespace TormeTo.Controllers
             // Blocks until the kiosk service replies with a full line; the reply is returned to
             // the page as is, and the connection is closed when the request ends.
             string s = Reader.ReadLine();
-            if (s == "OK") tcpClient.Close();
 
             Reader = null;
             Writer = null;
