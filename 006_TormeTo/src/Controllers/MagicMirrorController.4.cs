@@ -68,11 +68,9 @@ namespace TormeTo.Controllers
 
             var customization = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
 
-            if (Voucher == null)
+            if (Voucher == null || !Utility.IsImageFileName(Voucher.FileName))
                 return RedirectToAction("Voucher", "MagicMirror", new { droplistnum = menuId, indexlist = indexlist });
             var fileName = Path.GetFileName(Voucher.FileName);
-            if (!Utility.IsImageFileName(fileName))
-                return RedirectToAction("Voucher", "MagicMirror", new { droplistnum = menuId, indexlist = indexlist });
             var path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\Vouchers\\");
             Voucher.SaveAs(path + fileName);
 

@@ -367,11 +367,9 @@ namespace TormeTo.Controllers
 
             MMCustomizationSetting allBranches = mmBranchService.GetUpdated(m => m.CompanyCode == MyHelper.CompanyCode).FirstOrDefault();
 
-            if (photoFrame == null)
+            if (photoFrame == null || !Utility.IsImageFileName(photoFrame.FileName))
                 return RedirectToAction("PhotoFrame", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string fileName = Path.GetFileName(photoFrame.FileName);
-            if (!Utility.IsImageFileName(fileName))
-                return RedirectToAction("PhotoFrame", "MagicMirror", new { MenuId = droplistnum, indexlist = indexlist });
             string path = Path.Combine(magicMirror + MyHelper.CompanyName + "\\" + "PhotoFrames\\");
 
             photoFrame.SaveAs(path + fileName);
