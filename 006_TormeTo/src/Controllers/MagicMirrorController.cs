@@ -497,10 +497,11 @@ namespace TormeTo.Controllers
                 string HealthCheckContent = string.Empty;
 
                 HealthCheckContent += "<table style=\"width:940px;border-collapse:collapse;border:1px solid #COCOCO;text-align:center;page-break-inside : avoid; \">";
+                string tickImagePath = Server.MapPath("~/Images/tick.png");
                 foreach (var item in model)
                 {
                     if(item.Message == "OK")
-                        HealthCheckContent = HealthCheckContent + "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + Server.MapPath("~/Images/tick.png") + "\" /></td></tr>";
+                        HealthCheckContent = HealthCheckContent + "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + tickImagePath + "\" /></td></tr>";
                     else
                         HealthCheckContent = HealthCheckContent + "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(item.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\">" + item.Message + "</td></tr>";
                 }
