@@ -200,12 +200,11 @@ namespace TormeTo {
                 dayDate.Value = "Weekly Report " + maxDate.AddDays(-15).Date.ToString("dd/MM/yyyy") + "-" + maxDate.AddDays(-1).Date.ToString("dd/MM/yyyy");
                 siteDetail14DaysTextbox.Value = Helper.DataIntegrityReportViewer.DataIntegrityReportViewer_SiteDetailForTheLast14Days;
                 siteHourly7DaysTextbox.Value = Helper.DataIntegrityReportViewer.DataIntegrityReportViewer_SiteHourlyForTheLast7Days;
-                var endDay = maxDate;
                 
                 #region by Day or Date
 
                 // This window ends the day before maxDate, matching the period in the heading.
-                var retBranchSummDaily = repoFFCompositeService.GetBranchSummaryReport(endDay.AddDays(-15), endDay.AddDays(-1), "", Convert.ToInt64(branchid), false, false, "", "");
+                var retBranchSummDaily = repoFFCompositeService.GetBranchSummaryReport(maxDate.AddDays(-15), maxDate.AddDays(-1), "", Convert.ToInt64(branchid), false, false, "", "");
 
                 // A branch with no rows in this window counts as 0 for Max and Min.
                 var fr = retBranchSummDaily.Select(s => s.ValueIn).DefaultIfEmpty(0).Max();
