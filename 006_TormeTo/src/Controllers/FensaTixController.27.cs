@@ -501,9 +501,6 @@ namespace TormeTo.Controllers
 
                                     var combinedList = ffEPosTransactionDataService.GetMany(w => branchList.Contains(w.BranchId) && w.Timestamp >= minTime && w.Timestamp <= maxTime);
                                     var keysInBoth = combinedList.Select(s => new { s.Timestamp, s.BranchCode, s.BranchId }).Intersect(Flist.Select(ss => new { ss.Timestamp, ss.BranchCode, ss.BranchId })).ToList();
-                                    var dupTime = keysInBoth.Select(s => s.Timestamp).ToList();
-                                    var dupBranchCode = keysInBoth.Select(s => s.BranchCode).ToList();
-                                    var dupBranchId = keysInBoth.Select(s => s.BranchId).ToList();
 
                                     var result = combinedList.Where(w => keysInBoth.Contains(new { w.Timestamp, w.BranchCode, w.BranchId })).ToList();
                                     ffEPosTransactionDataService.BulkDeleteTransactionData2(result);
@@ -645,9 +642,6 @@ namespace TormeTo.Controllers
 
                                     var combinedList = ffEPosTransactionDataService.GetMany(w => branchList.Contains(w.BranchId) && w.Timestamp >= minTime && w.Timestamp <= maxTime);
                                     var keysInBoth = combinedList.Select(s => new { s.Timestamp, s.BranchCode, s.BranchId }).Intersect(Flist.Select(ss => new { ss.Timestamp, ss.BranchCode, ss.BranchId })).ToList();
-                                    var dupTime = keysInBoth.Select(s => s.Timestamp).ToList();
-                                    var dupBranchCode = keysInBoth.Select(s => s.BranchCode).ToList();
-                                    var dupBranchId = keysInBoth.Select(s => s.BranchId).ToList();
 
                                     var result = combinedList.Where(w => keysInBoth.Contains(new { w.Timestamp, w.BranchCode, w.BranchId })).ToList();
                                     ffEPosTransactionDataService.BulkDeleteTransactionData2(result);
