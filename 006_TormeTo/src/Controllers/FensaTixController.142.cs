@@ -234,17 +234,10 @@ namespace TormeTo.Controllers
                         // Rows are grouped by timestamp, and only the first row for each timestamp is
                         // kept. The lookups below then match on the exact timestamp.
                         var tmpHourlyGroupedBranch = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime).Select(s => s.First()).ToList();
-                        // This is built from the same fetched list as the line above. The two
-                        // differ only in which timestamp the lookups below search for.
-                        var tmpHourlyGroupedBranchCurrent = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime).Select(s => s.First()).ToList();
 
                         if (tmpHourlyGroupedBranch.Count == 0)
                         {
                             tmpHourlyGroupedBranch.Add(tmpGetEmptyData);
-                        }
-                        if (tmpHourlyGroupedBranchCurrent.Count == 0)
-                        {
-                            tmpHourlyGroupedBranchCurrent.Add(tmpGetEmptyData);
                         }
 
                         int thisDayMissingHole = 0;
@@ -254,7 +247,7 @@ namespace TormeTo.Controllers
                         for (DateTime thisDayHour = start; thisDayHour < start.AddDays(1); thisDayHour = thisDayHour.AddHours(1))
                         {
                             var tmpForGettingHourlyDate = tmpHourlyGroupedBranch.Find((f) => f.ValueDateTime == thisDayHour.AddDays(-7)); //get previous week data date wise for showing in pattern
-                            var tmpForGettingHourlyDateCurrent = tmpHourlyGroupedBranchCurrent.Find((f) => f.ValueDateTime == thisDayHour);
+                            var tmpForGettingHourlyDateCurrent = tmpHourlyGroupedBranch.Find((f) => f.ValueDateTime == thisDayHour);
 
                             int tmpLastWeekHasData = 0;
 
