@@ -21,7 +21,6 @@ namespace TormeTo.Controllers
         {
             CompanySetting companySetting = companySettingService.GetCompanySetting(w => w.Company.CompanyCode == CompanyCode);
             DayOfWeek firstdayofweek = companySetting.FirstDayOfWeek == "Monday" ? DayOfWeek.Monday : companySetting.FirstDayOfWeek == "Tuesday" ? DayOfWeek.Tuesday : companySetting.FirstDayOfWeek == "Wednesday" ? DayOfWeek.Wednesday : companySetting.FirstDayOfWeek == "Thursday" ? DayOfWeek.Thursday : companySetting.FirstDayOfWeek == "Friday" ? DayOfWeek.Friday : companySetting.FirstDayOfWeek == "Saturday" ? DayOfWeek.Saturday : DayOfWeek.Sunday;
-            DateTime mmdd = DateTime.ParseExact(companySetting.FinancialWeekDate, companySetting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy", null);
             DateTime newyear = new DateTime(DateTime.Now.Year, 1, 1);
             string dateformat = companySetting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy";
             DateTime myyear = DateTime.ParseExact(companySetting.FinancialWeekDate, dateformat, null);
@@ -31,7 +30,7 @@ namespace TormeTo.Controllers
             int lastWeek = calendar.GetWeekOfYear(end, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
             long startTimestamp = Utility.ConvertToTimestamp(start), endTimestamp = Utility.ConvertToTimestamp(end);
             List<AnalyticsDataNew> analytics = new List<AnalyticsDataNew>();
-            decimal firstDateOfweek = Math.Floor((decimal)new DateTime(start.Year, mmdd.Month, mmdd.Day).DayOfYear / 7);
+            decimal firstDateOfweek = Math.Floor((decimal)new DateTime(start.Year, myyear.Month, myyear.Day).DayOfYear / 7);
             firstWeek = firstWeek + Convert.ToInt16(firstDateOfweek);
             lastWeek = lastWeek + Convert.ToInt16(firstDateOfweek);
             Company company = new Company();
