@@ -133,7 +133,7 @@ namespace TormeTo.Controllers
                 return true;
             });
             IEnumerable<AnalyticsDataNew> onlyWeekDayAnalytics = analytics.Where(w => offDay.Contains((int)DateTime.ParseExact(w.Datetime, datetimeString, null).DayOfWeek));
-            if(period == 1) analytics.Where(w => earliestHour.Find(f => f.day == w.Day) != null && latestHour.Find(f => f.day == w.Day) != null && (DateTime.ParseExact(w.Datetime, datetimeString, null).Hour < earliestHour.Find(f => f.day == w.Day).hour || DateTime.ParseExact(w.Datetime, datetimeString, null).Hour > latestHour.Find(f => f.day == w.Day).hour)).ToList().All(e => { e.ValueIn = -1; e.ValueOut = -1; e.AverageVisitDuration = -1; return true; });
+            if(period == 1) analytics.Where(w => { var earliest = earliestHour.Find(f => f.day == w.Day); var latest = latestHour.Find(f => f.day == w.Day); if (earliest == null || latest == null) return false; var hour = DateTime.ParseExact(w.Datetime, datetimeString, null).Hour; return hour < earliest.hour || hour > latest.hour; }).ToList().All(e => { e.ValueIn = -1; e.ValueOut = -1; e.AverageVisitDuration = -1; return true; });
             else if(period == 2 ) analytics.Where(w => offDay.Contains((int)DateTime.ParseExact(w.Datetime, datetimeString, null).DayOfWeek)).ToList().All(e => { e.ValueIn = -1; e.ValueOut = -1;  return true; });
             JsonResult data = new JsonResult()
             {
