@@ -52,21 +52,21 @@ namespace TormeTo.Controllers
                                     sErrorMsg = email.SendStatus == Enums.EmailSentStatusType.Failed ? Enums.GenerateReportErrorMessage.SendFail.GetEnumDescription() : email.SendStatus.GetEnumDescription();
 
                                     if (email.SentDateTime.HasValue)
-                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(email.SentDateTime.Value, DateTimeKind.Utc), tzone1);
+                                        dtDateTime = Utility.ConvertUtcToTimeZone(email.SentDateTime.Value, tzone1);
                                     else
-                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(lastGenerateLog.generateStatusDateTime, DateTimeKind.Utc), tzone1);
+                                        dtDateTime = Utility.ConvertUtcToTimeZone(lastGenerateLog.generateStatusDateTime, tzone1);
                                 }
                                 else
                                 {
                                     var foundSendLog = item.SendEmailLogs.Where(x => x.sendStatusDateTime.Date == lastGenerateLog.generateStatusDateTime.Date).OrderByDescending(x => x.sendStatusDateTime).FirstOrDefault();
                                     if (foundSendLog != null)
                                     {
-                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(foundSendLog.sendStatusDateTime, DateTimeKind.Utc), tzone1);
+                                        dtDateTime = Utility.ConvertUtcToTimeZone(foundSendLog.sendStatusDateTime, tzone1);
                                         sErrorMsg = foundSendLog.sendErrorLogs;
                                     }
                                     else
                                     {
-                                        dtDateTime = TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(lastGenerateLog.generateStatusDateTime, DateTimeKind.Utc), tzone1);
+                                        dtDateTime = Utility.ConvertUtcToTimeZone(lastGenerateLog.generateStatusDateTime, tzone1);
                                         sErrorMsg = lastGenerateLog.generateErrorLogs;
                                     }
 
