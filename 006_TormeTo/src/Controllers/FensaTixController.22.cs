@@ -215,7 +215,7 @@ namespace TormeTo.Controllers
                         var systemCountsScaled = !string.IsNullOrEmpty(fName) && !fName.Contains(".zip");
                         // Zip entries and entries with no file name skip the count recalculation
                         // and keep their stored system counts.
-                        if (!string.IsNullOrEmpty(fName) && !fName.Contains(".zip"))
+                        if (systemCountsScaled)
                         {
                             var mam = new VideoAssetViewModels();
                             var path = "Fensatix\\" + fName;
