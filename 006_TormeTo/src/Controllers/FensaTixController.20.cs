@@ -225,8 +225,9 @@ namespace TormeTo.Controllers
                         // sides are compared at the same scale; videos whose system counts were
                         // not scaled (zip, no file, read error) keep their manual counts. For
                         // example, 37 * 0.5 = 18.5 becomes 18. Convert.ToInt16 throws above 32767.
-                        model.VerificationStudyReportVideo.Where(e => scaledVideos.Contains(e.FFVideoSchedule)).ToList().ForEach(e => e.FFVideoSchedule.ManualCountIn = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountIn * model.ffcamera.CameraScalingFactor)));
-                        model.VerificationStudyReportVideo.Where(e => scaledVideos.Contains(e.FFVideoSchedule)).ToList().ForEach(e => e.FFVideoSchedule.ManualCountOut = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountOut * model.ffcamera.CameraScalingFactor)));
+                        var scaledReportVideos = model.VerificationStudyReportVideo.Where(e => scaledVideos.Contains(e.FFVideoSchedule)).ToList();
+                        scaledReportVideos.ForEach(e => e.FFVideoSchedule.ManualCountIn = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountIn * model.ffcamera.CameraScalingFactor)));
+                        scaledReportVideos.ForEach(e => e.FFVideoSchedule.ManualCountOut = Convert.ToInt16(Math.Floor(e.FFVideoSchedule.ManualCountOut * model.ffcamera.CameraScalingFactor)));
 
                         double tmpIn = 0;
                         double tmpError = 0;
