@@ -198,8 +198,6 @@ namespace TormeTo.Controllers {
             {
                 var text = System.IO.File.ReadAllText(file);
                 text = text.Replace(@"\""", "\'");
-                var seriesColorIndex = text.IndexOf("series.color");
-                var seriesColorPart = seriesColorIndex >= 0 ? text.Substring(seriesColorIndex) : string.Empty;
                 text = HttpUtility.HtmlDecode(text);
 
                 newList.Add(text);
