@@ -49,8 +49,6 @@ namespace TormeTo.Controllers
             try
             {
                 path = FensaTix + "Store Cross Shopper Report\\" + MyHelper.CompanyName + "\\Store Cross Shopper Report-" + MyHelper.CompanyName + "-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf";
-                if (!System.IO.File.Exists(path))
-                    return false;
 
                 if (System.IO.File.Exists(path))
                 {
@@ -93,6 +91,8 @@ namespace TormeTo.Controllers
                     emailHelperService.SendEmail(mailModel, viewmodel);
 
                 }
+                else
+                    return false;
 
 
 
@@ -154,8 +154,6 @@ namespace TormeTo.Controllers
 
             try
             {
-                if (!System.IO.File.Exists(path))
-                    return false;
 
                 if (System.IO.File.Exists(path))
                 {
@@ -198,6 +196,8 @@ namespace TormeTo.Controllers
                     emailHelperService.SendEmail(mailModel, viewmodel);
 
                 }
+                else
+                    return false;
 
 
 
