@@ -156,15 +156,7 @@ namespace TormeTo.Controllers {
         private System.Drawing.Image CropImage(System.Drawing.Image image, int maxWidth, int maxHeight)
         {
             Bitmap img = new Bitmap(image);
-            Rectangle cropArea;
-            if(img.Width < maxWidth)
-            {
-                cropArea = new Rectangle(0, 0, image.Width, Math.Min(img.Height, maxHeight));
-            }
-            else
-            {
-                cropArea = new Rectangle(0, 0, maxWidth, Math.Min(img.Height, maxHeight));
-            }
+            Rectangle cropArea = new Rectangle(0, 0, Math.Min(img.Width, maxWidth), Math.Min(img.Height, maxHeight));
             Bitmap bmpCrop = img.Clone(cropArea,
             img.PixelFormat);
             return bmpCrop;
