@@ -269,14 +269,13 @@ namespace TormeTo.Controllers
                 {
                     firstDayOfWeek = companySetting.FirstDayOfWeek == "Sunday" ? DayOfWeek.Sunday :
                                            companySetting.FirstDayOfWeek == "Saturday" ? DayOfWeek.Saturday : DayOfWeek.Monday;
+                    companySetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(companySetting);
                 }
                 else
                 {
                     firstDayOfWeek = DayOfWeek.Monday;
                 }
 
-                if (companySetting != null)
-                    companySetting.FinancialWeekDate = Utility.CheckFinancialWeekDate(companySetting);
                 ViewModel.FinancialYearVM financialStartEnd = companySetting != null ? Utility.GetFinancialWeekList(endDate, companySetting) : null;
 
                 var dailyRawDataGet = await ffCompositeService.GetBranchSummaryReportAsync(startDate, endDate, "", 0, false, true, MyHelper.CompanyCode, MyHelper.Role);
