@@ -184,6 +184,7 @@ namespace TormeTo.Controllers
                 // This is averaged over the whole previous-campaign set, across all stores and any
                 // filler rows, not just this store.
                 double SalesConvPrev = prevCampaignData.Count() > 0 ? prevCampaignData.Average(s => s.SalesConversion) : 0;
+                List<FFBranchSummaryDailyReport> prevBranch = prevCampaignData.FindAll(f => f.BranchId == b.ID);
 
                 if (initiatives.Contains(1))
                 {
@@ -231,8 +232,8 @@ namespace TormeTo.Controllers
                     },
                     lastCampaign = new tableLastCampaign()
                     {
-                        VisitorCount = Utility.calculatePercentageChanges(Convert.ToDouble(prevCampaignData.Where(w => w.BranchId == b.ID).Sum(s => s.ValueIn)), Convert.ToDouble(thisBranch.Sum(s => s.ValueIn))),
-                        SalesValue = Utility.calculatePercentageChanges(Convert.ToDouble(prevCampaignData.Where(w => w.BranchId == b.ID).Sum(s => s.SalesAmount)), Convert.ToDouble(thisBranch.Sum(s => s.SalesAmount))),
+                        VisitorCount = Utility.calculatePercentageChanges(Convert.ToDouble(prevBranch.Sum(s => s.ValueIn)), Convert.ToDouble(thisBranch.Sum(s => s.ValueIn))),
+                        SalesValue = Utility.calculatePercentageChanges(Convert.ToDouble(prevBranch.Sum(s => s.SalesAmount)), Convert.ToDouble(thisBranch.Sum(s => s.SalesAmount))),
                         SalesConv = Utility.calculatePercentageChanges(SalesConvPrev, ReturningRateThis)
                     }
                 });
