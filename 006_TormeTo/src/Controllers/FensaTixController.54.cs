@@ -135,7 +135,7 @@ namespace TormeTo.Controllers
         {
             Type itemType = typeof(T);
             var props = itemType.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .OrderBy(p => p.Name);
+                .OrderBy(p => p.Name).ToList();
 
             using (var writer = new StreamWriter(path))
                 foreach (var item in items)
