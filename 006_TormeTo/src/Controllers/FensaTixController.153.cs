@@ -316,6 +316,7 @@ namespace TormeTo.Controllers
                     {
                         table.StorageAfter = curVersionHC.Storage;
                         table.MemoryAfter = curVersionHC.Memory;
+                        table.CameraError = curVersionHC.CameraError;
                     }
 
                     table.RebootCount = counterHCData.RebootCount;
@@ -323,10 +324,6 @@ namespace TormeTo.Controllers
                     table.WifiNotRunningCount = counterHCData.WifiNotRunningCount;
 
                     //Miscellaneous
-                    if (curVersionHC != null)
-                    {
-                        table.CameraError = curVersionHC.CameraError;
-                    }
                     table.CameraFirmwareVersion = counterHCData.CameraFirmwareVersion;
 
                     tList.data.Add(table);
