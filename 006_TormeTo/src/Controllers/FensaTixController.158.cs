@@ -268,7 +268,7 @@ namespace TormeTo.Controllers
             }).ToList();
             List<FFZoneViewModel> zones = branchZones.Where(w => w.FloorId == id).ToList();
 
-            var allocatedZoneVMs = zones.Where(w => w.FloorId == id).ToList();
+            var allocatedZoneVMs = zones.ToList();
 
             var unAllocatedZoneVMs = branchZones.Where(w => !w.FloorId.HasValue).ToList();
 
