@@ -50,8 +50,9 @@ namespace TormeTo.Controllers
             var comp = companyService.ThisCompany();
             var response = companyService.CheckParentCompanyResponse(comp);
             ViewBag.CheckParentCompanyResponse = response;
-            ViewBag.isParentCompany = response != null && response.IsParentCompany;
-            if (response != null && response.IsParentCompany)
+            var isParentCompany = response != null && response.IsParentCompany;
+            ViewBag.isParentCompany = isParentCompany;
+            if (isParentCompany)
             {
                 ViewBag.CompanyList = response.ChildCompanyList;
                 // Child companies are projected into groups that carry only ID, code and name.
