@@ -211,10 +211,12 @@ namespace TormeTo.Controllers
                 string branchInfo1 = string.Empty;
                 string branchInfo2 = string.Empty;
                 branchInfo2 += "<table style=\"width:940px;border-collapse:collapse;border:1px solid #COCOCO;text-align:center;page-break-inside : avoid; \">";
+                // Resolved once, on the first OK row, and reused for the rest.
+                string tickPath = null;
                 foreach (var singularModel in model)
                 {
                     if (singularModel.Message == "OK")
-                        branchInfo2 += "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + Server.MapPath("~/Images/tick.png") + "\" /></td></tr>";
+                        branchInfo2 += "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + (tickPath ?? (tickPath = Server.MapPath("~/Images/tick.png"))) + "\" /></td></tr>";
                     else
                         branchInfo2 += "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\">" + singularModel.Message + "</td></tr>";
                 }
@@ -331,10 +333,12 @@ namespace TormeTo.Controllers
                 string branchInfo1 = string.Empty;
                 string branchInfo2 = string.Empty;
                 branchInfo2 += "<table style=\"width:940px;border-collapse:collapse;border:1px solid #COCOCO;text-align:center;page-break-inside : avoid; \">";
+                // Resolved once, on the first OK row, and reused for the rest.
+                string tickPath = null;
                 foreach (var singularModel in model)
                 {
                     if (singularModel.Message == "OK")
-                        branchInfo2 += "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + Server.MapPath("~/Images/tick.png") + "\" /></td></tr>";
+                        branchInfo2 += "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\"><img src=\"" + (tickPath ?? (tickPath = Server.MapPath("~/Images/tick.png"))) + "\" /></td></tr>";
                     else
                         branchInfo2 += "<tr style=\"page-break-inside : avoid;\"><td style=\"width:30%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("dd/MM/yyyy") + "</td><td style=\"width:20%;border: 1px solid #C0C0C0;\">" + Utility.ConvertToDateTime(singularModel.Timestamp).ToString("HH:mm") + "</td><td style=\"width:50%;border: 1px solid #C0C0C0;\">" + singularModel.Message + "</td></tr>";
                 }
