@@ -357,7 +357,7 @@ namespace TormeTo.Controllers
 
                 return jsonResult;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 dynamic obj = new { isSuccess = false, message = "An error occurred while loading analytics data." };
                 var jsonResult = new JsonResult { Data = obj, JsonRequestBehavior = JsonRequestBehavior.AllowGet };

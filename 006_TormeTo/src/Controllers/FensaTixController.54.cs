@@ -266,7 +266,7 @@ namespace TormeTo.Controllers
                 };
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
                 var jsonResult = new { success = false, message = "An error occurred while loading companies." };
@@ -400,7 +400,7 @@ namespace TormeTo.Controllers
                 };
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
                 var jsonResult = new { success = false, message = "An error occurred while loading sites." };

@@ -132,7 +132,7 @@ namespace TormeTo.Controllers
 
                 return new JsonResult { Data = authResponse, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 var authResponse = new { success = false, data = "An error occurred while loading sites." };
 

@@ -41,7 +41,7 @@ namespace TormeTo.Controllers
 
                 return new ContentResult { Content = serializer.Serialize(packageDetailsFromDB), ContentType = "application/json" };
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // The reply is a JSON object giving the step reached (0 before the query, 1 after)
                 // and a generic error text.
@@ -76,7 +76,7 @@ namespace TormeTo.Controllers
 
                 return new ContentResult { Content = serializer.Serialize(results), ContentType = "application/json" };
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return new ContentResult { Content = new JavaScriptSerializer().Serialize(new { step = step, error = "Request failed." }), ContentType = "application/json" };
             }
