@@ -65,7 +65,6 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
-        [Authorize]
         public JsonResult GetFTPDirectoryInformation(string address, string username, string password)
         {
             try

@@ -81,7 +81,6 @@ namespace TormeTo.Controllers
 
         [HttpPost]
         [ActionName("ConfigureSiteDetails")]
-        [Authorize]
         public JsonResult ConfigureSiteDetails([System.Web.Http.FromBody]SiteDetailsVM data, long companyID = 0, long branchID = 0)
         {
             object response;

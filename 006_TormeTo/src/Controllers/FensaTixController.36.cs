@@ -90,7 +90,6 @@ namespace TormeTo.Controllers
         #region Update FensaTix pi
         #region Firmware Apply Stage
         [HttpPost]
-        [Authorize]
         public ActionResult UploadUpdatePi(FFCameraVersionViewModel model, HttpPostedFileBase file, FirmwareStageViewModel firmwareStageViewModel)
         {
             int Status = 0;

@@ -24,7 +24,6 @@ namespace TormeTo.Controllers
     {
 
         [HttpPost]
-        [Authorize]
         public ActionResult UploadUpdateSoftPatch(SoftPatchVersionViewModel model, HttpPostedFileBase file, PatchStageViewModel patchStageViewModel)
         {
             int status = 0;
@@ -205,7 +204,6 @@ namespace TormeTo.Controllers
         }
 
         [HttpPost]
-        [Authorize]
         public ActionResult UploadUpdateCommissionTools(CommissionVersionModel model, HttpPostedFileBase file)
         {
             int status = 0;

@@ -97,7 +97,6 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
-        [Authorize]
         public ActionResult storeWeeklyStaffPlanningReport(int branchId = -1, string status="null")
         {
             List<FFCamera> cmrList = null;

@@ -72,7 +72,6 @@ namespace TormeTo.Controllers
 
         }
          [HttpGet]
-        [Authorize]
         public ActionResult ControlPanelSettingPage()
         {
         Session["passcode"]="failed";
