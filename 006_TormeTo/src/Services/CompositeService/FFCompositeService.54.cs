@@ -243,40 +243,8 @@ namespace TormeTo.Services.CompositeService
                 }
             }
 
-            // Raw rows are summed per timestamp across all cameras. CameraId is taken from the
-            // first row in each group. Example: 5 in and 3 in at 10:00 from two cameras give one
-            // row with 8 in.
-            var etogetherValue = etogetherValue1.GroupBy(w => w.ValueDateTime).Select(s => new FFCameraHourlyValue()
-            {
-                ValueIn = s.Sum(w => w.ValueIn),
-                ValueOut = s.Sum(w => w.ValueOut),
-                OutsideTraffic = s.Sum(w => w.OutsideTraffic),
-                ValueDateTime = s.First().ValueDateTime,
-                Day = s.First().Day,
-                CameraId = s.First().CameraId
-            }).ToList();
-            // Hours with no camera data get a zero row with CameraId 0, so this list holds
-            // exactly one row per hour from start up to end.
-            for (DateTime i = start; i < end; i = i.AddHours(1))
-            {
-                if (etogetherValue.Find(w => w.ValueDateTime == i) == null)
-                {
-                    var editmodel = new FFCameraHourlyValue()
-                    {
-                        ValueIn = 0,
-                        ValueOut = 0,
-                        ValueDateTime = i,
-                        OutsideTraffic = 0,
-                        Day = (int)i.DayOfWeek,
-                        CameraId = 0
-                    };
-                    etogetherValue.Add(editmodel);
-                }
-            }
-
-            togetherValue = togetherValue.OrderBy(w => w.ValueDateTime).ToList();
             // The result is sorted by time before mapping, so callers receive hours in order.
-            etogetherValue = etogetherValue.OrderBy(w => w.ValueDateTime).ToList();
+            togetherValue = togetherValue.OrderBy(w => w.ValueDateTime).ToList();
 
             var finalModelDatas = AutoMapper.Mapper.Map<List<FFCameraCountingValueHourViewModel>>(togetherValue);
 
