@@ -82,10 +82,11 @@ namespace TormeTo.Services.CompositeService
                     foreach (FFReportSummaryDaily item in cameraDailyValues)
                     {
                         DateTime dateTime = Utility.ConvertToDateTime(item.Date);
+                        FFCameraViewModel cam = cams.Find(f => f.ID == item.CameraId);
                         result.Add(new ExportedData
                         {
                             Company = company.CompanyName,
-                            Site = cams.Find(f => f.ID == item.CameraId) == null ? "" : cams.Find(f => f.ID == item.CameraId).BranchName,
+                            Site = cam == null ? "" : cam.BranchName,
                             Counter = item.CameraName,
                             DateTime = dateTime.ToString(info.dateformat),
                             ValueIn = item.ValueIn,
@@ -95,7 +96,7 @@ namespace TormeTo.Services.CompositeService
                             AvgVisitDuration = Math.Round((item.AverageDwellTime / 60.0), 2),
                             NewCustomer = (item.NewCustomer + item.WeeklyCustomer) == 0 ? 0 : Math.Round(item.ValueIn * (item.NewCustomer / ((item.NewCustomer + item.WeeklyCustomer) * 1.0)), MidpointRounding.AwayFromZero),
                             ReturningCustomer = (item.WeeklyCustomer + item.NewCustomer) == 0 ? 0 : Math.Round(item.ValueIn * (item.WeeklyCustomer / ((item.WeeklyCustomer + item.NewCustomer) * 1.0)), MidpointRounding.AwayFromZero),
-                            ZoneID = cams.Find(f => f.ID == item.CameraId) == null ? "" : cams.Find(f => f.ID == item.CameraId).ZoneId.ToString() == "0" ? "None" : cams.Find(f => f.ID == item.CameraId).ZoneId.ToString(),
+                            ZoneID = cam == null ? "" : cam.ZoneId.ToString() == "0" ? "None" : cam.ZoneId.ToString(),
 
                         });
                     }
