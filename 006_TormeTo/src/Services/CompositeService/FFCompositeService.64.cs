@@ -19,7 +19,9 @@ namespace TormeTo.Services.CompositeService
 
             var info = JsonConvert.DeserializeObject<ExportInfo>(infoJson);
 
-            Company company = Helper.MyHelper.CompanyCode != "" ? companyService.GetCompany(Helper.MyHelper.CompanyCode) : companyService.GetCompany(comCode);
+            string exportCompanyCode = Helper.MyHelper.CompanyCode != "" ? Helper.MyHelper.CompanyCode : comCode;
+
+            Company company = companyService.GetCompany(exportCompanyCode);
 
             CompanySetting companySetting = companySettingService.GetCompanySetting(w => w.CompanyId == company.ID);
             if (companySetting != null)
@@ -48,7 +50,7 @@ namespace TormeTo.Services.CompositeService
 
             if (info.cat == 0)
             {
-                List<FFCameraViewModel> cams = Helper.MyHelper.CompanyCode != "" ? ffCameraService.GetAllCameras(w => w.CompanyCode == Helper.MyHelper.CompanyCode, true, false, false) : ffCameraService.GetAllCameras(w => w.CompanyCode == comCode, true, false, false);
+                List<FFCameraViewModel> cams = ffCameraService.GetAllCameras(w => w.CompanyCode == exportCompanyCode, true, false, false);
 
                 dataLevel = 0;
                 FFCamera camera = ffCameraService.GetCameraById(info.id.FirstOrDefault());
@@ -107,7 +109,7 @@ namespace TormeTo.Services.CompositeService
             {
                 //branch level
                 dataLevel = 1;
-                List<FFCamera> xcams = ffCameraService.GetCameras(w => (info.id.FirstOrDefault() != -1 ? info.id.Contains(w.BranchId) : w.CompanyCode == (Helper.MyHelper.CompanyCode != "" ? Helper.MyHelper.CompanyCode : comCode))).ToList();
+                List<FFCamera> xcams = ffCameraService.GetCameras(w => (info.id.FirstOrDefault() != -1 ? info.id.Contains(w.BranchId) : w.CompanyCode == exportCompanyCode)).ToList();
 
                 List<long> branchs = xcams.Select(s => s.BranchId).ToList();
 
