@@ -75,12 +75,9 @@ namespace TormeTo.Services.CompositeService
             }
 
 
-            DateTime date = DateTime.Now.Date;
-            var monday = -35;
-            var start = Utility.GetFirstDayOfWeekDate(date, DayOfWeek.Monday).AddDays(monday + 7);
-            date = DateTime.Now.Date;
-            var sundayAgo4Weeks = Utility.GetFirstDayOfWeekDate(date, DayOfWeek.Monday).AddDays(-22);
-            DateTime end = sundayAgo4Weeks.AddDays(1);
+            DateTime thisMonday = Utility.GetFirstDayOfWeekDate(DateTime.Now, DayOfWeek.Monday);
+            var start = thisMonday.AddDays(-28);
+            DateTime end = thisMonday.AddDays(-21);
 
             var footWeeksAgo7Days = ffCameraHourlyValueService.GetCameraHourlyValues(v => camIds.Contains(v.CameraId) && v.ValueDateTime >= start && v.ValueDateTime < end).GroupBy(g => new { g.CameraId, g.ValueDateTime.Date }).Select(s => new SummaryDailyVM
             {
