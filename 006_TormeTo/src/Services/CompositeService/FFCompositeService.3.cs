@@ -106,7 +106,6 @@ namespace TormeTo.Services.CompositeService
             List<FFCameraViewModel> Result = new List<FFCameraViewModel>();
 
 
-            List<Models.FFCamera> tmpRawCounterList = new List<Models.FFCamera>();
 
             var tmpCounterAndCompanyList = ffCameraRepository.GetCounterHealthCheckAggregationRequiredDataSet();
 

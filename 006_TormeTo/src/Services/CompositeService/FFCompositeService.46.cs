@@ -320,7 +320,6 @@ namespace TormeTo.Services.CompositeService
                                     {
                                         List<FFBranchSpecialOperatingHour> opList = new List<FFBranchSpecialOperatingHour>();
                                         List<FFBranchSpecialOperatingHour> sortOpList = new List<FFBranchSpecialOperatingHour>();
-                                        bool isCombine = false;
                                         for (int i = 0; i < item.StartTime.Count(); i++)
                                         {
                                             string StartTimeString = item.StringStartTime != null ? item.StringStartTime : item.StartTime[i];
@@ -356,7 +355,6 @@ namespace TormeTo.Services.CompositeService
                                                     tRange.ExpandTo(compTRange);
                                                     opList[i].StartTime = tRange.Start;
                                                     opList[i].EndTime = tRange.End;
-                                                    isCombine = true;
                                                     opList.RemoveAt(j);
                                                     j = i;
                                                 }
