@@ -110,64 +110,61 @@ namespace TormeTo.Services.CompositeService
             // just the hour and minute.
             var minDateTime = new DateTime(1970, 1, 1, minTime.Hours, minTime.Minutes, 0);
             var maxDateTime = new DateTime(1970, 1, 1, maxTime.Hours, maxTime.Minutes, 0);
-            if (ffBranchOperatingHourVM != null && ffBranchOperatingHourVM.Count() > 0)
+            var IsDayOff = ffBranchOperatingHourVM.First().isDayOff;
+            if (IsDayOff == false)
             {
-                var IsDayOff = ffBranchOperatingHourVM.First().isDayOff;
-                if (IsDayOff == false)
+                // When the earliest opening is later than the latest closing, the method emits
+                // 24 hourly slots starting at the opening time instead of a bounded range.
+                if (minTime > maxTime)
                 {
-                    // When the earliest opening is later than the latest closing, the method emits
-                    // 24 hourly slots starting at the opening time instead of a bounded range.
-                    if (minTime > maxTime)
+
+                    for (var hr = 0; hr < 24; hr++)
                     {
+                        var tempMaxTime = minDateTime.AddHours(hr);
 
-                        for (var hr = 0; hr < 24; hr++)
+                        if (tempMaxTime.Minute == 0 && tempMaxTime.Hour == maxDateTime.Hour && maxDateTime.Minute > 0)
                         {
-                            var tempMaxTime = minDateTime.AddHours(hr);
-
-                            if (tempMaxTime.Minute == 0 && tempMaxTime.Hour == maxDateTime.Hour && maxDateTime.Minute > 0)
-                            {
-                                hrs = tempMaxTime.ToString("H:") + maxDateTime.Minute.ToString("00.##");
-                                hrs = tempMaxTime.ToString("H:00") + " - " + hrs;
-                                returnList.Add(hrs);
-                            }
-                            else if (tempMaxTime.Minute == 0)
-                            {
-                                returnList.Add(tempMaxTime.ToString("H:00") + " - " + tempMaxTime.AddHours(1).ToString("H:00"));
-                            }
-                            else
-                            {
-                                hrs = tempMaxTime.ToString("H:") + tempMaxTime.Minute.ToString("00.##");
-                                // Same rounding down to the hour as in the bounded loop, but here
-                                // it only affects this label, because the loop counter is hr.
-                                tempMaxTime = tempMaxTime.AddMinutes(-tempMaxTime.Minute);
-                                hrs = hrs + " - " + tempMaxTime.AddHours(1).ToString("H:00");
-                                returnList.Add(hrs);
-                            }
+                            hrs = tempMaxTime.ToString("H:") + maxDateTime.Minute.ToString("00.##");
+                            hrs = tempMaxTime.ToString("H:00") + " - " + hrs;
+                            returnList.Add(hrs);
+                        }
+                        else if (tempMaxTime.Minute == 0)
+                        {
+                            returnList.Add(tempMaxTime.ToString("H:00") + " - " + tempMaxTime.AddHours(1).ToString("H:00"));
+                        }
+                        else
+                        {
+                            hrs = tempMaxTime.ToString("H:") + tempMaxTime.Minute.ToString("00.##");
+                            // Same rounding down to the hour as in the bounded loop, but here
+                            // it only affects this label, because the loop counter is hr.
+                            tempMaxTime = tempMaxTime.AddMinutes(-tempMaxTime.Minute);
+                            hrs = hrs + " - " + tempMaxTime.AddHours(1).ToString("H:00");
+                            returnList.Add(hrs);
                         }
                     }
-                    else
+                }
+                else
+                {
+                    for (var tempEndtime = minDateTime; tempEndtime < maxDateTime; tempEndtime = tempEndtime.AddHours(1))
                     {
-                        for (var tempEndtime = minDateTime; tempEndtime < maxDateTime; tempEndtime = tempEndtime.AddHours(1))
+                        if (tempEndtime.Minute == 0 && tempEndtime.Hour == maxDateTime.Hour && maxDateTime.Minute > 0)
                         {
-                            if (tempEndtime.Minute == 0 && tempEndtime.Hour == maxDateTime.Hour && maxDateTime.Minute > 0)
-                            {
-                                hrs = tempEndtime.ToString("H:") + maxDateTime.Minute.ToString("00.##");
-                                hrs = tempEndtime.ToString("H:00") + " - " + hrs;
-                                returnList.Add(hrs);
-                            }
-                            else if (tempEndtime.Minute == 0)
-                            {
-                                returnList.Add(tempEndtime.ToString("H:00") + " - " + tempEndtime.AddHours(1).ToString("H:00"));
-                            }
-                            else
-                            {
-                                hrs = tempEndtime.ToString("H:") + tempEndtime.Minute.ToString("00.##");
-                                // Rounds the first partial slot down to the hour so that the
-                                // following slots start on the hour.
-                                tempEndtime = tempEndtime.AddMinutes(-tempEndtime.Minute);
-                                hrs = hrs + " - " + tempEndtime.AddHours(1).ToString("H:00");
-                                returnList.Add(hrs);
-                            }
+                            hrs = tempEndtime.ToString("H:") + maxDateTime.Minute.ToString("00.##");
+                            hrs = tempEndtime.ToString("H:00") + " - " + hrs;
+                            returnList.Add(hrs);
+                        }
+                        else if (tempEndtime.Minute == 0)
+                        {
+                            returnList.Add(tempEndtime.ToString("H:00") + " - " + tempEndtime.AddHours(1).ToString("H:00"));
+                        }
+                        else
+                        {
+                            hrs = tempEndtime.ToString("H:") + tempEndtime.Minute.ToString("00.##");
+                            // Rounds the first partial slot down to the hour so that the
+                            // following slots start on the hour.
+                            tempEndtime = tempEndtime.AddMinutes(-tempEndtime.Minute);
+                            hrs = hrs + " - " + tempEndtime.AddHours(1).ToString("H:00");
+                            returnList.Add(hrs);
                         }
                     }
                 }
