@@ -476,17 +476,10 @@ namespace TormeTo.Services.CompositeService
                     {
                         foreach (var sortedFile in sortedFileList)
                         {
-                            try
+                            using (FileStream chunkStream =
+                                new FileStream(sortedFile.FileName, FileMode.Open))
                             {
-                                using (FileStream chunkStream =
-                                    new FileStream(sortedFile.FileName, FileMode.Open))
-                                {
-                                    chunkStream.CopyTo(outputStream);
-                                }
-                            }
-                            catch (IOException ex)
-                            {
-                                throw;
+                                chunkStream.CopyTo(outputStream);
                             }
                         }
                     }
