@@ -164,49 +164,32 @@ namespace TormeTo.Services.CompositeService
                 IsolationLevel = IsolationLevel.ReadCommitted
             });
    
+            // Without Complete the scope rolls back on dispose and the exception reaches the caller.
             using (scope)
             {
                 if (videoSchedule != null)
                 {
-                    try
-                    {
-                        videoSchedule.SystemCountIn = totalIn;
-                        videoSchedule.SystemCountOut = totalOut;
-                        ffVideoScheduleService.UpdateVideoSchedule(videoSchedule);
-                        scope.Complete();
-                    }
-                    catch (Exception)
-                    {
-                        // The scope ends without Complete, so the transaction rolls back and the
-                        // error is passed on to the caller.
-                        scope.Dispose();
-                        throw;
-                    }
+                    videoSchedule.SystemCountIn = totalIn;
+                    videoSchedule.SystemCountOut = totalOut;
+                    ffVideoScheduleService.UpdateVideoSchedule(videoSchedule);
+                    scope.Complete();
                 }
                 else
                 {
-                    try
-                    {
-                        var tempVideoSchedule = new FFVideoSchedule();
-                        tempVideoSchedule.Duration = 30;
-                        tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm-ss", CultureInfo.InvariantCulture);
-                        tempVideoSchedule.FFCamera = camera;
-                        tempVideoSchedule.SessionKey = Utility.CreateSessionKey();
-                        tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
-                        tempVideoSchedule.FileName = "";
-                        tempVideoSchedule.VerifyBy = "";
-                        tempVideoSchedule.CompanyCode = camera.CompanyCode;
-                        tempVideoSchedule.Status = 2;
-                        tempVideoSchedule.SystemCountIn = totalIn;
-                        tempVideoSchedule.SystemCountOut = totalOut;
-                        ffVideoScheduleService.CreateVideoSchedule(tempVideoSchedule);
-                        scope.Complete();
-                    }
-                    catch (Exception)
-                    {
-                        scope.Dispose();
-                        throw;
-                    }
+                    var tempVideoSchedule = new FFVideoSchedule();
+                    tempVideoSchedule.Duration = 30;
+                    tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm-ss", CultureInfo.InvariantCulture);
+                    tempVideoSchedule.FFCamera = camera;
+                    tempVideoSchedule.SessionKey = Utility.CreateSessionKey();
+                    tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
+                    tempVideoSchedule.FileName = "";
+                    tempVideoSchedule.VerifyBy = "";
+                    tempVideoSchedule.CompanyCode = camera.CompanyCode;
+                    tempVideoSchedule.Status = 2;
+                    tempVideoSchedule.SystemCountIn = totalIn;
+                    tempVideoSchedule.SystemCountOut = totalOut;
+                    ffVideoScheduleService.CreateVideoSchedule(tempVideoSchedule);
+                    scope.Complete();
                 }
             }
         }
@@ -223,75 +206,67 @@ namespace TormeTo.Services.CompositeService
             });
             using (scope)
             {
-                try
+                var tempVideoSchedule = new FFVideoSchedule();
+                tempVideoSchedule.Duration = 30;
+                // The last three characters (the seconds part, such as "-ss") are cut off so
+                // the time parses to the minute. Only the schedule time uses the trimmed
+                // string.
+                videoDateTime = videoDateTime.Substring(0, videoDateTime.Length - 3);
+                tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm", CultureInfo.InvariantCulture);
+                tempVideoSchedule.FFCamera = camera;
+                tempVideoSchedule.SessionKey = Utility.CreateSessionKey();
+                tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
+                tempVideoSchedule.FileName = fileName;
+                tempVideoSchedule.VerifyBy = "";
+                tempVideoSchedule.CompanyCode = camera.CompanyCode;
+                tempVideoSchedule.Status = 2;
+                tempVideoSchedule.SBStatus = 2;
+                FFVideoSchedule tmpVideoSch = null;
+                if (camera != null)
+                    tmpVideoSch = ffVideoScheduleService.GetVideoSchedule(w => w.ScheduleDateTime == tempVideoSchedule.ScheduleDateTime && w.FFCamera.ID == camera.ID);
+                if (tmpVideoSch == null)
                 {
-                    var tempVideoSchedule = new FFVideoSchedule();
-                    tempVideoSchedule.Duration = 30;
-                    // The last three characters (the seconds part, such as "-ss") are cut off so
-                    // the time parses to the minute. Only the schedule time uses the trimmed
-                    // string.
-                    videoDateTime = videoDateTime.Substring(0, videoDateTime.Length - 3);
-                    tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm", CultureInfo.InvariantCulture);
-                    tempVideoSchedule.FFCamera = camera;
-                    tempVideoSchedule.SessionKey = Utility.CreateSessionKey();
-                    tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
-                    tempVideoSchedule.FileName = fileName;
-                    tempVideoSchedule.VerifyBy = "";
-                    tempVideoSchedule.CompanyCode = camera.CompanyCode;
-                    tempVideoSchedule.Status = 2;
-                    tempVideoSchedule.SBStatus = 2;
-                    FFVideoSchedule tmpVideoSch = null;
-                    if (camera != null)
-                        tmpVideoSch = ffVideoScheduleService.GetVideoSchedule(w => w.ScheduleDateTime == tempVideoSchedule.ScheduleDateTime && w.FFCamera.ID == camera.ID);
-                    if (tmpVideoSch == null)
+                    ffVideoScheduleService.CreateVideoSchedule(tempVideoSchedule);
+                }
+                else
+                {
+                    // When an upload arrives for a schedule that was reset, it is set back to
+                    // a normal recording.
+                    if (tmpVideoSch.RecordingType == (int)RecordingTypeEnum.NormalFrom90SecondsReset)
+                        tmpVideoSch.RecordingType = (int)RecordingTypeEnum.Normal;
+                    tmpVideoSch.Timestamp = tempVideoSchedule.Timestamp;
+                    tmpVideoSch.FileName = tempVideoSchedule.FileName;
+                    tmpVideoSch.CompanyCode = tempVideoSchedule.CompanyCode;
+                    tmpVideoSch.Status = tempVideoSchedule.Status;
+                    tmpVideoSch.SBStatus = tempVideoSchedule.SBStatus;
+                    ffVideoScheduleService.UpdateVideoSchedule(tmpVideoSch);
+                }
+                if (needConvert)
+                {
+                    // The lookup searches by the bare file name, the same name a new record is
+                    // stored with.
+                    var videoConvert = videoConversionService.GetVideoConversion(w => w.FileName == fileName);
+                    if (videoConvert == null)
                     {
-                        ffVideoScheduleService.CreateVideoSchedule(tempVideoSchedule);
+                        VideoConversion videoDate = new VideoConversion
+                        {
+                            Converted = false,
+                            FileName = fileName,
+                            UploadedDateTime = DateTime.Now
+                        };
+                        videoConversionService.CreateVideoConversion(videoDate);
                     }
                     else
                     {
-                        // When an upload arrives for a schedule that was reset, it is set back to
-                        // a normal recording.
-                        if (tmpVideoSch.RecordingType == (int)RecordingTypeEnum.NormalFrom90SecondsReset)
-                            tmpVideoSch.RecordingType = (int)RecordingTypeEnum.Normal;
-                        tmpVideoSch.Timestamp = tempVideoSchedule.Timestamp;
-                        tmpVideoSch.FileName = tempVideoSchedule.FileName;
-                        tmpVideoSch.CompanyCode = tempVideoSchedule.CompanyCode;
-                        tmpVideoSch.Status = tempVideoSchedule.Status;
-                        tmpVideoSch.SBStatus = tempVideoSchedule.SBStatus;
-                        ffVideoScheduleService.UpdateVideoSchedule(tmpVideoSch);
+                        // Setting Converted back to false queues the file for conversion
+                        // again.
+                        videoConvert.Converted = false;
+                        videoConvert.UploadedDateTime = DateTime.Now;
+                        videoConversionService.UpdateVideoConversion(videoConvert);
                     }
-                    if (needConvert)
-                    {
-                        // The lookup searches by the bare file name, the same name a new record is
-                        // stored with.
-                        var videoConvert = videoConversionService.GetVideoConversion(w => w.FileName == fileName);
-                        if (videoConvert == null)
-                        {
-                            VideoConversion videoDate = new VideoConversion
-                            {
-                                Converted = false,
-                                FileName = fileName,
-                                UploadedDateTime = DateTime.Now
-                            };
-                            videoConversionService.CreateVideoConversion(videoDate);
-                        }
-                        else
-                        {
-                            // Setting Converted back to false queues the file for conversion
-                            // again.
-                            videoConvert.Converted = false;
-                            videoConvert.UploadedDateTime = DateTime.Now;
-                            videoConversionService.UpdateVideoConversion(videoConvert);
-                        }
-                    }
+                }
 
-                    scope.Complete();
-                }
-                catch (Exception)
-                {
-                    scope.Dispose();
-                    throw;
-                }
+                scope.Complete();
             }
         }
         /// <summary>
@@ -310,41 +285,33 @@ namespace TormeTo.Services.CompositeService
             });
             using (scope)
             {
-                try
+                var tempVideoSchedule = new FFVideoSchedule();
+                tempVideoSchedule.Duration = 30;
+                tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm-ss", CultureInfo.InvariantCulture);
+                tempVideoSchedule.FFCamera = tempCamera;
+                tempVideoSchedule.SessionKey = Utility.CreateSessionKey();
+                tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
+                // The file name is built as company_camera_time string, matching the upload
+                // naming.
+                tempVideoSchedule.FileName = companyCode + "_" + cameraName + "_" + videoDateTime;
+                tempVideoSchedule.VerifyBy = "";
+                tempVideoSchedule.CompanyCode = companyCode;
+                tempVideoSchedule.Status = 2;
+                FFVideoSchedule tmpVideoSch = null;
+                if(tempCamera != null)
+                    tmpVideoSch =ffVideoScheduleService.GetVideoSchedule(w => w.ScheduleDateTime == tempVideoSchedule.ScheduleDateTime && w.FFCamera.ID == tempCamera.ID);
+                if (tmpVideoSch == null)
+                    ffVideoScheduleService.CreateVideoSchedule(tempVideoSchedule);
+                else
                 {
-                    var tempVideoSchedule = new FFVideoSchedule();
-                    tempVideoSchedule.Duration = 30;
-                    tempVideoSchedule.ScheduleDateTime = DateTime.ParseExact(videoDateTime, "dd-MM-yyyy HH-mm-ss", CultureInfo.InvariantCulture);
-                    tempVideoSchedule.FFCamera = tempCamera;
-                    tempVideoSchedule.SessionKey = Utility.CreateSessionKey();
-                    tempVideoSchedule.Timestamp = Utility.GetServerTimestamp();
-                    // The file name is built as company_camera_time string, matching the upload
-                    // naming.
-                    tempVideoSchedule.FileName = companyCode + "_" + cameraName + "_" + videoDateTime;
-                    tempVideoSchedule.VerifyBy = "";
-                    tempVideoSchedule.CompanyCode = companyCode;
-                    tempVideoSchedule.Status = 2;
-                    FFVideoSchedule tmpVideoSch = null;
-                    if(tempCamera != null)
-                        tmpVideoSch =ffVideoScheduleService.GetVideoSchedule(w => w.ScheduleDateTime == tempVideoSchedule.ScheduleDateTime && w.FFCamera.ID == tempCamera.ID);
-                    if (tmpVideoSch == null)
-                        ffVideoScheduleService.CreateVideoSchedule(tempVideoSchedule);
-                    else
-                    {
-                        tmpVideoSch.Timestamp = tempVideoSchedule.Timestamp;
-                        tmpVideoSch.FileName = tempVideoSchedule.FileName;
-                        tmpVideoSch.CompanyCode = tempVideoSchedule.CompanyCode;
-                        tmpVideoSch.Status = tempVideoSchedule.Status;
-                        ffVideoScheduleService.UpdateVideoSchedule(tmpVideoSch);
-                    }
+                    tmpVideoSch.Timestamp = tempVideoSchedule.Timestamp;
+                    tmpVideoSch.FileName = tempVideoSchedule.FileName;
+                    tmpVideoSch.CompanyCode = tempVideoSchedule.CompanyCode;
+                    tmpVideoSch.Status = tempVideoSchedule.Status;
+                    ffVideoScheduleService.UpdateVideoSchedule(tmpVideoSch);
+                }
       
-                    scope.Complete();
-                }
-                catch (Exception)
-                {
-                    scope.Dispose();
-                    throw;
-                }
+                scope.Complete();
             }
         }
         /// <summary>
