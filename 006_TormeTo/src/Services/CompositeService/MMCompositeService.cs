@@ -191,80 +191,70 @@ namespace TormeTo.Services.CompositeService
 
         public void CreateMMWebPhotoGallery(MMPhotoGalleryViewModel model)
         {
-            try {
-                // Both the source and the destination folder must resolve under the photo path,
-                // otherwise nothing is copied or recorded.
-                if (!IsUnderPhotoPath(model.PhotoLocation) || !IsUnderPhotoPath(magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery"))
-                    return;
+            // Both the source and the destination folder must resolve under the photo path,
+            // otherwise nothing is copied or recorded.
+            if (!IsUnderPhotoPath(model.PhotoLocation) || !IsUnderPhotoPath(magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery"))
+                return;
 
-                // A new GUID name per copy means File.Copy, which throws if the target exists,
-                // never hits an earlier copy.
-                string photoFileName = System.Guid.NewGuid().ToString() + ".jpg";
+            // A new GUID name per copy means File.Copy, which throws if the target exists,
+            // never hits an earlier copy.
+            string photoFileName = System.Guid.NewGuid().ToString() + ".jpg";
 
-                //If webphotogallery folder is not exist, create a new one.
-                if (!Directory.Exists(magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery"))
-                {
-                    Directory.CreateDirectory(magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery");
-                }
-
-                File.Copy(model.PhotoLocation, magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery\\" + photoFileName);
-
-                MMWebPhotoGallery mmwebphotogallery = new MMWebPhotoGallery();
-                mmwebphotogallery.BranchId = model.BranchId.ToString();
-                mmwebphotogallery.BranchName = model.BranchName;
-                mmwebphotogallery.CompanyCode = model.CompanyCode;
-                mmwebphotogallery.ImageLocation = magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery\\" + photoFileName;
-                mmwebphotogallery.ImageURL = magicMirrorURL + model.EmailImageFolderName + "/WebPhotoGallery/" + photoFileName;
-                mmwebphotogallery.CreatedDateTime = DateTime.Now;
-                mmwebphotogallery.UserId = model.UserId;
-                // The source path is stored so that DeletePhoto can find this entry again.
-                mmwebphotogallery.OriginalImageLocation = model.PhotoLocation; ;
-
-                mmWebPhotoGalleryService.CreateMMWebPhotoGallery(mmwebphotogallery);
-                mmwebphotogallery = null;
-            } catch (Exception)
+            //If webphotogallery folder is not exist, create a new one.
+            if (!Directory.Exists(magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery"))
             {
-                throw;
-            };
+                Directory.CreateDirectory(magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery");
+            }
+
+            File.Copy(model.PhotoLocation, magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery\\" + photoFileName);
+
+            MMWebPhotoGallery mmwebphotogallery = new MMWebPhotoGallery();
+            mmwebphotogallery.BranchId = model.BranchId.ToString();
+            mmwebphotogallery.BranchName = model.BranchName;
+            mmwebphotogallery.CompanyCode = model.CompanyCode;
+            mmwebphotogallery.ImageLocation = magicMirrorPhotoPath + model.EmailImageFolderName + "\\WebPhotoGallery\\" + photoFileName;
+            mmwebphotogallery.ImageURL = magicMirrorURL + model.EmailImageFolderName + "/WebPhotoGallery/" + photoFileName;
+            mmwebphotogallery.CreatedDateTime = DateTime.Now;
+            mmwebphotogallery.UserId = model.UserId;
+            // The source path is stored so that DeletePhoto can find this entry again.
+            mmwebphotogallery.OriginalImageLocation = model.PhotoLocation; ;
+
+            mmWebPhotoGalleryService.CreateMMWebPhotoGallery(mmwebphotogallery);
+            mmwebphotogallery = null;
         }
 
         public void CreateMMFacebookPhotoGallery(MMPhotoGalleryViewModel model)
         {
-            try {
-                // Both the source and the destination folder must resolve under the photo path,
-                // otherwise nothing is copied or recorded.
-                if (!IsUnderPhotoPath(model.PhotoLocation) || !IsUnderPhotoPath(magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery"))
-                    return;
+            // Both the source and the destination folder must resolve under the photo path,
+            // otherwise nothing is copied or recorded.
+            if (!IsUnderPhotoPath(model.PhotoLocation) || !IsUnderPhotoPath(magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery"))
+                return;
 
-                // A new GUID name per copy means File.Copy, which throws if the target exists,
-                // never hits an earlier copy.
-                string photoFileName = System.Guid.NewGuid().ToString() + ".jpg";
+            // A new GUID name per copy means File.Copy, which throws if the target exists,
+            // never hits an earlier copy.
+            string photoFileName = System.Guid.NewGuid().ToString() + ".jpg";
 
-                //If facebookphotogallery folder is not exist, create a new one.
-                if (!Directory.Exists(magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery"))
-                {
-                    Directory.CreateDirectory(magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery");
-                }
-
-                File.Copy(model.PhotoLocation, magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery\\" + photoFileName);
-
-                MMFacebookPhotoGallery mmfacebookphotogallery = new MMFacebookPhotoGallery();
-                mmfacebookphotogallery.BranchId = model.BranchId.ToString();
-                mmfacebookphotogallery.BranchName = model.BranchName;
-                mmfacebookphotogallery.CompanyCode = model.CompanyCode;
-                mmfacebookphotogallery.ImageLocation = magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery\\" + photoFileName;
-                mmfacebookphotogallery.ImageURL = magicMirrorURL + model.EmailImageFolderName + "/FacebookPhotoGallery/" + photoFileName;
-                mmfacebookphotogallery.CreatedDateTime = DateTime.Now;
-                mmfacebookphotogallery.UserId = model.UserId;
-                // The source path is stored so that DeletePhoto can find this entry again.
-                mmfacebookphotogallery.OriginalImageLocation = model.PhotoLocation; ;
-
-                mmFacebookPhotoGalleryService.CreateMMFacebookPhotoGallery(mmfacebookphotogallery);
-                mmfacebookphotogallery = null;
-            } catch (Exception)
+            //If facebookphotogallery folder is not exist, create a new one.
+            if (!Directory.Exists(magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery"))
             {
-                throw;
-            };
+                Directory.CreateDirectory(magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery");
+            }
+
+            File.Copy(model.PhotoLocation, magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery\\" + photoFileName);
+
+            MMFacebookPhotoGallery mmfacebookphotogallery = new MMFacebookPhotoGallery();
+            mmfacebookphotogallery.BranchId = model.BranchId.ToString();
+            mmfacebookphotogallery.BranchName = model.BranchName;
+            mmfacebookphotogallery.CompanyCode = model.CompanyCode;
+            mmfacebookphotogallery.ImageLocation = magicMirrorPhotoPath + model.EmailImageFolderName + "\\FacebookPhotoGallery\\" + photoFileName;
+            mmfacebookphotogallery.ImageURL = magicMirrorURL + model.EmailImageFolderName + "/FacebookPhotoGallery/" + photoFileName;
+            mmfacebookphotogallery.CreatedDateTime = DateTime.Now;
+            mmfacebookphotogallery.UserId = model.UserId;
+            // The source path is stored so that DeletePhoto can find this entry again.
+            mmfacebookphotogallery.OriginalImageLocation = model.PhotoLocation; ;
+
+            mmFacebookPhotoGalleryService.CreateMMFacebookPhotoGallery(mmfacebookphotogallery);
+            mmfacebookphotogallery = null;
         }
 
         /// <summary>
