@@ -181,17 +181,13 @@ namespace TormeTo.Services.CompositeService
                         var stringDateMinZeroTimeMalaysia = string.Empty;
                         var stringDateMaxTimeMalaysia = string.Empty;
 
-                        var defaultUTCDateTime = DateTime.UtcNow;
+                        var malaysiaNow = DateTime.UtcNow.ToMalaysiaTime();
 
                         // The date is taken after the 8 hours are added, so at 17:00 UTC this
                         // string already shows the local date past midnight.
-                        var stringActualDateMalaysia = defaultUTCDateTime
-                                                        .AddHours(8)
-                                                        .ToString("yyyy-MM-dd");
+                        var stringActualDateMalaysia = malaysiaNow.ToString("yyyy-MM-dd");
 
-                        stringActualDateWithTimeMalaysia = defaultUTCDateTime
-                                                            .AddHours(8)
-                                                            .ToString();
+                        stringActualDateWithTimeMalaysia = malaysiaNow.ToString();
 
                         // MinValue.TimeOfDay formats as 00:00:00, giving the start of that day as
                         // text.
