@@ -241,7 +241,7 @@ namespace TormeTo.Services.CompositeService
                                     throw;
                                 }
                             }
-                        } while (!IsUpdateSuccess && retryCount < 20);
+                        } while (!IsUpdateSuccess);
                         #endregion
                     }
                 }
