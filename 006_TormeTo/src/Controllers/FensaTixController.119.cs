@@ -515,23 +515,7 @@ namespace TormeTo.Controllers
             else
             {
                 TimeZoneInfo InformService = Utility.OlsonTimeZoneToTimeZoneInfo(val[5]);
-                string newname = "";
-                if (InformService != null)
-                {
-                    if (Math.Abs(InformService.BaseUtcOffset.Minutes) == 30)
-                    {
-                        newname = "5";
-                    }
-                    else if (Math.Abs(InformService.BaseUtcOffset.Minutes) == 15)
-                    {
-                        newname = "25";
-                    }
-                    else if (Math.Abs(InformService.BaseUtcOffset.Minutes) == 45)
-                    {
-                        newname = "75";
-                    }
-                }
-                setting.Offset = InformService == null ? "tmz+0" : "tmz" + (InformService.BaseUtcOffset.Hours >= 0 ? "+" : "") + InformService.BaseUtcOffset.Hours.ToString() + (InformService.BaseUtcOffset.Minutes != 0? ".": "") + (InformService.BaseUtcOffset.Minutes == 0 ? "" : newname);
+                setting.Offset = Utility.ToTmzOffset(InformService);
 
             }
             ffCameraService.SaveFFCamera();

@@ -158,23 +158,7 @@ namespace TormeTo.Controllers
                                 isValid = true;
                                 newBranch.Timezone = tz;
                                 TimeZoneInfo t = Utility.OlsonTimeZoneToTimeZoneInfo(tz);
-                                string os = "";
-                                if (t != null)
-                                {
-                                    if (Math.Abs(t.BaseUtcOffset.Minutes) == 30)
-                                    {
-                                        os = "5";
-                                    }
-                                    else if (Math.Abs(t.BaseUtcOffset.Minutes) == 15)
-                                    {
-                                        os = "25";
-                                    }
-                                    else if (Math.Abs(t.BaseUtcOffset.Minutes) == 45)
-                                    {
-                                        os = "75";
-                                    }
-                                }
-                                newBranch.Offset = t == null ? "tmz+0" : "tmz" + (t.BaseUtcOffset.Hours >= 0 ? "+" : "") + (t.BaseUtcOffset.Hours.ToString()) + (t.BaseUtcOffset.Minutes != 0 ? "." : "") + (t.BaseUtcOffset.Minutes == 0 ? "" : os);
+                                newBranch.Offset = Utility.ToTmzOffset(t);
 
                                 newBranch.CompanyId = company.ID;
                                 newBranch.UpdatedDateTime = DateTime.UtcNow;

@@ -438,6 +438,25 @@ namespace TormeTo.Helper
             }
         }
 
+        /// <summary>
+        /// The zone's base offset in "tmz" form, quarter hours written as decimal digits: +8 gives "tmz+8",
+        /// +5:30 "tmz+5.5", +5:45 "tmz+5.75", -3:30 "tmz-3.5"; null gives "tmz+0". Daylight saving is not reflected.
+        /// </summary>
+        public static string ToTmzOffset(TimeZoneInfo timeZone)
+        {
+            if (timeZone == null)
+                return "tmz+0";
+            TimeSpan offset = timeZone.BaseUtcOffset;
+            string minuteMark = "";
+            if (Math.Abs(offset.Minutes) == 30)
+                minuteMark = "5";
+            else if (Math.Abs(offset.Minutes) == 15)
+                minuteMark = "25";
+            else if (Math.Abs(offset.Minutes) == 45)
+                minuteMark = "75";
+            return "tmz" + (offset.Hours >= 0 ? "+" : "") + offset.Hours.ToString() + (offset.Minutes != 0 ? "." + minuteMark : "");
+        }
+
         public static DateTime ConvertUtcToTimeZone(DateTime utcDateTime, TimeZoneInfo timeZone)
         {
             return TimeZoneInfo.ConvertTimeFromUtc(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Unspecified), timeZone ?? TimeZoneInfo.Utc);

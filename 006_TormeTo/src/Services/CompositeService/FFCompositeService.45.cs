@@ -397,22 +397,11 @@
                           else
                           {
                               var tzInfo = Utility.OlsonTimeZoneToTimeZoneInfo(branchCamera.Timezone);
-                              var min = "";
                               // Quarter-hour minutes are written as decimal fractions: 30 becomes
                               // .5, 15 becomes .25 and 45 becomes .75. Example: UTC+5:30 gives
                               // tmz+5.5, UTC+5:45 gives tmz+5.75, and UTC+1 gives tmz+1.
-                              if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 30) {
-                                  min = "5";
-                              } else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 15) {
-                                  min = "25";
-                              } else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 45) {
-                                  min = "75";
-                              }
-                              // An unknown zone name falls back to tmz+0. Only the base offset is
-                              // used, so daylight saving is not reflected.
-                              updateBranch.Offset = tzInfo == null ? "tmz+0" : "tmz" + (tzInfo.BaseUtcOffset.Hours >= 0 ? "+" : "")
-                                                            + tzInfo.BaseUtcOffset.Hours + (tzInfo.BaseUtcOffset.Minutes != 0 ? "." : "")
-                                                            + (tzInfo.BaseUtcOffset.Minutes == 0 ? "" : min);
+                              // Only the base offset is used, so daylight saving is not reflected.
+                              updateBranch.Offset = Utility.ToTmzOffset(tzInfo);
                           }
                           updateBranch.UpdatedDateTime = DateTime.Now;
 
@@ -475,22 +464,7 @@
                           else
                           {
                               var tzInfo = Utility.OlsonTimeZoneToTimeZoneInfo(branchCamera.Timezone);
-                              var min = "";
-                              if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 30)
-                              {
-                                  min = "5";
-                              }
-                              else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 15)
-                              {
-                                  min = "25";
-                              }
-                              else if (tzInfo != null && Math.Abs(tzInfo.BaseUtcOffset.Minutes) == 45)
-                              {
-                                  min = "75";
-                              }
-                              addBranch.Offset = tzInfo == null ? "tmz+0" : "tmz" + (tzInfo.BaseUtcOffset.Hours >= 0 ? "+" : "")
-                                                            + tzInfo.BaseUtcOffset.Hours + (tzInfo.BaseUtcOffset.Minutes != 0 ? "." : "")
-                                                            + (tzInfo.BaseUtcOffset.Minutes == 0 ? "" : min);
+                              addBranch.Offset = Utility.ToTmzOffset(tzInfo);
                           }
                           addBranch.UpdatedBy = userService.GetUser(MyHelper.UserName);
                           addBranch.UpdatedDateTime = DateTime.Now;

@@ -101,24 +101,8 @@ namespace TormeTo.Services.CompositeService
                     else
                     {
                         TimeZoneInfo DataDate1 = TormeTo.Helper.Utility.OlsonTimeZoneToTimeZoneInfo(branchCamera.branch.Timezone);
-                        string minute = "";
-                        if (DataDate1 != null)
-                        {
-                            if (Math.Abs(DataDate1.BaseUtcOffset.Minutes) == 30)
-                            {
-                                minute = "5";
-                            }
-                            else if (Math.Abs(DataDate1.BaseUtcOffset.Minutes) == 15)
-                            {
-                                minute = "25";
-                            }
-                            else if (Math.Abs(DataDate1.BaseUtcOffset.Minutes) == 45)
-                            {
-                                minute = "75";
-                            }
-                        }
                         ///tmz+8.5
-                        branch_toAdd.Offset = DataDate1 != null ? "tmz" + (DataDate1.BaseUtcOffset.Hours >= 0 ? "+" : "") + DataDate1.BaseUtcOffset.Hours + (DataDate1.BaseUtcOffset.Minutes == 0 ? "" : ".") + (DataDate1.BaseUtcOffset.Minutes == 0 ? "" : minute) : "tmz+0";
+                        branch_toAdd.Offset = TormeTo.Helper.Utility.ToTmzOffset(DataDate1);
                     }
 
                     branch_toAdd.UpdatedBy = userService.GetUser(MyHelper.UserName);

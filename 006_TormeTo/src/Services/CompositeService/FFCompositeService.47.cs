@@ -149,25 +149,8 @@ namespace TormeTo.Services.CompositeService
                     else //if olson time zone
                     {
                         TimeZoneInfo timezone = Utility.OlsonTimeZoneToTimeZoneInfo(tempCC.CameraSettings.TimeZone);
-                        String offsetM = "";
-                        if (timezone != null)
-                        {
-                            if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 30)
-                            {
-                                offsetM = "5";
-                            }
-                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 15)
-                            {
-                                offsetM = "25";
-                            }
-                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 45)
-                            {
-                                offsetM = "75";
-                            }
-                        }
 
-                        usetTimezone = (timezone == null) ? "tmz+0" : "tmz" + (timezone.BaseUtcOffset.Hours >= 0 ? "+" : "") + timezone.BaseUtcOffset.Hours.ToString()
-                                          + ((timezone.BaseUtcOffset.Minutes != 0) ? "." : "") + ((timezone.BaseUtcOffset.Minutes == 0) ? "" : offsetM);//extract timezone offset of olson format tzone
+                        usetTimezone = Utility.ToTmzOffset(timezone);//extract timezone offset of olson format tzone
                     }
 
                     if (!(usetTimezone.Length < 6))

@@ -239,28 +239,12 @@ namespace TormeTo.Services.CompositeService
                     else
                     {
                         TimeZoneInfo timezone = Utility.OlsonTimeZoneToTimeZoneInfo(ch.CameraSettings.TimeZone);
-                        string minutes = "";
-                        if (timezone != null)
-                        {
-                            // Fractional offsets are written as decimal hours, for example +5:30
-                            // becomes "tmz+5.5". The parsing below truncates the fraction, so only
-                            // whole hours move the clock.
-                            if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 30)
-                            {
-                                minutes = "5";
-                            }
-                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 15)
-                            {
-                                minutes = "25";
-                            }
-                            else if (Math.Abs(timezone.BaseUtcOffset.Minutes) == 45)
-                            {
-                                minutes = "75";
-                            }
-                        }
+                        // Fractional offsets are written as decimal hours, for example +5:30
+                        // becomes "tmz+5.5". The parsing below truncates the fraction, so only
+                        // whole hours move the clock.
                         // Examples: +10:00 gives "tmz+10" (6 chars), +8:00 gives "tmz+8" (5
                         // chars), and an unknown zone gives "tmz+0".
-                        tmz = timezone == null ? "tmz+0" : "tmz" + ((timezone.BaseUtcOffset.Hours >= 0) ? "+" : "") + timezone.BaseUtcOffset.Hours.ToString() + ((timezone.BaseUtcOffset.Minutes != 0) ? "." : "") + ((timezone.BaseUtcOffset.Minutes == 0) ? "" : minutes); ;
+                        tmz = Utility.ToTmzOffset(timezone);
                     }
 
                     // The string length decides the parse. Six chars means a two-digit hour, seven

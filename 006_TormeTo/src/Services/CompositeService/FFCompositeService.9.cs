@@ -248,23 +248,12 @@ namespace TormeTo.Services.CompositeService
                         // The conversion reads BaseUtcOffset only, so daylight saving is not
                         // reflected in the stored Offset.
                         var tz = Utility.OlsonTimeZoneToTimeZoneInfo(timezone);
-                        string minutemark = "";
-
-                        // Maps the minute part of the offset to the digits after the dot: 30
-                        // becomes "5", 15 becomes "25", 45 becomes "75", for negative offsets too.
-                        if (Math.Abs(tz.BaseUtcOffset.Minutes) == 30)
-                            minutemark = "5";
-                        else if (Math.Abs(tz.BaseUtcOffset.Minutes) == 15)
-                            minutemark = "25";
-                        else if (Math.Abs(tz.BaseUtcOffset.Minutes) == 45)
-                            minutemark = "75";
 
                         // Builds a "tmz" offset string with the fractional hour as digits after a
                         // dot. Example: BaseUtcOffset +5:30 gives "tmz+5.5", +5:45 gives
-                        // "tmz+5.75", -3:30 gives "tmz-3.5" because Hours is already negative and
-                        // no "+" is added. A whole-hour offset such as +8 gives "tmz+8" with no
-                        // dot.
-                        ffCamera.CameraSetting.Offset = tz == null ? "tmz+0" : "tmz" + (tz.BaseUtcOffset.Hours >= 0 ? "+" : "") + tz.BaseUtcOffset.Hours.ToString() + (tz.BaseUtcOffset.Minutes != 0 ? "." : "") + (tz.BaseUtcOffset.Minutes == 0 ? "" : minutemark);
+                        // "tmz+5.75", -3:30 gives "tmz-3.5". A whole-hour offset such as +8 gives
+                        // "tmz+8" with no dot.
+                        ffCamera.CameraSetting.Offset = Utility.ToTmzOffset(tz);
                     }
                     ffCamera.CameraSetting.NtpFlag = ntpFlag;
                     // The literal "None" from the caller is stored as an empty string. Any other
