@@ -608,16 +608,24 @@ namespace TormeTo.Services.SingularService
         }
 
         /// <summary>
-        /// Splits data into last calendar year and this calendar year, keyed by startDate's year,
-        /// and totals each by month number. A month with no rows gets no entry.
+        /// Looks up the current company's setting, which is not used, and returns what the overload below returns.
         /// </summary>
         public MonthlyDataViewModel CalculateMonthlyTrend(List<FFEPosTransactionDataViewModel> data, DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse)
         {
-            var vm = new MonthlyDataViewModel();
-            // The company setting is looked up here but not used below; the year bounds come from
-            // fse and startDate.
+            // The company setting is looked up but not used; kept so this form behaves as before.
             var companyID = companyRepository.Get(g => g.CompanyCode == MyHelper.CompanyCode).ID;
             var companySetting = companySettingRepository.Get(w => w.CompanyId == companyID);
+            return CalculateMonthlyTrend(data, startDate, firstDayOfWeek, fse, companySetting);
+        }
+
+        /// <summary>
+        /// Splits data into last calendar year and this calendar year, keyed by startDate's year,
+        /// and totals each by month number. A month with no rows gets no entry.
+        /// The companySetting argument is accepted but not read, so this form makes no repository calls.
+        /// </summary>
+        public MonthlyDataViewModel CalculateMonthlyTrend(List<FFEPosTransactionDataViewModel> data, DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse, CompanySetting companySetting)
+        {
+            var vm = new MonthlyDataViewModel();
             var thisYearCompanyFinancialWeekStart = new DateTime(startDate.Year, 1, 1);
             var thisYearCompanyFinancialWeekEnd = new DateTime(startDate.Year, 12, 31);
             var lastYearCompanyFinancialWeekStart = new DateTime(startDate.Year - 1, 1, 1);
@@ -676,85 +684,34 @@ namespace TormeTo.Services.SingularService
             }).OrderBy(o => o.Timestamp).ToList();
             #endregion
 
-            
             return vm;
         }
 
         /// <summary>
-        /// Same result as the overload above. The companySetting argument is accepted but not read,
-        /// so this form makes no repository calls.
+        /// Looks up the current company's setting, which is not used, and returns what the overload below returns.
         /// </summary>
-        public MonthlyDataViewModel CalculateMonthlyTrend(List<FFEPosTransactionDataViewModel> data, DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse, CompanySetting companySetting)
+        public WeeklyDataViewModel CalculateWeeklyTrend(List<FFEPosTransactionDataViewModel> data,
+            DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse)
         {
-            var vm = new MonthlyDataViewModel();
-            var thisYearCompanyFinancialWeekStart = new DateTime(startDate.Year, 1, 1);
-            var thisYearCompanyFinancialWeekEnd = new DateTime(startDate.Year, 12, 31);
-            var lastYearCompanyFinancialWeekStart = new DateTime(startDate.Year - 1, 1, 1);
-            var lastYearCompanyFinancialWeekEnd = new DateTime(startDate.Year - 1, 12, 31);
-            var thisYear = startDate.Year;
-                thisYearCompanyFinancialWeekStart = fse.ThisYear.FinancialStartDate;
-                thisYearCompanyFinancialWeekEnd = fse.ThisYear.FinancialEndDate;
-                lastYearCompanyFinancialWeekStart = fse.LastYear.FinancialStartDate;
-                lastYearCompanyFinancialWeekEnd = fse.LastYear.FinancialEndDate;
-
-            int cureYr = startDate.Year;
-            int lastYr = startDate.AddYears(-1).Year;
-
-            #region
-
-            long thisYeaStartTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr, 1, 1));
-            long thisYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(cureYr + 1, 1, 1));
-
-            long LastYearStartTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr, 1, 1));
-            long LastYearEndTimestamp = Utility.ConvertToTimestamp(new DateTime(lastYr + 1, 1, 1));
-
-            var d1 = data.Where(d => d.Timestamp >= LastYearStartTimestamp && d.Timestamp < LastYearEndTimestamp);
-            var d2 = data.Where(d => d.Timestamp >= thisYeaStartTimestamp);
-
-            var g1 = d1.Where(w => w.Timestamp >= LastYearStartTimestamp && w.Timestamp < LastYearEndTimestamp)
-                .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month);
-
-            var g2 = d2.Where(w => w.Timestamp >= thisYeaStartTimestamp && w.Timestamp < thisYearEndTimestamp)
-                .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month)
-                .OrderBy(o => o.LastOrDefault().Timestamp);
-
-            vm.LastYear = g1.Select(d => new MonthlyData
-            {
-                Timestamp = d.FirstOrDefault().Timestamp,
-                Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp),
-                Month = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("MMM"),
-                TransactionCount = d.Sum(v => v.TransactionCount),
-                SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
-            }).OrderBy(o => o.Timestamp).ToList();
-
-            vm.ThisYear = g2.Select(d => new MonthlyData
-            {
-                Timestamp = d.FirstOrDefault().Timestamp,
-                Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp),
-                Month = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).ToString("MMM"),
-                TransactionCount = d.Sum(v => v.TransactionCount),
-                SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
-            }).OrderBy(o => o.Timestamp).ToList();
-            #endregion
-
-            return vm;
+            // The company setting is looked up but not used; kept so this form behaves as before.
+            var companyID = companyRepository.Get(g => g.CompanyCode == MyHelper.CompanyCode).ID;
+            var companySetting = companySettingRepository.Get(w => w.CompanyId == companyID);
+            return CalculateWeeklyTrend(data, startDate, firstDayOfWeek, fse, companySetting);
         }
 
         /// <summary>
         /// Totals data per financial week for this and last financial year as given by fse. Week
         /// groups keep source order and are not sorted.
+        /// companySetting is accepted but not read, so this form makes no repository calls.
         /// </summary>
         public WeeklyDataViewModel CalculateWeeklyTrend(List<FFEPosTransactionDataViewModel> data,
-            DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse)
+            DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse, CompanySetting companySetting)
         {
             WeeklyDataViewModel vm = new WeeklyDataViewModel();
             // calendar is read from the current culture but not used; week numbering is done by
             // GetWeekCount.
             System.Globalization.Calendar calendar = System.Globalization.CultureInfo.CurrentCulture.Calendar;
-            var companyID = companyRepository.Get(g => g.CompanyCode == MyHelper.CompanyCode).ID;
-            var companySetting = companySettingRepository.Get(w => w.CompanyId == companyID);
+
             var thisYearCompanyFinancialWeekStart = new DateTime(startDate.Year, 1, 1);
             var thisYearCompanyFinancialWeekEnd = new DateTime(startDate.Year, 12, 31);
             var lastYearCompanyFinancialWeekStart = new DateTime(startDate.Year - 1, 1, 1);
@@ -777,61 +734,6 @@ namespace TormeTo.Services.SingularService
             // Weeks are numbered by GetWeekCount from the financial year's start month and day and
             // firstDayOfWeek. Rows are grouped by that number, so a given week keeps the same key
             // across both years.
-            var Lastweekgroup = d1.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
-
-            var g2 = d2.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
-            vm.LastYear = Lastweekgroup.Select(d => new WeeklyData
-            {
-                Timestamp = d.FirstOrDefault().Timestamp,
-                Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp),
-                Week = Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
-                WeekString = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
-                TransactionCount = d.Sum(v => v.TransactionCount),
-                SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
-            }).ToList();
-
-            vm.ThisYear = g2.Select(d => new WeeklyData
-            {
-                Timestamp = d.FirstOrDefault().Timestamp,
-                Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp),
-                Week = Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
-                WeekString = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
-                TransactionCount = d.Sum(v => v.TransactionCount),
-                SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
-            }).ToList();
-            #endregion
-
-            return vm;
-        }
-
-        /// <summary>
-        /// Same weekly trend without repository lookups; companySetting is accepted but not read.
-        /// </summary>
-        public WeeklyDataViewModel CalculateWeeklyTrend(List<FFEPosTransactionDataViewModel> data,
-            DateTime startDate, DayOfWeek firstDayOfWeek, FinancialYearVM fse, CompanySetting companySetting)
-        {
-            WeeklyDataViewModel vm = new WeeklyDataViewModel();
-            System.Globalization.Calendar calendar = System.Globalization.CultureInfo.CurrentCulture.Calendar;
-
-            var thisYearCompanyFinancialWeekStart = new DateTime(startDate.Year, 1, 1);
-            var thisYearCompanyFinancialWeekEnd = new DateTime(startDate.Year, 12, 31);
-            var lastYearCompanyFinancialWeekStart = new DateTime(startDate.Year - 1, 1, 1);
-            var lastYearCompanyFinancialWeekEnd = new DateTime(startDate.Year - 1, 12, 31);
-            var thisYear = startDate.Year;
-
-                thisYearCompanyFinancialWeekStart = fse.ThisYear.FinancialStartDate;
-                thisYearCompanyFinancialWeekEnd = fse.ThisYear.FinancialEndDate;
-                lastYearCompanyFinancialWeekStart = fse.LastYear.FinancialStartDate;
-                lastYearCompanyFinancialWeekEnd = fse.LastYear.FinancialEndDate;
-
-            #region
-            var LastYearTimestamp = Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart);
-            var thisYearTimestamp = Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart);
-            var d1 = data.Where(d => d.Timestamp >= LastYearTimestamp && d.Timestamp < thisYearTimestamp);
-            var d2 = data.Where(d => d.Timestamp >= thisYearTimestamp);
-
             var Lastweekgroup = d1.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(lastYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), lastYearCompanyFinancialWeekStart.Month, lastYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
 
             var g2 = d2.Where(w => w.Timestamp >= Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekStart) && w.Timestamp < Utility.ConvertToTimestamp(thisYearCompanyFinancialWeekEnd.AddDays(1))).GroupBy(d => Utility.GetWeekCount(Utility.ConvertToDateTime(d.Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek));
