@@ -143,7 +143,7 @@ namespace TormeTo.Services.SingularService
                         datevalid.TransactionCount += ts.TransactionCount;
                         datevalid.SalesAmount += ts.SalesAmount;
                         // AverageAmount is worked out again from the bucket's totals.
-                        datevalid.AverageAmount = datevalid.TransactionCount == 0 ? 0 : datevalid.SalesAmount / datevalid.TransactionCount;
+                        datevalid.AverageAmount = AverageAmountOf(datevalid.SalesAmount, datevalid.TransactionCount);
 
                     }
                     else
@@ -194,7 +194,7 @@ namespace TormeTo.Services.SingularService
                     {
                         datevalid.TransactionCount += ts.TransactionCount;
                         datevalid.SalesAmount += ts.SalesAmount;
-                        datevalid.AverageAmount = datevalid.TransactionCount == 0 ? 0 : datevalid.SalesAmount / datevalid.TransactionCount;
+                        datevalid.AverageAmount = AverageAmountOf(datevalid.SalesAmount, datevalid.TransactionCount);
 
                     }
                     else
@@ -408,9 +408,9 @@ namespace TormeTo.Services.SingularService
                 SalesAmount = s.Sum(x => x.SalesAmount),
                 SalesAmount2 = s.Sum(x => x.SalesAmount2),
                 SalesAmount3 = s.Sum(x => x.SalesAmount3),
-                AverageAmount = s.Sum(x => x.TransactionCount) == 0 ? 0 : s.Sum(x => x.SalesAmount) / s.Sum(x => x.TransactionCount),
-                AverageAmount2 = s.Sum(x => x.TransactionCount2) == 0 ? 0 : s.Sum(x => x.SalesAmount2) / s.Sum(x => x.TransactionCount2),
-                AverageAmount3 = s.Sum(x => x.TransactionCount3) == 0 ? 0 : s.Sum(x => x.SalesAmount3) / s.Sum(x => x.TransactionCount3),
+                AverageAmount = AverageAmountOf(s.Sum(x => x.SalesAmount), s.Sum(x => x.TransactionCount)),
+                AverageAmount2 = AverageAmountOf(s.Sum(x => x.SalesAmount2), s.Sum(x => x.TransactionCount2)),
+                AverageAmount3 = AverageAmountOf(s.Sum(x => x.SalesAmount3), s.Sum(x => x.TransactionCount3)),
                 BranchId = s.Key.BranchId,
                 weekdays = (int)s.Key.DateTime.DayOfWeek,
                 ValueDateTime = s.Key.DateTime
@@ -465,9 +465,9 @@ namespace TormeTo.Services.SingularService
                 SalesAmount = s.Sum(x => x.SalesAmount),
                 SalesAmount2 = s.Sum(x => x.SalesAmount2),
                 SalesAmount3 = s.Sum(x => x.SalesAmount3),
-                AverageAmount = s.Sum(x => x.TransactionCount) == 0 ? 0 : s.Sum(x => x.SalesAmount) / s.Sum(x => x.TransactionCount),
-                AverageAmount2 = s.Sum(x => x.TransactionCount2) == 0 ? 0 : s.Sum(x => x.SalesAmount2) / s.Sum(x => x.TransactionCount2),
-                AverageAmount3 = s.Sum(x => x.TransactionCount3) == 0 ? 0 : s.Sum(x => x.SalesAmount3) / s.Sum(x => x.TransactionCount3),
+                AverageAmount = AverageAmountOf(s.Sum(x => x.SalesAmount), s.Sum(x => x.TransactionCount)),
+                AverageAmount2 = AverageAmountOf(s.Sum(x => x.SalesAmount2), s.Sum(x => x.TransactionCount2)),
+                AverageAmount3 = AverageAmountOf(s.Sum(x => x.SalesAmount3), s.Sum(x => x.TransactionCount3)),
                 BranchId = s.Key.BranchId,
                 weekdays = (int)s.Key.DateTime.DayOfWeek,
                 ValueDateTime = s.Key.DateTime
@@ -670,7 +670,7 @@ namespace TormeTo.Services.SingularService
                 Month = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).OrderBy(o => o.Timestamp).ToList();
 
             vm.ThisYear = g2.Select(d => new MonthlyData
@@ -680,7 +680,7 @@ namespace TormeTo.Services.SingularService
                 Month = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).ToString("MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).OrderBy(o => o.Timestamp).ToList();
             #endregion
 
@@ -746,7 +746,7 @@ namespace TormeTo.Services.SingularService
                 WeekString = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new WeeklyData
@@ -757,7 +757,7 @@ namespace TormeTo.Services.SingularService
                 WeekString = Utility.ConvertToDateTime(d.LastOrDefault().Timestamp).Year + " " + Utility.GetWeekCount(Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp), thisYearCompanyFinancialWeekStart.Month, thisYearCompanyFinancialWeekStart.Day, firstDayOfWeek),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
             #endregion
 
@@ -795,7 +795,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new DailyData
@@ -804,7 +804,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -854,7 +854,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -889,7 +889,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             vm.ThisYear = g2.Select(d => new DailyData
@@ -898,7 +898,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -923,7 +923,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -951,7 +951,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -980,7 +980,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -1067,7 +1067,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             vm.ThisWeek = g2.Select(d => new DailyData
@@ -1076,7 +1076,7 @@ namespace TormeTo.Services.SingularService
                 Date = Utility.ConvertToDateTime(d.FirstOrDefault().Timestamp).ToString("dd MMM"),
                 TransactionCount = d.Sum(v => v.TransactionCount),
                 SalesAmount = d.Sum(v => v.SalesAmount),
-                AverageAmount = d.Sum(v => v.TransactionCount) == 0 ? 0 : d.Sum(v => v.SalesAmount) / d.Sum(v => v.TransactionCount)
+                AverageAmount = AverageAmountOf(d.Sum(v => v.SalesAmount), d.Sum(v => v.TransactionCount))
             }).ToList();
 
             return vm;
@@ -1324,6 +1324,15 @@ namespace TormeTo.Services.SingularService
         public List<FFEPosTransactionData> GetMany(System.Linq.Expressions.Expression<Func<FFEPosTransactionData, bool>> where)
         {
             return ffEposTransactionDataRepository.GetMany(where).ToList();
+        }
+
+        /// <summary>
+        /// Average sale per transaction: salesAmount divided by transactionCount, or 0 when there
+        /// are no transactions.
+        /// </summary>
+        private static double AverageAmountOf(double salesAmount, int transactionCount)
+        {
+            return transactionCount == 0 ? 0 : salesAmount / transactionCount;
         }
     }
 }
