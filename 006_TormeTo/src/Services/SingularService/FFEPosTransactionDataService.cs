@@ -656,10 +656,9 @@ namespace TormeTo.Services.SingularService
             // d2 has no upper bound by itself; g2 caps it at thisYearEndTimestamp.
             var d2 = data.Where(d => d.Timestamp >= thisYeaStartTimestamp);
 
-            var g1 = d1.Where(w => w.Timestamp >= LastYearStartTimestamp && w.Timestamp < LastYearEndTimestamp)
-                .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month);
+            var g1 = d1.GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month);
 
-            var g2 = d2.Where(w => w.Timestamp >= thisYeaStartTimestamp && w.Timestamp < thisYearEndTimestamp)
+            var g2 = d2.Where(w => w.Timestamp < thisYearEndTimestamp)
                 .GroupBy(d => Utility.ConvertToDateTime(d.Timestamp).Month)
                 .OrderBy(o => o.LastOrDefault().Timestamp);
 
