@@ -291,9 +291,9 @@ namespace TormeTo.Services.SingularService
                     camera.ResetHeatmapFloorplanDetails();
                 }
 
-                // This call is waited on, so the camera update finishes before the floor is
-                // deleted and the result is returned.
-                ffCameraService.UpdateCameraListAsync(datalist).GetAwaiter().GetResult();
+                // The camera update finishes before the floor is deleted and the result is
+                // returned.
+                ffCameraService.UpdateCameraList(datalist);
 
                 DeleteFFBranchFloorById(branchFloor.ID);
                 result.IsSuccessful = true;
