@@ -417,8 +417,8 @@ namespace TormeTo.Services.SingularService
                                                         !(s.FFCDataIssueCategory ?? "").Contains("CANNOT IMPROVE FURTHER") &&
                                                         !(s.FFCDataIssueCategory ?? "").Contains("SITE VISIT REQUIRED") ? 0 : 2 : 1,
                     HCAction = s.HCAction,
-                    IsOnline = IsClient ? Utility.IsCounterOnline((FFCameraList.Find(f => f.Serial == s.Serial)).LastHeartBeat, counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID) != null ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold > 0 ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold * 60 : 1440 : 1440) : Utility.IsCounterOnline(Utility.ConvertToTimestamp(s.LastHeartBeatDateTime),
-                    counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID) != null ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold > 0 ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold * 60 : 1440: 1440),
+                    IsOnline = Utility.IsCounterOnline(IsClient ? (FFCameraList.Find(f => f.Serial == s.Serial)).LastHeartBeat : Utility.ConvertToTimestamp(s.LastHeartBeatDateTime),
+                    counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID)?.hcHourThreshold > 0 ? counterOfflineThreshold.Find(f => f.CompanyId == s.CompanyID).hcHourThreshold * 60 : 1440),
                     ServerGUID = s.ServerGUID,
                     CompanyCountersCount = !IsClient ? GroupedCompanyCounterList.Find(f => f.ServerGUID == s.ServerGUID && f.CompanyID == s.CompanyID) != null ? GroupedCompanyCounterList.Find(f => f.ServerGUID == s.ServerGUID && f.CompanyID == s.CompanyID).CounterCount : 0 :
                                                       GroupedCompanyCounterList.Find(f => f.CompanyID == s.CompanyID) != null ? GroupedCompanyCounterList.Find(f => f.CompanyID == s.CompanyID).CounterCount : 0,
