@@ -158,11 +158,7 @@ namespace TormeTo.Services.SingularService
                     {
                         request = (HttpWebRequest)WebRequest.Create(selectedDomain + "/" + filePath);
                     }
-                    using (var webResponse = (HttpWebResponse)request.GetResponse())
-                    using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                    {
-                        responseText = reader.ReadToEnd();
-                    }
+                    responseText = readResponseText(request);
                 }
                 else
                 {
@@ -179,11 +175,7 @@ namespace TormeTo.Services.SingularService
                         try
                         {
                             var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + "/" + filePath);
-                            using (var webResponse = (HttpWebResponse)request.GetResponse())
-                            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                            {
-                                responseText = reader.ReadToEnd();
-                            }
+                            responseText = readResponseText(request);
                             if (responseText.IsNotNullOrEmpty())
                             {
                                 break;
@@ -236,6 +228,19 @@ namespace TormeTo.Services.SingularService
             return fullPath;
         }
 
+        /// <summary>
+        /// Sends the request and reads the whole response body as text; the reader and the
+        /// response are disposed before it returns.
+        /// </summary>
+        private static string readResponseText(HttpWebRequest request)
+        {
+            using (var webResponse = (HttpWebResponse)request.GetResponse())
+            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
         public bool checkMediaExist(string currentDomain, string filePath, string selectedDomain = "")
         {
             filePath = filePath.Replace("\\", "/");
@@ -282,7 +287,7 @@ namespace TormeTo.Services.SingularService
                             {
                                 if (webResponse.StatusDescription == "OK")
                                 {
-                                    responseBoolean = webResponse.StatusDescription == "OK" ? true : false;
+                                    responseBoolean = true;
                                     break;
                                 }
                             }
@@ -355,11 +360,7 @@ namespace TormeTo.Services.SingularService
                         {
                             //if fileserver not match, no die and go on to others..
                             var request = (HttpWebRequest)WebRequest.Create(fileServerAddress + filePath);
-                            using (var webResponse = (HttpWebResponse)request.GetResponse())
-                            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                            {
-                                responseText = reader.ReadToEnd();
-                            }
+                            responseText = readResponseText(request);
                             if (responseText.IsNotNullOrEmpty())
                             {
                                 output.txtExist = true;
@@ -382,11 +383,7 @@ namespace TormeTo.Services.SingularService
                             {
                                 //if fileserver not match, no die and go on to others..
                                 var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + filePath);
-                                using (var webResponse = (HttpWebResponse)request.GetResponse())
-                                using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                                {
-                                    responseText = reader.ReadToEnd();
-                                }
+                                responseText = readResponseText(request);
                                 if (responseText.IsNotNullOrEmpty())
                                 {
                                     output.txtExist = true;
@@ -595,11 +592,7 @@ namespace TormeTo.Services.SingularService
                         {
                             //if fileserver not match, no die and go on to others..
                             var request = (HttpWebRequest)WebRequest.Create(fileServerAddress + filePath);
-                            using (var webResponse = (HttpWebResponse)request.GetResponse())
-                            using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                            {
-                                responseText = reader.ReadToEnd();
-                            }
+                            responseText = readResponseText(request);
                             if (responseText.IsNotNullOrEmpty())
                             {
                                 output.shortTxtExist = true;
@@ -623,11 +616,7 @@ namespace TormeTo.Services.SingularService
                             {
                                 //if fileserver not match, no die and go on to others..
                                 var request = (HttpWebRequest)WebRequest.Create(requestProtocal + server + filePath);
-                                using (var webResponse = (HttpWebResponse)request.GetResponse())
-                                using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                                {
-                                    responseText = reader.ReadToEnd();
-                                }
+                                responseText = readResponseText(request);
                                 if (responseText.IsNotNullOrEmpty())
                                 {
                                     output.shortTxtExist = true;
@@ -690,12 +679,7 @@ namespace TormeTo.Services.SingularService
                 try
                 {
                     var request = (HttpWebRequest)WebRequest.Create(url + ".txt");
-                    string responseText;
-                    using (var webResponse = (HttpWebResponse)request.GetResponse())
-                    using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                    {
-                        responseText = reader.ReadToEnd();
-                    }
+                    var responseText = readResponseText(request);
                     if (responseText.IsNotNullOrEmpty())
                     {
                         output.txtExist = true;
@@ -769,12 +753,7 @@ namespace TormeTo.Services.SingularService
                 try
                 {
                     var request = (HttpWebRequest)WebRequest.Create(url + "_short.txt");
-                    string responseText;
-                    using (var webResponse = (HttpWebResponse)request.GetResponse())
-                    using (StreamReader reader = new StreamReader(webResponse.GetResponseStream()))
-                    {
-                        responseText = reader.ReadToEnd();
-                    }
+                    var responseText = readResponseText(request);
                     if (responseText.IsNotNullOrEmpty())
                     {
                         output.shortTxtExist = true;
