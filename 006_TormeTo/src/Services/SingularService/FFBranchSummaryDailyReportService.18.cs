@@ -14,7 +14,8 @@ namespace TormeTo.Services.SingularService
             result.ValueIn = thisMonthlyTrendData == null ? 0 : thisMonthlyTrendData.Sum(x => x.ValueIn);
             // This is the percent change against last month, rounded to two places. For example,
             // 1200 against 1000 gives 20.
-            result.ValueInDiff = (thisMonthlyTrendData == null ? 0 : (lastMonthlyTrendData == null || lastMonthlyTrendData.Count <= 0 || lastMonthlyTrendData.Sum(x => x.ValueIn) == 0) ? 0 : Math.Round((double)(thisMonthlyTrendData.Sum(x => x.ValueIn) - lastMonthlyTrendData.Sum(x => x.ValueIn)) * 100 / lastMonthlyTrendData.Sum(x => x.ValueIn), 2));
+            int lastValueIn = (thisMonthlyTrendData == null || lastMonthlyTrendData == null) ? 0 : lastMonthlyTrendData.Sum(x => x.ValueIn);
+            result.ValueInDiff = (thisMonthlyTrendData == null || lastValueIn == 0) ? 0 : Math.Round((double)(result.ValueIn - lastValueIn) * 100 / lastValueIn, 2);
             result.VisitDuration = (thisMonthlyTrendData == null || thisMonthlyTrendData.Count <= 0) ? 0 : Math.Round(thisMonthlyTrendData.Average(x => x.AverageVisitDuration), 2);
             // The change is reported as 100 when last month's average duration is zero.
             result.VisitDurationDiff = ((thisMonthlyTrendData == null || thisMonthlyTrendData.Count <= 0) ? 0 : (lastMonthlyTrendData == null || lastMonthlyTrendData.Count <= 0) ? 0 : lastMonthlyTrendData.Average(a => a.AverageVisitDuration) != 0 ? Math.Round((((thisMonthlyTrendData.Average(x => x.AverageVisitDuration) - lastMonthlyTrendData.Average(x => x.AverageVisitDuration)) * 100) / lastMonthlyTrendData.Average(x => x.AverageVisitDuration)), 2) : 100);
