@@ -241,11 +241,8 @@ namespace TormeTo.Services.SpecificService
                                                 })
                                                 .ToList();
 
-                        // DefaultVal uses the same thresholds that Threshold1 and Threshold2 hold
-                        // from above.
-                        output.DefaultVal = dataToObtain.MetricCodeEnum == MetricCode.PE04DIS
-                            ? new DataRetrievalDistributionVM(peakSpotLowPeformingThreshold, peakSpotHighPeformingThreshold)
-                            : new DataRetrievalDistributionVM(normSpotLowPeformingThreshold, normSpotHighPeformingThreshold);
+                        // DefaultVal uses the same thresholds as Threshold1 and Threshold2 above.
+                        output.DefaultVal = new DataRetrievalDistributionVM(output.Threshold1, output.Threshold2);
                         #endregion FH05DIS & PE04DIS
                         break;
                     case MetricCode.FH06T:
