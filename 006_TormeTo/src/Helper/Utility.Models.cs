@@ -240,6 +240,30 @@ namespace TormeTo.Helper
             return date.ToString(dateFirst ? "dd/MM/yyyy" : "MM/dd/yyyy", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// The start of the financial year that holds date, read from the first two '/'-separated
+        /// parts of FinancialWeekDate: day then month when DateFormat is "dateFirst", otherwise
+        /// month then day. It is that day and month in date's year, or in the year before when date
+        /// falls earlier in its year. For example, "01/04" with "dateFirst" gives 1 Apr 2023 for
+        /// 15 Feb 2024 and 1 Apr 2024 for 10 Apr 2024. A missing or non-numeric part makes the index
+        /// or Convert.ToInt32 throw (the month part is read first), and an impossible day or month
+        /// makes the DateTime constructor throw. Unlike GetFinancialWeekList, a 29 February start is
+        /// not moved.
+        /// </summary>
+        public static DateTime GetFinancialYearStart(DateTime date, CompanySetting companySetting)
+        {
+            int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
+            string[] parts = companySetting.FinancialWeekDate.Split('/');
+            int month = Convert.ToInt32(parts[monthPart]);
+            int day = Convert.ToInt32(parts[1 - monthPart]);
+            int year = date.Year;
+            if (date.Month < month || (date.Month == month && date.Day < day))
+            {
+                year--;
+            }
+            return new DateTime(year, month, day);
+        }
+
         private static DateTime FinancialStartInYear(int year, DateTime weekDate)
         {
             // A 29 February start falls on 1 March in the other years.

@@ -29,37 +29,13 @@ namespace TormeTo.Services.CompositeService
 
             var companySetting = companySettingService.GetCompanySetting((x => x.CompanyId == companyID));
 
-            int year = selectStartDate.Year;
             if (companySetting != null)
             {
-                // FinancialWeekDate is split on '/'. As below, DateFormat decides which part is
-                // read as the month and which as the day. If
-                // selectStartDate falls before that day and month, the financial year began in the
-                // previous calendar year. For example, "01/04" with "dateFirst" and a selectStartDate of 15 Feb
-                // 2024 gives month 2 < 4, so year becomes 2023.
-                int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
-                if (selectStartDate.Month < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
-                {
-                    //new year
-                    year--;
-                }
-                else if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
-                {
-                    if (selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1 - monthPart]))
-                    {
-                        year--;
-                    }
-                }
-                // Here too DateFormat decides which part is the month: "dateFirst" reads
-                // "dd/MM", anything else reads "MM/dd". With "01/04" and "dateFirst" the result is
-                // 1 Apr; with any other format it is 4 Jan. A value that does not split into two
-                // numeric parts makes Convert.ToInt32 or the index throw, and an impossible day or
-                // month makes the DateTime constructor throw.
-                if (companySetting.DateFormat == "dateFirst")
-                    batchStart = new DateTime(year, Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]), Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]));
-                else
-                    batchStart = new DateTime(year, Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]), Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]));
-
+                // The financial year start on or before selectStartDate, from FinancialWeekDate
+                // read in DateFormat order: "dateFirst" reads "dd/MM", anything else "MM/dd". For
+                // example, "01/04" with "dateFirst" and a selectStartDate of 15 Feb 2024 gives
+                // 1 Apr 2023; with any other format it gives 4 Jan 2024.
+                batchStart = Utility.GetFinancialYearStart(selectStartDate, companySetting);
             }
 
 

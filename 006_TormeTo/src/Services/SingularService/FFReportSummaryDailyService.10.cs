@@ -23,35 +23,12 @@ namespace TormeTo.Services.SingularService
             DateTime firstDayOfThisMonth = new DateTime(thisMonday.Year, thisMonday.Month, 1);
             DateTime firstDayOfSelectedYear = new DateTime(selectStartDate.Year, 1, 1);
 
-            int selectedYear = selectStartDate.Year;
             if (companySetting != null)
             {
-                // FinancialWeekDate is split on '/'; as below, DateFormat decides which part is
-                // the month and which the day. selectedYear steps back one year when selectStartDate falls
-                // before that day and month in its own calendar year. For example, with "01/04", "dateFirst"
-                // and a start of 10 Feb 2024, month 2 is less than 4, so selectedYear becomes
-                // 2023.
-                int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
-                if (selectStartDate.Month >= Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
-                {
-                    // Same month as the configured start but an earlier day still belongs to the
-                    // previous financial year. With "15/04" and "dateFirst", 10 Apr 2024 gives selectedYear 2023.
-                    if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]) && selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1 - monthPart]))
-                    {
-                        selectedYear--;
-                    }
-                }
-                else
-                {
-                    selectedYear--;
-                }
-                // DateFormat decides which part of FinancialWeekDate is the month when the start
-                // date is built. With "dateFirst" and "01/04", the start is 1 Apr of selectedYear.
-                // Any other value reads the month from part [0].
-                if (companySetting.DateFormat == "dateFirst")
-                    firstDayOfSelectedYear = new DateTime(selectedYear, Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]), Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]));
-                else
-                    firstDayOfSelectedYear = new DateTime(selectedYear, Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]), Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]));
+                // The financial year start on or before selectStartDate, from FinancialWeekDate
+                // read in DateFormat order. For example, with "01/04" and "dateFirst", a start of
+                // 10 Feb 2024 gives 1 Apr 2023, and with "15/04", 10 Apr 2024 gives 15 Apr 2023.
+                firstDayOfSelectedYear = Utility.GetFinancialYearStart(selectStartDate, companySetting);
             }
             // The month-to-date window starts on the first day of selectStartDate's month, not
             // thisMonday's month.

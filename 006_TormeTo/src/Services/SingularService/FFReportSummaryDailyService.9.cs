@@ -36,40 +36,15 @@ namespace TormeTo.Services.SingularService
             var ex = companyRepository.Get(w => w.CompanyCode == MyHelper.CompanyCode);
             var companyID = ex.ID;
             var companySetting = companySettingRepository.Get(w => w.CompanyId == companyID);
-            int yearEnd = selectStartDate.Year;
 
             // Without a company setting, the year-to-date window starts on 1 January of
             // selectStartDate's year.
             if (companySetting != null)
             {
-                // FinancialWeekDate is split on '/' as a two-part day and month value. As below,
-                // DateFormat decides which part is the month and which the day. For example, with
-                // "01/07", "dateFirst" and selectStartDate 15 Mar 2024, 3 < 7 gives yearEnd 2023.
-                int monthPart = companySetting.DateFormat == "dateFirst" ? 1 : 0;
-                if (selectStartDate.Month < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]))
-                {
-                    // The selected date falls before this year's financial start, so the financial
-                    // year began in the previous calendar year.
-                    yearEnd--;
-                }
-                else if (selectStartDate.Month == Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[monthPart]) && selectStartDate.Day < Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1 - monthPart]))
-                {
-                    yearEnd--;
-                }
-
-
-                // With "dateFirst" the setting is day/month; otherwise the first part is the
-                // month. For example, "01/07" with "dateFirst" gives 1 Jul of yearEnd, so a 15 Mar
-                // 2024 selection starts the year at 1 Jul 2023. An out-of-range part makes the
-                // DateTime constructor throw.
-                if (companySetting.DateFormat == "dateFirst")
-                {
-                    last = new DateTime(yearEnd, Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]), Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]));
-                }
-                else
-                {
-                    last = new DateTime(yearEnd, Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[0]), Convert.ToInt32(companySetting.FinancialWeekDate.Split('/')[1]));
-                }
+                // The financial year start on or before selectStartDate, from FinancialWeekDate
+                // read in DateFormat order. For example, "01/07" with "dateFirst" and a 15 Mar 2024
+                // selection starts the year at 1 Jul 2023.
+                last = Utility.GetFinancialYearStart(selectStartDate, companySetting);
             }
 
             var lastMonth = new DateTime(selectStartDate.Year, selectStartDate.Month, 1);
