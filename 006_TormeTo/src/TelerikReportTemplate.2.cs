@@ -525,24 +525,17 @@ namespace TormeTo
                 }
                 else if (passedDateTime > endThisFinancialYear)
                 {
-                    // In this branch the gap is measured from the start of the year after the
-                    // configured one, again in 365.25-day years.
-                    diff  = (double)(Convert.ToDecimal(((passedDateTime) - startThisFinancialYear).TotalDays) / 365.25M);
                     DateTime start, end;
 
                     DateTime tempEnd = endThisFinancialYear.AddDays(1);
                     DateTime forwardyear = Utility.GetFinancialYearEndDate(tempEnd, firstDayOfWeek);
 
-                    // The iteration at index 0 does nothing, so the year ranges only advance for
-                    // later indexes. The loop runs until the reached year ends on or after the
+                    // Advance whole financial years until the reached year ends on or after the
                     // date.
-                    for (double index = 0; passedDateTime > forwardyear; index++)
+                    while (passedDateTime > forwardyear)
                     {
-                        if (index > 0)
-                        {
-                            tempEnd = forwardyear.AddDays(1);
-                            forwardyear = Utility.GetFinancialYearEndDate(tempEnd, firstDayOfWeek);
-                        }
+                        tempEnd = forwardyear.AddDays(1);
+                        forwardyear = Utility.GetFinancialYearEndDate(tempEnd, firstDayOfWeek);
                     }
 
                     // The preceding year ends the day before tempEnd and starts 12 months earlier,
