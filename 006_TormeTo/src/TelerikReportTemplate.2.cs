@@ -414,6 +414,16 @@ namespace TormeTo
             // matching DayOfWeek.
             firstDayOfWeek = (DayOfWeek)System.Enum.Parse(typeof(DayOfWeek), companySetting.FirstDayOfWeek == "Sunday" ? "0" : companySetting.FirstDayOfWeek == "Saturday" ? "6" : companySetting.FirstDayOfWeek == "Friday" ? "5" : "1");
 
+            // Moves a candidate year start to the nearest firstDayOfWeek, at most three days either
+            // way, as Utility.GetFinancialYearEndDate does. For example, with Monday as the first
+            // day a Tuesday moves back one day and a Saturday moves forward two.
+            DateTime AlignToNearestFirstDay(DateTime d)
+            {
+                int shift = ((int)firstDayOfWeek - (int)d.DayOfWeek + 7) % 7;
+                if (shift > 3) shift -= 7;
+                return d.AddDays(shift);
+            }
+
             DateTime passDate = passedDateTime; 
             DateTime startThisFinancialYear; startThisFinancialYear = new DateTime();
             DateTime endThisFinancialYear; endThisFinancialYear = new DateTime();
@@ -471,43 +481,14 @@ namespace TormeTo
                         // moves the start back 12 months. For example, a start of 3 Jan 2022 gives
                         // an end of 2 Jan 2022 and a candidate start of 3 Jan 2021.
                         monthback = startThisFinancialYear.AddDays(-1);
-                        startThisFinancialYear = monthback.AddMonths(-12).AddDays(1);
-
-                        // Here Sunday counts as 0 for the candidate date but as 7 for the
-                        // configured first day. With a Sunday first day, every candidate is
-                        // therefore moved forward to the following Sunday, or back a week when
-                        // that is four or more days away.
-                        int weekdaydiff = (int)(startThisFinancialYear.DayOfWeek == DayOfWeek.Sunday ? DayOfWeek.Sunday : startThisFinancialYear.DayOfWeek);
-                        int firstday = (int)(firstDayOfWeek == DayOfWeek.Sunday ? (DayOfWeek)7 : firstDayOfWeek);
-                        // This is the offset that aligns the candidate to the first day of the
-                        // week. With Monday (1) as the first day, a Tuesday (2) gives -1 and moves
-                        // back one day, and a Sunday (0) gives +1 and moves forward to Monday.
-                        int weekdiffminus = firstday - weekdaydiff;
-                        startThisFinancialYear = startThisFinancialYear.AddDays(weekdiffminus);
-                        if (weekdiffminus <= -4) startThisFinancialYear = startThisFinancialYear.AddDays(7);
-                        // When the offset was four days or more, the start is moved a week the
-                        // other way. For example, a Saturday candidate with Monday as the first
-                        // day moves -5 and then +7.
-                        if (weekdiffminus >= 4)
-                        {
-                            startThisFinancialYear = startThisFinancialYear.AddDays(-7);
-                        }
+                        startThisFinancialYear = AlignToNearestFirstDay(monthback.AddMonths(-12).AddDays(1));
                     }
 
                     // The year before the reached one ends on the day before its start and is
                     // aligned by the same weekday rule as in the loop.
                     DateTime temp = startThisFinancialYear.AddDays(-1);
 
-                    startlastyear = temp.AddMonths(-12).AddDays(1);
-                    int dayweek = (int)(startlastyear.DayOfWeek == DayOfWeek.Sunday ? DayOfWeek.Sunday : startlastyear.DayOfWeek);
-                    int firstday1 = (int)(firstDayOfWeek == DayOfWeek.Sunday ? (DayOfWeek)7 : firstDayOfWeek);
-                    int weekdiff = firstday1 - dayweek;
-                    startlastyear = startlastyear.AddDays(weekdiff);
-                    if (weekdiff <= -4) startlastyear = startlastyear.AddDays(7);
-                    if (weekdiff >= 4)
-                    {
-                        startlastyear = startlastyear.AddDays(-7);
-                    }
+                    startlastyear = AlignToNearestFirstDay(temp.AddMonths(-12).AddDays(1));
 
                     // When the date falls earlier, LastYear gets the year before the reached one.
                     // ThisYear gets the reached year, which ends on the day before the start it
