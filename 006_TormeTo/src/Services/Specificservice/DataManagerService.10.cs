@@ -69,8 +69,9 @@ namespace TormeTo.Services.SpecificService
                     {
                         // Regular and special hours are optional and default to an empty
                         // list.
-                        List<FFBranchOperatingHourViewModel> OperatingHour = BranchToOperatingHours.ContainsKey(id.ParseTo<long>()) ? BranchToOperatingHours[id.ParseTo<long>()] : new List<FFBranchOperatingHourViewModel>();
-                        List<FFBranchOperatingHourViewModel> SpecialOperatingHour = BranchToSpecialOperatingHours.ContainsKey(id.ParseTo<long>()) ? BranchToSpecialOperatingHours[id.ParseTo<long>()] : new List<FFBranchOperatingHourViewModel>();
+                        long branchId = id.ParseTo<long>();
+                        List<FFBranchOperatingHourViewModel> OperatingHour = BranchToOperatingHours.ContainsKey(branchId) ? BranchToOperatingHours[branchId] : new List<FFBranchOperatingHourViewModel>();
+                        List<FFBranchOperatingHourViewModel> SpecialOperatingHour = BranchToSpecialOperatingHours.ContainsKey(branchId) ? BranchToSpecialOperatingHours[branchId] : new List<FFBranchOperatingHourViewModel>();
 
                         IDDateToOperatingHour.Add(id, new Dictionary<DateTime, List<FFBranchOperatingHourViewModel>>());
 
