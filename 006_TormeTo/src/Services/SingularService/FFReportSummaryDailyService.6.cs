@@ -71,25 +71,18 @@ namespace TormeTo.Services.SingularService
                 MonthlyCustomer = d.MonthlyCustomer
             }).OrderByDescending(o => o.ValueIn).ToList();
             // Each camera of the input rows is checked; a Wi-Fi counter zeroes its own branch.
-            var wifiBranchIds = data.GroupBy(d => d.CameraId).Where(g => { var camera = ffCameraRepository.GetById(g.Key); return camera != null && camera.CounterCameraType == "wifi"; }).Select(g => g.First().BranchId).ToList();
-            if (wifiBranchIds.Count > 0)
+            var wifiBranchIds = data.GroupBy(d => d.CameraId).Where(g => IsWifiCamera(g.Key)).Select(g => g.First().BranchId).ToList();
+            // Entry counts from Wi-Fi counters are zeroed in both lists, since each list holds
+            // its own objects.
+            foreach (var c in vm.ThisWeekByBranch)
             {
-                // Entry counts from Wi-Fi counters are zeroed in both lists, since each list holds
-                // its own objects.
-                {
-                    // Select is used only for its side effect; ToList forces it to run, and
-                    // without it no value would change.
-                    vm.ThisWeekByBranch.Where(c => wifiBranchIds.Contains(c.BranchId)).Select(c =>
-                        {
-                            c.ValueIn = 0;
-                            return c;
-                        }).ToList();
-                    vm.ThisWeekByBranchOrderByFootFallCount.Where(c => wifiBranchIds.Contains(c.BranchId)).Select(c =>
-                    {
-                        c.ValueIn = 0;
-                        return c;
-                    }).ToList();
-                }
+                if (wifiBranchIds.Contains(c.BranchId))
+                    c.ValueIn = 0;
+            }
+            foreach (var c in vm.ThisWeekByBranchOrderByFootFallCount)
+            {
+                if (wifiBranchIds.Contains(c.BranchId))
+                    c.ValueIn = 0;
             }
 
             return vm;

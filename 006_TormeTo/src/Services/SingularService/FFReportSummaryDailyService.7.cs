@@ -167,33 +167,30 @@ namespace TormeTo.Services.SingularService
                     MonthlyCustomer = d.MonthlyCustomer
                 })
                 .ToList();
-            // Each entry's own camera decides the wifi rule for that entry in both lists.
-                {
-                    // Select is lazy. The ToList call is what actually runs the lambda, so
-                    // removing it would leave ValueIn unchanged. The items are the same objects
-                    // held in ThisWeekByBranch, so the change shows in the returned result.
-                    dailyTrend.ThisWeekByBranch.Select(c =>
-                    {
-                        // Wifi counters report no entries. Entry counts are zeroed after the
-                        // customer split has been computed, so the split values stay as
-                        // calculated.
-                        if (ffCameraRepository.GetById(c.CameraId) is FFCamera camera && camera.CounterCameraType == "wifi")
-                            c.ValueIn = 0;
-                        return c;
-                    }).ToList();
-
-
-                    // The same zeroing is applied to last week's items. ToList again forces the
-                    // lambda to run.
-                    dailyTrend.LastWeekByBranch.Select(c =>
-                    {
-                        if (ffCameraRepository.GetById(c.CameraId) is FFCamera camera && camera.CounterCameraType == "wifi")
-                            c.ValueIn = 0;
-                        return c;
-                    }).ToList();
-                }
+            // Each entry's own camera decides the wifi rule for that entry in both lists. Wifi
+            // counters report no entries. Entry counts are zeroed after the customer split has
+            // been computed, so the split values stay as calculated.
+            foreach (var c in dailyTrend.ThisWeekByBranch)
+            {
+                if (IsWifiCamera(c.CameraId))
+                    c.ValueIn = 0;
+            }
+            foreach (var c in dailyTrend.LastWeekByBranch)
+            {
+                if (IsWifiCamera(c.CameraId))
+                    c.ValueIn = 0;
+            }
 
             return dailyTrend;
+        }
+
+        /// <summary>
+        /// True when the camera with this id exists and is a Wi-Fi counter (CounterCameraType
+        /// "wifi"). The camera is looked up with GetById on every call.
+        /// </summary>
+        private bool IsWifiCamera(long cameraId)
+        {
+            return ffCameraRepository.GetById(cameraId) is FFCamera camera && camera.CounterCameraType == "wifi";
         }
     }
 }

@@ -98,12 +98,17 @@ namespace TormeTo.Services.SingularService
                 MonthlyCustomer = d.MonthlyCustomer
             }).ToList();
 
-            // Each entry's own camera decides the Wi-Fi rule for that entry in both weeks.
+            // Each entry's own camera decides the Wi-Fi rule for that entry in both weeks, so
+            // entries read as 0 for Wi-Fi counters.
+            foreach (var c in result.ThisWeekByBranch)
             {
-                // The Select runs only because ToList forces it. It mutates the DailyData objects
-                // already in the lists, so entries read as 0 for Wi-Fi counters.
-                result.ThisWeekByBranch.Select(c => { var tempCamera = ffCameraRepository.GetById(c.CameraId); if (tempCamera != null && tempCamera.CounterCameraType == "wifi") c.ValueIn = 0; return c; }).ToList();
-                result.LastWeekByBranch.Select(c => { var tempCamera = ffCameraRepository.GetById(c.CameraId); if (tempCamera != null && tempCamera.CounterCameraType == "wifi") c.ValueIn = 0; return c; }).ToList();
+                if (IsWifiCamera(c.CameraId))
+                    c.ValueIn = 0;
+            }
+            foreach (var c in result.LastWeekByBranch)
+            {
+                if (IsWifiCamera(c.CameraId))
+                    c.ValueIn = 0;
             }
             return result;
         }
