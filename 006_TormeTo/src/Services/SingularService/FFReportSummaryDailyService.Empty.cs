@@ -1,6 +1,0 @@
-namespace TormeTo.Services.SingularService
-{
-    public partial class FFReportSummaryDailyService : IFFReportSummaryDailyService
-    {
-    }
-}
