@@ -10,7 +10,7 @@ using System.Linq;
 
 namespace TormeTo.Controllers
 {
-    // Written from the callers in ActionController.7/.8 (the PhantomJS report pipeline):
+    // Written from the callers in ActionController.LanguageApprovalAndReportTrigger/.ReportRenderingAndSending (the PhantomJS report pipeline):
     // triggerGenerateReport logs each scheduled email's render here, and triggerSendReport
     // sends what was rendered, logging each send.
     public partial class ActionController

@@ -11,7 +11,7 @@ using TormeTo.ViewModel;
 namespace TormeTo.Controllers
 {
     /// <summary>
-    /// Written from its callers (ActionController.10, the counters' device endpoints): the counter
+    /// Written from its callers (ActionController.IncidentScannerAndCounterRequests, the counters' device endpoints): the counter
     /// data layer they open with <c>using (new CounterService())</c>, handed on to this product's
     /// FF* services taken from the application's container. A "camera" and a "counter" of those
     /// endpoints are both an FFCamera; a camera health check is an FFCounterCameraHC row.

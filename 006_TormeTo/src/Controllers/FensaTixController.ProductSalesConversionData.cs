@@ -626,7 +626,7 @@ namespace TormeTo.Controllers
             var ProductDailySalesData = productDailySalesService.GetProductDailySales(branchId, sDate_dt, eDate_dt);
 
             // One row per shelf-label tag over the whole range: its product, dwell and the
-            // product's sales in the range (the same figures FensaTixController.71 gives per day).
+            // product's sales in the range (the same figures FensaTixController.CounterProductSalesConversionWeekly gives per day).
             ProductDwellTimeViewModel ProductDwellDataViewModel(IGrouping<string, EslDwellViewModel> s)
             {
                 var product = ProductList.Find(p => p.Serial == s.Key);

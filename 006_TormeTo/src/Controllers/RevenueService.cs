@@ -3,7 +3,7 @@ using System;
 namespace TormeTo.Controllers
 {
     /// <summary>
-    /// Written from its caller (ActionController.10): opened with <c>using (new RevenueService())</c>; the
+    /// Written from its caller (ActionController.IncidentScannerAndCounterRequests): opened with <c>using (new RevenueService())</c>; the
     /// caller calls none of its members.
     /// </summary>
     public class RevenueService : IDisposable

@@ -5,7 +5,7 @@ using System.Net.Http;
 namespace TormeTo.Helper
 {
     /// <summary>
-    /// Written from its callers (ActionController.10, the counters' device endpoints): their trace
+    /// Written from its callers (ActionController.IncidentScannerAndCounterRequests, the counters' device endpoints): their trace
     /// log, handed on to log4net under the logger "ProgramLog".
     /// </summary>
     public static class ProgramLog

@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 namespace TormeTo.Models
 {
     /// <summary>
-    /// A customer account of the site/report picker (FensaTixController.176): its type (15 picks sites),
+    /// A customer account of the site/report picker (FensaTixController.BranchReportWizard): its type (15 picks sites),
     /// the name it browses under, its last login and the report rights it has.
     /// </summary>
     public class Customer

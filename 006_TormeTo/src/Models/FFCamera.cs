@@ -176,7 +176,7 @@ namespace TormeTo.Models
         public string PatchVersion { get; set; }
         public bool isNewWifiVersion { get; set; } // New Wifi Version On Server = TRUE , Old Wifi Version On Server = FALSE
         public string DomainHostIP { get; set; }
-        // Read by FensaTixController.70's camera list; no table column holds them (kept out of the mapped schema).
+        // Read by FensaTixController.ProductSalesConversionData's camera list; no table column holds them (kept out of the mapped schema).
         [NotMapped] public long CameraCategoryId { get; set; }
         [NotMapped] public FFCameraCategory FFCameraCategory { get; set; }
         [NotMapped] public bool IsSelected { get; set; }

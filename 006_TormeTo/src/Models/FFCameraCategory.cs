@@ -1,7 +1,7 @@
 namespace TormeTo.Models
 {
     /// <summary>
-    /// A camera's category as FensaTixController.70 reads it (FFCamera.FFCameraCategory.CategoryName).
+    /// A camera's category as FensaTixController.ProductSalesConversionData reads it (FFCamera.FFCameraCategory.CategoryName).
     /// </summary>
     public class FFCameraCategory
     {
