@@ -14,15 +14,13 @@ namespace TormeTo.Infrastructure
         /// <summary>
         /// Inisiasi DbSet
         /// </summary>
-        protected readonly IDbSet<T> velmelix;
+        protected readonly IDbSet<T> dbset;
 
         /// <summary>
         /// The same DbSet under the names the repositories read it by.
         /// </summary>
-        protected IDbSet<T> gwl => velmelix;
-        protected IDbSet<T> dbset => velmelix;
-        protected IDbSet<T> dbSet => velmelix;
-        protected IDbSet<T> DbSet => velmelix;
+        protected IDbSet<T> dbSet => dbset;
+        protected IDbSet<T> DbSet => dbset;
 
         /// <summary>
         /// Memanggil Database Factory
@@ -44,42 +42,42 @@ namespace TormeTo.Infrastructure
         protected RepositoryBase(IDatabaseFactory databaseFactory)
         {
             DatabaseFactory = databaseFactory;
-            velmelix = DataContext.Set<T>();
+            dbset = DataContext.Set<T>();
         }
 
 
         public virtual void Add(T entity)
         {
-            velmelix.Add(entity);
+            dbset.Add(entity);
             dataContext.Entry(entity).State = System.Data.Entity.EntityState.Added;
         }
 
         public virtual void Update(T entity)
         {
-            velmelix.Attach(entity);
+            dbset.Attach(entity);
             dataContext.Entry(entity).State = System.Data.Entity.EntityState.Modified;
         }
 
         public virtual void Delete(T entity)
         {
-            velmelix.Remove(entity);
+            dbset.Remove(entity);
         }
 
         public virtual int Count(Expression<Func<T, bool>> where)
         {
-            return velmelix.Where(where).Count();
+            return dbset.Where(where).Count();
         }
 
         public virtual int Count()
         {
-            return velmelix.Count();
+            return dbset.Count();
         }
 
         public virtual void Delete(Expression<Func<T, bool>> where)
         {
-            IEnumerable<T> objects = velmelix.Where(where).AsEnumerable();
+            IEnumerable<T> objects = dbset.Where(where).AsEnumerable();
             foreach (T obj in objects)
-                velmelix.Remove(obj);
+                dbset.Remove(obj);
         }
 
         public virtual void Refresh(T entity)
@@ -92,7 +90,7 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual T GetById(long id)
         {
-            return velmelix.Find(id);
+            return dbset.Find(id);
         }
 
         /// <summary>
@@ -100,7 +98,7 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual T GetById(string id)
         {
-            return velmelix.Find(id);
+            return dbset.Find(id);
         }
 
         /// <summary>
@@ -108,7 +106,7 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual IEnumerable<T> GetAll()
         {
-            return velmelix.ToList();
+            return dbset.ToList();
         }
 
         /// <summary>
@@ -116,12 +114,12 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual IEnumerable<T> GetMany(Expression<Func<T, bool>> where)
         {
-            return velmelix.Where(where).ToList();
+            return dbset.Where(where).ToList();
         }
 
         public virtual IEnumerable<T> GetManyRaw(Expression<Func<T, bool>> where)
         {
-            return velmelix.Where(where).AsEnumerable();
+            return dbset.Where(where).AsEnumerable();
         }
 
         /// <summary>
@@ -129,7 +127,7 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual IEnumerable<TResult> GetMany<TResult>(Expression<Func<T, bool>> where, Expression<Func<T, TResult>> selector) where TResult : class
         {
-            return velmelix.Where(where).Select(selector).ToList();
+            return dbset.Where(where).Select(selector).ToList();
         }
 
         /// <summary>
@@ -138,9 +136,9 @@ namespace TormeTo.Infrastructure
         public virtual IEnumerable<T> GetManyPaging(Expression<Func<T, bool>> where, System.Func<System.Linq.IQueryable<T>, System.Linq.IOrderedQueryable<T>> order, int skip, int records)
         {
             if (records != 0)
-                return order(velmelix.Where(where)).Skip(skip).Take(records).ToList<T>();
+                return order(dbset.Where(where)).Skip(skip).Take(records).ToList<T>();
             else
-                return order(velmelix.Where(where)).Skip(skip).ToList<T>();
+                return order(dbset.Where(where)).Skip(skip).ToList<T>();
            
         }
 
@@ -149,7 +147,7 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public T Get(Expression<Func<T, bool>> where)
         {
-            return velmelix.Where(where).FirstOrDefault<T>();
+            return dbset.Where(where).FirstOrDefault<T>();
         }
 
         /// <summary>
@@ -157,7 +155,7 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual IEnumerable<T> GetManyInclude(Expression<Func<T, bool>> where, string field)
         {
-            return velmelix.Include(field).Where(where);
+            return dbset.Include(field).Where(where);
         }
 
         /// <summary>
@@ -165,13 +163,13 @@ namespace TormeTo.Infrastructure
         /// </summary>
         public virtual IEnumerable<T> GetManyInclude(Expression<Func<T, bool>> where, string field, string field2)
         {
-            return velmelix.Include(field).Include(field2).Where(where);
+            return dbset.Include(field).Include(field2).Where(where);
         }
 
         //Taking 3 params.
         public virtual IEnumerable<T> GetManyInclude(Expression<Func<T, bool>> where, string field, string field2, string field3)
         {
-            return velmelix.Include(field).Include(field2).Include(field3).Where(where);
+            return dbset.Include(field).Include(field2).Include(field3).Where(where);
         }
 
         /// <summary>

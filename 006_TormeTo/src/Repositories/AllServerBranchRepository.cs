@@ -23,7 +23,7 @@ namespace TormeTo.Repositories
         {
             // Unlike other lists here, soft-deleted rows are not filtered; the query runs once and
             // the rows are mapped to view models.
-            return Mapper.Map<List<AllServerBranchViewModel>>(gwl.Where(where).ToList());
+            return Mapper.Map<List<AllServerBranchViewModel>>(dbset.Where(where).ToList());
         }
 
         public void BulkUpdate(List<AllServerBranch> data)

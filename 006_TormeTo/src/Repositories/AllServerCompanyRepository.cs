@@ -22,7 +22,7 @@ namespace TormeTo.Repositories
         {
             // The filter is applied in the query, then the materialised rows are mapped to view
             // models.
-            return Mapper.Map<List<AllServerCompanyViewModel>>(gwl.Where(@where).ToList());
+            return Mapper.Map<List<AllServerCompanyViewModel>>(dbset.Where(@where).ToList());
         }
 
         public void BulkUpdate(List<AllServerCompany> data)

@@ -22,7 +22,7 @@ namespace TormeTo.Repositories
         public List<AllServerUserViewModel> GetAllServerUserList(Expression<Func<AllServerUser, bool>> @where)
         {
             // The filter runs in the database before ToList; mapping happens in memory afterwards.
-            return Mapper.Map<List<AllServerUserViewModel>>(gwl.Where(@where).ToList());
+            return Mapper.Map<List<AllServerUserViewModel>>(dbset.Where(@where).ToList());
         }
 
         public void BulkUpdate(List<AllServerUser> data)

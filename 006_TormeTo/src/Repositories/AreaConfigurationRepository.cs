@@ -19,13 +19,13 @@ namespace TormeTo.Repositories
         public AreaConfigurationSetting Get(Expression<Func<AreaConfigurationSetting, bool>> @where)
         {
             // Soft-deleted rows are filtered out first, so a match that is deleted yields null.
-            return gwl.Where(w => w.IsDeleted == false).Where(@where).FirstOrDefault();
+            return dbset.Where(w => w.IsDeleted == false).Where(@where).FirstOrDefault();
         }
 
         public IEnumerable<AreaConfigurationSetting> GetMany(Expression<Func<AreaConfigurationSetting, bool>> @where)
         {
             // Returns a deferred query; it runs only when enumerated, each time it is enumerated.
-            return gwl.Where(w => w.IsDeleted == false).Where(@where);
+            return dbset.Where(w => w.IsDeleted == false).Where(@where);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public AreaConfigurationSetting GetById(Expression<Func<AreaConfigurationSetting, bool>> @where)
         {
-            return gwl.Where(w => w.IsDeleted == false).Where(@where).FirstOrDefault();
+            return dbset.Where(w => w.IsDeleted == false).Where(@where).FirstOrDefault();
         }
     }
 }

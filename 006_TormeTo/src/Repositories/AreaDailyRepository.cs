@@ -23,7 +23,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<FFAreaDaily> GetAreaDailies(Expression<Func<FFAreaDaily, bool>> @where)
         {
-            return gwl.Where(@where);
+            return dbset.Where(@where);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<FFAreaHourly> GetAreaHourlies(Expression<Func<FFAreaHourly, bool>> @where)
         {
-            return gwl.Where(@where);
+            return dbset.Where(@where);
         }
 
         /// <summary>

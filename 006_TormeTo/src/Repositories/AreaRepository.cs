@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<FFArea> GetAreaList(Expression<Func<FFArea, bool>> @where)
         {
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where);
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where);
             return dt;
         }
 

@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         {
             // Rows flagged IsDeleted are excluded before the caller's filter runs, so a match on a
             // soft-deleted line setting yields null.
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
             return dt;
         }
 
@@ -33,7 +33,7 @@ namespace TormeTo.Repositories
         {
             // The query stays unexecuted; each enumeration hits the database again, and
             // soft-deleted rows are always filtered out.
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where);
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where);
             return dt;
         }
 
@@ -43,7 +43,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public CameraLineSetting GetById(Expression<Func<CameraLineSetting, bool>> where)
         {
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
             return dt;
         }
     }

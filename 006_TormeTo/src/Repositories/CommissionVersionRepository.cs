@@ -20,7 +20,7 @@ namespace TormeTo.Repositories
         {
             // AutoMapper copies the whole set into a new List, so the query runs here and the
             // result is a materialised list.
-            List<CommissionVersion> summary = Mapper.Map<List<CommissionVersion>>(gwl);
+            List<CommissionVersion> summary = Mapper.Map<List<CommissionVersion>>(dbset);
             return summary;
         }
 

@@ -21,7 +21,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public CompanyCreationRequest Get(Expression<Func<CompanyCreationRequest, bool>> where)
         {
-            return gwl.Where(where).FirstOrDefault();
+            return dbset.Where(where).FirstOrDefault();
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public System.Collections.Generic.IEnumerable<CompanyCreationRequest> GetMany(Expression<Func<CompanyCreationRequest, bool>> where)
         {
-            return gwl.Where(where);
+            return dbset.Where(where);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public CompanyCreationRequest GetById(Expression<Func<CompanyCreationRequest, bool>> where)
         {
-            return gwl.Where(where).FirstOrDefault();
+            return dbset.Where(where).FirstOrDefault();
         }
     }
 }

@@ -21,14 +21,14 @@ namespace TormeTo.Repositories
         {
             // Soft-deleted companies are skipped first, so a filter matching only deleted rows
             // returns null.
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
             return dt;
         }
         public IEnumerable<Company> GetMany(Expression<Func<Company, bool>> where)
         {
             // Returns a deferred query; enumerating it again re-runs it, always without
             // soft-deleted companies.
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where);
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where);
             return dt;
         }
 
@@ -37,7 +37,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public Company GetById(Expression<Func<Company, bool>> where)
         {
-            var dt = gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
+            var dt = dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
             return dt;
         }
     }

@@ -28,9 +28,9 @@ namespace TormeTo.Repositories
         public List<CounterHealthCheckViewModel> GetCounterHealthCheckList(Expression<Func<CounterHealthCheck, bool>> where)
         {
 
-            // Runs the filter against gwl and maps the entities with AutoMapper, which needs a
+            // Runs the filter against dbset and maps the entities with AutoMapper, which needs a
             // configured map for this pair.
-            var dbCounterHealthCheck = gwl.Where(where).ToList();
+            var dbCounterHealthCheck = dbset.Where(where).ToList();
             var CounterHealthCheck = AutoMapper.Mapper.Map<List<CounterHealthCheckViewModel>>(dbCounterHealthCheck);
 
             return CounterHealthCheck;
@@ -755,7 +755,7 @@ namespace TormeTo.Repositories
                 condition = condition.And(w => problems.Contains(w.Verification_ProblemStatement ?? ""));
             }
 
-            var rows = gwl.AsExpandable().Where(condition).ToList().OrderBy(o => o.Verification_StartDateTime).ThenBy(o => o.Serial).ToList();
+            var rows = dbset.AsExpandable().Where(condition).ToList().OrderBy(o => o.Verification_StartDateTime).ThenBy(o => o.Serial).ToList();
             TotalCounterCount = rows.Count;
             TotalPageNumberCount = param.itemPerPage > 0 ? (TotalCounterCount / param.itemPerPage) + 1 : 1;
             if (param.itemPerPage > 0)
@@ -919,7 +919,7 @@ namespace TormeTo.Repositories
             Condition = Condition.Or(option).Or(ColumnClause);
             // AsExpandable lets LinqKit inline the combined predicate so Entity Framework can
             // translate it.
-            filteredCounter = gwl.AsExpandable().Where(Condition).ToList();
+            filteredCounter = dbset.AsExpandable().Where(Condition).ToList();
 
             return filteredCounter;
         }

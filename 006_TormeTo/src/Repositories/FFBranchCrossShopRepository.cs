@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         public List<FFBranchCrossShopViewModel> GetBranchCrossShopByUserAccess(string userName, DateTime selectedDateTime)
         {
             var lastWeekSameDay = selectedDateTime.AddDays(-7);
-            var branchReport = gwl
+            var branchReport = dbset
                 .Where(report => DataContext.ffUserAccess.Where(useraccess => useraccess.User.UserName.Equals(userName, StringComparison.OrdinalIgnoreCase)).Select(useraccess => useraccess.BranchId).Contains(report.ToBranch)
                     && (report.ValueDateTime == selectedDateTime || report.ValueDateTime == lastWeekSameDay))
                 .Select(s => new FFBranchCrossShopViewModel { Id = s.Id, ToBranch = s.ToBranch, FromBranch = s.FromBranch, ValueDateTime = s.ValueDateTime, WifiCount = s.WifiCount }).ToList();
@@ -40,7 +40,7 @@ namespace TormeTo.Repositories
         public List<FFBranchCrossShopViewModel> GetBranchCrossShopWithSelectedBranch(long branchId, DateTime selectedDateTime)
         {
             var lastWeekSameDay = selectedDateTime.AddDays(-7);
-            var branchReport = gwl
+            var branchReport = dbset
                 .Where(report => (report.ValueDateTime == selectedDateTime || report.ValueDateTime == lastWeekSameDay) && report.ToBranch == branchId)
                 .Select(s => new FFBranchCrossShopViewModel { Id = s.Id, ToBranch = s.ToBranch, FromBranch = s.FromBranch, ValueDateTime = s.ValueDateTime, WifiCount = s.WifiCount }).ToList();
 
@@ -53,7 +53,7 @@ namespace TormeTo.Repositories
         public List<FFBranchCrossShopViewModel> GetBranchSummaryDailyReportByMeta(DateTime selectedDateTime)
         {
             var lastWeekSameDay = selectedDateTime.AddDays(-7);
-            var branchReport = gwl
+            var branchReport = dbset
                 .Where(report => (report.ValueDateTime == selectedDateTime || report.ValueDateTime == lastWeekSameDay))
                 .Select(s => new FFBranchCrossShopViewModel { Id = s.Id, ToBranch = s.ToBranch, FromBranch = s.FromBranch, ValueDateTime = s.ValueDateTime, WifiCount = s.WifiCount }).ToList();
 

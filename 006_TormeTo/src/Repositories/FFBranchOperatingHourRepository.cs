@@ -19,7 +19,7 @@ namespace TormeTo.Repositories
         {
             // The Contains on the in-memory list is translated by Entity Framework into an IN
             // clause, so an empty list matches no rows and returns an empty list.
-            var query = gwl.Where(b => branchIds.Contains((long)b.BranchId)).Select(branch => new FFBranchOperatingHourViewModel
+            var query = dbset.Where(b => branchIds.Contains((long)b.BranchId)).Select(branch => new FFBranchOperatingHourViewModel
             {
                 BranchId = branch.BranchId,
                 StartTime = branch.StartTime,
@@ -37,7 +37,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<FFBranchOperatingHourViewModel> GetBranchOperatingHourByBranchId(long branchId)
         {
-            var query = gwl.Where(b => b.BranchId == branchId).Select(branch => new FFBranchOperatingHourViewModel
+            var query = dbset.Where(b => b.BranchId == branchId).Select(branch => new FFBranchOperatingHourViewModel
             {
                 BranchId = branch.BranchId,
                 StartTime = branch.StartTime,

@@ -31,7 +31,7 @@ namespace TormeTo.Repositories
               .Select(s2 => s2.OrderByDescending(o => o.Timestamp).ThenByDescending(o => o.ErrorType).FirstOrDefault())
               .ToList();
 
-            var branches = (from hc in gwl.Where(w => w.IsDeleted == false)
+            var branches = (from hc in dbset.Where(w => w.IsDeleted == false)
                             join c in DataContext.company on hc.CompanyId equals c.ID
                             select new { BranchID = hc.ID, BranchCode = hc.BranchCode, BranchName = hc.BranchName, CompanyCode = c.CompanyCode, CompanyId = c.ID }).Where(w => w.CompanyCode != "New").ToList();
 
@@ -91,9 +91,9 @@ namespace TormeTo.Repositories
                 // An empty branchCodes list means the user may see every non-deleted branch of the
                 // company.
                 if (userAcess.branchCodes.Count != 0)
-                    branches = gwl.Where(w => (w.CompanyId == companyId && userAcess.branchCodes.Contains(w.BranchCode) && w.IsDeleted == false)).ToList();
+                    branches = dbset.Where(w => (w.CompanyId == companyId && userAcess.branchCodes.Contains(w.BranchCode) && w.IsDeleted == false)).ToList();
                 else
-                    branches = gwl.Where(w => w.CompanyId == companyId && w.IsDeleted == false).ToList();
+                    branches = dbset.Where(w => w.CompanyId == companyId && w.IsDeleted == false).ToList();
 
                 foreach (var branch in branches)
                 {
@@ -128,7 +128,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<BranchHealthCheckViewModel> getBranchHealthChecks(List<long> ids)
         {
-            var returnArray = (from b in gwl
+            var returnArray = (from b in dbset
                                join hc in DataContext.ffCounterCameraHC
                                on b.BranchName equals hc.BranchName
                                where hc.CompanyCode != "New" && ids.Contains(b.ID) && b.IsDeleted == false
@@ -164,7 +164,7 @@ namespace TormeTo.Repositories
         public List<BranchMapDataViewModel> GetBranchLocationDetails(long companyId)
         {
             // CompareTo(...) == 0 is an equality test on CompanyId. Deleted branches are excluded.
-            var branches = gwl
+            var branches = dbset
                             .Where(b => b.CompanyId.CompareTo(companyId) == 0 && b.IsDeleted == false)
                             .Select(branch => new BranchMapDataViewModel()
                             {
@@ -186,7 +186,7 @@ namespace TormeTo.Repositories
         {
             // Ids that do not exist or belong to deleted branches are simply missing from the
             // result.
-            var branches = gwl
+            var branches = dbset
                             .Where(b => bids.Contains(b.ID) && b.IsDeleted == false)
                             .Select(branch => new BranchMapDataViewModel()
                             {
@@ -208,11 +208,11 @@ namespace TormeTo.Repositories
         /// Deleted branches are filtered out before the caller's predicate runs. Returns the first
         /// match, or null.
         /// </summary>
-        public FFBranch Get(System.Linq.Expressions.Expression<Func<FFBranch, bool>> where) => gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault<FFBranch>();
+        public FFBranch Get(System.Linq.Expressions.Expression<Func<FFBranch, bool>> where) => dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault<FFBranch>();
 
         public IEnumerable<FFBranch> GetMany(System.Linq.Expressions.Expression<Func<FFBranch, bool>> where)
         {
-            var ffBranch = gwl.Where(w => !w.IsDeleted).Where(where).ToList<FFBranch>();
+            var ffBranch = dbset.Where(w => !w.IsDeleted).Where(where).ToList<FFBranch>();
             return ffBranch;
         }
 
@@ -220,7 +220,7 @@ namespace TormeTo.Repositories
         /// Same filtering as Get: deleted branches are excluded and null is returned when nothing
         /// matches.
         /// </summary>
-        public FFBranch GetById(System.Linq.Expressions.Expression<Func<FFBranch, bool>> where) => gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault<FFBranch>();
+        public FFBranch GetById(System.Linq.Expressions.Expression<Func<FFBranch, bool>> where) => dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault<FFBranch>();
 
         /// <summary>
         /// Reads DataContext.ffBranch directly and returns only the IDs of non-deleted branches.

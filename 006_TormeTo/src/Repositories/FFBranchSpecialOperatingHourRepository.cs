@@ -19,7 +19,7 @@ namespace TormeTo.Repositories
         public List<FFBranchSpecialOperatingHourViewModel> GetBranchSpecialOperatingHourByBranchId(long branchId)
         {
             // The cast to bool throws if isDayOff is null on any row for this branch.
-            var ffBranchSpecialOperatingHours = gwl.Where(b => b.BranchId == branchId)
+            var ffBranchSpecialOperatingHours = dbset.Where(b => b.BranchId == branchId)
                 .Select(branch => new FFBranchSpecialOperatingHourViewModel
                 {
                     ID = branch.ID,

@@ -32,7 +32,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<FFCCPUpdateZIPDetailViewModel> GetFFCCPUpdateZIPDetailList(Expression<Func<FFCCPUpdateZIPDetail, bool>> where)
         {
-            return AutoMapper.Mapper.Map<List<FFCCPUpdateZIPDetailViewModel>>(gwl.Where(where).ToList());
+            return AutoMapper.Mapper.Map<List<FFCCPUpdateZIPDetailViewModel>>(dbset.Where(where).ToList());
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace TormeTo.Repositories
     {
         /// <summary>
         /// The database factory is passed to RepositoryBase, which owns the data context behind
-        /// gwl.
+        /// dbset.
         /// </summary>
         public FFCameraHeatValueRepository(IDatabaseFactory databaseFactory)
             : base(databaseFactory)
@@ -40,7 +40,7 @@ namespace TormeTo.Repositories
             // The range is half-open: rows at start are included and rows at end are not, so
             // consecutive ranges never count an hour twice. An empty cameraIds list yields an
             // empty result.
-            return gwl.Where(r => cameraIds.Contains(r.CameraId)
+            return dbset.Where(r => cameraIds.Contains(r.CameraId)
                              && r.ValueDateTime >= start && r.ValueDateTime < end)
                              .Select(s => new SummaryHourlyVM()
                              {
@@ -81,7 +81,7 @@ namespace TormeTo.Repositories
             // Unlike the multi-camera query, this one rounds service and staff times to whole
             // seconds and adds minute values to two decimals. For example, 125 seconds gives 2.08
             // minutes.
-            return gwl.Where(r => r.CameraId == cameraID
+            return dbset.Where(r => r.CameraId == cameraID
                              && r.ValueDateTime >= start && r.ValueDateTime < end)
                              .Select(s => new SummaryHourlyVM()
                              {

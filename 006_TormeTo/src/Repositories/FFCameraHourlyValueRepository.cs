@@ -28,7 +28,7 @@ namespace TormeTo.Repositories
 
             // Sorting by camera and then by time groups each camera's hours in order. The upper
             // bound end is exclusive.
-            var result = gwl.Where(rat => tmpCameraIDs.Contains(rat.CameraId)
+            var result = dbset.Where(rat => tmpCameraIDs.Contains(rat.CameraId)
                                         && rat.ValueDateTime >= lastWeekStart
                                         && rat.ValueDateTime < end)
                         .Select(s => new SummaryHourlyVM
@@ -59,7 +59,7 @@ namespace TormeTo.Repositories
             // The end date is taken as a day start, so 23 hours are added and the inclusive <=
             // bound keeps every hourly record of that day up to 23:00.
             end = end.AddHours(23);
-            var tmp = gwl
+            var tmp = dbset
                         .AsNoTracking()
                         .Where(r => cameraIds.Contains(r.CameraId)
                                     && r.ValueDateTime >= start
@@ -106,7 +106,7 @@ namespace TormeTo.Repositories
             var firstSunday = new DateTime(1753, 1, 7);
 
             end = end.AddHours(23);
-            var tmp = gwl
+            var tmp = dbset
                         .AsNoTracking()
                         .Where(r => cameraIds.Contains(r.CameraId)
                                     && r.ValueDateTime >= start
@@ -172,7 +172,7 @@ namespace TormeTo.Repositories
         {
             DateTime firstSunday = new DateTime(1753, 1, 7);
 
-            var tmp = gwl
+            var tmp = dbset
                 .Where(r => cameraIds.Contains(r.CameraId)
                             && r.ValueDateTime >= start
                             && r.ValueDateTime < end)
@@ -194,7 +194,7 @@ namespace TormeTo.Repositories
         {
             DateTime firstSunday = new DateTime(1753, 1, 7);
 
-            var tmp = gwl
+            var tmp = dbset
                 .Where(r => r.CameraId == cameraID
                             && r.ValueDateTime >= start
                             && r.ValueDateTime < end)
@@ -218,7 +218,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<FFCameraHourlyValue> GetRaw(List<long> cameraIds, DateTime start, DateTime end)
         {
-            return gwl.Where(r => cameraIds.Contains(r.CameraId)
+            return dbset.Where(r => cameraIds.Contains(r.CameraId)
                                     && r.ValueTimestamp >= start
                                     && r.ValueTimestamp < end).ToList();
         }
@@ -228,7 +228,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<SummaryHourlyVM> GetZoneRaw(List<long> cameraIds, DateTime start, DateTime end)
         {
-            return gwl.Where(r => cameraIds.Contains(r.CameraId)
+            return dbset.Where(r => cameraIds.Contains(r.CameraId)
                                     && r.ValueDateTime >= start
                                     && r.ValueDateTime < end)
                 .Select(s => new SummaryHourlyVM
@@ -241,7 +241,7 @@ namespace TormeTo.Repositories
 
         public List<FFCameraHourlyValue> GetRaw(long cameraID, DateTime start, DateTime end)
         {
-            return gwl.Where(r => r.CameraId == cameraID
+            return dbset.Where(r => r.CameraId == cameraID
                                     && r.ValueDateTime >= start
                                     && r.ValueDateTime < end).ToList();
         }
@@ -254,7 +254,7 @@ namespace TormeTo.Repositories
 
             // These are left joins from hourly values to camera, branch and company. Rows without
             // a matching company drop out anyway because of the CompanyCode filter.
-            var data = gwl.GroupJoin(DataContext.ffCamera, h => h.CameraId, c => c.ID, (h, ch) => new { h, ch })
+            var data = dbset.GroupJoin(DataContext.ffCamera, h => h.CameraId, c => c.ID, (h, ch) => new { h, ch })
                           .SelectMany(temp0 => temp0.ch.DefaultIfEmpty(), (temp0, c) => new { temp0.h, c })
                           .GroupJoin(DataContext.ffBranch, temp1 => temp1.c.BranchId, s => s.ID, (temp1, sh) => new { temp1, sh })
                           .SelectMany(temp2 => temp2.sh.DefaultIfEmpty(), (temp2, sch) => new { temp2, sch })

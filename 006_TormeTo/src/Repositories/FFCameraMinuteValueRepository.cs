@@ -23,12 +23,12 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<FFCameraMinuteValue> GetRaw(List<long> cameraIds, DateTime start, DateTime end)
         {
-            return gwl.Where(r => cameraIds.Contains(r.CameraId) && r.ValueDateTime >= start && r.ValueDateTime < end).ToList();
+            return dbset.Where(r => cameraIds.Contains(r.CameraId) && r.ValueDateTime >= start && r.ValueDateTime < end).ToList();
         }
 
         public List<FFCameraMinuteValue> GetRaw(long cameraID, DateTime start, DateTime end)
         {
-            return gwl.Where(r => r.CameraId == cameraID && r.ValueDateTime >= start && r.ValueDateTime < end).ToList();
+            return dbset.Where(r => r.CameraId == cameraID && r.ValueDateTime >= start && r.ValueDateTime < end).ToList();
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace TormeTo.Repositories
             // When a second counter value is 0, the first value is copied in, so ValueIn2 and
             // ValueOut2 always hold a usable count.
             var datas =
-            gwl.Where(r => cameraIds.Contains(r.CameraId) && r.ValueDateTime >= start && r.ValueDateTime <= end)
+            dbset.Where(r => cameraIds.Contains(r.CameraId) && r.ValueDateTime >= start && r.ValueDateTime <= end)
             .AsNoTracking()
             .Select(s => new SummaryMinuteVM
             {
@@ -65,7 +65,7 @@ namespace TormeTo.Repositories
             List<long> cameraIds = cameras.Select(s => s.ID).ToList();
             end = end.AddMinutes(59);
             var datas =
-            gwl.Where(r => cameraIds.Contains(r.CameraId) && r.ValueDateTime >= start && r.ValueDateTime <= end)
+            dbset.Where(r => cameraIds.Contains(r.CameraId) && r.ValueDateTime >= start && r.ValueDateTime <= end)
             .AsNoTracking()
             .Select(s => new SummaryMinuteVM
             {

@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         public List<FFCameraViewModel> GetAllCameraIDAndName()
         {
             // Takes only ID and name; cameras with a negative ID are left out.
-            var ffCameraViewList = (from camera in this.gwl
+            var ffCameraViewList = (from camera in this.dbset
                 where camera.ID >= 0
                 select new FFCameraViewModel
                 {
@@ -57,7 +57,7 @@ namespace TormeTo.Repositories
 
             // AsExpandable lets LinqKit expand the combined predicate so Entity Framework can
             // translate it to SQL.
-            var ffCameraList = gwl.AsExpandable()
+            var ffCameraList = dbset.AsExpandable()
                 .Where(predicate)
                 .OrderBy(o => o.CameraName)
                 .ToList();
@@ -91,7 +91,7 @@ namespace TormeTo.Repositories
             // flags are.
             predicateMain = predicateMain.Or(predicateCounter).Or(predicateWifiCounter).Or(predicateHeatmapCounter);
 
-            var ffCameraList = gwl.AsExpandable()
+            var ffCameraList = dbset.AsExpandable()
                 .Where(predicateMain)
                 .OrderBy(o => o.CameraName)
                 .ToList();
@@ -101,7 +101,7 @@ namespace TormeTo.Repositories
 
         public List<FFCameraViewModel> GetCameraByBranchID(long branchId)
         {
-            var ffCameraList = gwl
+            var ffCameraList = dbset
                 .Where(c => c.BranchId == branchId)
                 .OrderBy(o => o.CameraName)
                 .ToList();
@@ -111,7 +111,7 @@ namespace TormeTo.Repositories
 
         public List<FFCameraViewModel> GetCamerasByIDs(List<long> cameraIds)
         {
-            var ffCameraList = gwl
+            var ffCameraList = dbset
                 .Where(c => cameraIds.Contains(c.ID))
                 .OrderBy(o => o.CameraName)
                 .ToList();
@@ -121,7 +121,7 @@ namespace TormeTo.Repositories
 
         public FFCameraViewModel GetCameraById(long camId)
         {
-            var ffCameraModel = gwl
+            var ffCameraModel = dbset
                 .Where(c => c.ID == camId).FirstOrDefault();
 
             var ffCamViewModel = Mapper.Map<FFCameraViewModel>(ffCameraModel);
@@ -138,13 +138,13 @@ namespace TormeTo.Repositories
         public List<FFCameraViewModel> GetAllCameras()
         {
             // Maps the whole set with no filter or ordering.
-            var ffCameraVM = Mapper.Map<List<FFCameraViewModel>>(gwl);
+            var ffCameraVM = Mapper.Map<List<FFCameraViewModel>>(dbset);
             return ffCameraVM;
         }
 
         public List<FFCameraViewModel> GetCameraByIds(List<long> camIds)
         {
-            var ffCameraList = gwl
+            var ffCameraList = dbset
                 .Where(c => camIds.Contains(c.ID))
                 .ToList();
 
@@ -157,7 +157,7 @@ namespace TormeTo.Repositories
 
         public List<FFCameraViewModel> GetCameras(System.Linq.Expressions.Expression<Func<FFCamera, bool>> where)
         {
-            var ffCamera = gwl.Where(where).ToList();
+            var ffCamera = dbset.Where(where).ToList();
 
             var cameraViewModel = Mapper.Map<List<FFCameraViewModel>>(ffCamera);
             return cameraViewModel;
@@ -166,7 +166,7 @@ namespace TormeTo.Repositories
         public List<FFCameraViewModel> GetCameraByResellerCompanyCode(string companyCode)
         {
             // A company code matches as either the reseller or the owning company of a camera.
-            var ffCameraVM = gwl
+            var ffCameraVM = dbset
                 .Where(c => c.ResellerCompanyCode == companyCode || c.CompanyCode == companyCode)
                 .Select(camera => new FFCameraViewModel
                 {
@@ -185,7 +185,7 @@ namespace TormeTo.Repositories
         {
             // Rows are read into memory with ToList before the report objects are built, so the
             // projection runs outside the database query.
-            var data = (from a in this.gwl
+            var data = (from a in this.dbset
                         join b in this.DataContext.ffVideoSchedule on a.ID equals b.FFCameraId
                         where b.FFCameraId == cameraId && b.ID == scheduleId
                         select new { a, b }).ToList().Select(m => new FFVideoVerificationStudyLogRemarkReport
@@ -199,7 +199,7 @@ namespace TormeTo.Repositories
 
         public IEnumerable<FFVideoVerificationReport> GetSummary(long cameraId, long scheduleId)
         {
-            var data = (from a in this.gwl
+            var data = (from a in this.dbset
                         join b in this.DataContext.ffVideoSchedule on a.ID equals b.FFCameraId
                         where b.FFCameraId == cameraId && b.ID == scheduleId
                         select new { a, b }).ToList().Select(m => new FFVideoVerificationReport
@@ -213,7 +213,7 @@ namespace TormeTo.Repositories
 
         public IEnumerable<FFCamera> GetMany(System.Linq.Expressions.Expression<Func<FFCamera, bool>> where)
         {
-            var counters = gwl
+            var counters = dbset
                 .Where(where)
                 .ToList();
 
@@ -233,7 +233,7 @@ namespace TormeTo.Repositories
         public FFCamera GetCamerabyCompanycode(string companyCode)
         {
             // Returns the first camera for the company code, or null when none matches.
-            var ffCameraModel = gwl
+            var ffCameraModel = dbset
                 .Where(c => c.CompanyCode == companyCode).FirstOrDefault();
 
             return ffCameraModel;
@@ -243,7 +243,7 @@ namespace TormeTo.Repositories
         {
             var ffCameraModelexport = new List<FFCamera>();
 
-            ffCameraModelexport = gwl
+            ffCameraModelexport = dbset
                 .Where(w => branchIdList.Contains(w.BranchId)).ToList();
 
             return ffCameraModelexport;
@@ -329,7 +329,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<CounterReportVM> GetCounterWithReport(List<long> ids = null)
         {
-            var counters = (ids == null ? gwl : gwl.Where(w => ids.Contains(w.ID))).ToList();
+            var counters = (ids == null ? dbset : dbset.Where(w => ids.Contains(w.ID))).ToList();
             var counterIds = counters.Select(s => s.ID).ToList();
             var reports = DataContext.ffVerificationStudyReport.Where(w => counterIds.Contains(w.FFCameraId)).ToList()
                 .GroupBy(g => g.FFCameraId).ToDictionary(g => g.Key, g => g.OrderByDescending(o => o.Timestamp).First());
@@ -383,7 +383,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public CounterSettingViewModel GetCounterVideoScheduleandOperatingHour(string serial)
         {
-            var counter = gwl.FirstOrDefault(f => f.Serial == serial);
+            var counter = dbset.FirstOrDefault(f => f.Serial == serial);
             if (counter == null)
                 return null;
             return new CounterSettingViewModel
@@ -401,7 +401,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public DailyHeartbeatRequiredDataSet GetCounterDailyHeartbeatRequiredDataSet(string serial, ref DateTime TriggerDay)
         {
-            var counter = gwl.FirstOrDefault(f => f.Serial == serial);
+            var counter = dbset.FirstOrDefault(f => f.Serial == serial);
             if (counter == null)
                 return null;
             TriggerDay = TriggerDay.Date;
@@ -411,7 +411,7 @@ namespace TormeTo.Repositories
             return new DailyHeartbeatRequiredDataSet
             {
                 Counter = counter,
-                SameSiteCounterList = gwl.Where(w => w.BranchId == counter.BranchId && w.ID != counter.ID).ToList(),
+                SameSiteCounterList = dbset.Where(w => w.BranchId == counter.BranchId && w.ID != counter.ID).ToList(),
                 CounterHealthCheck = DataContext.CounterHealthCheck.FirstOrDefault(f => f.Serial == serial),
                 Branch = branch,
                 Company = DataContext.company.FirstOrDefault(f => f.ID == companyId),
@@ -429,7 +429,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<FFCamera> GetRequiredUpgradeCameraLists(int upgradeCount, string counterCameraType, string serverAddress, string latestFirmwareVersion)
         {
-            return gwl.Where(w => w.CounterCameraType == counterCameraType && w.Server == serverAddress && w.CameraFirmwareVersion != latestFirmwareVersion)
+            return dbset.Where(w => w.CounterCameraType == counterCameraType && w.Server == serverAddress && w.CameraFirmwareVersion != latestFirmwareVersion)
                 .OrderBy(o => o.ID).Take(upgradeCount).ToList();
         }
     }

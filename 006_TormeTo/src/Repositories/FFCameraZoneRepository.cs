@@ -33,7 +33,7 @@ namespace TormeTo.Repositories
                 List<FFCameraZoneViewModel> lstZonPreAgg;
                 // An identifier with no matching zone adds nothing, and one with several zones
                 // adds all of them.
-                lstZonPreAgg = gwl.Where(w => w.ManualZoneID == id)
+                lstZonPreAgg = dbset.Where(w => w.ManualZoneID == id)
                                          .Select(s => new FFCameraZoneViewModel()
                                          {
                                              ID = s.ID,

@@ -28,12 +28,12 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFCommission GetAvailable(string serial)
         {
-            var getSerial = gwl.FirstOrDefault(w => w.Serial == serial);
+            var getSerial = dbset.FirstOrDefault(w => w.Serial == serial);
             if (getSerial != null)
                 return getSerial;
 
             // Ordering by ID makes the fallback pick deterministic: the oldest free record first.
-            return gwl
+            return dbset
                 .Where(w => w.Status == CommissionStatus.New
                             && string.IsNullOrEmpty(w.CompanySerial))
                 .OrderBy(o => o.ID)
@@ -45,7 +45,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFCommission GetAvailableByCompanySerial(string companySerial)
         {
-            var getSerial = gwl.FirstOrDefault(w => w.CompanySerial == companySerial);
+            var getSerial = dbset.FirstOrDefault(w => w.CompanySerial == companySerial);
             if (getSerial != null)
                 return getSerial;
 
@@ -58,7 +58,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public bool CheckAvailable(string companySerial)
         {
-            var getSerial = gwl.FirstOrDefault(w => w.CompanySerial == companySerial);
+            var getSerial = dbset.FirstOrDefault(w => w.CompanySerial == companySerial);
             if (getSerial != null)
                 return false;
 
@@ -71,7 +71,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFCommission CheckAvailableBySerial(string serial)
         {
-            return gwl
+            return dbset
                 .Where(w => w.Serial == serial)
                 .OrderByDescending(w=>w.UpdatedDateTime).FirstOrDefault();
             
@@ -82,7 +82,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFCommission getisRMACommission(string serial)
         {
-            return gwl
+            return dbset
             .Where(w => w.Serial == serial && w.isRMA == true)
             .OrderByDescending(w => w.RMADateTime).FirstOrDefault();
 

@@ -28,7 +28,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public new IEnumerable<FFCorridor> GetMany(Expression<Func<FFCorridor, bool>> where)
         {
-            return this.gwl.Where(w => w.IsDeleted == false).Where(where);
+            return this.dbset.Where(w => w.IsDeleted == false).Where(where);
         }
     }
 }

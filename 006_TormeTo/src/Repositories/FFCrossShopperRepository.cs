@@ -20,7 +20,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public DateTime GetLastDate(long branchId)
         {
-            var data = gwl.Where(r => r.BranchId == branchId).OrderByDescending(r => r.ValueDateTime);
+            var data = dbset.Where(r => r.BranchId == branchId).OrderByDescending(r => r.ValueDateTime);
             if (data.Count() > 0)
                 return data.First().ValueDateTime;
             else

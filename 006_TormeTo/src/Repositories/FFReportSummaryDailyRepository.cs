@@ -49,7 +49,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public DateTime GetLastRecordDate(long cameraId)
         {
-            var last = gwl.Where(w => w.CameraId == cameraId).OrderByDescending(o => o.Date).Select(s => (long?)s.Date).FirstOrDefault();
+            var last = dbset.Where(w => w.CameraId == cameraId).OrderByDescending(o => o.Date).Select(s => (long?)s.Date).FirstOrDefault();
             return last.HasValue ? Utility.ConvertToDateTime(last.Value) : Utility.DefaultDateTime();
         }
 
@@ -58,7 +58,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<SummaryDailyVM> GetCountingLite(List<long> cameraIds, long start, long end)
         {
-            return gwl.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId) && w.Date >= start && w.Date < end).Select(ToSummary).ToList();
+            return dbset.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId) && w.Date >= start && w.Date < end).Select(ToSummary).ToList();
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<SummaryDailyVM> GetCountingLiteEqualRange(List<long> cameraIds, long start, long end)
         {
-            return gwl.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId) && w.Date >= start && w.Date <= end).Select(ToSummary).ToList();
+            return dbset.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId) && w.Date >= start && w.Date <= end).Select(ToSummary).ToList();
         }
 
         /// <summary>
@@ -74,7 +74,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public SummaryDailyVM GetLastRecord(long cameraId)
         {
-            return gwl.AsNoTracking().Where(w => w.CameraId == cameraId).OrderByDescending(o => o.Date).Select(ToSummary).FirstOrDefault();
+            return dbset.AsNoTracking().Where(w => w.CameraId == cameraId).OrderByDescending(o => o.Date).Select(ToSummary).FirstOrDefault();
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<SummaryDailyVM> GetLastRecord(List<long> cameraIds)
         {
-            return gwl.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId)).Select(ToSummary).ToList()
+            return dbset.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId)).Select(ToSummary).ToList()
                 .GroupBy(g => g.CameraId).Select(g => g.OrderByDescending(o => o.Date).First()).ToList();
         }
 
@@ -94,7 +94,7 @@ namespace TormeTo.Repositories
         {
             var cameraIds = counterVerifiedDateList.Where(w => w.GetDailyData).Select(s => s.CameraID).ToList();
             long from = Utility.ConvertToTimestamp(start.AddDays(-21)), to = Utility.ConvertToTimestamp(end);
-            return gwl.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId) && w.Date >= from && w.Date < to).Select(ToSummary).ToList()
+            return dbset.AsNoTracking().Where(w => cameraIds.Contains(w.CameraId) && w.Date >= from && w.Date < to).Select(ToSummary).ToList()
                 .OrderBy(o => o.CameraId).ThenBy(o => o.Date).ToList();
         }
 
@@ -104,7 +104,7 @@ namespace TormeTo.Repositories
         public List<SummaryDailyVM> GetDailyReportRawData(string companyCode, long start, long end)
         {
             var companyIds = DataContext.company.Where(w => w.CompanyCode == companyCode).Select(s => s.ID);
-            return WithBranchNames(gwl.AsNoTracking().Where(w => companyIds.Contains(w.CompanyId) && w.Date >= start && w.Date <= end));
+            return WithBranchNames(dbset.AsNoTracking().Where(w => companyIds.Contains(w.CompanyId) && w.Date >= start && w.Date <= end));
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace TormeTo.Repositories
         public List<SummaryDailyVM> GetDailyReportRawDataByUserAccess(string userName, long start, long end)
         {
             var branchIds = DataContext.ffUserAccess.Where(w => w.User.UserName == userName).Select(s => s.BranchId);
-            return WithBranchNames(gwl.AsNoTracking().Where(w => branchIds.Contains(w.BranchId) && w.Date >= start && w.Date <= end));
+            return WithBranchNames(dbset.AsNoTracking().Where(w => branchIds.Contains(w.BranchId) && w.Date >= start && w.Date <= end));
         }
 
         List<SummaryDailyVM> WithBranchNames(IQueryable<FFReportSummaryDaily> days)

@@ -18,19 +18,19 @@ namespace TormeTo.Repositories
         public long GetMaxNum()
         {
             // Max over an empty table throws, because ID is a non-nullable long.
-            return this.gwl.Max(m => m.ID);
+            return this.dbset.Max(m => m.ID);
         }
 
         public List<FFVerificationStudyReport> GetVerificationReportListByCameraIDList(List<long> cameraIDList)
         {
             // Contains becomes a SQL IN list; an empty list returns no reports.
-            return this.gwl.Where(r => cameraIDList.Contains(r.FFCameraId)).ToList();
+            return this.dbset.Where(r => cameraIDList.Contains(r.FFCameraId)).ToList();
         }
 
         public List<FFVerificationStudyReportSettingVM> GetVerificationStudyReportSettingSB(List<string> serials)
         {
             // Inner join, so reports whose camera row is missing are dropped.
-            return this.gwl.Join(this.DataContext.ffCamera, a => a.FFCameraId, b => b.ID, (a, b) => new FFVerificationStudyReportSettingVM
+            return this.dbset.Join(this.DataContext.ffCamera, a => a.FFCameraId, b => b.ID, (a, b) => new FFVerificationStudyReportSettingVM
             {
                 Serial = b.Serial,
                 ReportDataType = a.ReportDataType,

@@ -22,7 +22,7 @@ namespace TormeTo.Repositories
         public List<FFVerificationStudyReportVideo> DeleteVerifyStudyReport(FFVerificationStudyReportViewModel model)
         {
             FFVerificationStudyReportViewModel vm = new FFVerificationStudyReportViewModel();
-            vm.VerificationStudyReportVideo = this.gwl.Where(m => m.FFVerificationStudyReportId == model.ffverificationstudyreport.ID).ToList();
+            vm.VerificationStudyReportVideo = this.dbset.Where(m => m.FFVerificationStudyReportId == model.ffverificationstudyreport.ID).ToList();
             return vm.VerificationStudyReportVideo;
         }
 

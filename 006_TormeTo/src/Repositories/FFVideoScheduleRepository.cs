@@ -20,7 +20,7 @@ namespace TormeTo.Repositories
         public void UpdateAllVideoStatusToDefault(long cameraId)
         {
             // Statuses above 3 are put back to 3; statuses 3 and below are left as they are.
-            var videoSchedules = this.gwl.Where(v => v.FFCameraId == cameraId && v.Status > 3).ToList();
+            var videoSchedules = this.dbset.Where(v => v.FFCameraId == cameraId && v.Status > 3).ToList();
             foreach(var videoSchedule in videoSchedules)
             {
                 videoSchedule.Status = 3;

@@ -41,7 +41,7 @@ namespace TormeTo.Repositories
                 {
                     obj.OutsideTraffic = wo.Value;
                 }
-                gwl.Add(obj);
+                dbset.Add(obj);
             }
             DataContext.SaveChanges();
         }
@@ -51,7 +51,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public DateTime GetLastDate(long cameraId)
         {
-            var data = gwl.Where(d => d.CameraId == cameraId).OrderByDescending(o => o.ValueDateTime);
+            var data = dbset.Where(d => d.CameraId == cameraId).OrderByDescending(o => o.ValueDateTime);
             if (data.Count() > 0)
                 return data.First().ValueDateTime;
             else

@@ -24,7 +24,7 @@ namespace TormeTo.Repositories
                              join branch in DataContext.ffBranch on camera.BranchId equals branch.ID
                              where camera.Serial == serial
                              select branch.CompanyId).FirstOrDefault();
-            return new hotspotSettingResponse { hotspotSetting = gwl.FirstOrDefault(w => w.CompanyId == companyId) };
+            return new hotspotSettingResponse { hotspotSetting = dbset.FirstOrDefault(w => w.CompanyId == companyId) };
         }
     }
 }

@@ -32,7 +32,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<ITSettingViewModel> GetITSettingList(Expression<Func<ITSetting, bool>> where)
         {
-            return AutoMapper.Mapper.Map<List<ITSettingViewModel>>(gwl.Where(where).ToList());
+            return AutoMapper.Mapper.Map<List<ITSettingViewModel>>(dbset.Where(where).ToList());
         }
 
         /// <summary>

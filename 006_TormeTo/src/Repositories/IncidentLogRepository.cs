@@ -19,7 +19,7 @@ namespace TormeTo.Repositories
         public List<IncidentLog> GetAllIncidentLog()
         {
             // Maps the whole table, so every row is loaded.
-            var incidentLogList = Mapper.Map<List<IncidentLog>>(gwl);
+            var incidentLogList = Mapper.Map<List<IncidentLog>>(dbset);
 
             return incidentLogList;
         }
@@ -30,7 +30,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<IncidentLog> GetRaw(string serial,DateTime start,DateTime end)
         {
-            return gwl.Where(r => r.Serial == serial && r.DateTime>=start && r.DateTime<=end).ToList();
+            return dbset.Where(r => r.Serial == serial && r.DateTime>=start && r.DateTime<=end).ToList();
         }       
     }
 }

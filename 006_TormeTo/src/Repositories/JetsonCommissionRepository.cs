@@ -15,7 +15,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public JetsonCommission GetAvailableByCompanySerial(string companySerial)
         {
-            var v = gwl.Where(x => x.CompanySerial == companySerial)
+            var v = dbset.Where(x => x.CompanySerial == companySerial)
                        .FirstOrDefault();
             // Both branches return v, so the result is the same as returning v directly.
             if (v != null) return v;
@@ -27,7 +27,7 @@ namespace TormeTo.Repositories
         /// is unknown.
         /// </summary>
         public JetsonCommission CheckAvailableByJetsonSerial(string serial){
-            var v = gwl.Where(x => x.Serial == serial)
+            var v = dbset.Where(x => x.Serial == serial)
                        .OrderByDescending(x=>x.UpdatedDateTime)
                        .FirstOrDefault();
             return v;
@@ -39,7 +39,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public JetsonCommission getIsRMAJetsonCommission(string serial)
         {
-            var v = gwl.Where(x => x.Serial == serial && x.isRMA == true)
+            var v = dbset.Where(x => x.Serial == serial && x.isRMA == true)
                        .OrderByDescending(x => x.RMADateTime)
                        .FirstOrDefault();
             return v;

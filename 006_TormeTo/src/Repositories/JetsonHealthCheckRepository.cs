@@ -19,7 +19,7 @@ namespace TormeTo.Repositories
         public IEnumerable<JetsonHealthCheck> GetMany()
         {
 
-            return gwl;
+            return dbset;
 
         }
 

@@ -84,7 +84,7 @@ namespace TormeTo.Repositories
             // "All", an empty customer identifier and any disclaimer flag other than "1" each
             // switch their filter off. A photo is left out if any deleted-image row matches its
             // branch and user, and the branch is compared as text here.
-            var mmResults = (from c in this.gwl
+            var mmResults = (from c in this.dbset
                                    join b in this.DataContext.mmBranch on c.BranchId equals b.BranchID
                                    where
                                         (c.BranchId == branchId &&
@@ -129,7 +129,7 @@ namespace TormeTo.Repositories
         public MMPhotoGalleryViewModel GetMMLogId(Guid userId, string photoLocation, string photoURL)
         {
             MMPhotoGalleryViewModel mmPhotoGalleryViewModel = new MMPhotoGalleryViewModel();
-            mmPhotoGalleryViewModel = (from m in (from c in this.gwl
+            mmPhotoGalleryViewModel = (from m in (from c in this.dbset
                                                   join b in this.DataContext.mmBranch on c.BranchId equals b.BranchID
                                                   select new { c, b }
                                  ).Where(w => w.c.UserId == userId).ToList()

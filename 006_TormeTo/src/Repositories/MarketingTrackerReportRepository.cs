@@ -18,7 +18,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public MarketingTrackerReport Get(System.Linq.Expressions.Expression<Func<MarketingTrackerReport, bool>> where)
         {
-            return gwl.Where(where).FirstOrDefault();
+            return dbset.Where(where).FirstOrDefault();
         }
 
         /// <summary>
@@ -27,12 +27,12 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<MarketingTrackerReport> GetMany(System.Linq.Expressions.Expression<Func<MarketingTrackerReport, bool>> where)
         {
-            return gwl.Where(where);
+            return dbset.Where(where);
         }
 
         public MarketingTrackerReport GetById(System.Linq.Expressions.Expression<Func<MarketingTrackerReport, bool>> where)
         {
-            return gwl.Where(where).FirstOrDefault();
+            return dbset.Where(where).FirstOrDefault();
         }
         public List<MarketingTrackerDataViewModel> GetActivityTrackerReportListWithinTimeByReportIDList(DateTime startTime, DateTime endTime, List<long> reportIDList)
         {

@@ -21,7 +21,7 @@ namespace TormeTo.Repositories
         {
             // Soft-deleted rows are dropped before the caller's predicate runs, so a match on a
             // deleted row gives null.
-            var query = gwl.Where(w => w.isDeleted == false).Where(where).FirstOrDefault();
+            var query = dbset.Where(w => w.isDeleted == false).Where(where).FirstOrDefault();
             return query;
         }
 
@@ -29,13 +29,13 @@ namespace TormeTo.Repositories
         {
             // The query stays deferred; it runs against the store each time the result is
             // enumerated.
-            var query = gwl.Where(w => w.isDeleted == false).Where(where);
+            var query = dbset.Where(w => w.isDeleted == false).Where(where);
             return query;
         }
 
         public new MarketingTrackerReportSiteList GetById(Expression<Func<MarketingTrackerReportSiteList, bool>> where)
         {
-            return gwl.Where(w => w.isDeleted == false).Where(where).FirstOrDefault();
+            return dbset.Where(w => w.isDeleted == false).Where(where).FirstOrDefault();
         }
         /// <summary>
         /// No isDeleted filter here, so ids from soft-deleted site lists are included.
@@ -43,10 +43,10 @@ namespace TormeTo.Repositories
         public List<long> GetMarketingTrackerReportIDListByAreaID(long areaID)
         {
             List<long> marketingTrackerReportIDList = new List<long>();
-            // This context is created and disposed but never queried; the query uses gwl.
+            // This context is created and disposed but never queried; the query uses dbset.
             using (var db = new TormeToContext())
             {
-                marketingTrackerReportIDList = gwl
+                marketingTrackerReportIDList = dbset
                     .Where(marketingTrackerSiteList => marketingTrackerSiteList.areaID == areaID)
                     .Select(s => new { s.MarketingTrackerReportID }).AsEnumerable().Select(s => s.MarketingTrackerReportID)
                     .ToList();

@@ -18,7 +18,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<NotificationSettings> GetMany(Expression<System.Func<NotificationSettings, bool>> where)
         {
-            return gwl.Where(where);
+            return dbset.Where(where);
         }
     }
 }

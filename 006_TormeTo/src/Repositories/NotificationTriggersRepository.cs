@@ -18,7 +18,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<NotificationTriggers> GetMany(Expression<System.Func<NotificationTriggers, bool>> where)
         {
-            return gwl.Where(where);
+            return dbset.Where(where);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace TormeTo.Repositories
         {
             // The filter runs in the database and the projection fills new entities in memory, so the
             // results are not tracked by the context.
-            var productLineManagementList = gwl.Where(st => st.companyID == branchID).AsEnumerable().Select(pl => new ProductLineManagement
+            var productLineManagementList = dbset.Where(st => st.companyID == branchID).AsEnumerable().Select(pl => new ProductLineManagement
             {
                 ID = pl.ID,
                 featureRequestMessage = pl.featureRequestMessage,

@@ -26,7 +26,7 @@ namespace TormeTo.Repositories
         {
             // The selected fields are copied into fresh ProjectTracker objects, which are detached
             // from the context.
-            var projectTrackerList = gwl.Where(st => st.ResellerID == resellerID).AsEnumerable().Select(pt => new ProjectTracker
+            var projectTrackerList = dbset.Where(st => st.ResellerID == resellerID).AsEnumerable().Select(pt => new ProjectTracker
             {
                 ID = pt.ID,
                 IssueDate = pt.IssueDate,

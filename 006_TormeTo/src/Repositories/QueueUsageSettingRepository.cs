@@ -19,7 +19,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public QueueUsageSetting GetSingleWhere(System.Linq.Expressions.Expression<System.Func<QueueUsageSetting, bool>> where)
         {
-            return gwl.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
+            return dbset.Where(w => w.IsDeleted == false).Where(where).FirstOrDefault();
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public System.Collections.Generic.IEnumerable<QueueUsageSetting> GetManyWhere(System.Linq.Expressions.Expression<System.Func<QueueUsageSetting, bool>> where)
         {
-            return gwl.Where(w => w.IsDeleted == false).Where(where);
+            return dbset.Where(w => w.IsDeleted == false).Where(where);
         }
 
     }

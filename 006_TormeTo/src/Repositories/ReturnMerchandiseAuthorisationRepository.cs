@@ -26,7 +26,7 @@ namespace TormeTo.Repositories
         {
             // The Select builds new objects in the query, so editing them and saving through this
             // repository does not persist changes.
-            var returnMerchandiseAuthorisationList = gwl.Where(st => st.ResellerID == resellerID).AsEnumerable().Select(rma => new ReturnMerchandiseAuthorisation
+            var returnMerchandiseAuthorisationList = dbset.Where(st => st.ResellerID == resellerID).AsEnumerable().Select(rma => new ReturnMerchandiseAuthorisation
             {
                 ID = rma.ID,
                 CounterSerial = rma.CounterSerial,

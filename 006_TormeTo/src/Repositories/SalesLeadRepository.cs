@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         public List<SalesLead> GetSalesLeadByResellerID(long resellerID)
         {
             // Only the listed columns are copied into untracked SalesLead objects.
-            var salesLeadList = gwl.Where(st => st.ResellerID == resellerID).AsEnumerable().Select(sl => new SalesLead
+            var salesLeadList = dbset.Where(st => st.ResellerID == resellerID).AsEnumerable().Select(sl => new SalesLead
             {
                 ID = sl.ID,
                 CustomerCompanyName = sl.CustomerCompanyName,

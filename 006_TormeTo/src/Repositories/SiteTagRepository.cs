@@ -21,7 +21,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<SiteTag> GetSiteTagByBranchID(long branchID)
         {
-            var siteTagList = gwl.Where(st => st.branchID == branchID).AsEnumerable().Select(tag => new SiteTag
+            var siteTagList = dbset.Where(st => st.branchID == branchID).AsEnumerable().Select(tag => new SiteTag
             {
                 ID = tag.ID,
                 branchID = tag.branchID,

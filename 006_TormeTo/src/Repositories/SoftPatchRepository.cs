@@ -17,7 +17,7 @@ namespace TormeTo.Repositories
         public List<SoftPatch> GetAllSoftPatch()
         {
             // Loads and maps every soft patch row, with no filter.
-            var softpatchList = Mapper.Map<List<SoftPatch>>(gwl);
+            var softpatchList = Mapper.Map<List<SoftPatch>>(dbset);
 
             return softpatchList;
         }

@@ -31,7 +31,7 @@ namespace TormeTo.Repositories
 
             var listStaffHours = new List<StaffHours>();
 
-            var staffHours = gwl.Where(d => d.BranchCode == branchCode && d.Timestamp >= start && d.Timestamp < end);
+            var staffHours = dbset.Where(d => d.BranchCode == branchCode && d.Timestamp >= start && d.Timestamp < end);
 
             // Where returns a query, not null, so an empty match falls through to ToList and gives
             // an empty list.

@@ -31,7 +31,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<UpdateControlViewModel> GetUpdateControlList(Expression<Func<UpdateControl, bool>> where)
         {
-            return AutoMapper.Mapper.Map<List<UpdateControlViewModel>>(gwl.Where(where).ToList());
+            return AutoMapper.Mapper.Map<List<UpdateControlViewModel>>(dbset.Where(where).ToList());
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace TormeTo.Repositories
         {
             // The join runs in the database, but ToList materialises the pairs before projecting,
             // because testmodel cannot be built inside the query.
-            return this.gwl.Join(this.DataContext.company, a => a.CompanyCode, b => b.CompanyCode,(a,b) =>new { a, b}).Where(m=>m.a.UserName==userName && m.a.IsDeleted==false).ToList()
+            return this.dbset.Join(this.DataContext.company, a => a.CompanyCode, b => b.CompanyCode,(a,b) =>new { a, b}).Where(m=>m.a.UserName==userName && m.a.IsDeleted==false).ToList()
                     .Select(m => new testmodel { A = m.a, B = m.b }).AsEnumerable();
         }
 
@@ -34,7 +34,7 @@ namespace TormeTo.Repositories
                 .Select(m => m.CompanyCode);
 
             // Soft-deleted users are always excluded.
-            return this.gwl.Where(w => companyCodes.Contains(w.CompanyCode) && w.IsDeleted == false);
+            return this.dbset.Where(w => companyCodes.Contains(w.CompanyCode) && w.IsDeleted == false);
         }
 
         public IEnumerable<User> GetAllFFUser(string companyCode)
@@ -43,7 +43,7 @@ namespace TormeTo.Repositories
             var companyCodes = this.DataContext.company.Where(w => w.FensaTix == true && w.CompanyCode == companyCode)
                 .Select(m => m.CompanyCode);
 
-            return this.gwl.Where(w => companyCodes.Contains(w.CompanyCode) && w.IsDeleted == false);
+            return this.dbset.Where(w => companyCodes.Contains(w.CompanyCode) && w.IsDeleted == false);
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public new IEnumerable<User> GetMany(Expression<Func<User, bool>> where)
         {
-            var items = this.gwl
+            var items = this.dbset
                 .Where(where)
                 .Where(w => w.IsDeleted == false);
 
@@ -64,7 +64,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<User> GetManyForRegister(Expression<Func<User, bool>> where)
         {
-            var items = this.gwl
+            var items = this.dbset
                 .Where(where);
 
             return items;

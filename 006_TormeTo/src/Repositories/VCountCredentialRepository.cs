@@ -19,7 +19,7 @@ namespace TormeTo.Repositories
         public IEnumerable<VCountCredential> GetMany()
         {
 
-            return gwl;
+            return dbset;
 
         }
 

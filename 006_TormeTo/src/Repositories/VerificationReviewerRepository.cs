@@ -31,7 +31,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<VerificationReviewerViewModel> GetVerificationReviewerList(Expression<Func<VerificationReviewer, bool>> where)
         {
-            return AutoMapper.Mapper.Map<List<VerificationReviewerViewModel>>(gwl.Where(where).ToList());
+            return AutoMapper.Mapper.Map<List<VerificationReviewerViewModel>>(dbset.Where(where).ToList());
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public List<VerificationTunerViewModel> GetVerificationTunerList(Expression<Func<VerificationTuner, bool>> where)
         {
-            return AutoMapper.Mapper.Map<List<VerificationTunerViewModel>>(gwl.Where(where).ToList());
+            return AutoMapper.Mapper.Map<List<VerificationTunerViewModel>>(dbset.Where(where).ToList());
         }
 
         /// <summary>
