@@ -17,12 +17,6 @@ namespace TormeTo.Infrastructure
         protected readonly IDbSet<T> dbset;
 
         /// <summary>
-        /// The same DbSet under the names the repositories read it by.
-        /// </summary>
-        protected IDbSet<T> dbSet => dbset;
-        protected IDbSet<T> DbSet => dbset;
-
-        /// <summary>
         /// Memanggil Database Factory
         /// </summary>
         protected IDatabaseFactory DatabaseFactory

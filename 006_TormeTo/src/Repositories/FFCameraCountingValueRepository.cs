@@ -25,7 +25,7 @@ namespace TormeTo.Repositories
         {
             // TruncateTime compares dates only, so dateTo at 10:00 still takes that whole day; an
             // empty cameraIds list gives no rows.
-            var _data = (from c in dbSet
+            var _data = (from c in dbset
                         where cameraIds.Contains(c.CameraId) &&
                         DbFunctions.TruncateTime(c.ValueDateTime) >= DbFunctions.TruncateTime(dateFrom) &&
                         DbFunctions.TruncateTime(c.ValueDateTime) <= DbFunctions.TruncateTime(dateTo)

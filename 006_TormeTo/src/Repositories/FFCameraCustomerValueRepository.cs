@@ -21,7 +21,7 @@ namespace TormeTo.Repositories
             // TruncateTime compares by calendar day in the database, so records at any time on
             // endDate are still included. Only the date parts of startDate and endDate should be
             // set.
-            var customerData = this.DbSet.Where(d => System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) >= startDate && System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) <= endDate && d.CameraId == cameraId).ToList();
+            var customerData = this.dbset.Where(d => System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) >= startDate && System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) <= endDate && d.CameraId == cameraId).ToList();
 
             // This groups the records into one entry per calendar day. Each entry holds that day's
             // distinct MACs.
@@ -38,7 +38,7 @@ namespace TormeTo.Repositories
                 // The visitor list is sent to the database as an IN list, so there is one query
                 // per day. The window is the seven days before the day and excludes the day
                 // itself.
-                visitorLastWeek = this.DbSet.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && item.visitor.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
+                visitorLastWeek = this.dbset.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && item.visitor.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
                 returningCustomerData.VisitedLastWeek = visitorLastWeek.Count;
 
                 start = item.date.Date.AddMonths(-1);
@@ -48,7 +48,7 @@ namespace TormeTo.Repositories
                 var temp = item.visitor.Where(c => !visitorLastWeek.Contains(c));
                 // This window runs from one month back up to seven days back. It ends where the
                 // last-week window starts, so the two windows do not overlap.
-                var visitorLastMonth = this.DbSet.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && temp.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
+                var visitorLastMonth = this.dbset.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && temp.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
                 returningCustomerData.VisitedLastMonth = visitorLastMonth.Count;
 
                 // The two buckets are disjoint subsets of the day's visitors, so New is never
@@ -71,7 +71,7 @@ namespace TormeTo.Repositories
         {
             List<ReturningCustomerData> returningCustomerDataList = new List<ReturningCustomerData>();
 
-            var customerData = this.DbSet.Where(d => System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) >= startDate && System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) <= endDate && cameraIds.Contains(d.CameraId)).ToList();
+            var customerData = this.dbset.Where(d => System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) >= startDate && System.Data.Entity.DbFunctions.TruncateTime(d.ValueDateTime) <= endDate && cameraIds.Contains(d.CameraId)).ToList();
 
             // This groups by camera and calendar day, so each camera yields one entry per day. Its
             // date is taken from the first record in the group, and its visitors are that day's
@@ -86,14 +86,14 @@ namespace TormeTo.Repositories
                 var end = item.date.Date;
                 returningCustomerData.TotalCount = item.visitor.Count();
                 List<string> visitorLastWeek;
-                visitorLastWeek = this.DbSet.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && item.visitor.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
+                visitorLastWeek = this.dbset.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && item.visitor.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
                 returningCustomerData.VisitedLastWeek = visitorLastWeek.Count;
 
                 start = item.date.Date.AddMonths(-1);
                 end = item.date.Date.AddDays(-7);
                 // This applies the same exclusion as the single-camera overload, but inside the
                 // query.
-                var visitorLastMonth = this.DbSet.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && item.visitor.Contains(c.MAC) && !visitorLastWeek.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
+                var visitorLastMonth = this.dbset.Where(c => c.ValueDateTime >= start && c.ValueDateTime < end && item.visitor.Contains(c.MAC) && !visitorLastWeek.Contains(c.MAC)).Select(s => s.MAC).Distinct().ToList();
                 returningCustomerData.VisitedLastMonth = visitorLastMonth.Count;
 
                 returningCustomerData.New = returningCustomerData.TotalCount - returningCustomerData.VisitedLastWeek - returningCustomerData.VisitedLastMonth;
@@ -113,8 +113,8 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFCameraCustomerValue GetFirstData()
         {
-            if (this.DbSet.Count() > 0)
-                return this.DbSet.OrderBy(o => o.ValueDateTime).Take(1).FirstOrDefault();
+            if (this.dbset.Count() > 0)
+                return this.dbset.OrderBy(o => o.ValueDateTime).Take(1).FirstOrDefault();
             else
                 return null;
         }

@@ -17,7 +17,7 @@ namespace TormeTo.Repositories
         public List<FFCameraVersion> GetAllCameraVersion()
         {
             // Mapping the set reads every row of the table into memory; no filter is applied.
-            List<FFCameraVersion> _data =  Mapper.Map<List<FFCameraVersion>>(this.dbSet);
+            List<FFCameraVersion> _data =  Mapper.Map<List<FFCameraVersion>>(this.dbset);
             return _data;
         }
     }

@@ -20,7 +20,7 @@ namespace TormeTo.Repositories
         {
             // Inner join on both CompanyCode and AppId, so a task with no matching module company
             // row is dropped, and several matching rows give one result each.
-            var query = from u in dbSet
+            var query = from u in dbset
                         join mc in DataContext.mmModuleCompany on new { u.CompanyCode, u.AppId } equals new { mc.CompanyCode, mc.AppId }
                         select new { u, mc };
 

@@ -21,7 +21,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFZone Get(Expression<Func<FFZone, bool>> where)
         {
-            return dbSet
+            return dbset
                 .Where<FFZone>(w => w.IsDeleted == false)
                 .Where(where).FirstOrDefault<FFZone>();
         }
@@ -32,7 +32,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public IEnumerable<FFZone> GetMany(Expression<Func<FFZone, bool>> where)
         {
-            return dbSet
+            return dbset
                 .Where<FFZone>(w => w.IsDeleted == false)
                 .Where(where);
         }
@@ -42,7 +42,7 @@ namespace TormeTo.Repositories
         /// </summary>
         public FFZone GetById(Expression<Func<FFZone, bool>> where)
         {
-            return dbSet
+            return dbset
                 .Where<FFZone>(w => w.IsDeleted == false)
                 .Where(where).FirstOrDefault<FFZone>();
         }
