@@ -1,7 +1,7 @@
 // View models 001 reads and writes that 006 (referenced) does not hold in the shape 001 uses: 001's
 // OfflineSimSetting and TORTELIOAndCustomerFeedbackCategory add their members to 006's
 // OfflineSimSetting and FFCAndCustomerFeedbackCategory; 006's CheckRemoteReportGenerationRequestResponse
-// lists RemoteReportGeneration rows, which have no ReportSelectedDate. The others stand nowhere.
+// lists RemoteReportGeneration rows, which have no ReportSelectedDate.
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-// Log codes and status values 001 reads and found nowhere in the project. The log codes are the
+// Log codes and status values 001 reads. The log codes are the
 // isTry values Utility.LogWriter switches on: 0 failed, 1 success, 2 success-exception, 3 processing.
 namespace QuadeVia.EnumClass
 {
