@@ -206,7 +206,7 @@ namespace PredictiveAnalytics
                     branch.LastPredictionDateTime = timestamp;
                     Console.WriteLine($"{Environment.NewLine}__________ Daily branch level prediction results for branchID: {branch.ID}__________{Environment.NewLine}");
                     // Anomaly scoring only runs when a forecast was produced (the history's count
-                    // no longer tells: the prediction drops the days off from that list).
+                    // does not tell: the prediction drops the days off from that list).
                     if (isEnabledBranchDailyAnomalyDetection && branch.DataPredictionStatus == "predicted")
                     {
                         List<uint> originalData = new List<uint>();
