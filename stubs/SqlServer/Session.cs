@@ -626,8 +626,7 @@ namespace SqlServerStandIn
             if (paren && toks[i].IsSym(")")) i++;
             while (i < toks.Count && !toks[i].Is("AS")) i++;
             var body = toks.Skip(i + 1).ToList();
-            var result = WithVars(scope, () => { returnStatus = 0; RunStatements(Translator.Split(body)); });
-            return result;
+            return WithVars(scope, () => { returnStatus = 0; RunStatements(Translator.Split(body)); });
         }
 
         object Evaluate(List<Tok> expr, List<Tok> type, object value)
