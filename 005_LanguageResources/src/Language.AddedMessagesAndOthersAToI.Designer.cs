@@ -2,7 +2,7 @@ namespace Language.Resources {
     
     
     /// <summary>
-    ///   The strings that the web app reads and the generated pieces lacked; their entries are in Language.resx.
+    ///   Further strings that the web app reads; their entries are in Language.resx.
     /// </summary>
     public partial class Language {
         
