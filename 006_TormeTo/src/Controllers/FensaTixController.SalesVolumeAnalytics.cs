@@ -26,8 +26,8 @@ namespace TormeTo.Controllers
             // end on the 3rd gives an end of the 4th, a span of 3 days. Queries pass it back with
             // AddDays(-1), so the service receives the inclusive end date the user chose.
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
-            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TotalSalesVolume";
+            string fileSuffix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + fileSuffix + "_TotalSalesVolume";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
             FFCountingHourViewModel hourCountingModel = new FFCountingHourViewModel();
@@ -118,8 +118,8 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
-            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TotalSalesVol";
+            string fileSuffix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + fileSuffix + "_TotalSalesVol";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
             FFCountingHourViewModel hourCountingModel = new FFCountingHourViewModel();
@@ -202,8 +202,8 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
-            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
+            string fileSuffix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + fileSuffix + "_TurnInRate";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
             FFCountingHourViewModel hourCountingModel = new FFCountingHourViewModel();
@@ -291,8 +291,8 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
-            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
+            string fileSuffix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + fileSuffix + "_TurnInRate";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
             FFCountingHourViewModel hourCountingModel = new FFCountingHourViewModel();
@@ -387,8 +387,8 @@ namespace TormeTo.Controllers
             {
                 var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
                 var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-                string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
-                string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
+                string fileSuffix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+                string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + fileSuffix + "_TurnInRate";
                 string path = Utility.Root() + link + ".csv";
                 string path2 = Utility.Root() + link + ".xlsx";
                 FFCountingHourViewModel hourCountingModel = new FFCountingHourViewModel();
@@ -478,8 +478,8 @@ namespace TormeTo.Controllers
         {
             var selectedFromDate = DateTime.ParseExact(startDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var selectedEndDate = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(1);
-            string x0 = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
-            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + x0 + "_TurnInRate";
+            string fileSuffix = DateTime.Now.ToString("HHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+            string link = "Fensatix\\csv\\" + selectedFromDate.ToString("yyyyMMdd") + "_" + selectedEndDate.ToString("yyyyMMdd") + "_" + fileSuffix + "_TurnInRate";
             string path = Utility.Root() + link + ".csv";
             string path2 = Utility.Root() + link + ".xlsx";
             FFCountingHourViewModel hourCountingModel = new FFCountingHourViewModel();
