@@ -415,7 +415,7 @@ namespace TormeTo.Controllers
                         int closeTimes = 0;
                         int pastFourWeeks = 0;
                         double extendedHour = 0;
-                        bool knoclax = false;
+                        bool isFractionalExtension = false;
                        // The suggested opening is the first hour whose average traffic is at least
                        // the daily mean and non-zero. After it is found, the later hours before
                        // the current opening are added to tryCountF, and the scan stops at the
@@ -481,15 +481,15 @@ namespace TormeTo.Controllers
                                            // slot 0.
                                            if (extendedHour - Math.Floor(extendedHour) == 0)
                                            {
-                                               knoclax = false; //whole number
+                                               isFractionalExtension = false; //whole number
                                            }
                                            else
                                            {
-                                               knoclax = true; //knock lax
+                                               isFractionalExtension = true; //fraction of an hour
                                            }
 
                                            int remainFind = 0;
-                                           if (knoclax)
+                                           if (isFractionalExtension)
                                            {
                                                remainFind = lastStoreHourData.missingOpportunity.FindIndex(v => v == "Remain");
                                            }
@@ -580,15 +580,15 @@ namespace TormeTo.Controllers
                                         {
                                             if (extendedHour - Math.Floor(extendedHour) == 0) //whole number
                                             {
-                                                knoclax = false; //whole number
+                                                isFractionalExtension = false; //whole number
                                             }
                                             else
                                             {
-                                                knoclax = true; //knock lax
+                                                isFractionalExtension = true; //fraction of an hour
                                             }
 
                                             int remainFind = 0;
-                                            if (knoclax)
+                                            if (isFractionalExtension)
                                             {
                                                 remainFind = lastStoreHourData.missingOpportunity.FindLastIndex(v => v == "Remain");
                                             }
