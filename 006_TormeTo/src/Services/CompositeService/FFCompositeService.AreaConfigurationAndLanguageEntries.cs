@@ -119,8 +119,7 @@ namespace TormeTo.Services.CompositeService
 
                 // The new parent's Id is found again by branch and name after the commit; the
                 // newest row with that pair is the one just inserted.
-                var newParentAreaId = areaService.GetMany(w => w.BranchId == branchId && w.Name == parentAreaName).OrderByDescending(o => o.Id).First().Id;
-                return newParentAreaId;
+                return areaService.GetMany(w => w.BranchId == branchId && w.Name == parentAreaName).OrderByDescending(o => o.Id).First().Id;
             });
 
             return await saveField;

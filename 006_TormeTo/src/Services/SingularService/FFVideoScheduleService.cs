@@ -132,8 +132,7 @@ namespace TormeTo.Services.SingularService
             // The status parameter is compared to the row's Status, so this returns the schedule
             // with the given ID only when its stored status matches, and nothing
             // otherwise.
-            var tempData = ffVideoScheduleRepository.GetMany(m => m.ID == ffVideoScheduleId && m.Status == status);
-            return tempData;
+            return ffVideoScheduleRepository.GetMany(m => m.ID == ffVideoScheduleId && m.Status == status);
 
         }
 
