@@ -43,7 +43,7 @@ namespace TormeTo.Controllers
             DateTime day = (specificDate ?? DateTime.UtcNow).Date;
             foreach (ScheduledEmail mail in mailList.Where(m => m != null))
             {
-                var generated = (mail.GenerateEmailLogs ?? new List<generateEmailLogs>()).Where(g => g.generateStatus == 1 && g.generateStatusDateTime.Date == day && File.Exists(g.GeneratedFile))
+                var generated = (mail.GenerateEmailLogs ?? new List<generateEmailLogs>()).Where(g => g.generateStatus == (int)EmailComponentStatus.Success && g.generateStatusDateTime.Date == day && File.Exists(g.GeneratedFile))
                     .OrderByDescending(o => o.generateStatusDateTime).FirstOrDefault();
                 if (generated == null)
                     continue;
