@@ -705,16 +705,12 @@ namespace TormeTo.Controllers
 
         private double GetTotalPerformanceByBranchIds(List<long> branchIds, DateTime fromDate, DateTime toDate)
         {
-            var total = dbConnection.ffCameraHourlyValue.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && branchIds.Contains(f.Camera.BranchId)).Sum(x => (double?)x.ValueIn) ?? 0;
-
-            return total;
+            return dbConnection.ffCameraHourlyValue.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && branchIds.Contains(f.Camera.BranchId)).Sum(x => (double?)x.ValueIn) ?? 0;
         }
 
         private double GetTotalPerformanceByCameraIds(List<long> cameraIds, DateTime fromDate, DateTime toDate)
         {
-            var total = dbConnection.ffCameraHourlyValue.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && cameraIds.Contains(f.CameraId)).Sum(x => (double?)x.ValueIn) ?? 0;
-
-            return total;
+            return dbConnection.ffCameraHourlyValue.Where(f => f.ValueDateTime >= fromDate && f.ValueDateTime <= toDate && cameraIds.Contains(f.CameraId)).Sum(x => (double?)x.ValueIn) ?? 0;
         }
         #endregion
 
