@@ -126,70 +126,59 @@ namespace TormeTo.Controllers {
                     storeOperatingHour.Add(branchOperatingHourViewModel);
                 }
             }
-            List<int> source1 = new List<int>();
-            List<int> source2 = new List<int>();
-            List<int> source3 = new List<int>();
-            List<int> source4 = new List<int>();
-            // flag1 is true when at least one weekday (Monday to Friday, 1 to 5) is open; flag2
-            // does the same for Saturday and Sunday (6 and 0).
-            bool flag1 = storeOperatingHour.Where(w => w.Day >= 1 && w.Day <= 5).Any(a => !a.isDayOff);
-            bool flag2 = storeOperatingHour.Where(w => w.Day == 0 || w.Day == 6).Any(a => !a.isDayOff);
+            List<int> weekdayOpeningHours = new List<int>();
+            List<int> weekdayClosingHours = new List<int>();
+            List<int> weekendOpeningHours = new List<int>();
+            List<int> weekendClosingHours = new List<int>();
+            // isOpenOnWeekdays is true when at least one weekday (Monday to Friday, 1 to 5) is
+            // open; isOpenOnWeekends does the same for Saturday and Sunday (6 and 0).
+            bool isOpenOnWeekdays = storeOperatingHour.Where(w => w.Day >= 1 && w.Day <= 5).Any(a => !a.isDayOff);
+            bool isOpenOnWeekends = storeOperatingHour.Where(w => w.Day == 0 || w.Day == 6).Any(a => !a.isDayOff);
             for (int index = 0; index < storeOperatingHour.Count<FFBranchOperatingHourViewModel>(); ++index) {
-                int hour1 = storeOperatingHour[index].StartTime.Hour;
-                int hour2 = storeOperatingHour[index].EndTime.Hour;
+                int openingHour = storeOperatingHour[index].StartTime.Hour;
+                int closingHour = storeOperatingHour[index].EndTime.Hour;
                 if (storeOperatingHour[index].Day == 0 || storeOperatingHour[index].Day == 6) {
-                    source3.Add(hour1);
-                    source4.Add(hour2);
+                    weekendOpeningHours.Add(openingHour);
+                    weekendClosingHours.Add(closingHour);
                 } else {
-                    source1.Add(hour1);
-                    source2.Add(hour2);
+                    weekdayOpeningHours.Add(openingHour);
+                    weekdayClosingHours.Add(closingHour);
                 }
             }
             // Min and Max need at least one weekday row and one weekend row in the operating
             // hours. The defaults above always give both.
-            int num3 = source1.Min<int>();
-            int num4 = source2.Max<int>();
-            int num5 = source3.Min<int>();
-            int num6 = source4.Max<int>();
-            int num7;
-            // flag3 is true, meaning show all 24 weekday hours, when the earliest opening hour
-            // equals the latest closing hour or every weekday is off. Otherwise only hours num3 to
-            // num4 are kept. flag4 follows the same rule for weekends.
-            if (num3 != num4 && flag1) {
-                num7 = 0;
-            } else {
-                num7 = 1;
-            }
-            bool flag3 = num7 != 0;
-            int num8;
-            if (num5 != num6 && flag2) {
-                num8 = 0;
-            } else {
-                num8 = 1;
-            }
-            bool flag4 = num8 != 0;
+            int weekdayEarliestOpening = weekdayOpeningHours.Min<int>();
+            int weekdayLatestClosing = weekdayClosingHours.Max<int>();
+            int weekendEarliestOpening = weekendOpeningHours.Min<int>();
+            int weekendLatestClosing = weekendClosingHours.Max<int>();
+            // showAllWeekdayHours is true, meaning show all 24 weekday hours, when the earliest
+            // opening hour equals the latest closing hour or every weekday is off. Otherwise only
+            // hours weekdayEarliestOpening to weekdayLatestClosing are kept. showAllWeekendHours
+            // follows the same rule for weekends.
+            bool showAllWeekdayHours = weekdayEarliestOpening == weekdayLatestClosing || !isOpenOnWeekdays;
+            bool showAllWeekendHours = weekendEarliestOpening == weekendLatestClosing || !isOpenOnWeekends;
             List<string> labelTimeFormatHr24 = new List<string>();
             List<string> hour24List = new List<string>();
             List<string> labelTimeFormatHr24Weekday = new List<string>();
             List<string> hour24ListWeekday = new List<string>();
             List<string> hour24ListWeekEnd = new List<string>();
-            int num9 = 0;
+            int labelHourCount = 0;
             // labelTimeFormatHr24 gets one label per hour across the whole range, for example 7
             // days give 168 labels. The weekday and weekend label lists take only the first 24
-            // hours (num9 < 24), so they always describe a single day's clock.
+            // hours (labelHourCount < 24), so they always describe a single day's clock.
             for (DateTime dateTime7 = startd; dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddHours(1.0)) {
                 labelTimeFormatHr24.Add(dateTime7.ToString("H:00 (ddd)"));
                 hour24List.Add(dateTime7.ToString("H:00"));
-                if (num9 < 24) {
-                    if (flag3)
+                if (labelHourCount < 24) {
+                    if (showAllWeekdayHours)
                         labelTimeFormatHr24Weekday.Add(dateTime7.ToString("H:00"));
-                    else if (dateTime7.Hour >= num3 && dateTime7.Hour <= num4)
+                    else if (dateTime7.Hour >= weekdayEarliestOpening && dateTime7.Hour <= weekdayLatestClosing)
                         labelTimeFormatHr24Weekday.Add(dateTime7.ToString("H:00"));
-                    if (flag4)
+                    if (showAllWeekendHours)
                         hour24ListWeekEnd.Add(dateTime7.ToString("H:00"));
-                    else if (dateTime7.Hour >= num5 && dateTime7.Hour <= num6)
+                    else if (dateTime7.Hour >= weekendEarliestOpening && dateTime7.Hour <= weekendLatestClosing)
                         hour24ListWeekEnd.Add(dateTime7.ToString("H:00"));
-                    ++num9;
+                    ++labelHourCount;
                 }
             }
             // This week runs from the start date for seven days, and last week is the seven days
@@ -324,12 +313,12 @@ namespace TormeTo.Controllers {
             seriesVm20.name = "Weekday Hourly FootFall";
             seriesVm20.type = ChartType.LINE;
             seriesVm20.data = new List<double>();
-            seriesVm20.isDayOff = !flag1;
+            seriesVm20.isDayOff = !isOpenOnWeekdays;
             SeriesVM<double> seriesVm21 = new SeriesVM<double>();
             seriesVm21.name = "Weekend Hourly FootFall";
             seriesVm21.type = ChartType.LINE;
             seriesVm21.data = new List<double>();
-            seriesVm21.isDayOff = !flag2;
+            seriesVm21.isDayOff = !isOpenOnWeekends;
             SeriesVM<double> seriesVm22 = new SeriesVM<double>();
             seriesVm22.name = "Weekday HourlySales Volume";
             seriesVm22.type = ChartType.LINE;
@@ -518,12 +507,12 @@ namespace TormeTo.Controllers {
                 seriesVm21.data.Add((double) num16);
             }
             // The trimming below assumes each hourly list has exactly 24 points in hour order 0 to
-            // 23. Hours outside num3 to num4 are set to -1 first and then all removed in one pass,
-            // so the indexes stay valid while marking. This leaves the list aligned with
-            // labelTimeFormatHr24Weekday.
-            if (!flag3) {
+            // 23. Hours outside weekdayEarliestOpening to weekdayLatestClosing are set to -1 first
+            // and then all removed in one pass, so the indexes stay valid while marking. This
+            // leaves the list aligned with labelTimeFormatHr24Weekday.
+            if (!showAllWeekdayHours) {
                 for (int index = 0; index < 24; ++index) {
-                    if (index < num3 || index > num4) {
+                    if (index < weekdayEarliestOpening || index > weekdayLatestClosing) {
                         seriesVm20.data[index] = -1.0;
                         seriesVm22.data[index] = -1.0;
                     }
@@ -531,9 +520,9 @@ namespace TormeTo.Controllers {
                 seriesVm20.data.RemoveAll(t => t == -1.0);
                 seriesVm22.data.RemoveAll(a => a == -1.0);
             }
-            if (!flag4) {
+            if (!showAllWeekendHours) {
                 for (int index = 0; index < 24; ++index) {
-                    if (index < num5 || index > num6) {
+                    if (index < weekendEarliestOpening || index > weekendLatestClosing) {
                         seriesVm21.data[index] = -1.0;
                         seriesVm23.data[index] = -1.0;
                     }
