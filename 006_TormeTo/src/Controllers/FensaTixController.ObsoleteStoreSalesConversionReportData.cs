@@ -368,8 +368,8 @@ namespace TormeTo.Controllers {
             }
             seriesVm7.total = 0.0;
             seriesVm8.total = 0.0;
-            DateTime dateTime8 = to.AddDays(7.0);
-            for (DateTime d = to; d < dateTime8; d = d.AddDays(1.0)) {
+            DateTime nextWeekStart = to.AddDays(7.0);
+            for (DateTime d = to; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
                     string str = d.ToShortDateString();
@@ -389,13 +389,13 @@ namespace TormeTo.Controllers {
             // This is the week's conversion: transactions as a percentage of footfall, capped at
             // 100. Zero footfall gives 0. For example, 45 sales over 300 visitors gives 15.
             seriesVm15.total = seriesVm7.data.Sum() == 0.0 ? 0.0 : (seriesVm8.data.Sum() > seriesVm7.data.Sum() ? 100.0 : Math.Round(seriesVm8.data.Sum() / seriesVm7.data.Sum() * 100.0, 2));
-            double num18 = 0.0;
-            double num19 = 0.0;
+            double lastWeekTransactionTotal = 0.0;
+            double lastWeekFootfallTotal = 0.0;
             // This loop builds one conversion point per day for last week's matching weekday
             // (seriesVm14) and for this week (seriesVm15). A day counts toward count only when
             // both footfall and sales are non-zero. Closed days and days with missing data add 0,
             // so both lists stay at seven entries.
-            for (DateTime d = to; d < dateTime8; d = d.AddDays(1.0)) {
+            for (DateTime d = to; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
                     DateTime lastWeekSameDay = d.AddDays(-7.0);
@@ -403,29 +403,29 @@ namespace TormeTo.Controllers {
                     // sit exactly at midnight to match.
                     DailyData dailyData1 = lastWeekAndThisWeekTrend2.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
                     DailyData dailyData2 = lastWeekAndThisWeekTrend1.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
-                    int num16 = dailyData2 == null ? 0 : dailyData2.TransactionCount;
-                    int num17 = dailyData1 == null ? 0 : dailyData1.ValueIn;
-                    num18 += (double) num16;
-                    num19 += (double) num17;
+                    int lastWeekTransactions = dailyData2 == null ? 0 : dailyData2.TransactionCount;
+                    int lastWeekFootfall = dailyData1 == null ? 0 : dailyData1.ValueIn;
+                    lastWeekTransactionTotal += (double) lastWeekTransactions;
+                    lastWeekFootfallTotal += (double) lastWeekFootfall;
                     // A day's conversion is capped at 100 when sales reach or exceed footfall. For
                     // example, 30 sales over 200 visitors gives 15.
-                    if (num17 != 0 && num16 != 0) {
-                        if (num16 >= num17)
+                    if (lastWeekFootfall != 0 && lastWeekTransactions != 0) {
+                        if (lastWeekTransactions >= lastWeekFootfall)
                             seriesVm14.data.Add(100.0);
                         else
-                            seriesVm14.data.Add(Math.Round((double) num16 * 100.0 / (double) num17, 2));
+                            seriesVm14.data.Add(Math.Round((double) lastWeekTransactions * 100.0 / (double) lastWeekFootfall, 2));
                         ++seriesVm14.count;
                     } else
                         seriesVm14.data.Add(0.0);
                     DailyData dailyData3 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     DailyData dailyData4 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    int num20 = dailyData4 == null ? 0 : dailyData4.ValueIn;
-                    int num21 = dailyData3 == null ? 0 : dailyData3.TransactionCount;
-                    if (num20 != 0 && num21 != 0) {
-                        if (num21 >= num20)
+                    int thisWeekFootfall = dailyData4 == null ? 0 : dailyData4.ValueIn;
+                    int thisWeekTransactions = dailyData3 == null ? 0 : dailyData3.TransactionCount;
+                    if (thisWeekFootfall != 0 && thisWeekTransactions != 0) {
+                        if (thisWeekTransactions >= thisWeekFootfall)
                             seriesVm15.data.Add(100.0);
                         else
-                            seriesVm15.data.Add(Math.Round((double) num21 * 100.0 / (double) num20, 2));
+                            seriesVm15.data.Add(Math.Round((double) thisWeekTransactions * 100.0 / (double) thisWeekFootfall, 2));
                         ++seriesVm15.count;
                     } else
                         seriesVm15.data.Add(0.0);
@@ -436,7 +436,7 @@ namespace TormeTo.Controllers {
             }
             // Last week's total uses summed sales over summed footfall, with the same cap at 100
             // and zero rule as this week's total.
-            seriesVm14.total = num18 == 0.0 ? 0.0 : (num18 > num19 ? 100.0 : Math.Round(num18 / num19 * 100.0, 2));
+            seriesVm14.total = lastWeekTransactionTotal == 0.0 ? 0.0 : (lastWeekTransactionTotal > lastWeekFootfallTotal ? 100.0 : Math.Round(lastWeekTransactionTotal / lastWeekFootfallTotal * 100.0, 2));
             DateTime monthStartDate = new DateTime(startd.Year, startd.Month, 1);
             // Month-to-date covers the start date's month up to yesterday; today is excluded. If
             // startd lies after today, the loop adds nothing.
@@ -567,19 +567,19 @@ namespace TormeTo.Controllers {
             // last week gives 25. The total stays 0 unless both weeks have a non-zero conversion.
             if (seriesVm15.count > 0 && seriesVm14.total > 0.0 && seriesVm15.total != 0.0 && seriesVm14.total != 0.0)
                 seriesVm16.total = Math.Round((seriesVm15.total - seriesVm14.total) / seriesVm14.total * 100.0, 2);
-            double num23 = 0.0;
-            int num24 = 0;
+            double bestConversion = 0.0;
+            int bestDayIndex = 0;
             // The best day is the index, 0 to 6 from the start date, of the highest daily
             // conversion. Because the comparison uses <=, a tie goes to the later day, and an
             // all-zero week gives index 6.
             for (int index = 0; index < seriesVm15.data.Count; ++index) {
-                double num16 = seriesVm15.data[index];
-                if (num23 <= num16) {
-                    num23 = num16;
-                    num24 = index;
+                double conversion = seriesVm15.data[index];
+                if (bestConversion <= conversion) {
+                    bestConversion = conversion;
+                    bestDayIndex = index;
                 }
             }
-            seriesVm17.total = (double) num24;
+            seriesVm17.total = (double) bestDayIndex;
             ChartViewModel chartViewModel1 = new ChartViewModel() {
                 categories = stringList1,
                 series = new List<SeriesVM>() {
