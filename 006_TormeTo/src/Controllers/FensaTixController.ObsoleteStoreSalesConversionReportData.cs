@@ -331,20 +331,20 @@ namespace TormeTo.Controllers {
                 string month = str1;
                 MonthlyData monthlyData1 = monthlyDataViewModel1.ThisYear.Find(w => w.Month == month);
                 MonthlyData monthlyData2 = monthlyDataViewModel2.ThisYear.Find(w => w.Month == month);
-                int num16 = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
-                int num17 = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
-                seriesVm1.data.Add(num16);
-                seriesVm2.data.Add(num17);
+                int footfall = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
+                int transactions = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
+                seriesVm1.data.Add(footfall);
+                seriesVm2.data.Add(transactions);
             }
             // Week numbers start at 1. A week with no data adds 0, so both series always have one
             // point per label of this year.
             for (int week = 1; week <= stringList3.Count; ++week) {
                 WeeklyData weeklyData1 = weeklyDataViewModel1.ThisYear.Find(w => w.Week == week);
                 WeeklyData weeklyData2 = weeklyDataViewModel2.ThisYear.Find(w => w.Week == week);
-                int num16 = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
-                int num17 = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
-                seriesVm3.data.Add(num16);
-                seriesVm4.data.Add(num17);
+                int footfall = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
+                int transactions = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
+                seriesVm3.data.Add(footfall);
+                seriesVm4.data.Add(transactions);
             }
             for (DateTime d = endDate.AddDays(-30.0); d < endDate.AddDays(1.0); d = d.AddDays(1.0)) {
                 // Every weekday must have an operating-hour row, otherwise FirstOrDefault returns
@@ -357,10 +357,10 @@ namespace TormeTo.Controllers {
                     // depend on the current culture formatting both sides the same way.
                     DailyData dailyData1 = dailyDataViewModel1.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
                     DailyData dailyData2 = dailyDataViewModel4.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
-                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm5.data.Add(num16);
-                    seriesVm6.data.Add(num17);
+                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm5.data.Add(footfall);
+                    seriesVm6.data.Add(transactions);
                 } else {
                     seriesVm5.data.Add(0);
                     seriesVm6.data.Add(0);
@@ -375,12 +375,12 @@ namespace TormeTo.Controllers {
                     string str = d.ToShortDateString();
                     DailyData dailyData1 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
                     DailyData dailyData2 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
-                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm7.data.Add((double) num16);
-                    seriesVm8.data.Add((double) num17);
-                    seriesVm7.total += (double) num16;
-                    seriesVm8.total += (double) num17;
+                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm7.data.Add((double) footfall);
+                    seriesVm8.data.Add((double) transactions);
+                    seriesVm7.total += (double) footfall;
+                    seriesVm8.total += (double) transactions;
                 } else {
                     seriesVm7.data.Add(0.0);
                     seriesVm8.data.Add(0.0);
@@ -445,10 +445,10 @@ namespace TormeTo.Controllers {
                 if (!operatingHourViewModel.isDayOff) {
                     DailyData dailyData1 = dailyDataViewModel2.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     DailyData dailyData2 = dailyDataViewModel5.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm10.data.Add((double) num16);
-                    seriesVm11.data.Add((double) num17);
+                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm10.data.Add((double) footfall);
+                    seriesVm11.data.Add((double) transactions);
                 } else {
                     seriesVm10.data.Add(0.0);
                     seriesVm11.data.Add(0.0);
@@ -462,10 +462,10 @@ namespace TormeTo.Controllers {
                 if (!operatingHourViewModel.isDayOff) {
                     DailyData dailyData1 = dailyDataViewModel3.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     DailyData dailyData2 = dailyDataViewModel6.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    int num16 = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int num17 = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm12.data.Add((double) num16);
-                    seriesVm13.data.Add((double) num17);
+                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
+                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    seriesVm12.data.Add((double) footfall);
+                    seriesVm13.data.Add((double) transactions);
                 } else {
                     seriesVm12.data.Add(0.0);
                     seriesVm13.data.Add(0.0);
@@ -479,32 +479,32 @@ namespace TormeTo.Controllers {
                 ttransCount = group.ToList().Sum(s => s.TransactionCount),
                 hasCount = group.ToList().Count()
             })) {
-                int num16 = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
-                seriesVm22.data.Add((double) num16);
+                int hourlyAverage = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
+                seriesVm22.data.Add((double) hourlyAverage);
             }
             foreach (var data in hourlyDataViewModel4.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 ttransCount = group.ToList().Sum(s => s.TransactionCount),
                 hasCount = group.ToList().Count()
             })) {
-                int num16 = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
-                seriesVm23.data.Add((double) num16);
+                int hourlyAverage = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
+                seriesVm23.data.Add((double) hourlyAverage);
             }
             foreach (var data in hourlyDataViewModel5.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 valueIn = group.ToList().Sum(s => s.ValueIn),
                 hasCount = group.ToList().Count()
             })) {
-                int num16 = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
-                seriesVm20.data.Add((double) num16);
+                int hourlyAverage = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
+                seriesVm20.data.Add((double) hourlyAverage);
             }
             foreach (var data in hourlyDataViewModel6.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 valueIn = group.ToList().Sum(s => s.ValueIn),
                 hasCount = group.ToList().Count()
             })) {
-                int num16 = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
-                seriesVm21.data.Add((double) num16);
+                int hourlyAverage = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
+                seriesVm21.data.Add((double) hourlyAverage);
             }
             // The trimming below assumes each hourly list has exactly 24 points in hour order 0 to
             // 23. Hours outside weekdayEarliestOpening to weekdayLatestClosing are set to -1 first
@@ -540,20 +540,20 @@ namespace TormeTo.Controllers {
                         // The match is by short date string only, so every hour of a day picks up
                         // the same first matching record.
                         HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.Date.ToShortDateString() == dateTime9.ToShortDateString());
-                        int num16 = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
+                        int transactions = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
                         HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.Date.ToShortDateString() == dateTime9.ToShortDateString());
-                        int num17 = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
+                        int footfall = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
                         if (hourlyDataViewModel7.StartTime != hourlyDataViewModel7.EndTime) {
                             if (dateTime9.Hour >= hourlyDataViewModel7.StartTime.Hour && dateTime9.Hour <= hourlyDataViewModel7.EndTime.Hour) {
-                                seriesVm19.data.Add((double) num16);
-                                seriesVm18.data.Add((double) num17);
+                                seriesVm19.data.Add((double) transactions);
+                                seriesVm18.data.Add((double) footfall);
                             } else {
                                 seriesVm19.data.Add(0.0);
                                 seriesVm18.data.Add(0.0);
                             }
                         } else {
-                            seriesVm19.data.Add((double) num16);
-                            seriesVm18.data.Add((double) num17);
+                            seriesVm19.data.Add((double) transactions);
+                            seriesVm18.data.Add((double) footfall);
                         }
                     }
                 } else {
