@@ -166,18 +166,18 @@ namespace TormeTo.Controllers {
             // labelTimeFormatHr24 gets one label per hour across the whole range, for example 7
             // days give 168 labels. The weekday and weekend label lists take only the first 24
             // hours (labelHourCount < 24), so they always describe a single day's clock.
-            for (DateTime dateTime7 = startd; dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddHours(1.0)) {
-                labelTimeFormatHr24.Add(dateTime7.ToString("H:00 (ddd)"));
-                hour24List.Add(dateTime7.ToString("H:00"));
+            for (DateTime hour = startd; hour < endDate.AddDays(1.0); hour = hour.AddHours(1.0)) {
+                labelTimeFormatHr24.Add(hour.ToString("H:00 (ddd)"));
+                hour24List.Add(hour.ToString("H:00"));
                 if (labelHourCount < 24) {
                     if (showAllWeekdayHours)
-                        labelTimeFormatHr24Weekday.Add(dateTime7.ToString("H:00"));
-                    else if (dateTime7.Hour >= weekdayEarliestOpening && dateTime7.Hour <= weekdayLatestClosing)
-                        labelTimeFormatHr24Weekday.Add(dateTime7.ToString("H:00"));
+                        labelTimeFormatHr24Weekday.Add(hour.ToString("H:00"));
+                    else if (hour.Hour >= weekdayEarliestOpening && hour.Hour <= weekdayLatestClosing)
+                        labelTimeFormatHr24Weekday.Add(hour.ToString("H:00"));
                     if (showAllWeekendHours)
-                        hour24ListWeekEnd.Add(dateTime7.ToString("H:00"));
-                    else if (dateTime7.Hour >= weekendEarliestOpening && dateTime7.Hour <= weekendLatestClosing)
-                        hour24ListWeekEnd.Add(dateTime7.ToString("H:00"));
+                        hour24ListWeekEnd.Add(hour.ToString("H:00"));
+                    else if (hour.Hour >= weekendEarliestOpening && hour.Hour <= weekendLatestClosing)
+                        hour24ListWeekEnd.Add(hour.ToString("H:00"));
                     ++labelHourCount;
                 }
             }
@@ -192,8 +192,8 @@ namespace TormeTo.Controllers {
             DateTime endDate4 = new DateTime(startDate1.Year, 12, 31);
             // This yields the twelve month names of startd's year. They are matched against
             // DisplayName below, so both must use the same culture's month abbreviations.
-            for (DateTime dateTime7 = startDate1; dateTime7 < endDate4; dateTime7 = dateTime7.AddMonths(1))
-                stringList1.Add(dateTime7.ToString("MMM"));
+            for (DateTime monthStart = startDate1; monthStart < endDate4; monthStart = monthStart.AddMonths(1))
+                stringList1.Add(monthStart.ToString("MMM"));
             List<string> stringList2 = new List<string>();
             List<string> stringList3 = new List<string>();
             List<string> stringList4 = new List<string>();
@@ -205,9 +205,9 @@ namespace TormeTo.Controllers {
             // Each step lands on the last day of a financial week (start + 6 days, then every 7
             // days). Each label is that day's year plus its week number within last year's
             // financial year.
-            for (DateTime dateTime7 = financialWeekList.LastYear.FinancialStartDate.AddDays(6.0); dateTime7 <= financialWeekList.LastYear.FinancialEndDate; dateTime7 = dateTime7.AddDays(7.0)) {
-                int weekCount = TormeTo.Helper.Utility.GetWeekCount(dateTime7, financialWeekList.LastYear.FinancialStartDate.Month, financialWeekList.LastYear.FinancialStartDate.Day, firstDayOfWeek);
-                int year1 = dateTime7.Year;
+            for (DateTime weekLastDay = financialWeekList.LastYear.FinancialStartDate.AddDays(6.0); weekLastDay <= financialWeekList.LastYear.FinancialEndDate; weekLastDay = weekLastDay.AddDays(7.0)) {
+                int weekCount = TormeTo.Helper.Utility.GetWeekCount(weekLastDay, financialWeekList.LastYear.FinancialStartDate.Month, financialWeekList.LastYear.FinancialStartDate.Day, firstDayOfWeek);
+                int year1 = weekLastDay.Year;
                 stringList2.Add(year1.ToString() + " " + weekCount);
                 stringList4.Add(weekCount.ToString());
                 ++num12;
@@ -218,9 +218,9 @@ namespace TormeTo.Controllers {
             int num15 = 0;
             // This is the same labelling for this financial year. Its count also sets how many
             // weekly points are taken below.
-            for (DateTime dateTime7 = financialWeekList.ThisYear.FinancialStartDate.AddDays(6.0); dateTime7 <= financialWeekList.ThisYear.FinancialEndDate; dateTime7 = dateTime7.AddDays(7.0)) {
-                int weekCount = TormeTo.Helper.Utility.GetWeekCount(dateTime7, financialWeekList.ThisYear.FinancialStartDate.Month, financialWeekList.ThisYear.FinancialStartDate.Day, firstDayOfWeek);
-                int year1 = dateTime7.Year;
+            for (DateTime weekLastDay = financialWeekList.ThisYear.FinancialStartDate.AddDays(6.0); weekLastDay <= financialWeekList.ThisYear.FinancialEndDate; weekLastDay = weekLastDay.AddDays(7.0)) {
+                int weekCount = TormeTo.Helper.Utility.GetWeekCount(weekLastDay, financialWeekList.ThisYear.FinancialStartDate.Month, financialWeekList.ThisYear.FinancialStartDate.Day, firstDayOfWeek);
+                int year1 = weekLastDay.Year;
                 stringList3.Add(year1.ToString() + " " + weekCount);
                 stringList5.Add(weekCount.ToString());
                 ++num15;
@@ -228,8 +228,8 @@ namespace TormeTo.Controllers {
             List<string> stringList6 = new List<string>();
             // This gives 31 daily labels, from 30 days before the end date up to and including it.
             // The daily loop below must use the same bounds to stay aligned.
-            for (DateTime dateTime7 = endDate.AddDays(-30.0); dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddDays(1.0))
-                stringList6.Add(dateTime7.ToString("ddd dd/MM"));
+            for (DateTime day = endDate.AddDays(-30.0); day < endDate.AddDays(1.0); day = day.AddDays(1.0))
+                stringList6.Add(day.ToString("ddd dd/MM"));
             SeriesVM<int> seriesVm1 = new SeriesVM<int>();
             seriesVm1.name = "Last Year Monthly Footfall";
             seriesVm1.type = ChartType.LINE;
@@ -533,18 +533,18 @@ namespace TormeTo.Controllers {
             // Each day adds 24 hourly points, so this series lines up with labelTimeFormatHr24.
             // Closed days add zeros. On open days, hours outside the day's own start to end
             // (inclusive) are zero, unless start equals end, which keeps all hours.
-            for (DateTime dateTime7 = startd; dateTime7 < endDate.AddDays(1.0); dateTime7 = dateTime7.AddDays(1.0)) {
-                FFBranchOperatingHourViewModel hourlyDataViewModel7 = storeOperatingHour.Where(w => w.Day == (int) dateTime7.DayOfWeek).FirstOrDefault();
-                if (!hourlyDataViewModel7.isDayOff) {
-                    for (DateTime dateTime9 = dateTime7; dateTime9 < dateTime7.AddHours(24.0); dateTime9 = dateTime9.AddHours(1.0)) {
+            for (DateTime day = startd; day < endDate.AddDays(1.0); day = day.AddDays(1.0)) {
+                FFBranchOperatingHourViewModel dayOperatingHour = storeOperatingHour.Where(w => w.Day == (int) day.DayOfWeek).FirstOrDefault();
+                if (!dayOperatingHour.isDayOff) {
+                    for (DateTime hour = day; hour < day.AddHours(24.0); hour = hour.AddHours(1.0)) {
                         // The match is by short date string only, so every hour of a day picks up
                         // the same first matching record.
-                        HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.Date.ToShortDateString() == dateTime9.ToShortDateString());
+                        HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
                         int transactions = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
-                        HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.Date.ToShortDateString() == dateTime9.ToShortDateString());
+                        HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
                         int footfall = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
-                        if (hourlyDataViewModel7.StartTime != hourlyDataViewModel7.EndTime) {
-                            if (dateTime9.Hour >= hourlyDataViewModel7.StartTime.Hour && dateTime9.Hour <= hourlyDataViewModel7.EndTime.Hour) {
+                        if (dayOperatingHour.StartTime != dayOperatingHour.EndTime) {
+                            if (hour.Hour >= dayOperatingHour.StartTime.Hour && hour.Hour <= dayOperatingHour.EndTime.Hour) {
                                 seriesVm19.data.Add((double) transactions);
                                 seriesVm18.data.Add((double) footfall);
                             } else {
@@ -557,7 +557,7 @@ namespace TormeTo.Controllers {
                         }
                     }
                 } else {
-                    for (DateTime dateTime9 = dateTime7; dateTime9 < dateTime7.AddHours(24.0); dateTime9 = dateTime9.AddHours(1.0)) {
+                    for (DateTime hour = day; hour < day.AddHours(24.0); hour = hour.AddHours(1.0)) {
                         seriesVm19.data.Add(0.0);
                         seriesVm18.data.Add(0.0);
                     }
