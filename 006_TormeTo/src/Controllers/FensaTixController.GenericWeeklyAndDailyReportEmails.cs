@@ -170,7 +170,7 @@ namespace TormeTo.Controllers
 
             }
 
-            var dataResult = new go<bool, string>(success, errorMessage);
+            var dataResult = new Tuple<bool, string>(success, errorMessage);
             var jsonWithSerialization = new JsonResult()
             {
                 Data = dataResult,

@@ -99,7 +99,7 @@ namespace TormeTo.Controllers
             {
                 if (!(MyHelper.UserName == "rootadmin" && MyHelper.Role == "superadmin"))
                 {
-                    return Json(new ig<string, Status>("", Status.UpdateFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                    return Json(new Tuple<string, Status>("", Status.UpdateFeatureRequestFailed), JsonRequestBehavior.AllowGet);
                 }
                 var f = productLineManagementService.GetProductLineManagement(w => w.ID == featureID);
                 f.featureRequestVersion = version;
@@ -109,11 +109,11 @@ namespace TormeTo.Controllers
                     f.fensaTixComment = fensaTixComment;
                 }
                 productLineManagementService.UpdateProductLineManagement(f);
-                return Json(new ig<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
             }
             catch (Exception e)
             {
-                return Json(new ig<string, Status>(e.ToString(), Status.UpdateFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>(e.ToString(), Status.UpdateFeatureRequestFailed), JsonRequestBehavior.AllowGet);
             }
         }
 
@@ -124,14 +124,14 @@ namespace TormeTo.Controllers
             {
                 if (!(MyHelper.UserName == "rootadmin" && MyHelper.Role == "superadmin"))
                 {
-                    return Json(new ig<string, Status>("", Status.DeleteFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                    return Json(new Tuple<string, Status>("", Status.DeleteFeatureRequestFailed), JsonRequestBehavior.AllowGet);
                 }
                 productLineManagementService.DeleteProductLineManagement(f);
-                return Json(new ig<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
             }
             catch (Exception e)
             {
-                return Json(new ig<string, Status>(e.ToString(), Status.DeleteFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>(e.ToString(), Status.DeleteFeatureRequestFailed), JsonRequestBehavior.AllowGet);
             }
         }
 
@@ -223,11 +223,11 @@ namespace TormeTo.Controllers
             try
             {
                 salesLeadService.CreateSalesLead(sl);
-                return Json(new ig<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
             }
             catch (Exception e)
             {
-                return Json(new ig<string, Status>(e.ToString(), Status.InsertFeatureRequestFailed), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>(e.ToString(), Status.InsertFeatureRequestFailed), JsonRequestBehavior.AllowGet);
             }
         }
 
@@ -252,7 +252,7 @@ namespace TormeTo.Controllers
                     var u = userService.GetUser(MyHelper.UserName);
                     if (sl.ResellerID != u.ID)
                     {
-                        return Json(new ig<string, Status>("", Status.UpdateSalesLeadFailed), JsonRequestBehavior.AllowGet);
+                        return Json(new Tuple<string, Status>("", Status.UpdateSalesLeadFailed), JsonRequestBehavior.AllowGet);
                     }
 
                     sl.PotentialRemarks = salesLeadObject.PotentialRemarks;
@@ -261,11 +261,11 @@ namespace TormeTo.Controllers
                 }
 
                 salesLeadService.UpdateSalesLead(sl);
-                return Json(new ig<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
             }
             catch (Exception e)
             {
-                return Json(new ig<string, Status>(e.ToString(), Status.UpdateSalesLeadFailed), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>(e.ToString(), Status.UpdateSalesLeadFailed), JsonRequestBehavior.AllowGet);
             }
         }
 
@@ -289,15 +289,15 @@ namespace TormeTo.Controllers
                 if (hasPermission)
                 {
                     salesLeadService.DeleteSalesLead(f);
-                    return Json(new ig<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
+                    return Json(new Tuple<string, Status>("", Status.OK), JsonRequestBehavior.AllowGet);
                 }
                 
-                return Json(new ig<string, Status>("", Status.DeleteSalesLeadFailedNotAuthorised), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>("", Status.DeleteSalesLeadFailedNotAuthorised), JsonRequestBehavior.AllowGet);
                 
             }
             catch (Exception e)
             {
-                return Json(new ig<string, Status>(e.ToString(), Status.DeleteSalesLeadFailed), JsonRequestBehavior.AllowGet);
+                return Json(new Tuple<string, Status>(e.ToString(), Status.DeleteSalesLeadFailed), JsonRequestBehavior.AllowGet);
             }
         }
 
