@@ -32,7 +32,7 @@ namespace TormeTo.Controllers {
             DayOfWeek firstDayOfWeek = DayOfWeek.Sunday;
             int minDwellTimeStatus = 15;
             int maxDwellTimeStatus = 30;
-            string[] numArray = new string[2] { "1", "1" };
+            string[] financialWeekDates = new string[2] { "1", "1" };
             // The defaults above stand when the company has no settings row, except the first day
             // of the week, which falls back to Monday below.
             if (companySetting != null) {
@@ -40,7 +40,7 @@ namespace TormeTo.Controllers {
                 minDwellTimeStatus = companySetting.DwellTimeCategoriesMin != 0 ? companySetting.DwellTimeCategoriesMin : 15;
                 maxDwellTimeStatus = companySetting.DwellTimeCategoriesMax != 0 ? companySetting.DwellTimeCategoriesMax : 30;
                 if (companySetting.FinancialWeekDate != null)
-                    numArray = new string[1] { companySetting.FinancialWeekDate };
+                    financialWeekDates = new string[1] { companySetting.FinancialWeekDate };
                 // Only "Sunday" and "Saturday" are recognised; any other value, including null,
                 // gives Monday.
                 firstDayOfWeek = companySetting.FirstDayOfWeek == "Sunday" ? DayOfWeek.Sunday : (companySetting.FirstDayOfWeek == "Saturday" ? DayOfWeek.Saturday : DayOfWeek.Monday);
@@ -69,22 +69,22 @@ namespace TormeTo.Controllers {
             // throws FormatException.
             DateTime startd = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             DateTime endDate = DateTime.ParseExact(end, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-            DateTime dateTime1 = new DateTime(startd.Year, 1, 1);
-            DateTime dateTime2 = new DateTime(startd.Year, 12, 31);
-            DateTime dateTime3 = new DateTime(startd.Year - 1, 1, 1);
-            DateTime dateTime4 = new DateTime(startd.Year - 1, 12, 31);
-            DateTime dateTime5 = dateTime3;
-            DateTime dateTime6 = dateTime2;
-            DateTime endDate2 = endDate;
+            DateTime yearStart = new DateTime(startd.Year, 1, 1);
+            DateTime yearEnd = new DateTime(startd.Year, 12, 31);
+            DateTime lastYearStart = new DateTime(startd.Year - 1, 1, 1);
+            DateTime lastYearEnd = new DateTime(startd.Year - 1, 12, 31);
+            DateTime twoYearSpanStart = lastYearStart;
+            DateTime twoYearSpanEnd = yearEnd;
+            DateTime dailyQueryEnd = endDate;
             int year = startd.Year;
             // The financial week list gives last year's start and this year's end, so the daily
             // and EPOS queries below span both years for the monthly and weekly comparisons.
             FinancialYearVM financialWeekList = GetFinancialWeekList(startd, companySetting);
             DateTime startDate = financialWeekList.LastYear.FinancialStartDate;
-            DateTime endDate3 = financialWeekList.ThisYear.FinancialEndDate;
+            DateTime financialEndDate = financialWeekList.ThisYear.FinancialEndDate;
             DateTime today = DateTime.Today;
-            List<SummaryDailyVM> dailySummary = ffReportSummaryDailyService.GetStoreSummaryDaily(branchId, startDate, endDate2);
-            List<FFEPosTransactionDataViewModel> epos = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startDate, endDate2);
+            List<SummaryDailyVM> dailySummary = ffReportSummaryDailyService.GetStoreSummaryDaily(branchId, startDate, dailyQueryEnd);
+            List<FFEPosTransactionDataViewModel> epos = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startDate, dailyQueryEnd);
             // The end date gets one extra day so that the hours of the final day fall inside the
             // query range.
             List<SummaryHourlyVM> hourlyDataSummary = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate.AddDays(1.0), company, isFilterByRegion, siteIdsInRegion);
@@ -183,53 +183,53 @@ namespace TormeTo.Controllers {
             }
             // This week runs from the start date for seven days, and last week is the seven days
             // before it. Both windows depend only on start, not on end.
-            DateTime formatedDate = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(-7.0);
-            DateTime to = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend1 = ffEPosTransactionDataService.CompareLastWeekAndThisWeekTrend(epos, formatedDate, to);
-            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend2 = ffReportSummaryDailyService.CompareLastWeekAndThisWeekTrend(dailySummary, formatedDate, to);
-            List<string> stringList1 = new List<string>();
-            DateTime startDate1 = new DateTime(startd.Year, 1, 1);
-            DateTime endDate4 = new DateTime(startDate1.Year, 12, 31);
+            DateTime lastWeekStart = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(-7.0);
+            DateTime thisWeekStart = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend1 = ffEPosTransactionDataService.CompareLastWeekAndThisWeekTrend(epos, lastWeekStart, thisWeekStart);
+            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend2 = ffReportSummaryDailyService.CompareLastWeekAndThisWeekTrend(dailySummary, lastWeekStart, thisWeekStart);
+            List<string> monthLabels = new List<string>();
+            DateTime monthLabelsStart = new DateTime(startd.Year, 1, 1);
+            DateTime monthLabelsEnd = new DateTime(monthLabelsStart.Year, 12, 31);
             // This yields the twelve month names of startd's year. They are matched against
             // DisplayName below, so both must use the same culture's month abbreviations.
-            for (DateTime monthStart = startDate1; monthStart < endDate4; monthStart = monthStart.AddMonths(1))
-                stringList1.Add(monthStart.ToString("MMM"));
-            List<string> stringList2 = new List<string>();
-            List<string> stringList3 = new List<string>();
-            List<string> stringList4 = new List<string>();
-            List<string> stringList5 = new List<string>();
-            DateTime endDate5 = new DateTime(startd.Year - 1, 12, 31);
-            int num10 = 0;
-            int num11 = 0 + TormeTo.Helper.Utility.GetWeekCount(dateTime4, dateTime1.Month, dateTime1.Day, firstDayOfWeek);
-            int num12 = 0;
+            for (DateTime monthStart = monthLabelsStart; monthStart < monthLabelsEnd; monthStart = monthStart.AddMonths(1))
+                monthLabels.Add(monthStart.ToString("MMM"));
+            List<string> lastYearWeekLabels = new List<string>();
+            List<string> thisYearWeekLabels = new List<string>();
+            List<string> lastYearWeekNumbers = new List<string>();
+            List<string> thisYearWeekNumbers = new List<string>();
+            DateTime lastYearLastDay = new DateTime(startd.Year - 1, 12, 31);
+            int lastYearWeekOffset = 0;
+            int lastYearWeekCount = 0 + TormeTo.Helper.Utility.GetWeekCount(lastYearEnd, yearStart.Month, yearStart.Day, firstDayOfWeek);
+            int lastYearWeekLabelCount = 0;
             // Each step lands on the last day of a financial week (start + 6 days, then every 7
             // days). Each label is that day's year plus its week number within last year's
             // financial year.
             for (DateTime weekLastDay = financialWeekList.LastYear.FinancialStartDate.AddDays(6.0); weekLastDay <= financialWeekList.LastYear.FinancialEndDate; weekLastDay = weekLastDay.AddDays(7.0)) {
                 int weekCount = TormeTo.Helper.Utility.GetWeekCount(weekLastDay, financialWeekList.LastYear.FinancialStartDate.Month, financialWeekList.LastYear.FinancialStartDate.Day, firstDayOfWeek);
-                int year1 = weekLastDay.Year;
-                stringList2.Add(year1.ToString() + " " + weekCount);
-                stringList4.Add(weekCount.ToString());
-                ++num12;
+                int weekYear = weekLastDay.Year;
+                lastYearWeekLabels.Add(weekYear.ToString() + " " + weekCount);
+                lastYearWeekNumbers.Add(weekCount.ToString());
+                ++lastYearWeekLabelCount;
             }
-            DateTime endDate6 = new DateTime(startd.Year, 12, 31);
-            int num13 = 0;
-            int num14 = num13 + TormeTo.Helper.Utility.GetWeekCount(dateTime2, dateTime1.Month, dateTime1.Day, firstDayOfWeek);
-            int num15 = 0;
+            DateTime thisYearLastDay = new DateTime(startd.Year, 12, 31);
+            int thisYearWeekOffset = 0;
+            int thisYearWeekCount = thisYearWeekOffset + TormeTo.Helper.Utility.GetWeekCount(yearEnd, yearStart.Month, yearStart.Day, firstDayOfWeek);
+            int thisYearWeekLabelCount = 0;
             // This is the same labelling for this financial year. Its count also sets how many
             // weekly points are taken below.
             for (DateTime weekLastDay = financialWeekList.ThisYear.FinancialStartDate.AddDays(6.0); weekLastDay <= financialWeekList.ThisYear.FinancialEndDate; weekLastDay = weekLastDay.AddDays(7.0)) {
                 int weekCount = TormeTo.Helper.Utility.GetWeekCount(weekLastDay, financialWeekList.ThisYear.FinancialStartDate.Month, financialWeekList.ThisYear.FinancialStartDate.Day, firstDayOfWeek);
-                int year1 = weekLastDay.Year;
-                stringList3.Add(year1.ToString() + " " + weekCount);
-                stringList5.Add(weekCount.ToString());
-                ++num15;
+                int weekYear = weekLastDay.Year;
+                thisYearWeekLabels.Add(weekYear.ToString() + " " + weekCount);
+                thisYearWeekNumbers.Add(weekCount.ToString());
+                ++thisYearWeekLabelCount;
             }
-            List<string> stringList6 = new List<string>();
+            List<string> dayLabels = new List<string>();
             // This gives 31 daily labels, from 30 days before the end date up to and including it.
             // The daily loop below must use the same bounds to stay aligned.
             for (DateTime day = endDate.AddDays(-30.0); day < endDate.AddDays(1.0); day = day.AddDays(1.0))
-                stringList6.Add(day.ToString("ddd dd/MM"));
+                dayLabels.Add(day.ToString("ddd dd/MM"));
             SeriesVM<int> seriesVm1 = new SeriesVM<int>();
             seriesVm1.name = "Last Year Monthly Footfall";
             seriesVm1.type = ChartType.LINE;
@@ -327,7 +327,7 @@ namespace TormeTo.Controllers {
             seriesVm23.name = "Weekend Hourly Sales Volume";
             seriesVm23.type = ChartType.LINE;
             seriesVm23.data = new List<double>();
-            foreach (string str1 in stringList1) {
+            foreach (string str1 in monthLabels) {
                 string month = str1;
                 MonthlyData monthlyData1 = monthlyDataViewModel1.ThisYear.Find(w => w.Month == month);
                 MonthlyData monthlyData2 = monthlyDataViewModel2.ThisYear.Find(w => w.Month == month);
@@ -338,7 +338,7 @@ namespace TormeTo.Controllers {
             }
             // Week numbers start at 1. A week with no data adds 0, so both series always have one
             // point per label of this year.
-            for (int week = 1; week <= stringList3.Count; ++week) {
+            for (int week = 1; week <= thisYearWeekLabels.Count; ++week) {
                 WeeklyData weeklyData1 = weeklyDataViewModel1.ThisYear.Find(w => w.Week == week);
                 WeeklyData weeklyData2 = weeklyDataViewModel2.ThisYear.Find(w => w.Week == week);
                 int footfall = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
@@ -368,8 +368,8 @@ namespace TormeTo.Controllers {
             }
             seriesVm7.total = 0.0;
             seriesVm8.total = 0.0;
-            DateTime nextWeekStart = to.AddDays(7.0);
-            for (DateTime d = to; d < nextWeekStart; d = d.AddDays(1.0)) {
+            DateTime nextWeekStart = thisWeekStart.AddDays(7.0);
+            for (DateTime d = thisWeekStart; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
                     string str = d.ToShortDateString();
@@ -395,7 +395,7 @@ namespace TormeTo.Controllers {
             // (seriesVm14) and for this week (seriesVm15). A day counts toward count only when
             // both footfall and sales are non-zero. Closed days and days with missing data add 0,
             // so both lists stay at seven entries.
-            for (DateTime d = to; d < nextWeekStart; d = d.AddDays(1.0)) {
+            for (DateTime d = thisWeekStart; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
                     DateTime lastWeekSameDay = d.AddDays(-7.0);
@@ -581,24 +581,24 @@ namespace TormeTo.Controllers {
             }
             seriesVm17.total = (double) bestDayIndex;
             ChartViewModel chartViewModel1 = new ChartViewModel() {
-                categories = stringList1,
+                categories = monthLabels,
                 series = new List<SeriesVM>() {
           seriesVm1,
           seriesVm2
         }
             };
-            // The weekly axis uses this year's week numbers only when this year has more weeks.
-            // Otherwise, including when the counts are equal, it uses last year's.
-            int num25 = stringList2.Count > stringList3.Count ? 0 : (stringList3.Count > stringList2.Count ? 1 : 0);
+            // The weekly axis uses this year's week numbers (weekAxisSource 1) only when this year
+            // has more weeks. Otherwise, including when the counts are equal, it uses last year's (0).
+            int weekAxisSource = lastYearWeekLabels.Count > thisYearWeekLabels.Count ? 0 : (thisYearWeekLabels.Count > lastYearWeekLabels.Count ? 1 : 0);
             ChartViewModel chartViewModel2 = new ChartViewModel() {
-                categories = num25 == 0 ? stringList4 : stringList5,
+                categories = weekAxisSource == 0 ? lastYearWeekNumbers : thisYearWeekNumbers,
                 series = new List<SeriesVM>() {
           seriesVm3,
           seriesVm4
         }
             };
             ChartViewModel chartViewModel3 = new ChartViewModel() {
-                categories = stringList6,
+                categories = dayLabels,
                 series = new List<SeriesVM>() {
           seriesVm5,
           seriesVm6
