@@ -89,28 +89,28 @@ namespace TormeTo.Controllers {
             // query range.
             List<SummaryHourlyVM> hourlyDataSummary = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate.AddDays(1.0), company, isFilterByRegion, siteIdsInRegion);
             List<FFEPosTransactionDataViewModel> eposListOne = ffEPosTransactionDataService.GetEPOSTransactionByBranchId(branchId, startd, endDate.AddDays(1.0));
-            MonthlyDataViewModel monthlyDataViewModel1 = ffEPosTransactionDataService.CalculateMonthlyTrend(epos, startd, firstDayOfWeek, financialWeekList);
-            WeeklyDataViewModel weeklyDataViewModel1 = ffEPosTransactionDataService.CalculateWeeklyTrend(epos, startd, firstDayOfWeek, financialWeekList);
-            DailyDataViewModel dailyDataViewModel1 = ffEPosTransactionDataService.newCalculateDailyTrend(epos, endDate);
-            DailyDataViewModel dailyDataViewModel2 = ffEPosTransactionDataService.CalculateMTDTrend(epos);
-            DailyDataViewModel dailyDataViewModel3 = ffEPosTransactionDataService.CalculateYTDTrend(epos);
-            HourlyDataViewModel hourlyDataViewModel1 = ffEPosTransactionDataService.GroupHourlyData(eposListOne);
-            MonthlyDataViewModel monthlyDataViewModel2 = ffReportSummaryDailyService.CalculateMonthlyTrend(dailySummary, startd, firstDayOfWeek, financialWeekList);
-            WeeklyDataViewModel weeklyDataViewModel2 = ffReportSummaryDailyService.CalculateWeeklyTrend(dailySummary, startd, firstDayOfWeek, financialWeekList);
-            DailyDataViewModel dailyDataViewModel4 = ffReportSummaryDailyService.newCalculateDailyTrend(dailySummary, endDate);
-            DailyDataViewModel dailyDataViewModel5 = ffReportSummaryDailyService.CalculateMTDTrend(dailySummary);
-            DailyDataViewModel dailyDataViewModel6 = ffReportSummaryDailyService.CalculateYTDTrend(dailySummary);
-            HourlyDataViewModel hourlyDataViewModel2 = ffCameraHourlyValueService.GroupThisWeekHourlyData(hourlyDataSummary);
+            MonthlyDataViewModel eposMonthly = ffEPosTransactionDataService.CalculateMonthlyTrend(epos, startd, firstDayOfWeek, financialWeekList);
+            WeeklyDataViewModel eposWeekly = ffEPosTransactionDataService.CalculateWeeklyTrend(epos, startd, firstDayOfWeek, financialWeekList);
+            DailyDataViewModel eposDaily = ffEPosTransactionDataService.newCalculateDailyTrend(epos, endDate);
+            DailyDataViewModel eposMonthToDate = ffEPosTransactionDataService.CalculateMTDTrend(epos);
+            DailyDataViewModel eposYearToDate = ffEPosTransactionDataService.CalculateYTDTrend(epos);
+            HourlyDataViewModel eposHourly = ffEPosTransactionDataService.GroupHourlyData(eposListOne);
+            MonthlyDataViewModel footfallMonthly = ffReportSummaryDailyService.CalculateMonthlyTrend(dailySummary, startd, firstDayOfWeek, financialWeekList);
+            WeeklyDataViewModel footfallWeekly = ffReportSummaryDailyService.CalculateWeeklyTrend(dailySummary, startd, firstDayOfWeek, financialWeekList);
+            DailyDataViewModel footfallDaily = ffReportSummaryDailyService.newCalculateDailyTrend(dailySummary, endDate);
+            DailyDataViewModel footfallMonthToDate = ffReportSummaryDailyService.CalculateMTDTrend(dailySummary);
+            DailyDataViewModel footfallYearToDate = ffReportSummaryDailyService.CalculateYTDTrend(dailySummary);
+            HourlyDataViewModel footfallHourly = ffCameraHourlyValueService.GroupThisWeekHourlyData(hourlyDataSummary);
             // The boolean argument splits the same date range into weekday rows (true) and weekend
             // rows (false) for the separate hourly averages.
-            List<FFEPosTransactionDataViewModel> data3 = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startd, endDate.AddDays(1.0), true);
-            List<FFEPosTransactionDataViewModel> data4 = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startd, endDate.AddDays(1.0), false);
-            HourlyDataViewModel hourlyDataViewModel3 = ffEPosTransactionDataService.GroupHourlyDatabyWeekdays(data3);
-            HourlyDataViewModel hourlyDataViewModel4 = ffEPosTransactionDataService.GroupHourlyDatabyWeekends(data4);
-            List<SummaryHourlyVM> data5 = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate, true);
-            List<SummaryHourlyVM> data6 = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate, false);
-            HourlyDataViewModel hourlyDataViewModel5 = ffCameraHourlyValueService.GroupWeekdaysHourlyData(data5);
-            HourlyDataViewModel hourlyDataViewModel6 = ffCameraHourlyValueService.GroupWeekEndHourlyData(data6);
+            List<FFEPosTransactionDataViewModel> eposWeekdayRows = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startd, endDate.AddDays(1.0), true);
+            List<FFEPosTransactionDataViewModel> eposWeekendRows = ffEPosTransactionDataService.GetEPosTransactionData(branchId, startd, endDate.AddDays(1.0), false);
+            HourlyDataViewModel eposWeekdayHourly = ffEPosTransactionDataService.GroupHourlyDatabyWeekdays(eposWeekdayRows);
+            HourlyDataViewModel eposWeekendHourly = ffEPosTransactionDataService.GroupHourlyDatabyWeekends(eposWeekendRows);
+            List<SummaryHourlyVM> footfallWeekdayRows = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate, true);
+            List<SummaryHourlyVM> footfallWeekendRows = ffCameraHourlyValueService.GetStoreSummaryHourly(branchId, startd, endDate, false);
+            HourlyDataViewModel footfallWeekdayHourly = ffCameraHourlyValueService.GroupWeekdaysHourlyData(footfallWeekdayRows);
+            HourlyDataViewModel footfallWeekendHourly = ffCameraHourlyValueService.GroupWeekEndHourlyData(footfallWeekendRows);
             List<FFBranchOperatingHourViewModel> storeOperatingHour = ffBranchOperatingHourService.GetStoreOperatingHour(branchId);
             // With no operating hours stored, seven all-day rows are made for days 0 to 6. Start
             // equals end (midnight to midnight), which the code below reads as "no hour limit",
@@ -185,8 +185,8 @@ namespace TormeTo.Controllers {
             // before it. Both windows depend only on start, not on end.
             DateTime lastWeekStart = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture).AddDays(-7.0);
             DateTime thisWeekStart = DateTime.ParseExact(start, "dd/MM/yyyy", CultureInfo.InvariantCulture);
-            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend1 = ffEPosTransactionDataService.CompareLastWeekAndThisWeekTrend(epos, lastWeekStart, thisWeekStart);
-            LastWeekAndThisWeekDailyDataViewModel lastWeekAndThisWeekTrend2 = ffReportSummaryDailyService.CompareLastWeekAndThisWeekTrend(dailySummary, lastWeekStart, thisWeekStart);
+            LastWeekAndThisWeekDailyDataViewModel eposWeekComparison = ffEPosTransactionDataService.CompareLastWeekAndThisWeekTrend(epos, lastWeekStart, thisWeekStart);
+            LastWeekAndThisWeekDailyDataViewModel footfallWeekComparison = ffReportSummaryDailyService.CompareLastWeekAndThisWeekTrend(dailySummary, lastWeekStart, thisWeekStart);
             List<string> monthLabels = new List<string>();
             DateTime monthLabelsStart = new DateTime(startd.Year, 1, 1);
             DateTime monthLabelsEnd = new DateTime(monthLabelsStart.Year, 12, 31);
@@ -329,8 +329,8 @@ namespace TormeTo.Controllers {
             seriesVm23.data = new List<double>();
             foreach (string str1 in monthLabels) {
                 string month = str1;
-                MonthlyData monthlyData1 = monthlyDataViewModel1.ThisYear.Find(w => w.Month == month);
-                MonthlyData monthlyData2 = monthlyDataViewModel2.ThisYear.Find(w => w.Month == month);
+                MonthlyData monthlyData1 = eposMonthly.ThisYear.Find(w => w.Month == month);
+                MonthlyData monthlyData2 = footfallMonthly.ThisYear.Find(w => w.Month == month);
                 int footfall = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
                 int transactions = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
                 seriesVm1.data.Add(footfall);
@@ -339,8 +339,8 @@ namespace TormeTo.Controllers {
             // Week numbers start at 1. A week with no data adds 0, so both series always have one
             // point per label of this year.
             for (int week = 1; week <= thisYearWeekLabels.Count; ++week) {
-                WeeklyData weeklyData1 = weeklyDataViewModel1.ThisYear.Find(w => w.Week == week);
-                WeeklyData weeklyData2 = weeklyDataViewModel2.ThisYear.Find(w => w.Week == week);
+                WeeklyData weeklyData1 = eposWeekly.ThisYear.Find(w => w.Week == week);
+                WeeklyData weeklyData2 = footfallWeekly.ThisYear.Find(w => w.Week == week);
                 int footfall = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
                 int transactions = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
                 seriesVm3.data.Add(footfall);
@@ -355,8 +355,8 @@ namespace TormeTo.Controllers {
                     string str2 = d.ToShortDateString();
                     // Matching is by short date string, which ignores the time of day. It does
                     // depend on the current culture formatting both sides the same way.
-                    DailyData dailyData1 = dailyDataViewModel1.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
-                    DailyData dailyData2 = dailyDataViewModel4.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
+                    DailyData dailyData1 = eposDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
+                    DailyData dailyData2 = footfallDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm5.data.Add(footfall);
@@ -373,8 +373,8 @@ namespace TormeTo.Controllers {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
                     string str = d.ToShortDateString();
-                    DailyData dailyData1 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
-                    DailyData dailyData2 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
+                    DailyData dailyData1 = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
+                    DailyData dailyData2 = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm7.data.Add((double) footfall);
@@ -401,8 +401,8 @@ namespace TormeTo.Controllers {
                     DateTime lastWeekSameDay = d.AddDays(-7.0);
                     // The lookups here compare full Timestamp values, so stored timestamps must
                     // sit exactly at midnight to match.
-                    DailyData dailyData1 = lastWeekAndThisWeekTrend2.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
-                    DailyData dailyData2 = lastWeekAndThisWeekTrend1.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
+                    DailyData dailyData1 = footfallWeekComparison.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
+                    DailyData dailyData2 = eposWeekComparison.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
                     int lastWeekTransactions = dailyData2 == null ? 0 : dailyData2.TransactionCount;
                     int lastWeekFootfall = dailyData1 == null ? 0 : dailyData1.ValueIn;
                     lastWeekTransactionTotal += (double) lastWeekTransactions;
@@ -417,8 +417,8 @@ namespace TormeTo.Controllers {
                         ++seriesVm14.count;
                     } else
                         seriesVm14.data.Add(0.0);
-                    DailyData dailyData3 = lastWeekAndThisWeekTrend1.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    DailyData dailyData4 = lastWeekAndThisWeekTrend2.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData3 = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData4 = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int thisWeekFootfall = dailyData4 == null ? 0 : dailyData4.ValueIn;
                     int thisWeekTransactions = dailyData3 == null ? 0 : dailyData3.TransactionCount;
                     if (thisWeekFootfall != 0 && thisWeekTransactions != 0) {
@@ -443,8 +443,8 @@ namespace TormeTo.Controllers {
             for (DateTime d = monthStartDate; d < today; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    DailyData dailyData1 = dailyDataViewModel2.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    DailyData dailyData2 = dailyDataViewModel5.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData1 = eposMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData2 = footfallMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm10.data.Add((double) footfall);
@@ -460,8 +460,8 @@ namespace TormeTo.Controllers {
             for (DateTime d = ytdStartDate; d < today; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    DailyData dailyData1 = dailyDataViewModel3.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    DailyData dailyData2 = dailyDataViewModel6.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData1 = eposYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData dailyData2 = footfallYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
                     seriesVm12.data.Add((double) footfall);
@@ -474,7 +474,7 @@ namespace TormeTo.Controllers {
             // These are hourly averages over the days in the range. Integer division drops the
             // fraction, so 17 transactions across 4 days gives 4. Points follow the group order of
             // Hour as it first appears in the data.
-            foreach (var data in hourlyDataViewModel3.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            foreach (var data in eposWeekdayHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 ttransCount = group.ToList().Sum(s => s.TransactionCount),
                 hasCount = group.ToList().Count()
@@ -482,7 +482,7 @@ namespace TormeTo.Controllers {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
                 seriesVm22.data.Add((double) hourlyAverage);
             }
-            foreach (var data in hourlyDataViewModel4.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            foreach (var data in eposWeekendHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 ttransCount = group.ToList().Sum(s => s.TransactionCount),
                 hasCount = group.ToList().Count()
@@ -490,7 +490,7 @@ namespace TormeTo.Controllers {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
                 seriesVm23.data.Add((double) hourlyAverage);
             }
-            foreach (var data in hourlyDataViewModel5.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            foreach (var data in footfallWeekdayHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 valueIn = group.ToList().Sum(s => s.ValueIn),
                 hasCount = group.ToList().Count()
@@ -498,7 +498,7 @@ namespace TormeTo.Controllers {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
                 seriesVm20.data.Add((double) hourlyAverage);
             }
-            foreach (var data in hourlyDataViewModel6.ThisYear.GroupBy(a => a.Hour).Select(group => new
+            foreach (var data in footfallWeekendHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
                 valueIn = group.ToList().Sum(s => s.ValueIn),
                 hasCount = group.ToList().Count()
@@ -539,9 +539,9 @@ namespace TormeTo.Controllers {
                     for (DateTime hour = day; hour < day.AddHours(24.0); hour = hour.AddHours(1.0)) {
                         // The match is by short date string only, so every hour of a day picks up
                         // the same first matching record.
-                        HourlyData hourlyData1 = hourlyDataViewModel1.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
+                        HourlyData hourlyData1 = eposHourly.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
                         int transactions = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
-                        HourlyData hourlyData2 = hourlyDataViewModel2.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
+                        HourlyData hourlyData2 = footfallHourly.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
                         int footfall = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
                         if (dayOperatingHour.StartTime != dayOperatingHour.EndTime) {
                             if (hour.Hour >= dayOperatingHour.StartTime.Hour && hour.Hour <= dayOperatingHour.EndTime.Hour) {
