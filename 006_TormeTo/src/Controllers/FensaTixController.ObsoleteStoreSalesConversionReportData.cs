@@ -19,7 +19,7 @@ namespace TormeTo.Controllers {
         [System.Web.Mvc.HttpGet]
         [Obsolete("GetStoreSalesConversionReport is deprecated, please use GetStoreSalesConversionReport2 instead.", true)]
         public JsonResult GetStoreSalesConversionReport(string start, string end, string selectedRegionID = "", long branchId = 0) {
-            List<ChartViewModel> list = new List<ChartViewModel>();
+            List<ChartViewModel> charts = new List<ChartViewModel>();
             List<TormeTo.Models.FFBranch> branches;
             // A superadmin gets every branch, while other roles only get the branches of their own
             // company. The branch code is looked up only from this list.
@@ -230,111 +230,111 @@ namespace TormeTo.Controllers {
             // The daily loop below must use the same bounds to stay aligned.
             for (DateTime day = endDate.AddDays(-30.0); day < endDate.AddDays(1.0); day = day.AddDays(1.0))
                 dayLabels.Add(day.ToString("ddd dd/MM"));
-            SeriesVM<int> seriesVm1 = new SeriesVM<int>();
-            seriesVm1.name = "Last Year Monthly Footfall";
-            seriesVm1.type = ChartType.LINE;
-            seriesVm1.data = new List<int>();
-            SeriesVM<int> seriesVm2 = new SeriesVM<int>();
-            seriesVm2.name = "This Year Monthly Sales Volume";
-            seriesVm2.type = ChartType.COLUMN;
-            seriesVm2.data = new List<int>();
-            SeriesVM<int> seriesVm3 = new SeriesVM<int>();
-            seriesVm3.name = "This Year Weekly Footfall";
-            seriesVm3.type = ChartType.LINE;
-            seriesVm3.data = new List<int>();
-            SeriesVM<int> seriesVm4 = new SeriesVM<int>();
-            seriesVm4.name = "This Year Weekly Sales Volume";
-            seriesVm4.type = ChartType.COLUMN;
-            seriesVm4.data = new List<int>();
-            SeriesVM<int> seriesVm5 = new SeriesVM<int>();
-            seriesVm5.name = "Last Year Daily Footfall";
-            seriesVm5.type = ChartType.LINE;
-            seriesVm5.data = new List<int>();
-            SeriesVM<int> seriesVm6 = new SeriesVM<int>();
-            seriesVm6.name = "This Year Daily Sales Volume";
-            seriesVm6.type = ChartType.COLUMN;
-            seriesVm6.data = new List<int>();
-            SeriesVM<double> seriesVm7 = new SeriesVM<double>();
-            seriesVm7.name = "This Week Daily Footfall";
-            seriesVm7.type = ChartType.LINE;
-            seriesVm7.data = new List<double>();
-            seriesVm7.total = 0.0;
-            SeriesVM<double> seriesVm8 = new SeriesVM<double>();
-            seriesVm8.name = "This Week Daily Sales Volume";
-            seriesVm8.type = ChartType.COLUMN;
-            seriesVm8.data = new List<double>();
-            seriesVm8.total = 0.0;
-            SeriesVM<double> seriesVm9 = new SeriesVM<double>();
-            seriesVm9.name = "Two Week Daily Sales Conversion";
-            seriesVm9.total = 0.0;
-            SeriesVM<double> seriesVm10 = new SeriesVM<double>();
-            seriesVm10.name = "This Week Daily Footfall";
-            seriesVm10.type = ChartType.LINE;
-            seriesVm10.data = new List<double>();
-            SeriesVM<double> seriesVm11 = new SeriesVM<double>();
-            seriesVm11.name = "This Week Daily Sales Volume";
-            seriesVm11.type = ChartType.COLUMN;
-            seriesVm11.data = new List<double>();
-            SeriesVM<double> seriesVm12 = new SeriesVM<double>();
-            seriesVm12.name = "This Week Daily Footfall";
-            seriesVm12.type = ChartType.LINE;
-            seriesVm12.data = new List<double>();
-            SeriesVM<double> seriesVm13 = new SeriesVM<double>();
-            seriesVm13.name = "This Week Daily Sales Volume";
-            seriesVm13.type = ChartType.COLUMN;
-            seriesVm13.data = new List<double>();
-            SeriesVM<double> seriesVm14 = new SeriesVM<double>();
-            seriesVm14.name = "This Week Daily Sales Conversion";
-            seriesVm14.type = ChartType.LINE;
-            seriesVm14.data = new List<double>();
-            seriesVm14.total = 0.0;
-            seriesVm14.count = 0;
-            SeriesVM<double> seriesVm15 = new SeriesVM<double>();
-            seriesVm15.name = "This Week Daily Sales Conversion";
-            seriesVm15.type = ChartType.COLUMN;
-            seriesVm15.data = new List<double>();
-            seriesVm15.total = 0.0;
-            seriesVm15.count = 0;
-            SeriesVM<double> seriesVm16 = new SeriesVM<double>();
-            seriesVm16.name = "Sales Convesion Changes In two Week";
-            seriesVm16.total = 0.0;
-            SeriesVM<int> seriesVm17 = new SeriesVM<int>();
-            seriesVm17.name = "Best Perform Day for mini graph";
-            seriesVm17.total = 0.0;
-            SeriesVM<double> seriesVm18 = new SeriesVM<double>();
-            seriesVm18.name = "This Week Hourly Footfall";
-            seriesVm18.type = ChartType.LINE;
-            seriesVm18.data = new List<double>();
-            SeriesVM<double> seriesVm19 = new SeriesVM<double>();
-            seriesVm19.name = "This Week Hourly Sales Volume";
-            seriesVm19.type = ChartType.COLUMN;
-            seriesVm19.data = new List<double>();
-            SeriesVM<double> seriesVm20 = new SeriesVM<double>();
-            seriesVm20.name = "Weekday Hourly FootFall";
-            seriesVm20.type = ChartType.LINE;
-            seriesVm20.data = new List<double>();
-            seriesVm20.isDayOff = !isOpenOnWeekdays;
-            SeriesVM<double> seriesVm21 = new SeriesVM<double>();
-            seriesVm21.name = "Weekend Hourly FootFall";
-            seriesVm21.type = ChartType.LINE;
-            seriesVm21.data = new List<double>();
-            seriesVm21.isDayOff = !isOpenOnWeekends;
-            SeriesVM<double> seriesVm22 = new SeriesVM<double>();
-            seriesVm22.name = "Weekday HourlySales Volume";
-            seriesVm22.type = ChartType.LINE;
-            seriesVm22.data = new List<double>();
-            SeriesVM<double> seriesVm23 = new SeriesVM<double>();
-            seriesVm23.name = "Weekend Hourly Sales Volume";
-            seriesVm23.type = ChartType.LINE;
-            seriesVm23.data = new List<double>();
+            SeriesVM<int> monthlyFootfallSeries = new SeriesVM<int>();
+            monthlyFootfallSeries.name = "Last Year Monthly Footfall";
+            monthlyFootfallSeries.type = ChartType.LINE;
+            monthlyFootfallSeries.data = new List<int>();
+            SeriesVM<int> monthlySalesSeries = new SeriesVM<int>();
+            monthlySalesSeries.name = "This Year Monthly Sales Volume";
+            monthlySalesSeries.type = ChartType.COLUMN;
+            monthlySalesSeries.data = new List<int>();
+            SeriesVM<int> weeklyFootfallSeries = new SeriesVM<int>();
+            weeklyFootfallSeries.name = "This Year Weekly Footfall";
+            weeklyFootfallSeries.type = ChartType.LINE;
+            weeklyFootfallSeries.data = new List<int>();
+            SeriesVM<int> weeklySalesSeries = new SeriesVM<int>();
+            weeklySalesSeries.name = "This Year Weekly Sales Volume";
+            weeklySalesSeries.type = ChartType.COLUMN;
+            weeklySalesSeries.data = new List<int>();
+            SeriesVM<int> dailyFootfallSeries = new SeriesVM<int>();
+            dailyFootfallSeries.name = "Last Year Daily Footfall";
+            dailyFootfallSeries.type = ChartType.LINE;
+            dailyFootfallSeries.data = new List<int>();
+            SeriesVM<int> dailySalesSeries = new SeriesVM<int>();
+            dailySalesSeries.name = "This Year Daily Sales Volume";
+            dailySalesSeries.type = ChartType.COLUMN;
+            dailySalesSeries.data = new List<int>();
+            SeriesVM<double> thisWeekFootfallSeries = new SeriesVM<double>();
+            thisWeekFootfallSeries.name = "This Week Daily Footfall";
+            thisWeekFootfallSeries.type = ChartType.LINE;
+            thisWeekFootfallSeries.data = new List<double>();
+            thisWeekFootfallSeries.total = 0.0;
+            SeriesVM<double> thisWeekSalesSeries = new SeriesVM<double>();
+            thisWeekSalesSeries.name = "This Week Daily Sales Volume";
+            thisWeekSalesSeries.type = ChartType.COLUMN;
+            thisWeekSalesSeries.data = new List<double>();
+            thisWeekSalesSeries.total = 0.0;
+            SeriesVM<double> twoWeekConversionSeries = new SeriesVM<double>();
+            twoWeekConversionSeries.name = "Two Week Daily Sales Conversion";
+            twoWeekConversionSeries.total = 0.0;
+            SeriesVM<double> monthToDateFootfallSeries = new SeriesVM<double>();
+            monthToDateFootfallSeries.name = "This Week Daily Footfall";
+            monthToDateFootfallSeries.type = ChartType.LINE;
+            monthToDateFootfallSeries.data = new List<double>();
+            SeriesVM<double> monthToDateSalesSeries = new SeriesVM<double>();
+            monthToDateSalesSeries.name = "This Week Daily Sales Volume";
+            monthToDateSalesSeries.type = ChartType.COLUMN;
+            monthToDateSalesSeries.data = new List<double>();
+            SeriesVM<double> yearToDateFootfallSeries = new SeriesVM<double>();
+            yearToDateFootfallSeries.name = "This Week Daily Footfall";
+            yearToDateFootfallSeries.type = ChartType.LINE;
+            yearToDateFootfallSeries.data = new List<double>();
+            SeriesVM<double> yearToDateSalesSeries = new SeriesVM<double>();
+            yearToDateSalesSeries.name = "This Week Daily Sales Volume";
+            yearToDateSalesSeries.type = ChartType.COLUMN;
+            yearToDateSalesSeries.data = new List<double>();
+            SeriesVM<double> lastWeekConversionSeries = new SeriesVM<double>();
+            lastWeekConversionSeries.name = "This Week Daily Sales Conversion";
+            lastWeekConversionSeries.type = ChartType.LINE;
+            lastWeekConversionSeries.data = new List<double>();
+            lastWeekConversionSeries.total = 0.0;
+            lastWeekConversionSeries.count = 0;
+            SeriesVM<double> thisWeekConversionSeries = new SeriesVM<double>();
+            thisWeekConversionSeries.name = "This Week Daily Sales Conversion";
+            thisWeekConversionSeries.type = ChartType.COLUMN;
+            thisWeekConversionSeries.data = new List<double>();
+            thisWeekConversionSeries.total = 0.0;
+            thisWeekConversionSeries.count = 0;
+            SeriesVM<double> conversionChangeSeries = new SeriesVM<double>();
+            conversionChangeSeries.name = "Sales Convesion Changes In two Week";
+            conversionChangeSeries.total = 0.0;
+            SeriesVM<int> bestDaySeries = new SeriesVM<int>();
+            bestDaySeries.name = "Best Perform Day for mini graph";
+            bestDaySeries.total = 0.0;
+            SeriesVM<double> hourlyFootfallSeries = new SeriesVM<double>();
+            hourlyFootfallSeries.name = "This Week Hourly Footfall";
+            hourlyFootfallSeries.type = ChartType.LINE;
+            hourlyFootfallSeries.data = new List<double>();
+            SeriesVM<double> hourlySalesSeries = new SeriesVM<double>();
+            hourlySalesSeries.name = "This Week Hourly Sales Volume";
+            hourlySalesSeries.type = ChartType.COLUMN;
+            hourlySalesSeries.data = new List<double>();
+            SeriesVM<double> weekdayHourlyFootfallSeries = new SeriesVM<double>();
+            weekdayHourlyFootfallSeries.name = "Weekday Hourly FootFall";
+            weekdayHourlyFootfallSeries.type = ChartType.LINE;
+            weekdayHourlyFootfallSeries.data = new List<double>();
+            weekdayHourlyFootfallSeries.isDayOff = !isOpenOnWeekdays;
+            SeriesVM<double> weekendHourlyFootfallSeries = new SeriesVM<double>();
+            weekendHourlyFootfallSeries.name = "Weekend Hourly FootFall";
+            weekendHourlyFootfallSeries.type = ChartType.LINE;
+            weekendHourlyFootfallSeries.data = new List<double>();
+            weekendHourlyFootfallSeries.isDayOff = !isOpenOnWeekends;
+            SeriesVM<double> weekdayHourlySalesSeries = new SeriesVM<double>();
+            weekdayHourlySalesSeries.name = "Weekday HourlySales Volume";
+            weekdayHourlySalesSeries.type = ChartType.LINE;
+            weekdayHourlySalesSeries.data = new List<double>();
+            SeriesVM<double> weekendHourlySalesSeries = new SeriesVM<double>();
+            weekendHourlySalesSeries.name = "Weekend Hourly Sales Volume";
+            weekendHourlySalesSeries.type = ChartType.LINE;
+            weekendHourlySalesSeries.data = new List<double>();
             foreach (string str1 in monthLabels) {
                 string month = str1;
                 MonthlyData monthlyData1 = eposMonthly.ThisYear.Find(w => w.Month == month);
                 MonthlyData monthlyData2 = footfallMonthly.ThisYear.Find(w => w.Month == month);
                 int footfall = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
                 int transactions = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
-                seriesVm1.data.Add(footfall);
-                seriesVm2.data.Add(transactions);
+                monthlyFootfallSeries.data.Add(footfall);
+                monthlySalesSeries.data.Add(transactions);
             }
             // Week numbers start at 1. A week with no data adds 0, so both series always have one
             // point per label of this year.
@@ -343,8 +343,8 @@ namespace TormeTo.Controllers {
                 WeeklyData weeklyData2 = footfallWeekly.ThisYear.Find(w => w.Week == week);
                 int footfall = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
                 int transactions = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
-                seriesVm3.data.Add(footfall);
-                seriesVm4.data.Add(transactions);
+                weeklyFootfallSeries.data.Add(footfall);
+                weeklySalesSeries.data.Add(transactions);
             }
             for (DateTime d = endDate.AddDays(-30.0); d < endDate.AddDays(1.0); d = d.AddDays(1.0)) {
                 // Every weekday must have an operating-hour row, otherwise FirstOrDefault returns
@@ -359,15 +359,15 @@ namespace TormeTo.Controllers {
                     DailyData dailyData2 = footfallDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm5.data.Add(footfall);
-                    seriesVm6.data.Add(transactions);
+                    dailyFootfallSeries.data.Add(footfall);
+                    dailySalesSeries.data.Add(transactions);
                 } else {
-                    seriesVm5.data.Add(0);
-                    seriesVm6.data.Add(0);
+                    dailyFootfallSeries.data.Add(0);
+                    dailySalesSeries.data.Add(0);
                 }
             }
-            seriesVm7.total = 0.0;
-            seriesVm8.total = 0.0;
+            thisWeekFootfallSeries.total = 0.0;
+            thisWeekSalesSeries.total = 0.0;
             DateTime nextWeekStart = thisWeekStart.AddDays(7.0);
             for (DateTime d = thisWeekStart; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
@@ -377,24 +377,24 @@ namespace TormeTo.Controllers {
                     DailyData dailyData2 = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm7.data.Add((double) footfall);
-                    seriesVm8.data.Add((double) transactions);
-                    seriesVm7.total += (double) footfall;
-                    seriesVm8.total += (double) transactions;
+                    thisWeekFootfallSeries.data.Add((double) footfall);
+                    thisWeekSalesSeries.data.Add((double) transactions);
+                    thisWeekFootfallSeries.total += (double) footfall;
+                    thisWeekSalesSeries.total += (double) transactions;
                 } else {
-                    seriesVm7.data.Add(0.0);
-                    seriesVm8.data.Add(0.0);
+                    thisWeekFootfallSeries.data.Add(0.0);
+                    thisWeekSalesSeries.data.Add(0.0);
                 }
             }
             // This is the week's conversion: transactions as a percentage of footfall, capped at
             // 100. Zero footfall gives 0. For example, 45 sales over 300 visitors gives 15.
-            seriesVm15.total = seriesVm7.data.Sum() == 0.0 ? 0.0 : (seriesVm8.data.Sum() > seriesVm7.data.Sum() ? 100.0 : Math.Round(seriesVm8.data.Sum() / seriesVm7.data.Sum() * 100.0, 2));
+            thisWeekConversionSeries.total = thisWeekFootfallSeries.data.Sum() == 0.0 ? 0.0 : (thisWeekSalesSeries.data.Sum() > thisWeekFootfallSeries.data.Sum() ? 100.0 : Math.Round(thisWeekSalesSeries.data.Sum() / thisWeekFootfallSeries.data.Sum() * 100.0, 2));
             double lastWeekTransactionTotal = 0.0;
             double lastWeekFootfallTotal = 0.0;
             // This loop builds one conversion point per day for last week's matching weekday
-            // (seriesVm14) and for this week (seriesVm15). A day counts toward count only when
-            // both footfall and sales are non-zero. Closed days and days with missing data add 0,
-            // so both lists stay at seven entries.
+            // (lastWeekConversionSeries) and for this week (thisWeekConversionSeries). A day
+            // counts toward count only when both footfall and sales are non-zero. Closed days and
+            // days with missing data add 0, so both lists stay at seven entries.
             for (DateTime d = thisWeekStart; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
@@ -411,32 +411,32 @@ namespace TormeTo.Controllers {
                     // example, 30 sales over 200 visitors gives 15.
                     if (lastWeekFootfall != 0 && lastWeekTransactions != 0) {
                         if (lastWeekTransactions >= lastWeekFootfall)
-                            seriesVm14.data.Add(100.0);
+                            lastWeekConversionSeries.data.Add(100.0);
                         else
-                            seriesVm14.data.Add(Math.Round((double) lastWeekTransactions * 100.0 / (double) lastWeekFootfall, 2));
-                        ++seriesVm14.count;
+                            lastWeekConversionSeries.data.Add(Math.Round((double) lastWeekTransactions * 100.0 / (double) lastWeekFootfall, 2));
+                        ++lastWeekConversionSeries.count;
                     } else
-                        seriesVm14.data.Add(0.0);
+                        lastWeekConversionSeries.data.Add(0.0);
                     DailyData dailyData3 = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     DailyData dailyData4 = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int thisWeekFootfall = dailyData4 == null ? 0 : dailyData4.ValueIn;
                     int thisWeekTransactions = dailyData3 == null ? 0 : dailyData3.TransactionCount;
                     if (thisWeekFootfall != 0 && thisWeekTransactions != 0) {
                         if (thisWeekTransactions >= thisWeekFootfall)
-                            seriesVm15.data.Add(100.0);
+                            thisWeekConversionSeries.data.Add(100.0);
                         else
-                            seriesVm15.data.Add(Math.Round((double) thisWeekTransactions * 100.0 / (double) thisWeekFootfall, 2));
-                        ++seriesVm15.count;
+                            thisWeekConversionSeries.data.Add(Math.Round((double) thisWeekTransactions * 100.0 / (double) thisWeekFootfall, 2));
+                        ++thisWeekConversionSeries.count;
                     } else
-                        seriesVm15.data.Add(0.0);
+                        thisWeekConversionSeries.data.Add(0.0);
                 } else {
-                    seriesVm14.data.Add(0.0);
-                    seriesVm15.data.Add(0.0);
+                    lastWeekConversionSeries.data.Add(0.0);
+                    thisWeekConversionSeries.data.Add(0.0);
                 }
             }
             // Last week's total uses summed sales over summed footfall, with the same cap at 100
             // and zero rule as this week's total.
-            seriesVm14.total = lastWeekTransactionTotal == 0.0 ? 0.0 : (lastWeekTransactionTotal > lastWeekFootfallTotal ? 100.0 : Math.Round(lastWeekTransactionTotal / lastWeekFootfallTotal * 100.0, 2));
+            lastWeekConversionSeries.total = lastWeekTransactionTotal == 0.0 ? 0.0 : (lastWeekTransactionTotal > lastWeekFootfallTotal ? 100.0 : Math.Round(lastWeekTransactionTotal / lastWeekFootfallTotal * 100.0, 2));
             DateTime monthStartDate = new DateTime(startd.Year, startd.Month, 1);
             // Month-to-date covers the start date's month up to yesterday; today is excluded. If
             // startd lies after today, the loop adds nothing.
@@ -447,11 +447,11 @@ namespace TormeTo.Controllers {
                     DailyData dailyData2 = footfallMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm10.data.Add((double) footfall);
-                    seriesVm11.data.Add((double) transactions);
+                    monthToDateFootfallSeries.data.Add((double) footfall);
+                    monthToDateSalesSeries.data.Add((double) transactions);
                 } else {
-                    seriesVm10.data.Add(0.0);
-                    seriesVm11.data.Add(0.0);
+                    monthToDateFootfallSeries.data.Add(0.0);
+                    monthToDateSalesSeries.data.Add(0.0);
                 }
             }
             DateTime ytdStartDate = new DateTime(startd.Year, 1, 1);
@@ -464,11 +464,11 @@ namespace TormeTo.Controllers {
                     DailyData dailyData2 = footfallYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
                     int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
                     int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
-                    seriesVm12.data.Add((double) footfall);
-                    seriesVm13.data.Add((double) transactions);
+                    yearToDateFootfallSeries.data.Add((double) footfall);
+                    yearToDateSalesSeries.data.Add((double) transactions);
                 } else {
-                    seriesVm12.data.Add(0.0);
-                    seriesVm13.data.Add(0.0);
+                    yearToDateFootfallSeries.data.Add(0.0);
+                    yearToDateSalesSeries.data.Add(0.0);
                 }
             }
             // These are hourly averages over the days in the range. Integer division drops the
@@ -480,7 +480,7 @@ namespace TormeTo.Controllers {
                 hasCount = group.ToList().Count()
             })) {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
-                seriesVm22.data.Add((double) hourlyAverage);
+                weekdayHourlySalesSeries.data.Add((double) hourlyAverage);
             }
             foreach (var data in eposWeekendHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
@@ -488,7 +488,7 @@ namespace TormeTo.Controllers {
                 hasCount = group.ToList().Count()
             })) {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.ttransCount / data.hasCount;
-                seriesVm23.data.Add((double) hourlyAverage);
+                weekendHourlySalesSeries.data.Add((double) hourlyAverage);
             }
             foreach (var data in footfallWeekdayHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
@@ -496,7 +496,7 @@ namespace TormeTo.Controllers {
                 hasCount = group.ToList().Count()
             })) {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
-                seriesVm20.data.Add((double) hourlyAverage);
+                weekdayHourlyFootfallSeries.data.Add((double) hourlyAverage);
             }
             foreach (var data in footfallWeekendHourly.ThisYear.GroupBy(a => a.Hour).Select(group => new
             {
@@ -504,7 +504,7 @@ namespace TormeTo.Controllers {
                 hasCount = group.ToList().Count()
             })) {
                 int hourlyAverage = data.hasCount == 0 ? 0 : data.valueIn / data.hasCount;
-                seriesVm21.data.Add((double) hourlyAverage);
+                weekendHourlyFootfallSeries.data.Add((double) hourlyAverage);
             }
             // The trimming below assumes each hourly list has exactly 24 points in hour order 0 to
             // 23. Hours outside weekdayEarliestOpening to weekdayLatestClosing are set to -1 first
@@ -513,22 +513,22 @@ namespace TormeTo.Controllers {
             if (!showAllWeekdayHours) {
                 for (int index = 0; index < 24; ++index) {
                     if (index < weekdayEarliestOpening || index > weekdayLatestClosing) {
-                        seriesVm20.data[index] = -1.0;
-                        seriesVm22.data[index] = -1.0;
+                        weekdayHourlyFootfallSeries.data[index] = -1.0;
+                        weekdayHourlySalesSeries.data[index] = -1.0;
                     }
                 }
-                seriesVm20.data.RemoveAll(t => t == -1.0);
-                seriesVm22.data.RemoveAll(a => a == -1.0);
+                weekdayHourlyFootfallSeries.data.RemoveAll(t => t == -1.0);
+                weekdayHourlySalesSeries.data.RemoveAll(a => a == -1.0);
             }
             if (!showAllWeekendHours) {
                 for (int index = 0; index < 24; ++index) {
                     if (index < weekendEarliestOpening || index > weekendLatestClosing) {
-                        seriesVm21.data[index] = -1.0;
-                        seriesVm23.data[index] = -1.0;
+                        weekendHourlyFootfallSeries.data[index] = -1.0;
+                        weekendHourlySalesSeries.data[index] = -1.0;
                     }
                 }
-                seriesVm21.data.RemoveAll(t => t == -1.0);
-                seriesVm23.data.RemoveAll(w => w == -1.0);
+                weekendHourlyFootfallSeries.data.RemoveAll(t => t == -1.0);
+                weekendHourlySalesSeries.data.RemoveAll(w => w == -1.0);
             }
             // Each day adds 24 hourly points, so this series lines up with labelTimeFormatHr24.
             // Closed days add zeros. On open days, hours outside the day's own start to end
@@ -545,127 +545,127 @@ namespace TormeTo.Controllers {
                         int footfall = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
                         if (dayOperatingHour.StartTime != dayOperatingHour.EndTime) {
                             if (hour.Hour >= dayOperatingHour.StartTime.Hour && hour.Hour <= dayOperatingHour.EndTime.Hour) {
-                                seriesVm19.data.Add((double) transactions);
-                                seriesVm18.data.Add((double) footfall);
+                                hourlySalesSeries.data.Add((double) transactions);
+                                hourlyFootfallSeries.data.Add((double) footfall);
                             } else {
-                                seriesVm19.data.Add(0.0);
-                                seriesVm18.data.Add(0.0);
+                                hourlySalesSeries.data.Add(0.0);
+                                hourlyFootfallSeries.data.Add(0.0);
                             }
                         } else {
-                            seriesVm19.data.Add((double) transactions);
-                            seriesVm18.data.Add((double) footfall);
+                            hourlySalesSeries.data.Add((double) transactions);
+                            hourlyFootfallSeries.data.Add((double) footfall);
                         }
                     }
                 } else {
                     for (DateTime hour = day; hour < day.AddHours(24.0); hour = hour.AddHours(1.0)) {
-                        seriesVm19.data.Add(0.0);
-                        seriesVm18.data.Add(0.0);
+                        hourlySalesSeries.data.Add(0.0);
+                        hourlyFootfallSeries.data.Add(0.0);
                     }
                 }
             }
             // The change is measured relative to last week. For example, 12.5 this week against 10
             // last week gives 25. The total stays 0 unless both weeks have a non-zero conversion.
-            if (seriesVm15.count > 0 && seriesVm14.total > 0.0 && seriesVm15.total != 0.0 && seriesVm14.total != 0.0)
-                seriesVm16.total = Math.Round((seriesVm15.total - seriesVm14.total) / seriesVm14.total * 100.0, 2);
+            if (thisWeekConversionSeries.count > 0 && lastWeekConversionSeries.total > 0.0 && thisWeekConversionSeries.total != 0.0 && lastWeekConversionSeries.total != 0.0)
+                conversionChangeSeries.total = Math.Round((thisWeekConversionSeries.total - lastWeekConversionSeries.total) / lastWeekConversionSeries.total * 100.0, 2);
             double bestConversion = 0.0;
             int bestDayIndex = 0;
             // The best day is the index, 0 to 6 from the start date, of the highest daily
             // conversion. Because the comparison uses <=, a tie goes to the later day, and an
             // all-zero week gives index 6.
-            for (int index = 0; index < seriesVm15.data.Count; ++index) {
-                double conversion = seriesVm15.data[index];
+            for (int index = 0; index < thisWeekConversionSeries.data.Count; ++index) {
+                double conversion = thisWeekConversionSeries.data[index];
                 if (bestConversion <= conversion) {
                     bestConversion = conversion;
                     bestDayIndex = index;
                 }
             }
-            seriesVm17.total = (double) bestDayIndex;
-            ChartViewModel chartViewModel1 = new ChartViewModel() {
+            bestDaySeries.total = (double) bestDayIndex;
+            ChartViewModel monthlyChart = new ChartViewModel() {
                 categories = monthLabels,
                 series = new List<SeriesVM>() {
-          seriesVm1,
-          seriesVm2
+          monthlyFootfallSeries,
+          monthlySalesSeries
         }
             };
             // The weekly axis uses this year's week numbers (weekAxisSource 1) only when this year
             // has more weeks. Otherwise, including when the counts are equal, it uses last year's (0).
             int weekAxisSource = lastYearWeekLabels.Count > thisYearWeekLabels.Count ? 0 : (thisYearWeekLabels.Count > lastYearWeekLabels.Count ? 1 : 0);
-            ChartViewModel chartViewModel2 = new ChartViewModel() {
+            ChartViewModel weeklyChart = new ChartViewModel() {
                 categories = weekAxisSource == 0 ? lastYearWeekNumbers : thisYearWeekNumbers,
                 series = new List<SeriesVM>() {
-          seriesVm3,
-          seriesVm4
+          weeklyFootfallSeries,
+          weeklySalesSeries
         }
             };
-            ChartViewModel chartViewModel3 = new ChartViewModel() {
+            ChartViewModel dailyChart = new ChartViewModel() {
                 categories = dayLabels,
                 series = new List<SeriesVM>() {
-          seriesVm5,
-          seriesVm6
+          dailyFootfallSeries,
+          dailySalesSeries
         }
             };
-            ChartViewModel chartViewModel4 = new ChartViewModel() {
+            ChartViewModel thisWeekChart = new ChartViewModel() {
                 series = new List<SeriesVM>() {
-          seriesVm7,
-          seriesVm8,
-          seriesVm15
+          thisWeekFootfallSeries,
+          thisWeekSalesSeries,
+          thisWeekConversionSeries
         }
             };
-            ChartViewModel chartViewModel5 = new ChartViewModel() {
+            ChartViewModel monthToDateChart = new ChartViewModel() {
                 series = new List<SeriesVM>() {
-          seriesVm10,
-          seriesVm11
+          monthToDateFootfallSeries,
+          monthToDateSalesSeries
         }
             };
-            ChartViewModel chartViewModel6 = new ChartViewModel() {
+            ChartViewModel yearToDateChart = new ChartViewModel() {
                 series = new List<SeriesVM>() {
-          seriesVm12,
-          seriesVm13
+          yearToDateFootfallSeries,
+          yearToDateSalesSeries
         }
             };
-            ChartViewModel chartViewModel7 = new ChartViewModel() {
+            ChartViewModel weekConversionChart = new ChartViewModel() {
                 series = new List<SeriesVM>() {
-          seriesVm14,
-          seriesVm15,
-          seriesVm16
+          lastWeekConversionSeries,
+          thisWeekConversionSeries,
+          conversionChangeSeries
         }
             };
-            ChartViewModel chartViewModel8 = new ChartViewModel() {
+            ChartViewModel hourlyChart = new ChartViewModel() {
                 categories = labelTimeFormatHr24,
                 series = new List<SeriesVM>() {
-          seriesVm18,
-          seriesVm19,
-          seriesVm15,
-          seriesVm17
+          hourlyFootfallSeries,
+          hourlySalesSeries,
+          thisWeekConversionSeries,
+          bestDaySeries
         }
             };
-            ChartViewModel chartViewModel9 = new ChartViewModel() {
+            ChartViewModel weekdayHourlyChart = new ChartViewModel() {
                 categories = labelTimeFormatHr24Weekday,
                 series = new List<SeriesVM>() {
-          seriesVm20,
-          seriesVm22
+          weekdayHourlyFootfallSeries,
+          weekdayHourlySalesSeries
         }
             };
-            ChartViewModel chartViewModel10 = new ChartViewModel() {
+            ChartViewModel weekendHourlyChart = new ChartViewModel() {
                 categories = hour24ListWeekEnd,
                 series = new List<SeriesVM>() {
-          seriesVm21,
-          seriesVm23
+          weekendHourlyFootfallSeries,
+          weekendHourlySalesSeries
         }
             };
             // The order of adding fixes each chart's position in the returned array.
-            list.Add(chartViewModel1);
-            list.Add(chartViewModel2);
-            list.Add(chartViewModel3);
-            list.Add(chartViewModel4);
-            list.Add(chartViewModel5);
-            list.Add(chartViewModel6);
-            list.Add(chartViewModel7);
-            list.Add(chartViewModel8);
-            list.Add(chartViewModel9);
-            list.Add(chartViewModel10);
+            charts.Add(monthlyChart);
+            charts.Add(weeklyChart);
+            charts.Add(dailyChart);
+            charts.Add(thisWeekChart);
+            charts.Add(monthToDateChart);
+            charts.Add(yearToDateChart);
+            charts.Add(weekConversionChart);
+            charts.Add(hourlyChart);
+            charts.Add(weekdayHourlyChart);
+            charts.Add(weekendHourlyChart);
             return new JsonResult() {
-                Data = list,
+                Data = charts,
                 JsonRequestBehavior = JsonRequestBehavior.DenyGet
             };
         }
