@@ -327,22 +327,22 @@ namespace TormeTo.Controllers {
             weekendHourlySalesSeries.name = "Weekend Hourly Sales Volume";
             weekendHourlySalesSeries.type = ChartType.LINE;
             weekendHourlySalesSeries.data = new List<double>();
-            foreach (string str1 in monthLabels) {
-                string month = str1;
-                MonthlyData monthlyData1 = eposMonthly.ThisYear.Find(w => w.Month == month);
-                MonthlyData monthlyData2 = footfallMonthly.ThisYear.Find(w => w.Month == month);
-                int footfall = monthlyData2 == null ? 0 : monthlyData2.ValueIn;
-                int transactions = monthlyData1 == null ? 0 : monthlyData1.TransactionCount;
+            foreach (string monthLabel in monthLabels) {
+                string month = monthLabel;
+                MonthlyData eposMonth = eposMonthly.ThisYear.Find(w => w.Month == month);
+                MonthlyData footfallMonth = footfallMonthly.ThisYear.Find(w => w.Month == month);
+                int footfall = footfallMonth == null ? 0 : footfallMonth.ValueIn;
+                int transactions = eposMonth == null ? 0 : eposMonth.TransactionCount;
                 monthlyFootfallSeries.data.Add(footfall);
                 monthlySalesSeries.data.Add(transactions);
             }
             // Week numbers start at 1. A week with no data adds 0, so both series always have one
             // point per label of this year.
             for (int week = 1; week <= thisYearWeekLabels.Count; ++week) {
-                WeeklyData weeklyData1 = eposWeekly.ThisYear.Find(w => w.Week == week);
-                WeeklyData weeklyData2 = footfallWeekly.ThisYear.Find(w => w.Week == week);
-                int footfall = weeklyData2 == null ? 0 : weeklyData2.ValueIn;
-                int transactions = weeklyData1 == null ? 0 : weeklyData1.TransactionCount;
+                WeeklyData eposWeek = eposWeekly.ThisYear.Find(w => w.Week == week);
+                WeeklyData footfallWeek = footfallWeekly.ThisYear.Find(w => w.Week == week);
+                int footfall = footfallWeek == null ? 0 : footfallWeek.ValueIn;
+                int transactions = eposWeek == null ? 0 : eposWeek.TransactionCount;
                 weeklyFootfallSeries.data.Add(footfall);
                 weeklySalesSeries.data.Add(transactions);
             }
@@ -352,13 +352,13 @@ namespace TormeTo.Controllers {
                 // calendar day.
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    string str2 = d.ToShortDateString();
+                    string shortDate = d.ToShortDateString();
                     // Matching is by short date string, which ignores the time of day. It does
                     // depend on the current culture formatting both sides the same way.
-                    DailyData dailyData1 = eposDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
-                    DailyData dailyData2 = footfallDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str2);
-                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    DailyData eposDay = eposDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == shortDate);
+                    DailyData footfallDay = footfallDaily.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == shortDate);
+                    int footfall = footfallDay == null ? 0 : footfallDay.ValueIn;
+                    int transactions = eposDay == null ? 0 : eposDay.TransactionCount;
                     dailyFootfallSeries.data.Add(footfall);
                     dailySalesSeries.data.Add(transactions);
                 } else {
@@ -372,11 +372,11 @@ namespace TormeTo.Controllers {
             for (DateTime d = thisWeekStart; d < nextWeekStart; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    string str = d.ToShortDateString();
-                    DailyData dailyData1 = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
-                    DailyData dailyData2 = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == str);
-                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    string shortDate = d.ToShortDateString();
+                    DailyData eposDay = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == shortDate);
+                    DailyData footfallDay = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp).ToShortDateString() == shortDate);
+                    int footfall = footfallDay == null ? 0 : footfallDay.ValueIn;
+                    int transactions = eposDay == null ? 0 : eposDay.TransactionCount;
                     thisWeekFootfallSeries.data.Add((double) footfall);
                     thisWeekSalesSeries.data.Add((double) transactions);
                     thisWeekFootfallSeries.total += (double) footfall;
@@ -401,10 +401,10 @@ namespace TormeTo.Controllers {
                     DateTime lastWeekSameDay = d.AddDays(-7.0);
                     // The lookups here compare full Timestamp values, so stored timestamps must
                     // sit exactly at midnight to match.
-                    DailyData dailyData1 = footfallWeekComparison.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
-                    DailyData dailyData2 = eposWeekComparison.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
-                    int lastWeekTransactions = dailyData2 == null ? 0 : dailyData2.TransactionCount;
-                    int lastWeekFootfall = dailyData1 == null ? 0 : dailyData1.ValueIn;
+                    DailyData lastWeekFootfallDay = footfallWeekComparison.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
+                    DailyData lastWeekEposDay = eposWeekComparison.LastWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == lastWeekSameDay);
+                    int lastWeekTransactions = lastWeekEposDay == null ? 0 : lastWeekEposDay.TransactionCount;
+                    int lastWeekFootfall = lastWeekFootfallDay == null ? 0 : lastWeekFootfallDay.ValueIn;
                     lastWeekTransactionTotal += (double) lastWeekTransactions;
                     lastWeekFootfallTotal += (double) lastWeekFootfall;
                     // A day's conversion is capped at 100 when sales reach or exceed footfall. For
@@ -417,10 +417,10 @@ namespace TormeTo.Controllers {
                         ++lastWeekConversionSeries.count;
                     } else
                         lastWeekConversionSeries.data.Add(0.0);
-                    DailyData dailyData3 = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    DailyData dailyData4 = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    int thisWeekFootfall = dailyData4 == null ? 0 : dailyData4.ValueIn;
-                    int thisWeekTransactions = dailyData3 == null ? 0 : dailyData3.TransactionCount;
+                    DailyData thisWeekEposDay = eposWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData thisWeekFootfallDay = footfallWeekComparison.ThisWeek.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    int thisWeekFootfall = thisWeekFootfallDay == null ? 0 : thisWeekFootfallDay.ValueIn;
+                    int thisWeekTransactions = thisWeekEposDay == null ? 0 : thisWeekEposDay.TransactionCount;
                     if (thisWeekFootfall != 0 && thisWeekTransactions != 0) {
                         if (thisWeekTransactions >= thisWeekFootfall)
                             thisWeekConversionSeries.data.Add(100.0);
@@ -443,10 +443,10 @@ namespace TormeTo.Controllers {
             for (DateTime d = monthStartDate; d < today; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    DailyData dailyData1 = eposMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    DailyData dailyData2 = footfallMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    DailyData eposDay = eposMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData footfallDay = footfallMonthToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    int footfall = footfallDay == null ? 0 : footfallDay.ValueIn;
+                    int transactions = eposDay == null ? 0 : eposDay.TransactionCount;
                     monthToDateFootfallSeries.data.Add((double) footfall);
                     monthToDateSalesSeries.data.Add((double) transactions);
                 } else {
@@ -460,10 +460,10 @@ namespace TormeTo.Controllers {
             for (DateTime d = ytdStartDate; d < today; d = d.AddDays(1.0)) {
                 FFBranchOperatingHourViewModel operatingHourViewModel = storeOperatingHour.Where(w => w.Day == (int) d.DayOfWeek).FirstOrDefault();
                 if (!operatingHourViewModel.isDayOff) {
-                    DailyData dailyData1 = eposYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    DailyData dailyData2 = footfallYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
-                    int footfall = dailyData2 == null ? 0 : dailyData2.ValueIn;
-                    int transactions = dailyData1 == null ? 0 : dailyData1.TransactionCount;
+                    DailyData eposDay = eposYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    DailyData footfallDay = footfallYearToDate.ThisYear.Find(w => Utility.ConvertToDateTime(w.Timestamp) == d);
+                    int footfall = footfallDay == null ? 0 : footfallDay.ValueIn;
+                    int transactions = eposDay == null ? 0 : eposDay.TransactionCount;
                     yearToDateFootfallSeries.data.Add((double) footfall);
                     yearToDateSalesSeries.data.Add((double) transactions);
                 } else {
@@ -539,10 +539,10 @@ namespace TormeTo.Controllers {
                     for (DateTime hour = day; hour < day.AddHours(24.0); hour = hour.AddHours(1.0)) {
                         // The match is by short date string only, so every hour of a day picks up
                         // the same first matching record.
-                        HourlyData hourlyData1 = eposHourly.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
-                        int transactions = hourlyData1 == null ? 0 : hourlyData1.TransactionCount;
-                        HourlyData hourlyData2 = footfallHourly.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
-                        int footfall = hourlyData2 == null ? 0 : hourlyData2.ValueIn;
+                        HourlyData eposHour = eposHourly.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
+                        int transactions = eposHour == null ? 0 : eposHour.TransactionCount;
+                        HourlyData footfallHour = footfallHourly.ThisYear.Find(w => w.Date.ToShortDateString() == hour.ToShortDateString());
+                        int footfall = footfallHour == null ? 0 : footfallHour.ValueIn;
                         if (dayOperatingHour.StartTime != dayOperatingHour.EndTime) {
                             if (hour.Hour >= dayOperatingHour.StartTime.Hour && hour.Hour <= dayOperatingHour.EndTime.Hour) {
                                 hourlySalesSeries.data.Add((double) transactions);
