@@ -189,14 +189,13 @@ namespace TormeTo.Services.SingularService
         public FFReportSummaryDaily GetSpecificDayAndCounter(System.Linq.Expressions.Expression<Func<FFReportSummaryDaily, bool>> where)
         {
             var get = this.ffReportSummaryDailyRepository.Get(where);
-            var fgsfg = get;
-            var cameraid = fgsfg.CameraId;
+            var cameraid = get.CameraId;
             var cam = this.ffCameraRepository.GetById(cameraid);
             if (cam != null)
             {
                 if (cam.CounterCameraType == "wifi")
                 {
-                    fgsfg.ValueIn = 0;
+                    get.ValueIn = 0;
                 }
             }
             return get;
@@ -210,14 +209,13 @@ namespace TormeTo.Services.SingularService
         {
             FFReportSummaryDaily get = this.ffReportSummaryDailyRepository.GetById(id);
 
-            FFReportSummaryDaily t2 = get;
-            var cameraid = t2.CameraId;
+            var cameraid = get.CameraId;
             var cam = this.ffCameraRepository.GetById(cameraid);
             if (cam != null)
             {
                 if (cam.CounterCameraType == "wifi")
                 {
-                    t2.ValueIn = 0;
+                    get.ValueIn = 0;
                 }
             }
 
