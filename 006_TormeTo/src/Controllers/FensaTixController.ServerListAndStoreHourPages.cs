@@ -198,8 +198,8 @@ namespace TormeTo.Controllers
                     startDay = DayOfWeek.Monday;
                 }
                 DateTime selectedDate = DateTime.ParseExact(start, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-                FinancialYearVM previzoDatesSca = GetFinancialWeekList( selectedDate, companySetting);
-                ViewBag.week = Utility.GetWeekCount(selectedDate, previzoDatesSca.ThisYear.FinancialStartDate.Month, previzoDatesSca.ThisYear.FinancialStartDate.Day, startDay);
+                FinancialYearVM financialYear = GetFinancialWeekList( selectedDate, companySetting);
+                ViewBag.week = Utility.GetWeekCount(selectedDate, financialYear.ThisYear.FinancialStartDate.Month, financialYear.ThisYear.FinancialStartDate.Day, startDay);
             }
             ViewBag.sdate = start;
             ViewBag.edate = end;
