@@ -83,9 +83,9 @@ namespace TormeTo.Controllers
                 HttpContext.Session["BranchName"] = dbConnection.ffBranch.Find(branchID).BranchName;
                 HttpContext.Session["branchID"] = branchID;
             }
-            long bbrrsId = Convert.ToInt64(branchID);
+            long selectedBranchId = Convert.ToInt64(branchID);
             
-            List<FFBranchOperatingHourViewModel> ffBranchOperatingHourList = dbConnection.ffBranchOperatingHour.Where(f => f.BranchId == bbrrsId).Select(d => new FFBranchOperatingHourViewModel
+            List<FFBranchOperatingHourViewModel> ffBranchOperatingHourList = dbConnection.ffBranchOperatingHour.Where(f => f.BranchId == selectedBranchId).Select(d => new FFBranchOperatingHourViewModel
             {
                 BranchId = d.BranchId,
                 StartTime = d.StartTime,
