@@ -75,7 +75,6 @@ namespace TormeTo.Services.SingularService
                                                     && r.ValueDateTime <= endDate).ToList();
 
             var valueList = new List<OverallComparisonViewModel>();
-                var ppditList = new List<OverallComparisonViewModelCombine>();
 
             foreach (var s in data)
             {
