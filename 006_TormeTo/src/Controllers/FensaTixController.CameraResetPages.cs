@@ -101,8 +101,8 @@ namespace TormeTo.Controllers
                 DateTime end = DateTime.ParseExact(enddate, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
 
-                DateTime aha = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                DateTime ahi = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 0, 0);
+                DateTime firstHour = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
+                DateTime lastHour = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 23, 0, 0);
                 DateTime startStamp = new DateTime(start.Year, start.Month, start.Day);
                 DateTime endStamp = new DateTime(end.Year, end.Month, end.Day).AddDays(1);
 
@@ -112,7 +112,7 @@ namespace TormeTo.Controllers
                 if (result.Count < 24 && DateTime.Today > start.Date && cameraId != -1)
                 {
                     var tempObj = new FFCameraHourlyValue();
-                    for (var i = aha; i <= ahi; i = i.AddHours(1))
+                    for (var i = firstHour; i <= lastHour; i = i.AddHours(1))
                     {
                         tempObj = new FFCameraHourlyValue();
                         if (result.Find(f => f.ValueDateTime.Hour == i.Hour) != null)
