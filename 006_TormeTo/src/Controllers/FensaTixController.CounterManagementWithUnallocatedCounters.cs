@@ -68,10 +68,10 @@ namespace TormeTo.Controllers
                         ID = s.ID
                     }).ToList();
 
-                    var apbrl = new List<FFBranchViewModel>();
+                    var resellerBranches = new List<FFBranchViewModel>();
                     foreach (var c in companyList)
                     {
-                        var appbrl = ffBranchService.GetBranches(w => w.CompanyId == c.ID && w.IsDeleted == false).Select(s => new FFBranchViewModel
+                        var companyBranches = ffBranchService.GetBranches(w => w.CompanyId == c.ID && w.IsDeleted == false).Select(s => new FFBranchViewModel
                         {
                             BranchName = s.BranchName,
                             ID = s.ID,
@@ -80,9 +80,9 @@ namespace TormeTo.Controllers
                             CompanyCode = companyList.Find(f => f.ID == s.CompanyId) == null ? "" : companyList.Find(f => f.ID == s.CompanyId).CompanyName
 
                         });
-                        apbrl.AddRange(appbrl);
+                        resellerBranches.AddRange(companyBranches);
                     }
-                    branchList = apbrl.Select(s => new FFBranchViewModel
+                    branchList = resellerBranches.Select(s => new FFBranchViewModel
                     {
                         BranchName = s.BranchName,
                         CompanyId = s.CompanyId,
