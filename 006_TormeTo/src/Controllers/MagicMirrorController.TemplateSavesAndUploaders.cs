@@ -84,7 +84,7 @@ namespace TormeTo.Controllers
             string fileName = string.Empty;
             string path = string.Empty;
             string pathCompanyLogo = string.Empty;
-            string simposePath = string.Empty;
+            string templateLogoPath = string.Empty;
             string relativePath = string.Empty;
             object jsonResult = null;
             try
@@ -94,8 +94,8 @@ namespace TormeTo.Controllers
                     fileName = Path.GetFileName(item.FileName);
                     path = magicMirrorTemplatePath + MyHelper.CompanyCode + "\\images\\";
                     CreateFolderIfNeeded(path);
-                    simposePath = path + "logo.png";
-                    item.SaveAs(simposePath);
+                    templateLogoPath = path + "logo.png";
+                    item.SaveAs(templateLogoPath);
 
                     pathCompanyLogo = Server.MapPath("~/CompanyLogo/");
                     CreateFolderIfNeeded(pathCompanyLogo);
