@@ -665,8 +665,8 @@ namespace TormeTo.Controllers
             string strDate2 = DateTime.Now.ToString("yyyy-MM-dd");
             // Created individual and company's folder structure
             string path1 = (FensaTix + "Manual Import Error Log" + "\\" + MyHelper.CompanyName);
-            string v1 = "\\Manual Import Log-" + MyHelper.CompanyName + "-" + strDate2 + ".txt";
-            filePath = path1 + v1;
+            string logFileName = "\\Manual Import Log-" + MyHelper.CompanyName + "-" + strDate2 + ".txt";
+            filePath = path1 + logFileName;
             string stringToCheck = "Fensatix";
             var loc = filePath.IndexOf(stringToCheck);
             if (loc != -1)
