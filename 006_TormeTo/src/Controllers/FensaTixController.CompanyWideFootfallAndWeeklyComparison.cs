@@ -196,10 +196,10 @@ namespace TormeTo.Controllers
             }
             else
             {
-                ViewBag.AverageFootFall = (int)0;
-                ViewBag.AverageLastWeekFootfall = (int)0;
-                ViewBag.AverageTurnInRate = (int)0;
-                ViewBag.AverageLastWeekTurnInRate = (int)0;
+                ViewBag.AverageFootFall = 0;
+                ViewBag.AverageLastWeekFootfall = 0;
+                ViewBag.AverageTurnInRate = 0;
+                ViewBag.AverageLastWeekTurnInRate = 0;
             }
             return View(ffCameracountinglist_ValueDifference);
         }

@@ -344,7 +344,7 @@ namespace TormeTo.Controllers
                             }
                             else if (dataType == "ProactiveSupportPersonName")
                             {
-                                string tmpSupportPersonName = data == "" ? (string)null : data;
+                                string tmpSupportPersonName = data == "" ? null : data;
                                 chclist.ForEach(x => { x.ProactiveSupportPersonName = tmpSupportPersonName; });
                             }
                             else if (dataType == "IssueTrackerFollowUp")

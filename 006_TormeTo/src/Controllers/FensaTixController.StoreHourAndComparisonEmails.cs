@@ -65,7 +65,7 @@ namespace TormeTo.Controllers
                 // The token is handed to the headless browser so that it can load the report page
                 // as this company's admin user. Without it the page would not render the logged-in
                 // view.
-                string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", (int)0);
+                string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
                 string generateData = ContentFolder + "phantomjs\\";
 
                 string PDFLocation = "generate_pdf.js \"" + TormeToURLPDF + ("FensaTix/MallMonthlyReportViewer?pdf=" + pdf + "&BranchId=" + BranchId + "&month=" + Uri.EscapeDataString(month ?? ""))
@@ -218,7 +218,7 @@ namespace TormeTo.Controllers
             String pdfPath = "";
             if (!isTelerik)
             {
-                string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", (int)0);
+                string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
 
                 string generateData = ContentFolder + "phantomjs\\";
 
@@ -341,7 +341,7 @@ namespace TormeTo.Controllers
             String pdfPath = "";
             if (!isTelerik)
             {
-                string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", (int)0);
+                string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
 
                 string generateData = ContentFolder + "phantomjs\\";
 
@@ -460,7 +460,7 @@ namespace TormeTo.Controllers
         public bool manualSendStoreComparisonReportEmail(string recipient, string subject, string body,
            bool recurring)
         {
-            string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", (int)0);
+            string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
             string generateData = ContentFolder + "phantomjs\\";
             // The page takes no branch or date, so what it shows depends only on the token's
             // company and user.
@@ -571,7 +571,7 @@ namespace TormeTo.Controllers
         public bool manualSendStoreTimeComparisonReportEmail(string recipient, string subject, string body,
            long BranchId, bool recurring)
         {
-            string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", (int)0);
+            string AccessToken = Helper.Utility.EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
 
             string generateData = ContentFolder + "phantomjs\\";
 
