@@ -233,28 +233,28 @@ namespace TormeTo.Controllers
 
                                 newBranch.deleteDate = temp;
                                 #region IT Setting
-                                string na1 = row[31].ToString();
-                                if (string.IsNullOrEmpty(na1))
+                                string timeServerType = row[31].ToString();
+                                if (string.IsNullOrEmpty(timeServerType))
                                 {
                                     isValid = false;
                                     errDetail = "Row: " + (index + 2).ToString() + ", Column Internet Time Server or Local Time Server";
                                     break;
                                 }
                                 isValid = true;
-                                newBranch.isLocalTimeServer = na1 == "Local NTP Server" ? true : false;
+                                newBranch.isLocalTimeServer = timeServerType == "Local NTP Server" ? true : false;
 
-                                string na2 = row[32].ToString();
-                                if (string.IsNullOrEmpty(na2) || (na1 == "Local NTP Server" && na2 == "Please key in your local NTP Server address"))
+                                string timeServerAddress = row[32].ToString();
+                                if (string.IsNullOrEmpty(timeServerAddress) || (timeServerType == "Local NTP Server" && timeServerAddress == "Please key in your local NTP Server address"))
                                 {
                                     isValid = false;
                                     errDetail = "Row: " + (index + 2).ToString() + ", Column Time Server Address";
                                     break;
                                 }
                                 isValid = true;
-                                newBranch.timeServerAddress = na2;
+                                newBranch.timeServerAddress = timeServerAddress;
 
-                                string na3 = row[33].ToString();
-                                if (string.IsNullOrEmpty(na3))
+                                string downloadSpeed = row[33].ToString();
+                                if (string.IsNullOrEmpty(downloadSpeed))
                                 {
                                     isValid = false;
                                     errDetail = "Row: " + (index + 2).ToString() + ", Column Download Speed";
@@ -265,7 +265,7 @@ namespace TormeTo.Controllers
                                     try
                                     {
                                         isValid = true;
-                                        newBranch.DownloadSpeed = Convert.ToInt32(na3);
+                                        newBranch.DownloadSpeed = Convert.ToInt32(downloadSpeed);
                                     }
                                     catch
                                     {
@@ -275,8 +275,8 @@ namespace TormeTo.Controllers
                                     }
                                 }
 
-                                string na4 = row[34].ToString();
-                                if (string.IsNullOrEmpty(na4))
+                                string uploadSpeed = row[34].ToString();
+                                if (string.IsNullOrEmpty(uploadSpeed))
                                 {
                                     isValid = false;
                                     errDetail = "Row: " + (index + 2).ToString() + ", Column Upload Speed";
@@ -287,7 +287,7 @@ namespace TormeTo.Controllers
                                     try
                                     {
                                         isValid = true;
-                                        newBranch.UploadSpeed = Convert.ToInt32(na4);
+                                        newBranch.UploadSpeed = Convert.ToInt32(uploadSpeed);
                                     }
                                     catch
                                     {
@@ -299,14 +299,14 @@ namespace TormeTo.Controllers
 
                                 try
                                 {
-                                    string na5 = row[35].ToString();
-                                    string na6 = row[36].ToString();
-                                    if (!string.IsNullOrEmpty(na5) && !string.IsNullOrEmpty(na6))
+                                    string videoUploadStart = row[35].ToString();
+                                    string videoUploadEnd = row[36].ToString();
+                                    if (!string.IsNullOrEmpty(videoUploadStart) && !string.IsNullOrEmpty(videoUploadEnd))
                                     {
-                                        int startHour = Convert.ToInt32(na5.Split(':').ToList()[0]);
-                                        int startMinute = Convert.ToInt32(na5.Split(':').ToList()[1]);
-                                        int endHour = Convert.ToInt32(na6.Split(':').ToList()[0]);
-                                        int endMinute = Convert.ToInt32(na6.Split(':').ToList()[1]);
+                                        int startHour = Convert.ToInt32(videoUploadStart.Split(':').ToList()[0]);
+                                        int startMinute = Convert.ToInt32(videoUploadStart.Split(':').ToList()[1]);
+                                        int endHour = Convert.ToInt32(videoUploadEnd.Split(':').ToList()[0]);
+                                        int endMinute = Convert.ToInt32(videoUploadEnd.Split(':').ToList()[1]);
 
                                         DateTime startTime = new DateTime(1900, 1, 1, startHour, startMinute, 0);
                                         DateTime endTime = new DateTime(1900, 1, 1, endHour, endMinute, 0);
