@@ -409,7 +409,7 @@ namespace TormeTo.Controllers
 				data = new List<int>()
 			};
 
-			var sm21 = new SeriesVM<double>
+			var branchConversionSeries = new SeriesVM<double>
 			{
 				name = "This Week Sales Conversion Branches",
 				type = ChartType.COLUMN,
@@ -418,7 +418,7 @@ namespace TormeTo.Controllers
 				branchId = new List<long>()
 			};
 			
-			var sm221 = new SeriesVM<double>
+			var branchSalesAmountSeries = new SeriesVM<double>
 			{
 				name = "This Week Sales Amount Branches",
 				type = ChartType.COLUMN,
@@ -432,7 +432,7 @@ namespace TormeTo.Controllers
 				data = new List<double>()
 			};
 
-			var sm23 = new SeriesVM<double>
+			var branchConversionChangeSeries = new SeriesVM<double>
 			{
 				name = "This Week Sales Conversion Changes Branches",
 				type = ChartType.COLUMN,
@@ -763,11 +763,11 @@ namespace TormeTo.Controllers
 					}
 				}
                 
-                sm21.branchId.Add(branchIds[j]);
-				sm21.branchName.Add(branchNames[j]);
+                branchConversionSeries.branchId.Add(branchIds[j]);
+				branchConversionSeries.branchName.Add(branchNames[j]);
 				
 				series19.data.Add(firstFrame);
-				sm221.data.Add(firstFramePOSBranch);
+				branchSalesAmountSeries.data.Add(firstFramePOSBranch);
 				
 				if (noOfAvgBranchCal != 0)
 				{
@@ -775,11 +775,11 @@ namespace TormeTo.Controllers
 					// to two places.
 					frame1 = firstFrame > firstCount ? 100 : (firstFrame == 0 ? 0 : (firstCount == 0 ? 0 : ((Convert.ToDouble(firstFrame) * 100) / Convert.ToDouble(firstCount))));
 					frame1 = Math.Round(frame1, 2);
-					sm21.data.Add(frame1);
+					branchConversionSeries.data.Add(frame1);
 				}
 				else
 				{
-					sm21.data.Add(0);
+					branchConversionSeries.data.Add(0);
 				}
 				
 				if (noOfAvgBranchCal2 != 0)
@@ -792,11 +792,11 @@ namespace TormeTo.Controllers
 					// For example, 30 against 25 gives 20.
 					conversionChangeCal = (frame1 - frame2);
                     conversionChangeCal = (conversionChangeCal * 100) / frame2;
-					sm23.data.Add(conversionChangeCal);
+					branchConversionChangeSeries.data.Add(conversionChangeCal);
 				}
 				else
                 {
-					sm23.data.Add(0);
+					branchConversionChangeSeries.data.Add(0);
 				}
 				
 				noOfAvgBranchCal = 0;
@@ -831,7 +831,7 @@ namespace TormeTo.Controllers
 				}
 			}
 
-			var chartResult01 = new ChartViewModel
+			var monthlyChart = new ChartViewModel
 			{
 				categories = monthOfThisYear,
 				series = new List<SeriesVM>() { series2, series1 }
@@ -839,72 +839,72 @@ namespace TormeTo.Controllers
 			// The week axis uses whichever financial year has more weeks; when they are equal,
 			// last year's labels are used.
 			var wsd = totalWeekOfLastYear.Count > totalWeekOfThisYear.Count ? 0 : (totalWeekOfThisYear.Count > totalWeekOfLastYear.Count ? 1 : 0);
-			var chartResult02 = new ChartViewModel
+			var weeklyChart = new ChartViewModel
 			{
 				categories = (wsd == 0 ? totalWeekTemplateOfLastYear : totalWeekTemplateOfThisYear),
 				series = new List<SeriesVM>() 
 				{ series4, series3 }
 			};
-			var chartResult03 = new ChartViewModel
+			var dailyChart = new ChartViewModel
 			{
 				categories = calendarMonthLayoutDays,
 				series = new List<SeriesVM>() { series6, series5 }
 			};
-			var chartResult04 = new ChartViewModel
+			var thisWeekChart = new ChartViewModel
 			{
 				series = new List<SeriesVM>() { series7, series8, series9}
 			};
-			var chartResult051 = new ChartViewModel
+			var monthToDateChart = new ChartViewModel
 			{
 				series = new List<SeriesVM>() { series10, series11 }
 			};
-			var chartResult05 = new ChartViewModel
+			var yearToDateChart = new ChartViewModel
 			{
 				series = new List<SeriesVM>() { series12, series13 }
 			};
-			var chartResult06 = new ChartViewModel
+			var weekConversionChart = new ChartViewModel
 			{
 				series = new List<SeriesVM>() { series14, series15, series16 }
 			};
-			var chartResult07 = new ChartViewModel()
+			var hourlyChart = new ChartViewModel()
 			{
 				categories = calendarHourCategory,
 				series = new List<SeriesVM>() { series17, series18 }
 			};
-			var chartResult08 = new ChartViewModel()
+			var branchChart = new ChartViewModel()
 			{
-                series = new List<SeriesVM>() { sm21, sm23, series19, sm221, series20 }
+                series = new List<SeriesVM>() { branchConversionSeries, branchConversionChangeSeries, series19, branchSalesAmountSeries, series20 }
 			};
-			var chartResult081 = new ChartViewModel()
+			var branchConversionChart = new ChartViewModel()
 			{
-				series = new List<SeriesVM>() { sm21 }
+				series = new List<SeriesVM>() { branchConversionSeries }
 			};
 			
-			var chartResult10 = new ChartViewModel
+			var weekdayHourlyChart = new ChartViewModel
 			{
 				categories = calendarFFDailyHourCategory,
 				series = new List<SeriesVM>() { series20xx, series222 }
 			};
 
-			var chartResult11 = new ChartViewModel
+			var weekendHourlyChart = new ChartViewModel
 			{
 				categories = ffDailyHourCategory,
 				series = new List<SeriesVM>() { series224, series223 }
 			};
 
 			// This order fixes each chart's index in the JSON array the dashboard reads.
-			chartData.Add(chartResult01);
-			chartData.Add(chartResult02);
-			chartData.Add(chartResult03);
-			chartData.Add(chartResult04);
-			chartData.Add(chartResult051);
-			chartData.Add(chartResult05);
-			chartData.Add(chartResult06);
-			chartData.Add(chartResult07);
-			chartData.Add(chartResult10);
-			chartData.Add(chartResult11);
-			chartData.Add(chartResult08);
-			chartData.Add(chartResult081);
+			chartData.Add(monthlyChart);
+			chartData.Add(weeklyChart);
+			chartData.Add(dailyChart);
+			chartData.Add(thisWeekChart);
+			chartData.Add(monthToDateChart);
+			chartData.Add(yearToDateChart);
+			chartData.Add(weekConversionChart);
+			chartData.Add(hourlyChart);
+			chartData.Add(weekdayHourlyChart);
+			chartData.Add(weekendHourlyChart);
+			chartData.Add(branchChart);
+			chartData.Add(branchConversionChart);
 			return new JsonResult { Data = chartData, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
 		}
 		#endregion
