@@ -159,7 +159,7 @@ namespace TormeTo.Controllers
                         , SalesConvSeries },
                 };
 
-                ChartViewModel viewModel2 = new ChartViewModel()
+                ChartViewModel returningRateChart = new ChartViewModel()
                 {
                     series = new List<SeriesVM>() {
                         null
@@ -167,7 +167,7 @@ namespace TormeTo.Controllers
                         , ReturningRateDiffSeries},
                 };
 
-                ChartViewModel viewModel3 = new ChartViewModel()
+                ChartViewModel visitDurationChart = new ChartViewModel()
                 {
                     series = new List<SeriesVM>() {
                         null
@@ -176,7 +176,7 @@ namespace TormeTo.Controllers
                     },
                 };
 
-                ChartViewModel viewModel4 = new ChartViewModel()
+                ChartViewModel footfallChart = new ChartViewModel()
                 {
                     series = new List<SeriesVM>() {
                         null
@@ -185,7 +185,7 @@ namespace TormeTo.Controllers
                     },
                 };
 
-                ChartViewModel viewModel5 = new ChartViewModel()
+                ChartViewModel turnInRateChart = new ChartViewModel()
                 {
                     series = new List<SeriesVM>() {
                         null
@@ -194,7 +194,7 @@ namespace TormeTo.Controllers
                     },
                 };
 
-                ChartViewModel viewModel6 = new ChartViewModel()
+                ChartViewModel hourlyFootfallTurnInChart = new ChartViewModel()
                 {
                     series = new List<SeriesVM>() {
                         ValueInSeries
@@ -202,18 +202,18 @@ namespace TormeTo.Controllers
                     },
                 };
 
-                ChartViewModel viewModel7 = new ChartViewModel()
+                ChartViewModel operatingHoursChart = new ChartViewModel()
                 {
                     background = branchOperatingHour.StartTime.ToShortTimeString() + " - " + branchOperatingHour.EndTime.ToShortTimeString(),
                 };
 
                 chartVM.Add(viewModel);
-                chartVM.Add(viewModel3);
-                chartVM.Add(viewModel2);
-                chartVM.Add(viewModel4);
-                chartVM.Add(viewModel5);
-                chartVM.Add(viewModel6);
-                chartVM.Add(viewModel7);
+                chartVM.Add(visitDurationChart);
+                chartVM.Add(returningRateChart);
+                chartVM.Add(footfallChart);
+                chartVM.Add(turnInRateChart);
+                chartVM.Add(hourlyFootfallTurnInChart);
+                chartVM.Add(operatingHoursChart);
 
                 return new JsonResult { Data = chartVM, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             }
