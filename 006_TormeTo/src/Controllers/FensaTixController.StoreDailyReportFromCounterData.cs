@@ -408,17 +408,17 @@ namespace TormeTo.Controllers
                 thisweekhourlyfootfallhighchart.data.Add(turnInRate);
             }
             ChartViewModel cvm = new ChartViewModel() { categories = hourList, series = new List<SeriesVM>() { (SeriesVM)thisweekhourlyvisitorcount, (SeriesVM)thisweekoutsidetraffic, (SeriesVM)thisweekhourlyturninrate, (SeriesVM)thisweekhourlytransactioncount, (SeriesVM)thisweekhourlysalesconversion } };
-            ChartViewModel cvm1 = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyreturningrate, (SeriesVM)thisweekdailyreturningrate, (SeriesVM)thisweekdailyreturningratepc } };
-            ChartViewModel cvm2 = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyavgduration, (SeriesVM)thisweekdailyavgduration, (SeriesVM)thisweekdailyavgdurationpc } };
-            ChartViewModel cvm3 = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyfootfall, (SeriesVM)thisweekdailyfootfall, (SeriesVM)thisweekdailyavgduarationpc } };
-            ChartViewModel cvm4 = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyturninrate, (SeriesVM)thisweekdailyturninrate, (SeriesVM)thisweekhourlyturninratepc } };
-            ChartViewModel cvm5 = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)thisweekhourlyvisitorcount, (SeriesVM)thisweekhourlyturninrate } };
+            ChartViewModel returningRateChart = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyreturningrate, (SeriesVM)thisweekdailyreturningrate, (SeriesVM)thisweekdailyreturningratepc } };
+            ChartViewModel visitDurationChart = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyavgduration, (SeriesVM)thisweekdailyavgduration, (SeriesVM)thisweekdailyavgdurationpc } };
+            ChartViewModel footfallChart = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyfootfall, (SeriesVM)thisweekdailyfootfall, (SeriesVM)thisweekdailyavgduarationpc } };
+            ChartViewModel turnInRateChart = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)lastweekdailyturninrate, (SeriesVM)thisweekdailyturninrate, (SeriesVM)thisweekhourlyturninratepc } };
+            ChartViewModel hourlyFootfallTurnInChart = new ChartViewModel() { series = new List<SeriesVM>() { (SeriesVM)thisweekhourlyvisitorcount, (SeriesVM)thisweekhourlyturninrate } };
             data.Add(cvm);
-            data.Add(cvm2);
-            data.Add(cvm1);
-            data.Add(cvm3);
-            data.Add(cvm4);
-            data.Add(cvm5);
+            data.Add(visitDurationChart);
+            data.Add(returningRateChart);
+            data.Add(footfallChart);
+            data.Add(turnInRateChart);
+            data.Add(hourlyFootfallTurnInChart);
             JsonResult res = new JsonResult
             {
                 Data = data,
