@@ -51,11 +51,11 @@ namespace TormeTo.Controllers
             //logic
             int dayNo = week == DayOfWeek.Monday ? 1 : week == DayOfWeek.Tuesday ? 2 : week == DayOfWeek.Wednesday ? 3 : week == DayOfWeek.Thursday ? 4 : week == DayOfWeek.Friday ? 5 : week == DayOfWeek.Saturday ? 6 : week == DayOfWeek.Sunday ? 0 : 1;
             int numb = dayNo + 4;
-            int numb1 = numb == 7 ? 0 : numb > 7 ? numb - 7 : numb;
-            int numb2 = numb1 + 1;
-            int numb3 = numb2 == 7 ? 0 : numb2 > 7 ? numb2 - 7 : numb2;
-            int numb4 = numb3 + 1;
-            int numb5 = numb4 == 7 ? 0 : numb4 > 7 ? numb4 - 7 : numb4;
+            int lastWeekdayNo = numb == 7 ? 0 : numb > 7 ? numb - 7 : numb;
+            int afterLastWeekdayNo = lastWeekdayNo + 1;
+            int firstWeekendDayNo = afterLastWeekdayNo == 7 ? 0 : afterLastWeekdayNo > 7 ? afterLastWeekdayNo - 7 : afterLastWeekdayNo;
+            int afterFirstWeekendDayNo = firstWeekendDayNo + 1;
+            int secondWeekendDayNo = afterFirstWeekendDayNo == 7 ? 0 : afterFirstWeekendDayNo > 7 ? afterFirstWeekendDayNo - 7 : afterFirstWeekendDayNo;
             List<FFBranchOperatingHourViewModel> listStoreOperatingHour = ffBranchOperatingHourService.GetStoreOperatingHour(branchId);
 
             //check if no data from db
@@ -84,7 +84,7 @@ namespace TormeTo.Controllers
             List<int> weekdayOrder = new List<int>();
             List<int> weekendOrder = new List<int>();
             int MonFristDay = dayNo; //first day of the week based on company's setting;
-            int SunFirstDay = numb3;
+            int SunFirstDay = firstWeekendDayNo;
             for (int i = 0; i <= 4; i++)
             {
                 var value = MonFristDay == 7 ? 0 : MonFristDay > 7 ? MonFristDay - 7 : MonFristDay;
@@ -466,35 +466,35 @@ namespace TormeTo.Controllers
             for (int i = 0; i < 24; i++)
             {
                 int sum = 0;
-                int sum1 = 0;
-                int sum2 = 0;
-                int sum3 = 0;
-                int sum4 = 0; //data for tv list
-                int sum5 = 0;
+                int weekendFootfallDays = 0;
+                int weekdayTrafficDays = 0;
+                int weekendTrafficDays = 0;
+                int weekdaySalesDays = 0; //data for tv list
+                int weekendSalesDays = 0;
                 var matches = newList.ThisYear.Where(s => (s.Date.Hour == baseday.AddHours(i).Hour)
                                                         && s.Date.DayOfWeek != DayOfWeek.Saturday && s.Date.DayOfWeek != DayOfWeek.Sunday);
 
                 sum = matches.Count() != 0 ? matches.Where(w => w.ValueIn != 0).Count() : 0;
-                sum2 = matches.Any() ? matches.Where(w => w.OutsideTraffic != 0).Count() : 0;
+                weekdayTrafficDays = matches.Any() ? matches.Where(w => w.OutsideTraffic != 0).Count() : 0;
 
                 //for tv
                 var queryEPOSHourly1 = from queryeposwd in LYHourlyDataByWeekdays.ThisYear where (queryeposwd.Date.Hour == baseday.AddHours(i).Hour) && queryeposwd.Date.DayOfWeek != DayOfWeek.Saturday && queryeposwd.Date.DayOfWeek != DayOfWeek.Sunday select queryeposwd;
-                sum4 = queryEPOSHourly1.Any() ? queryEPOSHourly1.Where(w => w.ValueIn != 0).Count() : 0;
+                weekdaySalesDays = queryEPOSHourly1.Any() ? queryEPOSHourly1.Where(w => w.ValueIn != 0).Count() : 0;
 
                 var emp1 = newList.ThisYear.Where(s => (s.Date.Hour == baseday.AddHours(i).Hour)
                                                         && (s.Date.DayOfWeek == DayOfWeek.Saturday || s.Date.DayOfWeek == DayOfWeek.Sunday));
-                sum1 = emp1.Any() ? emp1.Where(w => w.ValueIn != 0).Count() : 0;
-                sum3 = emp1.Any() ? emp1.Where(w => w.OutsideTraffic != 0).Count() : 0;
+                weekendFootfallDays = emp1.Any() ? emp1.Where(w => w.ValueIn != 0).Count() : 0;
+                weekendTrafficDays = emp1.Any() ? emp1.Where(w => w.OutsideTraffic != 0).Count() : 0;
 
                 var queryEPOSHourly2 = from queryeposwe in LYHourlyDataByWeekends.ThisYear where (queryeposwe.Date.Hour == baseday.AddHours(i).Hour) && queryeposwe.Date.DayOfWeek != DayOfWeek.Saturday && queryeposwe.Date.DayOfWeek != DayOfWeek.Sunday select queryeposwe;
-                sum5 = queryEPOSHourly2.Any() ? queryEPOSHourly2.Where(w => w.ValueIn != 0).Count() : 0;
+                weekendSalesDays = queryEPOSHourly2.Any() ? queryEPOSHourly2.Where(w => w.ValueIn != 0).Count() : 0;
 
                 hasCountWeekDay.Add(sum);
-                fourWeeksTrafficWeekdayDay.Add(sum2);
-                hasCountWeekEnd.Add(sum1);
-                fourWeeksTrafficWeekendDay.Add(sum3);
-                fourWeeksTrafficWeekday.Add(sum4);
-                fourWeeksTrafficWeekend.Add(sum5);
+                fourWeeksTrafficWeekdayDay.Add(weekdayTrafficDays);
+                hasCountWeekEnd.Add(weekendFootfallDays);
+                fourWeeksTrafficWeekendDay.Add(weekendTrafficDays);
+                fourWeeksTrafficWeekday.Add(weekdaySalesDays);
+                fourWeeksTrafficWeekend.Add(weekendSalesDays);
             }
             //lane right Hourly Sales Volume and chart
 
