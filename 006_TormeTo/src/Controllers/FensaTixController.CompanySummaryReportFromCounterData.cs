@@ -1609,18 +1609,18 @@ namespace TormeTo.Controllers
                 }
             }
 
-            int tempCount4 = seriesVM_ReturnCustomerRate.count;
-            int tempCount5 = seriesVM_Last_ReturnCustomerRate.count;
-            int tempCount6 = seriesVM_This_1_TurnInRate.count;
-            int tempCount7 = seriesVM_Last_1_TurnInRate.count;
-            int tempCount8 = seriesVM_This_1_VisitDuration.count;
-            int tempCount9 = seriesVM_Last_1_VisitDuration.count;
-            int tempCount10 = seriesVM_Last_NewCustomer.count;
+            int thisReturnCustomerRateCount = seriesVM_ReturnCustomerRate.count;
+            int lastReturnCustomerRateCount = seriesVM_Last_ReturnCustomerRate.count;
+            int thisTurnInRateCount = seriesVM_This_1_TurnInRate.count;
+            int lastTurnInRateCount = seriesVM_Last_1_TurnInRate.count;
+            int thisVisitDurationCount = seriesVM_This_1_VisitDuration.count;
+            int lastVisitDurationCount = seriesVM_Last_1_VisitDuration.count;
+            int lastNewCustomerCount = seriesVM_Last_NewCustomer.count;
 
             // The weekly returning rate is the mean of the daily rates over days with a non-zero
             // rate, not a rate pooled over all visitors.
-            seriesVM_Last_ReturnCustomerRate.total = tempCount5 != 0 ? Math.Round(Total_Ttl1 / tempCount5, 2) : 0;
-            seriesVM_ReturnCustomerRate.total = tempCount4 != 0 ? Math.Round(Total_Ttl / tempCount4, 2) : 0;
+            seriesVM_Last_ReturnCustomerRate.total = lastReturnCustomerRateCount != 0 ? Math.Round(Total_Ttl1 / lastReturnCustomerRateCount, 2) : 0;
+            seriesVM_ReturnCustomerRate.total = thisReturnCustomerRateCount != 0 ? Math.Round(Total_Ttl / thisReturnCustomerRateCount, 2) : 0;
 
             seriesVM_Last_ReturnCustomer.total = seriesVM_Last_ReturnCustomerRate.total;
             seriesVM_This_ReturnCustomer.total = seriesVM_ReturnCustomerRate.total;
