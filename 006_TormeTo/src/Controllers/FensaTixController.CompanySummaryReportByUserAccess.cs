@@ -437,46 +437,46 @@ namespace TormeTo.Controllers
                 var monthList = rearrangeMonthlyTrend.Select(x => x.Month).ToList();
                 categoriesMonth = monthList.Select(monthName => Utility.getLanguagePageName(monthName.Substring(0, 3), usersForLanguage.Language) + monthName.Substring(3)).ToList();
 
-                var lineSiteSummaries1 = new ChartViewModel
+                var kpiChart = new ChartViewModel
                 {
                     series = { matricSeries }
                 };
 
-                var lineSiteSummaries2 = new ChartViewModel
+                var monthlyTrendChart = new ChartViewModel
                 {
                     categories = categoriesMonth,
                     series = { thisYearMonthlyTrendSeries, lastYearMonthlyTrendSeries }
                 };
 
-                var lineSiteSummaries3 = new ChartViewModel
+                var storeRankChart = new ChartViewModel
                 {
                     categories = rankingTableContent.Select(s => s.DayOfWeek).ToList(),
                     series = { thisYearStoreRankSeries, lastYearStoreRankSeries }
                 };
 
-                var lineSiteSummaries4 = new ChartViewModel
+                var weeklyTrendChart = new ChartViewModel
                 {
                     categories = rearrangedweeklyTrend.Select(s => s.Week).ToList(),
                     series = { thisYearWeeklyTrendSeries, lastYearWeeklyTrendSeries }
                 };
 
-                var lineSiteSummaries5 = new ChartViewModel
+                var dailyTrendChart = new ChartViewModel
                 {
                     categories = rearrangeddailyTrend.Select(s => s.DayOfWeek).ToList(),
                     series = { thisYearDailyTrendSeries, lastYearDailyTrendSeries }
                 };
 
-                var lineSiteSummaries6 = new ChartViewModel
+                var siteDetailsChart = new ChartViewModel
                 {
                     series = { siteDetailsTableSeries, worstSiteDetailsTableSeries, bestSiteDetailsTableSeries }
                 };
 
-                var lineSiteSummaries7 = new ChartViewModel
+                var mapChart = new ChartViewModel
                 {
                     series = { mapSeries }
                 };
 
-                var lineSiteSummaries = new List<ChartViewModel> { lineSiteSummaries1, lineSiteSummaries2, lineSiteSummaries3, lineSiteSummaries4, lineSiteSummaries5, lineSiteSummaries6, lineSiteSummaries7 };
+                var lineSiteSummaries = new List<ChartViewModel> { kpiChart, monthlyTrendChart, storeRankChart, weeklyTrendChart, dailyTrendChart, siteDetailsChart, mapChart };
 
                 return new JsonResult { Data = lineSiteSummaries, JsonRequestBehavior = JsonRequestBehavior.AllowGet, MaxJsonLength = Int32.MaxValue };
             }
