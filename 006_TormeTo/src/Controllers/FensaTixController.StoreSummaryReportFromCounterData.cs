@@ -1250,7 +1250,7 @@ namespace TormeTo.Controllers
             visitDurationDonutSecondChart.name = min + " - " + max + " mins";
             visitDurationDonutThirdChart.name = "> " + max + " mins";
 
-            ChartViewModel chartGroup1 = new ChartViewModel
+            ChartViewModel monthlyFootfallChart = new ChartViewModel
             {
                 categories = CategoriesInAMonth,
                 series = new List<SeriesVM>
@@ -1259,7 +1259,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup2 = new ChartViewModel
+            ChartViewModel monthlyOutsideTrafficChart = new ChartViewModel
             {
                 categories = CategoriesInAMonth,
                 series = new List<SeriesVM>
@@ -1268,7 +1268,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup3 = new ChartViewModel
+            ChartViewModel monthlyTurnInRateChart = new ChartViewModel
             {
                 categories = CategoriesInAMonth,
                 series = new List<SeriesVM>
@@ -1277,7 +1277,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup4 = new ChartViewModel
+            ChartViewModel monthlyVisitDurationChart = new ChartViewModel
             {
                 categories = CategoriesInAMonth,
                 series = new List<SeriesVM>
@@ -1293,7 +1293,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup5 = new ChartViewModel
+            ChartViewModel monthlyReturningRateChart = new ChartViewModel
             {
                 categories = CategoriesInAMonth,
                 series = new List<SeriesVM>
@@ -1327,7 +1327,7 @@ namespace TormeTo.Controllers
                 fifthChartDateFlg = 0;
             }
 
-            ChartViewModel chartGroup6 = new ChartViewModel
+            ChartViewModel weeklyFootfallChart = new ChartViewModel
             {
                 categories = (fifthChartDateFlg == 0) ? categoriesInLastYearWeekName : categoriesInThisYearWeekName,
                 series = new List<SeriesVM>
@@ -1337,7 +1337,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup7 = new ChartViewModel
+            ChartViewModel weeklyFootfallSalesChart = new ChartViewModel
             {
                 categories = (fifthChartDateFlg == 0) ? categoriesInLastYearWeekName : categoriesInThisYearWeekName,
                 series = new List<SeriesVM>
@@ -1347,7 +1347,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup8 = new ChartViewModel
+            ChartViewModel dailyFootfallChart = new ChartViewModel
             {
                 categories = categoriesInLast30Days,
                 series = new List<SeriesVM>
@@ -1356,7 +1356,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup9 = new ChartViewModel
+            ChartViewModel dailyOutsideTrafficChart = new ChartViewModel
             {
                 categories = categoriesInLast30Days,
                 series = new List<SeriesVM>
@@ -1365,7 +1365,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup10 = new ChartViewModel
+            ChartViewModel dailyVisitDurationChart = new ChartViewModel
             {
                 categories = categoriesInLast30Days,
                 series = new List<SeriesVM>
@@ -1382,7 +1382,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup11 = new ChartViewModel
+            ChartViewModel dailyReturningRateChart = new ChartViewModel
             {
                 categories = categoriesInLast30Days,
                 series = new List<SeriesVM>
@@ -1392,7 +1392,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup12 = new ChartViewModel
+            ChartViewModel dailyFootfallSalesChart = new ChartViewModel
             {
                 categories = categoriesInLast30Days,
                 series = new List<SeriesVM>
@@ -1402,7 +1402,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup13 = new ChartViewModel
+            ChartViewModel thisWeekFootfallChart = new ChartViewModel
             {
                 series = new List<SeriesVM>
                 {
@@ -1410,7 +1410,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup14 = new ChartViewModel
+            ChartViewModel thisWeekTurnInRateChart = new ChartViewModel
             {
                 series = new List<SeriesVM>
                 {
@@ -1466,7 +1466,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup16 =
+            ChartViewModel thisWeekRevenuePerVisitorChart =
                 new ChartViewModel
                 {
                     series = new List<SeriesVM>()
@@ -1477,7 +1477,7 @@ namespace TormeTo.Controllers
                     }
                 };
 
-            ChartViewModel chartGroup17 = new ChartViewModel
+            ChartViewModel monthlyRevenuePerVisitorChart = new ChartViewModel
             {
                 categories = CategoriesInAMonth,
                 series = new List<SeriesVM>()
@@ -1487,7 +1487,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup18 = new ChartViewModel
+            ChartViewModel weeklyRevenuePerVisitorChart = new ChartViewModel
             {
                 categories = (fifthChartDateFlg == 0) ? categoriesInLastYearWeekName : categoriesInThisYearWeekName,
                 series = new List<SeriesVM>()
@@ -1497,7 +1497,7 @@ namespace TormeTo.Controllers
                 }
             };
 
-            ChartViewModel chartGroup19 =
+            ChartViewModel thisWeekOutsideTrafficChart =
                 new ChartViewModel
                 {
                     series = new List<SeriesVM>
@@ -1509,28 +1509,28 @@ namespace TormeTo.Controllers
                 };
 
 
-            charts.Add(chartGroup1);
-            charts.Add(chartGroup2);
-            charts.Add(chartGroup3);
-            charts.Add(chartGroup6);
-            charts.Add(chartGroup8);
-            charts.Add(chartGroup13);
-            charts.Add(chartGroup14);
-            charts.Add(chartGroup4);
+            charts.Add(monthlyFootfallChart);
+            charts.Add(monthlyOutsideTrafficChart);
+            charts.Add(monthlyTurnInRateChart);
+            charts.Add(weeklyFootfallChart);
+            charts.Add(dailyFootfallChart);
+            charts.Add(thisWeekFootfallChart);
+            charts.Add(thisWeekTurnInRateChart);
+            charts.Add(monthlyVisitDurationChart);
             charts.Add(lwChartGroup13);
-            charts.Add(chartGroup10);
-            charts.Add(chartGroup5);
-            charts.Add(chartGroup11);
+            charts.Add(dailyVisitDurationChart);
+            charts.Add(monthlyReturningRateChart);
+            charts.Add(dailyReturningRateChart);
             charts.Add(lwChartGroup14);
             charts.Add(fourthChart);
-            charts.Add(chartGroup7);
-            charts.Add(chartGroup12);
+            charts.Add(weeklyFootfallSalesChart);
+            charts.Add(dailyFootfallSalesChart);
             charts.Add(latestChartGroup);
             charts.Add(day90ChartGroup);
-            charts.Add(chartGroup17);
-            charts.Add(chartGroup18);
-            charts.Add(chartGroup16);
-            charts.Add(chartGroup19);
+            charts.Add(monthlyRevenuePerVisitorChart);
+            charts.Add(weeklyRevenuePerVisitorChart);
+            charts.Add(thisWeekRevenuePerVisitorChart);
+            charts.Add(thisWeekOutsideTrafficChart);
 
             JsonResult result = new JsonResult { Data = charts, JsonRequestBehavior = JsonRequestBehavior.AllowGet };
 
