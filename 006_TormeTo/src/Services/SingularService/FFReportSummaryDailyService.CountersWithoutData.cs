@@ -139,10 +139,10 @@ namespace TormeTo.Services.SingularService
                 TotalVisitDuration = camera.Sum(x => x.AverageVisitDuration)
             }).ToList();
 
-            List<DailyData> result2 = new List<DailyData>();
+            List<DailyData> cameraTotalsByBranchName = new List<DailyData>();
             // The same totals sorted by branch name. The four data sets below are built by
             // iterating this list, so they follow the same order.
-            result2 = resultAllData.GroupBy(cam => cam.CameraId).Select(cam => new DailyData
+            cameraTotalsByBranchName = resultAllData.GroupBy(cam => cam.CameraId).Select(cam => new DailyData
             {
                 CameraId = cam.Key,
                 BranchId = cam.Min(x => x.BranchId),
@@ -182,9 +182,9 @@ namespace TormeTo.Services.SingularService
                 TotalVisitDuration = cam.Sum(x => x.AverageVisitDuration)
             }).ToList();
 
-            List<DailyData> result5 = new List<DailyData>();
+            List<DailyData> camerasWithNewCustomers = new List<DailyData>();
             // Only cameras whose summed NewCustomer over the window is above zero.
-            result5 = resultAllData.GroupBy(cam => cam.CameraId).Where(cam => cam.Sum(x => x.NewCustomer) > 0).Select(cam => new DailyData
+            camerasWithNewCustomers = resultAllData.GroupBy(cam => cam.CameraId).Where(cam => cam.Sum(x => x.NewCustomer) > 0).Select(cam => new DailyData
             {
                 CameraId = cam.Key,
                 BranchId = cam.FirstOrDefault().BranchId,
@@ -198,7 +198,7 @@ namespace TormeTo.Services.SingularService
 
             result.FootfallData = new List<DailyData>();
 
-            foreach (DailyData cam in result2)
+            foreach (DailyData cam in cameraTotalsByBranchName)
             {
                 // Each pass filters to a single camera, so it appends exactly one DailyData entry
                 // to the set.
@@ -216,7 +216,7 @@ namespace TormeTo.Services.SingularService
             }
 
             result.OutsideTrafficData = new List<DailyData>();
-            foreach (DailyData cam in result2)
+            foreach (DailyData cam in cameraTotalsByBranchName)
             {
                 result.OutsideTrafficData.AddRange(resultAllData.Where(c => c.CameraId == cam.CameraId).GroupBy(c => c.CameraId).Select(camera => new DailyData
                 {
@@ -232,7 +232,7 @@ namespace TormeTo.Services.SingularService
             }
 
             result.ReturningCustomerData = new List<DailyData>();
-            foreach (DailyData cam in result2)
+            foreach (DailyData cam in cameraTotalsByBranchName)
             {
                 result.ReturningCustomerData.AddRange(resultAllData.Where(c => c.CameraId == cam.CameraId).GroupBy(c => c.CameraId).Select(camera => new DailyData
                 {
@@ -248,7 +248,7 @@ namespace TormeTo.Services.SingularService
             }
 
             result.VisitDurationData = new List<DailyData>();
-            foreach (DailyData cam in result2)
+            foreach (DailyData cam in cameraTotalsByBranchName)
             {
                 result.VisitDurationData.AddRange(resultAllData.Where(c => c.CameraId == cam.CameraId).GroupBy(c => c.CameraId).Select(camera => new DailyData
                 {
