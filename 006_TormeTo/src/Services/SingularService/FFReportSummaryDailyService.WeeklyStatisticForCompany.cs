@@ -66,10 +66,10 @@ namespace TormeTo.Services.SingularService
             var thisMonthData = data.Where(d => (d.Date >= lastThreeWeekFirstDay && d.Date < nextWeekFirstDay));
             // Counts are taken before padding, so each check below sees only real rows from data.
             var dataCount = lastFourWeekData.Count();
-            var dataCount2 = lastThreeWeekData.Count();
-            var dataCount3 = lastTwoWeekData.Count();
-            var dataCount4 = lastWeekData.Count();
-            var dataCount5 = thisWeekData.Count();
+            var lastThreeWeekCount = lastThreeWeekData.Count();
+            var lastTwoWeekCount = lastTwoWeekData.Count();
+            var lastWeekCount = lastWeekData.Count();
+            var thisWeekCount = thisWeekData.Count();
 
             // For cater branch that doesnt get opened or starting entering data recently
             if (dataCount == 0)
@@ -86,7 +86,7 @@ namespace TormeTo.Services.SingularService
                     lastFourWeekData.Add(d);
                 }
             }
-            if (dataCount2 == 0)
+            if (lastThreeWeekCount == 0)
             {
                 lastThreeWeekData = new List<SummaryDailyVM>();
                 foreach (var b in branchList)
@@ -100,7 +100,7 @@ namespace TormeTo.Services.SingularService
                     lastThreeWeekData.Add(d);
                 }
             }
-            if (dataCount3 == 0)
+            if (lastTwoWeekCount == 0)
             {
                 lastTwoWeekData = new List<SummaryDailyVM>();
                 foreach (var b in branchList)
@@ -114,7 +114,7 @@ namespace TormeTo.Services.SingularService
                     lastTwoWeekData.Add(d);
                 }
             }
-            if (dataCount4 == 0)
+            if (lastWeekCount == 0)
             {
                 lastWeekData = new List<SummaryDailyVM>();
                 foreach (var b in branchList)
@@ -128,7 +128,7 @@ namespace TormeTo.Services.SingularService
                     lastWeekData.Add(d);
                 }
             }
-            if (dataCount5 == 0)
+            if (thisWeekCount == 0)
             {
                 thisWeekData = new List<SummaryDailyVM>();
                 foreach (var b in branchList)
