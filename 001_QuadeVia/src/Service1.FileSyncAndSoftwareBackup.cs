@@ -41,10 +41,10 @@ namespace QuadeVia
                 //check if batchFile existed
                 if (!File.Exists(Local_BatchFileVersion_LINK))
                 {
-                    WebClientWithTimeouts client1 = new WebClientWithTimeouts();
-                    client1.Timeout = timeout;
+                    WebClientWithTimeouts webClient = new WebClientWithTimeouts();
+                    webClient.Timeout = timeout;
 
-                    using (client1)
+                    using (webClient)
                     {
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                             | SecurityProtocolType.Tls11
@@ -174,10 +174,10 @@ namespace QuadeVia
                                 //Fourth, Process/MERGE
                                 //RCCP-UFF
                                 #region [uploadfilefollowup]
-                                WebClientWithTimeouts client1 = new WebClientWithTimeouts();
-                                client1.Timeout = timeout;
+                                WebClientWithTimeouts webClient = new WebClientWithTimeouts();
+                                webClient.Timeout = timeout;
 
-                                using (WebClient client = client1)
+                                using (WebClient client = webClient)
                                 {
                                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                                               | SecurityProtocolType.Tls11
@@ -403,14 +403,14 @@ namespace QuadeVia
                 #region [1.SyncLastestBackup]
                 WebClientWithTimeouts client = new WebClientWithTimeouts();
                 client.Timeout = timeout;
-                using (WebClient client1 = client)
+                using (WebClient languageBackupClient = client)
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
                     string LanguageBackupResult = centralServerUrl + @"Api/Action/BackUpLanguageLibrary";
-                    langCsvFilePath = client1.DownloadString(LanguageBackupResult);
+                    langCsvFilePath = languageBackupClient.DownloadString(LanguageBackupResult);
                 }
                 #endregion
 
@@ -448,17 +448,17 @@ namespace QuadeVia
                     #region [ecp]
                     try
                     {
-                        WebClientWithTimeouts client2 = new WebClientWithTimeouts();
-                        client2.Timeout = timeout;
+                        WebClientWithTimeouts errorLogWebClient = new WebClientWithTimeouts();
+                        errorLogWebClient.Timeout = timeout;
 
-                        using (WebClient client3 = client2)
+                        using (WebClient errorLogClient = errorLogWebClient)
                         {
                             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
                             string ErrorCrawlURL = localUrl + "/api/action/CreateExceptionLog?MethodName=SyncLanguageLibLog&Message=" + BExceptionVM.Message;
-                            client3.DownloadString(ErrorCrawlURL);
+                            errorLogClient.DownloadString(ErrorCrawlURL);
                         }
                     }
                     catch
@@ -467,30 +467,30 @@ namespace QuadeVia
 
                     #region [DeleteLanguageBackup Files]
                     //Delete all the Language Backup Files
-                    WebClientWithTimeouts client4 = new WebClientWithTimeouts();
-                    client4.Timeout = timeout;
+                    WebClientWithTimeouts csvDeleteWebClient = new WebClientWithTimeouts();
+                    csvDeleteWebClient.Timeout = timeout;
 
-                    using (WebClient client5 = client4)
+                    using (WebClient csvDeleteClient = csvDeleteWebClient)
                     {
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
                         string deleteLanguageBackupURL = centralServerUrl + "Api/Action/DeleteLanguageBackupFile?backupFileName=" + fileName;
-                        client5.DownloadString(deleteLanguageBackupURL);
+                        csvDeleteClient.DownloadString(deleteLanguageBackupURL);
                     }
 
-                    WebClientWithTimeouts client6 = new WebClientWithTimeouts();
-                    client6.Timeout = timeout;
+                    WebClientWithTimeouts dllDeleteWebClient = new WebClientWithTimeouts();
+                    dllDeleteWebClient.Timeout = timeout;
 
-                    using (WebClient client7 = client6)
+                    using (WebClient dllDeleteClient = dllDeleteWebClient)
                     {
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                           | SecurityProtocolType.Tls11
                                           | SecurityProtocolType.Tls12;
 
                         string deleteLanguageBackupURL = centralServerUrl + "Api/Action/DeleteLanguageBackupFile?backupFileName=" + dllFileName;
-                        client7.DownloadString(deleteLanguageBackupURL);
+                        dllDeleteClient.DownloadString(deleteLanguageBackupURL);
                     }
                     #endregion
                 }
@@ -524,9 +524,9 @@ namespace QuadeVia
                 CheckRemoteReportGenerationRequestResponse checkResult = new CheckRemoteReportGenerationRequestResponse();
 
                 #region [Check Pendings]
-                WebClientWithTimeouts client1 = new WebClientWithTimeouts();
-                client1.Timeout = timeout;
-                using (WebClient client = client1)
+                WebClientWithTimeouts webClient = new WebClientWithTimeouts();
+                webClient.Timeout = timeout;
+                using (WebClient client = webClient)
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                         | SecurityProtocolType.Tls11
@@ -544,17 +544,17 @@ namespace QuadeVia
                         GenerateDataIntegrityReportResponse UploadReportContentResult = new GenerateDataIntegrityReportResponse();
                         //Load GenerateDataIntegrityReportList from local server
                         #region [UploadReportContentResult]
-                        WebClientWithTimeouts client3 = new WebClientWithTimeouts();
-                        client3.Timeout = timeout;
+                        WebClientWithTimeouts reportListWebClient = new WebClientWithTimeouts();
+                        reportListWebClient.Timeout = timeout;
 
-                        using (WebClient client4 = client3)
+                        using (WebClient reportListClient = reportListWebClient)
                         {
                             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                 | SecurityProtocolType.Tls11
                                                 | SecurityProtocolType.Tls12;
 
-                            client4.Headers[HttpRequestHeader.ContentType] = "application/json";
-                            client4.Encoding = Encoding.UTF8;
+                            reportListClient.Headers[HttpRequestHeader.ContentType] = "application/json";
+                            reportListClient.Encoding = Encoding.UTF8;
                             string GenerateDataIntegrityReportListURL = localUrl + "/api/action/GenerateDataIntegrityReportList";
                             //Serialize and convert as JSON object
                             Utility.LogWriter("GenerateDataIntegrityReportList", (int)LoggerValueType.Start, BExceptionInitialVM);
@@ -563,7 +563,7 @@ namespace QuadeVia
                             BExceptionInitialVM.Message += json;
                             Utility.LogWriter("GenerateDataIntegrityReportList", (int)LoggerValueType.Start, BExceptionInitialVM);
                             //Upload to the server
-                            string jsonpayload = client4.UploadString(GenerateDataIntegrityReportListURL, "POST", json);
+                            string jsonpayload = reportListClient.UploadString(GenerateDataIntegrityReportListURL, "POST", json);
 
                             UploadReportContentResult = JsonConvert.DeserializeObject<GenerateDataIntegrityReportResponse>(jsonpayload);
                             Utility.LogWriter("GenerateDataIntegrityReportList", (int)LoggerValueType.Completed, BExceptionInitialVM);
@@ -576,10 +576,10 @@ namespace QuadeVia
                             {
                                 if (File.Exists(ThisReportPath))
                                 {
-                                    WebClientWithTimeouts client5 = new WebClientWithTimeouts();
-                                    client5.Timeout = timeout;
+                                    WebClientWithTimeouts reportUploadWebClient = new WebClientWithTimeouts();
+                                    reportUploadWebClient.Timeout = timeout;
 
-                                    using (WebClient client6 = client5)
+                                    using (WebClient reportUploadClient = reportUploadWebClient)
                                     {
                                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                                            | SecurityProtocolType.Tls11
@@ -588,7 +588,7 @@ namespace QuadeVia
                                         string UploadDataIntegrityReportUrl = centralServerUrl + "api/action/uploaddataintegrityreport";
 
 
-                                        byte[] response = client6.UploadFile(UploadDataIntegrityReportUrl, ThisReportPath);
+                                        byte[] response = reportUploadClient.UploadFile(UploadDataIntegrityReportUrl, ThisReportPath);
                                         Utility.DeleteFileIfExists(ThisReportPath);
                                     }
                                 }
@@ -626,9 +626,9 @@ namespace QuadeVia
                 SyncBranchCounterIssueTrackerDetailsResponse checkResult = new SyncBranchCounterIssueTrackerDetailsResponse();
 
                 #region [Check Pendings]
-                WebClientWithTimeouts client1 = new WebClientWithTimeouts();
-                client1.Timeout = timeout;
-                using (WebClient client = client1)
+                WebClientWithTimeouts webClient = new WebClientWithTimeouts();
+                webClient.Timeout = timeout;
+                using (WebClient client = webClient)
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                         | SecurityProtocolType.Tls11
@@ -671,9 +671,9 @@ namespace QuadeVia
                 GetFAQHTMLListResponse GetFAQHTMLListResult = new GetFAQHTMLListResponse();
 
                 #region [Check Pendings]
-                WebClientWithTimeouts client1 = new WebClientWithTimeouts();
-                client1.Timeout = timeout;
-                using (WebClient client = client1)
+                WebClientWithTimeouts webClient = new WebClientWithTimeouts();
+                webClient.Timeout = timeout;
+                using (WebClient client = webClient)
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls
                                         | SecurityProtocolType.Tls11
