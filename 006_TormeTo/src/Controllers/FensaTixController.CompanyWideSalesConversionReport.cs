@@ -36,6 +36,8 @@ namespace TormeTo.Controllers
             string countryAbbr;
             List<BranchMapDataViewModel> branchLocationInfo = new List<BranchMapDataViewModel>();
             ViewBag.countryAbbr = "";
+            if (pdf && MyHelper.Role != "superadmin" && pdfCompanyCode != MyHelper.CompanyCode)
+                return new HttpStatusCodeResult(403);
             tmpCompany = companyService.GetCompany(pdf ? pdfCompanyCode : MyHelper.CompanyCode);
             if (MyHelper.Role == "superadmin")
             {
