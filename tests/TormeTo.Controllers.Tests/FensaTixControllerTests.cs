@@ -183,6 +183,28 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Company_effectiveness_pdf_page_opens_for_its_own_company_only()
+        {
+            string code = "PE" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<ICompanyService>().CreateCompany(new Company { CompanyCode = code, CompanyName = "Other & Sons", UpdatedDateTime = new DateTime(2024, 1, 1) });
+            Func<string, ActionResult> pdfPage = companyCode =>
+            {
+                BeginRequest();
+                if (companyCode != null)
+                    HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
+                var controller = container.GetInstance<FensaTixController>();
+                controller.ViewEngineCollection = new ViewEngineCollection();
+                return controller.CompanyEffectivenessReport(pdf: true, pdfCompanyCode: code);
+            };
+
+            Assert.IsType<ViewResult>(pdfPage(code));
+            Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage(null)).StatusCode);
+            Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage("PX" + code)).StatusCode);
+        }
+
+        [Fact]
         public void Zone_daily_report_without_a_date_answers_invalid_to_a_get()
         {
             var body = new StringWriter();

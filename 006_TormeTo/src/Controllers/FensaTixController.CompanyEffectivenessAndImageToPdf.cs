@@ -39,6 +39,8 @@ namespace TormeTo.Controllers
             Company tmpCompany = new Company();
             List<BranchMapDataViewModel> branches = new List<BranchMapDataViewModel>();
             pdfCompanyCode = pdfCompanyCode.Replace("[amp]", "&");
+            if (pdf && MyHelper.Role != "superadmin" && pdfCompanyCode != MyHelper.CompanyCode)
+                return new HttpStatusCodeResult(403);
 
             ViewBag.countryAbbr = "";
 
