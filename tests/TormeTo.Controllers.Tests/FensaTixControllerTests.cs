@@ -205,6 +205,26 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Company_site_list_takes_the_superadmin_role_from_the_sign_in_not_the_query()
+        {
+            string guid = Guid.NewGuid().ToString("N");
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<ICounterHealthCheckService>().CreateCounterHealthCheck(new CounterHealthCheck { Serial = "RS" + guid.Substring(0, 8), ServerGUID = guid, CompanyID = 7, BranchID = 70, BranchName = "Quay St" });
+            Func<string, string> sites = role =>
+            {
+                BeginRequest();
+                if (role != null)
+                    HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|QA" + guid.Substring(0, 6) + "|qa@localhost|" + role), new string[0]);
+                return JObject.FromObject(container.GetInstance<FensaTixController>().GetCompanySite(7, guid, ur: 0, isResellerP: true).Data).ToString();
+            };
+
+            Assert.Contains("Quay St", sites("superadmin"));
+            Assert.DoesNotContain("Quay St", sites(null));
+            Assert.DoesNotContain("Quay St", sites("admin"));
+        }
+
+        [Fact]
         public void Zone_daily_report_without_a_date_answers_invalid_to_a_get()
         {
             var body = new StringWriter();

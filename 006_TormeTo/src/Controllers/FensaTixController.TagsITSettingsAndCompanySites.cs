@@ -288,7 +288,7 @@ namespace TormeTo.Controllers
             {
                 var userRole = "";
 
-                if (!isResellerP)
+                if (!isResellerP || MyHelper.Role != "superadmin")
                 {
                     companyCode = MyHelper.CompanyCode;
                     UserName = MyHelper.UserName;
