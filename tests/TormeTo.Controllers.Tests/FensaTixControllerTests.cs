@@ -225,6 +225,28 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Company_site_list_2_takes_the_superadmin_role_from_the_sign_in_not_the_query()
+        {
+            string guid = Guid.NewGuid().ToString("N"), code = "RC" + guid.Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Quay Retail", UpdatedDateTime = new DateTime(2024, 1, 1) };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            container.GetInstance<ICounterHealthCheckService>().CreateCounterHealthCheck(new CounterHealthCheck { Serial = "RS" + guid.Substring(0, 8), ServerGUID = guid, CompanyID = company.ID, BranchID = 71, BranchName = "Quay St" });
+            Func<string, string> sites = role =>
+            {
+                BeginRequest();
+                if (role != null)
+                    HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|" + role), new string[0]);
+                return JObject.FromObject(container.GetInstance<FensaTixController>().GetCompanySite2(company.ID, guid, code, ur: 0, isResellerP: true).Data).ToString();
+            };
+
+            Assert.Contains("Quay St", sites("superadmin"));
+            Assert.DoesNotContain("Quay St", sites(null));
+            Assert.DoesNotContain("Quay St", sites("admin"));
+        }
+
+        [Fact]
         public void Zone_daily_report_without_a_date_answers_invalid_to_a_get()
         {
             var body = new StringWriter();

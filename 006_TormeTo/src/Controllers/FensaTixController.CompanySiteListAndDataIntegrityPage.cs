@@ -30,7 +30,7 @@ namespace TormeTo.Controllers
                 Models.Company thisCompany = companyService.ThisCompany(companyCode);
                 ParentCompanyViewModel parentResponse = companyService.CheckParentCompanyResponse(thisCompany);
 
-                if (!isResellerP)
+                if (!isResellerP || MyHelper.Role != "superadmin")
                 {
                     if (!parentResponse.IsParentCompany)
                     {
