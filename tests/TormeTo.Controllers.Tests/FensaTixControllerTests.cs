@@ -247,6 +247,31 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Store_daily_report_2_answers_only_for_a_branch_of_the_caller_s_company()
+        {
+            string code = "SD" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var at = new DateTime(2024, 1, 1);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Dock Retail", UpdatedDateTime = at };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Dock St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            Func<string, JsonResult> report = companyCode =>
+            {
+                BeginRequest();
+                if (companyCode != null)
+                    HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
+                return container.GetInstance<FensaTixController>().GetStoreDailyReport2("04/03/2024", "", branchId);
+            };
+
+            Assert.Equal(0, report(code).Data);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => report(null)).GetHttpCode());
+            Assert.Equal(403, Assert.Throws<HttpException>(() => report("SX" + code)).GetHttpCode());
+        }
+
+        [Fact]
         public void Zone_daily_report_without_a_date_answers_invalid_to_a_get()
         {
             var body = new StringWriter();

@@ -29,6 +29,8 @@ namespace TormeTo.Controllers
             string filePath = FensaTix + "CheckServerError2\\" + branchId + "-" + DateTime.Now.Millisecond + ".txt";
 
             var com = companyService.GetCompany(MyHelper.CompanyCode);
+            if (MyHelper.Role != "superadmin" && (com == null || !CanAccessBranch(branchId)))
+                throw new HttpException(403, "Branch not accessible.");
             List<ChartViewModel> chartVM = new List<ChartViewModel>();
 
             // Get the site IDs of the selected region
