@@ -272,6 +272,25 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Analytics_pdf_renders_this_application_s_pages_only()
+        {
+            string mark = Guid.NewGuid().ToString("N");
+            string log = Utility.Root() + @"Log\PhantomJSCheck.txt";
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            Func<string, string> rendered = url =>
+            {
+                BeginRequest();
+                container.GetInstance<FensaTixController>().GenerateAnalyticsPDF(url);
+                return File.Exists(log) ? File.ReadAllText(log) : "";
+            };
+
+            Assert.Contains("FensaTix/Analytics?own=" + mark, rendered("FensaTix/Analytics?own=" + mark));
+            Assert.Contains("http://127.0.0.1:8080/FensaTix/Analytics?full=" + mark, rendered("http://127.0.0.1:8080/FensaTix/Analytics?full=" + mark));
+            Assert.DoesNotContain("other=" + mark, rendered("http://192.0.2.10/status?other=" + mark));
+        }
+
+        [Fact]
         public void Zone_daily_report_without_a_date_answers_invalid_to_a_get()
         {
             var body = new StringWriter();
