@@ -205,6 +205,37 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Company_pdf_pages_of_a_region_list_only_the_company_s_branches_with_that_tag()
+        {
+            string code = "RG" + Guid.NewGuid().ToString("N").Substring(0, 6), region = "North " + code;
+            var at = new DateTime(2024, 1, 1);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var context = container.GetInstance<TormeTo.Databases.TormeToContext>();
+            foreach (string companyCode in new[] { code, "X" + code })
+            {
+                var company = new Company { CompanyCode = companyCode, CompanyName = "Region Retail", UpdatedDateTime = at };
+                container.GetInstance<ICompanyService>().CreateCompany(company);
+                var user = new User { UserName = companyCode.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = companyCode, UserRole = "admin" };
+                container.GetInstance<IUserService>().CreateUser(user);
+                long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = companyCode, BranchName = companyCode + " St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+                context.SiteTag.Add(new SiteTag { branchID = branchId, tagName = region });
+            }
+            context.SaveChanges();
+            Func<Func<FensaTixController, ActionResult>, IEnumerable<string>> branches = page =>
+            {
+                BeginRequest();
+                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+                var controller = container.GetInstance<FensaTixController>();
+                controller.ViewEngineCollection = new ViewEngineCollection();
+                return ((List<TormeTo.ViewModel.BranchMapDataViewModel>)((ViewResult)page(controller)).ViewData["BranchLocationDetails"]).Select(b => b.BranchCode);
+            };
+
+            Assert.Equal(new[] { code }, branches(c => c.CompanyWideSalesConversionReport(pdf: true, selectedRegionID: region, pdfCompanyCode: code)));
+            Assert.Equal(new[] { code }, branches(c => c.CompanyEffectivenessReport(pdf: true, selectedRegionID: region, pdfCompanyCode: code)));
+        }
+
+        [Fact]
         public void Company_site_list_takes_the_superadmin_role_from_the_sign_in_not_the_query()
         {
             string guid = Guid.NewGuid().ToString("N");

@@ -60,7 +60,7 @@ namespace TormeTo.Controllers
 
                     if (selectedRegionID != "")
                     {
-                        selectedBranchIds = siteTagService.GetSiteTags(w => w.tagName == selectedRegionID).Select(s => s.branchID).ToList();
+                        selectedBranchIds = ffCompositeService.GetRegionalTagSiteIDList(tmpCompany.ID, selectedRegionID).SiteIDList;
                     }
                     else
                     {

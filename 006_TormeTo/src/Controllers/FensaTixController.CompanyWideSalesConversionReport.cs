@@ -62,7 +62,7 @@ namespace TormeTo.Controllers
                     List<long> branchIds = new List<long>();
                     if (selectedRegionID != "")
                     {
-                        branchIds = siteTagService.GetSiteTags(w => w.tagName == selectedRegionID).Select(s => s.branchID).ToList();
+                        branchIds = ffCompositeService.GetRegionalTagSiteIDList(tmpCompany.ID, selectedRegionID).SiteIDList;
                     }
                     else
                     {
