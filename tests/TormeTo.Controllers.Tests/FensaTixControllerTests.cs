@@ -278,6 +278,34 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Company_site_list_2_of_a_chosen_company_is_for_its_own_or_its_parent_s_admin_only()
+        {
+            string code = "CP" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var at = new DateTime(2024, 1, 1);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var companies = container.GetInstance<ICompanyService>();
+            var parent = new Company { CompanyCode = "P" + code, CompanyName = "Parent Retail", UpdatedDateTime = at };
+            companies.CreateCompany(parent);
+            companies.CreateCompany(new Company { CompanyCode = "X" + code, CompanyName = "Other Retail", UpdatedDateTime = at });
+            var child = new Company { CompanyCode = code, CompanyName = "Child Retail", ParentCompanyId = parent.ID, FensaTix = true, UpdatedDateTime = at };
+            companies.CreateCompany(child);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Child St", CompanyId = child.ID, UserId = user.ID, UpdatedDateTime = at });
+            Func<string, string> sites = companyCode =>
+            {
+                BeginRequest();
+                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
+                return JObject.FromObject(container.GetInstance<FensaTixController>().GetCompanySite2(companyCode: code).Data).ToString();
+            };
+
+            Assert.Contains("Child St", sites(code));
+            Assert.Contains("Child St", sites("P" + code));
+            Assert.DoesNotContain("Child St", sites("X" + code));
+        }
+
+        [Fact]
         public void Store_daily_report_2_answers_only_for_a_branch_of_the_caller_s_company()
         {
             string code = "SD" + Guid.NewGuid().ToString("N").Substring(0, 6);

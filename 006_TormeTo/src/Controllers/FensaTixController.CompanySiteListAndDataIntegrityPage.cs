@@ -32,7 +32,7 @@ namespace TormeTo.Controllers
 
                 if (!isResellerP || MyHelper.Role != "superadmin")
                 {
-                    if (!parentResponse.IsParentCompany)
+                    if (!parentResponse.IsParentCompany && (thisCompany.CompanyCode == MyHelper.CompanyCode || thisCompany.ParentCompanyId == companyService.ThisCompany().ID))
                     {
                         companyCode = thisCompany.CompanyCode;
                         UserName = MyHelper.UserName;
