@@ -1370,35 +1370,26 @@ namespace DravoVia
                                 Directory.CreateDirectory(databaseScriptPath);
                             }
 
-                            // The header switches on xp_cmdshell and creates the fixed application
-                            // login with sysadmin rights before the table scripts. The installer
-                            // removes "GO" before running the text, so these run as one batch.
+                            // The header creates the fixed application login before the table
+                            // scripts: owner of the TormeTo database, and allowed to add logins
+                            // (001's table backup adds its own). The installer removes "GO"
+                            // before running the text, so these run as one batch.
                             string schemeExistenceValidation = "use master\n" +
                               "--IF EXISTS (SELECT * FROM dbo.sysdatabases where name = 'TormeTo')\n" +
                               "--SELECT 'Database ''TormeTo'' existed, generate tables'\n" +
                               "--ELSE\n" +
                               "--CREATE DATABASE TormeTo;\n\n" +
-                              "--To allow advanced options to be changed.\n" +
-                              "EXEC sp_configure 'show advanced options', 1\n" +
-                              "GO\n" +
-                              "-- To update the currently configured value for advanced options.\n" +
-                              "RECONFIGURE\n" +
-                              "GO\n" +
-                              "-- To enable the feature.\n" +
-                              "EXEC sp_configure 'xp_cmdshell', 1\n" +
-                              "GO\n" +
-                              "-- To update the currently configured value for this feature.\n" +
-                              "RECONFIGURE\n" +
-                              "GO\n\n" +
                               "USE [master]\n" +
                               "GO\n\n" +
                               "CREATE LOGIN [ffc_user] WITH PASSWORD='<db-password>', DEFAULT_DATABASE=[TormeTo], DEFAULT_LANGUAGE=[us_english], CHECK_EXPIRATION=OFF, CHECK_POLICY=ON\n" +
                               "GO\n\n" +
                               "ALTER LOGIN [ffc_user] ENABLE\n" +
                               "GO\n\n" +
-                              "EXEC SP_ADDSRVROLEMEMBER [ffc_user] , [sysadmin]\n" +
+                              "GRANT ALTER ANY LOGIN TO [ffc_user]\n" +
                               "GO\n\n" +
-                              "USE TormeTo\n\n\n";
+                              "USE TormeTo\n\n" +
+                              "CREATE USER [ffc_user] FOR LOGIN [ffc_user]\n" +
+                              "EXEC sp_addrolemember 'db_owner', 'ffc_user'\n\n\n";
                             string InsertPageDefaultValue = "";
 
                             // Page rows are written as literal INSERTs so a new install starts

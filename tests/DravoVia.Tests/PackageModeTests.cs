@@ -152,6 +152,12 @@ namespace DravoVia.Tests
                 }
                 Assert.Contains("DraleRa-InstallationShield.exe 3 x86", Read(archive, "Setup.bat"));
 
+                // the application login owns its database only: no shell commands, no server-wide rights
+                string setupScript = Read(archive, "Database/Database-Setup.txt", Encoding.Unicode);
+                Assert.DoesNotContain("xp_cmdshell", setupScript);
+                Assert.DoesNotContain("sysadmin", setupScript);
+                Assert.Contains("USE TormeTo\n\nCREATE USER [ffc_user] FOR LOGIN [ffc_user]\nEXEC sp_addrolemember 'db_owner', 'ffc_user'", setupScript.Replace("\r\n", "\n"));
+
                 // the setup script replays into a new database as mode 3 runs it (GO dropped)
                 string replay = connectionString.Replace("Initial Catalog=dv_", "Initial Catalog=dvr_");
                 using (var connection = new SqlConnection(replay))
