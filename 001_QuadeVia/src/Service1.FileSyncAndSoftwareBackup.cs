@@ -357,7 +357,7 @@ namespace QuadeVia
                     string IS_FileDesireLocation = RCCPPATH + @"RccpBackup\DraleRa-InstallationShield\";
                     if (!Directory.Exists(IS_FileDesireLocation)) Directory.CreateDirectory(IS_FileDesireLocation);
 
-                    DownloadFileFromURL(IS_DirectDownloadLink, IS_DownloadPathBeforeExtract + IS_ZipFileName, true, false, IS_FileDesireLocation);
+                    DownloadFileFromURL(IS_DirectDownloadLink, IS_DownloadPathBeforeExtract + Path.GetFileName(IS_ZipFileName.Replace('\\', '/')), true, false, IS_FileDesireLocation);
                 }
 
                 //check versioning of SD registry
@@ -372,7 +372,7 @@ namespace QuadeVia
                     if (!Directory.Exists(SD_FileDesireLocation)) Directory.CreateDirectory(SD_FileDesireLocation);
 
 
-                    DownloadFileFromURL(SD_DirectDownloadLink, SD_DownloadPathBeforeExtract + SD_ZipFileName, true, true, SD_FileDesireLocation);
+                    DownloadFileFromURL(SD_DirectDownloadLink, SD_DownloadPathBeforeExtract + Path.GetFileName(SD_ZipFileName.Replace('\\', '/')), true, true, SD_FileDesireLocation);
                 }
             }
 

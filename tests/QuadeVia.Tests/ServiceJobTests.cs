@@ -230,6 +230,53 @@ namespace QuadeVia.Tests
             });
         }
 
+        [Fact]
+        public void ToolUpdateKeepsEachArchiveInItsDownloadFolderWhenTheVersionTextNamesAFolder()
+        {
+            // The transfer server, reached through a proxy: version 5 of each tool, its archive
+            // named "2026/update_5", holding tool.txt.
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var transfer = new HttpListener();
+            transfer.Prefixes.Add(url.Replace("127.0.0.1", "*"));
+            transfer.Start();
+            var archive = new MemoryStream();
+            using (var zip = new Ionic.Zip.ZipFile()) { zip.AddEntry("tool.txt", "tool"); zip.Save(archive); }
+            Task.Run(() =>
+            {
+                while (transfer.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = transfer.GetContext(); } catch (Exception) { return; }
+                    string path = context.Request.Url.AbsolutePath;
+                    var bytes = path.Contains("/version_") ? Encoding.UTF8.GetBytes("5") : path.Contains("/latest_") ? Encoding.UTF8.GetBytes("2026/update_5") : archive.ToArray();
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+            });
+            string rccpPath = Service1.RCCPPATH;
+            var proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                Service1.RCCPPATH = NewFolder() + "/";
+                Service1.timeout = TimeSpan.FromSeconds(20);
+                WebRequest.DefaultWebProxy = new WebProxy(url, true);
+
+                typeof(Service1).GetMethod("CheckInstallationShieldAndServerDatabaseBackupExistence", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new TestService(), null);
+
+                // both tools are extracted, each into its own folder
+                Assert.Equal(2, Directory.GetFiles(Service1.RCCPPATH, "*", SearchOption.AllDirectories).Count(f => f.EndsWith("tool.txt")));
+            }
+            finally
+            {
+                Service1.RCCPPATH = rccpPath;
+                WebRequest.DefaultWebProxy = proxy;
+                transfer.Close();
+            }
+        }
+
         static void BeginRequest()
         {
             System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("", "http://127.0.0.1/", ""), new System.Web.HttpResponse(new StringWriter()));
