@@ -49,7 +49,7 @@ namespace TormeTo.Services.CompositeService
                 if (!File.Exists(BackupPath))
                 {
                     string SourceLocation = "http://transfer.simulator-downloads.example/Program/OfflineSimulator/Update_Archive_OfflineSimulator/" + CurrentLatestVersion + ".ZIP";
-                    Utility.DownloadFileFromURL(SourceLocation, BackupTempDirectory + CurrentLatestVersion + ".ZIP", true, true, ExtractLocation);
+                    Utility.DownloadFileFromURL(SourceLocation, BackupTempDirectory + Path.GetFileName(CurrentLatestVersion.Replace('\\', '/')) + ".ZIP", true, true, ExtractLocation);
                 }
                 else
                 {
