@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Web;
 using System.Web.Mvc;
 using TormeTo.Helper;
@@ -86,8 +87,8 @@ namespace TormeTo.Controllers
                 Uri uri = new Uri(path);
                 ServicePoint servicePoint = ServicePointManager.FindServicePoint(uri);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
-                request.ServerCertificateValidationCallback = delegate
-                { return true; };
+                request.ServerCertificateValidationCallback = (sender, certificate, chain, sslPolicyErrors) =>
+                { return sslPolicyErrors == SslPolicyErrors.None; };
 
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
