@@ -78,8 +78,6 @@ namespace TormeTo.Controllers
             FileName = date.ToString("yyyy-MM-dd_HHmmss");
             PDFFileName = TormeTo.Helper.MyHelper.CompanyName.Replace(" ", "").ToString() + "-" + FileName + ".pdf";
             string DirectoryPath = Utility.GetDirectoryLocation("ExportPDF", "Analytics Report", "");
-            if (URL.StartsWith("http", StringComparison.OrdinalIgnoreCase) && !URL.StartsWith(TormeToURLPDF, StringComparison.OrdinalIgnoreCase))
-                return new JsonResult { Data = "Failed", JsonRequestBehavior = JsonRequestBehavior.AllowGet };
             string PDFPath = Utility.generatePDFSlimerjs(DirectoryPath, PDFFileName, URL, "", 0);
 
             if (!string.IsNullOrEmpty(PDFPath))

@@ -132,6 +132,8 @@ namespace TormeTo.Helper
         {
             string phantomJsPath = GetConfig("PhantomjsPath");
             string baseUrl = GetConfig("TormeToURLPDF");
+            if (url.StartsWith("http", StringComparison.OrdinalIgnoreCase) && !url.StartsWith(baseUrl, StringComparison.OrdinalIgnoreCase))
+                return "";
             string pageUrl = url.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? url : baseUrl + url.TrimStart('/');
             string token = EncryptAccessToken(MyHelper.CompanyCode, "", "", MyHelper.UserName, MyHelper.CompanyName, "admin", 0);
             string relative = directory + fileName;
