@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Principal;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using System.Web.SessionState;
+using TormeTo.Models;
+using TormeTo.Services.SingularService;
+using TormeTo.ViewModel;
+using Xunit;
+
+namespace TormeTo.Controllers.Tests
+{
+    /// <summary>
+    /// FensaTixController pages and jobs that take a branch or counter id, as the application's container
+    /// makes them, signed in as the admin of one company: another company's branch or counter is refused.
+    /// </summary>
+    [Collection("sql stand-in")]
+    public class ForeignBranchAccessTests
+    {
+        /// <summary>A company with its admin user, one branch and one counter; returns (code, branch id, counter id).</summary>
+        private static Tuple<string, long, long> Company(string branchName, string cameraName)
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var at = new DateTime(2024, 1, 1);
+            string code = "FB" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var company = new Company { CompanyCode = code, CompanyName = code + " Retail", UpdatedDateTime = at, UserId = user.ID };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = branchName, CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            var cameras = container.GetInstance<IFFCameraService>();
+            cameras.CreateCamera(new FFCamera
+            {
+                BranchId = branchId, BranchName = branchName, CameraName = cameraName, Serial = code, CompanyCode = code, CameraSetting = new FFCameraSetting(),
+                DateUpdated = at, UpdatedDateTime = at, FirmwareUgradedDateTime = at, FirmwareUpgradedLocalDateTime = at, PatchUpgradedDateTime = at,
+                PatchUpgradedLocalDateTime = at, AllocationDateTime = at, LastPredictionDateTime = at, CounterFirstAllocationDateTime = at,
+                CounterWarrantyExpiryDateTime = at, OccupancyStartedAt = at
+            });
+            return Tuple.Create(code, branchId, cameras.GetCamera(c => c.Serial == code).ID);
+        }
+
+        /// <summary>A FensaTixController for a request (with a session) of the admin of the company <paramref name="code"/>.</summary>
+        private static FensaTixController SignedIn(string code)
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
+                new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(code.ToLower() + "|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var controller = MvcApplication.container.GetInstance<FensaTixController>();
+            controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
+            controller.ViewEngineCollection = new ViewEngineCollection();
+            return controller;
+        }
+
+        [Fact]
+        public void Heatmap_page_lists_the_own_branch_and_refuses_another_company_s()
+        {
+            var own = Company("North St", "Door");
+            var other = Company("South St", "Till");
+
+            var page = (ViewResult)SignedIn(own.Item1).HeatmapAnalyticDetails(bi: own.Item2);
+            Assert.Equal(new[] { own.Item2.ToString(), own.Item3.ToString() }, ((List<object>)page.ViewData["Stores"]).Cast<StoreFrontConversionStoreViewModel>().Select(s => s.id));
+
+            var refused = Assert.Throws<HttpException>(() => SignedIn(own.Item1).HeatmapAnalyticDetails(bi: other.Item2));
+            Assert.Equal(403, refused.GetHttpCode());
+        }
+    }
+}
