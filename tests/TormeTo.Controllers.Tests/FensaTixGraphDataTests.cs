@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
@@ -49,6 +50,7 @@ namespace TormeTo.Controllers.Tests
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(user.UserName + "|QA|" + code + "|qa@localhost|admin"), new string[0]);
             var controller = container.GetInstance<FensaTixController>();
             controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
             var result = controller.GetGraphData(new List<long> { branchId }, null, new DateTime(2024, 3, 1), new DateTime(2024, 3, 20));
@@ -64,7 +66,12 @@ namespace TormeTo.Controllers.Tests
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var container = MvcApplication.container ?? Bootstrapper.Initialise();
             var at = new DateTime(2024, 3, 5, 10, 0, 0);
-            long branchId = 1760000 + new Random().Next(100000);
+            string code = "GS" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var company = new Company { CompanyCode = code, CompanyName = "Single Day Co", UpdatedDateTime = at, UserId = user.ID };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Single St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
             var context = container.GetInstance<TormeToContext>();
             var camera = new FFCamera
             {
@@ -80,6 +87,7 @@ namespace TormeTo.Controllers.Tests
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             SessionStateUtility.AddHttpSessionStateToContext(HttpContext.Current, new HttpSessionStateContainer("s", new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(user.UserName + "|QA|" + code + "|qa@localhost|admin"), new string[0]);
             var controller = container.GetInstance<FensaTixController>();
             controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new RouteData(), controller);
             var result = controller.GetGraphData(new List<long> { branchId }, null, new DateTime(2024, 3, 5), new DateTime(2024, 3, 5));

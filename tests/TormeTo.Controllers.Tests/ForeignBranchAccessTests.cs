@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.SessionState;
+using Newtonsoft.Json.Linq;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
@@ -68,6 +69,18 @@ namespace TormeTo.Controllers.Tests
 
             var refused = Assert.Throws<HttpException>(() => SignedIn(own.Item1).HeatmapAnalyticDetails(bi: other.Item2));
             Assert.Equal(403, refused.GetHttpCode());
+        }
+
+        [Fact]
+        public void Graph_data_sums_the_own_site_and_refuses_another_company_s_site_or_counter()
+        {
+            var own = Company("Hill St", "Door");
+            var other = Company("Vale St", "Till");
+            DateTime from = new DateTime(2024, 3, 1), to = new DateTime(2024, 3, 20);
+
+            Assert.True((bool)JObject.FromObject(SignedIn(own.Item1).GetGraphData(new List<long> { own.Item2 }, null, from, to).Data)["success"]);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetGraphData(new List<long> { other.Item2 }, null, from, to)).GetHttpCode());
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetGraphData(null, new List<long> { other.Item3 }, from, to)).GetHttpCode());
         }
     }
 }

@@ -480,6 +480,12 @@ namespace TormeTo.Controllers
                     return Json("Invalid end date", JsonRequestBehavior.AllowGet);
                 }
 
+                if ((branchIds != null && branchIds.Any(b => !CanAccessBranch(b)))
+                    || (cameraIds != null && ffCameraService.GetCameras(c => cameraIds.Contains(c.ID)).Any(c => !CanAccessBranch(c.BranchId))))
+                {
+                    throw new HttpException(403, "Branch not accessible.");
+                }
+
                 var monthlyData = GetMonthlyReport((DateTime)startDate, (DateTime)endDate, branchIds, cameraIds);
                 var weeklyData = GetWeeklyReport((DateTime)startDate, (DateTime)endDate, branchIds, cameraIds);
                 var dailyData = GetDailyReport((DateTime)startDate, (DateTime)endDate, branchIds, cameraIds);
