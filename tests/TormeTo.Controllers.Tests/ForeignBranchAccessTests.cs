@@ -82,5 +82,21 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetGraphData(new List<long> { other.Item2 }, null, from, to)).GetHttpCode());
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetGraphData(null, new List<long> { other.Item3 }, from, to)).GetHttpCode());
         }
+
+        [Fact]
+        public void New_counter_page_shows_the_own_counter_and_branches_only()
+        {
+            var own = Company("East St", "Door");
+            var other = Company("West St", "Till");
+            var twin = Company("East St", "Door");
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+
+            var page = (FFCounterInfoVM)((ViewResult)SignedIn(own.Item1).ConfigureNewCounter("East St", "Door", "1")).Model;
+            Assert.Equal(own.Item3, page.Camera.ID);
+            Assert.Equal(new[] { own.Item2 }, page.BranchList.Select(b => b.ID));
+
+            Assert.Null(((FFCounterInfoVM)((ViewResult)SignedIn(own.Item1).ConfigureNewCounter("West St", "Till", "1")).Model).Camera);
+            Assert.Equal(twin.Item3, ((FFCounterInfoVM)((ViewResult)SignedIn(twin.Item1).ConfigureNewCounter("East St", "Door", "1")).Model).Camera.ID);
+        }
     }
 }

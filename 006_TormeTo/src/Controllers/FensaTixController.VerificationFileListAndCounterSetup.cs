@@ -92,12 +92,13 @@ namespace TormeTo.Controllers
             Session["indexlist"] = Request.QueryString["indexlist"];
 
             FFCounterInfoVM viewModel = new FFCounterInfoVM();
-            var camera = ffCompositeService.GetCamera(w => w.BranchName == id && w.CameraName == cameraName);
+            var accessibleBranchIds = AccessibleBranches().Select(b => b.ID).ToList();
+            var camera = ffCompositeService.GetCamera(w => w.BranchName == id && w.CameraName == cameraName && accessibleBranchIds.Contains(w.BranchId));
             List<FFBranch> branchList = new List<FFBranch>();
 
             if (MyHelper.Role == "demo")
                 branchList = ffCompositeService.GetAllBranches("demo");
-            else if (MyHelper.Role != "superadmin" && MyHelper.Role != "admin")
+            else if (MyHelper.Role != "superadmin")
                 branchList = ffCompositeService.GetAllBranches(MyHelper.CompanyCode).ToList();
             else
                 branchList = ffCompositeService.GetAllBranches().ToList();
