@@ -98,5 +98,19 @@ namespace TormeTo.Controllers.Tests
             Assert.Null(((FFCounterInfoVM)((ViewResult)SignedIn(own.Item1).ConfigureNewCounter("West St", "Till", "1")).Model).Camera);
             Assert.Equal(twin.Item3, ((FFCounterInfoVM)((ViewResult)SignedIn(twin.Item1).ConfigureNewCounter("East St", "Door", "1")).Model).Camera.ID);
         }
+
+        [Fact]
+        public void Video_schedule_is_made_on_the_own_counter_only()
+        {
+            var own = Company("Quay St", "Door");
+            var other = Company("Mill St", "Till");
+            var schedules = MvcApplication.container.GetInstance<IFFVideoScheduleService>();
+            var at = new DateTime(2030, 1, 2, 10, 0, 0);
+
+            Assert.Equal("OK", ((JsonResult)SignedIn(own.Item1).VerifiyingVideo2(own.Item3, own.Item1, "QA", 1, at, 10)).Data);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).VerifiyingVideo2(other.Item3, own.Item1, "QA", 1, at, 10)).GetHttpCode());
+            Assert.Empty(schedules.GetVideoScheduleList(w => w.FFCameraId == other.Item3));
+            Assert.False(MvcApplication.container.GetInstance<IFFCameraService>().GetCameraById(other.Item3).CameraSetting.Recording);
+        }
     }
 }

@@ -61,6 +61,10 @@ namespace TormeTo.Controllers
 
                 FFVideoSchedule videoSchedule = new FFVideoSchedule();
                 var ffCamera = ffCameraService.GetCameraById(cameraId);
+                if (!CanAccessBranch(ffCamera.BranchId))
+                {
+                    throw new HttpException(403, "Branch not accessible.");
+                }
                 videoSchedule.FFCamera = ffCamera;
 
                 videoSchedule.ScheduleDateTime = scheduleDateTime;
