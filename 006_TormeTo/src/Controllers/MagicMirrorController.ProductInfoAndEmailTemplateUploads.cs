@@ -505,6 +505,10 @@ namespace TormeTo.Controllers
 
         public FileContentResult DownloadCSV(string branchId, string branchName)
         {
+            if (!mmBranchService.GetMany(m => m.CompanyCode == MyHelper.CompanyCode).Any(m => m.BranchID == Convert.ToInt32(branchId)))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
             List<MMLog> MMData = new List<MMLog>();
             MMData = mmPhotoGalleryService.GetByBranchId(Convert.ToInt32(branchId));
 
