@@ -112,5 +112,32 @@ namespace TormeTo.Controllers.Tests
             Assert.Empty(schedules.GetVideoScheduleList(w => w.FFCameraId == other.Item3));
             Assert.False(MvcApplication.container.GetInstance<IFFCameraService>().GetCameraById(other.Item3).CameraSetting.Recording);
         }
+
+        private class VerbRequest : HttpRequestWrapper
+        {
+            private readonly string verb;
+            public VerbRequest(string verb) : base(HttpContext.Current.Request) { this.verb = verb; }
+            public override string HttpMethod { get { return verb; } }
+        }
+
+        private class VerbContext : HttpContextWrapper
+        {
+            private readonly string verb;
+            public VerbContext(string verb) : base(HttpContext.Current) { this.verb = verb; }
+            public override HttpRequestBase Request { get { return new VerbRequest(verb); } }
+        }
+
+        [Fact]
+        public void Floor_plan_delete_by_id_answers_no_get()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var controller = (MvcApplication.container ?? Bootstrapper.Initialise()).GetInstance<FensaTixController>();
+            var descriptor = new System.Web.Mvc.Async.ReflectedAsyncControllerDescriptor(typeof(FensaTixController));
+            Func<string, ActionDescriptor> action = verb => descriptor.FindAction(new ControllerContext(new VerbContext(verb), new RouteData(), controller), "DeleteFloorPlan");
+
+            Assert.Null(action("GET"));
+            Assert.Equal("DeleteFloorPlan", ((System.Web.Mvc.Async.TaskAsyncActionDescriptor)action("DELETE")).MethodInfo.Name);
+            Assert.Equal("EditZone", ((ReflectedActionDescriptor)action("POST")).MethodInfo.Name);
+        }
     }
 }

@@ -279,7 +279,7 @@ namespace TormeTo.Controllers
 
         }
 
-        [HttpGet]
+        [HttpDelete]
         [ActionName("DeleteFloorPlan")]
         public async Task<JsonResult> DeleteFloorPlan(long i)
         {
