@@ -139,5 +139,20 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal("DeleteFloorPlan", ((System.Web.Mvc.Async.TaskAsyncActionDescriptor)action("DELETE")).MethodInfo.Name);
             Assert.Equal("EditZone", ((ReflectedActionDescriptor)action("POST")).MethodInfo.Name);
         }
+
+        [Fact]
+        public void Floor_plan_delete_by_id_keeps_another_company_s_floor()
+        {
+            var own = Company("Pier St", "Door");
+            var other = Company("Dock St", "Till");
+            var floors = MvcApplication.container.GetInstance<IFFBranchFloorService>();
+            long ownFloor = floors.CreateFFBranchFloor(new FFBranchFloor { BranchId = own.Item2, Name = "Ground", SiteFloorPlanName = "Ground", LayoutURL = "own.png" });
+            long otherFloor = floors.CreateFFBranchFloor(new FFBranchFloor { BranchId = other.Item2, Name = "Ground", SiteFloorPlanName = "Ground", LayoutURL = "other.png" });
+
+            Assert.True(((MethodResponse)SignedIn(own.Item1).DeleteFloorPlan(ownFloor).Result.Data).IsSuccessful);
+            Assert.False(((MethodResponse)SignedIn(own.Item1).DeleteFloorPlan(otherFloor).Result.Data).IsSuccessful);
+            Assert.Null(floors.GetFFBranchFloor(w => w.ID == ownFloor));
+            Assert.NotNull(floors.GetFFBranchFloor(w => w.ID == otherFloor));
+        }
     }
 }

@@ -290,6 +290,10 @@ namespace TormeTo.Controllers
 
                 if (branchFloor != null)
                 {
+                    if (!CanAccessBranch(branchFloor.BranchId))
+                    {
+                        throw new System.Web.HttpException(403, "Branch not accessible.");
+                    }
                     actionResponse = await ffBranchFloorService.DeleteBranchFloorAsync(branchFloor);
                 }
             }
