@@ -11,7 +11,7 @@ using Xunit;
 namespace TormeTo.Controllers.Tests
 {
     /// <summary>
-    /// MagicMirrorController.DownloadCSV (a branch's mirror visitors as CSV) as the application's container
+    /// MagicMirrorController.DownloadCSV and DownloadCSVWeekly (a branch's mirror visitors as CSV) as the application's container
     /// makes it, signed in as the admin of one company, on the SQL Server stand-in.
     /// </summary>
     [Collection("sql stand-in")]
@@ -38,6 +38,7 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Contains("own@shopper.example", Encoding.UTF8.GetString(controller.DownloadCSV(own.ToString(), "Mirror St").FileContents));
             Assert.Equal(403, Assert.Throws<HttpException>(() => controller.DownloadCSV(other.ToString(), "Glass St")).GetHttpCode());
+            Assert.Equal(403, Assert.Throws<HttpException>(() => controller.DownloadCSVWeekly(other.ToString(), "Glass St", "")).GetHttpCode());
         }
     }
 }

@@ -526,6 +526,10 @@ namespace TormeTo.Controllers
         #region DownloadCSVWeekly
         public FileContentResult DownloadCSVWeekly(string branchId, string branchName, string mmLogFile)
         {
+            if (!mmBranchService.GetMany(m => m.CompanyCode == MyHelper.CompanyCode).Any(m => m.BranchID == Convert.ToInt32(branchId)))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
             bool isFile = false;
 
             List<Models.MMLog> mmLogs = new List<Models.MMLog>();
