@@ -191,11 +191,13 @@ namespace TormeTo.Web.Tests
             }).Content.ReadAsStringAsync().Result;
             Assert.Contains("<p>OK</p>", list);
 
-            // Signed in, the login form answers with a redirect to the landing page (not followed: that page's
-            // output is cached for a second whoever asks); a refused sign-in shows the form again.
+            // Signed in, the login form answers with a redirect to the landing page; a refused sign-in shows the form again.
             var clerk = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false });
             var login = SignedInWebApp.Post(clerk, "Account/Login", new Dictionary<string, string> { ["UserName"] = name, ["Password"] = app.MailedPassword(name) });
             Assert.Equal(HttpStatusCode.Found, login.StatusCode);
+            // Within the second the admin opened it, the clerk's landing page is the clerk's, not the admin's kept copy.
+            Assert.Contains(app.UserName, app.Get(""));
+            Assert.Contains(name, clerk.GetAsync(SignedInWebApp.Root).Result.Content.ReadAsStringAsync().Result);
         }
 
         [Fact]

@@ -97,7 +97,7 @@ namespace TormeTo.Controllers
             return File(FilePath, "application/force-download", "Analytics Report-" + MyHelper.CompanyName + @"-" + DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd") + ".pdf");
         }
 
-        [OutputCache(Duration = 1, VaryByParam = "*")]
+        [OutputCache(Duration = 1, VaryByParam = "*", VaryByHeader = "Cookie")]
         public ActionResult GetDashboardList()
         {
             var userId = userService.GetUser(MyHelper.UserName).ID;

@@ -10,7 +10,7 @@ using TormeTo.ViewModel;
 namespace TormeTo.Controllers
 {
     [Authorize]
-    [OutputCache(NoStore = true, Duration = 1)]
+    [OutputCache(NoStore = true, Duration = 1, VaryByHeader = "Cookie")]
     public partial class FensaTixController : Controller
     {
         private readonly IFFVideoScheduleService ffVideoScheduleService;

@@ -13,7 +13,7 @@ using MongoDB.Bson.Serialization;
 using System.Data.Entity;
 
 namespace TormeTo.Controllers {
-    [OutputCache(NoStore = true, Duration = 1)]
+    [OutputCache(NoStore = true, Duration = 1, VaryByHeader = "Cookie")]
     [Authorize]
     public partial class MagicMirrorController : Controller
     {

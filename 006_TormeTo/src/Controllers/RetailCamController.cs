@@ -14,7 +14,7 @@ using TormeTo.ViewModel;
 
 namespace TormeTo.Controllers
 {
-    [OutputCache(NoStore = true, Duration = 1)]
+    [OutputCache(NoStore = true, Duration = 1, VaryByHeader = "Cookie")]
     [Authorize]
     public class RetailCamController : Controller
     {
