@@ -90,7 +90,7 @@ namespace TormeTo.Controllers
                 {
                     var firstObj = value.First().Value.ParseTo<DataRetrievalDistributionVM>();
 
-                    TableHeaderList[0].Add("<th colspan='3'>" + key.MetricName + "</th>");
+                    TableHeaderList[0].Add("<th colspan='3'>" + HttpUtility.HtmlEncode(key.MetricName) + "</th>");
                     TableHeaderList[1].Add("<th> &lt; " + firstObj.Threshold1.ToString() + "</th>");
                     TableHeaderList[1].Add("<th> " + firstObj.Threshold1.ToString() + " - " + firstObj.Threshold2.ToString() + "</th>");
                     TableHeaderList[1].Add("<th> &gt; " + firstObj.Threshold2.ToString() + "</th>");
@@ -98,7 +98,7 @@ namespace TormeTo.Controllers
                 }
                 else
                 {
-                    TableHeaderList[0].Add("<th rowspan='2'>" + key.MetricName + "</th>");
+                    TableHeaderList[0].Add("<th rowspan='2'>" + HttpUtility.HtmlEncode(key.MetricName) + "</th>");
                 }
             });
 
