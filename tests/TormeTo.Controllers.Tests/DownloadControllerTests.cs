@@ -36,5 +36,23 @@ namespace TormeTo.Controllers.Tests
             var files = result["data"].Select(f => (string)f["Category"] + "|" + (string)f["FileNameWithExtension"]).ToList();
             Assert.Equal(new[] { "|Price list.pdf", "Manuals|Install.docx" }, files);
         }
+
+        [Fact]
+        public void DeleteTmpFile_deletes_a_downloaded_zip_but_no_other_application_file()
+        {
+            // The batch download's zip is written under the web root's GeneratedFile folder.
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(Path.Combine(root, "GeneratedFile"));
+            Directory.CreateDirectory(Path.Combine(root, "Log"));
+            string zip = Path.Combine(root, "GeneratedFile", "Documents-1.zip"), log = Path.Combine(root, "Log", "keep.txt");
+            File.WriteAllText(zip, "z");
+            File.WriteAllText(log, "l");
+            var controller = new DownloadController();
+
+            Assert.True((bool)JObject.FromObject(controller.DeleteTmpFile("GeneratedFile\\Documents-1.zip").Data)["flag"]);
+            Assert.False((bool)JObject.FromObject(controller.DeleteTmpFile("Log\\keep.txt").Data)["flag"]);
+            Assert.False(File.Exists(zip));
+            Assert.True(File.Exists(log));
+        }
     }
 }

@@ -87,7 +87,7 @@ namespace TormeTo.Controllers
             try
             {
                 string tmpFilePath = Utility.Root() + f;
-                EnsureInsideFolder(Utility.Root(), tmpFilePath);
+                EnsureInsideFolder(Utility.RCCPGeneratedFilePath, tmpFilePath);
                 TormeTo.Helper.Utility.DeleteFileIfExists(tmpFilePath);
 
                 var arg = new { flag = true };
@@ -346,13 +346,13 @@ namespace TormeTo.Controllers
         private static void EnsureInsideFolder(string basePath, string path)
         {
             string baseFull = Path.GetFullPath(string.IsNullOrEmpty(basePath) ? "." : basePath);
-            if (!baseFull.EndsWith("\\"))
-                baseFull += "\\";
+            if (!baseFull.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                baseFull += Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(string.IsNullOrEmpty(path) ? "." : path);
-            if (!full.EndsWith("\\") && Directory.Exists(full))
-                full += "\\";
+            if (!full.EndsWith(Path.DirectorySeparatorChar.ToString()) && Directory.Exists(full))
+                full += Path.DirectorySeparatorChar;
             if (!full.StartsWith(baseFull, StringComparison.OrdinalIgnoreCase) &&
-                !string.Equals(full + "\\", baseFull, StringComparison.OrdinalIgnoreCase))
+                !string.Equals(full + Path.DirectorySeparatorChar, baseFull, StringComparison.OrdinalIgnoreCase))
                 throw new ArgumentException("Invalid file path.");
         }       
     }
