@@ -517,5 +517,31 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(new[] { "0:00", "1:00", "2:00", "18:00", "19:00", "20:00", "21:00", "22:00", "23:00" }, charts[0].categories);
         }
+
+        [Fact]
+        public void Widget_export_reads_and_deletes_the_files_of_the_ExportJson_folder_only()
+        {
+            string widget = Path.Combine(Utility.Root(), "ExportJson", "CustomReport", "Harbour Retail", "Footfall.json"), log = Path.Combine(Utility.Root(), "Log", "Footfall.json");
+            var table = new System.Data.DataTable();
+            table.Columns.Add("Visitors", typeof(int));
+            table.Rows.Add(12);
+            foreach (var file in new[] { widget, log })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(file));
+                File.WriteAllText(file, Newtonsoft.Json.JsonConvert.SerializeObject(new TormeTo.ViewModel.DataTableViewModel(table, "Footfall")));
+            }
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|HR01|qa@localhost|admin|Harbour Retail"), new string[0]);
+            var controller = container.GetInstance<FensaTixController>();
+
+            var refused = (TormeTo.ViewModel.APIRequestResponse)controller.GetJsonFileData(Newtonsoft.Json.JsonConvert.SerializeObject(new[] { log })).Data;
+            var exported = (TormeTo.ViewModel.APIRequestResponse)controller.GetJsonFileData(Newtonsoft.Json.JsonConvert.SerializeObject(new[] { widget })).Data;
+
+            Assert.Equal(500, refused.statusCode);
+            Assert.True(File.Exists(log));
+            Assert.Equal(200, exported.statusCode);
+            Assert.False(File.Exists(widget));
+        }
 }
 }

@@ -202,11 +202,15 @@ namespace TormeTo.Controllers
 			try
 			{
 				List<DataTableViewModel> havCollection = new List<DataTableViewModel>();
+				// The widgets' exports are written under the web root's ExportJson folder; no other file is read or deleted.
+				string exportJsonFolder = Path.GetFullPath(Utility.Root() + "ExportJson" + Path.DirectorySeparatorChar);
 
 				foreach (string FilePathItem in FileList)
 				{
 					if (!Utility.IsNullOrEmpty(FilePathItem))
 					{
+						if (!Path.GetFullPath(FilePathItem).StartsWith(exportJsonFolder, StringComparison.OrdinalIgnoreCase))
+							throw new ArgumentException("Invalid file path.");
 						DataTableViewModel resultItem = new DataTableViewModel();
 						var readFile = new Utility.ConvertFileContentToObjects<DataTableViewModel>();
 						resultItem = readFile.MapContentToObject(FilePathItem);
