@@ -543,5 +543,29 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(200, exported.statusCode);
             Assert.False(File.Exists(widget));
         }
+
+        [Fact]
+        public void Faq_question_and_answer_are_written_into_their_view_as_the_text_typed()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "faq" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(root + "Views/FensaTix/Faq");
+            var webRoot = typeof(FensaTixController).GetField("RCCPPATH", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object given = webRoot.GetValue(null);
+            webRoot.SetValue(null, root);
+            try
+            {
+                BeginRequest();
+                var container = MvcApplication.container ?? Bootstrapper.Initialise();
+                container.GetInstance<FensaTixController>().AddFaq(new TormeTo.ViewModel.ChosenFaq { id = "7", question = "Is <b>bold</b> shown?", answer = "Opening hours @ Harbour St: 9-5" });
+
+                var lines = File.ReadAllLines(root + "Views/FensaTix/Faq/Faq_Question_007.cshtml");
+                Assert.Contains("Is &lt;b&gt;bold&lt;/b&gt; shown?", lines);
+                Assert.Contains("Opening hours &#64; Harbour St: 9-5", lines);
+            }
+            finally
+            {
+                webRoot.SetValue(null, given);
+            }
+        }
 }
 }

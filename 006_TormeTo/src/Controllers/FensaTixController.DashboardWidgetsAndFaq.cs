@@ -285,9 +285,10 @@ namespace TormeTo.Controllers
 		{
 			int id = Convert.ToInt32(data.id);
 
-			string question = data.question;
+			// Both are written into a Razor view: encoded, so markup and '@' show as the text typed.
+			string question = HttpUtility.HtmlEncode(data.question)?.Replace("@", "&#64;");
 
-			string answer = data.answer;
+			string answer = HttpUtility.HtmlEncode(data.answer)?.Replace("@", "&#64;");
 
 			var folderPath = RCCPPATH + "/Views/FensaTix/Faq";
 			var di = new DirectoryInfo(folderPath);
