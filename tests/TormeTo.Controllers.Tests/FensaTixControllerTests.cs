@@ -567,5 +567,27 @@ namespace TormeTo.Controllers.Tests
                 webRoot.SetValue(null, given);
             }
         }
+
+        [Fact]
+        public void Control_panel_settings_are_sent_without_the_ftp_and_smtp_passwords()
+        {
+            string code = "CP" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Mail Co", UpdatedDateTime = new DateTime(2024, 1, 1) };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            container.GetInstance<ICompanySettingService>().CreateCompanySetting(new CompanySetting
+            {
+                CompanyId = company.ID, FTPUsername = "export", FTPPassword = "ftp pass", ImportFTPUsername = "import", ImportFTPPassword = "import pass",
+                SMTPServer = "mail.shop.example", SMTPUsername = "mailer", SMTPPassword = "smtp pass"
+            });
+
+            BeginRequest();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var setting = Assert.Single((List<TormeTo.ViewModel.CompanySettingViewModel>)container.GetInstance<FensaTixController>().GetControlPanelSettingData(code, "").Data);
+
+            Assert.Equal(new[] { "export", "import", "mail.shop.example", "mailer" }, new[] { setting.FTPUsername, setting.ImportFTPUsername, setting.SMTPServer, setting.SMTPUsername });
+            Assert.Equal(new string[] { null, null, null }, new[] { setting.FTPPassword, setting.ImportFTPPassword, setting.SMTPPassword });
+        }
 }
 }

@@ -29,7 +29,6 @@ namespace TormeTo.Controllers
                 FTPServer = s.FTPServer,
                 FTPDirectory = s.FTPDirectory,
                 FTPUsername = s.FTPUsername,
-                FTPPassword = s.FTPPassword,
                 ExportVisitor = s.ExportVisitor,
                 ExportOutsideTraffic = s.ExportOutsideTraffic,
                 ExportTurnInRate = s.ExportTurnInRate,
@@ -41,7 +40,6 @@ namespace TormeTo.Controllers
                 ExportVisitorOut = s.ExportVisitorOut,
                 WeeklyorDaily = s.WeeklyorDaily,
                 ImportFTPDirectory = s.ImportFTPDirectory,
-                ImportFTPPassword = s.ImportFTPPassword,
                 ImportFTPUsername = s.ImportFTPUsername,
                 ImportFTPServer = s.ImportFTPServer,
                 ImportWeeklyorDaily = s.ImportWeeklyorDaily,
@@ -57,7 +55,6 @@ namespace TormeTo.Controllers
                 SMTPServer = s.SMTPServer,
                 SMTPRequiredAuthentication = s.SMTPRequiredAuthentication,
                 SMTPUsername = s.SMTPUsername,
-                SMTPPassword = s.SMTPPassword,
                 SMTPFrom = s.SMTPFrom,
                 SMTPUse = s.SMTPUse,
                 SMTPUseSSL = s.SMTPUseSSL
