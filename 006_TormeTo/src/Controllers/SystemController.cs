@@ -5,6 +5,7 @@ using TormeTo.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Web;
 using System.Web.Mvc;
@@ -179,6 +180,11 @@ namespace TormeTo.Controllers
             }
             try
             {
+                // Only the servers this one is set up with are tested: the central server, the data manager and the server domains.
+                string host = new Uri(serverAddress).Authority;
+                if (!new[] { Utility.GetProjectURL(), sysSettingSvc.GetDataManagerAddress() }.Concat(sysSettingSvc.getServerDomainValue())
+                    .Any(a => host.Equals(a.Contains("://") ? new Uri(a).Authority : a.Trim('/'), StringComparison.OrdinalIgnoreCase)))
+                    throw new ArgumentException("Not a server this one is set up with.");
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(serverAddress);
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 isConnected = response.StatusDescription == "OK";
