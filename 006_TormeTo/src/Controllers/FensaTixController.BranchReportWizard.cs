@@ -480,8 +480,9 @@ namespace TormeTo.Controllers
                     return Json("Invalid end date", JsonRequestBehavior.AllowGet);
                 }
 
-                if ((branchIds != null && branchIds.Any(b => !CanAccessBranch(b)))
-                    || (cameraIds != null && ffCameraService.GetCameras(c => cameraIds.Contains(c.ID)).Any(c => !CanAccessBranch(c.BranchId))))
+                var accessibleBranchIds = AccessibleBranches().Select(b => b.ID).ToList();
+                if ((branchIds != null && branchIds.Any(b => !accessibleBranchIds.Contains(b)))
+                    || (cameraIds != null && ffCameraService.GetCameras(c => cameraIds.Contains(c.ID)).Any(c => !accessibleBranchIds.Contains(c.BranchId))))
                 {
                     throw new HttpException(403, "Branch not accessible.");
                 }
