@@ -203,13 +203,13 @@ namespace TormeTo.Controllers
 			{
 				List<DataTableViewModel> havCollection = new List<DataTableViewModel>();
 				// The widgets' exports are written under the web root's ExportJson folder; no other file is read or deleted.
-				string exportJsonFolder = Path.GetFullPath(Utility.Root() + "ExportJson" + Path.DirectorySeparatorChar);
+				string exportJsonFolder = Utility.Root() + "ExportJson";
 
 				foreach (string FilePathItem in FileList)
 				{
 					if (!Utility.IsNullOrEmpty(FilePathItem))
 					{
-						if (!Path.GetFullPath(FilePathItem).StartsWith(exportJsonFolder, StringComparison.OrdinalIgnoreCase))
+						if (!IsPathInsideFolder(FilePathItem, exportJsonFolder))
 							throw new ArgumentException("Invalid file path.");
 						DataTableViewModel resultItem = new DataTableViewModel();
 						var readFile = new Utility.ConvertFileContentToObjects<DataTableViewModel>();
