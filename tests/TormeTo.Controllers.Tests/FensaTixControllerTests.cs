@@ -161,47 +161,32 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
-        public void Company_wide_sales_conversion_pdf_page_opens_for_its_own_company_only()
+        public void Company_pdf_pages_open_for_their_own_company_only()
         {
             string code = "PW" + Guid.NewGuid().ToString("N").Substring(0, 6);
             BeginRequest();
             var container = MvcApplication.container ?? Bootstrapper.Initialise();
-            container.GetInstance<ICompanyService>().CreateCompany(new Company { CompanyCode = code, CompanyName = "Other Retail", UpdatedDateTime = new DateTime(2024, 1, 1) });
-            Func<string, ActionResult> pdfPage = companyCode =>
-            {
-                BeginRequest();
-                if (companyCode != null)
-                    HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
-                var controller = container.GetInstance<FensaTixController>();
-                controller.ViewEngineCollection = new ViewEngineCollection();
-                return controller.CompanyWideSalesConversionReport(pdf: true, pdfCompanyCode: code);
-            };
-
-            Assert.IsType<ViewResult>(pdfPage(code));
-            Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage(null)).StatusCode);
-            Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage("PX" + code)).StatusCode);
-        }
-
-        [Fact]
-        public void Company_effectiveness_pdf_page_opens_for_its_own_company_only()
-        {
-            string code = "PE" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            BeginRequest();
-            var container = MvcApplication.container ?? Bootstrapper.Initialise();
             container.GetInstance<ICompanyService>().CreateCompany(new Company { CompanyCode = code, CompanyName = "Other & Sons", UpdatedDateTime = new DateTime(2024, 1, 1) });
-            Func<string, ActionResult> pdfPage = companyCode =>
+            Func<string, Func<FensaTixController, ActionResult>, ActionResult> pdfPage = (companyCode, page) =>
             {
                 BeginRequest();
                 if (companyCode != null)
                     HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
                 var controller = container.GetInstance<FensaTixController>();
                 controller.ViewEngineCollection = new ViewEngineCollection();
-                return controller.CompanyEffectivenessReport(pdf: true, pdfCompanyCode: code);
+                return page(controller);
             };
 
-            Assert.IsType<ViewResult>(pdfPage(code));
-            Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage(null)).StatusCode);
-            Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage("PX" + code)).StatusCode);
+            foreach (Func<FensaTixController, ActionResult> page in new Func<FensaTixController, ActionResult>[]
+            {
+                c => c.CompanyWideSalesConversionReport(pdf: true, pdfCompanyCode: code),
+                c => c.CompanyEffectivenessReport(pdf: true, pdfCompanyCode: code)
+            })
+            {
+                Assert.IsType<ViewResult>(pdfPage(code, page));
+                Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage(null, page)).StatusCode);
+                Assert.Equal(403, Assert.IsType<HttpStatusCodeResult>(pdfPage("PX" + code, page)).StatusCode);
+            }
         }
 
         [Fact]
