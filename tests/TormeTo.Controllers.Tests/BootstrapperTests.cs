@@ -155,6 +155,33 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void NorvaLix_sales_import_books_each_record_to_the_branch_of_its_store_code()
+        {
+            var container = Started.Value;
+            BeginRequest();
+            string code = "NL" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            container.GetInstance<TormeTo.Services.CompositeService.IAccountService>().RegisterNewCompanyServiceForSuperBug(new TormeTo.ViewModel.RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "NorvaLix", UserName = "nl-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = container.GetInstance<IUserService>().GetUser("nl-" + code);
+            long norvaLix = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = "NorvaLix", BranchName = "N St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = "Chaumont", BranchName = "C St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            // Record type, store code, date and hour, amount (01) or transaction count (02).
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fensatix", "NorvaLixCSV");
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, code + ".csv"), new[] { "01,MAG-0001,12/03/2024 10:00,100.50", "02,MAG-0001,12/03/2024 10:00,4", "01,MAG-0002,12/03/2024 11:00,60", "02,MAG-0002,12/03/2024 11:00,3" });
+
+            BeginRequest();
+            var controller = container.GetInstance<ActionController>();
+            controller.Request = new System.Net.Http.HttpRequestMessage();
+            controller.ScheduleEposTransactionforNorvaLix();
+
+            long ten = TormeTo.Helper.Utility.ConvertToTimestamp(new DateTime(2024, 3, 12, 10, 0, 0));
+            var booked = new TormeTo.Databases.TormeToContext().ffEPosTransactionData.Where(t => t.BranchId == norvaLix).Select(t => t.Timestamp).ToList();
+            Assert.Equal(new[] { ten }, booked);
+        }
+
+        [Fact]
         public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
         {
             Started.Value.GetHashCode();

@@ -41,7 +41,7 @@ namespace TormeTo.Controllers
                 List<FFEPosTransactionData> listposdata = new List<FFEPosTransactionData>();
                 int temp = 0;
                 int iRecordType = 0;
-                int iStoreCode = 0;
+                int iStoreCode = 1;
                 int iDateTime = 2;
                 int iAverageAmount = 3;
 
