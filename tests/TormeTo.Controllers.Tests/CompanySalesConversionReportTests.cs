@@ -53,5 +53,25 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(30, ((SeriesVM<int>)daily.series[1]).data[i]);
             Assert.Equal(0, ((SeriesVM<int>)daily.series[0]).data[i - 1]);
         }
+
+        [Fact]
+        public void Hour_axes_of_a_one_week_report_cover_its_hours()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            if (MvcApplication.container == null) Bootstrapper.Initialise();
+            string code = "SW" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Week Co", UserName = "sw-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|sw-" + code + "|" + code + "|owner@localhost|admin|Week Co|false"), new string[0]);
+            var charts = (List<ChartViewModel>)MvcApplication.container.GetInstance<FensaTixController>()
+                .GetCompanySalesConversionReport("04/03/2024", "10/03/2024").Data;
+
+            var hourly = charts[7];
+            Assert.Equal(7 * 24, hourly.categories.Count);
+            Assert.Equal(hourly.categories.Count, ((SeriesVM<double>)hourly.series[1]).data.Count);
+            Assert.Equal(24, charts[8].categories.Count); // weekday hours, no opening hours set
+        }
     }
 }

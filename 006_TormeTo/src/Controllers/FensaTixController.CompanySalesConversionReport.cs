@@ -238,7 +238,7 @@ namespace TormeTo.Controllers
             // Only the first 24 hours after start feed the two opening-hour axes, so each axis
             // holds at most 24 labels. An hour is included when it lies within the min open to max
             // close range, both ends inclusive.
-            for (var _date = (startd); _date <= (endd.AddMonths(-1)).AddDays(1); _date = _date.AddHours(1))
+            for (var _date = (startd); _date < endd.AddDays(1); _date = _date.AddHours(1))
             {
                 calendarHourCategory.Add(_date.ToString("H:00 (ddd)"));
                 if (_count123 < 24)
