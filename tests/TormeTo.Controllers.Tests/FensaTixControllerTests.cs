@@ -574,5 +574,27 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(new[] { "export", "import", "mail.shop.example", "mailer" }, new[] { setting.FTPUsername, setting.ImportFTPUsername, setting.SMTPServer, setting.SMTPUsername });
             Assert.Equal(new string[] { null, null, null }, new[] { setting.FTPPassword, setting.ImportFTPPassword, setting.SMTPPassword });
         }
+
+        [Fact]
+        public void Deleting_a_company_removes_its_export_settings_whatever_their_id()
+        {
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            foreach (Action<FensaTixController> delete in new Action<FensaTixController>[] { c => c.DeleteCompany(), c => c.deleteCompanyOld() })
+            {
+                string code = "DX" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                BeginRequest();
+                var company = new Company { CompanyCode = code, CompanyName = "Closing Co", UpdatedDateTime = new DateTime(2024, 1, 1) };
+                container.GetInstance<ICompanyService>().CreateCompany(company);
+                new TormeTo.Databases.TormeToContext().Database.ExecuteSqlCommand("SET IDENTITY_INSERT AutoExportSettings ON; INSERT INTO AutoExportSettings (ID, CompanyId, FTPPort, Period, frequency, LastExportStatus, LastExport, ExportType, UserGroupID, SendTime, toggleFtp, UpdatedDateTime) " +
+                    "VALUES (@p0, @p1, 21, 1, 1, 0, @p2, 0, 0, @p2, 0, @p2); SET IDENTITY_INSERT AutoExportSettings OFF", 40000 + company.ID, company.ID, new DateTime(2024, 1, 1));
+
+                BeginRequest();
+                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
+                delete(container.GetInstance<FensaTixController>());
+
+                Assert.False(new TormeTo.Databases.TormeToContext().AutoExportSettings.Any(s => s.CompanyId == company.ID));
+            }
+        }
 }
 }

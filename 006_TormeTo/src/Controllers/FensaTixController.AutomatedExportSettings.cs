@@ -361,9 +361,7 @@ namespace TormeTo.Controllers
                 List<AutoExportSettings> getAllAutoExportSetting = AutoExportSettingService.GetMultipleAutoExportSetting(w => w.CompanyId == company.ID);
                 foreach (var item in getAllAutoExportSetting)
                 {
-                    // Convert.ToInt16 throws OverflowException for IDs above 32767. This aborts
-                    // the loop after the company is already flagged deleted.
-                    AutoExportSettingService.DeleteAutoExportSetting(Convert.ToInt16(item.ID));
+                    AutoExportSettingService.DeleteAutoExportSettingById(item.ID);
                 }
 
                 //deleteAll autoImport

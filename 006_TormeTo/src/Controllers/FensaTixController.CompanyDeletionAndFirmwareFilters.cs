@@ -70,9 +70,7 @@ namespace TormeTo.Controllers
 
             foreach (var item in autoExports)
             {
-                // Each ID is narrowed to Int16, and Convert throws OverflowException outside
-                // -32768..32767.
-                AutoExportSettingService.DeleteAutoExportSetting(Convert.ToInt16(item.ID));
+                AutoExportSettingService.DeleteAutoExportSettingById(item.ID);
             }
 
             var autoImports = AutoImportSettingService.GetMultipleAutoImportSetting(w => w.CompanyId == company.ID);
