@@ -95,5 +95,29 @@ namespace TormeTo.Controllers.Tests
             var data = JObject.FromObject(result.Data)["data"];
             Assert.Equal(new[] { "05 Mar 30" }, data["DailyData"].Select(d => (string)d["Date"] + " " + (double)d["Data"]));
         }
+
+        [Fact]
+        public void Analytics_graphs_read_the_dates_in_the_company_s_month_first_order()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var at = new DateTime(2024, 1, 1);
+            string code = "GM" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            container.GetInstance<TormeTo.Services.CompositeService.IAccountService>().RegisterNewCompanyServiceForSuperBug(new TormeTo.ViewModel.RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Month Co", UserName = "gm-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "monthFirst", FirstDayOfWeek = "Monday", FinancialWeekDate = "12/29/2014" });
+            var company = container.GetInstance<ICompanyService>().GetCompany(code);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Month St", CompanyId = company.ID, UserId = 1, UpdatedDateTime = at });
+            var context = container.GetInstance<TormeToContext>();
+            context.ffCamera.Add(new FFCamera { BranchId = branchId, CameraName = "Door", Serial = "GM-" + code, CompanyCode = code, DateUpdated = at, UpdatedDateTime = at });
+            context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 1, StartTime = at.AddHours(9), EndTime = at.AddHours(21) });
+            context.SaveChanges();
+
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("gm-" + code + "|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var controller = container.GetInstance<FensaTixController>();
+            var daily = JArray.FromObject(controller.AnalyticsAIONew1("03/04/2024", "03/04/2024", 12, branchId).Data);
+
+            Assert.Equal(new[] { "Mon 04/03/2024" }, daily.Select(d => (string)d["Datetime"]));
+        }
     }
 }

@@ -24,8 +24,8 @@ namespace TormeTo.Controllers
             DateTime newyear = new DateTime(DateTime.Now.Year, 1, 1);
             string dateformat = companySetting.DateFormat == "dateFirst" ? "dd/MM/yyyy" : "MM/dd/yyyy";
             DateTime myyear = DateTime.ParseExact(companySetting.FinancialWeekDate, dateformat, null);
-            DateTime start = companySetting.FinancialWeekDate == "monthFirst" ? DateTime.ParseExact(startDate, "MM/dd/yyyy", null) : DateTime.ParseExact(startDate, "dd/MM/yyyy", null);
-            DateTime end = companySetting.FinancialWeekDate == "monthFirst" ? DateTime.ParseExact(endDate, "MM/dd/yyyy", null).AddDays(1) : DateTime.ParseExact(endDate, "dd/MM/yyyy", null).AddDays(1);
+            DateTime start = companySetting.DateFormat == "monthFirst" ? DateTime.ParseExact(startDate, "MM/dd/yyyy", null) : DateTime.ParseExact(startDate, "dd/MM/yyyy", null);
+            DateTime end = companySetting.DateFormat == "monthFirst" ? DateTime.ParseExact(endDate, "MM/dd/yyyy", null).AddDays(1) : DateTime.ParseExact(endDate, "dd/MM/yyyy", null).AddDays(1);
             int firstWeek = calendar.GetWeekOfYear(start, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
             int lastWeek = calendar.GetWeekOfYear(end, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
             long startTimestamp = Utility.ConvertToTimestamp(start), endTimestamp = Utility.ConvertToTimestamp(end);
