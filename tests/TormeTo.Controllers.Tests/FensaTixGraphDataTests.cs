@@ -116,8 +116,10 @@ namespace TormeTo.Controllers.Tests
             HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("gm-" + code + "|QA|" + code + "|qa@localhost|admin"), new string[0]);
             var controller = container.GetInstance<FensaTixController>();
             var daily = JArray.FromObject(controller.AnalyticsAIONew1("03/04/2024", "03/04/2024", 12, branchId).Data);
+            var mallHourly = JArray.FromObject(controller.AnalyticsAIONewMall1("03/13/2024", "03/13/2024", 11, branchId).Data);
 
             Assert.Equal(new[] { "Mon 04/03/2024" }, daily.Select(d => (string)d["Datetime"]));
+            Assert.Equal(24, mallHourly.Count);
         }
     }
 }

@@ -36,10 +36,10 @@ namespace TormeTo.Controllers
                                                                     companySetting.FirstDayOfWeek == "Saturday" ? DayOfWeek.Saturday :
                                                                     DayOfWeek.Sunday;
 
-            DateTime financialDate = DateTime.ParseExact(companySetting.FinancialWeekDate, companySetting.FinancialWeekDate == "monthFirst" ? "MM/dd/yyyy" : "dd/MM/yyyy", null);
+            DateTime financialDate = DateTime.ParseExact(companySetting.FinancialWeekDate, companySetting.DateFormat == "monthFirst" ? "MM/dd/yyyy" : "dd/MM/yyyy", null);
 
-            DateTime start = companySetting.FinancialWeekDate == "monthFirst" ? DateTime.ParseExact(startDate, "MM/dd/yyyy", null) : DateTime.ParseExact(startDate, "dd/MM/yyyy", null);
-            DateTime end = companySetting.FinancialWeekDate == "monthFirst" ? DateTime.ParseExact(endDate, "MM/dd/yyyy", null).AddDays(1) : DateTime.ParseExact(endDate, "dd/MM/yyyy", null).AddDays(1);
+            DateTime start = companySetting.DateFormat == "monthFirst" ? DateTime.ParseExact(startDate, "MM/dd/yyyy", null) : DateTime.ParseExact(startDate, "dd/MM/yyyy", null);
+            DateTime end = companySetting.DateFormat == "monthFirst" ? DateTime.ParseExact(endDate, "MM/dd/yyyy", null).AddDays(1) : DateTime.ParseExact(endDate, "dd/MM/yyyy", null).AddDays(1);
 
             int startWeek = calendar.GetWeekOfYear(start, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
             int endWeek = calendar.GetWeekOfYear(end, CalendarWeekRule.FirstDay, DayOfWeek.Sunday);
