@@ -16,7 +16,8 @@ namespace TormeTo.Controllers.Tests
 {
     /// <summary>
     /// FensaTixController.GetCompanySalesConversionReport (.106) as the application's container makes it:
-    /// a store's footfall and till transactions of a day stand on that day of the daily chart.
+    /// a store's footfall and till transactions of a day stand on that day of the daily chart,
+    /// and the weekday hour chart keeps the branches' opening hours when some hours have no counts.
     /// </summary>
     [Collection("sql stand-in")]
     public class CompanySalesConversionReportTests
@@ -40,6 +41,7 @@ namespace TormeTo.Controllers.Tests
             context.SaveChanges();
             context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = company.ID, Date = Utility.ConvertToTimestamp(day), ValueIn = 120 });
             context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "S1", Timestamp = Utility.ConvertToTimestamp(day.AddHours(10)), TransactionCount = 30, SalesAmount = 450 });
+            context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 6, StartTime = at.AddHours(9), EndTime = at.AddHours(21) });
             context.SaveChanges();
 
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
@@ -52,6 +54,9 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(120, ((SeriesVM<int>)daily.series[0]).data[i]);
             Assert.Equal(30, ((SeriesVM<int>)daily.series[1]).data[i]);
             Assert.Equal(0, ((SeriesVM<int>)daily.series[0]).data[i - 1]);
+            // Saturday's opening hours trim the weekday hour chart to 9:00-21:00, hours without counts too
+            Assert.Equal(13, charts[8].categories.Count);
+            Assert.Equal(13, ((SeriesVM<double>)charts[8].series[0]).data.Count);
         }
 
         [Fact]

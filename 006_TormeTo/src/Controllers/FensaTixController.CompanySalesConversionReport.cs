@@ -641,8 +641,8 @@ namespace TormeTo.Controllers
 
             //start
 			//hourlyPeakday
-			var groupweekHourly = weekDaysData.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
-			var groupweekendHourly = weekEndsData.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
+			var groupweekHourly = Enumerable.Range(0, 24).Select(h => weekDaysData.ThisYear.Where(x => x.Date.Hour == h)).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
+			var groupweekendHourly = Enumerable.Range(0, 24).Select(h => weekEndsData.ThisYear.Where(x => x.Date.Hour == h)).Select(x => new { valueIn = x.Sum(y => y.ValueIn / x.Count()), hasCount = x.Count() });
 			
 			foreach (var item in groupweekHourly)
 			{
@@ -657,8 +657,8 @@ namespace TormeTo.Controllers
 			}
 
 			//hourlyBranch
-			var groupweekHourlySales = weekDaysTrans.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
-			var groupweekendHourlySales = weekEndsTrans.ThisYear.GroupBy(x => x.Date.Hour).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
+			var groupweekHourlySales = Enumerable.Range(0, 24).Select(h => weekDaysTrans.ThisYear.Where(x => x.Date.Hour == h)).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
+			var groupweekendHourlySales = Enumerable.Range(0, 24).Select(h => weekEndsTrans.ThisYear.Where(x => x.Date.Hour == h)).Select(x => new { ttransCount = x.Sum(y => y.TransactionCount / x.Count()), hasCount = x.Count() });
 
 			foreach (var item in groupweekHourlySales)
 			{
@@ -681,8 +681,8 @@ namespace TormeTo.Controllers
 			
             if (isOpenweekhourFri != true)
             {
-                // This expects exactly one value per hour, 0 to 23, indexed by hour; fewer than 24
-                // entries throws. Out-of-hours slots are marked -1 and then removed, so any
+                // This expects exactly one value per hour, 0 to 23, indexed by hour, as the groups
+                // above give. Out-of-hours slots are marked -1 and then removed, so any
                 // genuine value of -1 would be removed too. The sales and footfall lists must be
                 // trimmed identically to stay aligned with calendarFFDailyHourCategory.
                 for (var u = 0; u < 24; u++)
