@@ -190,6 +190,27 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Default_notifications_are_set_up_in_the_caller_s_own_company_only()
+        {
+            string code = "DN" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Notify Retail", UpdatedDateTime = new DateTime(2024, 1, 1) };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            Func<string, System.Net.HttpStatusCode> setUp = companyCode =>
+            {
+                BeginRequest();
+                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
+                return container.GetInstance<FensaTixController>().defaultHealthCheck(company.ID, "qa@localhost", companyCode, 0);
+            };
+
+            Assert.Equal(System.Net.HttpStatusCode.Forbidden, setUp("DX" + code));
+            Assert.Empty(container.GetInstance<IUserGroupsService>().GetMany(w => w.CompanyID == company.ID));
+            Assert.Equal(System.Net.HttpStatusCode.OK, setUp(code));
+            Assert.Single(container.GetInstance<IUserGroupsService>().GetMany(w => w.CompanyID == company.ID));
+        }
+
+        [Fact]
         public void Company_pdf_pages_of_a_region_list_only_the_company_s_branches_with_that_tag()
         {
             string code = "RG" + Guid.NewGuid().ToString("N").Substring(0, 6), region = "North " + code;

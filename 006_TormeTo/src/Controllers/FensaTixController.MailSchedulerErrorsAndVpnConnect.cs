@@ -261,6 +261,8 @@ namespace TormeTo.Controllers
 
         public System.Net.HttpStatusCode defaultHealthCheck(long companyId, string email, string companycode, long userID)
         {
+            if (MyHelper.Role != "superadmin" && companyService.GetCompany(companyId)?.CompanyCode != MyHelper.CompanyCode)
+                return System.Net.HttpStatusCode.Forbidden;
 
             var notifications = notificationModuleService.GetAll().ToList();
             var UserGroup = new Models.UserGroups
