@@ -211,6 +211,27 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Server_update_flags_are_set_by_the_meta_superadmin_only()
+        {
+            string guid = Guid.NewGuid().ToString();
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            container.GetInstance<IFFServerService>().CreateFFServer(new FFServer { ServerName = "Flag " + guid, ServerGUID = guid, LastBackupDateTime = new DateTime(2024, 1, 1) });
+            Func<string, bool> flag = user =>
+            {
+                BeginRequest();
+                if (user != null)
+                    HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(user + "|QA|QA|qa@localhost|" + (user == "meta" ? "superadmin" : "admin")), new string[0]);
+                container.GetInstance<FensaTixController>().UpdateServer(guid, true, 2);
+                return container.GetInstance<IFFServerService>().GetFFServer(w => w.ServerGUID == guid).ShouldReboot;
+            };
+
+            Assert.False(flag(null));
+            Assert.False(flag("qa"));
+            Assert.True(flag("meta"));
+        }
+
+        [Fact]
         public void Company_pdf_pages_of_a_region_list_only_the_company_s_branches_with_that_tag()
         {
             string code = "RG" + Guid.NewGuid().ToString("N").Substring(0, 6), region = "North " + code;

@@ -200,7 +200,7 @@ namespace TormeTo.Controllers
             try
             {
                 FFServer ffServerObj = new FFServer();
-                if (sGUID != "")
+                if (sGUID != "" && MyHelper.Role == "superadmin" && MyHelper.UserName == "meta")
                 {
                     ffServerObj = ffServerService.GetFFServer(w => w.ServerGUID == sGUID);
                     switch (t)
