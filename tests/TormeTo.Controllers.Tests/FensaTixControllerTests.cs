@@ -173,6 +173,7 @@ namespace TormeTo.Controllers.Tests
                 if (companyCode != null)
                     HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + companyCode + "|qa@localhost|admin"), new string[0]);
                 var controller = container.GetInstance<FensaTixController>();
+                controller.ControllerContext = new ControllerContext(new HttpContextWrapper(HttpContext.Current), new System.Web.Routing.RouteData(), controller);
                 controller.ViewEngineCollection = new ViewEngineCollection();
                 return page(controller);
             };
@@ -180,7 +181,8 @@ namespace TormeTo.Controllers.Tests
             foreach (Func<FensaTixController, ActionResult> page in new Func<FensaTixController, ActionResult>[]
             {
                 c => c.CompanyWideSalesConversionReport(pdf: true, pdfCompanyCode: code),
-                c => c.CompanyEffectivenessReport(pdf: true, pdfCompanyCode: code)
+                c => c.CompanyEffectivenessReport(pdf: true, pdfCompanyCode: code),
+                c => c.CompanyMonthlyReportViewer("01/01/2024", pdf: true, pdfCompanyCode: code)
             })
             {
                 Assert.IsType<ViewResult>(pdfPage(code, page));

@@ -26,6 +26,8 @@ namespace TormeTo.Controllers
         public ActionResult CompanyMonthlyReportViewer(string date = "-1", bool pdf = false, string selectedRegionID = "", string pdfCompanyCode = "")
         {
             ViewBag.IsPrintPDF = pdf;
+            if (pdf && MyHelper.Role != "superadmin" && pdfCompanyCode != MyHelper.CompanyCode)
+                return new HttpStatusCodeResult(403);
             if (!pdf)
             {
                 UserCPI userCPI = new UserCPI();
