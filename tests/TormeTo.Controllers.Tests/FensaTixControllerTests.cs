@@ -234,6 +234,27 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Application_dll_is_not_replaced_for_a_company_admin()
+        {
+            string disassembled = Path.Combine(Utility.Root(), "bin", "disassem", "TormeTo.dll"), replaced = Path.Combine(Utility.Root(), "bin", "TormeTo.dll");
+            Directory.CreateDirectory(Path.GetDirectoryName(disassembled));
+            File.WriteAllText(disassembled, "new build");
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|QA|qa@localhost|admin"), new string[0]);
+            try
+            {
+                Assert.NotEqual("true", container.GetInstance<FensaTixController>().replaceDLL());
+                Assert.False(File.Exists(replaced));
+            }
+            finally
+            {
+                File.Delete(replaced);
+                Directory.Delete(Path.GetDirectoryName(disassembled), true);
+            }
+        }
+
+        [Fact]
         public void Company_pdf_pages_of_a_region_list_only_the_company_s_branches_with_that_tag()
         {
             string code = "RG" + Guid.NewGuid().ToString("N").Substring(0, 6), region = "North " + code;

@@ -89,6 +89,8 @@ namespace TormeTo.Controllers
         #endregion
         public string replaceDLL()
         {
+            if (MyHelper.Role != "superadmin")
+                return "false";
             try
             {
                 System.IO.File.Copy(FensaTix.Substring(0, FensaTix.ToLower().IndexOf("fensatix")) + "\\bin\\disassem\\TormeTo.dll", FensaTix.Substring(0, FensaTix.ToLower().IndexOf("fensatix")) + "\\bin\\TormeTo.dll", true);
