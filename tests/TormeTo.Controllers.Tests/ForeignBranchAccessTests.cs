@@ -128,16 +128,21 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
-        public void Floor_plan_delete_by_id_answers_no_get()
+        public void Floor_plan_delete_and_counter_reset_by_id_answer_no_get()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var controller = (MvcApplication.container ?? Bootstrapper.Initialise()).GetInstance<FensaTixController>();
             var descriptor = new System.Web.Mvc.Async.ReflectedAsyncControllerDescriptor(typeof(FensaTixController));
-            Func<string, ActionDescriptor> action = verb => descriptor.FindAction(new ControllerContext(new VerbContext(verb), new RouteData(), controller), "DeleteFloorPlan");
+            Func<string, string, ActionDescriptor> action = (verb, name) => descriptor.FindAction(new ControllerContext(new VerbContext(verb), new RouteData(), controller), name);
 
-            Assert.Null(action("GET"));
-            Assert.Equal("DeleteFloorPlan", ((System.Web.Mvc.Async.TaskAsyncActionDescriptor)action("DELETE")).MethodInfo.Name);
-            Assert.Equal("EditZone", ((ReflectedActionDescriptor)action("POST")).MethodInfo.Name);
+            Assert.Null(action("GET", "DeleteFloorPlan"));
+            Assert.Equal("DeleteFloorPlan", ((System.Web.Mvc.Async.TaskAsyncActionDescriptor)action("DELETE", "DeleteFloorPlan")).MethodInfo.Name);
+            Assert.Equal("EditZone", ((ReflectedActionDescriptor)action("POST", "DeleteFloorPlan")).MethodInfo.Name);
+            foreach (string name in new[] { "ResetCamera", "ClearCameraData" })
+            {
+                Assert.Null(action("GET", name));
+                Assert.NotNull(action("DELETE", name));
+            }
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace TormeTo.Controllers
 {
     public partial class FensaTixController : Controller
     {
-        [HttpGet]
+        [HttpDelete]
         public JsonResult ResetCamera(long id)
         {
             bool Authorized = ffCompositeService.IsUserAuthorized("counter", id, 0, 0);
@@ -188,6 +188,7 @@ namespace TormeTo.Controllers
             }
         }
 
+        [HttpDelete]
         public JsonResult ClearCameraData(long id)
         {
             int clearSuccess = 0;
