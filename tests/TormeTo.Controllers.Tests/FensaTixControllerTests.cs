@@ -234,7 +234,7 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
-        public void Application_dll_is_not_replaced_for_a_company_admin()
+        public void Application_and_language_dlls_are_not_replaced_for_a_company_admin()
         {
             string disassembled = Path.Combine(Utility.Root(), "bin", "disassem", "TormeTo.dll"), replaced = Path.Combine(Utility.Root(), "bin", "TormeTo.dll");
             Directory.CreateDirectory(Path.GetDirectoryName(disassembled));
@@ -244,8 +244,12 @@ namespace TormeTo.Controllers.Tests
             HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|QA|qa@localhost|admin"), new string[0]);
             try
             {
-                Assert.NotEqual("true", container.GetInstance<FensaTixController>().replaceDLL());
+                var controller = container.GetInstance<FensaTixController>();
+                Assert.NotEqual("true", controller.replaceDLL());
                 Assert.False(File.Exists(replaced));
+                var descriptor = new System.Web.Mvc.Async.ReflectedAsyncControllerDescriptor(typeof(FensaTixController));
+                foreach (string name in new[] { "syncLanguage", "backupResx" })
+                    Assert.Null(descriptor.FindAction(new ControllerContext(new HttpContextWrapper(HttpContext.Current), new System.Web.Routing.RouteData(), controller), name));
             }
             finally
             {

@@ -19,6 +19,7 @@ namespace TormeTo.Controllers
     {
 
         #region update language function 
+        [NonAction]
         public bool syncLanguage(string languageCode = "")
         {
             var success = false;
@@ -103,6 +104,7 @@ namespace TormeTo.Controllers
             }
         }
 
+        [NonAction]
         public bool backupResx(List<string> allFiles)
         {
             bool success = false;
