@@ -136,7 +136,7 @@ namespace QuadeVia
                             if (!File.Exists(postVerificationResultPath + eachSimSet.VerificationResultFileName))
                             {
                                 wc.DownloadFile(
-                                    centralServerUrl + "api/Action/DownloadVerificationResult?trigger=superbug&fileName=" + eachSimSet.VerificationResultFileName,
+                                    centralServerUrl + "api/Action/DownloadVerificationResult?trigger=superbug&fileName=" + Uri.EscapeDataString(eachSimSet.VerificationResultFileName),
                                     postVerificationResultPath + eachSimSet.VerificationResultFileName);
                             }
                         }

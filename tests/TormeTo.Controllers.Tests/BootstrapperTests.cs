@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Web;
 using System.Threading;
 using System.Threading.Tasks;
@@ -199,6 +200,42 @@ namespace TormeTo.Controllers.Tests
             Assert.IsType<ImportJob>(ran.Context.JobInstance);
             Assert.Null(ran.Error);
             scheduler.Shutdown().GetAwaiter().GetResult();
+        }
+
+        [Fact]
+        public void Verification_result_absent_here_is_asked_of_the_file_server_by_its_whole_name()
+        {
+            var container = Started.Value;
+            BeginRequest();
+            string name = "Shop & Co #" + Guid.NewGuid().ToString("N") + ".zip", asked = null;
+            // The verification file server, reached as a proxy: it has no such file.
+            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var files = new HttpListener();
+            files.Prefixes.Add(url.Replace("127.0.0.1", "*"));
+            files.Start();
+            Task.Run(() =>
+            {
+                var context = files.GetContext();
+                asked = context.Request.QueryString["fileName"];
+                context.Response.StatusCode = 404;
+                context.Response.Close();
+            });
+            var proxy = WebRequest.DefaultWebProxy;
+            try
+            {
+                WebRequest.DefaultWebProxy = new WebProxy(url, true);
+                container.GetInstance<ActionController>().GenerateVerificationReportFromOfflineSim(name);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxy;
+                files.Close();
+            }
+
+            Assert.Equal(name, asked);
         }
 
         private class RanListener : IJobListener

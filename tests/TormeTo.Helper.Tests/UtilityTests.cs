@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using TormeTo.Helper;
 using Xunit;
 
@@ -29,6 +30,27 @@ namespace TormeTo.Helper.Tests
             Assert.Null(Utility.DecryptAccessToken("not a token"));
             Assert.Null(Utility.DecryptAccessToken(Utility.EncodeTo64("{\"UserName\":\"mallory\"}")));
             Assert.Null(Utility.DecryptLoginAccessToken(Utility.EncryptAccessToken("C01", "", "", "", "Acme", "admin")));
+        }
+
+        [Fact]
+        public void UnZipExtractsAnArchiveAndRefusesOneWithAnEntryOutsideTheFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string folder = Path.Combine(dir, "a", "b") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            Func<string, string> archive = name =>
+            {
+                string zip = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".zip");
+                using (var entries = new ZipArchive(File.Create(zip), ZipArchiveMode.Create))
+                    entries.CreateEntry(name);
+                return zip;
+            };
+
+            Assert.True(Utility.UnZip(archive("verificationResult.txt"), folder));
+            Assert.True(File.Exists(folder + "verificationResult.txt"));
+            Assert.False(Utility.UnZip(archive("..\\..\\escaped.txt"), folder));
+            Assert.Empty(Directory.GetFiles(dir, "escaped.txt", SearchOption.AllDirectories));
+            Directory.Delete(dir, true);
         }
 
         public class Row

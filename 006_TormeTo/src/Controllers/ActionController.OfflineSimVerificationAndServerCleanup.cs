@@ -407,12 +407,12 @@ namespace TormeTo.Controllers
                     {
                         try
                         {
-                            wc.DownloadFile("http://verification-files.example/api/Action/DownloadVerificationResult?fileName=" + fileName, uploadedFilePath);
+                            wc.DownloadFile("http://verification-files.example/api/Action/DownloadVerificationResult?fileName=" + Uri.EscapeDataString(fileName), uploadedFilePath);
                         }
                         catch { }
                         try
                         {
-                            wc.DownloadFile(Utility.GetProjectURL(0) + "api/Action/DownloadVerificationResult?fileName=" + fileName, uploadedFilePath);
+                            wc.DownloadFile(Utility.GetProjectURL(0) + "api/Action/DownloadVerificationResult?fileName=" + Uri.EscapeDataString(fileName), uploadedFilePath);
                         }
                         catch { }
                         if (File.Exists(uploadedFilePath))

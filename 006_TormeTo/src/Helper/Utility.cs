@@ -1018,7 +1018,12 @@ namespace TormeTo.Helper
             {
                 CreateMultipleDirectoryIfNotExists(extractPath);
                 using (var zip = ZipFile.Read(zipFilePath))
+                {
+                    string root = Path.GetFullPath(extractPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+                    if (zip.Entries.Any(e => !Path.GetFullPath(Path.Combine(root, e.FileName.Replace('\\', '/'))).StartsWith(root, StringComparison.OrdinalIgnoreCase)))
+                        throw new IOException("An entry of " + zipFilePath + " lies outside " + extractPath);
                     zip.ExtractAll(extractPath, action);
+                }
                 return true;
             }
             catch (Exception e)
