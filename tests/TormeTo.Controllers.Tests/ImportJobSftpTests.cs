@@ -1,7 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Threading.Tasks;
+using System.Web;
 using Renci.SshNet;
 using TormeTo.Infrastructure;
 using TormeTo.Models;
@@ -15,7 +22,7 @@ namespace TormeTo.Controllers.Tests
     /// <summary>
     /// The import job's SFTP leg against Debian's openssh-server on 127.0.0.1:2222 (user
     /// sftpimport, started by .ci/stubs.sh), its company read through CompanyService on the SQL
-    /// Server stand-in.
+    /// Server stand-in; and the FTP connection tests of the import and export settings.
     /// </summary>
     [Collection("sql stand-in")]
     public class ImportJobSftpTests
@@ -55,6 +62,63 @@ namespace TormeTo.Controllers.Tests
                 job.downloadSftpCsvFile("127.0.0.1", 2222, "sftpimport", "sftpimport", "sales", "", "", companyId, log, files);
                 Assert.Equal("Date,Amount\n2026-12-01,10\n", File.ReadAllText(Path.Combine(folder, "day1.csv")));
             }
+        }
+
+        /// <summary>An FTP server on a free port that lets anyone in, over implicit TLS when a certificate is given.</summary>
+        static int ServeFtp(X509Certificate2 certificate)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    var client = listener.AcceptTcpClient();
+                    Task.Run(() =>
+                    {
+                        using (client)
+                        {
+                            try
+                            {
+                                client.ReceiveTimeout = 5000;
+                                Stream stream = client.GetStream();
+                                if (certificate != null) { var ssl = new SslStream(stream); ssl.AuthenticateAsServer(certificate); stream = ssl; }
+                                var reader = new StreamReader(stream);
+                                Action<string> say = text => { var bytes = Encoding.ASCII.GetBytes(text + "\r\n"); stream.Write(bytes, 0, bytes.Length); stream.Flush(); };
+                                say("220 ready");
+                                for (string line; (line = reader.ReadLine()) != null && !line.StartsWith("QUIT");)
+                                    say(line.StartsWith("USER") ? "331 password" : line.StartsWith("PASS") ? "230 in" : line.StartsWith("FEAT") ? "211 end" : "200 ok");
+                            }
+                            catch (Exception) { }
+                        }
+                    });
+                }
+            });
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        [Fact]
+        public void Ftp_connection_tests_connect_and_refuse_a_server_whose_certificate_is_not_trusted()
+        {
+            // A self-signed certificate, as any host can make for itself.
+            var dir = Path.Combine(Path.GetTempPath(), "ftps-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var openssl = Process.Start(new ProcessStartInfo("sh", "-c \"openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 1 -subj /CN=127.0.0.1 && " +
+                "openssl pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:x -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1\"") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true });
+            openssl.StandardError.ReadToEnd();
+            openssl.WaitForExit();
+            var certificate = new X509Certificate2(Path.Combine(dir, "c.pfx"), "x");
+            int plain = ServeFtp(null), tls = ServeFtp(certificate);
+            var import = new ImportController(null, null, null, null, null, null, null, null, null, null, null, null);
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var export = (MvcApplication.container ?? Bootstrapper.Initialise()).GetInstance<FensaTixController>();
+            Func<string, int, string> importSetting = (mode, port) => "{\"ImportFTPServer\":\"127.0.0.1\",\"ImportFTPUsername\":\"u\",\"ImportFTPPassword\":\"p\",\"ImportPort\":\"" + port + "\",\"encryptionMode\":\"" + mode + "\"}";
+            Func<string, int, string> exportSetting = (mode, port) => "{\"FTPHost\":\"127.0.0.1\",\"FTPUserName\":\"u\",\"FTPPassword\":\"p\",\"FTPPort\":" + port + ",\"encryptionMode\":\"" + mode + "\"}";
+
+            Assert.Equal(0, import.TestImportFTPConnection(importSetting("None", plain)));
+            Assert.Equal(1, import.TestImportFTPConnection(importSetting("Implicit", tls)));
+            Assert.Equal(0, export.TestExportFTPConnection(exportSetting("None", plain)));
+            Assert.Equal(1, export.TestExportFTPConnection(exportSetting("Implicit", tls)));
         }
     }
 }

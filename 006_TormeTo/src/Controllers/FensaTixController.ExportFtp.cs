@@ -1,4 +1,5 @@
 using System;
+using System.Net.Security;
 using System.Web.Mvc;
 using FluentFTP;
 using Newtonsoft.Json;
@@ -10,9 +11,9 @@ namespace TormeTo.Controllers
     {
         /// <summary>
         /// Tries the FTP server of an automated export setting (its JSON as posted by the page):
-        /// 0 when a connection is made, 1 when not. Encryption "Implicit" or "Explicit" accepts the
-        /// server's certificate; the data connection type is named as in FluentFTP, AutoPassive
-        /// when none or an unknown one is given.
+        /// 0 when a connection is made, 1 when not. Encryption "Implicit" or "Explicit" accepts only a
+        /// server certificate that validates without errors; the data connection type is named as in
+        /// FluentFTP, AutoPassive when none or an unknown one is given.
         /// </summary>
         public int TestExportFTPConnection(string data)
         {
@@ -25,7 +26,7 @@ namespace TormeTo.Controllers
                     if (items.encryptionMode == "Implicit" || items.encryptionMode == "Explicit")
                     {
                         conn.EncryptionMode = items.encryptionMode == "Implicit" ? FtpEncryptionMode.Implicit : FtpEncryptionMode.Explicit;
-                        conn.ValidateCertificate += (control, e) => { e.Accept = true; };
+                        conn.ValidateCertificate += (control, e) => { e.Accept = e.PolicyErrors == SslPolicyErrors.None; };
                     }
                     else
                     {

@@ -20,6 +20,7 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
+using System.Net.Security;
 using System.Transactions;
 using System.Web;
 using System.Web.Mvc;
@@ -1364,7 +1365,7 @@ namespace TormeTo.Controllers
                     conn.EncryptionMode = FtpEncryptionMode.Implicit;
                     conn.ValidateCertificate += (control, e) =>
                     {
-                        e.Accept = true;
+                        e.Accept = e.PolicyErrors == SslPolicyErrors.None;
                     };
                 }
                 else if (encryptionMode == "Explicit")
@@ -1372,7 +1373,7 @@ namespace TormeTo.Controllers
                     conn.EncryptionMode = FtpEncryptionMode.Explicit;
                     conn.ValidateCertificate += (control, e) =>
                     {
-                        e.Accept = true;
+                        e.Accept = e.PolicyErrors == SslPolicyErrors.None;
                     };
                 }
                 else //None
