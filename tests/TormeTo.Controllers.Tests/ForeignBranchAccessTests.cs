@@ -113,14 +113,14 @@ namespace TormeTo.Controllers.Tests
             Assert.False(MvcApplication.container.GetInstance<IFFCameraService>().GetCameraById(other.Item3).CameraSetting.Recording);
         }
 
-        private class VerbRequest : HttpRequestWrapper
+        internal class VerbRequest : HttpRequestWrapper
         {
             private readonly string verb;
             public VerbRequest(string verb) : base(HttpContext.Current.Request) { this.verb = verb; }
             public override string HttpMethod { get { return verb; } }
         }
 
-        private class VerbContext : HttpContextWrapper
+        internal class VerbContext : HttpContextWrapper
         {
             private readonly string verb;
             public VerbContext(string verb) : base(HttpContext.Current) { this.verb = verb; }

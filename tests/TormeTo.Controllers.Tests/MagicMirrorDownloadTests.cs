@@ -3,6 +3,8 @@ using System.IO;
 using System.Security.Principal;
 using System.Text;
 using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
 using TormeTo.Databases;
 using TormeTo.Models;
 using TormeTo.Services.SingularService;
@@ -11,7 +13,7 @@ using Xunit;
 namespace TormeTo.Controllers.Tests
 {
     /// <summary>
-    /// MagicMirrorController.DownloadCSV and DownloadCSVWeekly (a branch's mirror visitors as CSV) as the application's container
+    /// MagicMirrorController.DownloadCSV and DownloadCSVWeekly (a branch's mirror visitors as CSV) and DeleteUpload as the application's container
     /// makes it, signed in as the admin of one company, on the SQL Server stand-in.
     /// </summary>
     [Collection("sql stand-in")]
@@ -39,6 +41,18 @@ namespace TormeTo.Controllers.Tests
             Assert.Contains("own@shopper.example", Encoding.UTF8.GetString(controller.DownloadCSV(own.ToString(), "Mirror St").FileContents));
             Assert.Equal(403, Assert.Throws<HttpException>(() => controller.DownloadCSV(other.ToString(), "Glass St")).GetHttpCode());
             Assert.Equal(403, Assert.Throws<HttpException>(() => controller.DownloadCSVWeekly(other.ToString(), "Glass St", "")).GetHttpCode());
+        }
+
+        [Fact]
+        public void Upload_task_delete_answers_no_get()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var controller = (MvcApplication.container ?? Bootstrapper.Initialise()).GetInstance<MagicMirrorController>();
+            var descriptor = new ReflectedControllerDescriptor(typeof(MagicMirrorController));
+            Func<string, ActionDescriptor> action = verb => descriptor.FindAction(new ControllerContext(new ForeignBranchAccessTests.VerbContext(verb), new RouteData(), controller), "DeleteUpload");
+
+            Assert.Null(action("GET"));
+            Assert.NotNull(action("DELETE"));
         }
     }
 }

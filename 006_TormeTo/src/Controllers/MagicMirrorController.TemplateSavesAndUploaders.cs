@@ -350,7 +350,7 @@ namespace TormeTo.Controllers
         #endregion
 
         #region Delete Upload
-        [HttpGet]
+        [HttpDelete]
         public ActionResult DeleteUpload(string data)
         {
             object jsonResult = null;
