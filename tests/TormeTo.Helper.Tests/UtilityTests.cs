@@ -49,6 +49,7 @@ namespace TormeTo.Helper.Tests
             Assert.True(Utility.UnZip(archive("verificationResult.txt"), folder));
             Assert.True(File.Exists(folder + "verificationResult.txt"));
             Assert.False(Utility.UnZip(archive("..\\..\\escaped.txt"), folder));
+            Assert.False(Utility.UnzipAndReplace(archive("..\\..\\escaped.txt"), folder));
             Assert.Empty(Directory.GetFiles(dir, "escaped.txt", SearchOption.AllDirectories));
             Directory.Delete(dir, true);
         }

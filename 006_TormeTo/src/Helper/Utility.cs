@@ -1041,6 +1041,9 @@ namespace TormeTo.Helper
                 CreateMultipleDirectoryIfNotExists(extractPath);
                 using (var zip = ZipFile.Read(zipFilePath))
                 {
+                    string root = Path.GetFullPath(extractPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+                    if (zip.Entries.Any(e => !Path.GetFullPath(Path.Combine(root, e.FileName.Replace('\\', '/'))).StartsWith(root, StringComparison.OrdinalIgnoreCase)))
+                        throw new IOException("An entry of " + zipFilePath + " lies outside " + extractPath);
                     if (!string.IsNullOrEmpty(password))
                         zip.Password = password;
                     zip.ExtractAll(extractPath, ExtractExistingFileAction.OverwriteSilently);
