@@ -777,7 +777,7 @@ namespace QuadeVia
                 UpdateScheduler(SchedulerDir, service);
 
                 if (service is null) ExecuteBatch(SchedulerDir + "01-Install-FFSC.bat");
-                if (service.Status != ServiceControllerStatus.Running && service.Status != ServiceControllerStatus.StartPending)
+                if (service is null || service.Status != ServiceControllerStatus.Running && service.Status != ServiceControllerStatus.StartPending)
                 {
                     ExecuteBatch(SchedulerDir + "02-Start-FFSC.bat");
                 }
