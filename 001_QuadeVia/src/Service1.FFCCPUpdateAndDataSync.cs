@@ -562,11 +562,7 @@ namespace QuadeVia
                 Utility.LogWriter(logAction, (int)LogAction.Started, edVM);
                 string URL = localUrl + "api/action/IsAvailable"; ;
 
-                do
-                {
-                    intValue = Convert.ToInt32(IsServiceAvailable(URL));
-                }
-                while (intValue == 0);
+                intValue = Convert.ToInt32(IsServiceAvailable(URL));
 
                 if (intValue == 0)
                 {

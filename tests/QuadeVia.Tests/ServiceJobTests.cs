@@ -22,6 +22,7 @@ namespace QuadeVia.Tests
         public void RunHeartbeat() => PushServerDetails();
         public void RunCompanyCreation() => CompanyCreationRequest();
         public void RunDBBackup() => ServerBackup();
+        public void RunAvailabilityCheck() => CheckIfFFCCPServiceAvailable();
     }
 
     public class ServiceJobTests
@@ -274,6 +275,32 @@ namespace QuadeVia.Tests
                 Service1.RCCPPATH = rccpPath;
                 WebRequest.DefaultWebProxy = proxy;
                 transfer.Close();
+            }
+        }
+
+        [Fact]
+        public void AvailabilityCheckTogglesMaintenanceModeWithFalseWhenTheWebAppAnswersZero()
+        {
+            string localUrl;
+            var local = Listen(out localUrl);
+            string rccpPath = Service1.RCCPPATH, url = Service1.localUrl;
+            try
+            {
+                Serve(local, (path, body) => "0");
+                Service1.localUrl = localUrl;
+                Service1.RCCPPATH = NewFolder() + "/";
+                Service1.timeout = TimeSpan.FromSeconds(20);
+                File.WriteAllText(Service1.RCCPPATH + "app_offline.html", "offline");
+
+                Assert.True(Task.Run(() => new TestService().RunAvailabilityCheck()).Wait(TimeSpan.FromSeconds(30)), "the check did not end");
+                // ToggleFFCCPMaintenanceMode(false) moves app_offline.html to app_offline.htm
+                Assert.True(File.Exists(Service1.RCCPPATH + "app_offline.htm"));
+            }
+            finally
+            {
+                local.Close();
+                Service1.RCCPPATH = rccpPath;
+                Service1.localUrl = url;
             }
         }
 

@@ -44,7 +44,7 @@ namespace TormeTo.Controllers
             return ffCompositeService.DeleteNotInFFVideoScheduleTableVideos();
         }
 
-        /// <summary>001's availability watch polls this until it is not 0; an answer means the app is up.</summary>
+        /// <summary>001's availability watch asks this once a round: 0 toggles its maintenance mode with false, any other answer with true.</summary>
         [HttpGet]
         public int IsAvailable()
         {
