@@ -785,12 +785,13 @@ namespace DravoVia
                         var users = db.Users.ToList();
                         foreach (User u in users)
                         {
-                            // The built-in "meta" superadmin is renamed and given a known
-                            // password, so the installer can print working credentials.
+                            // The built-in "meta" superadmin is renamed and given the password
+                            // of the installer's SuperadminPassword setting, which the installer
+                            // names at its end with the account.
                             if (u.UserRole == "superadmin" && u.UserName == "meta")
                             {
                                 u.UserName = "ControlPanelSuperadmin";
-                                u.Password = "<superadmin-password>";
+                                u.Password = ConfigurationManager.AppSettings["SuperadminPassword"];
                             }
                             // Every user gets a new salt and a rehash of the Password column.
                             // SaveChanges runs once per user, so a failure partway through leaves
@@ -807,7 +808,7 @@ namespace DravoVia
                     {
                         // The superadmin credentials are shown only for migration packages,
                         // because only those carry a renamed "meta" user.
-                        string consoleText = MachinePlatform == "" ? "You may login to the control panel with new superadmin account:\nUsername: ControlPanelSuperadmin\nPassword: <superadmin-password>\nOr any existing account\n\n" : "";
+                        string consoleText = MachinePlatform == "" ? "You may login to the control panel with new superadmin account:\nUsername: ControlPanelSuperadmin\nPassword: the SuperadminPassword setting of DraleRa-InstallationShield.exe.config\nOr any existing account\n\n" : "";
                         ConsoleLog(IISInstalled == false ? "\nInstallation completed partially as adding to IIS failed. " + consoleText + "Or any existing account\n\nPress [Enter] to continue" : "\nInstallation completed\n" +
                             "The program will attempt to launch FensaTix server software in web browser\n" +
                             "If browser doesn't open automatically, please use internet browser and navigate to " + host_URL + "\n\n" + consoleText + "Press [Enter] to continue");

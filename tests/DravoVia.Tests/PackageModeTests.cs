@@ -100,6 +100,8 @@ namespace DravoVia.Tests
                 string setup = Read(archive, "Setup.bat");
                 Assert.Contains("DraleRa-InstallationShield.exe 3", setup);
                 Assert.DoesNotContain("x86", setup);
+                // the password a migration install gives the built-in superadmin is the packed installer's setting
+                Assert.Contains("<add key=\"SuperadminPassword\"", Read(archive, "DraleRa-InstallationShield.exe.config"));
 
                 string webConfig = Read(archive, "FFCCPInstallerFile/Web.config");
                 Assert.Contains("connectionString=\"Data Source=;Initial Catalog=TormeTo;User ID=ffc_user;", webConfig);
