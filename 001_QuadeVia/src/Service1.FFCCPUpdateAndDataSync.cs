@@ -374,8 +374,8 @@ namespace QuadeVia
             }
             else
             {
-                DownloadFileFromURL("http://transfer.example/Template/app_offline.html", RCCPPATH + "app_offline.html", false, false,"");
-                ToggleFFCCPMaintenanceMode(isMaintenance);
+                if (DownloadFileFromURL("http://transfer.example/Template/app_offline.html", RCCPPATH + "app_offline.html", false, false,"").IsSuccessful)
+                    ToggleFFCCPMaintenanceMode(isMaintenance);
             }
         }
 

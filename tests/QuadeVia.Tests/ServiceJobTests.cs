@@ -286,13 +286,19 @@ namespace QuadeVia.Tests
             string rccpPath = Service1.RCCPPATH, url = Service1.localUrl;
             try
             {
-                Serve(local, (path, body) => "0");
+                string answer = "1";
+                Serve(local, (path, body) => answer);
                 Service1.localUrl = localUrl;
                 Service1.RCCPPATH = NewFolder() + "/";
                 Service1.timeout = TimeSpan.FromSeconds(20);
+                Func<bool> round = () => Task.Run(() => new TestService().RunAvailabilityCheck()).Wait(TimeSpan.FromSeconds(30));
+
+                // no app_offline page in the folder and the vendor's template out of reach: the round still ends
+                Assert.True(round(), "the check did not end without a page");
+                answer = "0";
                 File.WriteAllText(Service1.RCCPPATH + "app_offline.html", "offline");
 
-                Assert.True(Task.Run(() => new TestService().RunAvailabilityCheck()).Wait(TimeSpan.FromSeconds(30)), "the check did not end");
+                Assert.True(round(), "the check did not end");
                 // ToggleFFCCPMaintenanceMode(false) moves app_offline.html to app_offline.htm
                 Assert.True(File.Exists(Service1.RCCPPATH + "app_offline.htm"));
             }
