@@ -113,6 +113,17 @@ namespace TormeTo.Controllers.Tests
             Assert.False(MvcApplication.container.GetInstance<IFFCameraService>().GetCameraById(other.Item3).CameraSetting.Recording);
         }
 
+        [Fact]
+        public void Visitor_and_dwell_data_of_another_company_s_branch_or_counter_are_refused()
+        {
+            var own = Company("Bay St", "Door");
+            var other = Company("Cape St", "Till");
+            Func<long, GetBranchDailyVisitorInParam> range = b => new GetBranchDailyVisitorInParam { BranchId = b, RangeStartDate = "01/03/2024", RangeEndDate = "02/03/2024" };
+
+            Assert.Equal(200, ((APIRequestResponse)SignedIn(own.Item1).GetBranchDailyVisitorIn(range(own.Item2)).Data).statusCode);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetBranchDailyVisitorIn(range(other.Item2))).GetHttpCode());
+        }
+
         internal class VerbRequest : HttpRequestWrapper
         {
             private readonly string verb;

@@ -124,6 +124,10 @@ namespace TormeTo.Controllers
         public JsonResult GetBranchDailyVisitorIn(GetBranchDailyVisitorInParam param, bool IsExportExcelFlag = false, double tmz = 0)
         {
             APIRequestResponse ApiRequestResponse = new APIRequestResponse();
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(param.BranchId))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
             try
             {
                 List<FFBranchSummaryDailyReport> allData = new List<FFBranchSummaryDailyReport>();
