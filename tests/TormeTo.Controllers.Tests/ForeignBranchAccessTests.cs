@@ -89,6 +89,7 @@ namespace TormeTo.Controllers.Tests
             var own = Company("East St", "Door");
             var other = Company("West St", "Till");
             var twin = Company("East St", "Door");
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
             AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
 
             var page = (FFCounterInfoVM)((ViewResult)SignedIn(own.Item1).ConfigureNewCounter("East St", "Door", "1")).Model;
@@ -118,10 +119,19 @@ namespace TormeTo.Controllers.Tests
         {
             var own = Company("Bay St", "Door");
             var other = Company("Cape St", "Till");
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fensatix", "csv"));
             Func<long, GetBranchDailyVisitorInParam> range = b => new GetBranchDailyVisitorInParam { BranchId = b, RangeStartDate = "01/03/2024", RangeEndDate = "02/03/2024" };
 
             Assert.Equal(200, ((APIRequestResponse)SignedIn(own.Item1).GetBranchDailyVisitorIn(range(own.Item2)).Data).statusCode);
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetBranchDailyVisitorIn(range(other.Item2))).GetHttpCode());
+
+            Assert.Equal(own.Item3, ((DwellTimeViewModel)SignedIn(own.Item1).DwellTimeData(own.Item3.ToString(), "01/03/2024", "02/03/2024").Data).Camera.ID);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).DwellTimeData(other.Item3.ToString(), "01/03/2024", "02/03/2024")).GetHttpCode());
+            Assert.Equal(2, ((DwellTimeViewModel)SignedIn(own.Item1).DwellTimeDataNew("01/3/2024", "02/3/2024", branchId: own.Item2).Data).Countings.Count);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).DwellTimeDataNew("01/3/2024", "02/3/2024", branchId: other.Item2)).GetHttpCode());
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).DwellTimeDataNew("01/3/2024", "02/3/2024", cameraId: other.Item3)).GetHttpCode());
         }
 
         internal class VerbRequest : HttpRequestWrapper

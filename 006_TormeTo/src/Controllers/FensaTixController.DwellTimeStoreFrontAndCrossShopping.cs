@@ -28,6 +28,11 @@ namespace TormeTo.Controllers
         {
             var start = DateTime.ParseExact(startDate, "dd/M/yyyy", CultureInfo.InvariantCulture);
             var end = DateTime.ParseExact(endDate, "dd/M/yyyy", CultureInfo.InvariantCulture);
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo"
+                && ((branchId > 0 && !CanAccessBranch(branchId)) || (cameraId > 0 && ffCameraService.GetCameras(c => c.ID == cameraId).Any(c => !CanAccessBranch(c.BranchId)))))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
 
             var str = @"Fensatix\csv\" + branchId + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_VisitorDuration";
             var pathCsv = Utility.Root() + str + ".csv";
@@ -198,6 +203,10 @@ namespace TormeTo.Controllers
             var end = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var camId = Convert.ToInt64(camera);
             var cameraObj = ffCameraService.GetCamera(c=>c.ID==camId);
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(cameraObj.BranchId))
+            {
+                throw new HttpException(403, "Branch not accessible.");
+            }
             var str = @"Fensatix\csv\" + cameraObj.BranchName + "_" + cameraObj.CameraName + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_DwellTime";
             var pathCsv = Utility.Root() + str + ".csv";
 
