@@ -134,6 +134,21 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).DwellTimeDataNew("01/3/2024", "02/3/2024", cameraId: other.Item3)).GetHttpCode());
         }
 
+        [Fact]
+        public void Store_front_conversion_takes_the_counter_name_among_the_own_branches_and_refuses_another_company_s()
+        {
+            var other = Company("Dune St", "Door");
+            var far = Company("Fen St", "Fen Gate");
+            var own = Company("Elm St", "Door");
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fensatix", "csv"));
+            var day = new DateTime(2024, 3, 1);
+
+            Assert.Equal(own.Item3, ((StoreFrontConversionViewModel)SignedIn(own.Item1).StoreFrontConversionData("Door", day, day).Data).Camera.ID);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).StoreFrontConversionData("Fen Gate", day, day)).GetHttpCode());
+        }
+
         internal class VerbRequest : HttpRequestWrapper
         {
             private readonly string verb;

@@ -305,7 +305,13 @@ namespace TormeTo.Controllers
         public JsonResult StoreFrontConversionData(string camera, DateTime startDate, DateTime endDate)
         {
             DateTime start = startDate, end = endDate;
-            var cam = ffCompositeService.GetCamera(c=>c.CameraName==camera);
+            bool anyBranch = MyHelper.Role == "superadmin" || MyHelper.Role.ToLower() == "demo";
+            var accessibleBranchIds = anyBranch ? new List<long>() : AccessibleBranches().Select(b => b.ID).ToList();
+            var cam = ffCompositeService.GetCamera(c=>c.CameraName==camera && (anyBranch || accessibleBranchIds.Contains(c.BranchId)));
+            if (cam == null)
+            {
+                throw new HttpException(403, "Counter not accessible.");
+            }
             var str = @"Fensatix\csv\" + cam.BranchId + "_" + cam.CameraName + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_StoreFrontConversion";
             var template = Utility.Root() + @"FensaTix\Template.xlsx";
             var pathCsv = Utility.Root() + str + ".csv";
