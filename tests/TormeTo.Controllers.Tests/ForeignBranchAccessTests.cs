@@ -135,7 +135,7 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
-        public void Store_front_conversion_takes_the_counter_name_among_the_own_branches_and_refuses_another_company_s()
+        public void Store_front_conversion_takes_the_counter_name_among_the_own_branches_and_refuses_another_company_s_counter_or_branch()
         {
             var other = Company("Dune St", "Door");
             var far = Company("Fen St", "Fen Gate");
@@ -147,6 +147,9 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(own.Item3, ((StoreFrontConversionViewModel)SignedIn(own.Item1).StoreFrontConversionData("Door", day, day).Data).Camera.ID);
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).StoreFrontConversionData("Fen Gate", day, day)).GetHttpCode());
+
+            Assert.NotNull(((StoreFrontConversionViewModel)SignedIn(own.Item1).BranchFrontConversionData(own.Item1, day, day).Data).Countings);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).BranchFrontConversionData(far.Item1, day, day)).GetHttpCode());
         }
 
         internal class VerbRequest : HttpRequestWrapper

@@ -414,6 +414,8 @@ namespace TormeTo.Controllers
             var pathCsv = Utility.Root() + str;
             if (!IsWithinFolder(pathCsv, Utility.Root() + @"Fensatix\csv\"))
                 throw new HttpException(400, "Invalid branch");
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(ffBranchService.GetBranch(branch)?.ID ?? 0))
+                throw new HttpException(403, "Branch not accessible.");
             var model = new StoreFrontConversionViewModel();
             model.Countings = new List<StoreFrontConversionData3>();
             model.Link = "/" + str;
