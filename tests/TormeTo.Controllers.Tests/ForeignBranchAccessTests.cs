@@ -126,6 +126,9 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(200, ((APIRequestResponse)SignedIn(own.Item1).GetBranchDailyVisitorIn(range(own.Item2)).Data).statusCode);
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetBranchDailyVisitorIn(range(other.Item2))).GetHttpCode());
+            Assert.True((bool)JObject.FromObject(SignedIn(own.Item1).GetBranchLatestDayVisitorCount(own.Item2).Data)["Success"]);
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetBranchLatestDayVisitorCount(other.Item2)).GetHttpCode());
+            Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).GetBranchDailyVisitorIn_v2("01/03/2024", "dd/MM/yyyy", other.Item2)).GetHttpCode());
 
             Assert.Equal(own.Item3, ((DwellTimeViewModel)SignedIn(own.Item1).DwellTimeData(own.Item3.ToString(), "01/03/2024", "02/03/2024").Data).Camera.ID);
             Assert.Equal(403, Assert.Throws<HttpException>(() => SignedIn(own.Item1).DwellTimeData(other.Item3.ToString(), "01/03/2024", "02/03/2024")).GetHttpCode());

@@ -108,6 +108,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyVisitDuration(string selectedDate, string dateFormat, long branchId, Boolean IsExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             // success flips to true only after the service call returns, so an exception leaves it
             // false.
             Boolean success = false;
@@ -146,6 +150,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyVisitorIn_v2(string selectedDate, string dateFormat, long branchId, Boolean IsExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             int result = 0;
@@ -174,6 +182,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchHourlyVisitorOrderCount(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyVisitorOrderCountVMs> result = new List<HourlyVisitorOrderCountVMs>();
@@ -203,6 +215,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyAverageQueueTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -232,6 +248,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyAverageOrderTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -260,6 +280,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyAveragePickupTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -287,6 +311,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchQueueOrderingPickupTimeGraph(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyQueueOrderPickupTimeVMs> result = new List<HourlyQueueOrderPickupTimeVMs>();
@@ -316,6 +344,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchQueueCustomerJourneyTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -349,6 +381,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourQueueLength(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -376,6 +412,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourQueueTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -401,6 +441,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourOrderTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -426,6 +470,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourPickupTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -451,6 +499,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourJourneyTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -476,6 +528,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestDayVisitorCount(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             int result = 0;
@@ -503,6 +559,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourlyVisitorVsOrderCount(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyVisitorOrderCountVMs> result = new List<HourlyVisitorOrderCountVMs>();
@@ -530,6 +590,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestQueueOrderingPickupTimeGraph(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyQueueOrderPickupTimeVMs> result = new List<HourlyQueueOrderPickupTimeVMs>();
@@ -556,6 +620,10 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestVisitDuration(long branchId, Boolean IsExportExcelFlag = false, Double tmz = 0)
         {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+            {
+                throw new System.Web.HttpException(403, "Branch not accessible.");
+            }
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
