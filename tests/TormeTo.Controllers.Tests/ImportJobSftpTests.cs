@@ -100,14 +100,7 @@ namespace TormeTo.Controllers.Tests
         [Fact]
         public void Ftp_connection_tests_connect_and_refuse_a_server_whose_certificate_is_not_trusted()
         {
-            // A self-signed certificate, as any host can make for itself.
-            var dir = Path.Combine(Path.GetTempPath(), "ftps-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            var openssl = Process.Start(new ProcessStartInfo("sh", "-c \"openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 1 -subj /CN=127.0.0.1 && " +
-                "openssl pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:x -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1\"") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true });
-            openssl.StandardError.ReadToEnd();
-            openssl.WaitForExit();
-            var certificate = new X509Certificate2(Path.Combine(dir, "c.pfx"), "x");
+            var certificate = RetailCamControllerTests.SelfSignedCertificate();
             int plain = ServeFtp(null), tls = ServeFtp(certificate);
             var import = new ImportController(null, null, null, null, null, null, null, null, null, null, null, null);
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));

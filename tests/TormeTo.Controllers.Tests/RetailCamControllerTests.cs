@@ -43,17 +43,22 @@ namespace TormeTo.Controllers.Tests
             return ((IPEndPoint)listener.LocalEndpoint).Port;
         }
 
-        [Fact]
-        public void Counting_zone_is_read_over_http_and_refused_from_a_server_whose_certificate_is_not_trusted()
+        /// <summary>A self-signed certificate for 127.0.0.1, as any host can make for itself.</summary>
+        internal static X509Certificate2 SelfSignedCertificate()
         {
-            // A self-signed certificate, as any host can make for itself.
-            var dir = Path.Combine(Path.GetTempPath(), "retailcam-test-" + Guid.NewGuid().ToString("N"));
+            var dir = Path.Combine(Path.GetTempPath(), "cert-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             var openssl = Process.Start(new ProcessStartInfo("sh", "-c \"openssl req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.pem -days 1 -subj /CN=127.0.0.1 && " +
                 "openssl pkcs12 -export -inkey k.pem -in c.pem -out c.pfx -passout pass:x -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1\"") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardError = true });
             openssl.StandardError.ReadToEnd();
             openssl.WaitForExit();
-            var certificate = new X509Certificate2(Path.Combine(dir, "c.pfx"), "x");
+            return new X509Certificate2(Path.Combine(dir, "c.pfx"), "x");
+        }
+
+        [Fact]
+        public void Counting_zone_is_read_over_http_and_refused_from_a_server_whose_certificate_is_not_trusted()
+        {
+            var certificate = SelfSignedCertificate();
             var controller = new RetailCamController(null);
 
             var zone = controller.GetCountingZone("http://127.0.0.1:" + Serve("{\"zone\":[1,2]}", null) + "/zone.json") as JsonResult;
