@@ -108,10 +108,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyVisitDuration(string selectedDate, string dateFormat, long branchId, Boolean IsExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             // success flips to true only after the service call returns, so an exception leaves it
             // false.
             Boolean success = false;
@@ -150,10 +147,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyVisitorIn_v2(string selectedDate, string dateFormat, long branchId, Boolean IsExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             int result = 0;
@@ -182,10 +176,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchHourlyVisitorOrderCount(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyVisitorOrderCountVMs> result = new List<HourlyVisitorOrderCountVMs>();
@@ -215,10 +206,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyAverageQueueTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -248,10 +236,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyAverageOrderTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -280,10 +265,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchDailyAveragePickupTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -311,10 +293,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchQueueOrderingPickupTimeGraph(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyQueueOrderPickupTimeVMs> result = new List<HourlyQueueOrderPickupTimeVMs>();
@@ -344,10 +323,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchQueueCustomerJourneyTime(string selectedDate, string dateFormat, long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -381,10 +357,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourQueueLength(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -412,10 +385,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourQueueTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -441,10 +411,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourOrderTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -470,10 +437,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourPickupTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -499,10 +463,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourJourneyTime(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;
@@ -528,10 +489,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestDayVisitorCount(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             int result = 0;
@@ -559,10 +517,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestHourlyVisitorVsOrderCount(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyVisitorOrderCountVMs> result = new List<HourlyVisitorOrderCountVMs>();
@@ -590,10 +545,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestQueueOrderingPickupTimeGraph(long branchId, Boolean IsaExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             List<HourlyQueueOrderPickupTimeVMs> result = new List<HourlyQueueOrderPickupTimeVMs>();
@@ -620,10 +572,7 @@ namespace TormeTo.Controllers
         [HttpPost]
         public JsonResult GetBranchLatestVisitDuration(long branchId, Boolean IsExportExcelFlag = false, Double tmz = 0)
         {
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
-            {
-                throw new System.Web.HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(branchId);
             Boolean success = false;
             string errormessage = string.Empty;
             Double result = 0;

@@ -124,10 +124,7 @@ namespace TormeTo.Controllers
         public JsonResult GetBranchDailyVisitorIn(GetBranchDailyVisitorInParam param, bool IsExportExcelFlag = false, double tmz = 0)
         {
             APIRequestResponse ApiRequestResponse = new APIRequestResponse();
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(param.BranchId))
-            {
-                throw new HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(param.BranchId);
             try
             {
                 List<FFBranchSummaryDailyReport> allData = new List<FFBranchSummaryDailyReport>();

@@ -28,11 +28,11 @@ namespace TormeTo.Controllers
         {
             var start = DateTime.ParseExact(startDate, "dd/M/yyyy", CultureInfo.InvariantCulture);
             var end = DateTime.ParseExact(endDate, "dd/M/yyyy", CultureInfo.InvariantCulture);
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo"
-                && ((branchId > 0 && !CanAccessBranch(branchId)) || (cameraId > 0 && ffCameraService.GetCameras(c => c.ID == cameraId).Any(c => !CanAccessBranch(c.BranchId)))))
-            {
-                throw new HttpException(403, "Branch not accessible.");
-            }
+            if (branchId > 0)
+                DemandBranchAccess(branchId);
+            if (cameraId > 0)
+                foreach (var cam in ffCameraService.GetCameras(c => c.ID == cameraId))
+                    DemandBranchAccess(cam.BranchId);
 
             var str = @"Fensatix\csv\" + branchId + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_VisitorDuration";
             var pathCsv = Utility.Root() + str + ".csv";
@@ -203,10 +203,7 @@ namespace TormeTo.Controllers
             var end = DateTime.ParseExact(endDate, "dd/MM/yyyy", CultureInfo.InvariantCulture);
             var camId = Convert.ToInt64(camera);
             var cameraObj = ffCameraService.GetCamera(c=>c.ID==camId);
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(cameraObj.BranchId))
-            {
-                throw new HttpException(403, "Branch not accessible.");
-            }
+            DemandBranchAccess(cameraObj.BranchId);
             var str = @"Fensatix\csv\" + cameraObj.BranchName + "_" + cameraObj.CameraName + "_" + start.ToString("yyyyMMdd") + "_" + end.ToString("yyyyMMdd") + "_DwellTime";
             var pathCsv = Utility.Root() + str + ".csv";
 
@@ -414,8 +411,7 @@ namespace TormeTo.Controllers
             var pathCsv = Utility.Root() + str;
             if (!IsWithinFolder(pathCsv, Utility.Root() + @"Fensatix\csv\"))
                 throw new HttpException(400, "Invalid branch");
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(ffBranchService.GetBranch(branch)?.ID ?? 0))
-                throw new HttpException(403, "Branch not accessible.");
+            DemandBranchAccess(ffBranchService.GetBranch(branch)?.ID ?? 0);
             var model = new StoreFrontConversionViewModel();
             model.Countings = new List<StoreFrontConversionData3>();
             model.Link = "/" + str;

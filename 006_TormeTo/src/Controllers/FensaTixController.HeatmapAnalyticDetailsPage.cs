@@ -21,10 +21,8 @@ namespace TormeTo.Controllers
         public ActionResult HeatmapAnalyticDetails(string start = "-1", string end = "-1", long bi = 0, long ci = 0, string range = "-1", string parameter = "-1", string branchId = "0", string type = "-1", string compare = "0", string cameraId = "0", bool pdf = false, string selectedRegionID = "", string pdfCompanyCode = "")
         {
             var dashboard = Request.QueryString["Dashboard"];
-            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && bi != 0 && !CanAccessBranch(bi))
-            {
-                throw new HttpException(403, "Branch not accessible.");
-            }
+            if (bi != 0)
+                DemandBranchAccess(bi);
 
             var cams = (MyHelper.Role == "superadmin") ?
                 ffCompositeService.GetAllCameras().ToList() :

@@ -402,6 +402,13 @@ namespace TormeTo.Controllers
             return listBranches != null && listBranches.Any(b => b.ID == branchId);
         }
 
+        /// <summary>403 for a branch the signed-in user may not see; superadmin and demo pass.</summary>
+        private void DemandBranchAccess(long branchId)
+        {
+            if (MyHelper.Role != "superadmin" && MyHelper.Role.ToLower() != "demo" && !CanAccessBranch(branchId))
+                throw new HttpException(403, "Branch not accessible.");
+        }
+
         [HttpPost]
         public JsonResult UploadFloorPlan(HttpPostedFileBase logo, string branchCode)
         {

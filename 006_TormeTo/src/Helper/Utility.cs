@@ -1019,9 +1019,7 @@ namespace TormeTo.Helper
                 CreateMultipleDirectoryIfNotExists(extractPath);
                 using (var zip = ZipFile.Read(zipFilePath))
                 {
-                    string root = Path.GetFullPath(extractPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
-                    if (zip.Entries.Any(e => !Path.GetFullPath(Path.Combine(root, e.FileName.Replace('\\', '/'))).StartsWith(root, StringComparison.OrdinalIgnoreCase)))
-                        throw new IOException("An entry of " + zipFilePath + " lies outside " + extractPath);
+                    EnsureEntriesInside(zip, zipFilePath, extractPath);
                     zip.ExtractAll(extractPath, action);
                 }
                 return true;
@@ -1033,6 +1031,14 @@ namespace TormeTo.Helper
             }
         }
 
+        /// <summary>Throws when an entry of the archive would be extracted outside extractPath.</summary>
+        private static void EnsureEntriesInside(ZipFile zip, string zipFilePath, string extractPath)
+        {
+            string root = Path.GetFullPath(extractPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
+            if (zip.Entries.Any(e => !Path.GetFullPath(Path.Combine(root, e.FileName.Replace('\\', '/'))).StartsWith(root, StringComparison.OrdinalIgnoreCase)))
+                throw new IOException("An entry of " + zipFilePath + " lies outside " + extractPath);
+        }
+
         /// <summary>Extracts over what is there; with a password when one is given.</summary>
         public static bool UnzipAndReplace(string zipFilePath, string extractPath, string password = "")
         {
@@ -1041,9 +1047,7 @@ namespace TormeTo.Helper
                 CreateMultipleDirectoryIfNotExists(extractPath);
                 using (var zip = ZipFile.Read(zipFilePath))
                 {
-                    string root = Path.GetFullPath(extractPath).TrimEnd('/', '\\') + Path.DirectorySeparatorChar;
-                    if (zip.Entries.Any(e => !Path.GetFullPath(Path.Combine(root, e.FileName.Replace('\\', '/'))).StartsWith(root, StringComparison.OrdinalIgnoreCase)))
-                        throw new IOException("An entry of " + zipFilePath + " lies outside " + extractPath);
+                    EnsureEntriesInside(zip, zipFilePath, extractPath);
                     if (!string.IsNullOrEmpty(password))
                         zip.Password = password;
                     zip.ExtractAll(extractPath, ExtractExistingFileAction.OverwriteSilently);
