@@ -365,6 +365,8 @@ GRANT SELECT ON SCHEMA :: [dbo] TO [tortelioServiceBackup]
                                     }
                                     catch (Exception ex) {
                                         loopUntil++;
+                                        if (loopUntil == 20)
+                                            throw;
                                     }
                                 }
                             }
