@@ -112,5 +112,21 @@ namespace TormeTo.Composite.Tests
                     .Select(s => s.FFVideoScheduleId).OrderBy(o => o).ToList());
             }
         }
+
+        [Fact]
+        public void AScheduleForACameraNotInTheBranchFailsToTheCaller()
+        {
+            using (var db = new DatabaseFactory())
+            {
+                var model = new FFVideoScheduleViewModel
+                {
+                    BranchId = 5, CameraId = 987654, Duration = 30, ScheduleDateTimeInDateTime = new DateTime(2024, 3, 4, 10, 0, 0),
+                    VerifyBy = "tester", ffVideoSchedule = new FFVideoSchedule { CompanyCode = "VS73" }
+                };
+
+                // Nothing can be saved for a camera that is not there: the caller hears of it.
+                Assert.ThrowsAny<Exception>(() => Service(db).CreateVideoSchedule(model));
+            }
+        }
     }
 }

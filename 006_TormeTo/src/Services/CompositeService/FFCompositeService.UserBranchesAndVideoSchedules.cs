@@ -179,13 +179,14 @@ namespace TormeTo.Services.CompositeService
                     apiActionService.CreateAction(apiAction);
 
                     // Without Complete, leaving the using block rolls the transaction back. An
-                    // exception skips Complete, so nothing is saved, and the catch does not
-                    // rethrow, so the caller gets no error.
+                    // exception skips Complete, so nothing is saved, and the catch rethrows it
+                    // to the caller.
                     scope.Complete();
                 }
                 catch (Exception ex)
                 {
                     scope.Dispose();
+                    throw;
                 }
             }
         }
