@@ -8,6 +8,8 @@ using TormeTo.Models;
 using TormeTo.Repositories;
 using TormeTo.Services.CompositeService;
 using TormeTo.Services.SingularService;
+using TormeTo.Services.SpecificService;
+using TormeTo.ViewModel;
 using Xunit;
 
 namespace TormeTo.Composite.Tests
@@ -108,6 +110,59 @@ namespace TormeTo.Composite.Tests
                 Assert.Equal(100, row.ValueIn);
                 Assert.Equal(50, row.RealNewCustomer);
                 Assert.Equal(50, row.RealReturningCustomer);
+            }
+        }
+
+        [Fact]
+        public void AnHourlyUploadWhoseStoredRowsCannotBeReadReturnsMinusOne()
+        {
+            f.CreateTables("FFBranches", "FFBranchOperatingHourArchives", "FFBranchSpecialOperatingHours", "FFCameraMinuteValues");
+            FFCamera camera;
+            using (var db = new TormeToContext())
+            {
+                camera = Dated(new FFCamera { Serial = "0000000000007201", CameraName = "Door 72", BranchId = 72 });
+                db.ffCamera.Add(camera);
+                db.SaveChanges();
+            }
+
+            var previous = System.Web.Mvc.DependencyResolver.Current;
+            using (var db = new DatabaseFactory())
+            {
+                var uow = new UnitOfWork(db);
+                var cameras = new FFCameraService(new FFCameraRepository(db), uow);
+                // The stored hourly rows are read over a database connection that has gone.
+                var gone = new DatabaseFactory();
+                gone.Get();
+                gone.Dispose();
+                var given = new Dictionary<Type, object>
+                {
+                    { typeof(ICompositeOperatingHourService), new CompositeOperatingHourService(cameras, new FFBranchService(new FFBranchRepository(db), uow),
+                        new FFBranchOperatingHourArchiveService(new FFBranchOperatingHourArchiveRepository(db), uow), new FFBranchSpecialOperatingHourService(new FFBranchSpecialOperatingHourRepository(db), uow)) },
+                    { typeof(IFFCameraMinuteValueService), new FFCameraMinuteValueService(new FFCameraMinuteValueRepository(db), uow) },
+                    { typeof(IFFCameraHourlyValueService), new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(gone), new FFCameraRepository(gone), uow, null, null, null, null, null, null, null, null) },
+                };
+                var ctor = typeof(FFCompositeService).GetConstructors().Single();
+                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+                System.Web.Mvc.DependencyResolver.SetResolver(t => t == typeof(IFFCameraService) ? cameras : null, t => new object[0]);
+                try
+                {
+                    var hour = new DateTime(2024, 3, 4, 10, 0, 0);
+                    var upload = new FFCountingHourlyValueViewModel
+                    {
+                        cameraData = new CameraData { Serial = camera.Serial },
+                        data = new List<CountingHourlyValue>
+                        {
+                            new CountingHourlyValue { timestamp = Utility.ConvertToTimestamp(hour), LocalTime = hour, invalue = 5, outvalue = 4 },
+                            new CountingHourlyValue { timestamp = Utility.ConvertToTimestamp(hour.AddHours(1)), LocalTime = hour.AddHours(1), invalue = 7, outvalue = 6 },
+                        }
+                    };
+
+                    Assert.Equal(-1, service.InsertCountingHourlyPi(camera, upload));
+                }
+                finally
+                {
+                    System.Web.Mvc.DependencyResolver.SetResolver(previous);
+                }
             }
         }
     }

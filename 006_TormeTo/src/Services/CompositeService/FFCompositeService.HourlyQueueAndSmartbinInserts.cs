@@ -162,6 +162,7 @@ namespace TormeTo.Services.CompositeService
                     }
                     catch (Exception e)
                     {
+                        result = -1;
                         TormeTo.Helper.Utility.WriteExceptionLog(e, ffCamera.ID, counting.cameraData.Serial, counting.data.FirstOrDefault(), counting.data.LastOrDefault());
                         scope.Dispose();
                     }
