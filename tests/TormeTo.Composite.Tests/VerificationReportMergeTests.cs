@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Databases;
 using TormeTo.Helper;
+using TormeTo.Infrastructure;
 using TormeTo.Models;
+using TormeTo.Repositories;
 using TormeTo.Services.CompositeService;
+using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using Xunit;
 
@@ -115,6 +118,23 @@ namespace TormeTo.Composite.Tests
             Assert.Equal(counters, updated);
             var reports = counters[0].VerificationStudyReportVM.OrderBy(r => r.FFCameraId).ToList();
             Assert.Equal(new[] { 120, 2, 35, 2 }, new[] { reports[0].SampleSizeIn, reports[0].RunInDays, reports[1].SampleSizeIn, reports[1].RunInDays });
+        }
+
+        static FFCompositeService CameraSettingService(IDatabaseFactory db)
+        {
+            var given = new Dictionary<Type, object> { { typeof(IFFCameraService), new FFCameraService(new FFCameraRepository(db), new UnitOfWork(db)) } };
+            var ctor = typeof(FFCompositeService).GetConstructors().Single();
+            return (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+        }
+
+        [Fact]
+        public void ASettingsUploadOfAnUnknownCounterReturnsMinusOne()
+        {
+            using (var db = new DatabaseFactory())
+            {
+                // No counter has this name, so nothing is saved.
+                Assert.Equal(-1, CameraSettingService(db).PostCameraSettingPi("M074", "No such door", new FFCameraSettingPiViewModel { Enable = "1", LineIn = "120", LineOut = "140" }));
+            }
         }
     }
 }

@@ -164,7 +164,7 @@ namespace TormeTo.Services.CompositeService
         {
             FFCamera camera = ffCameraService.GetCamera(w => w.CompanyCode == companyCode && w.CameraName == cameraName);
             // The camera is looked up before the transaction scope, so that read is not enlisted
-            // in it; a missing camera makes camera.CameraSetting throw here, outside the try.
+            // in it; a missing camera makes camera.CameraSetting throw inside the try below.
             using (TransactionScope tx = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = IsolationLevel.ReadCommitted }))
             {
                 try
@@ -210,10 +210,10 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception)
                 {
                     tx.Dispose();
+                    return -1;
                 }
             }
-            // Returns 0 whether the update committed or was rolled back, so callers cannot tell
-            // success from failure by this value.
+            // Returns 0 when the update committed and -1 when it was rolled back.
             return 0;
         }
         #endregion
