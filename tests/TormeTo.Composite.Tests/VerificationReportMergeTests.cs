@@ -136,5 +136,15 @@ namespace TormeTo.Composite.Tests
                 Assert.Equal(-1, CameraSettingService(db).PostCameraSettingPi("M074", "No such door", new FFCameraSettingPiViewModel { Enable = "1", LineIn = "120", LineOut = "140" }));
             }
         }
+
+        [Fact]
+        public void ASettingsUploadByAnUnknownSerialReturnsMinusOne()
+        {
+            using (var db = new DatabaseFactory())
+            {
+                // No counter has this serial, so nothing is saved.
+                Assert.Equal(-1, CameraSettingService(db).PostCameraSettingPiBySerial("00000000NOSUCH75", "M075", "No such door", new FFCameraSettingPiViewModel { Enable = "1", LineIn = "120", LineOut = "140" }));
+            }
+        }
     }
 }

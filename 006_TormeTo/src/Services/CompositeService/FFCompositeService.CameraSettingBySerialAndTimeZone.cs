@@ -13,8 +13,8 @@ namespace TormeTo.Services.CompositeService
     {
 		/// <summary>
 		/// Saves the counting and tuning settings a camera reports, looked up by serial. The
-		/// companyCode and cameraName parameters are not read here. The return value is always 0,
-		/// whether the save commits or not.
+		/// companyCode and cameraName parameters are not read here. The return value is 0 when
+		/// the save commits and -1 when it does not.
 		/// </summary>
 		public int PostCameraSettingPiBySerial(string serial, string companyCode, string cameraName, FFCameraSettingPiViewModel model)
         {
@@ -212,9 +212,10 @@ namespace TormeTo.Services.CompositeService
                 }
                 catch (Exception ex)
                 {
-                    // Complete was not called, so disposing the scope rolls back. The exception is
-                    // swallowed, and the caller still receives 0.
+                    // Complete was not called, so disposing the scope rolls back, and the caller
+                    // receives -1.
                     txscope.Dispose();
+                    return -1;
                 }
             }
 
