@@ -146,5 +146,41 @@ namespace TormeTo.Composite.Tests
                 Assert.Equal(-1, CameraSettingService(db).PostCameraSettingPiBySerial("00000000NOSUCH75", "M075", "No such door", new FFCameraSettingPiViewModel { Enable = "1", LineIn = "120", LineOut = "140" }));
             }
         }
+
+        [Fact]
+        public void AVerifiedCounterOfAListedCompanyGetsItsWeeklyData()
+        {
+            long companyId;
+            using (var db = new TormeToContext())
+            {
+                var company = new Company { CompanyCode = "M003", CompanyName = "Merge Three", UpdatedDateTime = DateTime.UtcNow };
+                db.company.Add(company);
+                db.SaveChanges();
+                companyId = company.ID;
+                db.CompanySetting.Add(new CompanySetting { CompanyId = companyId, FirstDayOfWeek = "Monday", FinancialWeekDate = "01/01/2024", DateFormat = "dateFirst" });
+                db.SaveChanges();
+            }
+            f.CreateTables("FFReportSummaryDailies");
+
+            using (var db = new DatabaseFactory())
+            {
+                var uow = new UnitOfWork(db);
+                var settings = new CompanySettingService(new CompanySettingRepository(db), uow);
+                var daily = new FFReportSummaryDailyService(new FFReportSummaryDailyRepository(db), null, new FFCameraRepository(db),
+                    null, null, null, null, null, null, null, null, null, uow);
+                var ctor = typeof(FFCompositeService).GetConstructors().Single();
+                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters()
+                    .Select(p => p.ParameterType == typeof(ICompanySettingService) ? settings
+                               : p.ParameterType == typeof(IFFReportSummaryDailyService) ? (object)daily : null).ToArray());
+
+                var weekly = service.GetVerifiedCounterWeeklyData(
+                    new List<FFVerificationStudyReportVM> { new FFVerificationStudyReportVM { FFCameraId = 4242, Serial = "00000000WEEK0001", CompanyId = companyId, CompanyReferenceCode = "M003", ReportDateTime = new DateTime(2024, 3, 4) } },
+                    new DateTime(2024, 6, 3),
+                    new List<CompanyViewModel> { new CompanyViewModel { ID = companyId, CompanyCode = "M003" } },
+                    new List<FFCameraViewModel> { new FFCameraViewModel { ID = 4242 } });
+
+                Assert.Equal(4242, Assert.Single(weekly).counterID);
+            }
+        }
     }
 }

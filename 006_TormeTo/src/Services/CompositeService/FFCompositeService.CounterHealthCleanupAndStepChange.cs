@@ -217,6 +217,7 @@ namespace TormeTo.Services.CompositeService
                                                                Serial = ct.Serial,
                                                                SiteId = ct.SiteId,
                                                                CompanyId = ct.CompanyId,
+                                                               CompanyReferenceCode = ct.CompanyReferenceCode,
                                                                FFCameraId = ct.FFCameraId,
                                                                ReportDateTime = ct.ReportDateTime,
                                                                FirstDayOfWeek = ct.FirstDayOfWeek,
