@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using TormeTo.Databases;
 using TormeTo.Helper;
@@ -71,6 +72,33 @@ namespace TormeTo.Composite.Tests
                 Assert.Equal(40, january.ValueIn);
                 Assert.Equal(200, january.OutsideTraffic);
                 Assert.Equal(20.0, january.TurnInRate, 6);
+            }
+        }
+
+        [Fact]
+        public void ACameraIsRankedAmongTheCamerasOfItsCompany()
+        {
+            var day = new DateTime(2024, 5, 6);
+            var ids = new List<long>();
+            using (var ctx = new TormeToContext())
+            {
+                foreach (var valueIn in new[] { 30, 60, 12 })
+                {
+                    var camera = new FFCamera { Serial = "RK-" + valueIn, CameraName = "Door " + valueIn, CompanyCode = "RK01", BranchId = 9200, DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                    ctx.ffCamera.Add(camera);
+                    ctx.SaveChanges();
+                    ids.Add(camera.ID);
+                    ctx.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = 9200, CompanyId = 1, Date = Utility.ConvertToTimestamp(day), ValueIn = valueIn, ValueOut = valueIn, OutsideTraffic = 120 });
+                }
+                ctx.SaveChanges();
+            }
+
+            using (var db = new DatabaseFactory())
+            {
+                var ranking = Service(db).GetWeeklyStandardTableRankingByCam(ids[0], day, day);
+
+                Assert.Equal(new[] { 2, 3 }, new[] { ranking.ranking, ranking.totalBranch });
+                Assert.Equal(new[] { 25f, 50f, 10f }, new[] { ranking.thisStore, ranking.highest, ranking.lowest });
             }
         }
     }

@@ -10,15 +10,14 @@ namespace TormeTo.Services.CompositeService
     public partial class FFCompositeService : IFFCompositeService
     {
         /// <summary>
-        /// Rate for one camera's period ranked against every group GetCounting returns for that
-        /// camera list. With only this camera's id passed in, the ranking spans a single entry.
+        /// Rate for one camera's period ranked against every camera of its company that has data in
+        /// the period.
         /// </summary>
         public StoreFrontConvertionDataRanking GetWeeklyStandardTableRankingByCam(long cameraId,
             System.DateTime startDate, System.DateTime endDate)
         {
             StoreFrontConvertionDataRanking ret = new StoreFrontConvertionDataRanking();
-            List<long> cameraIds = new List<long>();
-            cameraIds.Add(cameraId);
+            List<long> cameraIds = ffCameraService.GetAllCameras(ffCameraService.GetCameraById(cameraId)?.CompanyCode, null).Select(s => s.ID).ToList();
             var q = ffReportSummaryDailyService.GetCounting(cameraIds, startDate, endDate);
             // Turn-in rate is 100 * sum(ValueIn) / sum(OutsideTraffic) over the whole period, e.g.
             // 30 in over 120 passers-by gives 25. It is 0 when there was no outside traffic, so
