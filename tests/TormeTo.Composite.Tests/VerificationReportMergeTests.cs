@@ -116,7 +116,9 @@ namespace TormeTo.Composite.Tests
                 new List<SummaryDailyVM> { day(cameraIds[0], 2, 100), day(cameraIds[1], 2, 30), day(cameraIds[0], 1, 20), day(cameraIds[1], 1, 5) }, updated);
 
             Assert.Equal(counters, updated);
-            var reports = counters[0].VerificationStudyReportVM.OrderBy(r => r.FFCameraId).ToList();
+            // Each counter holds its own report alone.
+            var reports = counters.Select(c => Assert.Single(c.VerificationStudyReportVM)).ToList();
+            Assert.Equal(cameraIds, reports.Select(r => r.FFCameraId));
             Assert.Equal(new[] { 120, 2, 35, 2 }, new[] { reports[0].SampleSizeIn, reports[0].RunInDays, reports[1].SampleSizeIn, reports[1].RunInDays });
         }
 

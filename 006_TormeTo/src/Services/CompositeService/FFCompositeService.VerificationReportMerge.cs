@@ -268,7 +268,7 @@ namespace TormeTo.Services.CompositeService
                 {
                     if (updatedCameraIDs.Contains(c.ID))
                     {
-                        c.VerificationStudyReportVM = CounterVerificationReportList;
+                        c.VerificationStudyReportVM = CounterVerificationReportList.Where(w => w.FFCameraId == c.ID).ToList();
 
                         updateResult.Add(c);
                     }
