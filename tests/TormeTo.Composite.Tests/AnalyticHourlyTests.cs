@@ -165,5 +165,53 @@ namespace TormeTo.Composite.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AnOpeningHourBatchOfQuarterHourCountsIsStoredWithItsCounts()
+        {
+            f.CreateTables("FFBranches", "FFCameraCountingValues");
+            var monday = new DateTime(2024, 3, 4);
+            long cameraId;
+            using (var db = new TormeToContext())
+            {
+                var camera = Dated(new FFCamera { Serial = "0000000000007101", CameraName = "Door Q", BranchId = 71 });
+                db.ffCamera.Add(camera);
+                db.SaveChanges();
+                cameraId = camera.ID;
+            }
+
+            using (var db = new DatabaseFactory())
+            {
+                var uow = new UnitOfWork(db);
+                var cameras = new FFCameraRepository(db);
+                var given = new Dictionary<Type, object>
+                {
+                    { typeof(IFFCameraService), new FFCameraService(cameras, uow) },
+                    { typeof(IFFBranchService), new FFBranchService(new FFBranchRepository(db), uow) },
+                    { typeof(IFFCameraCountingValueService), new FFCameraCountingValueService(new FFCameraCountingValueRepository(db), uow) },
+                    { typeof(IFFCameraHourlyValueService), new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(db), cameras, uow, null, null, null, null, null, null, null, null) },
+                };
+                var ctor = typeof(FFCompositeService).GetConstructors().Single();
+                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+
+                // the quarter hours 10:15 to 11:00, whose sums close the 10:00 hour
+                var batch = new FFCountingValueViewModel
+                {
+                    cameraData = new CameraData(),
+                    data = new[] { 15, 30, 45, 60 }.Select((m, i) => new CountingValue { timestamp = Utility.ConvertToTimestamp(monday.AddHours(10).AddMinutes(m)), inCount = 5 + i, outCount = 4 + i }).ToList()
+                };
+
+                // Mono's SqlClient throws on leaving the TransactionScope once the commit is sent.
+                try { Assert.Equal(0, service.InsertCountingPi(batch, "0000000000007101")); }
+                catch (Exception e) when (e.InnerException is ObjectDisposedException) { }
+            }
+
+            using (var db = new TormeToContext())
+            {
+                Assert.Equal(5 + 6 + 7 + 8, db.ffCameraCountingValue.Where(w => w.CameraId == cameraId).Sum(w => w.ValueIn));
+                var hour = db.ffCameraHourlyValue.Single(w => w.CameraId == cameraId);
+                Assert.Equal(new[] { 26, 22 }, new[] { hour.ValueIn, hour.ValueOut });
+            }
+        }
     }
 }

@@ -162,9 +162,9 @@ namespace TormeTo.Services.CompositeService
                         FFCameraCountingValue value = new FFCameraCountingValue();
                         value.CameraId = camera.ID;
 
-                        // On day-off and closed slots, a new row gets zero counts. An existing row
-                        // is changed only inside opening hours, where it takes the camera's
-                        // counts.
+                        // On day-off and closed slots, a new row gets zero counts. Inside opening
+                        // hours a new row takes the camera's counts, and an existing row is changed
+                        // to them.
                         if (isSpecialDayOff || isDayOff)
                         {
                             value.ValueIn = 0;
@@ -172,6 +172,8 @@ namespace TormeTo.Services.CompositeService
                         }
                         else if (isSpecialOperating || isOpenOperating)
                         {
+                            value.ValueIn = item.inCount;
+                            value.ValueOut = item.outCount;
                             if (exist != null)
                             {
                                 exist.ValueIn = item.inCount;
