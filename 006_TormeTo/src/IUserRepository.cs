@@ -20,10 +20,11 @@ public interface IUserRepository
     IEnumerable<testmodel> test(string userName);
 
     /// <summary>
-    /// With no argument this covers every company; the overload below narrows the result to one
-    /// company code.
+    /// With no argument this covers every company; the overloads below narrow the result to one
+    /// company code or company ID.
     /// </summary>
     IEnumerable<User> GetAllFFUser();
     IEnumerable<User> GetAllFFUser(string companyCode);
+    IEnumerable<User> GetAllFFUser(long companyId);
     IEnumerable<User> GetMany(Expression<System.Func<User, bool>> where);
 }

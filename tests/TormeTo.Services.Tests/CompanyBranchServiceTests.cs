@@ -52,5 +52,23 @@ namespace TormeTo.Services.Tests
                 Assert.Equal("B1", branches.GetBranchbyBranchCodeandCompanyID("B1", companyId).BranchCode);
             }
         }
+
+        [Fact]
+        public void UsersOfACompanyIdAreThatCompanysUsersOnly()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var users = new UserService(new UserRepository(factory), unitOfWork);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                foreach (var code in new[] { "USERSA", "USERSB" })
+                {
+                    users.CreateUser(new User { UserName = code.ToLower(), Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Owner", Email = "owner@localhost", CompanyCode = code, UserRole = "admin" });
+                    companies.CreateCompany(new Company { CompanyCode = code, CompanyName = code, FensaTix = true, UpdatedDateTime = DateTime.UtcNow });
+                }
+
+                Assert.Equal(new[] { "usersa" }, users.GetAllFFUsers(companies.GetCompany("USERSA").ID).Select(u => u.UserName));
+            }
+        }
     }
 }

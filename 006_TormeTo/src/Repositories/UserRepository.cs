@@ -46,6 +46,14 @@ namespace TormeTo.Repositories
             return this.dbset.Where(w => companyCodes.Contains(w.CompanyCode) && w.IsDeleted == false);
         }
 
+        public IEnumerable<User> GetAllFFUser(long companyId)
+        {
+            var companyCodes = this.DataContext.company.Where(w => w.FensaTix == true && w.ID == companyId)
+                .Select(m => m.CompanyCode);
+
+            return this.dbset.Where(w => companyCodes.Contains(w.CompanyCode) && w.IsDeleted == false);
+        }
+
         /// <summary>
         /// Hides the base GetMany so that soft-deleted users are always filtered out after the
         /// caller's predicate.

@@ -116,7 +116,7 @@ namespace TormeTo.Services.SingularService
         }
         public IEnumerable<User> GetAllFFUsers(long companyId)
         {
-            return userRepository.GetAllFFUser();
+            return userRepository.GetAllFFUser(companyId);
         }
 
         public IEnumerable<User> GetAllFFUsers(string companyCode)
