@@ -665,5 +665,17 @@ namespace TormeTo.Controllers.Tests
                 Assert.False(new TormeTo.Databases.TormeToContext().AutoExportSettings.Any(s => s.CompanyId == company.ID));
             }
         }
+
+        [Fact]
+        public void Failed_delete_of_an_import_setting_answers_a_code_other_than_OK()
+        {
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+
+            var status = (TormeTo.Enums.Status)container.GetInstance<FensaTixController>().DeleteAutoImportSetting(-1).Data;
+
+            Assert.Equal("Delete Failed", status.Message);
+            Assert.NotEqual(TormeTo.Enums.Status.OK.Code, status.Code);
+        }
 }
 }

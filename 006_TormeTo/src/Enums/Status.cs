@@ -42,9 +42,7 @@ namespace TormeTo.Enums
 
 
         /// <summary>
-        /// Codes are sent to clients, so existing values must not change. The leading zeros in
-        /// 00000 are ignored, making Delete_Failed share code 0 with OK; check the instance rather
-        /// than the code to tell them apart.
+        /// Codes are sent to clients, so existing values must not change.
         /// </summary>
         static public readonly Status
             //Generic Status
@@ -111,7 +109,7 @@ namespace TormeTo.Enums
             UpdateProjectTrackerFailed = new Status(60011, "Update project tracker failed"),
             DeleteProjectTrackerFailed = new Status(60012, "Delete project tracker failed"),
 
-            Delete_Failed = new Status(00000, "Delete Failed");
+            Delete_Failed = new Status(10003, "Delete Failed");
 
     }
 
