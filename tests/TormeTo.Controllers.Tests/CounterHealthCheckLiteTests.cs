@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Security.Principal;
 using System.Web;
+using System.Web.Mvc;
+using Newtonsoft.Json.Linq;
 using TormeTo.Databases;
 using TormeTo.Models;
 using TormeTo.Services.CompositeService;
@@ -43,6 +45,24 @@ namespace TormeTo.Controllers.Tests
             var checks = container.GetInstance<IFFCompositeService>().GetCameraHealthChecksLite();
 
             Assert.Equal(code, Assert.Single(checks).Camera.Serial);
+        }
+
+        [Fact]
+        public void Counter_list_answers_each_counter_with_its_branch_and_company_as_json()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            string guid = "CL" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var context = container.GetInstance<TormeToContext>();
+            context.CounterHealthCheck.Add(new CounterHealthCheck { ServerGUID = guid, CompanyID = 5, BranchID = 6, Serial = guid });
+            context.AllServerBranch.Add(new AllServerBranch { ServerGUID = guid, CompanyID = 5, BranchID = 6, BranchName = "Quay St" });
+            context.AllServerCompany.Add(new AllServerCompany { ServerGUID = guid, CompanyID = 5, CompanyName = "Quay Co" });
+            context.SaveChanges();
+
+            object result = container.GetInstance<SampleController>().GetCounterList();
+
+            var row = Assert.Single(JArray.FromObject(Assert.IsType<JsonResult>(result).Data), r => (string)r["chc"]["Serial"] == guid);
+            Assert.Equal(new[] { "Quay St", "Quay Co" }, new[] { (string)row["asb"]["BranchName"], (string)row["asc"]["CompanyName"] });
         }
     }
 }

@@ -60,7 +60,7 @@ namespace TormeTo.Controllers
         }
 
         [HttpGet]
-        public IEnumerable<object> GetCounterList()
+        public JsonResult GetCounterList()
         {
             var listCounter = 
                 from chc in _rccpContext.CounterHealthCheck
@@ -74,7 +74,7 @@ namespace TormeTo.Controllers
                     asc
 
                 };
-            return listCounter.AsEnumerable();
+            return listCounter.AsEnumerable().ToJsonResult();
         }
     }
 }
