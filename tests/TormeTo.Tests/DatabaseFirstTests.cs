@@ -46,5 +46,37 @@ namespace TormeTo.Tests
                 server.Stop();
             }
         }
+
+        [Fact]
+        public void LatestSupportPlanOfServerAndCompanyIsReturned()
+        {
+            var server = StandInServer.Start(14337);
+            try
+            {
+                using (var c = new SqlConnection("Data Source=127.0.0.1,14337;Initial Catalog=TormeToCoreResellerPortal;User ID=sa;Password=x;Pooling=false"))
+                {
+                    c.Open();
+                    try
+                    {
+                        new SqlCommand("CREATE TABLE [dbo].[SupportPlans] ([ID] [bigint] NOT NULL IDENTITY, [ServerGuid] [nvarchar](max), [CompanyId] [bigint], [SupportContractTypeId] [bigint], [SupportContractMonthlyRate] [decimal](18, 2), [ExtendedWarrantyYearCount] [bigint], [ExtendedWarrantyMonthlyRate] [decimal](18, 2), [OriginalWarrantyYearCount] [bigint], [CompanyCurrency] [nvarchar](max), [IsSupportPlanActive] [bit], [FreeSupportPlanYearCount] [int] NOT NULL, CONSTRAINT [PK_dbo.SupportPlans] PRIMARY KEY ([ID]))", c).ExecuteNonQuery();
+                    }
+                    catch (SqlException)
+                    {
+                        new SqlCommand("DELETE FROM [dbo].[SupportPlans]", c).ExecuteNonQuery();
+                    }
+                    new SqlCommand("INSERT INTO [dbo].[SupportPlans] (ServerGuid, CompanyId, SupportContractMonthlyRate, CompanyCurrency, IsSupportPlanActive, FreeSupportPlanYearCount) VALUES ('s1', 7, 10.00, 'SGD', 0, 1)", c).ExecuteNonQuery();
+                    new SqlCommand("INSERT INTO [dbo].[SupportPlans] (ServerGuid, CompanyId, SupportContractMonthlyRate, CompanyCurrency, IsSupportPlanActive, FreeSupportPlanYearCount) VALUES ('s1', 7, 25.00, 'SGD', 1, 2)", c).ExecuteNonQuery();
+                }
+
+                var response = TormeTo.Services.SingularService.SupportPlanServices.GetCompanySupportPlan("s1", 7);
+
+                Assert.True(response.IsSuccessful);
+                Assert.Equal(25.00m, ((SupportPlan)response.data).SupportContractMonthlyRate);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
     }
 }

@@ -30,9 +30,7 @@ namespace TormeTo.Services.SingularService
                 
                 using (var db = new ResellerPortalEntities())
                 {
-                    // The first matching row is taken without ordering, so with several plans per
-                    // server and company the "latest" one is not guaranteed.
-                    result = db.SupportPlans.Where(w => w.ServerGuid == serverGuid && w.CompanyId == companyId).FirstOrDefault();                    
+                    result = db.SupportPlans.Where(w => w.ServerGuid == serverGuid && w.CompanyId == companyId).OrderByDescending(o => o.ID).FirstOrDefault();                    
                 }
 
                 response.data = result;
