@@ -70,5 +70,21 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(new[] { "usersa" }, users.GetAllFFUsers(companies.GetCompany("USERSA").ID).Select(u => u.UserName));
             }
         }
+
+        [Fact]
+        public void PageAccessOfAUserListsItsPageNumbers()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var user = new User { UserName = "pages", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Pages", Email = "pages@localhost", CompanyCode = "PAGESCO", UserRole = "user" };
+                new UserService(new UserRepository(factory), unitOfWork).CreateUser(user);
+                var access = new FFPageAccessService(new FFPageAccessRepository(factory), unitOfWork);
+                access.CreatePage(new FFPageAccess { UserId = user.ID, Page = 3, DefaultUserAccess = true });
+                access.CreatePage(new FFPageAccess { UserId = user.ID, Page = 7, DefaultUserAccess = true });
+
+                Assert.Equal(new[] { 3, 7 }, access.GetPageAccessByUserId(user.ID).OrderBy(p => p));
+            }
+        }
     }
 }

@@ -109,12 +109,11 @@ namespace TormeTo.Services.SingularService
         }
 
         /// <summary>
-        /// Returns one entry per access row for the user, each holding 0, so the count of the list
-        /// matches that user's row count.
+        /// Returns the page number of each access row for the user.
         /// </summary>
         public List<int> GetPageAccessByUserId(long userId)
         {
-            return ffPageAccessRepository.GetMany(w=>w.UserId == userId).Select(x=> 0).ToList();
+            return ffPageAccessRepository.GetMany(w=>w.UserId == userId).Select(x=> x.Page).ToList();
         }
 
     }
