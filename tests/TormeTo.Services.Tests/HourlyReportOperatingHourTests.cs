@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using TormeTo.Infrastructure;
 using TormeTo.Repositories;
 using TormeTo.Services.SingularService;
+using TormeTo.Services.SpecificService;
 using TormeTo.ViewModel;
 using Xunit;
 
@@ -38,6 +39,31 @@ namespace TormeTo.Services.Tests
 
                 var branch = service.GetDataInOperatingHour(OneHour());
                 Assert.Equal(25.0, Assert.Single(branch).TurnInRate);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The hourly rows of a counter's data patch (DataManipulationService.InitCameraPatchData) on
+    /// the SQL Server stand-in, for hours with no stored row.
+    /// </summary>
+    [Collection("stand-ins on fixed ports")]
+    public class HourlyPatchRowsTests
+    {
+        [Fact]
+        public void HoursWithoutARowAreFilledForTheCounter()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var hourly = new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(factory), null, new UnitOfWork(factory), null, null, null, null, null, null, null, null);
+                var service = new DataManipulationService(null, null, hourly, null, null, null, null, null, null);
+
+                var rows = service.InitCameraPatchData(new FFCameraPatchVM { CameraId = 515151, BranchId = 6161, DataLevel = "counter-level", MetricsLevel = "hourly",
+                    StartDate = new DateTime(2024, 3, 12, 9, 0, 0), EndDate = new DateTime(2024, 3, 12, 11, 0, 0) });
+
+                Assert.Equal(3, rows.Count);
+                Assert.All(rows, r => Assert.Equal(515151, r.CameraId));
+                Assert.All(rows, r => Assert.Equal(6161, r.BranchId));
             }
         }
     }

@@ -180,7 +180,7 @@ namespace TormeTo.Services.SpecificService
 
             BaseData.ForEach(x => {
                 if (!ExistDates.Contains(x))
-                    datasToPreview.Add(new FFCameraPatchData() { dateTimeString = x.ToString(dateTimeFormat), ValueIn = 0, ValueOut = 0, ValueDateTime = x, OutsideTraffic = 0 });
+                    datasToPreview.Add(new FFCameraPatchData() { dateTimeString = x.ToString(dateTimeFormat), ValueIn = 0, ValueOut = 0, ValueDateTime = x, OutsideTraffic = 0, CameraId = PreviewDataConfig.CameraId, BranchId = PreviewDataConfig.BranchId });
             });
             
             // Rows are returned in time order, whether they were stored or filled in.
