@@ -293,10 +293,10 @@ namespace TormeTo.Services.SpecificService
         public DateTime AssignDate(DateTime dateTime, List<FFBranchOperatingHourViewModel> operatingHours, List<FFBranchOperatingHourViewModel> specialHours)
         {
             List<FFBranchOperatingHourViewModel> specialDates = GetSpecificDateBranchOperatingHour(dateTime, operatingHours, specialHours, false);
-            // Throws if no entry is found for the date. Callers therefore need at least one weekly
-            // or special entry covering it. The business date is the date of the matched period's
-            // start, so an overnight period's early hours keep the previous day.
-            return specialDates.FirstOrDefault().StartTime.Date;
+            // With no entry for the date, the value keeps its own calendar date. The business date
+            // is the date of the matched period's start, so an overnight period's early hours keep
+            // the previous day.
+            return specialDates.FirstOrDefault()?.StartTime.Date ?? dateTime.Date;
         }
 
         /// <summary>
