@@ -17,7 +17,8 @@ namespace TormeTo.Controllers.Tests
     /// <summary>
     /// FensaTixController.GetCompanySalesConversionReport (.106) as the application's container makes it:
     /// a store's footfall and till transactions of a day stand on that day of the daily chart,
-    /// and the weekday hour chart keeps the branches' opening hours when some hours have no counts.
+    /// and the weekday hour chart keeps the branches' opening hours when some hours have no counts;
+    /// and FFEPosTransactionDataService's daily sales summary of the branches a role sees.
     /// </summary>
     [Collection("sql stand-in")]
     public class CompanySalesConversionReportTests
@@ -77,6 +78,35 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(7 * 24, hourly.categories.Count);
             Assert.Equal(hourly.categories.Count, ((SeriesVM<double>)hourly.series[1]).data.Count);
             Assert.Equal(24, charts[8].categories.Count); // weekday hours, no opening hours set
+        }
+
+        [Fact]
+        public void Daily_sales_summary_lists_the_tills_of_a_superadmins_a_users_and_a_resellers_region()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            if (MvcApplication.container == null) Bootstrapper.Initialise();
+            var at = new DateTime(2024, 1, 1);
+            var day = new DateTime(2024, 3, 12);
+            string code = "SD" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Till Co", UserName = "sd-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("sd-" + code);
+            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = "T1", BranchName = "Till St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            var context = MvcApplication.container.GetInstance<TormeToContext>();
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "T1", Timestamp = Utility.ConvertToTimestamp(day.AddHours(10)), TransactionCount = 30, SalesAmount = 450 });
+            context.ffUserAccess.Add(new FFUserAccess { UserId = user.ID, BranchId = branchId });
+            context.SaveChanges();
+
+            foreach (var role in new[] { "superadmin", "user", "reseller" })
+            {
+                HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(user.UserName + "|Till|" + code + "|owner@localhost|" + role), new string[0]);
+                var days = MvcApplication.container.GetInstance<IFFEPosTransactionDataService>()
+                    .GetCompanySalesConversionSummaryDaily(code, day, day.AddDays(1), role == "reseller", new List<long> { branchId });
+
+                Assert.Equal(30, Assert.Single(days, d => d.BranchId == branchId).TransactionCount);
+            }
         }
     }
 }

@@ -1204,6 +1204,7 @@ namespace TormeTo.Services.SingularService
                 cameras = ffCameraRepository.GetMany(w => w.CompanyCode != "New" && w.BranchId > 0).ToList();
                 branches = ffBranchRepository.GetAll().ToList();
                 branchIds = cameras.Select(c => c.ID).ToList();
+                BranchIDs = branches.Select(b => b.ID).ToList();
             }
             else if (MyHelper.Role == "reseller")
             {
@@ -1211,6 +1212,8 @@ namespace TormeTo.Services.SingularService
                 {
                     cameras = ffCameraRepository.GetMany(w => w.ResellerCompanyCode == company.CompanyCode).ToList();
                     branchIds = cameras.Select(c => c.ID).ToList();
+                    branches = ffBranchRepository.GetMany(w => siteInRegionList.Contains(w.ID)).ToList();
+                    BranchIDs = siteInRegionList;
                 }
                 else
                 {
@@ -1239,6 +1242,9 @@ namespace TormeTo.Services.SingularService
                 branchIds.Add(662);
                 branchIds.Add(663);
                 branchIds.Add(664);
+                var demoBranchIds = ffCameraRepository.GetMany(w => branchIds.Contains(w.ID)).Select(c => c.BranchId).ToList();
+                branches = ffBranchRepository.GetMany(w => demoBranchIds.Contains(w.ID)).ToList();
+                BranchIDs = branches.Select(b => b.ID).ToList();
             }
             else if (MyHelper.Role == "user")           
             {
@@ -1254,6 +1260,8 @@ namespace TormeTo.Services.SingularService
                         branchIds.Add(cam.ID);
                     }
                 }
+                BranchIDs = users.Select(u => u.BranchId).ToList();
+                branches = ffBranchRepository.GetMany(w => BranchIDs.Contains(w.ID)).ToList();
             }
             else
             {
@@ -1289,15 +1297,13 @@ namespace TormeTo.Services.SingularService
             var endTimestamp = Utility.ConvertToTimestamp(endDate.Date);
 
             // The query is filtered by BranchIDs, which holds branch ids. branchIds holds camera
-            // ids and is not passed on. For the demo and user roles BranchIDs is never filled, so
-            // the query gets an empty list.
+            // ids and is not passed on.
             var data = ffEposTransactionDataRepository.GetCompanySalesData(BranchIDs, startTimestamp, endTimestamp);
             List<SummaryDailyVM> sdvm = new List<SummaryDailyVM>();
 
             // Each transaction row is paired with its branch by BranchId, so a row whose branch is
             // not in the branches list is left out of the summary. For the superadmin role,
-            // branches is every branch; for the reseller role with getRegional set, branches stays
-            // empty and so nothing is returned.
+            // branches is every branch.
             foreach (var item in data.Join(branches, c => c.BranchId, b => b.ID, (c, b) => new { c, b }))
             {
                 var temp = new SummaryDailyVM();
