@@ -26,6 +26,7 @@ namespace TormeTo.Services.SingularService
         public VerificationTrackerViewModel GetVerificationTrackerList(ref int TotalCounterCount, ref int TotalPageNumberCount, GetVerificationListParamObject VerificationTrackerParam = null)
         {
             VerificationTrackerViewModel CounterHealthCheckListVM = new VerificationTrackerViewModel();
+            VerificationTrackerParam = VerificationTrackerParam ?? new GetVerificationListParamObject();
             try
             {
                 // Storage and memory warnings only fire for heartbeats after this moment, so
