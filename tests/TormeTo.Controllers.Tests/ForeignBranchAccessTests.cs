@@ -201,5 +201,27 @@ namespace TormeTo.Controllers.Tests
             Assert.Null(floors.GetFFBranchFloor(w => w.ID == ownFloor));
             Assert.NotNull(floors.GetFFBranchFloor(w => w.ID == otherFloor));
         }
+
+        [Fact]
+        public void Deleting_an_import_setting_keeps_another_company_s_import_logs()
+        {
+            var own = Company("Dock St", "Door");
+            var other = Company("Pier St", "Till");
+            var companies = MvcApplication.container.GetInstance<ICompanyService>();
+            var settings = MvcApplication.container.GetInstance<IAutoImportSettingService>();
+            var logs = MvcApplication.container.GetInstance<IAutoImportLogService>();
+            long ownId = companies.GetCompany(own.Item1).ID, otherId = companies.GetCompany(other.Item1).ID;
+            var at = new DateTime(2024, 1, 1);
+            foreach (var id in new[] { ownId, otherId })
+            {
+                settings.CreateAutoImportSetting(new AutoImportSetting { CompanyId = id, dataType = "Sales", frequency = "Daily", ImportedDateTime = at, ImportDateTime = at });
+                logs.CreateAutoImportLog(new AutoImportLog { CompanyId = id, dataType = "Sales", frequency = "Daily", ImportedDateTime = at, status = "Done", ImportLogsLocation = "none.txt" });
+            }
+
+            SignedIn(own.Item1).DeleteAutoImportSetting(settings.GetAutoImportSetting(w => w.CompanyId == ownId).ID);
+
+            Assert.Empty(logs.GetMultipleAutoImportLog(w => w.CompanyId == ownId));
+            Assert.Single(logs.GetMultipleAutoImportLog(w => w.CompanyId == otherId));
+        }
     }
 }

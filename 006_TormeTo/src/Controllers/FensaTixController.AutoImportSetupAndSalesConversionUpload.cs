@@ -360,7 +360,7 @@ namespace TormeTo.Controllers
             try
             {
                 var autoImportSettingData = AutoImportSettingService.GetAutoImportSetting(w => w.ID == id);
-                var autoImportLogData = AutoImportLogService.GetMultipleAutoImportLog(w => w.dataType == autoImportSettingData.dataType && w.frequency == autoImportSettingData.frequency).ToList();
+                var autoImportLogData = AutoImportLogService.GetMultipleAutoImportLog(w => w.CompanyId == autoImportSettingData.CompanyId && w.dataType == autoImportSettingData.dataType && w.frequency == autoImportSettingData.frequency).ToList();
 
                 ISchedulerFactory schedFact = new StdSchedulerFactory();
 
