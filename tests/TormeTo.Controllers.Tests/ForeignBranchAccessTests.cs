@@ -223,5 +223,43 @@ namespace TormeTo.Controllers.Tests
             Assert.Empty(logs.GetMultipleAutoImportLog(w => w.CompanyId == ownId));
             Assert.Single(logs.GetMultipleAutoImportLog(w => w.CompanyId == otherId));
         }
+
+        /// <summary>A second branch of the company <paramref name="code"/> with one counter; returns (branch id, counter id).</summary>
+        private static Tuple<long, long> SecondBranch(string code, string branchName)
+        {
+            var at = new DateTime(2024, 1, 1);
+            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
+            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code + "2", BranchName = branchName, CompanyId = company.ID, UserId = company.UserId.Value, UpdatedDateTime = at });
+            var context = MvcApplication.container.GetInstance<TormeTo.Databases.TormeToContext>();
+            var camera = new FFCamera { BranchId = branchId, BranchName = branchName, CameraName = "Door", Serial = code + "2", CompanyCode = code, DateUpdated = at, UpdatedDateTime = at };
+            context.ffCamera.Add(camera);
+            context.SaveChanges();
+            return Tuple.Create(branchId, camera.ID);
+        }
+
+        [Fact]
+        public void Dwell_time_of_all_branches_averages_the_branches_of_each_day()
+        {
+            var own = Company("Park St", "Door");
+            var second = SecondBranch(own.Item1, "Lake St");
+            long companyId = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(own.Item1).ID;
+            long day = TormeTo.Helper.Utility.ConvertToTimestamp(new DateTime(2024, 3, 10));
+            var context = MvcApplication.container.GetInstance<TormeTo.Databases.TormeToContext>();
+            context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = own.Item3, BranchId = own.Item2, CompanyId = companyId, Date = day, ValueIn = 100, OutsideTraffic = 10, FifteenMinWifiCount = 50, ThirteenMinWifiCount = 30, OverWifiCount = 20, AverageDwellTime = 600 });
+            context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = second.Item2, BranchId = second.Item1, CompanyId = companyId, Date = day, ValueIn = 200, OutsideTraffic = 10, FifteenMinWifiCount = 10, ThirteenMinWifiCount = 30, OverWifiCount = 60, AverageDwellTime = 1200 });
+            context.SaveChanges();
+            AutoMapper.Mapper.Reset(); // as Application_Start sets it up
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false;
+                cfg.CreateMap<IEnumerable<FFUserAccess>, UserAccessVM>().ConvertUsing(a => new UserAccessVM { branchIds = a.Select(s => s.BranchId).ToList(), branchCodes = a.Select(s => s.Branch.BranchCode).ToList() }); });
+
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fensatix", "csv")); // the CSV and sheet go under the web root (the test's base folder here)
+
+            var row = ((DwellTimeViewModel)SignedIn(own.Item1).DwellTimeDataNew("10/3/2024", "10/3/2024", -1).Data).Countings.Single();
+
+            Assert.Equal(15, row.AverageDwellTime, 3);
+            Assert.Equal(30, row.Between15Till30mins);
+            Assert.Equal(40, row.LargerThan30mins);
+            Assert.Equal(30, row.LessThan15mins);
+        }
     }
 }

@@ -61,11 +61,11 @@ namespace TormeTo.Controllers
 
                 for (int i = 0; i < model.Countings.Count; i++)
                 {
+                    var tot = 1;
+
                     for (int j = 0; j < model.Countings.Count; j++)
                     {
-                        var tot = 0;
-
-                        if (model.Countings[i].Date == model.Countings[j].Date)
+                        if (i != j && model.Countings[i].Date == model.Countings[j].Date)
                         {
                             model.Countings[i].Between15Till30mins = model.Countings[i].Between15Till30mins + model.Countings[j].Between15Till30mins;
                             model.Countings[i].AverageDwellTime = model.Countings[i].AverageDwellTime + model.Countings[j].AverageDwellTime;
@@ -74,14 +74,14 @@ namespace TormeTo.Controllers
 
                             tot++;
                         }
+                    }
 
-                        if (tot > 0)
-                        {
-                            model.Countings[i].Between15Till30mins = model.Countings[i].Between15Till30mins / tot;
-                            model.Countings[i].AverageDwellTime = model.Countings[i].AverageDwellTime / tot;
-                            model.Countings[i].LessThan15mins = model.Countings[i].LessThan15mins / tot;
-                            model.Countings[i].LargerThan30mins = model.Countings[i].LargerThan30mins / tot;
-                        }
+                    if (tot > 0)
+                    {
+                        model.Countings[i].Between15Till30mins = model.Countings[i].Between15Till30mins / tot;
+                        model.Countings[i].AverageDwellTime = model.Countings[i].AverageDwellTime / tot;
+                        model.Countings[i].LessThan15mins = model.Countings[i].LessThan15mins / tot;
+                        model.Countings[i].LargerThan30mins = model.Countings[i].LargerThan30mins / tot;
                     }
                 }
 
