@@ -261,5 +261,26 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(40, row.LargerThan30mins);
             Assert.Equal(30, row.LessThan15mins);
         }
+
+        [Fact]
+        public void Product_sales_conversion_of_a_region_covers_the_counters_of_its_sites()
+        {
+            var own = Company("Bay St", "Door");
+            var second = SecondBranch(own.Item1, "Cove St");
+            MvcApplication.container.GetInstance<ICompanySettingService>().CreateCompanySetting(new CompanySetting
+                { CompanyId = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(own.Item1).ID, DateFormat = "dateFirst", FinancialWeekDate = "01/01/2024", FirstDayOfWeek = "Monday" });
+            var context = MvcApplication.container.GetInstance<TormeTo.Databases.TormeToContext>();
+            foreach (var branchId in new[] { own.Item2, second.Item1 })
+            {
+                context.SiteTag.Add(new SiteTag { branchID = branchId, tagName = "Coast" + own.Item1 });
+                for (int day = 0; day < 7; day++)
+                    context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = day, StartTime = new DateTime(2024, 1, 1, 9, 0, 0), EndTime = new DateTime(2024, 1, 1, 18, 0, 0) });
+            }
+            context.SaveChanges();
+
+            var report = JObject.Parse(SignedIn(own.Item1).GetProductSalesConversion("10/03/2024", "10/03/2024", "Coast" + own.Item1, own.Item2).Content);
+
+            Assert.Equal(2, (int)report["numberOfCounter"]);
+        }
     }
 }

@@ -151,7 +151,7 @@ namespace TormeTo.Controllers
                     }
                 }
 
-                AllSelectedCamera = regionAllCameras.Select(w => w.ID).ToList();
+                FFCameraAll = regionAllCameras;
 
             }
             else if (branchId != 0 && branchId != -1)
@@ -163,7 +163,7 @@ namespace TormeTo.Controllers
             else // All Company camera
             {
                 selectedCameraName = "(" + companyService.GetCompany(MyHelper.CompanyCode).CompanyName + ")";
-                AllSelectedCamera = ffCompositeService.GetAllCameras(MyHelper.CompanyCode).Select(w => w.ID).ToList();
+                FFCameraAll = ffCompositeService.GetAllCameras(MyHelper.CompanyCode);
             }
 
             // Floors are always looked up by branchId, so a region or whole-company request, which
@@ -181,9 +181,6 @@ namespace TormeTo.Controllers
             oneCounterDisplay.CounterHourlyHeatmapData = new List<SiteCounterHourlyHeatmapData>();
 
             FFCameraAll = FFCameraAll.OrderBy(w => w.CameraName).ThenByDescending(w => w.IsZoneRep).ToList();
-            // This overwrites the camera IDs gathered for a region or the whole company with
-            // FFCameraAll. That list is filled only on the single-branch path, so the other paths
-            // end up with no cameras.
             AllSelectedCamera = FFCameraAll.Select(w => w.ID).ToList();
             foreach (var selectedCameraID in AllSelectedCamera)
             {
