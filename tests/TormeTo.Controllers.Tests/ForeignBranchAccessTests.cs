@@ -282,5 +282,17 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(2, (int)report["numberOfCounter"]);
         }
+
+        [Fact]
+        public void Create_report_answers_get_with_the_counter_s_page_and_post_with_the_paged_list()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var controller = (MvcApplication.container ?? Bootstrapper.Initialise()).GetInstance<FensaTixController>();
+            var descriptor = new System.Web.Mvc.Async.ReflectedAsyncControllerDescriptor(typeof(FensaTixController));
+            Func<string, ActionDescriptor> action = verb => descriptor.FindAction(new ControllerContext(new VerbContext(verb), new RouteData(), controller), "CreateReport");
+
+            Assert.Equal(typeof(string), ((ReflectedActionDescriptor)action("GET")).MethodInfo.GetParameters()[0].ParameterType);
+            Assert.Equal(typeof(int?), ((ReflectedActionDescriptor)action("POST")).MethodInfo.GetParameters()[0].ParameterType);
+        }
     }
 }

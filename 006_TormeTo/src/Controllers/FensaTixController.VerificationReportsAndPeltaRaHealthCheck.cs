@@ -44,7 +44,8 @@ namespace TormeTo.Controllers
             model.VideoSchedules = Mapper.Map<List<FFVideoScheduleCreateReportViewModel>>(ffCompositeService.CreateReport(cm.ID));
             return View(model);
         }
-        // GET: CreateReport
+        // POST: CreateReport
+        [HttpPost]
         public ActionResult CreateReport(int? page)
         {   
             List<FFVideoSchedule> ffVSList = new List<FFVideoSchedule>();
