@@ -12,6 +12,19 @@ namespace TormeTo.Tests
     /// </summary>
     public class DatabaseFirstTests
     {
+        /// <summary>Makes the SupportPlans table, or empties it when an earlier test made it.</summary>
+        static void EmptySupportPlans(SqlConnection c)
+        {
+            try
+            {
+                new SqlCommand("CREATE TABLE [dbo].[SupportPlans] ([ID] [bigint] NOT NULL IDENTITY, [ServerGuid] [nvarchar](max), [CompanyId] [bigint], [SupportContractTypeId] [bigint], [SupportContractMonthlyRate] [decimal](18, 2), [ExtendedWarrantyYearCount] [bigint], [ExtendedWarrantyMonthlyRate] [decimal](18, 2), [OriginalWarrantyYearCount] [bigint], [CompanyCurrency] [nvarchar](max), [IsSupportPlanActive] [bit], [FreeSupportPlanYearCount] [int] NOT NULL, CONSTRAINT [PK_dbo.SupportPlans] PRIMARY KEY ([ID]))", c).ExecuteNonQuery();
+            }
+            catch (SqlException)
+            {
+                new SqlCommand("DELETE FROM [dbo].[SupportPlans]", c).ExecuteNonQuery();
+            }
+        }
+
         [Fact]
         public void SupportPlanOfServerAndCompanyIsFound()
         {
@@ -21,14 +34,7 @@ namespace TormeTo.Tests
                 using (var c = new SqlConnection("Data Source=127.0.0.1,14337;Initial Catalog=TormeToCoreResellerPortal;User ID=sa;Password=x;Pooling=false"))
                 {
                     c.Open();
-                    try
-                    {
-                        new SqlCommand("CREATE TABLE [dbo].[SupportPlans] ([ID] [bigint] NOT NULL IDENTITY, [ServerGuid] [nvarchar](max), [CompanyId] [bigint], [SupportContractTypeId] [bigint], [SupportContractMonthlyRate] [decimal](18, 2), [ExtendedWarrantyYearCount] [bigint], [ExtendedWarrantyMonthlyRate] [decimal](18, 2), [OriginalWarrantyYearCount] [bigint], [CompanyCurrency] [nvarchar](max), [IsSupportPlanActive] [bit], [FreeSupportPlanYearCount] [int] NOT NULL, CONSTRAINT [PK_dbo.SupportPlans] PRIMARY KEY ([ID]))", c).ExecuteNonQuery();
-                    }
-                    catch (SqlException)
-                    {
-                        new SqlCommand("DELETE FROM [dbo].[SupportPlans]", c).ExecuteNonQuery();
-                    }
+                    EmptySupportPlans(c);
                     new SqlCommand("INSERT INTO [dbo].[SupportPlans] (ServerGuid, CompanyId, SupportContractMonthlyRate, CompanyCurrency, IsSupportPlanActive, FreeSupportPlanYearCount) VALUES ('s1', 7, 12.50, 'SGD', 1, 2), ('s1', 8, NULL, NULL, NULL, 0)", c).ExecuteNonQuery();
                 }
 
@@ -56,14 +62,7 @@ namespace TormeTo.Tests
                 using (var c = new SqlConnection("Data Source=127.0.0.1,14337;Initial Catalog=TormeToCoreResellerPortal;User ID=sa;Password=x;Pooling=false"))
                 {
                     c.Open();
-                    try
-                    {
-                        new SqlCommand("CREATE TABLE [dbo].[SupportPlans] ([ID] [bigint] NOT NULL IDENTITY, [ServerGuid] [nvarchar](max), [CompanyId] [bigint], [SupportContractTypeId] [bigint], [SupportContractMonthlyRate] [decimal](18, 2), [ExtendedWarrantyYearCount] [bigint], [ExtendedWarrantyMonthlyRate] [decimal](18, 2), [OriginalWarrantyYearCount] [bigint], [CompanyCurrency] [nvarchar](max), [IsSupportPlanActive] [bit], [FreeSupportPlanYearCount] [int] NOT NULL, CONSTRAINT [PK_dbo.SupportPlans] PRIMARY KEY ([ID]))", c).ExecuteNonQuery();
-                    }
-                    catch (SqlException)
-                    {
-                        new SqlCommand("DELETE FROM [dbo].[SupportPlans]", c).ExecuteNonQuery();
-                    }
+                    EmptySupportPlans(c);
                     new SqlCommand("INSERT INTO [dbo].[SupportPlans] (ServerGuid, CompanyId, SupportContractMonthlyRate, CompanyCurrency, IsSupportPlanActive, FreeSupportPlanYearCount) VALUES ('s1', 7, 10.00, 'SGD', 0, 1)", c).ExecuteNonQuery();
                     new SqlCommand("INSERT INTO [dbo].[SupportPlans] (ServerGuid, CompanyId, SupportContractMonthlyRate, CompanyCurrency, IsSupportPlanActive, FreeSupportPlanYearCount) VALUES ('s1', 7, 25.00, 'SGD', 1, 2)", c).ExecuteNonQuery();
                 }
