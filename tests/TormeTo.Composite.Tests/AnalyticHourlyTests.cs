@@ -72,8 +72,7 @@ namespace TormeTo.Composite.Tests
                     { typeof(IFFBranchOperatingHourService), new FFBranchOperatingHourService(new FFBranchOperatingHourRepository(db), null, uow) },
                     { typeof(IFFCameraHourlyValueService), new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(db), cameras, uow, null, null, null, null, null, null, null, null) },
                 };
-                var ctor = typeof(FFCompositeService).GetConstructors().Single();
-                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+                var service = ServerFixture.Composite(given);
 
                 var hours = service.AnalyticReportDataByHour(ids, monday, monday.AddDays(1));
 
@@ -141,8 +140,7 @@ namespace TormeTo.Composite.Tests
                     { typeof(IFFCameraMinuteValueService), new FFCameraMinuteValueService(new FFCameraMinuteValueRepository(db), uow) },
                     { typeof(IFFCameraHourlyValueService), new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(gone), new FFCameraRepository(gone), uow, null, null, null, null, null, null, null, null) },
                 };
-                var ctor = typeof(FFCompositeService).GetConstructors().Single();
-                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+                var service = ServerFixture.Composite(given);
                 System.Web.Mvc.DependencyResolver.SetResolver(t => t == typeof(IFFCameraService) ? cameras : null, t => new object[0]);
                 try
                 {
@@ -191,8 +189,7 @@ namespace TormeTo.Composite.Tests
                     { typeof(IFFCameraCountingValueService), new FFCameraCountingValueService(new FFCameraCountingValueRepository(db), uow) },
                     { typeof(IFFCameraHourlyValueService), new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(db), cameras, uow, null, null, null, null, null, null, null, null) },
                 };
-                var ctor = typeof(FFCompositeService).GetConstructors().Single();
-                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+                var service = ServerFixture.Composite(given);
 
                 // the quarter hours 10:15 to 11:00, whose sums close the 10:00 hour
                 var batch = new FFCountingValueViewModel

@@ -4,6 +4,7 @@ using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using TormeTo.Databases;
 using SqlServerStandIn;
@@ -51,6 +52,13 @@ namespace TormeTo.Composite.Tests
                     if (made.Add(t))
                         db.Database.ExecuteSqlCommand(Regex.Match(script, @"create table \[dbo\]\.\[" + t + @"\] \(.*?\);", RegexOptions.Singleline | RegexOptions.IgnoreCase).Value);
             }
+        }
+
+        /// <summary>FFCompositeService with the services and repositories given by their parameter type, null for the rest.</summary>
+        public static TormeTo.Services.CompositeService.FFCompositeService Composite(System.Collections.Generic.IDictionary<Type, object> given)
+        {
+            var ctor = typeof(TormeTo.Services.CompositeService.FFCompositeService).GetConstructors().Single();
+            return (TormeTo.Services.CompositeService.FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
         }
 
         public DbConnection CreateConnection(string nameOrConnectionString) =>

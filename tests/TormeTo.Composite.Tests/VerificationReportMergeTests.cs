@@ -125,8 +125,7 @@ namespace TormeTo.Composite.Tests
         static FFCompositeService CameraSettingService(IDatabaseFactory db)
         {
             var given = new Dictionary<Type, object> { { typeof(IFFCameraService), new FFCameraService(new FFCameraRepository(db), new UnitOfWork(db)) } };
-            var ctor = typeof(FFCompositeService).GetConstructors().Single();
-            return (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+            return ServerFixture.Composite(given);
         }
 
         [Fact]
@@ -170,10 +169,7 @@ namespace TormeTo.Composite.Tests
                 var settings = new CompanySettingService(new CompanySettingRepository(db), uow);
                 var daily = new FFReportSummaryDailyService(new FFReportSummaryDailyRepository(db), null, new FFCameraRepository(db),
                     null, null, null, null, null, null, null, null, null, uow);
-                var ctor = typeof(FFCompositeService).GetConstructors().Single();
-                var service = (FFCompositeService)ctor.Invoke(ctor.GetParameters()
-                    .Select(p => p.ParameterType == typeof(ICompanySettingService) ? settings
-                               : p.ParameterType == typeof(IFFReportSummaryDailyService) ? (object)daily : null).ToArray());
+                var service = ServerFixture.Composite(new Dictionary<Type, object> { { typeof(ICompanySettingService), settings }, { typeof(IFFReportSummaryDailyService), daily } });
 
                 var weekly = service.GetVerifiedCounterWeeklyData(
                     new List<FFVerificationStudyReportVM> { new FFVerificationStudyReportVM { FFCameraId = 4242, Serial = "00000000WEEK0001", CompanyId = companyId, CompanyReferenceCode = "M003", ReportDateTime = new DateTime(2024, 3, 4) } },

@@ -39,8 +39,7 @@ namespace TormeTo.Composite.Tests
                 { typeof(IFFVerificationStudyReportService), new FFVerificationStudyReportService(new FFVerificationStudyReportRepository(db), uow) },
                 { typeof(IFFVerificationStudyReportVideoService), new FFVerificationStudyReportVideoService(new FFVerificationStudyReportVideoRepository(db), uow) },
             };
-            var ctor = typeof(FFCompositeService).GetConstructors().Single();
-            return (FFCompositeService)ctor.Invoke(ctor.GetParameters().Select(p => given.TryGetValue(p.ParameterType, out var s) ? s : null).ToArray());
+            return ServerFixture.Composite(given);
         }
 
         /// <summary>Dates left at year 1 are out of SQL Server's datetime range.</summary>
