@@ -97,5 +97,45 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(50, answer.Data);
             }
         }
+
+        [Fact]
+        public void ConversionRateRowsThatFailComeBackAsMessage()
+        {
+            Directory.CreateDirectory(Helper.Utility.Root() + "Content");
+            File.WriteAllText(Helper.Utility.Root() + "Content\\MetricCodeJSON.json", "[]");
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+                var operatingHours = new CompositeOperatingHourService(null, branches,
+                    new FFBranchOperatingHourArchiveService(new FFBranchOperatingHourArchiveRepository(factory), unitOfWork),
+                    new FFBranchSpecialOperatingHourService(new FFBranchSpecialOperatingHourRepository(factory), unitOfWork));
+                var dailies = new FFBranchSummaryDailyReportService(new FFBranchSummaryDailyReportRepository(factory), unitOfWork, new FFBranchRepository(factory));
+                var user = new User { UserName = "rates", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Rates", Email = "rates@localhost", CompanyCode = "RTSCO", UserRole = "admin" };
+                new UserService(new UserRepository(factory), unitOfWork).CreateUser(user);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                companies.CreateCompany(new Company { CompanyCode = "RTSCO", CompanyName = "RtsCo", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                long branchId = branches.CreateNewBranch(new FFBranch { BranchCode = "R1", BranchName = "Rate", CompanyId = companies.GetCompany("RTSCO").ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                factory.Get().FFBranchSummaryDailyReport.Add(new FFBranchSummaryDailyReport { BranchId = branchId, Date = Helper.Utility.ConvertToTimestamp(new DateTime(2024, 6, 3)), ValueIn = 30, OutsideTraffic = 90 });
+                factory.Get().SaveChanges();
+
+                var dataManager = new DataManagerService(null, null, null, null, null, null, null, dailies, null, null, null, null, branches, null, operatingHours, null, null, null, null, null, null,
+                    null, null, null, null, null, null, null, null);
+                // No IDName, as the data retriever page sends it: the row cannot be turned into a data object.
+                var answer = dataManager.GetData(new DataRetrieverTypeVM
+                {
+                    MetricCode = MetricCode.FA03A.ToString(),
+                    DataLevel = DataRetrievalLevel.Branch,
+                    ObtainLevel = DataRetrievalLevel.Branch,
+                    DataInterval = DataRetrievalInterval.Daily,
+                    IDs = new List<string> { branchId.ToString() },
+                    StartDateTime = new DateTime(2024, 6, 3),
+                    EndDateTime = new DateTime(2024, 6, 3)
+                });
+
+                Assert.NotNull(answer.Message);
+                Assert.Null(answer.Data);
+            }
+        }
     }
 }

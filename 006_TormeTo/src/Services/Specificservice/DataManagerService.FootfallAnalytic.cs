@@ -51,7 +51,7 @@ namespace TormeTo.Services.SpecificService
                         toReturn.Data = DailyTarget;
                         break;
                     case MetricCode.FA02A: //           ForVisitor - Outsider Traffic        - Weekly / Daily
-                        toReturn.Data = GetCountingData(dataToObtain).Select(x => GetDataObject(x, dataToObtain.IDName, propertyName: "OutsideTraffic"));
+                        toReturn.Data = GetCountingData(dataToObtain).Select(x => GetDataObject(x, dataToObtain.IDName, propertyName: "OutsideTraffic")).ToList();
                         break;
                     case MetricCode.FA02T: //           ForVisitor - Outsider Traffic        - Count
                         toReturn.Data = GetCountingData(dataToObtain).Sum(x => Convert.ToInt32(x["OutsideTraffic"]));
@@ -65,7 +65,7 @@ namespace TormeTo.Services.SpecificService
                             // yields 0 rather than dividing by zero.
                             var turninRate = total == 0 ? 0 : (Convert.ToInt32(x["ValueIn"])) * 100f / total;
                             return GetDataObject(x, dataToObtain.IDName, propertyName: "TurnInRate", value: turninRate);
-                        });
+                        }).ToList();
                         break;
                     case MetricCode.FA03T:
                         {
