@@ -30,7 +30,7 @@ namespace TormeTo.Composite.Tests
             f.CreateTables("FFCameras", "FFBranchOperatingHours", "FFCameraHourlyValues", "FFReportSummaryDailies");
         }
 
-        static T Dated<T>(T row)
+        internal static T Dated<T>(T row)
         {
             foreach (var p in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(DateTime) && p.CanWrite))
                 if ((DateTime)p.GetValue(row) == default(DateTime))

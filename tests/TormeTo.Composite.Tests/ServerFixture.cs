@@ -14,7 +14,7 @@ namespace TormeTo.Composite.Tests
     /// <summary>
     /// Starts the SQL Server stand-in in-process on a free port of 127.0.0.1 (PostgreSQL must run:
     /// .ci/sqlserver.sh) and points the web app's context (base("DefaultConnection"), which the test
-    /// config does not name) at a database of its own there.
+    /// config does not name) at a database of its own there, unenlisted as the app's DefaultConnection is.
     /// </summary>
     [Xunit.CollectionDefinition("SqlServer")]
     public class SqlServerCollection : Xunit.ICollectionFixture<ServerFixture> { }
@@ -62,7 +62,7 @@ namespace TormeTo.Composite.Tests
         }
 
         public DbConnection CreateConnection(string nameOrConnectionString) =>
-            new SqlConnection("Data Source=127.0.0.1," + Server.Port + ";Initial Catalog=" + Prefix + nameOrConnectionString + ";User ID=sa;Password=x;Pooling=false");
+            new SqlConnection("Data Source=127.0.0.1," + Server.Port + ";Initial Catalog=" + Prefix + nameOrConnectionString + ";User ID=sa;Password=x;Pooling=false;Enlist=false");
 
         public void Dispose()
         {

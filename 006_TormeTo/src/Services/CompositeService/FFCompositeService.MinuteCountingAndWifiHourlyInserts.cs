@@ -223,7 +223,7 @@ namespace TormeTo.Services.CompositeService
             //get FRONTEND STATUS 
             counting.data.All(delegate (WifiHourlyValue a)
             {
-                a.status = 0;
+                a.status = 1;
                 return true;
             });
 
@@ -341,8 +341,8 @@ namespace TormeTo.Services.CompositeService
                 catch (Exception e)
                 {
                     // Only an exception outside the inner handlers gets here; the transaction
-                    // rolls back and the caller gets -1, while the readings stay marked saved from
-                    // above.
+                    // rolls back and the caller gets -1, with the readings still marked unsaved
+                    // from above.
                     scope.Dispose();
                     Utility.WriteExceptionLog(e);
                     return -1;
