@@ -60,5 +60,16 @@ namespace TormeTo.Composite.Tests
             Assert.Equal(1, upload.data[0].status);
             Assert.All(upload.data.Skip(1), r => Assert.Equal(0, r.status));
         }
+
+        [Fact]
+        public void AsyncWifiUploadMarksSavedOnlyTheReadingsItWrote()
+        {
+            var upload = Upload(new DateTime(2024, 3, 6));
+            using (var db = new DatabaseFactory())
+                Assert.Equal(0, Service(db).InsertWifiHourlyPiAsync(new FFCamera { ID = 8601 }, upload).Result);
+
+            Assert.Equal(1, upload.data[0].status);
+            Assert.All(upload.data.Skip(1), r => Assert.Equal(0, r.status));
+        }
     }
 }

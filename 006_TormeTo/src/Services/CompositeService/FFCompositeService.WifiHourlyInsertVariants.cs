@@ -43,7 +43,7 @@ namespace TormeTo.Services.CompositeService
                 // join below. The business date and opening status come from both regular and
                 // special hours.
                 inputDataList.All(a => { a.ValueDateTime = new DateTime(a.ValueDateTime.Year, a.ValueDateTime.Month, a.ValueDateTime.Day, a.ValueDateTime.Hour, 0, 0); a.ValueTimestamp = CompositeOperatingHourService.AssignDate(a.ValueDateTime, operatingHour, specialHour); a.PatchStatus = CompositeOperatingHourService.AssignOperatingStatus(a.ValueDateTime, operatingHour, specialHour, true); a.Day = (int)a.ValueDateTime.DayOfWeek; return true; });
-                counting.data.All(a => { a.status = 0; return true; });
+                counting.data.All(a => { a.status = 1; return true; });
 
                 // An empty reading list makes FirstOrDefault return null, and reading
                 // ValueDateTime then throws before any transaction is opened.
