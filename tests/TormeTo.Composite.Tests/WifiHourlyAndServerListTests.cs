@@ -71,5 +71,29 @@ namespace TormeTo.Composite.Tests
             Assert.Equal(1, upload.data[0].status);
             Assert.All(upload.data.Skip(1), r => Assert.Equal(0, r.status));
         }
+
+        [Fact]
+        public void AllQuarterHourIncludesTheWholeLastDay()
+        {
+            var monday = new DateTime(2024, 3, 11);
+            using (var db = new TormeToContext())
+            {
+                var camera = AnalyticHourlyTests.Dated(new FFCamera { Serial = "0000000000008701", CameraName = "Door", BranchName = "Range" });
+                db.ffCamera.Add(camera);
+                db.SaveChanges();
+                foreach (var h in new[] { 10, 34 })
+                    db.ffCameraHourlyValue.Add(AnalyticHourlyTests.Dated(new FFCameraHourlyValue { CameraId = camera.ID, ValueDateTime = monday.AddHours(h), ValueIn = h }));
+                db.SaveChanges();
+            }
+
+            AutoMapper.Mapper.Reset();
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            using (var db = new DatabaseFactory())
+            {
+                var result = Service(db).GetCountingAllQuarterHour(new QuaterHourViewModel { BranchName = "Range", CameraName = "Door", dateFrom = "11/03/2024", dateTo = "12/03/2024" });
+
+                Assert.Equal(new[] { 10, 34 }, result.Countings.Select(c => c.ValueIn));
+            }
+        }
     }
 }

@@ -184,14 +184,14 @@ namespace TormeTo.Services.CompositeService
         }
 
         /// <summary>
-        /// dateTo here is midnight at the start of that day, so only a reading at exactly 00:00 of
-        /// the last day is included, unlike GetCountingDay which extends to 23:59:59.
+        /// dateTo is moved to 23:59:59 of that day, as in GetCountingDay, so the last day is
+        /// included in full.
         /// </summary>
         public FFCountingQuarterHourViewModel GetCountingAllQuarterHour(QuaterHourViewModel model)
         {
             FFCamera ffCamera = ffCameraService.GetCamera(w => w.BranchName == model.BranchName && w.CameraName == model.CameraName);
             DateTime dateFrom = DateTime.ParseExact(model.dateFrom, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
-            DateTime dateTo = DateTime.ParseExact(model.dateTo, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            DateTime dateTo = DateTime.ParseExact(model.dateTo, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture).AddHours(23).AddMinutes(59).AddSeconds(59);
 
             var counting = ffCameraHourlyValueService.GetCameraHourlyValues(v => v.CameraId == ffCamera.ID && v.ValueDateTime >= dateFrom && v.ValueDateTime <= dateTo).OrderBy(o => o.ValueDateTime);
 
