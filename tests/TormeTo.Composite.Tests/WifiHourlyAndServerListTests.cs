@@ -95,5 +95,14 @@ namespace TormeTo.Composite.Tests
                 Assert.Equal(new[] { 10, 34 }, result.Countings.Select(c => c.ValueIn));
             }
         }
+
+        [Fact]
+        public void AggregationStatusWithoutRunTimeShowsNotAvailable()
+        {
+            var status = ServerFixture.Composite(new Dictionary<Type, object>()).LimitLastAggregationMaxLength(@"Idle\Branch 1 done");
+
+            Assert.Equal(@"Idle\Branch 1 done", status.AggregationStatus);
+            Assert.Equal("N/A", status.LastDataAggregationRunDateTime);
+        }
     }
 }

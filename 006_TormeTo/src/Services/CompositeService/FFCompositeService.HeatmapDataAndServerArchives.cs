@@ -206,9 +206,9 @@ namespace TormeTo.Services.CompositeService
             }
             result.AggregationStatus = String.IsNullOrEmpty(lastAggregationRawContent) ? "N/A" : lastAggregationRawContent;
             // The run time is the text after "LastAggregation:" in the first segment, with the
-            // rest of the line left as is. That segment must contain the marker, or index 1 does
-            // not exist. Null or empty input gives "N/A" for both fields.
-            result.LastDataAggregationRunDateTime = String.IsNullOrEmpty(lastAggregationRawContent) ? "N/A" : lastAggregationRawContent.Split('\\').ToList().First().Trim().Split(StringDelimiter, StringSplitOptions.None)[1];
+            // rest of the line left as is; a first segment without the marker gives "N/A". Null or
+            // empty input gives "N/A" for both fields.
+            result.LastDataAggregationRunDateTime = String.IsNullOrEmpty(lastAggregationRawContent) ? "N/A" : lastAggregationRawContent.Split('\\').ToList().First().Trim().Split(StringDelimiter, StringSplitOptions.None).ElementAtOrDefault(1) ?? "N/A";
 
             return result;
         }
