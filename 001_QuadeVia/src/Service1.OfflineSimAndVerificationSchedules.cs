@@ -312,6 +312,7 @@ namespace QuadeVia
                             {
                                 command.CommandTimeout = SQLCommandTimeout;
                                 command.Parameters.AddWithValue("@CameraId", camID);
+                                command.ExecuteNonQuery();
                             }
                             conn.Close();
                         }

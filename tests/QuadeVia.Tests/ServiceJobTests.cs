@@ -23,6 +23,7 @@ namespace QuadeVia.Tests
         public void RunCompanyCreation() => CompanyCreationRequest();
         public void RunDBBackup() => ServerBackup();
         public void RunAvailabilityCheck() => CheckIfFFCCPServiceAvailable();
+        public void RunVerificationSchedules() => GetVerificationSchedules();
     }
 
     public class ServiceJobTests
@@ -377,6 +378,52 @@ namespace QuadeVia.Tests
             {
                 central.Close();
                 local.Close();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void VerificationSchedulesReplaceThePendingSchedulesOfEachCounter()
+        {
+            var server = new Server(14341, new Backend(SqlServerStandIn.Program.DefaultPostgres, null));
+            try { server.Backend.Drop("QuadeViaTest"); } catch (Npgsql.PostgresException) { }
+            server.Start();
+            string centralUrl;
+            var central = Listen(out centralUrl);
+            try
+            {
+                using (var c = new SqlConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString))
+                {
+                    c.Open();
+                    foreach (var sql in new[] {
+                        "CREATE TABLE FFCameras (ID bigint IDENTITY PRIMARY KEY, Serial nvarchar(50))",
+                        "CREATE TABLE FFCameraSettings (CameraId bigint, RecordingType int)",
+                        "CREATE TABLE FFVideoSchedules (ID bigint IDENTITY PRIMARY KEY, FFCameraId bigint, ScheduleDateTime datetime, Duration int, SessionKey uniqueidentifier, Timestamp bigint, Progress int, Status int, VerificationStudyTimestamp bigint, SystemCountIn int, SystemCountOut int, ManualCountIn int, ManualCountOut int, AccuracyIn float, AccuracyOut float, VerifyBy nvarchar(max), CompanyCode nvarchar(max), OverallComment nvarchar(max), FileName nvarchar(max), SBStatus int, RecordingType int, RowCreatedDateTime datetime, VideoScheduleRetrivalStatus int)",
+                        "INSERT INTO FFCameras (Serial) VALUES ('SN-1'), ('SN-2')",
+                        "INSERT INTO FFVideoSchedules (FFCameraId, ScheduleDateTime, Status, SBStatus, VideoScheduleRetrivalStatus) VALUES (1, '2026-01-05 09:00', 1, 1, 0), (2, '2026-01-05 10:00', 1, 1, 0)" })
+                        new SqlCommand(sql, c).ExecuteNonQuery();
+                }
+                // The central server schedules SN-1 at a new time and nothing for SN-2.
+                Serve(central, (path, body) => "{\"result\":[{\"Serial\":\"SN-1\",\"ScheduleDateTime\":\"2026-01-06T10:00:00\",\"Duration\":600,\"Status\":1}]}");
+                Service1.centralServerUrl = centralUrl;
+                Service1.timeout = TimeSpan.FromSeconds(20);
+
+                new TestService().RunVerificationSchedules();
+
+                using (var c = new SqlConnection(ConfigurationManager.ConnectionStrings["DefaultConnection"].ConnectionString))
+                {
+                    c.Open();
+                    var rows = new List<string>();
+                    using (var r = new SqlCommand("SELECT FFCameraId, ScheduleDateTime FROM FFVideoSchedules ORDER BY ID", c).ExecuteReader())
+                        while (r.Read()) rows.Add(r.GetInt64(0) + " " + r.GetDateTime(1).ToString("yyyy-MM-dd HH:mm"));
+                    // the pending schedule of SN-1 is replaced by the central's
+                    Assert.DoesNotContain("1 2026-01-05 09:00", rows);
+                    Assert.Contains("1 2026-01-06 10:00", rows);
+                }
+            }
+            finally
+            {
+                central.Close();
                 server.Stop();
             }
         }
