@@ -327,6 +327,7 @@ namespace QuadeVia
                             {
                                 command.CommandTimeout = SQLCommandTimeout;
                                 command.Parameters.AddWithValue("@CameraId", cam.ID);
+                                command.ExecuteNonQuery();
                             }
                             conn.Close();
                         }

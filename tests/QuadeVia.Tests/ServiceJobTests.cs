@@ -419,6 +419,8 @@ namespace QuadeVia.Tests
                     // the pending schedule of SN-1 is replaced by the central's
                     Assert.DoesNotContain("1 2026-01-05 09:00", rows);
                     Assert.Contains("1 2026-01-06 10:00", rows);
+                    // SN-2 has none left
+                    Assert.DoesNotContain("2 2026-01-05 10:00", rows);
                 }
             }
             finally
