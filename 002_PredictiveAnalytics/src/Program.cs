@@ -352,13 +352,41 @@ namespace PredictiveAnalytics
                     }
                     else
                     {
-                        // Cleared so that the anomaly block after the loop only sees the last
-                        // counter's output when that counter was actually predicted.
+                        // Cleared so that the anomaly block below does not score the previous
+                        // counter's output for this one.
                         localHourlyCounterPredictedList = new List<CounterHourlyAverageViewModel>();
                         Counter.DataPredictionStatus = "insufficient data";
                     }
                     Counter.LastPredictionDateTime = timestamp;
                     Console.WriteLine($"{Environment.NewLine}__________ Hourly counter level prediction results for Counter ID: {Counter.CameraID}__________{Environment.NewLine}");
+                    // Each counter's predictions are scored against its own history, with the
+                    // thresholds its prediction gave.
+                    if (isEnabledCounterHourlyAnomalyDetection)
+                    {
+                        List<uint> originalData = new List<uint>();
+                        List<uint> predictedData = new List<uint>();
+                        for (int i = 0; i < localHourlyCounterPredictedList.Count(); i++)
+                        {
+                            originalData.Add(modelDataCounter[i].AverageValue);
+                            predictedData.Add(localHourlyCounterPredictedList[i].AverageValue);
+                        }
+                        anomalyScoreCounter = footfallDetector.DetectFootfallAnomaly(originalData, predictedData, windowSizeCounter, outputRMSEThreshold, outputSMAPEThreshold);
+
+                        #region print counter hourly anomaly data
+                        Console.WriteLine($"{Environment.NewLine}__________ Hourly counter level prediction results __________{Environment.NewLine}");
+                        foreach (CounterHourlyAverageViewModel prediction in localHourlyCounterPredictedList)
+                        {
+                            Console.WriteLine(" --> Date time = " + prediction.ValueDateTime + " --> Value = " + prediction.AverageValue);
+                        }
+                        Console.WriteLine(" --> Anomaly score = {0}", anomalyScoreCounter);
+                        Console.WriteLine(" --> Execution time = {0} ms", stopwatch.ElapsedMilliseconds);
+                        if (isDebug)
+                        {
+                            Console.ReadLine();
+                        }
+                        stopwatch.Stop();
+                        #endregion
+                    }
                     totalExecutionTime += stopwatch.ElapsedMilliseconds;
                     if (isDebug)
                     {
@@ -370,36 +398,6 @@ namespace PredictiveAnalytics
             Console.WriteLine(" --> Total execution time = {0} ms", totalExecutionTime);
             #endregion
 
-            // Runs once after the loop, on the last counter's predictions, using thresholds left
-            // over from the last predicted counter.
-            if (isEnabledCounterHourlyAnomalyDetection)
-            {
-                List<uint> originalData = new List<uint>();
-                List<uint> predictedData = new List<uint>();
-                for (int i = 0; i < localHourlyCounterPredictedList.Count(); i++)
-                {
-                    // This reads the first rows of the combined hourly list for all cameras, not
-                    // rows filtered to that counter.
-                    originalData.Add(hourlyCounterAverageList[i].AverageValue);
-                    predictedData.Add(localHourlyCounterPredictedList[i].AverageValue);
-                }
-                anomalyScoreCounter = footfallDetector.DetectFootfallAnomaly(originalData, predictedData, windowSizeCounter, outputRMSEThreshold, outputSMAPEThreshold);
-
-                #region print counter hourly anomaly data
-                Console.WriteLine($"{Environment.NewLine}__________ Hourly counter level prediction results __________{Environment.NewLine}");
-                foreach (CounterHourlyAverageViewModel prediction in localHourlyCounterPredictedList)
-                {
-                    Console.WriteLine(" --> Date time = " + prediction.ValueDateTime + " --> Value = " + prediction.AverageValue);
-                }
-                Console.WriteLine(" --> Anomaly score = {0}", anomalyScoreCounter);
-                Console.WriteLine(" --> Execution time = {0} ms", stopwatch.ElapsedMilliseconds);
-                if (isDebug)
-                {
-                    Console.ReadLine();
-                }
-                stopwatch.Stop();
-                #endregion
-            }
             #endregion
 
             #region update back to database

@@ -46,7 +46,7 @@ namespace PredictiveAnalytics.Tests
             }
         }
 
-        static void MakeHistory(string connectionString)
+        static void MakeHistory(string connectionString, int counters)
         {
             using (var connection = new SqlConnection(connectionString))
             {
@@ -56,7 +56,8 @@ namespace PredictiveAnalytics.Tests
                 Execute(connection, "CREATE TABLE FFCameras (ID bigint IDENTITY(1,1) PRIMARY KEY, BranchID bigint NOT NULL, WindowSize int NOT NULL, CompanyCode nvarchar(50), CounterCameraType nvarchar(50), [Action] nvarchar(50), Serial nvarchar(50))");
                 Execute(connection, "CREATE TABLE CounterHealthChecks (ID bigint IDENTITY(1,1) PRIMARY KEY, Serial nvarchar(50), IsSiteVerified bit NOT NULL)");
                 Execute(connection, "CREATE TABLE FFCameraHourlyValues (ID bigint IDENTITY(1,1) PRIMARY KEY, CameraId bigint NOT NULL, ValueIn int NOT NULL, ValueDateTime datetime NOT NULL)");
-                Execute(connection, "INSERT INTO FFCameras (BranchID, WindowSize, CompanyCode, CounterCameraType, Serial) VALUES (5, 3, 'ACME', '3DPi', 'SN-1')");
+                for (int c = 1; c <= counters; c++)
+                    Execute(connection, "INSERT INTO FFCameras (BranchID, WindowSize, CompanyCode, CounterCameraType, Serial) VALUES (5, 3, 'ACME', '3DPi', @p0)", "SN-" + c);
                 Execute(connection, "INSERT INTO CounterHealthChecks (Serial, IsSiteVerified) VALUES ('SN-1', 1)");
                 for (int day = 0; day < 7; day++)
                 {
@@ -70,23 +71,25 @@ namespace PredictiveAnalytics.Tests
                     Execute(connection, "INSERT INTO FFBranchSummaryDailyReports (BranchId, [Date], ValueIn) VALUES (5, @p0, @p1)",
                         (long)(date - new DateTime(1970, 1, 1)).TotalSeconds, date.DayOfWeek == DayOfWeek.Saturday ? 300 : 100 + d % 5);
                 }
-                // Two weeks of hours before the start: 40 an hour from 10:00 to 21:59.
-                for (int h = 1; h <= 336; h++)
+                // Two weeks of hours before the start for each counter: 40 an hour from 10:00 to 21:59.
+                for (int h = 1; h <= 336 * counters; h++)
                 {
-                    DateTime hour = Start.AddHours(-h);
-                    Execute(connection, "INSERT INTO FFCameraHourlyValues (CameraId, ValueIn, ValueDateTime) VALUES (1, @p0, @p1)", hour.Hour >= 10 && hour.Hour < 22 ? 40 : 0, hour);
+                    DateTime hour = Start.AddHours(-1 - (h - 1) % 336);
+                    Execute(connection, "INSERT INTO FFCameraHourlyValues (CameraId, ValueIn, ValueDateTime) VALUES (@p2, @p0, @p1)", hour.Hour >= 10 && hour.Hour < 22 ? 40 : 0, hour, 1 + (h - 1) / 336);
                 }
             }
         }
 
-        [Fact]
-        public void ForecastRunReadsHistoryPostsPredictionsAndLogsThem()
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void ForecastRunReadsHistoryPostsPredictionsAndLogsThem(int counters)
         {
             string procedures = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_TormeTo/src/App_Data/StoredProcedures"));
             var server = new Server(0, new Backend(SqlServerStandIn.Program.DefaultPostgres, procedures));
             server.Start();
             string connectionString = "Data Source=127.0.0.1," + server.Port + ";Initial Catalog=pa_run_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ";User ID=sa;Password=x;Pooling=false";
-            MakeHistory(connectionString);
+            MakeHistory(connectionString, counters);
 
             string folder = Path.Combine(root, "TormeTo/Fensatix/Superbug/PredictiveAnalytics");
             Directory.CreateDirectory(folder);
@@ -134,7 +137,7 @@ namespace PredictiveAnalytics.Tests
             Assert.Equal("/api/Action/UpdateBranchAndCounterPrediction", request[0]);
             Assert.Equal(request[1].Trim(), File.ReadAllText(Path.Combine(root, "TormeTo/RccpBackup/Tools/CPLog/data-AggregatedPredictionData.txt")).Trim());
             Assert.Contains("Hourly counter level prediction results", output);
-            Assert.Equal(2, output.Split(new[] { " --> Anomaly score = " }, StringSplitOptions.None).Length - 1);   // branch and counter
+            Assert.Equal(1 + counters, output.Split(new[] { " --> Anomaly score = " }, StringSplitOptions.None).Length - 1);   // branch and each counter
 
             JObject data = JObject.Parse(request[1]);
             Assert.Equal("predicted", (string)data["BranchList"][0]["DataPredictionStatus"]);
@@ -143,7 +146,7 @@ namespace PredictiveAnalytics.Tests
             Assert.Equal(0u, daily.Single(p => p.Day == DayOfWeek.Sunday).Value);
             Assert.InRange(daily.Single(p => p.Day == DayOfWeek.Saturday).Value, 250u, 350u);
             var hourly = data["AggregatedCounterHourlyPredictions"].Select(p => new { Hour = ((DateTime)p["ValueDateTime"]).Hour, Value = (uint)p["AverageValue"] }).ToList();
-            Assert.Equal(24, hourly.Count);
+            Assert.Equal(24 * counters, hourly.Count);
             Assert.All(hourly.Where(p => p.Hour < 10 || p.Hour >= 22), p => Assert.Equal(0u, p.Value));
             Assert.All(hourly.Where(p => p.Hour >= 10 && p.Hour < 22), p => Assert.InRange(p.Value, 30u, 50u));
         }
