@@ -37,5 +37,20 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(new[] { "10.0.0.2" }, service.GetITSettings(w => w.BranchCode == "SYNC1").Select(s => s.IP).ToArray());
             }
         }
+
+        [Fact]
+        public void EachIpRowOfAKeyKeepsItsOwnAddress()
+        {
+            var sent = new List<ITSetting> { new ITSetting { BranchCode = "SYNC2", KeyCode = "KEY2", IP = "10.0.1.1", Port = 80 }, new ITSetting { BranchCode = "SYNC2", KeyCode = "KEY2", IP = "10.0.1.2", Port = 81 } };
+            for (int pass = 0; pass < 2; pass++)
+                using (var factory = new DatabaseFactory())
+                    Assert.Equal(0, new ITSettingService(new ITSettingRepository(factory), new UnitOfWork(factory)).ProcessITSettingList(sent.Select(s => new ITSetting { BranchCode = s.BranchCode, KeyCode = s.KeyCode, IP = s.IP, Port = s.Port }).ToList()).Result);
+
+            using (var factory = new DatabaseFactory())
+            {
+                var service = new ITSettingService(new ITSettingRepository(factory), new UnitOfWork(factory));
+                Assert.Equal(new[] { "10.0.1.1:80", "10.0.1.2:81" }, service.GetITSettings(w => w.BranchCode == "SYNC2").OrderBy(s => s.ID).Select(s => s.IP + ":" + s.Port).ToArray());
+            }
+        }
     }
 }

@@ -338,9 +338,9 @@ namespace TormeTo.Services.SingularService
                     var availablelist = CentraliTSetting.Where(w => ClientServerITSettingList.Contains(w.BranchCode + "_" + w.KeyCode)).ToList();
                     availablelist.ForEach(x =>
                     {
-                        // Find returns the first incoming entry for the pair. If the client sends
-                        // duplicates of one pair, only the first one's values are copied.
-                        var ItSetting_IP = ITSetttingList.Find(f => f.BranchCode == x.BranchCode && f.KeyCode == x.KeyCode);
+                        // A pair holds one row per IP, so the n-th central row of the pair (by ID)
+                        // takes the n-th incoming entry of the pair.
+                        var ItSetting_IP = ITSetttingList.Where(f => f.BranchCode == x.BranchCode && f.KeyCode == x.KeyCode).ElementAtOrDefault(availablelist.Where(a => a.BranchCode == x.BranchCode && a.KeyCode == x.KeyCode).OrderBy(o => o.ID).ToList().IndexOf(x));
 
                         if (!ItSetting_IP.IsNull())
                         {
