@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using TormeTo.Models;
 using TormeTo.Infrastructure;
 using TormeTo.Repositories;
 using TormeTo.Services.SingularService;
@@ -64,6 +66,28 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(3, rows.Count);
                 Assert.All(rows, r => Assert.Equal(515151, r.CameraId));
                 Assert.All(rows, r => Assert.Equal(6161, r.BranchId));
+            }
+        }
+
+        [Fact]
+        public void HourlyReportReadsTheRequestedCompany()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var user = new User { UserName = "hourly", Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Hourly", Email = "hourly@localhost", CompanyCode = "HOURCO", UserRole = "admin" };
+                new UserService(new UserRepository(factory), unitOfWork).CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = "HOURCO", CompanyName = "Hour Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                long branchId = new FFBranchService(new FFBranchRepository(factory), unitOfWork).CreateNewBranch(new FFBranch { BranchCode = "H1", BranchName = "Hour St", CompanyId = companies.GetCompany("HOURCO").ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+                var camera = new FFCamera { CameraName = "Door", Serial = "HOUR-0001", BranchId = branchId, CompanyCode = "HOURCO", CounterCameraType = "door", DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                new FFCameraService(new FFCameraRepository(factory), unitOfWork).CreateCamera(camera);
+                var hourly = new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(factory), null, unitOfWork, null, null, null, null, null, null, null, null);
+                hourly.CreateCameraHourlyValue(new FFCameraHourlyValue { CameraId = camera.ID, ValueDateTime = new DateTime(2024, 3, 12, 10, 0, 0), ValueIn = 7, OutsideTraffic = 70, Day = 2 });
+
+                // No user is signed in, so the company comes from the argument alone.
+                var rows = hourly.GetHourlyReportRawData("HOURCO", new DateTime(2024, 3, 12), new DateTime(2024, 3, 12));
+                Assert.Equal(7, rows.Single(r => r.ValueDateTime.Hour == 10).ValueIn);
             }
         }
     }

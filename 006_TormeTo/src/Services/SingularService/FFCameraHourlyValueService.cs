@@ -1205,7 +1205,7 @@ namespace TormeTo.Services.SingularService
 
             DateTime start = startDateTime.Date;
             DateTime end = endDateTime.Date;
-            List<SummaryHourlyVM> result = ffCameraHourlyValueRepository.GetHourlyReportRawData(MyHelper.CompanyCode, start, end);
+            List<SummaryHourlyVM> result = ffCameraHourlyValueRepository.GetHourlyReportRawData(companyCode, start, end);
 
             // All counters of the company are summed per timestamp. TurnInRate is
             // ValueIn*100/OutsideTraffic, so 60 in against 400 outside gives 15.00.
