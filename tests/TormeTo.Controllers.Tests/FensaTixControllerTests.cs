@@ -39,6 +39,18 @@ namespace TormeTo.Controllers.Tests
 
             Assert.Equal(new[] { "2D 3.2.1", "3D -" }, result.Select(v => v.CounterType + " " + v.Version));
         }
+
+        [Fact]
+        public void Tenth_patch_of_3_1_is_listed_at_or_above_3_1_9()
+        {
+            BeginRequest();
+            var versions = (MvcApplication.container ?? Bootstrapper.Initialise()).GetInstance<IFFCameraVersionService>();
+            versions.CreateCameraVersion(new FFCameraVersion { CameraType = "Pi", Version = "3.1.10", Active = false, ReleaseDate = DateTime.UtcNow });
+
+            var lists = versions.GetCounterFirmwareVersion319BelowAndAbove();
+            Assert.Contains("3.1.10", lists.Version319AndAbove);
+            Assert.DoesNotContain("3.1.10", lists.Version319Below);
+        }
     
         [Fact]
         public void Report_comment_is_stamped_on_the_last_page_and_read_back()

@@ -106,10 +106,10 @@ namespace TormeTo.Services.SingularService
                                 }
                                 else
                                 {
-                                    // With minor 1, a patch holding a letter or equal to "9" has
-                                    // its first digit run read as a number, so "10b" gives 10 and
-                                    // goes above, "8a" gives 8 and goes below.
-                                    if (_Version[2].Any(x => char.IsLetter(x)) || _Version[2] == "9")
+                                    // With minor 1, a patch holding a letter or a digit has its
+                                    // first digit run read as a number, so "10" or "10b" gives 10
+                                    // and goes above, "8a" gives 8 and goes below.
+                                    if (_Version[2].Any(x => char.IsLetter(x)) || _Version[2].Any(x => char.IsDigit(x)))
                                     {
                                         // A patch made only of letters has no digit match, so
                                         // int.Parse fails and the catch stops sorting the
@@ -127,9 +127,8 @@ namespace TormeTo.Services.SingularService
                                     }
                                     else 
                                     {
-                                        // Here the patch is all digits and not "9", so "10" or
-                                        // "12" also lands below; only the lettered or "9" path
-                                        // compares numerically.
+                                        // Here the patch holds no letter or digit, as in an empty
+                                        // patch, so it lands below.
                                         _CounterFirmwareVersion319BelowAndAbove.Version319Below.Add(_FFCameraVersion.Version);
                                     }
                                 }                                
