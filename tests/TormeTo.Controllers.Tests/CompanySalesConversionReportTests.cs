@@ -61,6 +61,35 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Daily_summary_rows_with_sales_keep_their_counter_and_visit_duration()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            if (MvcApplication.container == null) Bootstrapper.Initialise();
+            var at = new DateTime(2024, 1, 1);
+            var day = new DateTime(2024, 3, 12);
+            string code = "SR" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Raw Co", UserName = "u-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("u-" + code);
+            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { UserId = user.ID, BranchCode = "R1", BranchName = "Raw St", CompanyId = company.ID, UpdatedDateTime = at });
+            var context = MvcApplication.container.GetInstance<TormeToContext>();
+            var camera = new FFCamera { BranchId = branchId, CameraName = "Door", Serial = "SR-" + code, CompanyCode = code, DateUpdated = at, UpdatedDateTime = at };
+            context.ffCamera.Add(camera);
+            context.SaveChanges();
+            context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = company.ID, Date = Utility.ConvertToTimestamp(day), ValueIn = 120, AverageDwellTime = 4.5 });
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "R1", Timestamp = Utility.ConvertToTimestamp(day), TransactionCount = 30, SalesAmount = 450 });
+            context.SaveChanges();
+
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|raw|" + code + "|owner@localhost|admin|Raw Co|false"), new string[0]);
+            var row = Assert.Single(MvcApplication.container.GetInstance<IFFReportSummaryDailyService>().GetSummaryDailyRawData(day, day).Item2);
+
+            Assert.Equal(camera.ID, row.CameraId);
+            Assert.Equal(4.5, row.AverageVisitDuration);
+            Assert.Equal(30, row.TransactionCount);
+        }
+
+        [Fact]
         public void Hour_axes_of_a_one_week_report_cover_its_hours()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));

@@ -134,10 +134,10 @@ namespace TormeTo.Services.SingularService
                                         on new { Date = dailyRaw.ValueDateTime, BranchId = dailyRaw.BranchId } equals new { Date = eposRaw.ValueDateTime, BranchId = eposRaw.BranchId }
                                   select new SummaryDailyVM
                                   {
-                                       AverageVisitDuration = dailyRaw.AverageDwellTime,
+                                       AverageVisitDuration = dailyRaw.AverageVisitDuration,
                                        BranchId = dailyRaw.BranchId,
                                        BranchName = dailyRaw.BranchName,
-                                       CameraId = dailyRaw.ID,
+                                       CameraId = dailyRaw.CameraId,
                                        CameraName = dailyRaw.CameraName,
                                        CompanyId = dailyRaw.CompanyId,
                                        Date = dailyRaw.Date,
