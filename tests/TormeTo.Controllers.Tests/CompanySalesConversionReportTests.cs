@@ -90,6 +90,35 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Weekly_statistic_of_a_wifi_counter_has_no_entries()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            if (MvcApplication.container == null) Bootstrapper.Initialise();
+            var at = new DateTime(2024, 1, 1);
+            var monday = new DateTime(2024, 3, 18);
+            string code = "WS" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Wifi Co", UserName = "u-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("u-" + code);
+            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { UserId = user.ID, BranchCode = "W1", BranchName = "Wifi St", CompanyId = company.ID, UpdatedDateTime = at });
+            var context = MvcApplication.container.GetInstance<TormeToContext>();
+            var camera = new FFCamera { BranchId = branchId, CameraName = "Wifi", Serial = "WS-" + code, CompanyCode = code, CounterCameraType = "wifi", DateUpdated = at, UpdatedDateTime = at };
+            context.ffCamera.Add(camera);
+            context.SaveChanges();
+
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|wifi|" + code + "|owner@localhost|admin|Wifi Co|false"), new string[0]);
+            var year = new FinancialStartEnd { FinancialStartDate = at, FinancialEndDate = new DateTime(2024, 12, 31) };
+            var rows = new List<SummaryDailyVM> { new SummaryDailyVM { CameraId = camera.ID, BranchId = branchId, Date = Utility.ConvertToTimestamp(monday.AddDays(-3)), ValueIn = 40, ValueOut = 40 } };
+            var weekly = MvcApplication.container.GetInstance<IFFReportSummaryDailyService>()
+                .StatisticWeekly(rows, monday, monday, monday, DayOfWeek.Monday, new FinancialYearVM { LastYear = year, ThisYear = year });
+
+            Assert.Equal(0, Assert.Single(weekly.ThisWeek).ValueIn);
+            Assert.Equal(40, weekly.ThisWeek.Single().ValueOut);
+            Assert.All(weekly.ThisWeekDayTotal, d => Assert.Equal(0, d.ValueIn));
+        }
+
+        [Fact]
         public void Hour_axes_of_a_one_week_report_cover_its_hours()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));

@@ -308,15 +308,14 @@ namespace TormeTo.Services.SingularService
                 ValueOut = d.Sum(v => v.ValueOut) }).ToList();
 
             var summaryModel = summary;
-            var cameraId = summaryModel.CameraId;
-            // The camera is looked up by the summary's CameraId. When no camera matches, counts
-            // are returned as computed.
-            var camera = ffCameraRepository.GetById(cameraId);
-            if (camera != null)
+            // The counters of the input rows are looked up. When not all of them are wifi
+            // counters, counts are returned as computed.
+            var cameraIds = data.Select(d => d.CameraId).Distinct().ToList();
+            if (cameraIds.Count > 0)
             {
                 // Wifi-type counters report no entry counts, so ValueIn is zeroed in every list
                 // and ValueOut is kept.
-                if (camera.CounterCameraType == "wifi")
+                if (cameraIds.All(IsWifiCamera))
                 {
                     // ToList forces the lambda to run, and the lambda is what writes ValueIn. The
                     // new list it returns is discarded; the change lands on the existing elements.
