@@ -90,5 +90,21 @@ namespace TormeTo.Services.Tests
                 Assert.Equal(7, rows.Single(r => r.ValueDateTime.Hour == 10).ValueIn);
             }
         }
+
+        [Fact]
+        public void DailyFigureOfADayWithoutOperatingHoursSplitsIntoClosedHours()
+        {
+            using (var factory = new DatabaseFactory())
+            {
+                var hours = new FFBranchOperatingHourService(new FFBranchOperatingHourRepository(factory), null, new UnitOfWork(factory));
+                var service = new DataManipulationService(null, null, null, null, null, null, hours, null, null);
+
+                var rows = service.SplitDailyDataIntoHourly(new FFCameraPatch { BranchId = 424242, DataList = new List<FFCameraPatchData>
+                    { new FFCameraPatchData { CameraId = 515151, BranchId = 424242, ValueDateTime = new DateTime(2024, 3, 12), ValueIn = 30 } } });
+
+                Assert.Equal(24, rows.Count);
+                Assert.All(rows, r => Assert.Equal(0, r.ValueIn));
+            }
+        }
     }
 }

@@ -414,14 +414,14 @@ namespace TormeTo.Services.SpecificService
                 IEnumerable<FFBranchOperatingHourViewModel> filteredOperatingHours = OperatingHours.Where(f => f.Day == (int)data.ValueDateTime.DayOfWeek);
                 // Hours per window are end minus start, plus 24 when the window does not end at a
                 // later hour. For example, 9:00–21:00 gives 12, 22:00–02:00 gives 4, and a start
-                // equal to the end gives 24. The result must be greater than zero, because it is
-                // used as a divisor below.
+                // equal to the end gives 24. A day without operating hours gives zero, and all its
+                // hours stay closed.
                 int TotalHours = filteredOperatingHours.Sum(x => (x.EndTime.Hour > x.StartTime.Hour ? 0 : 24) + x.EndTime.Hour - x.StartTime.Hour);
 
                 Dictionary<string, List<int>> ReferenceData = new Dictionary<string, List<int>>();
                 foreach (string metricName in typeof(metricsEnum).GetAllEnumNames())
                 {
-                    int remainder = data.GetValueOfProperty<int>(metricName) % TotalHours;
+                    int remainder = TotalHours == 0 ? 0 : data.GetValueOfProperty<int>(metricName) % TotalHours;
 
                     // Each metric's daily total is spread over the open hours as a bell-shaped
                     // list, with one entry per open hour.
