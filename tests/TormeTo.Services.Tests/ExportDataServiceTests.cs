@@ -66,6 +66,40 @@ namespace TormeTo.Services.Tests
         }
 
         [Fact]
+        public void LatestHourExportJustAfterLocalMidnightTakesYesterdaysLastHour()
+        {
+            AutoMapper.Mapper.Reset();
+            AutoMapper.Mapper.Initialize(cfg => { cfg.CreateMissingTypeMaps = true; cfg.ValidateInlineMaps = false; });
+            // A branch zone in which it is now between 00:00 and 00:59.
+            int utcHour = DateTime.UtcNow.Hour;
+            string zone = utcHour <= 12 ? "Etc/GMT+" + utcHour : "Etc/GMT-" + (24 - utcHour);
+            using (var factory = new DatabaseFactory())
+            {
+                var unitOfWork = new UnitOfWork(factory);
+                var companies = new CompanyService(new CompanyRepository(factory), new FFCameraRepository(factory), unitOfWork);
+                var branches = new FFBranchService(new FFBranchRepository(factory), unitOfWork);
+                var cameras = new FFCameraService(new FFCameraRepository(factory), unitOfWork);
+                var hourly = new FFCameraHourlyValueService(new FFCameraHourlyValueRepository(factory), new FFCameraRepository(factory), unitOfWork, null, null, null, null, null, null, null, null);
+                string code = "EXH" + Guid.NewGuid().ToString("N").Substring(0, 6);
+                var user = new User { UserName = code.ToLower(), Password = "N/A", PasswordHashed = "N/A", Salt = "N/A", Name = "Export", Email = "export@localhost", CompanyCode = code, UserRole = "admin" };
+                new UserService(new UserRepository(factory), unitOfWork).CreateUser(user);
+                companies.CreateCompany(new Company { CompanyCode = code, CompanyName = "ExpHour", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID });
+                var company = companies.GetCompany(code);
+                long branchId = branches.CreateNewBranch(new FFBranch { BranchCode = "H1", BranchName = "Night", CompanyId = company.ID, UserId = user.ID, Timezone = zone, UpdatedDateTime = DateTime.UtcNow });
+                var camera = new FFCamera { CameraName = "Door", Serial = code, BranchId = branchId, CompanyCode = code, DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+                cameras.CreateCamera(camera);
+                var lastHour = TimeZoneInfo.ConvertTime(DateTime.UtcNow, Helper.Utility.OlsonTimeZoneToTimeZoneInfo(zone)).Date.AddHours(-1);
+                hourly.CreateCameraHourlyValue(new FFCameraHourlyValue { CameraId = camera.ID, ValueDateTime = lastHour, ValueTimestamp = lastHour, ValueIn = 7 });
+
+                var export = new ExportDataService(null, companies, null, cameras, hourly, null, null, null, null, null, null, null, null, null, branches, null, null, null, null);
+                var rows = export.ExportCameraData(new ExportInfo { period = 0, frequency = 2, id = new[] { camera.ID }.ToList(), dateformat = "yyyy-MM-dd", timeformat = "HH:mm" }, company, lastHour, lastHour);
+
+                var row = Assert.Single(rows);
+                Assert.Equal(lastHour.ToString("yyyy-MM-dd HH:mm") + " 7", row.DateTime + " " + row.ValueIn);
+            }
+        }
+
+        [Fact]
         public void DailyGridIsWrittenToExcelWhenSeveralFormatsAreAsked()
         {
             // Excel and CSV in one export of two days as a branch-by-day grid, with the full

@@ -42,9 +42,9 @@ namespace TormeTo.Services.SpecificService
                         {
                             TimeZoneInfo destination = Utility.OlsonTimeZoneToTimeZoneInfo(branches[cam.Value.BranchId].Timezone);
                             DateTime currentDateTime = TimeZoneInfo.ConvertTime(DateTime.UtcNow, destination);
-                            // Keeps today's date and takes the hour from one hour earlier. At
-                            // 14:20 local time this gives 13:00 today.
-                            DateTime sDate = currentDateTime.Date + new TimeSpan(currentDateTime.AddHours(-1).Hour, 0, 0);
+                            // Takes the date and hour of one hour earlier. At 14:20 local time
+                            // this gives 13:00 today, at 00:20 23:00 yesterday.
+                            DateTime sDate = currentDateTime.AddHours(-1).Date + new TimeSpan(currentDateTime.AddHours(-1).Hour, 0, 0);
                             var cameraValue = ffCameraHourlyValueService.GetCameraHourlyValue(w => w.CameraId == cam.Value.ID && w.ValueDateTime == sDate);
                             // A camera with no stored value for that hour still gets a row, so
                             // every selected camera appears once.
