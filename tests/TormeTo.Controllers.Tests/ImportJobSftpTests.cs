@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Entity;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,6 +17,7 @@ using TormeTo.Models;
 using TormeTo.Quartz;
 using TormeTo.Repositories;
 using TormeTo.Services.SingularService;
+using TormeTo.ViewModel;
 using Xunit;
 
 namespace TormeTo.Controllers.Tests
@@ -22,7 +25,8 @@ namespace TormeTo.Controllers.Tests
     /// <summary>
     /// The import job's SFTP leg against Debian's openssh-server on 127.0.0.1:2222 (user
     /// sftpimport, started by .ci/stubs.sh), its company read through CompanyService on the SQL
-    /// Server stand-in; and the FTP connection tests of the import and export settings.
+    /// Server stand-in; the FTP connection tests of the import and export settings; and the
+    /// product sales import's save (ImportController.saveIntoProductDatabase).
     /// </summary>
     [Collection("sql stand-in")]
     public class ImportJobSftpTests
@@ -112,6 +116,39 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(1, import.TestImportFTPConnection(importSetting("Implicit", tls)));
             Assert.Equal(0, export.TestExportFTPConnection(exportSetting("None", plain)));
             Assert.Equal(1, export.TestExportFTPConnection(exportSetting("Implicit", tls)));
+        }
+
+        [Fact]
+        public void Product_sales_import_adds_the_new_product_days_beside_the_stored_ones()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            string code = "PS" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var company = new Company { CompanyCode = code, CompanyName = "Sales Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Till St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            var context = container.GetInstance<TormeTo.Databases.TormeToContext>();
+            Guid tea = Guid.NewGuid(), cake = Guid.NewGuid();
+            context.Product.Add(new Product { Id = tea, Name = "Tea", CompanyId = company.ID });
+            context.Product.Add(new Product { Id = cake, Name = "Cake", CompanyId = company.ID });
+            DateTime day1 = new DateTime(2024, 3, 11), day2 = day1.AddDays(1);
+            context.ProductDailySales.Add(new ProductDailySales { ProductId = tea, BranchId = branchId, Date = day1, TotalQuantity = 1 });
+            context.ProductDailySales.Add(new ProductDailySales { ProductId = tea, BranchId = branchId, Date = day2, TotalQuantity = 1 });
+            context.SaveChanges();
+            Func<Guid, DateTime, int, ProductDailySalesVM> sale = (product, day, quantity) =>
+            {
+                var row = new ProductDailySalesVM { BranchId = branchId, DateTime = day, Quantity = quantity, Sales = quantity * 2.5 };
+                typeof(ProductDailySalesVM).GetProperty("ProductId").SetValue(row, product);
+                return row;
+            };
+
+            container.GetInstance<ImportController>().saveIntoProductDatabase(new List<ProductDailySalesVM> { sale(tea, day1, 4), sale(cake, day2, 3) });
+
+            var stored = context.ProductDailySales.AsNoTracking().Where(p => p.BranchId == branchId).ToList();
+            Assert.Equal(new[] { "Cake 2024-03-12 3", "Tea 2024-03-11 1", "Tea 2024-03-12 1" },
+                stored.Select(p => (p.ProductId == tea ? "Tea " : "Cake ") + p.Date.ToString("yyyy-MM-dd") + " " + p.TotalQuantity).OrderBy(p => p));
         }
     }
 }

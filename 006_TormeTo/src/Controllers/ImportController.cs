@@ -702,11 +702,8 @@ namespace TormeTo.Controllers
                     List<ProductDailySales> saveToDb = new List<ProductDailySales>();
 
                     //Get leftover data
-                    if (productfileSalesList.Count() > productDbSalesList.Count())
-                    {
-                        List<ProductDailySales> currentfileSalesList = productfileSalesList.Where(w => branchListFromDb.Contains(w.BranchId) && productListFromDb.Contains(w.ProductId) && dateListFromDb.Contains(w.Date)).ToList();
-                        saveToDb = productfileSalesList.Except(currentfileSalesList).ToList();
-                    }
+                    List<ProductDailySales> currentfileSalesList = productfileSalesList.Where(w => productDbSalesList.Any(d => d.BranchId == w.BranchId && d.ProductId == w.ProductId && d.Date == w.Date)).ToList();
+                    saveToDb = productfileSalesList.Except(currentfileSalesList).ToList();
 
                     if (productDbSalesList.Count > 0)
                     {
