@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Mvc;
+using Newtonsoft.Json.Linq;
 using TormeTo.Databases;
 using TormeTo.Models;
+using TormeTo.Services.SingularService;
 using TormeTo.ViewModel;
 using Xunit;
 
@@ -13,7 +16,8 @@ namespace TormeTo.Controllers.Tests
 {
     /// <summary>
     /// FensaTixController.API_GetLast7DayHeatMapReport as the application's container makes it: a
-    /// branch's heat map counters, day by day over the past days, within the 08:00 to 23:59 window.
+    /// branch's heat map counters, day by day over the past days, within the 08:00 to 23:59 window;
+    /// and FensaTixController.GetFloorHeatmapDailyData's opening hours of the day.
     /// </summary>
     [Collection("sql stand-in")]
     public class HeatMapReportTests
@@ -44,6 +48,32 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal(10, item.HeatMapStay); // the 07:00 hour is before the window
             Assert.Equal(2.5, item.HeatMapAvgDwellMin);
             Assert.All(days.Skip(1), d => Assert.Empty(d.Items));
+        }
+
+        [Fact]
+        public void Floor_heat_map_of_a_weekday_without_stored_hours_spans_the_whole_day()
+        {
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            string code = "FH" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            var company = new Company { CompanyCode = code, CompanyName = "Floor Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Floor St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            var context = container.GetInstance<TormeToContext>();
+            // Hours stored for Monday only; 12 March 2024 is a Tuesday.
+            context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 1, StartTime = new DateTime(2001, 1, 1, 9, 0, 0), EndTime = new DateTime(2001, 1, 1, 18, 0, 0) });
+            context.Set<CompanySetting>().Add(new CompanySetting { CompanyId = company.ID, FinancialWeekDate = "01/01/2024", DateFormat = "dateFirst" });
+            context.SaveChanges();
+
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("fh|QA|" + code + "|qa@localhost|admin"), new string[0]);
+            var result = container.GetInstance<FensaTixController>().GetFloorHeatmapDailyData("12/03/2024", "", branchId);
+
+            var vm = JObject.Parse(result.Content);
+            Assert.Equal("00:00:00", (string)vm["siteOperatingStartTime"]);
+            Assert.Equal(24, vm["siteOperatingHourList"].Count());
         }
     }
 }

@@ -73,11 +73,12 @@ namespace TormeTo.Controllers
                 string ddlSelectedBranch = "";
 
                 FFBranchOperatingHour optHour = new FFBranchOperatingHour();
-                optHour.StartTime = companyVm.Find(w => w.Day == (int)start.DayOfWeek).StartTime;
-                optHour.EndTime = companyVm.Find(w => w.Day == (int)start.DayOfWeek).EndTime;
+                // A weekday the branch has no hours stored for spans the whole day, as a branch without any hours does.
+                optHour.StartTime = companyVm.Find(w => w.Day == (int)start.DayOfWeek)?.StartTime ?? new DateTime(2001, 1, 1, 0, 0, 0);
+                optHour.EndTime = companyVm.Find(w => w.Day == (int)start.DayOfWeek)?.EndTime ?? new DateTime(2001, 1, 1, 23, 59, 0);
                 optHour.Day = (int)start.DayOfWeek;
 
-                FFBranchOperatingHourViewModel optDay = companyVm.Find(w => w.Day == (int)start.DayOfWeek);
+                FFBranchOperatingHourViewModel optDay = companyVm.Find(w => w.Day == (int)start.DayOfWeek) ?? new FFBranchOperatingHourViewModel { StartTime = optHour.StartTime, EndTime = optHour.EndTime, Day = optHour.Day };
 
                 List<FFCamera> camURLList = new List<FFCamera>();
                 List<long> HeatIDList = new List<long>();
