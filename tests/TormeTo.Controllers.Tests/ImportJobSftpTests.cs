@@ -119,7 +119,7 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
-        public void Product_sales_import_adds_the_new_product_days_beside_the_stored_ones()
+        public void Product_sales_import_adds_the_new_product_days_and_updates_the_stored_ones()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var container = MvcApplication.container ?? Bootstrapper.Initialise();
@@ -147,7 +147,7 @@ namespace TormeTo.Controllers.Tests
             container.GetInstance<ImportController>().saveIntoProductDatabase(new List<ProductDailySalesVM> { sale(tea, day1, 4), sale(cake, day2, 3) });
 
             var stored = context.ProductDailySales.AsNoTracking().Where(p => p.BranchId == branchId).ToList();
-            Assert.Equal(new[] { "Cake 2024-03-12 3", "Tea 2024-03-11 1", "Tea 2024-03-12 1" },
+            Assert.Equal(new[] { "Cake 2024-03-12 3", "Tea 2024-03-11 4", "Tea 2024-03-12 1" },
                 stored.Select(p => (p.ProductId == tea ? "Tea " : "Cake ") + p.Date.ToString("yyyy-MM-dd") + " " + p.TotalQuantity).OrderBy(p => p));
         }
     }

@@ -710,6 +710,7 @@ namespace TormeTo.Controllers
                         var joinProductDailySales = productDbSalesList
                             .Join(productfileSalesList, dbList => new { dbList.ProductId, dbList.BranchId, dbList.Date }, fileList => new { fileList.ProductId, fileList.BranchId, fileList.Date }, (dbList, fileList) => new ProductDailySales
                             {
+                                ID = dbList.ID,
                                 ProductId = fileList.ProductId,
                                 BranchId = fileList.BranchId,
                                 Date = fileList.Date,
