@@ -51,7 +51,7 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
-        public void Floor_heat_map_of_a_weekday_without_stored_hours_spans_the_whole_day()
+        public void Floor_heat_map_and_product_sales_conversion_of_a_weekday_without_stored_hours_span_the_whole_day()
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var container = MvcApplication.container ?? Bootstrapper.Initialise();
@@ -65,6 +65,8 @@ namespace TormeTo.Controllers.Tests
             // Hours stored for Monday only; 12 March 2024 is a Tuesday.
             context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 1, StartTime = new DateTime(2001, 1, 1, 9, 0, 0), EndTime = new DateTime(2001, 1, 1, 18, 0, 0) });
             context.Set<CompanySetting>().Add(new CompanySetting { CompanyId = company.ID, FinancialWeekDate = "01/01/2024", DateFormat = "dateFirst" });
+            var camera = new FFCamera { CameraName = "Door", Serial = code, BranchId = branchId, CompanyCode = code, DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
+            container.GetInstance<IFFCameraService>().CreateCamera(camera);
             context.SaveChanges();
 
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
@@ -74,6 +76,9 @@ namespace TormeTo.Controllers.Tests
             var vm = JObject.Parse(result.Content);
             Assert.Equal("00:00:00", (string)vm["siteOperatingStartTime"]);
             Assert.Equal(24, vm["siteOperatingHourList"].Count());
+
+            vm = JObject.Parse(container.GetInstance<FensaTixController>().GetProductSalesConversionWeeklyAnalytic("12/03/2024", "12/03/2024", camera.ID, branchId).Content);
+            Assert.Equal("00:00:00", (string)vm["siteOperatingStartTime"]);
         }
     }
 }

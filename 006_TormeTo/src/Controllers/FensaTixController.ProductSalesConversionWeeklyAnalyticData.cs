@@ -53,15 +53,15 @@ namespace TormeTo.Controllers
             string branchName = "";
 
             FFBranchOperatingHour tmpSelectedOptHour = new FFBranchOperatingHour();
-            // The branch must have an operating-hour row for this weekday, because Find returns
-            // null when none matches. DayOfWeek is cast to int, so Sunday is 0 and Saturday is 6.
-            tmpSelectedOptHour.StartTime = tmpBranchOperatingHour.Find(w => w.Day == (int)start.DayOfWeek).StartTime;
-            tmpSelectedOptHour.EndTime = tmpBranchOperatingHour.Find(w => w.Day == (int)start.DayOfWeek).EndTime;
+            // A weekday the branch has no hours stored for spans the whole day. DayOfWeek is cast
+            // to int, so Sunday is 0 and Saturday is 6.
+            tmpSelectedOptHour.StartTime = tmpBranchOperatingHour.Find(w => w.Day == (int)start.DayOfWeek)?.StartTime ?? new DateTime(2001, 1, 1, 0, 0, 0);
+            tmpSelectedOptHour.EndTime = tmpBranchOperatingHour.Find(w => w.Day == (int)start.DayOfWeek)?.EndTime ?? new DateTime(2001, 1, 1, 23, 59, 0);
             tmpSelectedOptHour.Day = (int)start.DayOfWeek;
             // optDay is the same list element as the hours copied above. Its EndTime is changed
             // further down, which is why tmpSelectedOptHour holds its own copy for building the
             // hour list.
-            FFBranchOperatingHourViewModel optDay = tmpBranchOperatingHour.Find(w => w.Day == (int)start.DayOfWeek);
+            FFBranchOperatingHourViewModel optDay = tmpBranchOperatingHour.Find(w => w.Day == (int)start.DayOfWeek) ?? new FFBranchOperatingHourViewModel { StartTime = tmpSelectedOptHour.StartTime, EndTime = tmpSelectedOptHour.EndTime, Day = tmpSelectedOptHour.Day };
 
             var tmpCounters = new List<FFCamera>();
             var tmpCounterIDs = new List<long>();
