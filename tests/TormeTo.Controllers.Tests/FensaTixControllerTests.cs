@@ -430,6 +430,35 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Zone_daily_report_of_a_branch_with_zone_data_answers_its_floors()
+        {
+            string code = "ZD" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var at = new DateTime(2024, 3, 12);
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+            var company = new Company { CompanyCode = code, CompanyName = "Zone Co", UpdatedDateTime = at };
+            container.GetInstance<ICompanyService>().CreateCompany(company);
+            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
+            container.GetInstance<IUserService>().CreateUser(user);
+            // A branch made first keeps this one's ID apart from the zone row IDs.
+            container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code + "0", BranchName = "Old St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Zone St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
+            using (var db = new TormeTo.Databases.TormeToContext())
+            {
+                var floor = db.BranchFloor.Add(new FFBranchFloor { BranchId = branchId, Name = "Ground", LayoutURL = "ground.png" });
+                var zone = db.FFZone.Add(new FFZone { BranchId = branchId, Name = "Entrance", BranchFloor = floor });
+                db.ZoneDaily.Add(new FFZoneDaily { Zone = zone, ValueDateTime = at, OutsideTraffic = 40 });
+                db.SaveChanges();
+            }
+
+            BeginRequest();
+            var result = container.GetInstance<FensaTixController>().GetZoneDailyReport(branchId, "12/03/2024", "dateFirst");
+
+            var floors = Assert.IsType<List<TormeTo.ViewModel.FFBranchFloorViewModel>>(result.Data);
+            Assert.Equal("Entrance", Assert.Single(Assert.Single(floors).AllocatedZoneVMs).Name);
+        }
+
+        [Fact]
         public void Dashboard_details_list_a_widget_added_from_a_counter_without_dates()
         {
             string name = "dd" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -102,7 +102,7 @@ namespace TormeTo.Controllers
                 return Json(new { status = DataSourceHandling.Invalid }, JsonRequestBehavior.AllowGet);
             }
 
-            var dataExist = ffZoneDailyService.GetMany(w => w.ID == branchId).Count > 0 ? true : false;
+            var dataExist = ffZoneDailyService.GetMany(w => w.Zone.BranchId == branchId).Count > 0 ? true : false;
 
             if (!dataExist)
             {
