@@ -459,6 +459,22 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Marketing_tracker_top_table_averages_each_day_s_turn_in_rates_as_the_graph_does()
+        {
+            Func<long, double[], IGrouping<long, FFBranchSummaryDailyReport>> day = (date, rates) =>
+                rates.Select(r => new FFBranchSummaryDailyReport { Date = date, TurnInRate = r }).GroupBy(g => g.Date).Single();
+            var results = new TormeTo.ViewModel.MarketingTrackerReportReturnData { topTableData = new TormeTo.ViewModel.MarketingTrackerReportTopTableData { turnInRate = new TormeTo.ViewModel.TopTableTurnInRate() } };
+            BeginRequest();
+            var container = MvcApplication.container ?? Bootstrapper.Initialise();
+
+            var rate = container.GetInstance<FensaTixController>().mapTopTableDataTurnInRate(new List<IGrouping<long, FFBranchSummaryDailyReport>> { day(1, new[] { 20.0, 30.0 }) },
+                new List<IGrouping<long, FFBranchSummaryDailyReport>> { day(2, new[] { 40.0, 50.0 }) }, new List<IGrouping<long, FFBranchSummaryDailyReport>> { day(3, new[] { 10.0, 10.0 }) },
+                results, new List<FFBranchSummaryDailyReport>()).topTableData.turnInRate;
+
+            Assert.Equal(new[] { 25.0, 45.0, 10.0 }, new[] { rate.avgBeforeCampaign, rate.avgDuringCampaign, rate.avgAfterCampaign });
+        }
+
+        [Fact]
         public void Dashboard_details_list_a_widget_added_from_a_counter_without_dates()
         {
             string name = "dd" + Guid.NewGuid().ToString("N").Substring(0, 8);

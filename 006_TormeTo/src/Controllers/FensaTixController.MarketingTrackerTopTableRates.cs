@@ -30,16 +30,16 @@ namespace TormeTo.Controllers
       MarketingTrackerReportReturnData results,
       List<FFBranchSummaryDailyReport> prevCampaignData)
 	  {
-		  // Turn-in rates are summed within each group and those sums are averaged across groups,
-		  // so a group with several rows counts as its combined rate. For example, groups {0.2,
-		  // 0.3} and {0.4} give sums 0.5 and 0.4, and an average of 0.45. An empty period yields 0
-		  // rather than letting Average throw on an empty sequence.
-		  double topTableAverageTurnInRateBefore = before.Select(s => s.Sum(ss => ss.TurnInRate)).Count() > 0 ? Math.Round(before.Select(s => s.Sum(ss => ss.TurnInRate)).Average(), 2) : 0;
-		  double topTableAverageTurnInRateDuring = during.Select(s => s.Sum(ss => ss.TurnInRate)).Count() > 0 ? Math.Round(during.Select(s => s.Sum(ss => ss.TurnInRate)).Average(), 2) : 0;
-		  double topTableAverageTurnInRateAfter = after.Select(s => s.Sum(ss => ss.TurnInRate)).Count() > 0 ? Math.Round(after.Select(s => s.Sum(ss => ss.TurnInRate)).Average(), 2) : 0;
+		  // Turn-in rates are averaged within each group and those averages are averaged across
+		  // groups, as the graph does. For example, groups {0.2, 0.3} and {0.4} give 0.25 and 0.4,
+		  // and an average of 0.325. An empty period yields 0 rather than letting Average throw on
+		  // an empty sequence.
+		  double topTableAverageTurnInRateBefore = before.Select(s => s.Average(ss => ss.TurnInRate)).Count() > 0 ? Math.Round(before.Select(s => s.Average(ss => ss.TurnInRate)).Average(), 2) : 0;
+		  double topTableAverageTurnInRateDuring = during.Select(s => s.Average(ss => ss.TurnInRate)).Count() > 0 ? Math.Round(during.Select(s => s.Average(ss => ss.TurnInRate)).Average(), 2) : 0;
+		  double topTableAverageTurnInRateAfter = after.Select(s => s.Average(ss => ss.TurnInRate)).Count() > 0 ? Math.Round(after.Select(s => s.Average(ss => ss.TurnInRate)).Average(), 2) : 0;
 		  // Previous-campaign rows arrive ungrouped, so they are grouped by Date here to match the
-		  // per-group sums used for the current periods. With no rows the value is 0.
-		  double topTableAverageTurnInRateLastCampaign = prevCampaignData.Count() > 0 ? Math.Round((from g in prevCampaignData group g by g.Date into s select s.Sum(ss => ss.TurnInRate)).Average(), 2) : 0;
+		  // per-group averages used for the current periods. With no rows the value is 0.
+		  double topTableAverageTurnInRateLastCampaign = prevCampaignData.Count() > 0 ? Math.Round((from g in prevCampaignData group g by g.Date into s select s.Average(ss => ss.TurnInRate)).Average(), 2) : 0;
 		  
 		  results.topTableData.turnInRate.avgBeforeCampaign = topTableAverageTurnInRateBefore;
 		  results.topTableData.turnInRate.avgDuringCampaign = topTableAverageTurnInRateDuring;
@@ -61,7 +61,7 @@ namespace TormeTo.Controllers
       MarketingTrackerReportReturnData results,
       List<FFBranchSummaryDailyReport> prevCampaignData)
 	  {
-		  // Unlike turn-in rate, dwell time is averaged within each group and then averaged across
+		  // Like turn-in rate, dwell time is averaged within each group and then averaged across
 		  // groups. Each group weighs equally whatever its row count: groups {10, 20} and {40}
 		  // give 15 and 40, and an average of 27.5.
 		  double topTableAverageTurnInRateBefore = before.Select(s => s.Average(ss => ss.AverageDwellTime)).Count() > 0 ? Math.Round(before.Select(s => s.Average(ss => ss.AverageDwellTime)).Average(), 2) : 0;
