@@ -183,6 +183,61 @@ namespace TormeTo.Controllers.Tests
         }
 
         [Fact]
+        public void Weekly_report_pdf_is_mailed_to_the_schedule_s_address()
+        {
+            var container = Started.Value;
+            BeginRequest();
+            string code = "WR" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            container.GetInstance<TormeTo.Services.CompositeService.IAccountService>().RegisterNewCompanyServiceForSuperBug(new TormeTo.ViewModel.RegisterNewCompanyViewModel
+                { CompanyCode = code, CompanyName = "Weekly", UserName = "wr-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            var company = container.GetInstance<ICompanyService>().GetCompany(code);
+            var user = container.GetInstance<IUserService>().GetUser("wr-" + code);
+            container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "W St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            using (var db = new TormeTo.Databases.TormeToContext())
+            {
+                var report = db.ffReport.Add(new FFReport { ReportName = "Store Weekly Report", Link = "FensaTix/StoreWeeklyReport?x=1" });
+                db.ffEmailReport.Add(new FFEmailReport { FFReport = report, CompanyCode = code, UserId = (int)user.ID, Email = code + "@localhost", CreatedDateTime = DateTime.UtcNow, SendTime = DateTime.UtcNow });
+                db.SaveChanges();
+            }
+            // The renderer here leaves the report the test put in place.
+            string renderer = Path.GetFullPath(System.Configuration.ConfigurationManager.AppSettings["PhantomjsPath"]);
+            Directory.CreateDirectory(renderer);
+            File.WriteAllText(Path.Combine(renderer, "phantomjs"), "#!/bin/sh\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(renderer, "phantomjs") + "\"").WaitForExit();
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Fensatix", "Store Weekly Report", code);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Store Weekly Report-W St.pdf"), "%PDF-1.4");
+            var smtp = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 14394);
+            smtp.Start();
+            var recipients = Task.Run(() =>
+            {
+                using (var client = smtp.AcceptTcpClient())
+                using (var reader = new StreamReader(client.GetStream()))
+                using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+                {
+                    string line, to = "";
+                    writer.WriteLine("220 localhost");
+                    while ((line = reader.ReadLine()) != null && !line.StartsWith("QUIT"))
+                    {
+                        if (line.StartsWith("RCPT TO")) to += line;
+                        if (line.StartsWith("DATA")) { writer.WriteLine("354 go on"); while (reader.ReadLine() != ".") { } }
+                        writer.WriteLine("250 ok");
+                    }
+                    return to;
+                }
+            });
+
+            BeginRequest();
+            var controller = container.GetInstance<ActionController>();
+            controller.Request = new System.Net.Http.HttpRequestMessage();
+            var response = controller.GenerateWeeklyReportPDF();
+            smtp.Stop();
+
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Contains(code + "@localhost", recipients.Result, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
         public void Started_scheduler_runs_an_import_trigger_on_the_durable_import_job_made_by_the_container()
         {
             Started.Value.GetHashCode();

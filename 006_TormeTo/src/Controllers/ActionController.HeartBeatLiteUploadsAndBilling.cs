@@ -528,6 +528,7 @@ namespace TormeTo.Controllers
                                 {
                                     MailMessage mail = new MailMessage();
                                     mail.From = new MailAddress(MailAddress);
+                                    mail.To.Add(ffEmailReport.Email);
                                     SmtpClient client = new SmtpClient();
                                     mail.Attachments.Add(new Attachment(@fn));
                                     client.Port = Convert.ToInt16(MailPort);
