@@ -130,6 +130,7 @@ namespace TormeTo.Controllers
                 // then newest first, and the first of each camera group is taken. A 1970
                 // VerifiedDateTime is written out unformatted and without the offset. Any other
                 // value is shifted by OffSetMinute / 60 hours and formatted as dd/MMM/yyyy.
+                // GetDailyData is true only when that verification is on or before the chosen day.
                 List<CounterVerifiedDate> counterVerifiedDateList = verifiedDateList.Select(s => new CounterVerifiedDate()
                 {
                     BranchID = s.FFCamera.BranchId,
@@ -141,6 +142,7 @@ namespace TormeTo.Controllers
                     CreatedBy = s.VerifiedBy,
                     DataDownloadFromDate = s.DataDownloadFromDate,
                     DataDownloadToDate = s.DataDownloadToDate,
+                    GetDailyData = ((DateTime)s.VerifiedDateTime) <= start,
                     FFDateString = ((DateTime)s.VerifiedDateTime).Year == 1970 ? ((DateTime)s.VerifiedDateTime).ToString() : ((DateTime)s.VerifiedDateTime).AddHours(MyHelper.OffSetMinute / 60).ToString("dd/MMM/yyyy")
                 })
                 .OrderBy(o=> o.CameraID )
