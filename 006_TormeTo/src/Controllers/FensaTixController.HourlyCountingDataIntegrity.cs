@@ -235,7 +235,7 @@ namespace TormeTo.Controllers
                         tmpOk = 6;
                         // Rows are grouped by timestamp, and only the first row for each timestamp is
                         // kept. The lookups below then match on the exact timestamp.
-                        var tmpHourlyGroupedBranch = tmpLastWeekHourlyGroupedTotal.Where(g => g.BranchId == branch.ID).GroupBy(g => g.ValueDateTime).Select(s => s.First()).ToList();
+                        var tmpHourlyGroupedBranch = tmpLastWeekHourlyGroupedTotal.Where(g => counterIDInBranch.Contains(g.CameraId)).GroupBy(g => g.ValueDateTime).Select(s => s.First()).ToList();
 
                         if (tmpHourlyGroupedBranch.Count == 0)
                         {
