@@ -71,6 +71,30 @@ namespace TormeTo.Controllers.Tests
         [Fact]
         public void Data_integrity_lists_each_verified_counter_once_with_its_branch_and_latest_verification()
         {
+            long branchId;
+            var json = DataIntegrity(null, out branchId);
+
+            var counter = Assert.Single(json["fullFFCameraList"]);
+            Assert.Equal(new object[] { "Door 1", "Harbour St", "07/May/2024", "Verifier" },
+                new object[] { (string)counter["CameraName"], (string)counter["BranchName"], (string)counter["FFDateString"], (string)counter["CreatedBy"] });
+            Assert.Equal(branchId, (long)Assert.Single(json["branchList"])["ID"]);
+        }
+
+        [Fact]
+        public void Data_integrity_day_row_of_a_counter_verified_before_the_day_sums_its_hours_and_counts_the_holes()
+        {
+            long branchId;
+            var json = DataIntegrity(new Dictionary<DateTime, int> { { new DateTime(2024, 5, 1, 10, 0, 0), 3 }, { new DateTime(2024, 5, 8, 10, 0, 0), 5 } }, out branchId);
+
+            Assert.True((bool)Assert.Single(json["branchList"])["GetDailyData"]);
+            var day = Assert.Single(json["dailyGrouppedBranch"]);
+            Assert.Equal(new[] { 5, 3, 23 }, new[] { (int)day["ValueIn"], (int)day["LastWeekValueIn"], (int)day["ThisDayHasData"] });
+        }
+
+        /// <summary>A branch with one counter verified on 5 March and 7 May 2024, whose hours are given
+        /// (time, in); GetHourlyCountingDataIntegrity for 8 May 2024.</summary>
+        private static JObject DataIntegrity(Dictionary<DateTime, int> hours, out long branchId)
+        {
             string code = "DI" + Guid.NewGuid().ToString("N").Substring(0, 6), serial = code + "-SERIAL";
             var at = new DateTime(2024, 1, 1);
             BeginRequest();
@@ -92,16 +116,18 @@ namespace TormeTo.Controllers.Tests
             var reports = container.GetInstance<IFFVerificationStudyReportService>();
             foreach (var verified in new[] { new DateTime(2024, 3, 5, 12, 0, 0), new DateTime(2024, 5, 7, 12, 0, 0) })
                 reports.SaveReport(cameraId, "2", "98", "97", "50", "49", new List<string>(), "qa", "", code, 0, 0, "Verifier", Utility.ConvertToTimestamp(verified));
+            using (var db = new TormeTo.Databases.TormeToContext())
+            {
+                foreach (var hour in hours ?? new Dictionary<DateTime, int>())
+                    db.ffCameraHourlyValue.Add(new FFCameraHourlyValue { CameraId = long.Parse(cameraId), ValueDateTime = hour.Key, ValueTimestamp = hour.Key, ValueIn = hour.Value, ValueOut = hour.Value });
+                db.SaveChanges();
+            }
 
             BeginRequest();
             HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("qa|QA|" + code + "|qa@localhost|admin"), new string[0]);
             var result = (ContentResult)container.GetInstance<FensaTixController>().GetHourlyCountingDataIntegrity("08/05/2024");
-
-            var json = JObject.Parse(result.Content);
-            var counter = Assert.Single(json["fullFFCameraList"]);
-            Assert.Equal(new object[] { "Door 1", "Harbour St", "07/May/2024", "Verifier" },
-                new object[] { (string)counter["CameraName"], (string)counter["BranchName"], (string)counter["FFDateString"], (string)counter["CreatedBy"] });
-            Assert.Equal(branch.ID, (long)Assert.Single(json["branchList"])["ID"]);
+            branchId = branch.ID;
+            return JObject.Parse(result.Content);
         }
 
         private class CsvFile : HttpPostedFileBase

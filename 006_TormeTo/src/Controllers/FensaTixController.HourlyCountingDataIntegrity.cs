@@ -431,7 +431,11 @@ namespace TormeTo.Controllers
                             BranchName = g.First().BranchName,
                             ValueIn = g.Sum(h => h.ValueIn),
                             ValueOut = g.Sum(h => h.ValueOut),
-                            OutsideTraffic = g.Sum(h => h.OutsideTraffic)
+                            OutsideTraffic = g.Sum(h => h.OutsideTraffic),
+                            LastWeekValueIn = tmpLastWeekGroupedBranchDaily.First().ValueIn,
+                            LastWeekValueOut = tmpLastWeekGroupedBranchDaily.First().ValueOut,
+                            LastWeekOutsideTraffic = tmpLastWeekGroupedBranchDaily.First().OutsideTraffic,
+                            ThisDayHasData = thisDayMissingHole
                         }).ToList();
 
                         // A daily row with zero counts is only a fallback. It still carries last
@@ -456,9 +460,9 @@ namespace TormeTo.Controllers
                             tmpBranchGrouppedContainer.Add(tmpGetEmptyDailyData);
                         }
 
-                        // Each analysed branch adds exactly one daily row. When that row comes
-                        // from real hourly sums, ThisDayHasData is not set from
-                        // thisDayMissingHole.
+                        // Each analysed branch adds exactly one daily row. Like the fallback, the
+                        // row from real hourly sums carries last week's totals and, in
+                        // ThisDayHasData, the count of missing in-hours.
                         tmpLastWeekGroupedBranch.Add(tmpBranchGrouppedContainer.First());
 
                         branchList.Find(f => f.ID == branch.ID).ShowInOutDiscrepancy = changedPatternFound;
