@@ -693,12 +693,6 @@ namespace TormeTo.Controllers
 
                     List<ProductDailySales> productDbSalesList = productSalesService.GetProductDailySalesWithBranches(branchListFromFile, fromDate, toDate);
 
-                    List<long> branchListFromDb = productDbSalesList.Select(s => s.BranchId).ToList();
-
-                    List<Guid> productListFromDb = productDbSalesList.Select(s => s.ProductId).ToList();
-
-                    List<DateTime> dateListFromDb = productDbSalesList.Select(s => s.Date).ToList();
-
                     List<ProductDailySales> saveToDb = new List<ProductDailySales>();
 
                     //Get leftover data
