@@ -109,7 +109,7 @@ namespace TormeTo.Services.SingularService
                                     // With minor 1, a patch holding a letter or a digit has its
                                     // first digit run read as a number, so "10" or "10b" gives 10
                                     // and goes above, "8a" gives 8 and goes below.
-                                    if (_Version[2].Any(x => char.IsLetter(x)) || _Version[2].Any(x => char.IsDigit(x)))
+                                    if (_Version[2].Any(x => char.IsLetterOrDigit(x)))
                                     {
                                         // A patch made only of letters has no digit match, so
                                         // int.Parse fails and the catch stops sorting the
