@@ -23,30 +23,42 @@ namespace TormeTo.Controllers.Tests
     [Collection("sql stand-in")]
     public class CompanySalesConversionReportTests
     {
-        [Fact]
-        public void Daily_chart_shows_the_days_footfall_and_transactions()
+        /// <summary>A company made by the register-company job (its admin "u-" + code), with one branch and one counter of
+        /// <paramref name="cameraType"/>; the counter carries the branch id and the company code.</summary>
+        private static FFCamera RegisteredCounter(string prefix, string companyName, string cameraType = null)
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             if (MvcApplication.container == null) Bootstrapper.Initialise();
             var at = new DateTime(2024, 1, 1);
-            var day = new DateTime(2024, 3, 12);
-            string code = "SC" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string code = prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
             MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
-                { CompanyCode = code, CompanyName = "Sales Co", UserName = "sc-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+                { CompanyCode = code, CompanyName = companyName, UserName = "u-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
             var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
-            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("sc-" + code);
+            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("u-" + code);
             long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = "S1", BranchName = "Sale St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = at });
             var context = MvcApplication.container.GetInstance<TormeToContext>();
-            var camera = new FFCamera { BranchId = branchId, CameraName = "Door", Serial = "SC-" + code, CompanyCode = code, DateUpdated = at, UpdatedDateTime = at };
+            var camera = new FFCamera { BranchId = branchId, CameraName = "Door", Serial = prefix + "-" + code, CompanyCode = code, CounterCameraType = cameraType, DateUpdated = at, UpdatedDateTime = at };
             context.ffCamera.Add(camera);
             context.SaveChanges();
+            return camera;
+        }
+        [Fact]
+        public void Daily_chart_shows_the_days_footfall_and_transactions()
+        {
+            var camera = RegisteredCounter("SC", "Sales Co");
+            var at = new DateTime(2024, 1, 1);
+            var day = new DateTime(2024, 3, 12);
+            string code = camera.CompanyCode;
+            long branchId = camera.BranchId;
+            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
+            var context = MvcApplication.container.GetInstance<TormeToContext>();
             context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = company.ID, Date = Utility.ConvertToTimestamp(day), ValueIn = 120 });
             context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "S1", Timestamp = Utility.ConvertToTimestamp(day.AddHours(10)), TransactionCount = 30, SalesAmount = 450 });
             context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 6, StartTime = at.AddHours(9), EndTime = at.AddHours(21) });
             context.SaveChanges();
 
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
-            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|" + user.UserName + "|" + code + "|owner@localhost|admin|Sales Co|false"), new string[0]);
+            HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|u-" + code + "|" + code + "|owner@localhost|admin|Sales Co|false"), new string[0]);
             var charts = (List<ChartViewModel>)MvcApplication.container.GetInstance<FensaTixController>()
                 .GetCompanySalesConversionReport("01/03/2024", "14/03/2024").Data;
 
@@ -63,22 +75,14 @@ namespace TormeTo.Controllers.Tests
         [Fact]
         public void Daily_summary_rows_with_sales_keep_their_counter_and_visit_duration()
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
-            if (MvcApplication.container == null) Bootstrapper.Initialise();
-            var at = new DateTime(2024, 1, 1);
+            var camera = RegisteredCounter("SR", "Raw Co");
             var day = new DateTime(2024, 3, 12);
-            string code = "SR" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
-                { CompanyCode = code, CompanyName = "Raw Co", UserName = "u-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
+            string code = camera.CompanyCode;
+            long branchId = camera.BranchId;
             var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
-            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("u-" + code);
-            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { UserId = user.ID, BranchCode = "R1", BranchName = "Raw St", CompanyId = company.ID, UpdatedDateTime = at });
             var context = MvcApplication.container.GetInstance<TormeToContext>();
-            var camera = new FFCamera { BranchId = branchId, CameraName = "Door", Serial = "SR-" + code, CompanyCode = code, DateUpdated = at, UpdatedDateTime = at };
-            context.ffCamera.Add(camera);
-            context.SaveChanges();
             context.ffReportSummaryDaily.Add(new FFReportSummaryDaily { CameraId = camera.ID, BranchId = branchId, CompanyId = company.ID, Date = Utility.ConvertToTimestamp(day), ValueIn = 120, AverageDwellTime = 4.5 });
-            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "R1", Timestamp = Utility.ConvertToTimestamp(day), TransactionCount = 30, SalesAmount = 450 });
+            context.ffEPosTransactionData.Add(new FFEPosTransactionData { BranchId = branchId, BranchCode = "S1", Timestamp = Utility.ConvertToTimestamp(day), TransactionCount = 30, SalesAmount = 450 });
             context.SaveChanges();
 
             HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|raw|" + code + "|owner@localhost|admin|Raw Co|false"), new string[0]);
@@ -92,20 +96,11 @@ namespace TormeTo.Controllers.Tests
         [Fact]
         public void Weekly_statistic_of_a_wifi_counter_has_no_entries()
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
-            if (MvcApplication.container == null) Bootstrapper.Initialise();
+            var camera = RegisteredCounter("WS", "Wifi Co", "wifi");
             var at = new DateTime(2024, 1, 1);
             var monday = new DateTime(2024, 3, 18);
-            string code = "WS" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            MvcApplication.container.GetInstance<IAccountService>().RegisterNewCompanyServiceForSuperBug(new RegisterNewCompanyViewModel
-                { CompanyCode = code, CompanyName = "Wifi Co", UserName = "u-" + code, EmailAddress = "owner@localhost", Password = "Secret-1", DateFormat = "dateFirst" });
-            var company = MvcApplication.container.GetInstance<ICompanyService>().GetCompany(code);
-            var user = MvcApplication.container.GetInstance<IUserService>().GetUser("u-" + code);
-            long branchId = MvcApplication.container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { UserId = user.ID, BranchCode = "W1", BranchName = "Wifi St", CompanyId = company.ID, UpdatedDateTime = at });
-            var context = MvcApplication.container.GetInstance<TormeToContext>();
-            var camera = new FFCamera { BranchId = branchId, CameraName = "Wifi", Serial = "WS-" + code, CompanyCode = code, CounterCameraType = "wifi", DateUpdated = at, UpdatedDateTime = at };
-            context.ffCamera.Add(camera);
-            context.SaveChanges();
+            string code = camera.CompanyCode;
+            long branchId = camera.BranchId;
 
             HttpContext.Current.User = new GenericPrincipal(new GenericIdentity("1|wifi|" + code + "|owner@localhost|admin|Wifi Co|false"), new string[0]);
             var year = new FinancialStartEnd { FinancialStartDate = at, FinancialEndDate = new DateTime(2024, 12, 31) };

@@ -23,7 +23,7 @@ namespace TormeTo.Controllers.Tests
     public class ForeignBranchAccessTests
     {
         /// <summary>A company with its admin user, one branch and one counter; returns (code, branch id, counter id).</summary>
-        private static Tuple<string, long, long> Company(string branchName, string cameraName)
+        internal static Tuple<string, long, long> Company(string branchName, string cameraName)
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var container = MvcApplication.container ?? Bootstrapper.Initialise();

@@ -55,18 +55,13 @@ namespace TormeTo.Controllers.Tests
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var container = MvcApplication.container ?? Bootstrapper.Initialise();
-            string code = "FH" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
-            container.GetInstance<IUserService>().CreateUser(user);
-            var company = new Company { CompanyCode = code, CompanyName = "Floor Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID };
-            container.GetInstance<ICompanyService>().CreateCompany(company);
-            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Floor St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            var made = ForeignBranchAccessTests.Company("Floor St", "Door");
+            string code = made.Item1;
+            long branchId = made.Item2;
             var context = container.GetInstance<TormeToContext>();
             // Hours stored for Monday only; 12 March 2024 is a Tuesday.
             context.ffBranchOperatingHour.Add(new FFBranchOperatingHour { BranchId = branchId, Day = 1, StartTime = new DateTime(2001, 1, 1, 9, 0, 0), EndTime = new DateTime(2001, 1, 1, 18, 0, 0) });
-            context.Set<CompanySetting>().Add(new CompanySetting { CompanyId = company.ID, FinancialWeekDate = "01/01/2024", DateFormat = "dateFirst" });
-            var camera = new FFCamera { CameraName = "Door", Serial = code, BranchId = branchId, CompanyCode = code, DateUpdated = DateTime.UtcNow, UpdatedDateTime = DateTime.UtcNow };
-            container.GetInstance<IFFCameraService>().CreateCamera(camera);
+            context.Set<CompanySetting>().Add(new CompanySetting { CompanyId = container.GetInstance<ICompanyService>().GetCompany(code).ID, FinancialWeekDate = "01/01/2024", DateFormat = "dateFirst" });
             context.SaveChanges();
 
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
@@ -77,7 +72,7 @@ namespace TormeTo.Controllers.Tests
             Assert.Equal("00:00:00", (string)vm["siteOperatingStartTime"]);
             Assert.Equal(24, vm["siteOperatingHourList"].Count());
 
-            vm = JObject.Parse(container.GetInstance<FensaTixController>().GetProductSalesConversionWeeklyAnalytic("12/03/2024", "12/03/2024", camera.ID, branchId).Content);
+            vm = JObject.Parse(container.GetInstance<FensaTixController>().GetProductSalesConversionWeeklyAnalytic("12/03/2024", "12/03/2024", made.Item3, branchId).Content);
             Assert.Equal("00:00:00", (string)vm["siteOperatingStartTime"]);
         }
     }

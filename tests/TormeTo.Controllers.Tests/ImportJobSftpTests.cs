@@ -123,16 +123,13 @@ namespace TormeTo.Controllers.Tests
         {
             HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
             var container = MvcApplication.container ?? Bootstrapper.Initialise();
-            string code = "PS" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            var user = new User { UserName = code.ToLower(), Password = "-", PasswordHashed = "-", Salt = "-", Name = "QA", Email = "qa@localhost", CompanyCode = code, UserRole = "admin" };
-            container.GetInstance<IUserService>().CreateUser(user);
-            var company = new Company { CompanyCode = code, CompanyName = "Sales Co", UpdatedDateTime = DateTime.UtcNow, UserId = user.ID };
-            container.GetInstance<ICompanyService>().CreateCompany(company);
-            long branchId = container.GetInstance<IFFBranchService>().CreateNewBranch(new FFBranch { BranchCode = code, BranchName = "Till St", CompanyId = company.ID, UserId = user.ID, UpdatedDateTime = DateTime.UtcNow });
+            var made = ForeignBranchAccessTests.Company("Till St", "Till");
+            long branchId = made.Item2;
+            long companyId = container.GetInstance<ICompanyService>().GetCompany(made.Item1).ID;
             var context = container.GetInstance<TormeTo.Databases.TormeToContext>();
             Guid tea = Guid.NewGuid(), cake = Guid.NewGuid();
-            context.Product.Add(new Product { Id = tea, Name = "Tea", CompanyId = company.ID });
-            context.Product.Add(new Product { Id = cake, Name = "Cake", CompanyId = company.ID });
+            context.Product.Add(new Product { Id = tea, Name = "Tea", CompanyId = companyId });
+            context.Product.Add(new Product { Id = cake, Name = "Cake", CompanyId = companyId });
             DateTime day1 = new DateTime(2024, 3, 11), day2 = day1.AddDays(1);
             context.ProductDailySales.Add(new ProductDailySales { ProductId = tea, BranchId = branchId, Date = day1, TotalQuantity = 1 });
             context.ProductDailySales.Add(new ProductDailySales { ProductId = tea, BranchId = branchId, Date = day2, TotalQuantity = 1 });
